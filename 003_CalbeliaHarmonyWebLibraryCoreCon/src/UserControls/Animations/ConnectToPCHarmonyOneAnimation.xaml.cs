@@ -1,0 +1,121 @@
+#region Using Directives
+
+using System;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+using System.Windows.Threading;
+using Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
+
+#endregion
+
+namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
+{
+	public partial class ConnectToPCHarmonyOneAnimation : UserControl, IAnimation
+   {
+      #region fields
+
+      DispatcherTimer _imageTimer;
+
+      #endregion
+
+      public ConnectToPCHarmonyOneAnimation()
+      {
+         InitializeComponent();
+      }
+
+      public string DisplayName { get; set; }
+
+      #region Implementation of IAnimation
+
+      /// <summary>
+      /// Picks the playback path once per load. Storyboards run everywhere but Mac; on Mac a still
+      /// image shows and a timer stands in for the animation's end.
+      /// </summary>
+      private void ControlLoaded(object sender, RoutedEventArgs e)
+      {
+         //since the mac doesn't play the storyboard animations we will do something different.
+         if (!OsPlatformResolver.IsMac)
+         {
+            this.canvas.Visibility = Visibility.Visible;
+            AnimationMain.Begin();
+            // Every completion restarts the storyboard in FinishedPlaying, so the animation loops.
+            AnimationMain.Completed += FinishedPlaying;
+         }
+         else
+         {
+            AnimImage.Visibility = Visibility.Visible;
+            _imageTimer = new DispatcherTimer();
+            // Five seconds stands in for the animation's length. The timer keeps ticking until
+            // StopPlaying.
+            _imageTimer.Interval = new TimeSpan(0, 0, 0, 5, 0);
+            _imageTimer.Tick += TimeEnd;
+            _imageTimer.Start();
+         }
+      }
+
+      /// <summary>
+      /// Timer fallback for Mackintosh
+      /// </summary>
+      void TimeEnd(object sender, EventArgs e)
+      {
+         if (AnimationFinished != null)
+         {
+            AnimationFinished(this, e);
+         }
+      }
+
+      /// <summary>
+      /// Animation finished playing event the animation controller can use
+      /// </summary>
+      private void FinishedPlaying(object sender, EventArgs e)
+      {
+         // Restarts before notifying, so the animation loops and the event fires once per pass.
+         AnimationMain.Begin();
+         if (AnimationFinished != null)
+         {
+            AnimationFinished(this, e);
+         }
+      }
+
+      /// <summary>
+      /// Animation start event so the animation controller can manually start the animation
+      /// </summary>
+      public void StartPlaying()
+      {
+         if (!OsPlatformResolver.IsMac)
+         {
+            AnimationMain.Begin();
+         }
+         else
+         {
+            // Null until the control has loaded on Mac; calling before then does nothing.
+            if (_imageTimer != null)
+            {
+               _imageTimer.Start();
+            }
+         }
+      }
+
+      /// <summary>
+      /// Animation stop so the animation controller can manually stop the animation
+      /// </summary>
+      public void StopPlaying()
+      {
+         if (!OsPlatformResolver.IsMac)
+         {
+            AnimationMain.Stop();
+         }
+         else
+         {
+            if (_imageTimer != null)
+            {
+               _imageTimer.Stop();
+            }
+         }
+      }
+
+      public event EventHandler AnimationFinished;
+      #endregion
+   }
+}

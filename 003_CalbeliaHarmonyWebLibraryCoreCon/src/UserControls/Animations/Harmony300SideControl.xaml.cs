@@ -1,0 +1,18 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
+{
+    public partial class Harmony300SideControl : UserControl
+    {
+        /// <summary>
+        /// Static picture with no code of its own; all content comes from the XAML.
+        /// </summary>
+        public Harmony300SideControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

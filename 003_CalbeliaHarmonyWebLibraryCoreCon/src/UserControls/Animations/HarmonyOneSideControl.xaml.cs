@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Animation;
+
+namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
+{
+    public partial class HarmonyOneSideControl : UserControl
+    {
+        /// <summary>
+        /// Static picture with no code of its own; all content comes from the XAML.
+        /// </summary>
+        public HarmonyOneSideControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

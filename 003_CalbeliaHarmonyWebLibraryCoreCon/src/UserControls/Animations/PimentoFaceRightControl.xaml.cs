@@ -1,0 +1,17 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+
+namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
+{
+    public partial class PimentoFaceRightControl : UserControl
+    {
+        /// <summary>
+        /// Static picture used inside both connect animations; it holds no logic.
+        /// </summary>
+        public PimentoFaceRightControl()
+        {
+            InitializeComponent();
+        }
+    }
+}

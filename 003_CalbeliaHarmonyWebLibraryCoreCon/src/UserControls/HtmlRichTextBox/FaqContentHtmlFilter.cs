@@ -1,0 +1,80 @@
+using C1.Silverlight.RichTextBox.Documents;
+using C1.Silverlight.RichTextBox.LegacyHtmlFilter;
+
+namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox
+{
+    /// <summary>
+    /// Turns HTML into a rich-text document, changing how video, title, h2 and img tags are built.
+    /// </summary>
+    public class FaqContentHtmlFilter : HtmlFilter
+    {
+        C1InlineUIContainer container1;
+        /// <summary>
+        /// Set by an h2 tag and cleared by the next tag that falls through to the default path,
+        /// which gets the smaller font.
+        /// </summary>
+        bool h2FontChanged;
+
+        protected override C1TextElement ParseTag(HtmlFragment hf, System.Uri baseUri, C1TextElement parent)
+        {
+            string tagName = hf.Node.Name;
+
+            switch (tagName)
+            {
+                case "video":
+                    // Video tags become an empty inline container, so no player is shown here.
+                    container1 = new C1InlineUIContainer();
+                    return container1;
+                case "title":
+                    var parsedElement = base.ParseTag(hf, baseUri, parent);
+                    // Title text stays in the document but is collapsed so it never displays.
+                    parsedElement.Visibility = C1Visibility.Collapsed;
+                    return parsedElement;
+                case "h2":
+                    h2FontChanged = true;
+                    return base.ParseTag(hf, baseUri, parent);
+                case "img":
+
+                    base.ParseTag(hf, baseUri, parent);
+
+                    container1 = new C1InlineUIContainer();
+                    var gr1 = new System.Windows.Controls.Grid();
+                    var im1 = new System.Windows.Controls.Image();
+                    // An empty src yields an empty string, which the Uri constructor rejects with
+                    // an exception.
+                    im1.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(ParseImg(hf, "src")));
+                    gr1.Children.Add(im1);
+                    container1.Content = gr1;
+                    return container1;
+            }
+
+            var p = base.ParseTag(hf, baseUri, parent);
+            if (h2FontChanged)
+            {
+                // Only the first default-path element after an h2 is resized; h2, title, video and
+                // img tags do not consume the flag.
+                p.FontSize = 14.0;
+                h2FontChanged = false;
+            }
+            return p;
+        }
+
+        string ParseImg(HtmlFragment hf, string attributeName)
+        {
+            string stringValue = hf.Node.Attributes[attributeName];
+
+            if (!string.IsNullOrEmpty(stringValue))
+            {
+                // Any value containing "http" has "http:" replaced, so a link already using
+                // "https:" is left as is.
+                if (stringValue.Contains("http"))
+                {
+                    return stringValue.Replace("http:", "https:");
+                }
+                else
+                    return stringValue;
+            }
+            return "";
+        }
+    }
+}

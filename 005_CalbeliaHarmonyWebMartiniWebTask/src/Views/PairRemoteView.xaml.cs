@@ -1,0 +1,15 @@
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
+{
+    public partial class PairRemoteView : View
+    {
+        /// <summary>
+        /// InitializeComponent creates PageStrings and SpinnerTextStoryBoard from the XAML.
+        /// </summary>
+        public PairRemoteView()
+        {
+            InitializeComponent();
+        }
+    }
+}

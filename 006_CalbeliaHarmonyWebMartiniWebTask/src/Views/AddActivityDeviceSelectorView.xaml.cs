@@ -1,0 +1,37 @@
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
+{
+    using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
+    using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
+    using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
+
+
+    /// <summary>
+    /// Implements the AddActivityDeviceSelectorView view
+    /// </summary>
+    public partial class AddActivtyDeviceSelectorView
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AddActivtyDeviceSelectorView"/> class.
+        /// </summary>
+        public AddActivtyDeviceSelectorView()
+        {
+            InitializeComponent();
+            // Setup must come after InitializeComponent, since it reads the device selector
+            // control.
+            this.Setup();
+        }
+
+        /// <summary>
+        /// Binds viewmodel objects to view objects
+        /// </summary>
+        private void Setup()
+        {
+            // Shares the device user control's view model with the page view model. The handoff is
+            // skipped when the page view model is null and is not attempted again here.
+            if (this.ViewModel != null)
+            {
+                (this.ViewModel as AddActivtyDeviceSelectorViewModel).AddActivtyDeviceSelectorUserControlModel = (this.AddActivityDeviceSelectorControl as StatefulUserControl).ViewModel as AddActivtyDeviceSelectorUserControlModel;
+            }
+        }
+    }
+}

@@ -1,0 +1,36 @@
+using Calbelia.Harmony.Web.Library.Core.Controls;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
+{
+    /// <summary>
+    /// Add Activity Zone Selector Confirm View implementation class.
+    /// </summary>
+    public partial class AddActivityZoneSelectorView
+    {
+        /// <summary>
+        /// Initializes a new instance of the <see cref="AddActivityZoneSelectorView"/> class.
+        /// </summary>
+        public AddActivityZoneSelectorView()
+        {
+            InitializeComponent();
+            // Setup depends on the named zone control that InitializeComponent creates, so the
+            // order matters.
+            this.Setup();
+        }
+
+        /// <summary>
+        /// Binds viewmodel objects to view objects
+        /// </summary>
+        private void Setup()
+        {
+            // Passes the zone user control's view model to the page view model. When the page has
+            // no view model yet, nothing is wired and this class does not retry.
+            if (this.ViewModel != null)
+            {
+                (this.ViewModel as AddActivityZoneSelectorViewModel).AddActivityZoneSelectorUserControlModel = (this.AddActivityZoneSelectorControl as StatefulUserControl).ViewModel as AddActivityZoneSelectorUserControlModel;
+            }
+        }
+    }
+}

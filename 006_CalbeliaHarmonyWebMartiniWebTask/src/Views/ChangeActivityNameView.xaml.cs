@@ -1,0 +1,17 @@
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
+    using System.Windows;
+    using System.Windows.Controls;
+    using System.Windows.Ink;
+    using Library.Common;
+    using Library.WFM.Silverlight.Views;
+    using Library.WFM.Silverlight.ViewModels;
+
+    public partial class ChangeActivityNameView : View {
+        /// <summary>
+        /// Only loads the XAML. This view adds no code-behind handlers.
+        /// </summary>
+        public ChangeActivityNameView() {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,39 @@
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Ninject.Core;
+
+namespace Calbelia.Harmony.Web.Data.Access
+{
+    /// <summary>
+    /// Mock composition: compile and firmware retrieval use the mock classes, while the other
+    /// managers are the real ones.
+    /// </summary>
+    public class HarmonyMockWebModule : StandardModule
+    {
+        /// <summary>
+        /// Fewer bindings than HarmonyWebModule; resolving an interface bound only there, such as
+        /// IRestPlatformCommunicator, cannot succeed with this module alone.
+        /// </summary>
+        public override void Load()
+        {
+            Bind<IWebDeviceManager>().To<WebDeviceManager>();
+            Bind<IWebInfraredAnalysisManager>().To<WebInfraredAnalysisManager>();
+            Bind<IWebAccountManager>().To<WebAccountManager>();
+            Bind<IWebAuthenticationManager>().To<WebAuthenticationManager>();
+            Bind<IWebRemoteManager>().To<WebRemoteManager>();
+
+            Bind<IWebCompileManager>().To<WebCompileManager>();
+            Bind<IWebActivityManager>().To<WebActivityManager>();
+            Bind<ICompiledConfigurationRetriever>().To<MockWebCompiledConfigurationRetriever>();
+            Bind<IFirmwareRetriever>().To<MockWebFirmwareRetriever>();
+            Bind<IWebGlobalDeviceManager>().To<WebGlobalDeviceManager>();
+
+            Bind<IWebUserFeatureManager>().To<WebUserFeatureManager>();
+
+            Bind<IWebUserButtonMappingManager>().To<WebUserButtonMappingManager>();
+
+            Bind<IWebDeletionManager>().To<WebDeletionManager>();
+            Bind<IWebUserAccountDirector>().To<WebUserAccountDirector>();
+            Bind<IWebContentManager>().To<WebContentManager>();
+        }
+    }
+}

@@ -1,0 +1,283 @@
+using System;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Data.Web;
+using sd = Calbelia.Harmony.Web.Data.Web.SecurityDirector;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector;
+using Ninject.Core;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Data.Access.Utils;
+
+namespace Calbelia.Harmony.Web.Data.Access {
+  public class WebSecurityDirector : IWebSecurityDirector {
+    [Inject]
+    public ISecurityDirectorClient WebSecurityDirectorClient;
+
+    #region Async Method Public Methods
+
+    /// <summary>
+    /// Subscribes before starting the call so the completion cannot be missed; the handler
+    /// unsubscribes itself, so each call adds exactly one handler and removes it once it has run.
+    /// </summary>
+    public void GetAuthenticatedUserAuthTokenAsync(long accountId, Action<sd.UserAuthTokenResponse, ResponseData> callback, object userState)
+    {
+
+      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted += WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted;
+      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenAsync(accountId, new HarmonyWebUserState(userState, callback));
+    }
+
+    public void LoginUserAsync(string email, string password, string customCredential, bool isPresistent, Action<sd.LoginResponse, ResponseData> callback, object userState)
+    {
+
+        WebSecurityDirectorClient.LoginUserCompleted += WebSecurityDirectorClient_LoginUserCompleted;
+        WebSecurityDirectorClient.LoginUserAsync(email, password, customCredential, isPresistent, new HarmonyWebUserState(userState, callback));
+    }
+
+    public void GetUserAuthTokenAsync(string email, string password, Action<sd.UserAuthTokenResponse, ResponseData> callback, object userState)
+    {
+
+        WebSecurityDirectorClient.GetUserAuthTokenCompleted += WebSecurityDirectorClient_GetUserAuthTokenCompleted;
+        WebSecurityDirectorClient.GetUserAuthTokenAsync(email, password, new HarmonyWebUserState(userState, callback));
+    }
+
+    /// <summary>
+    /// Because handlers are shared on the single injected client, two overlapping calls of the same
+    /// operation subscribe the handler twice; the first completion then removes one copy, while the
+    /// remaining copy still fires for every later completion.
+    /// </summary>
+    void WebSecurityDirectorClient_GetUserAuthTokenCompleted(object sender, GetUserAuthTokenCompletedEventArgs e)
+    {
+      WebSecurityDirectorClient.GetUserAuthTokenCompleted -= WebSecurityDirectorClient_GetUserAuthTokenCompleted;
+
+      // The user state is always the HarmonyWebUserState built by the matching Async method; the
+      // callback cast must match the Action type stored there, or the cast yields null and
+      // invoking it throws.
+      HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+      Action<sd.UserAuthTokenResponse, ResponseData> callback = token.Callback as Action<sd.UserAuthTokenResponse, ResponseData>;
+
+      // On failure or cancellation the callback still runs, with a null result, so callers must
+      // check ResponseData before using the result.
+      if (e.Error == null && !e.Cancelled)
+      {
+        // The new instance is overwritten at once by the conversion result, so the result is
+        // whatever Convert returns.
+        sd.UserAuthTokenResponse result = new sd.UserAuthTokenResponse();
+        result = ConversionHelper.Convert<UserAuthTokenResponse, sd.UserAuthTokenResponse>(e.Result);
+        callback(result, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+      else
+      {
+        // The logged message falls back to a fixed text when no exception exists, which is only
+        // possible when the call was cancelled.
+        ClientSideLogger.Log(TargetOperation.get_authentication_token, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                    new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+
+        callback(null, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+    }
+
+    void WebSecurityDirectorClient_LoginUserCompleted(object sender, LoginUserCompletedEventArgs e)
+    {
+      WebSecurityDirectorClient.LoginUserCompleted -= WebSecurityDirectorClient_LoginUserCompleted;
+
+      HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+      Action<sd.LoginResponse, ResponseData> callback = token.Callback as Action<sd.LoginResponse, ResponseData>;
+
+      if (e.Error == null && !e.Cancelled)
+      {
+        sd.LoginResponse result = ConversionHelper.Convert<LoginResponse, sd.LoginResponse>(e.Result);
+        callback(result, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+      else
+      {
+        ClientSideLogger.Log(TargetOperation.harmony_website_login_user_, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                    new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+
+        callback(null, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+    }
+
+/// <summary>
+/// Unlike the login handlers, a failure here does not reach the callback; it raises a data access
+/// exception on the completion thread instead, so the caller's callback only runs on success.
+/// </summary>
+private void AccountManagerClient_ImpersonateCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+{
+  WebSecurityDirectorClient.ImpersonateCompleted -= AccountManagerClient_ImpersonateCompleted;
+
+  HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+  Action<ResponseData> callback = token.Callback as Action<ResponseData>;
+
+  if (e.Error == null && !e.Cancelled)
+    callback(new ResponseData(e.Cancelled, e.Error, token.UserState));
+  else
+  {
+    ClientSideLogger.Log(TargetOperation.impersonate, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+    // When the call was cancelled without an error, e.Error is null and that null is what is
+    // passed on.
+    ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformError);
+  }
+}
+
+/// <summary>
+/// On failure this handler raises an exception instead of calling back with null, whereas the
+/// email/password token handler above calls back; callers of the two token methods see failures
+/// differently.
+/// </summary>
+void WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted(object sender, GetAuthenticatedUserAuthTokenCompletedEventArgs e)
+{
+  WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted -= WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted;
+
+  HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+  Action<sd.UserAuthTokenResponse, ResponseData> callback = token.Callback as Action<sd.UserAuthTokenResponse, ResponseData>;
+
+  if (e.Error == null && !e.Cancelled)
+  {
+    sd.UserAuthTokenResponse result = new sd.UserAuthTokenResponse();
+    result = ConversionHelper.Convert<UserAuthTokenResponse, sd.UserAuthTokenResponse>(e.Result);
+    callback(result, new ResponseData(e.Cancelled, e.Error, token.UserState));
+  }
+  else
+  {
+    ClientSideLogger.Log(TargetOperation.get_authentication_token, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+    ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformError);
+  }
+}
+
+/// <summary>
+/// Explicit interface implementation, so logout is reachable only through an IWebSecurityDirector
+/// reference.
+/// </summary>
+void IWebSecurityDirector.LogoutUserAsync(Action<ResponseData> callback, object userState)
+{
+  WebSecurityDirectorClient.LogoutUserCompleted += WebSecurityDirectorClient_LogoutUserCompleted;
+  WebSecurityDirectorClient.LogoutUserAsync(new HarmonyWebUserState(userState, callback));
+}
+
+
+/// <summary>
+/// On failure or cancellation the failure is only logged; neither the callback runs nor an
+/// exception is raised, so a caller waiting on the callback gets no signal.
+/// </summary>
+void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
+{
+    WebSecurityDirectorClient.LogoutUserCompleted -= WebSecurityDirectorClient_LogoutUserCompleted;
+
+    HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+    Action<ResponseData> callback = token.Callback as Action<ResponseData>;
+
+    if (e.Error == null && !e.Cancelled)
+        callback(new ResponseData(e.Cancelled, e.Error, token.UserState));
+    else
+    {
+        ClientSideLogger.Log(TargetOperation.logout, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                    new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+    }
+}
+
+
+    /// <summary>
+    /// The token argument is passed through unchanged; the name token inside the completion handler
+    /// refers to the user state wrapper, not to this value.
+    /// </summary>
+    public void ImpersonateAsync(string token, Action<ResponseData> callback, object userState)
+    {
+
+      WebSecurityDirectorClient.ImpersonateCompleted += AccountManagerClient_ImpersonateCompleted;
+      WebSecurityDirectorClient.ImpersonateAsync(token, new HarmonyWebUserState(userState, callback));
+    }
+
+    public void AuthorizeOnHouseholdAsync(sd.HouseholdRequest householdRequest, Action<sd.LoginResponse, ResponseData> callback, object userState)
+    {
+
+      WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted += WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted;
+      // The request is converted from the site model to the service model before sending; the
+      // response is converted back the other way in the completion handler.
+      WebSecurityDirectorClient.AuthorizeOnHouseholdAsync(ConversionHelper.Convert<sd.HouseholdRequest,HouseholdRequest>(householdRequest), new HarmonyWebUserState(userState, callback));
+    }
+
+    void WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted(object sender, AuthorizeOnHouseholdCompletedEventArgs e)
+    {
+      WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted -= WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted;
+
+      HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+      Action<sd.LoginResponse, ResponseData> callback = token.Callback as Action<sd.LoginResponse, ResponseData>;
+
+      if (e.Error == null && !e.Cancelled)
+      {
+        // Authorizing on a household returns the same LoginResponse model as a plain login, so
+        // callers can share one login result path.
+        sd.LoginResponse result = ConversionHelper.Convert<LoginResponse, sd.LoginResponse>(e.Result);
+        callback(result, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+      else
+      {
+        ClientSideLogger.Log(TargetOperation.authenticate_and_authorize_user_on_household, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                    new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+
+        callback(null, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+    }
+
+    public void SendPasswordResetMailAsync(string destination, string documentUri, string assetsUriBase, string resetPageUri, Action<int, ResponseData> callback, object userState)
+    {
+
+      WebSecurityDirectorClient.SendPasswordResetMailCompleted += WebSecurityDirectorClient_SendPasswordResetMailCompleted;
+      WebSecurityDirectorClient.SendPasswordResetMailAsync(destination, documentUri, assetsUriBase, resetPageUri, new HarmonyWebUserState(userState, callback));
+    }
+
+    void WebSecurityDirectorClient_SendPasswordResetMailCompleted(object sender, SendPasswordResetMailCompletedEventArgs e)
+    {
+      WebSecurityDirectorClient.SendPasswordResetMailCompleted -= WebSecurityDirectorClient_SendPasswordResetMailCompleted;
+
+      HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+      Action<int, ResponseData> callback = token.Callback as Action<int, ResponseData>;
+
+      // The integer result is passed through without conversion; on failure the callback does not
+      // run and an exception is raised instead.
+      if (e.Error == null && !e.Cancelled)
+        callback(e.Result, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      else
+      {
+        ClientSideLogger.Log(TargetOperation.send_password_reset_mail, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                    new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+        ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformError);
+      }
+    }
+
+    /// <summary>
+    /// Logs failures under the same operation as LoginUser, so log entries do not tell the two
+    /// login paths apart.
+    /// </summary>
+    public void InitiateLoginAsync(string email, string token, Action<sd.LoginResponse, ResponseData> callback, object userState)
+    {
+
+      WebSecurityDirectorClient.InitiateLoginCompleted += WebSecurityDirectorClient_InitiateLoginCompleted;
+      WebSecurityDirectorClient.InitiateLoginAsync(email, token, new HarmonyWebUserState(userState, callback));
+    }
+
+    void WebSecurityDirectorClient_InitiateLoginCompleted(object sender, InitiateLoginCompletedEventArgs e)
+    {
+      WebSecurityDirectorClient.InitiateLoginCompleted -= WebSecurityDirectorClient_InitiateLoginCompleted;
+
+      HarmonyWebUserState token = e.UserState as HarmonyWebUserState;
+      Action<sd.LoginResponse, ResponseData> callback = token.Callback as Action<sd.LoginResponse, ResponseData>;
+
+      if (e.Error == null && !e.Cancelled)
+      {
+        sd.LoginResponse result = ConversionHelper.Convert<LoginResponse, sd.LoginResponse>(e.Result);
+        callback(result, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+      else
+      {
+        ClientSideLogger.Log(TargetOperation.harmony_website_login_user_, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+                                    new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+
+        callback(null, new ResponseData(e.Cancelled, e.Error, token.UserState));
+      }
+    }
+    #endregion
+  }
+}

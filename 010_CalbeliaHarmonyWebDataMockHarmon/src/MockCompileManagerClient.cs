@@ -1,0 +1,85 @@
+using System;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.CompileManager;
+
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+    /// <summary>
+    /// Compile requests finish synchronously with fixed sample data. Handlers must be attached
+    /// before calling, since the events are raised without a null check.
+    /// </summary>
+    public class MockCompileManagerClient : ICompileManagerClient
+    {
+        #region ICompileManagerClient Members
+
+        public event EventHandler<StartCompileCompletedEventArgs> StartCompileCompleted;
+
+        public void StartCompileAsync(RemoteId remoteId)
+        {
+            StartCompileAsync(remoteId, null);
+        }
+
+        /// <summary>
+        /// Every compile variant reports the same request: an approximate size of 1000000 and a
+        /// download address with no scheme. Code that fetches that address will not get a compiled
+        /// configuration.
+        /// </summary>
+        public void StartCompileAsync(RemoteId remoteId, object userState)
+        {
+            this.StartCompileCompleted(this, new StartCompileCompletedEventArgs(new object[] { new CompileRequest() { ApproximateSize = 1000000, DownloadUrl = "www.google.com" } }, null, false, userState));
+        }
+
+        public event EventHandler<StartCompileWithLocaleCompletedEventArgs> StartCompileWithLocaleCompleted;
+
+        public void StartCompileWithLocaleAsync(RemoteId remoteId, string localeId)
+        {
+            StartCompileWithLocaleAsync(remoteId, localeId, null);
+        }
+
+        /// <summary>
+        /// The locale is ignored, so every locale yields an identical result.
+        /// </summary>
+        public void StartCompileWithLocaleAsync(RemoteId remoteId, string localeId, object userState)
+        {
+            this.StartCompileWithLocaleCompleted(this, new StartCompileWithLocaleCompletedEventArgs(new object[] { new CompileRequest() { ApproximateSize = 1000000, DownloadUrl = "www.google.com" } }, null, false, userState));
+        }
+
+        public event EventHandler<StartCompileWithLocaleAndSettingsCompletedEventArgs> StartCompileWithLocaleAndSettingsCompleted;
+
+        public void StartCompileWithLocaleAndSettingsAsync(RemoteId remoteId, string localeId, RemoteSettings remoteSettings)
+        {
+            StartCompileWithLocaleAndSettingsAsync(remoteId, localeId, remoteSettings, null);
+        }
+
+        /// <summary>
+        /// Settings are ignored as well, so this result matches the plain StartCompileAsync one.
+        /// </summary>
+        public void StartCompileWithLocaleAndSettingsAsync(RemoteId remoteId, string localeId, RemoteSettings remoteSettings, object userState)
+        {
+            this.StartCompileWithLocaleAndSettingsCompleted(this, new StartCompileWithLocaleAndSettingsCompletedEventArgs(new object[] { new CompileRequest() { ApproximateSize = 1000000, DownloadUrl = "www.google.com" } }, null, false, userState));
+        }
+
+        public event EventHandler<IsUserConfigChangedCompletedEventArgs> IsUserConfigChangedCompleted;
+
+        /// <summary>
+        /// Never raises IsUserConfigChangedCompleted, so callers awaiting this answer never get a
+        /// reply.
+        /// </summary>
+        public void IsUserConfigChangedAsync(RemoteId remoteId, object userState)
+        {
+        }
+
+        public event EventHandler<IsRemoteSyncRequiredCompletedEventArgs> IsRemoteSyncRequiredCompleted;
+
+        /// <summary>
+        /// Never raises IsRemoteSyncRequiredCompleted either, so a sync check through this client
+        /// never finishes.
+        /// </summary>
+        public void IsRemoteSyncRequiredAsync(RemoteId remoteId, object userState)
+        {
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,327 @@
+using System.Diagnostics.CodeAnalysis;
+using System.Collections.ObjectModel;
+using System.Collections.Generic;
+using Ninject.Core;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
+using System;
+
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+    /// <summary>
+    /// Marked as a Ninject singleton so every consumer shares one instance and sees the same
+    /// mutable accounts and devices.
+    /// </summary>
+    [Singleton]
+    public class MockDataModel
+    {
+
+
+        // hard coded IDs
+        public const long CDCHANGER_USERDEVICE_ID = 110;
+        /// <summary>
+        /// These IDs are keys into UserDevices and Device.Id values; they are separate from the
+        /// public device IDs 1 to 16.
+        /// </summary>
+        public const long TAPEDECK_USERDEVICE_ID = 111;
+        public const long LAPTOP_USERDEVICE_ID = 112;
+        public const long SATELLITE_USERDEVICE_ID = 113;
+        public const long CABLE_USERDEVICE_ID = 114;
+        public const long PVR_USERDEVICE_ID = 115;
+        public const long TV_USERDEVICE_ID = 120;
+
+
+        // Fields
+        [SuppressMessage("Gendarme.Rules.Portability", "UseCorrectSuppressionScopeRule")]
+        [SuppressMessage("Microsoft.Security", "CA2104:DoNotDeclareReadOnlyMutableReferenceTypes", MessageId = "Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service.MockDataModel.Accounts",
+            Justification = "this needs to be addressable")]
+        [SuppressMessage("Microsoft.Design", "CA1002:DoNotExposeGenericLists",
+            Justification = "We want to access items in a mutable list")]
+        private List<Account> m_Accounts;
+
+        [SuppressMessage("Gendarme.Rules.Portability", "UseCorrectSuppressionScopeRule")]
+        [SuppressMessage("Design", "CA1002:DoNotExposeGenericLists",
+            Justification = "Our design")]
+        [SuppressMessage("Microsoft.Security", "CA2104:DoNotDeclareReadOnlyMutableReferenceTypes", MessageId = "Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service.MockDataModel.PublicDevices",
+            Justification = "this needs to be addressable")]
+        private List<PublicDeviceSearchMatch> m_PublicDevices;
+
+        // Constructor
+        public MockDataModel()
+        {
+            // Initialize Data
+            InitializeData();
+        }
+
+        [SuppressMessage("Gendarme.Rules.Naming", "UsePluralNameInPropertyRule",
+            Justification = "This is a collection of UserDevices - not a nice name")]
+        public Dictionary<long, Device> UserDevices { get; set; }
+
+        public String LoggedInUserName { get; set; }
+
+        // Initialize Members
+        private void InitializeData()
+        {
+            // Create a list of user devices
+            CreateUserDevices();
+            
+            // Initialize the account data
+            AddAccountData();
+
+            // Initialize devices
+            AddDeviceData();
+        }
+
+        [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidCallingProblematicMethodsRule",
+            MessageId="System.Int64.Parse",
+            Justification = "We are parsing a hard coded value")]
+        public void CreateUserDevices()
+        {
+            // This replaces the whole dictionary, so calling this method again discards any
+            // devices added since and leaves existing accounts holding the old Device objects.
+            UserDevices = new Dictionary<long, Device>();
+            // Dictionary.Add throws ArgumentException on a duplicate key, so each USERDEVICE_ID
+            // constant must stay unique.
+            UserDevices.Add(TV_USERDEVICE_ID, 
+                CreateDevice(TV_USERDEVICE_ID, "Sony", "KdL-45DC23", "Sony KdL-45DC23", 
+                            DeviceType.TV.ToString()));
+            UserDevices.Add(CDCHANGER_USERDEVICE_ID, 
+                CreateDevice(CDCHANGER_USERDEVICE_ID, "Sharp", "LCD46D64P5", "Sharp LCD46D64P5", 
+                            DeviceType.MusicSystem.ToString()));
+            UserDevices.Add(TAPEDECK_USERDEVICE_ID, 
+                CreateDevice(TAPEDECK_USERDEVICE_ID, "Sony", "TapeDeck-123", "Sony TapeDeck-123", 
+                            DeviceType.VCR.ToString()));
+            UserDevices.Add(LAPTOP_USERDEVICE_ID, 
+                CreateDevice(LAPTOP_USERDEVICE_ID, "Panasonic", "Laptop-123", "Panasonic Laptop-123", 
+                            DeviceType.PcCamera.ToString()));
+            UserDevices.Add(SATELLITE_USERDEVICE_ID, 
+                CreateDevice(SATELLITE_USERDEVICE_ID, "Panasonic", "Satellite-123", "Panasonic Satellite-123", 
+                            DeviceType.SatelliteReceiverTivo.ToString()));
+            UserDevices.Add(CABLE_USERDEVICE_ID, 
+                CreateDevice(CABLE_USERDEVICE_ID, "Sony", "CableBox-123", "Sony CableBox-123", 
+                            DeviceType.TVTuner.ToString()));
+            UserDevices.Add(PVR_USERDEVICE_ID, 
+                CreateDevice(PVR_USERDEVICE_ID, "Rogers", "8300HD", "Rogers 8300HD", 
+                            DeviceType.PVR.ToString()));
+        }
+
+        private void AddDevice(long deviceId, string manufacturer, string deviceModel, 
+            DeviceType deviceType, string description, string displayText)
+        {
+            // Public device IDs are built with IsPersisted false, since these entries exist only
+            // in memory.
+            PublicDeviceSearchMatch device = new PublicDeviceSearchMatch
+            {
+                Id = new PublicGlobalDeviceId { Value = deviceId, IsPersisted = false },
+                Manufacturer = manufacturer,
+                DeviceModel = deviceModel,
+                DeviceType = deviceType,
+                Description = description,
+                DisplayText = displayText
+            };
+            m_PublicDevices.Add(device);
+        }
+
+
+        private void AddDeviceData()
+        {
+            // This sets the backing list directly; AddDevice appends to m_PublicDevices, so it
+            // must be assigned before the first AddDevice call.
+            PublicDevices = new List<PublicDeviceSearchMatch>();
+            // An empty DisplayText is passed when none is wanted; only entry 16 sets one.
+            AddDevice(1, "Sony", "KLV542SG2", DeviceType.TV, "42 LCD TV, HD 1080p", "");
+            AddDevice(2, "Sony", "KLV542SG3", DeviceType.DVDPlayer, "Awesome DVD player", "");
+            AddDevice(3, "Sony", "KLV546SG4", DeviceType.TV, "42 LCD TV, HD 1080p", "");
+            AddDevice(4, "Panasonic", "TX5555S46", DeviceType.TV, "52 LCD TV, HD 1080p", "");
+            AddDevice(5, "Panasonic", "TX5777S4'2", DeviceType.TV, "52 LCD TV, HD 1080i", "");
+            AddDevice(6, "Panasonic", "TX5666S52", DeviceType.MusicSystem, "10 CD changer, Mp3 player", "");
+            AddDevice(7, "LG", "MCB542", DeviceType.PVR, "Crappy PVR", "");
+            AddDevice(8, "LG", "MCB546", DeviceType.PVR, "Good HD PVR with 100gb", "");
+            AddDevice(9, "LG", "MCB52", DeviceType.PVR, "Good HD PVR with HDMI", "");
+            AddDevice(10, "Sharp", "LCD52D64U", DeviceType.TV, "52 LCD TV, HD 1080p", "");
+            AddDevice(11, "Sharp", "LCD46D64U5", DeviceType.MusicSystem, "10 CD Changer", "");
+            AddDevice(12, "Sharp", "LCD52D64P", DeviceType.TV, "52 LCD TV, HD 1080p", "");
+            AddDevice(13, "Sharp", "LCD46D64P5", DeviceType.MusicSystem, "10 CD Changer", "");
+            AddDevice(14, "Sony4", "KLV542SG2", DeviceType.TV, "42 LCD TV, HD 1080p", "");
+            AddDevice(15, "Sony", "KdL-45DC23", DeviceType.TV, "", "");
+            AddDevice(16, "Apple", "Ipod 5G", DeviceType.DVDPlayer, "", "My Ipod");
+        }
+
+
+        private void AddAccount(long accountId, string firstName, string lastName, string email,
+                                    long remoteId, int skinId, ObservableCollection<Device> devices)
+        {
+            m_Accounts.Add(new Account
+                {
+                    Id = new AccountId { Value = accountId },
+                    Devices = devices,
+                    CreateDate = System.DateTime.Now,
+                    Properties = new AccountProperties
+                    {
+                        FirstName = firstName,
+                        LastName = lastName,
+                        Email = email,
+                        ContactMe = true,
+                        CountryType = CountryType.Canada
+                    },
+                    Remotes = new ObservableCollection<Remote>
+                    {
+                        new Remote
+                            {
+                                // Every remote gets the same serial number, so tests cannot tell
+                                // remotes apart by serial.
+                                Id = new RemoteId {Value = remoteId},
+                                SkinId = skinId,
+                                SerialNumber = "1234"
+                            }
+                    }
+                });
+            }
+
+        
+        private Device CreateDevice(long deviceId, string manufacturer, string model, string name, string deviceType)
+        {
+            return new Device
+            {
+                Id = new DeviceId {Value = deviceId},
+                Manufacturer = manufacturer,
+                Model = model,
+                Name = name,
+                DeviceType = deviceType
+            };
+        }
+
+        private void AddAccountData()
+        {
+            ObservableCollection<Device> devices = null;
+            // This must come before the first AddAccount call, which appends to m_Accounts.
+            Accounts = new List<Account>();
+
+            // Create some devices
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TV_USERDEVICE_ID],
+                UserDevices[CDCHANGER_USERDEVICE_ID]
+            };
+
+            // Remote ID 2 with skin 78 goes with the AMR accounts and remote ID 1 with skin 79
+            // goes with the EMEA accounts throughout this method.
+            AddAccount(32, "Pat", "Rivers", "Pat.Rivers@mail.example", 2, 78, devices);
+
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TV_USERDEVICE_ID],
+                UserDevices[CDCHANGER_USERDEVICE_ID]
+            };
+
+            // Each account gets its own new collection, so adding or removing a device on account
+            // 32 does not change the device list of account 33 or 34.
+            AddAccount(33, "HomeAMR", "Rivers", "HomeAMR", 2, 78, devices);
+            
+            devices = new ObservableCollection<Device>  
+            { 
+                UserDevices[TV_USERDEVICE_ID],
+                UserDevices[CDCHANGER_USERDEVICE_ID]
+            };
+
+            AddAccount(34, "HomeEMEA", "Rivers", "HomeEMEA", 1, 79, devices);
+
+            // These accounts get a null Devices collection, not an empty one, so callers reading
+            // Devices must handle null; account 606 covers the empty-collection case.
+            AddAccount(500, "Zero", "Device", "amr0", 2, 78, null);
+            AddAccount(550, "Zero", "Device", "emea0", 1, 79, null);
+
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TAPEDECK_USERDEVICE_ID]
+            };
+
+            AddAccount(501, "One", "can not change channel", "amr1", 2, 78, devices);
+            // The AMR and EMEA variants of each test case (5xx and 55x) share one collection
+            // instance, so changing the device list through either account changes both.
+            AddAccount(551, "One", "can not change channel", "emea1", 1, 79, devices);
+
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TV_USERDEVICE_ID]
+            };
+
+            AddAccount(502, "One", "can change channel", "amr2", 2, 78, devices);
+            AddAccount(552, "One", "can change channel", "emea2", 1, 79, devices);
+
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TAPEDECK_USERDEVICE_ID],
+                UserDevices[LAPTOP_USERDEVICE_ID]
+            };
+
+            AddAccount(503, "Two", "can not change channel", "amr3", 2, 78, devices);
+            AddAccount(553, "Two", "can not change channel", "emea3", 1, 79, devices);
+ 
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TV_USERDEVICE_ID],
+                UserDevices[TAPEDECK_USERDEVICE_ID]
+            };
+
+            AddAccount(504, "Two", "Tv + TapeDeck", "amr4", 2, 78, devices);
+            AddAccount(554, "Two", "Tv + TapeDeck", "emea4", 1, 79, devices);
+
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TAPEDECK_USERDEVICE_ID],
+                UserDevices[TV_USERDEVICE_ID],
+                UserDevices[SATELLITE_USERDEVICE_ID]
+            };
+            
+            AddAccount(505, "Three", "two can change channel", "amr5", 2, 78, devices);
+            AddAccount(555, "Three", "two can change channel", "emea5", 1, 79, devices);
+
+            devices = new ObservableCollection<Device> 
+            { 
+                UserDevices[TV_USERDEVICE_ID],
+                UserDevices[SATELLITE_USERDEVICE_ID],
+                UserDevices[CABLE_USERDEVICE_ID],
+                UserDevices[PVR_USERDEVICE_ID]
+            };
+            
+            AddAccount(506, "Four", "Four can change channel", "amr6", 2, 78, devices);
+            AddAccount(556, "Four", "Four can change channel", "emea6", 1, 79, devices);
+
+            devices = new ObservableCollection<Device>
+            {
+            };
+            // An empty but non-null device collection, unlike accounts 500 and 550.
+            AddAccount(606, "NewUser", "with no device", "newuser", 1, 79, devices);
+        }
+
+
+        [SuppressMessage("Gendarme.Rules.Naming", "UsePluralNameInPropertyRule",
+            Justification = "This is an accss to myaccounts - no elegant name")]
+        public List<Account> Accounts { get { return m_Accounts; } private set { m_Accounts = value; } }
+
+        public List<PublicDeviceSearchMatch> PublicDevices { get {return m_PublicDevices;  } private set { m_PublicDevices = value; } }
+
+        [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidReturningArraysOnPropertiesRule",
+            Justification = "This creation is not a great coding practice")]
+        public List<Web.Account> WebAccounts
+        {
+            // Each read converts every account again and returns a new list, so changes to the
+            // returned objects are not written back to Accounts.
+            get
+            {
+                List <Web.Account> webAccounts = new List<Web.Account>();
+                foreach (Account platformAccount in Accounts) 
+                {
+                    webAccounts.Add(Web.ConversionHelper.Convert<HarmonyPlatform.AccountManager.Account, Web.Account>(platformAccount));
+                } 
+                return webAccounts;
+            }
+            // The setter ignores its value, so assigning WebAccounts has no effect.
+            private set { }
+        }
+
+    }
+}

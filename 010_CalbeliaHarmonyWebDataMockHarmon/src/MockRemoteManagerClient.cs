@@ -1,0 +1,205 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.RemoteManager;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
+
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+    /// <summary>
+    /// Supplies a fixed remote and a ping time. Several calls do nothing and raise no event, and
+    /// others throw NotImplementedException.
+    /// </summary>
+    public class MockRemoteManagerClient : IRemoteManagerClient
+    {
+
+        /// <summary>
+        /// Maps device ids to button-map modes. It is filled once, in the constructor.
+        /// </summary>
+        Dictionary<long, ButtonMapId> DeviceIdToModeMap;
+        public MockRemoteManagerClient()
+        {
+            PopulateDeviceIdToModeMap();
+        }
+        #region IRemoteManagerClient Members
+        public event EventHandler<PingCompletedEventArgs> PingCompleted;
+
+        public void PingAsync()
+        {
+            PingAsync(null);
+        }
+
+        public void PingAsync(object userState)
+        {
+            // Completes with the local time at the moment of the call.
+            PingCompleted.Invoke(this, new PingCompletedEventArgs(new object[] { DateTime.Now }, null, false, userState));
+        }
+
+        /// <summary>
+        /// The empty handler keeps the delegate non-null, so the event can be raised without
+        /// checking for subscribers.
+        /// </summary>
+        public event EventHandler<GetSyncStatusCompletedEventArgs> GetSyncStatusCompleted = delegate
+        {
+        };
+        public event EventHandler<GetRemoteCompletedEventArgs> GetRemoteCompleted;
+
+        public void GetRemoteAsync(RemoteId remoteId)
+        {
+            GetRemoteAsync(remoteId, null);
+        }
+
+        public void GetRemoteAsync(RemoteId remoteId, object userState)
+        {
+            // Returns the same unpersisted remote, with id 42 and skin 78, for any remoteId. The
+            // delegate is called directly, so a handler must already be attached.
+            GetRemoteCompleted(this, new GetRemoteCompletedEventArgs(new object[] {new Remote {Id = new RemoteId {Value = 42L, IsPersisted = false}, SerialNumber = "EEEEEEE111112222AABC987766666666666673253829676389326EEEEEE", SkinId = 78 }}, null, false, userState));
+        }
+
+        public event System.EventHandler<AsyncCompletedEventArgs> RegisterSuccessfulCompileCompleted;
+
+        public void RegisterSuccessfulCompileAsync(RemoteId remoteId, System.DateTime lastSyncDate)
+        {
+            RegisterSuccessfulCompileAsync(remoteId, lastSyncDate, null);
+        }
+
+        public void RegisterSuccessfulCompileAsync(RemoteId remoteId, System.DateTime lastSyncDate, object userState)
+        {
+            // With no subscriber the call finishes without any notification.
+            if (RegisterSuccessfulCompileCompleted != null)
+                RegisterSuccessfulCompileCompleted.Invoke(this, new AsyncCompletedEventArgs(null, false, userState));
+        }
+
+        private void PopulateDeviceIdToModeMap()
+        {
+            // Dictionary.Add throws on a repeated key, so each device id may appear only once.
+            this.DeviceIdToModeMap = new Dictionary<long, ButtonMapId>();
+            this.DeviceIdToModeMap.Add(120L, new ButtonMapId() { Value = "MyTvMode" });
+            this.DeviceIdToModeMap.Add(113L, new ButtonMapId() { Value = "MyDvdMode" });
+            this.DeviceIdToModeMap.Add(114L, new ButtonMapId() { Value = "MyCableMode" });
+            this.DeviceIdToModeMap.Add(115L, new ButtonMapId() { Value = "MyAuxMode" });
+        }
+        #endregion
+
+        #region IRemoteManagerClient Members
+
+
+        /// <summary>
+        /// Does nothing and raises no event, so a caller waiting for a completion never gets one.
+        /// </summary>
+        public void GetAllLocalesAsync()
+        {
+
+        }
+
+        #endregion
+
+        #region IRemoteManagerClient Members
+
+
+        /// <summary>
+        /// Never raises GetSyncStatusCompleted, so only the empty handler is attached to it.
+        /// </summary>
+        public void GetSyncStatusAsync(RemoteId remoteId, object userState)
+        {
+
+        }
+
+        #endregion
+
+        #region IRemoteManagerClient Members
+
+        public event EventHandler<SaveRemotePropertiesCompletedEventArgs> SaveRemotePropertiesCompleted;
+
+        /// <summary>
+        /// Saves nothing and never raises SaveRemotePropertiesCompleted.
+        /// </summary>
+        public void SaveRemotePropertiesAsync(RemoteId remoteId, RemoteProperties remoteProperties, object userState) { }
+
+        public event EventHandler<SetRemoteSyncRequiredCompletedEventArgs> SetRemoteSyncRequiredCompleted;
+
+        /// <summary>
+        /// Setting the sync-required flag throws for any input.
+        /// </summary>
+        public void SetRemoteSyncRequiredAsync(RemoteId remoteId, System.Boolean isRemoteSyncRequired, object userState)
+        {
+            throw new System.NotImplementedException();
+        }
+
+        public event EventHandler<NotifySyncStatusCompletedEventArgs> NotifySyncStatusCompleted;
+
+        /// <summary>
+        /// Sync-status notification throws for any status.
+        /// </summary>
+        public void NotifySyncStatusAsync(RemoteId remoteId, SyncStatus syncStatus, object userState)
+        {
+            throw new NotImplementedException();
+        }
+        #endregion
+
+        #region IRemoteManagerClient Members
+
+
+        public event EventHandler<SavePairingsCompletedEventArgs> SavePairingsCompleted;
+
+        /// <summary>
+        /// Saving pairings throws, whatever the list holds.
+        /// </summary>
+        public void SavePairingsAsync(RemoteId remoteId, ObservableCollection<PairingInfo> pairingInfoList, object asyncState)
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
+
+        #region IRemoteManagerClient Members
+
+        public event System.EventHandler<GetRemoteSettingsCompletedEventArgs> GetRemoteSettingsCompleted;
+
+        public event System.EventHandler<SaveRemoteSettingsCompletedEventArgs> SaveRemoteSettingsCompleted;
+
+        /// <summary>
+        /// Neither settings call raises its completion event, so settings are never loaded or
+        /// saved.
+        /// </summary>
+        public void GetRemoteSettingsAsync(RemoteId remoteId, object userState)
+        {
+        
+        }
+
+        public void SaveRemoteSettingsAsync(RemoteId remoteId, RemoteSettings remoteProperties, object userState) 
+        {
+        }
+
+        #endregion
+
+        #region IRemoteManagerClient Members
+
+        public event EventHandler<GetGlobalRemoteCompletedEventArgs> GetGlobalRemoteCompleted;
+
+        public void GetGlobalRemoteAsync(String serialNumber)
+        {
+            GetGlobalRemoteAsync(serialNumber, null);
+        }
+
+        /// <summary>
+        /// Ignores serialNumber and never raises GetGlobalRemoteCompleted.
+        /// </summary>
+        public void GetGlobalRemoteAsync(String serialNumber, Object userState)
+        {
+        }
+
+        public event EventHandler<AddRemoteByModeCompletedEventArgs> AddRemoteByModeCompleted;
+
+        /// <summary>
+        /// Adding a remote by mode throws for any RemoteInfo.
+        /// </summary>
+        public void AddRemoteByModeAsync(RemoteInfo remoteInfo, object userState)
+        {
+            throw new NotImplementedException();
+        }
+
+        #endregion
+    }
+}

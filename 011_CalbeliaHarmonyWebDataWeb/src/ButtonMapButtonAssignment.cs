@@ -1,0 +1,31 @@
+namespace Calbelia.Harmony.Web.Data.Web {
+    /// <summary>
+    /// Assignment that points a button at another layout; its identity comes from that layout's id.
+    /// </summary>
+    public class ButtonMapButtonAssignment : AbstractButtonAssignment {
+        protected ButtonMap m_ButtonMap;
+
+        public ButtonMap ButtonMap {
+            get { return m_ButtonMap; } 
+            set {
+                m_ButtonMap = value;
+                OnPropertyChanged("ButtonMap");
+            }
+        }
+
+        public override string ToString() {
+            // Throws if ButtonMap or its id is null; GetHashCode calls this, so it fails the same
+            // way.
+            return ButtonMap.ButtonMapId.ToString();
+        }
+
+        public override object Clone() {
+            // The copy has no ButtonMap, so calling ToString or GetHashCode on it throws.
+            return new ButtonMapButtonAssignment();
+        }
+
+        public override int GetHashCode() {
+            return ToString().GetHashCode();
+        }
+    }
+}

@@ -1,0 +1,14 @@
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// A button's edit state relative to its saved version.
+    /// </summary>
+    public enum ButtonState
+    {
+        Default,
+        Original,
+        Added,
+        Modified,
+        Deleted
+    }
+}

@@ -1,0 +1,21 @@
+using System.Runtime.Serialization;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceLibrary;
+
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// Serialized by member name, so renaming a member breaks existing data.
+    /// </summary>
+    [DataContract]
+    public enum CompilerArchitectureType 
+    {
+        [EnumMember]
+        Unknown,        
+        [EnumMember]
+        ActivityCompiledController,
+        [EnumMember]
+        CompiledController,
+        [EnumMember]
+        SmartController
+    }    
+}

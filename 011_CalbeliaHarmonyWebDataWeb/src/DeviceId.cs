@@ -1,0 +1,12 @@
+using Calbelia.Harmony.Devices.Common.ActivityMaker.PlatformSpec.Device.Interface;
+
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// Identifies a device that an operation affects.
+    /// </summary>
+    public class DeviceId : AbstractDeviceId
+    {
+
+    }
+}

@@ -1,0 +1,157 @@
+namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
+    using System;
+    using System.Collections.Generic;
+    using System.Globalization;
+    using Builder;
+
+    /// <summary>
+    /// Class for calculation helper function
+    /// </summary>
+    public static class CalcExpression {
+
+        private const char ConstantLeftBracket = '(';
+        private const char ConstantRightBracket = ')';
+
+        /// <summary>
+        /// General method for calculation issues
+        /// </summary>
+        /// <returns>value of expression</returns>
+        public static string GetValue(string expression, IDictionary<string, string> dictionary) {
+            var operators = new char[] {
+                '+',
+                '-',
+                '*',
+                '/',
+                ConstantLeftBracket,
+                ConstantRightBracket
+            };
+
+            // Only the first operator found splits the expression, so evaluation runs right to
+            // left without precedence: "2*3+4" is 2*(3+4) = 14, and "8-2-1" is 8-(2-1) = 7.
+            int count = expression.IndexOfAny(operators);
+            if (count != -1) {
+                char opchar = expression[count];
+                string operandA = null;
+                if (opchar == ConstantLeftBracket) {
+                    //handle brackets by recursive calling this method
+                    int count2 = expression.IndexOf(ConstantRightBracket);
+                    if (count2 == -1) {
+                        throw new RomBuildException("DS3000",
+                                                    "CalcExpression: brackets not paired in expression");
+                    }
+                    string expr1 = expression.Substring(count + 1, count2 - (count + 1));
+                    operandA = GetValue(expr1, dictionary);
+                    expression = expression.Substring(count2 + 1).Trim();
+                    if (expression.Length < 1) {
+                        return operandA;
+                    }
+                    // After a bracketed group the next character must be an operator; if none is
+                    // found, count is -1 and indexing throws.
+                    count = expression.IndexOfAny(operators);
+                    opchar = expression[count];
+                }
+                else {
+                    if (opchar == ConstantRightBracket) {
+                        //more closing brackets than opening ones
+                        throw new RomBuildException("DS3000",
+                                                    "CalcExpression: brackets not paired in expression");
+                    }
+                    operandA = expression.Substring(0, count).Trim();
+                }
+                // The right side is evaluated recursively first when it still holds an operator.
+                string operandB = expression.Substring(count + 1).Trim();
+
+                if (operandB.IndexOfAny(operators) != -1) {
+                    operandB = GetValue(operandB, dictionary);
+                }
+
+                // Operands may be "%%name%%" variables, which are resolved through the dictionary
+                // before they are converted to numbers.
+                var number1 = Utility.StringUtility.StringToNumber(GetValueFromDict(operandA, dictionary));
+
+                int number2 = Utility.StringUtility.StringToNumber(GetValueFromDict(operandB, dictionary));
+
+                CalcOperator op = GetOperator(opchar, operators);
+
+                int result = Calculate(number1, op, number2);
+
+                return Convert.ToString(result, CultureInfo.CurrentCulture);
+            }
+            var resultValue = GetValueFromDict(expression, dictionary);
+            return resultValue;
+        }
+
+        /// <summary>
+        /// Calculate operand A with operand B
+        /// </summary>
+        /// <param name="operandA">operand A</param>
+        /// <param name="op">operator</param>
+        /// <param name="operandB">operand B</param>
+        /// <returns>result</returns>
+        private static int Calculate(int operandA, CalcOperator op, int operandB) {
+            switch (op) {
+                case CalcOperator.Plus://"+":
+                    return operandA + operandB;
+                case CalcOperator.Minors://"-":
+                    return operandA - operandB;
+                case CalcOperator.Times://"*":
+                    return operandA * operandB;
+                case CalcOperator.Divides://"/":
+                    // Dividing by zero raises DivideByZeroException, and the result is truncated
+                    // toward zero.
+                    return operandA / operandB;
+                default:
+                    throw new RomBuildException("DS3000",
+                                                "CalcExpression: unsupported operator type");
+            }
+        }
+
+        ///<summary>
+        /// Get value of variable or just return value.
+        ///</summary>
+        ///<param name="key"> value string or variable</param>
+        ///<param name="dict"> dict reference in binder </param>
+        ///
+        ///<returns> variable value or returns value itself.</returns>
+        private static string GetValueFromDict(string key, IDictionary<string, string> dict) {
+            if (key.StartsWith("%%", StringComparison.Ordinal)) {
+                try {
+                    int indexOfTag = "%%".Length;
+                    // Strips two characters from each end, so "%%len%%" looks up "len" whatever
+                    // the closing characters are.
+                    string value = key.Substring(indexOfTag, key.Length - (2 * indexOfTag));
+                    string valueOfDictItem = dict[value];
+                    return valueOfDictItem;
+                }
+                catch (Exception) {
+                    // A missing key, or a key too short to strip, is reported as an unresolved
+                    // dependency.
+                    throw new RomBuildException("DS3000",
+                                                String.Format(CultureInfo.CurrentCulture,
+                                                              "CalcExpression: unresolved external dependency: {0}",
+                                                              key));
+                }
+            }
+            return key;
+        }
+
+        /// <summary>
+        /// Get operator by key
+        /// </summary>
+        /// <param name="opchar">operate char</param>
+        /// <param name="operators">standard array of operators</param>
+        /// <returns>the operator enum</returns>
+        private static CalcOperator GetOperator(char opchar, char[] operators) {
+            for (int i = 0; i < operators.Length; i++) {
+                if (operators[i] == opchar) {
+                    // The enum value is the operator's index in the array, so CalcOperator must
+                    // list +, -, *, / in this order.
+                    return (CalcOperator) i;
+                }
+            }
+            throw new RomBuildException("DS3000",
+                                        String.Format(CultureInfo.CurrentCulture,
+                                                      "CalcExpression: unsupported operator {0}", opchar));
+        }
+    }
+}

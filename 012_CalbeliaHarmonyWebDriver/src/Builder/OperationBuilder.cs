@@ -1,0 +1,241 @@
+namespace Calbelia.Harmony.Web.Driver.Builder
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using System.Xml.Linq;
+    using Context;
+    using Interfaces;
+    using Utility;
+
+    /// <summary>
+    /// OperationBuilder builds command(s) from operation builder element
+    /// </summary>
+    public class OperationBuilder
+    {
+        #region Const
+        /// <summary>
+        /// Command builder element
+        /// </summary>
+        public const string ConstantCommandBuilder = "commandbuilder";
+
+        /// <summary>
+        /// Type attribute
+        /// </summary>
+        private const string ConstantType = "type";
+
+        /// <summary>
+        /// Required pseudo command attribute name
+        /// </summary>
+        private const string ConstantRequiredPseudo = "requiredpseudo";
+
+        /// <summary>
+        /// Operation builder element
+        /// </summary>
+        private const string ConstantOperationBuilder = "operationbuilder";
+
+        /// <summary>
+        /// Maximum try on error constant
+        /// </summary>
+        private const string ConstantMaxTryOnError = "maxtryonerror";
+
+        /// <summary>
+        /// Maximum try on error default value
+        /// </summary>
+        private const int ConstantMaxTryOnErrorDefaultValue = 1;
+        #endregion Const
+
+        #region Members
+        /// <summary>
+        /// Max try on error
+        /// </summary>
+        private int m_MaxTryOnError;
+
+        /// <summary>
+        /// Try counter
+        /// </summary>
+        private int m_TryCounter;
+
+        /// <summary>
+        /// Rom template parsed
+        /// </summary>
+        private XDocument m_RomTemplate = null;
+
+        /// <summary>
+        /// Operation context
+        /// </summary>
+        private OperationContext m_OperationContext = null;
+        #endregion Members
+
+        #region Properties
+        /// <summary>
+        /// Gets the operation context.
+        /// Only intended for testing.
+        /// </summary>
+        internal OperationContext OperationContext
+        {
+            get { return m_OperationContext; }
+        }
+        #endregion Properties
+
+        /// <summary>
+        /// Initializes a new instance of the OperationBuilder class
+        /// </summary>
+        /// <param name="template">ROMTemplate swod</param>
+        /// <param name="context">Operation context</param>
+        public OperationBuilder(XDocument template, OperationContext context)
+        {
+            if (template == null || context == null)
+            {
+                throw new RomBuildException("DS3000", "OperationBuilder: the null parameter");
+            }
+
+            m_RomTemplate = template;
+            m_OperationContext = context;
+            // The template must contain at least one operationbuilder element anywhere under the
+            // root, or the constructor throws.
+            IEnumerable<XElement> operationBuilders = ValidateTemplate();
+
+            // Only the first operationbuilder is used; any later ones are ignored.
+            var operationBuilderElement = operationBuilders.First(); // only one operation builder allowed so far
+            if (operationBuilderElement.Attribute(ConstantMaxTryOnError) == null)
+            {
+                m_MaxTryOnError = ConstantMaxTryOnErrorDefaultValue;
+            }
+            else
+            {
+                // A value that cannot be parsed falls back to 1, which allows a single attempt and
+                // no retry.
+                m_MaxTryOnError = StringUtility.StringToNumberWithDefaultValue(
+                    operationBuilderElement.Attribute(ConstantMaxTryOnError).Value, ConstantMaxTryOnErrorDefaultValue);
+            }
+
+            // The counter starts at 1 because the first run counts as an attempt. With
+            // maxtryonerror 3, the command may run up to 3 times.
+            m_TryCounter = 1;
+        }
+
+        /// <summary>
+        /// Validates whether there is a operation builder
+        /// </summary>
+        /// <returns>Returns list of operation builders' element</returns>
+        private IEnumerable<XElement> ValidateTemplate()
+        {
+            IEnumerable<XElement> operationBuilders = m_RomTemplate.Root.Descendants(ConstantOperationBuilder);
+
+            // Descendants never returns null, so in practice only the empty case reaches the
+            // throw.
+            if (operationBuilders == null || operationBuilders.Count() == 0)
+            {
+                throw new RomBuildException("DS3000", "OperationBuilder: no operation builders inside the RomTemplate!");
+            }
+
+            // We only support one operation builder in ROMTemplate for now
+            return operationBuilders;
+        }
+
+        /// <summary>
+        /// Gets command elements generated by bindings in operation builder element.
+        /// </summary>
+        public IEnumerable<XElement> Commands
+        {
+            // Each read of this property builds the command list again and creates new command
+            // builders, so the result is not cached.
+            get
+            {
+                List<XElement> commandList = new List<XElement>();
+                IEnumerable<XElement> operationBuilders = ValidateTemplate();
+
+                var operationBuilderElement = operationBuilders.First();
+                foreach (XElement commmandBuilderElem in operationBuilderElement.Elements(ConstantCommandBuilder))
+                {
+                    // An element without a type attribute is a binding that has to be expanded
+                    // through a command builder. An element with a type is copied through
+                    // unchanged.
+                    if (commmandBuilderElem.Attribute(ConstantType) == null)
+                    {
+                        // we get a case that a binding has overlapped commands, but only had one command builder element
+                        //   we need get pseudo command to make the check and set resolved result into command context
+                        XElement pseudoCommandElement = null;
+                        XElement pseudo = m_OperationContext.RemoteDescription.PseudoCommand;
+                        // The pseudo command is resolved only when the element asks for it with
+                        // requiredpseudo and the remote description supplies a commandbuilder for
+                        // it.
+                        if (commmandBuilderElem.Attribute(ConstantRequiredPseudo) != null && pseudo != null
+                            && pseudo.Element(ConstantCommandBuilder) != null)
+                        {
+                            // only support one pseudo command
+                            XElement pseudoCmdbuilder = pseudo.Element(ConstantCommandBuilder);
+                            ICommandBuilder builder = CommandBuilderFactory.CreateCommandBuilder(
+                                pseudoCmdbuilder, m_OperationContext);
+                            // Unresolved dependencies are checked before Commands is called, so a
+                            // builder with missing inputs fails early.
+                            builder.CheckUnresolvedDependencies();
+                            Collection<XElement> pseudoCommands = builder.Commands();
+                            if (pseudoCommands.Count > 0)
+                            {
+                                // aways read the first command element
+                                pseudoCommandElement = pseudoCommands[0];
+                            }
+                        }
+
+                        ICommandBuilder commandBuilder =
+                            CommandBuilderFactory.CreateCommandBuilder(commmandBuilderElem, m_OperationContext);
+                        commandBuilder.CheckUnresolvedDependencies();
+                        IEnumerable<XElement> commands = commandBuilder.Commands();
+                        foreach (XElement cmdElem in commands)
+                        {
+                            commandList.Add(cmdElem);
+                            if (pseudoCommandElement != null)
+                            {
+                                // The same pseudo command element is inserted after every
+                                // generated command, so it appears once for each command produced.
+                                commandList.Add(pseudoCommandElement);
+                            }
+                        }
+                    }
+                    else
+                    {
+                        // Normal command
+                        commandList.Add(commmandBuilderElem);
+                    }
+                }
+
+                return commandList;
+            }
+        }
+
+        /// <summary>
+        /// Replaces the current template if its content has been modified
+        /// (e.g for resetting the initial position after a repeat structure)
+        /// </summary>
+        /// <param name="template">Modified template</param>
+        internal void ReplaceTemplate(XDocument template)
+        {
+            m_RomTemplate = template;
+        }
+
+        /// <summary>
+        /// Returns whether the command should be repeated
+        /// </summary>
+        /// <returns>True if the command should be repeated</returns>
+        internal bool ShouldRepeatOnError()
+        {
+            // Retry is allowed while fewer attempts have been made than the maximum. Example:
+            // maximum 2 and counter 1 gives true; counter 2 gives false.
+            return m_TryCounter < m_MaxTryOnError;
+        }
+
+        /// <summary>
+        /// Sets the try counter equals to the try count from the last run OperationBuilder
+        /// </summary>
+        /// <param name="previousOperationBuilder">Previous OperationBuilder</param>
+        internal void SetTryCounterOnError(OperationBuilder previousOperationBuilder)
+        {
+            // The new builder carries the previous attempt count forward, so the limit applies
+            // across rebuilt builders rather than to each one separately.
+            m_TryCounter = previousOperationBuilder.m_TryCounter + 1;
+        }
+    }
+}

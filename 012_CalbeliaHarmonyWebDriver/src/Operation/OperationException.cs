@@ -1,0 +1,33 @@
+using System;
+
+#if SLIM
+using Calbelia.Client.AccessHandling.DesktopServices;
+#else
+using Calbelia.Harmony.Library.Diagnostics;
+#endif
+
+namespace Calbelia.Harmony.Web.Driver.Operation
+{
+    public class OperationException : DesktopServiceException
+    {
+        public OperationException()
+            : base("DS5001")
+        {
+        }
+
+        public OperationException(string code)
+            : base(code)
+        {
+        }
+
+        public OperationException(string code, string extraInfo)
+            : base(code, extraInfo)
+        {
+        }
+
+        public OperationException(string code, Exception inner)
+            : base(code, inner)
+        {
+        }
+    }
+}

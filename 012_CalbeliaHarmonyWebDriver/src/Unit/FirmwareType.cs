@@ -1,0 +1,28 @@
+namespace Calbelia.Harmony.Web.Driver.Unit
+{
+    /// <summary>
+    /// Type of firmware 
+    /// </summary>
+    public enum FirmwareType
+    {
+        /// <summary>
+        /// Numeric value representing NormalMode firmware
+        /// </summary>
+        NormalMode,
+
+        /// <summary>
+        /// Numeric value representing SafeMode firmware
+        /// </summary>
+        SafeMode,
+
+        /// <summary>
+        /// Numeric value representing BootLoader firmware
+        /// </summary>
+        BootLoader,
+
+        /// <summary>
+        /// Firmware type is unknown
+        /// </summary>
+        Unknown   
+    }
+}

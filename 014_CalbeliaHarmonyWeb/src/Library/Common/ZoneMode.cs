@@ -1,0 +1,14 @@
+namespace Calbelia.Harmony.Web.Library.Common
+{
+    public enum ZoneMode
+    {
+        /// <summary>
+        /// None = 0 is the default, so an unset mode matches no zone action.
+        /// </summary>
+        None,
+        Add,
+        ReAdd,
+        Edit,
+        Delete
+    }
+}

@@ -1,0 +1,19 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+
+namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
+{
+    public partial class RavenswoodSideUpRightControl : UserControl
+    {
+        /// <summary>
+        /// Code-behind only loads the XAML; there is no animation to start here.
+        /// </summary>
+        public RavenswoodSideUpRightControl()
+        {
+            // Required to initialize variables
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,28 @@
+using System.Windows; 
+using System.Windows.Controls; 
+using System.Windows.Ink; 
+using System.Windows.Media.Animation; 
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations;
+
+namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations 
+{ 
+    public partial class TeachIrPressCommandHarmonyLink : UserControl 
+    { 
+        /// <summary>
+        /// InitializeComponent must run before ControlLoaded, since it assigns AnimationMain from
+        /// the loaded XAML.
+        /// </summary>
+        public TeachIrPressCommandHarmonyLink() 
+        { 
+            InitializeComponent(); 
+        } 
+        /// <summary>
+        /// ControlLoaded is not subscribed here, so the XAML must name it as the Loaded handler or
+        /// the animation never starts.
+        /// </summary>
+        private void ControlLoaded(object sender, RoutedEventArgs e) 
+        { 
+            AnimationMain.Begin(); 
+        } 
+    } 
+}

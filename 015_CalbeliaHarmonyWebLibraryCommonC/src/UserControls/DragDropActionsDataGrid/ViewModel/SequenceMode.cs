@@ -1,0 +1,12 @@
+namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActionsDataGrid.ViewModel
+{
+    /// <summary>
+    /// Which kind of action sequence is being edited.
+    /// </summary>
+    public enum SequenceMode
+    {
+        ActivitySequence,
+        PowerCommandSequence,
+        ButtonSequence
+    }
+}

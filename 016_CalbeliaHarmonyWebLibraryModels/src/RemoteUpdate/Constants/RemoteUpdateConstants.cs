@@ -1,0 +1,40 @@
+namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
+{
+    public enum OperationStatus
+    {
+        None,
+        Processing,
+        Completed
+    }
+    /// <summary>
+    /// Tells whether a hub firmware update is needed during the remote sync or after it.
+    /// </summary>
+    public enum HubFirmwareUpdateStatus
+    {
+        None,
+        VersionChecking,
+        UpdateRequiredDuringRemoteSync,
+        UpdateRequiredAfterRemoteSync,
+        UpdateNotRequired,
+        Downloading,
+        Completed,
+        Error,
+    }
+    /// <summary>
+    /// Connection and update state of the remote during sync.
+    /// </summary>
+    public enum RemoteStatus
+    {
+        None,
+        UnPlugged,
+        Plugged,
+        Initializing,
+        Downloading,
+        ConfigUpdate,
+        SyncConflict,
+        FirmwareUpdateBeforeSync,
+        FirmwareUpdateOnly,
+        Completed,
+        Ready
+    }
+}

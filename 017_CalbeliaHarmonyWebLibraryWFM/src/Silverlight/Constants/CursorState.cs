@@ -1,0 +1,12 @@
+namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Constants
+{
+    /// <summary>
+    /// Cursor shown by the application; None is distinct from the normal pointer.
+    /// </summary>
+    public enum CursorState
+    {
+        None,
+        Normal,
+        Wait
+    }
+}

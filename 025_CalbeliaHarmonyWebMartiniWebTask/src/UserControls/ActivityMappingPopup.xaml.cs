@@ -1,0 +1,22 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Web.Library.Common.Controls;
+using Web.Data.Access;
+using Web.Data.Web;
+using C1.Silverlight;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.UserControls
+{
+    public partial class ActivityMappingPopup : UserControl
+    {
+        /// <summary>
+        /// Adds no behaviour of its own; the named Path declared in XAML is its whole content.
+        /// </summary>
+        public ActivityMappingPopup()
+        {
+            InitializeComponent();   
+        }
+    }
+}

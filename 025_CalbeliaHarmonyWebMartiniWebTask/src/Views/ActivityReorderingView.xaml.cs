@@ -1,0 +1,38 @@
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views
+{
+    using Library.Common;
+    using Library.Core;
+    using Library.WFM.Silverlight.Views;
+    using MartiniWeb.Common.State;
+    using System.Windows;
+    using Web.Data.Web;
+    public partial class ActivityReorderingView : View
+    {
+        /// <summary>
+        /// Only the Ravenswood, Classic and Gin families get styling set here; any other family
+        /// keeps the list box style and item template defined in XAML.
+        /// </summary>
+        public ActivityReorderingView()
+        {
+            InitializeComponent();
+
+            // All three families share one list box style, but only Ravenswood has its own item
+            // template. Classic and Gin both use the Gin template.
+            if (GlobalState.IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Ravenswood) ||
+                GlobalState.IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Classic) ||
+                GlobalState.IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Gin))
+            {
+                favListBox.Style = (Style)Resources["local_Ravenswood_ActivitiesFavoritesListBox_Style"];
+
+                if (GlobalState.IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Ravenswood))
+                {
+                    favListBox.ItemTemplate = (DataTemplate)Resources["Ravenswood_ActivitiesFavoritesListBox_ItemTemplate_DataTemplate"];
+                }
+                else
+                {
+                    favListBox.ItemTemplate = (DataTemplate)Resources["Gin_ActivitiesFavoritesListBox_ItemTemplate_DataTemplate"];
+                }
+            }
+        }
+    }
+}

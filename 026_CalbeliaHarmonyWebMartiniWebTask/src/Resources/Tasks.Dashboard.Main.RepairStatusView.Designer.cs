@@ -1,0 +1,302 @@
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources {
+    using System;
+    using System.Globalization;
+    
+    
+    /// <summary>
+    ///   Resource object to display text in the user's language
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.4.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    public class RepairStatusView : Calbelia.Harmony.Web.Library.WFM.Silverlight.Localization.ResourceObject {
+        
+        private static global::System.Resources.ResourceManager _resourceManager;
+        
+        private static object _internalSyncObject;
+        
+        private static global::System.Globalization.CultureInfo _resourceCulture;
+        
+        public RepairStatusView() {
+        }
+        
+        /// <summary>
+        ///   Internal synchronization object for multithreaded access.
+        /// </summary>
+        public static object InternalSyncObject {
+            get {
+                if ((_internalSyncObject == null)) {
+                    object newObject = new global::System.Object();
+                    global::System.Threading.Interlocked.CompareExchange(ref _internalSyncObject, newObject, null);
+                }
+                return _internalSyncObject;
+            }
+        }
+        
+        /// <summary>
+        ///   Returns the cached ResourceManager instance used by this class.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(_resourceManager, null)) {
+                    lock (InternalSyncObject) {
+                        if (object.ReferenceEquals(_resourceManager, null)) {
+                            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources.RepairStatusView" +
+                                        "", typeof(RepairStatusView).Assembly);
+                            global::System.Threading.Interlocked.Exchange(ref _resourceManager, temp);
+                        }
+                    }
+                }
+                return _resourceManager;
+            }
+        }
+        
+        /// <summary>
+        ///   Cached CultureInfo used by all resource lookups.
+        /// </summary>
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return _resourceCulture;
+            }
+            set {
+                _resourceCulture = value;
+            }
+        }
+        
+        public static string CancelButton {
+            get {
+                return ResourceManager.GetString("CancelButton", _resourceCulture);
+            }
+        }
+        
+        public static string CancelConfirmationDoNotCancelButton {
+            get {
+                return ResourceManager.GetString("CancelConfirmationDoNotCancelButton", _resourceCulture);
+            }
+        }
+        
+        public static string CancelConfirmationProceedWithCancelButton {
+            get {
+                return ResourceManager.GetString("CancelConfirmationProceedWithCancelButton", _resourceCulture);
+            }
+        }
+        
+        public static string CancelConfirmationSubTitle1 {
+            get {
+                return ResourceManager.GetString("CancelConfirmationSubTitle1", _resourceCulture);
+            }
+        }
+        
+        public static string CancelConfirmationSubTitle2 {
+            get {
+                return ResourceManager.GetString("CancelConfirmationSubTitle2", _resourceCulture);
+            }
+        }
+        
+        public static string CancelConfirmationTitle {
+            get {
+                return ResourceManager.GetString("CancelConfirmationTitle", _resourceCulture);
+            }
+        }
+        
+        public static string CancelConfirmationTitleReturningUser {
+            get {
+                return ResourceManager.GetString("CancelConfirmationTitleReturningUser", _resourceCulture);
+            }
+        }
+        
+        public static string ConnectTitle {
+            get {
+                return ResourceManager.GetString("ConnectTitle", _resourceCulture);
+            }
+        }
+        
+        public static string ConnectTitleForPimento {
+            get {
+                return ResourceManager.GetString("ConnectTitleForPimento", _resourceCulture);
+            }
+        }
+        
+        public static string HarmonySmartControlDisconnected {
+            get {
+                return ResourceManager.GetString("HarmonySmartControlDisconnected", _resourceCulture);
+            }
+        }
+        
+        public static string HelpDocumentId {
+            get {
+                return ResourceManager.GetString("HelpDocumentId", _resourceCulture);
+            }
+        }
+        
+        public static string HelpDocumentId_Disconnected {
+            get {
+                return ResourceManager.GetString("HelpDocumentId_Disconnected", _resourceCulture);
+            }
+        }
+        
+        public static string HelpLabel {
+            get {
+                return ResourceManager.GetString("HelpLabel", _resourceCulture);
+            }
+        }
+        
+        public static string NextButton {
+            get {
+                return ResourceManager.GetString("NextButton", _resourceCulture);
+            }
+        }
+        
+        public static string NextText {
+            get {
+                return ResourceManager.GetString("NextText", _resourceCulture);
+            }
+        }
+        
+        public static string NextTextForPimento {
+            get {
+                return ResourceManager.GetString("NextTextForPimento", _resourceCulture);
+            }
+        }
+        
+        public static string OkButton {
+            get {
+                return ResourceManager.GetString("OkButton", _resourceCulture);
+            }
+        }
+        
+        public static string SecondLineDisconnected {
+            get {
+                return ResourceManager.GetString("SecondLineDisconnected", _resourceCulture);
+            }
+        }
+        
+        public static string SecondLineFirmwareUpdated {
+            get {
+                return ResourceManager.GetString("SecondLineFirmwareUpdated", _resourceCulture);
+            }
+        }
+        
+        public static string Title {
+            get {
+                return ResourceManager.GetString("Title", _resourceCulture);
+            }
+        }
+        
+        public static string WelcomeTextConnected {
+            get {
+                return ResourceManager.GetString("WelcomeTextConnected", _resourceCulture);
+            }
+        }
+        
+        public static string WelcomeTextDisconnected {
+            get {
+                return ResourceManager.GetString("WelcomeTextDisconnected", _resourceCulture);
+            }
+        }
+        
+        public static string WelcomeTextDisconnectedForPimento {
+            get {
+                return ResourceManager.GetString("WelcomeTextDisconnectedForPimento", _resourceCulture);
+            }
+        }
+        
+        /// <summary>
+        /// Raise PropertyChanged event to trigger an update of all properties with the new values
+        /// </summary>
+        public override void ResourceUpdated() {
+            this.RaisePropertyChanged(
+                    new string[] {
+                            "CancelButton",
+                            "CancelConfirmationDoNotCancelButton",
+                            "CancelConfirmationProceedWithCancelButton",
+                            "CancelConfirmationSubTitle1",
+                            "CancelConfirmationSubTitle2",
+                            "CancelConfirmationTitle",
+                            "CancelConfirmationTitleReturningUser",
+                            "ConnectTitle",
+                            "ConnectTitleForPimento",
+                            "HarmonySmartControlDisconnected",
+                            "HelpDocumentId",
+                            "HelpDocumentId_Disconnected",
+                            "HelpLabel",
+                            "NextButton",
+                            "NextText",
+                            "NextTextForPimento",
+                            "OkButton",
+                            "SecondLineDisconnected",
+                            "SecondLineFirmwareUpdated",
+                            "Title",
+                            "WelcomeTextConnected",
+                            "WelcomeTextDisconnected",
+                            "WelcomeTextDisconnectedForPimento"});
+        }
+
+        public static string ConnectTitleFormat(object arg0) {
+            return string.Format(_resourceCulture, ConnectTitle, arg0);
+        }
+        
+        public static string NextTextFormat(object arg0) {
+            return string.Format(_resourceCulture, NextText, arg0);
+        }
+        
+        public static string TitleFormat(object arg0) {
+            return string.Format(_resourceCulture, Title, arg0);
+        }
+        
+        public static string WelcomeTextDisconnectedFormat(object arg0) {
+            return string.Format(_resourceCulture, WelcomeTextDisconnected, arg0);
+        }
+
+        //Names of resources defined for the view
+        public class ResourceNames {
+            
+            public const string CancelButton = "CancelButton";
+            
+            public const string CancelConfirmationDoNotCancelButton = "CancelConfirmationDoNotCancelButton";
+            
+            public const string CancelConfirmationProceedWithCancelButton = "CancelConfirmationProceedWithCancelButton";
+            
+            public const string CancelConfirmationSubTitle1 = "CancelConfirmationSubTitle1";
+            
+            public const string CancelConfirmationSubTitle2 = "CancelConfirmationSubTitle2";
+            
+            public const string CancelConfirmationTitle = "CancelConfirmationTitle";
+            
+            public const string CancelConfirmationTitleReturningUser = "CancelConfirmationTitleReturningUser";
+            
+            public const string ConnectTitle = "ConnectTitle";
+            
+            public const string ConnectTitleForPimento = "ConnectTitleForPimento";
+            
+            public const string HarmonySmartControlDisconnected = "HarmonySmartControlDisconnected";
+            
+            public const string HelpDocumentId = "HelpDocumentId";
+            
+            public const string HelpDocumentId_Disconnected = "HelpDocumentId_Disconnected";
+            
+            public const string HelpLabel = "HelpLabel";
+            
+            public const string NextButton = "NextButton";
+            
+            public const string NextText = "NextText";
+            
+            public const string NextTextForPimento = "NextTextForPimento";
+            
+            public const string OkButton = "OkButton";
+            
+            public const string SecondLineDisconnected = "SecondLineDisconnected";
+            
+            public const string SecondLineFirmwareUpdated = "SecondLineFirmwareUpdated";
+            
+            public const string Title = "Title";
+            
+            public const string WelcomeTextConnected = "WelcomeTextConnected";
+            
+            public const string WelcomeTextDisconnected = "WelcomeTextDisconnected";
+            
+            public const string WelcomeTextDisconnectedForPimento = "WelcomeTextDisconnectedForPimento";
+        }
+    }
+}

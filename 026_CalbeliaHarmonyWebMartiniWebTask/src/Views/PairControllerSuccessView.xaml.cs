@@ -1,0 +1,24 @@
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
+{
+    using System.Windows;
+    using System.Windows.Controls;
+
+    using Calbelia.Harmony.Web.Library.Common.Controls;
+    using Calbelia.Harmony.Web.Library.Core.Controls;
+    using Calbelia.Harmony.Web.Library.Core.Tracking;
+    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+    using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
+    using Calbelia.Harmony.Web.Data.Web;
+
+    public partial class PairControllerSuccessView : View
+    {
+        /// <summary>
+        /// No event handlers are defined here. The view only loads its XAML layout.
+        /// </summary>
+        public PairControllerSuccessView()
+        {
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,21 @@
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers
+{
+    /// <summary>
+    /// Always resolves to MotorShade whatever the input; no "none" choice is offered.
+    /// </summary>
+    public class BlindsResolver : DeviceTypeResolver
+    {
+        protected override void Initialize()
+        {
+            DisplayKey = "BlindsDisplayKey";
+            HeaderKey = "ClickNextToContinueHeaderKey";
+            HasNoneOption = false;
+
+            m_HeadResolver = new StringResolver<DeviceType>();
+            m_HeadResolver.ResolveTo(DeviceType.MotorShade).WhenCriteriaMatch();
+        }
+    }
+}

@@ -1,0 +1,26 @@
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Ink;
+using System.Windows.Media.Animation;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation.Events;
+using Calbelia.Harmony.Web.Library.WFM.Contract.Services;
+using System.Diagnostics.CodeAnalysis;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
+{
+	public partial class BlockNestHueUserControl : StatefulUserControl
+	{
+		/// <summary>
+		/// Holds no logic; the view shows the store links and the OK button.
+		/// </summary>
+		public BlockNestHueUserControl()
+		{
+			InitializeComponent();
+		}
+
+	}
+}

@@ -1,0 +1,30 @@
+using Calbelia.Harmony.Web.Library.Common.Controls;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.Library.Core.Resources.Text;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
+using Calbelia.Harmony.Web.Library.Data.Access.DataSources.Repositories;
+using System.Windows;
+using Calbelia.Harmony.Web.Library.Core.Controls;
+
+
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
+{
+    public partial class MulticodeInformationView : View
+    {     
+       
+        /// <summary>
+        /// Code-behind for the multi-code information screen. InitializeComponent loads the XAML
+        /// markup and must run before any named element in it is used.
+        /// </summary>
+        public MulticodeInformationView()
+        {
+            InitializeComponent();
+        }      
+       
+    }
+}

@@ -1,0 +1,13 @@
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
+{
+    public partial class TeachIrSuccessUserControl : GuidedContentUserControl
+    {
+        public TeachIrSuccessUserControl()
+        {
+            // Loads markup that only sets a 640 by 360 size, with no child elements.
+            this.InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,71 @@
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Resources;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels;
+using Ninject.Core;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Models;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
+{
+    /// <summary>
+    /// Teaching several commands. The help document is chosen again on every state list change.
+    /// </summary>
+    public class TeachIrViewModel : ViewModel
+    {
+        private TeachIrUserControlModel m_TeachIrUserControlModel;
+        private string m_HelpDocument;
+
+        protected override void StateListChanged()
+        {
+            base.StateListChanged();
+
+            GetHelpDocument();
+        }
+
+        public TeachIrUserControlModel TeachIrUserControlModel
+        {
+            get
+            {
+                return m_TeachIrUserControlModel;
+            }
+            set
+            {
+                m_TeachIrUserControlModel = value;
+                RaisePropertyChanged("TeachIrUserControlModel");
+            }
+        }
+
+        public string HelpDocument
+        {
+            get { return m_HelpDocument; }
+            set
+            {
+                m_HelpDocument = value;
+                RaisePropertyChanged("HelpDocument");
+            }
+        }
+
+        /// <summary>
+        /// Precedence: Pimento learning, then an active Harmony200 remote, then a lookup by the
+        /// product's capabilities. The last branch dereferences Product, so a null Product reaching
+        /// it throws NullReferenceException.
+        /// </summary>
+        private void GetHelpDocument()
+        {
+            if (GlobalState.Product != null && GlobalState.Product.HasCapability(Data.Web.SupportedCapability.PimentoLearning, false))
+            {
+                HelpDocument = Tasks_Remote_TeachIr_TeachIrView.HelpDocumentForPimento;
+            }
+            else if (GlobalState.IsActiveRemoteHarmony200())
+            {
+                HelpDocument = Tasks_Remote_TeachIr_TeachIrView.HelpDocumentDietLorvivel;
+            }
+            else
+            {
+                HelpDocument = CapabilitiesBasedResourceResolver.ResolveValue(Tasks_Remote_TeachIr_TeachIrView.ResourceManager, "HelpDocument", GlobalState.Product.SupportedCapabilities);
+            }
+        }
+    }
+}
