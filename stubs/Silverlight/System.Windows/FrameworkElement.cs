@@ -1,0 +1,270 @@
+// Stand-in for Silverlight's System.Windows.FrameworkElement: name, data context (inherited down the
+// plain tree), parent, resources, Loaded/Unloaded, FindName through the namescope, layout values kept.
+using System;
+using System.Collections.Generic;
+
+namespace System.Windows
+{
+    public partial class FrameworkElement : UIElement
+    {
+        public static readonly DependencyProperty DataContextProperty =
+            DependencyProperty.Register("DataContext", typeof(object), typeof(FrameworkElement), null);
+
+        public static readonly DependencyProperty NameProperty =
+            DependencyProperty.Register("Name", typeof(string), typeof(FrameworkElement), new PropertyMetadata(string.Empty));
+
+        public static readonly DependencyProperty TagProperty =
+            DependencyProperty.Register("Tag", typeof(object), typeof(FrameworkElement), null);
+
+        public static readonly DependencyProperty WidthProperty =
+            DependencyProperty.Register("Width", typeof(double), typeof(FrameworkElement), new PropertyMetadata(double.NaN));
+
+        public static readonly DependencyProperty HeightProperty =
+            DependencyProperty.Register("Height", typeof(double), typeof(FrameworkElement), new PropertyMetadata(double.NaN));
+
+        public static readonly DependencyProperty MinWidthProperty =
+            DependencyProperty.Register("MinWidth", typeof(double), typeof(FrameworkElement), new PropertyMetadata(0.0));
+
+        public static readonly DependencyProperty MinHeightProperty =
+            DependencyProperty.Register("MinHeight", typeof(double), typeof(FrameworkElement), new PropertyMetadata(0.0));
+
+        public static readonly DependencyProperty MaxWidthProperty =
+            DependencyProperty.Register("MaxWidth", typeof(double), typeof(FrameworkElement), new PropertyMetadata(double.PositiveInfinity));
+
+        public static readonly DependencyProperty MaxHeightProperty =
+            DependencyProperty.Register("MaxHeight", typeof(double), typeof(FrameworkElement), new PropertyMetadata(double.PositiveInfinity));
+
+        public static readonly DependencyProperty MarginProperty =
+            DependencyProperty.Register("Margin", typeof(Thickness), typeof(FrameworkElement), null);
+
+        public static readonly DependencyProperty HorizontalAlignmentProperty =
+            DependencyProperty.Register("HorizontalAlignment", typeof(HorizontalAlignment), typeof(FrameworkElement), new PropertyMetadata(HorizontalAlignment.Stretch));
+
+        public static readonly DependencyProperty VerticalAlignmentProperty =
+            DependencyProperty.Register("VerticalAlignment", typeof(VerticalAlignment), typeof(FrameworkElement), new PropertyMetadata(VerticalAlignment.Stretch));
+
+        public static readonly DependencyProperty StyleProperty =
+            DependencyProperty.Register("Style", typeof(Style), typeof(FrameworkElement), null);
+
+        static FrameworkElement()
+        {
+            DataContextProperty.Inherits = true;
+        }
+
+        ResourceDictionary resources;
+        internal Dictionary<string, object> NameScope;
+
+        public event RoutedEventHandler Loaded;
+        public event RoutedEventHandler Unloaded;
+        public event SizeChangedEventHandler SizeChanged;
+        public event EventHandler LayoutUpdated;
+
+        public object DataContext
+        {
+            get { return GetValue(DataContextProperty); }
+            set { SetValue(DataContextProperty, value); }
+        }
+
+        public string Name
+        {
+            get { return (string)GetValue(NameProperty); }
+            set { SetValue(NameProperty, value); }
+        }
+
+        public object Tag
+        {
+            get { return GetValue(TagProperty); }
+            set { SetValue(TagProperty, value); }
+        }
+
+        public double Width
+        {
+            get { return (double)GetValue(WidthProperty); }
+            set { SetValue(WidthProperty, value); }
+        }
+
+        public double Height
+        {
+            get { return (double)GetValue(HeightProperty); }
+            set { SetValue(HeightProperty, value); }
+        }
+
+        public double MinWidth
+        {
+            get { return (double)GetValue(MinWidthProperty); }
+            set { SetValue(MinWidthProperty, value); }
+        }
+
+        public double MinHeight
+        {
+            get { return (double)GetValue(MinHeightProperty); }
+            set { SetValue(MinHeightProperty, value); }
+        }
+
+        public double MaxWidth
+        {
+            get { return (double)GetValue(MaxWidthProperty); }
+            set { SetValue(MaxWidthProperty, value); }
+        }
+
+        public double MaxHeight
+        {
+            get { return (double)GetValue(MaxHeightProperty); }
+            set { SetValue(MaxHeightProperty, value); }
+        }
+
+        /// <summary>Nothing is laid out: the actual size is the size set, or 0.</summary>
+        public double ActualWidth { get { return double.IsNaN(Width) ? 0.0 : Width; } }
+
+        public double ActualHeight { get { return double.IsNaN(Height) ? 0.0 : Height; } }
+
+        public Thickness Margin
+        {
+            get { return (Thickness)GetValue(MarginProperty); }
+            set { SetValue(MarginProperty, value); }
+        }
+
+        public HorizontalAlignment HorizontalAlignment
+        {
+            get { return (HorizontalAlignment)GetValue(HorizontalAlignmentProperty); }
+            set { SetValue(HorizontalAlignmentProperty, value); }
+        }
+
+        public VerticalAlignment VerticalAlignment
+        {
+            get { return (VerticalAlignment)GetValue(VerticalAlignmentProperty); }
+            set { SetValue(VerticalAlignmentProperty, value); }
+        }
+
+        public Style Style
+        {
+            get { return (Style)GetValue(StyleProperty); }
+            set { SetValue(StyleProperty, value); }
+        }
+
+        public DependencyObject Parent { get { return TreeParent; } }
+
+        public ResourceDictionary Resources
+        {
+            get { return resources ?? (resources = new ResourceDictionary()); }
+            set { resources = value; }
+        }
+
+        /// <summary>Finds a named element: in the namescope of the nearest root built from XAML, else down the tree.</summary>
+        public object FindName(string name)
+        {
+            for (DependencyObject d = this; d != null; d = (d as UIElement) != null ? ((UIElement)d).TreeParent : null)
+            {
+                var fe = d as FrameworkElement;
+                object found;
+                if (fe != null && fe.NameScope != null && fe.NameScope.TryGetValue(name, out found))
+                    return found;
+            }
+            return FindDown(this, name);
+        }
+
+        static object FindDown(DependencyObject d, string name)
+        {
+            var fe = d as FrameworkElement;
+            if (fe != null && fe.Name == name)
+                return fe;
+            var ui = d as UIElement;
+            if (ui != null)
+                foreach (DependencyObject c in ui.TreeChildren)
+                {
+                    object found = FindDown(c, name);
+                    if (found != null)
+                        return found;
+                }
+            return null;
+        }
+
+        internal void RegisterName(string name, object element)
+        {
+            if (NameScope == null)
+                NameScope = new Dictionary<string, object>();
+            NameScope[name] = element;
+        }
+
+        /// <summary>A resource by key from this element, its parents, then the application.</summary>
+        internal object FindResource(object key)
+        {
+            for (DependencyObject d = this; d != null; d = (d as UIElement) != null ? ((UIElement)d).TreeParent : null)
+            {
+                var fe = d as FrameworkElement;
+                if (fe != null && fe.resources != null && fe.resources.Contains(key))
+                    return fe.resources[key];
+            }
+            if (Application.Current != null && Application.Current.Resources.Contains(key))
+                return Application.Current.Resources[key];
+            return null;
+        }
+
+        bool loaded;
+
+        /// <summary>Raises Loaded once on this element and its children (the host does it when shown).</summary>
+        internal void RaiseLoaded()
+        {
+            if (!loaded)
+            {
+                loaded = true;
+                OnLoadedFirst();
+                RoutedEventHandler h = Loaded;
+                if (h != null)
+                    h(this, new RoutedEventArgs { OriginalSource = this });
+            }
+            foreach (DependencyObject c in TreeChildren)
+                if (c is FrameworkElement)
+                    ((FrameworkElement)c).RaiseLoaded();
+        }
+
+        internal void RaiseUnloaded()
+        {
+            if (loaded)
+            {
+                loaded = false;
+                RoutedEventHandler h = Unloaded;
+                if (h != null)
+                    h(this, new RoutedEventArgs { OriginalSource = this });
+            }
+            foreach (DependencyObject c in TreeChildren)
+                if (c is FrameworkElement)
+                    ((FrameworkElement)c).RaiseUnloaded();
+        }
+
+        /// <summary>Joins a child to this element in the plain tree; the child is loaded when this one is.</summary>
+        internal void AddLogicalChild(object child)
+        {
+            var ui = child as UIElement;
+            if (ui == null)
+                return;
+            ui.TreeParent = this;
+            if (loaded && ui is FrameworkElement)
+                Dispatcher.BeginInvoke(() => ((FrameworkElement)ui).RaiseLoaded());
+        }
+
+        internal void RemoveLogicalChild(object child)
+        {
+            var ui = child as UIElement;
+            if (ui == null || ui.TreeParent != this)
+                return;
+            ui.TreeParent = null;
+            if (ui is FrameworkElement)
+                ((FrameworkElement)ui).RaiseUnloaded();
+        }
+
+        internal bool IsLoaded { get { return loaded; } }
+
+        internal virtual void OnLoadedFirst()
+        {
+        }
+    }
+
+    public partial class SizeChangedEventArgs : RoutedEventArgs
+    {
+        public Size NewSize { get; internal set; }
+        public Size PreviousSize { get; internal set; }
+    }
+
+    public delegate void SizeChangedEventHandler(object sender, SizeChangedEventArgs e);
+}
