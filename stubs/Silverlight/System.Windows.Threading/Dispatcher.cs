@@ -3,7 +3,10 @@
 // (runs every queued action and every due DispatcherTimer tick until nothing is left to do now), or
 // Dispatcher.Main.Run(TimeSpan) to keep running (and sleeping until the next timer is due) for a while,
 // or Dispatcher.Main.RunPending() to run only what is queued at this moment. The thread that first runs
-// the queue (or creates Main) is the UI thread; BeginInvoke from any thread queues onto it.
+// the queue (or creates Main) is the UI thread; BeginInvoke from any thread queues onto it. Async
+// completions (WebClient...) come back through DispatcherSynchronizationContext, which Application's
+// constructor installs on its thread. An exception thrown by a queued action goes to
+// Application.UnhandledException; when no handler marks it handled it is thrown out of the Run call.
 using System;
 using System.Collections.Generic;
 using System.Threading;

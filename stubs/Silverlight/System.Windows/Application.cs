@@ -8,6 +8,7 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Interop;
 using System.Windows.Resources;
 
@@ -23,6 +24,8 @@ namespace System.Windows
         public Application()
         {
             current = this;
+            if (SynchronizationContext.Current == null)
+                SynchronizationContext.SetSynchronizationContext(new System.Windows.Threading.DispatcherSynchronizationContext());
         }
 
         public static Application Current { get { return current; } }
