@@ -246,9 +246,9 @@ namespace System.Windows.Markup
 
         static void Name(Context ctx, object o, string name)
         {
-            var fe = o as FrameworkElement;
-            if (fe != null && fe != ctx.Component)
-                fe.Name = name;
+            PropertyInfo np = o != ctx.Component ? ClrProperty(o.GetType(), "Name") : null;
+            if (np != null && np.CanWrite && np.PropertyType == typeof(string))
+                np.SetValue(o, name);
             if (ctx.NameRoot != null && o != ctx.NameRoot)
                 ctx.NameRoot.RegisterName(name, o);
         }
@@ -288,6 +288,9 @@ namespace System.Windows.Markup
                 if (adp == null || d == null)
                     return;
                 object current = d.GetValue(adp);
+                MethodInfo getter = owner.GetMethod("Get" + prop, BindingFlags.Public | BindingFlags.Static);
+                if (current == null && getter != null && getter.GetParameters().Length == 1 && getter.GetParameters()[0].ParameterType.IsInstanceOfType(o))
+                    current = getter.Invoke(null, new[] { o });
                 if (current is IList)
                 {
                     foreach (XElement x in items)
@@ -398,6 +401,10 @@ namespace System.Windows.Markup
             [typeof(Storyboard)] = "Children",
             [typeof(TransformGroup)] = "Children",
             [typeof(Setter)] = "Value",
+            [typeof(VisualState)] = "Storyboard",
+            [typeof(VisualStateGroup)] = "States",
+            [typeof(ObjectAnimationUsingKeyFrames)] = "KeyFrames",
+            [typeof(DoubleAnimationUsingKeyFrames)] = "KeyFrames",
         };
 
         static PropertyInfo ContentProperty(Type t)
@@ -528,6 +535,8 @@ namespace System.Windows.Markup
                 }
                 if (type == typeof(TimeSpan))
                     return TimeSpan.Parse(text, inv);
+                if (type == typeof(KeyTime))
+                    return KeyTime.FromTimeSpan(TimeSpan.Parse(text, inv));
                 if (type == typeof(Duration))
                     return text == "Automatic" || text == "Forever" ? new Duration() : new Duration(TimeSpan.Parse(text, inv));
                 if (type == typeof(RepeatBehavior))

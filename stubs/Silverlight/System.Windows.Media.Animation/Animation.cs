@@ -250,7 +250,11 @@ namespace System.Windows
                 DependencyProperty dp = d != null ? DependencyProperty.Find(d.GetType(), prop) : null;
                 if (i == props.Count - 1)
                 {
-                    if (dp != null)
+                    if (dp == null)
+                        return;
+                    if (value is string && dp.PropertyType != typeof(string) && dp.PropertyType != typeof(object))
+                        value = Markup.XamlBuilder.Convert((string)value, dp.PropertyType, null);
+                    if (value == null ? !dp.PropertyType.IsValueType : dp.PropertyType.IsInstanceOfType(value) || Nullable.GetUnderlyingType(dp.PropertyType) != null)
                         d.SetValue(dp, value);
                     return;
                 }

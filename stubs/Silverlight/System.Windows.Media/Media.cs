@@ -106,6 +106,11 @@ namespace System.Windows.Media
 
     public abstract partial class GeneralTransform : DependencyObject
     {
+        public Point Transform(Point point)
+        {
+            var t = this as TranslateTransform;
+            return t != null ? new Point(point.X + t.X, point.Y + t.Y) : point;
+        }
     }
 
     public abstract partial class Transform : GeneralTransform

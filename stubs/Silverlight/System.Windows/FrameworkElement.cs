@@ -44,7 +44,20 @@ namespace System.Windows
             DependencyProperty.Register("VerticalAlignment", typeof(VerticalAlignment), typeof(FrameworkElement), new PropertyMetadata(VerticalAlignment.Stretch));
 
         public static readonly DependencyProperty StyleProperty =
-            DependencyProperty.Register("Style", typeof(Style), typeof(FrameworkElement), null);
+            DependencyProperty.Register("Style", typeof(Style), typeof(FrameworkElement), new PropertyMetadata(null, OnStyleChanged));
+
+        /// <summary>A style's setters (its BasedOn's first) give the values that are not set on the element itself.</summary>
+        static void OnStyleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var style = e.NewValue as Style;
+            var chain = new List<Style>();
+            for (Style s = style; s != null; s = s.BasedOn)
+                chain.Insert(0, s);
+            foreach (Style s in chain)
+                foreach (Setter setter in s.Setters)
+                    if (setter.Property != null && setter.Property != StyleProperty && d.ReadLocalValue(setter.Property) == DependencyProperty.UnsetValue)
+                        d.SetValue(setter.Property, setter.Value);
+        }
 
         static FrameworkElement()
         {
@@ -113,10 +126,57 @@ namespace System.Windows
             set { SetValue(MaxHeightProperty, value); }
         }
 
-        /// <summary>Nothing is laid out: the actual size is the size set, or 0.</summary>
-        public double ActualWidth { get { return double.IsNaN(Width) ? 0.0 : Width; } }
+        /// <summary>Nothing is drawn: the actual size is the arranged size, else the size set, else 0.</summary>
+        public double ActualWidth { get { return Arranged ? RenderSize.Width : double.IsNaN(Width) ? 0.0 : Width; } }
 
-        public double ActualHeight { get { return double.IsNaN(Height) ? 0.0 : Height; } }
+        public double ActualHeight { get { return Arranged ? RenderSize.Height : double.IsNaN(Height) ? 0.0 : Height; } }
+
+        /// <summary>The children's largest desired size.</summary>
+        protected virtual Size MeasureOverride(Size availableSize)
+        {
+            double w = 0, h = 0;
+            foreach (DependencyObject d in TreeChildren)
+            {
+                var ui = d as UIElement;
+                if (ui == null)
+                    continue;
+                ui.Measure(availableSize);
+                w = Math.Max(w, ui.DesiredSize.Width);
+                h = Math.Max(h, ui.DesiredSize.Height);
+            }
+            return new Size(w, h);
+        }
+
+        protected virtual Size ArrangeOverride(Size finalSize)
+        {
+            foreach (DependencyObject d in TreeChildren)
+            {
+                var ui = d as UIElement;
+                if (ui != null)
+                    ui.Arrange(new Rect(0, 0, finalSize.Width, finalSize.Height));
+            }
+            return finalSize;
+        }
+
+        internal override Size MeasureCore(Size availableSize)
+        {
+            if (Visibility == Visibility.Collapsed)
+                return new Size();
+            Size inner = MeasureOverride(availableSize);
+            Thickness m = Margin;
+            double w = (double.IsNaN(Width) ? Math.Max(MinWidth, Math.Min(MaxWidth, inner.Width)) : Width) + m.Left + m.Right;
+            double h = (double.IsNaN(Height) ? Math.Max(MinHeight, Math.Min(MaxHeight, inner.Height)) : Height) + m.Top + m.Bottom;
+            return new Size(Math.Max(0, w), Math.Max(0, h));
+        }
+
+        internal override Size ArrangeCore(Size finalSize)
+        {
+            Thickness m = Margin;
+            double w = double.IsNaN(Width) ? finalSize.Width - m.Left - m.Right : Width;
+            double h = double.IsNaN(Height) ? finalSize.Height - m.Top - m.Bottom : Height;
+            Size size = ArrangeOverride(new Size(Math.Max(0, w), Math.Max(0, h)));
+            return size;
+        }
 
         public Thickness Margin
         {

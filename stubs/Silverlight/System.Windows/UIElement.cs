@@ -60,8 +60,55 @@ namespace System.Windows
 
         internal override DependencyObject InheritanceParent { get { return TreeParent; } }
 
+        public static readonly DependencyProperty AllowDropProperty =
+            DependencyProperty.Register("AllowDrop", typeof(bool), typeof(UIElement), null);
+
+        public bool AllowDrop
+        {
+            get { return (bool)GetValue(AllowDropProperty); }
+            set { SetValue(AllowDropProperty, value); }
+        }
+
+        /// <summary>The size the last Measure asked for; nothing is drawn, so it comes from set sizes only.</summary>
+        public Size DesiredSize { get; private set; }
+
+        /// <summary>The size the last Arrange gave.</summary>
+        public Size RenderSize { get; private set; }
+
+        internal bool Arranged;
+
+        public void Measure(Size availableSize)
+        {
+            DesiredSize = MeasureCore(availableSize);
+        }
+
+        public void Arrange(Rect finalRect)
+        {
+            RenderSize = ArrangeCore(new Size(finalRect.Width, finalRect.Height));
+            Arranged = true;
+        }
+
+        internal virtual Size MeasureCore(Size availableSize)
+        {
+            return new Size();
+        }
+
+        internal virtual Size ArrangeCore(Size finalSize)
+        {
+            return finalSize;
+        }
+
+        /// <summary>Nothing is laid out: every element stands at the same place.</summary>
+        public GeneralTransform TransformToVisual(UIElement visual)
+        {
+            return new TranslateTransform();
+        }
+
+        /// <summary>Measures and arranges this element at its desired size.</summary>
         public void UpdateLayout()
         {
+            Measure(new Size(double.PositiveInfinity, double.PositiveInfinity));
+            Arrange(new Rect(0, 0, DesiredSize.Width, DesiredSize.Height));
         }
 
         public void InvalidateMeasure()
