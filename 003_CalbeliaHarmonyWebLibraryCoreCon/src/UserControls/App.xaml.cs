@@ -4,7 +4,6 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls
     using System.Diagnostics;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
 
     /// <summary>

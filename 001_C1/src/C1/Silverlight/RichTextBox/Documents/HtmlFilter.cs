@@ -322,15 +322,7 @@ namespace C1.Silverlight.RichTextBox.Documents
                     return;
                 }
 
-                // find mapping
-                var mapping = FindMapping(htmlElement);
-                // With no mapping, the element is kept as an inline span, so its children and
-                // styles still come through.
-                if (mapping != null) {
-                    element = mapping.ConvertFromHtml(htmlElement);
-                } else {
-                    element = ConvertSpanFromHtml(htmlElement);
-                }
+                element = ParseTag(new HtmlFragment(htmlElement), htmlElement.Document.BaseUri, parent);
                 // The element must be attached before styles are applied, so the style code can
                 // see its place in the tree.
                 AddElement(parent, element);
@@ -341,6 +333,23 @@ namespace C1.Silverlight.RichTextBox.Documents
             }
         }
         
+        /// <summary>
+        /// Builds the document element for one HTML element; derived filters change how chosen
+        /// tags are built. The caller adds the result to the parent and applies its style.
+        /// </summary>
+        protected virtual C1TextElement ParseTag(HtmlFragment hf, Uri baseUri, C1TextElement parent) {
+            var htmlElement = hf.Node;
+            // find mapping
+            var mapping = FindMapping(htmlElement);
+            // With no mapping, the element is kept as an inline span, so its children and
+            // styles still come through.
+            if (mapping != null) {
+                return mapping.ConvertFromHtml(htmlElement);
+            } else {
+                return ConvertSpanFromHtml(htmlElement);
+            }
+        }
+
         static void ApplyStyleAndAttributes(C1HtmlElement htmlElement, C1TextElement element) {
             string id;
             if (htmlElement.Attributes.TryGetValue("id", out id)) {
