@@ -422,17 +422,17 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Authentication
 		}
 
 		public AuthenticationServiceClient(string endpointConfigurationName)
-			: base(endpointConfigurationName)
+			: base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Binding(endpointConfigurationName), Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Address(endpointConfigurationName))
 		{
 		}
 
 		public AuthenticationServiceClient(string endpointConfigurationName, string remoteAddress)
-			: base(endpointConfigurationName, remoteAddress)
+			: base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Binding(endpointConfigurationName, remoteAddress), new System.ServiceModel.EndpointAddress(remoteAddress))
 		{
 		}
 
 		public AuthenticationServiceClient(string endpointConfigurationName, EndpointAddress remoteAddress)
-			: base(endpointConfigurationName, remoteAddress)
+			: base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Binding(endpointConfigurationName, remoteAddress.Uri.AbsoluteUri), remoteAddress)
 		{
 		}
 

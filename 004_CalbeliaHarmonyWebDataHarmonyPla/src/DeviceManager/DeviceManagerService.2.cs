@@ -1,9 +1,6 @@
 using System;
 using System.Net;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager
 {
 	[System.FlagsAttribute()]

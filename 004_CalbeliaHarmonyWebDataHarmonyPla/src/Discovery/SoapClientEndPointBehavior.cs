@@ -20,7 +20,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
         {
             // Each endpoint gets its own inspector instance. The inspector holds no state, so
             // sharing one would behave the same.
-            behavior.MessageInspectors.Add(new ClientCookieInspector());
+            behavior.ClientMessageInspectors.Add(new ClientCookieInspector());
         }
 
         public void ApplyDispatchBehavior(ServiceEndpoint serviceEndpoint, EndpointDispatcher endpointDispatcher)

@@ -1,7 +1,4 @@
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager
 {
 	[System.Runtime.Serialization.DataContractAttribute(Name="ControlType", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contract" +

@@ -166,7 +166,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector
         /// </summary>
         /// <param name="endpointConfigurationName">The name of the endpoint in the WCF configuration</param>
         public SecurityClient(string endpointConfigurationName)
-            : base(endpointConfigurationName)
+            : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Binding(endpointConfigurationName), Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Address(endpointConfigurationName))
         {
         }
 
@@ -176,7 +176,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector
         /// <param name="endpointConfigurationName">The name of the endpoint in the WCF configuration</param>
         /// <param name="remoteAddress">The remote address to connect to</param>
         public SecurityClient(string endpointConfigurationName, string remoteAddress)
-            : base(endpointConfigurationName, remoteAddress)
+            : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Binding(endpointConfigurationName, remoteAddress), new System.ServiceModel.EndpointAddress(remoteAddress))
         {
         }
 
@@ -186,7 +186,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector
         /// <param name="endpointConfigurationName">The name of the endpoint in the WCF configuration</param>
         /// <param name="remoteAddress">The remote address to connect to</param>
         public SecurityClient(string endpointConfigurationName, System.ServiceModel.EndpointAddress remoteAddress)
-            : base(endpointConfigurationName, remoteAddress)
+            : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Binding(endpointConfigurationName, remoteAddress.Uri.AbsoluteUri), remoteAddress)
         {
         }
 

@@ -2,8 +2,6 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     using System.Diagnostics;
 
     /// <remarks/>
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class UserAccountDirectorClient : System.ServiceModel.ClientBase<IUserAccountDirector>, IUserAccountDirector, Calbelia.Harmony.Web.Data.HarmonyPlatform.Service.IUserAccountDirectorClient {
         /// <remarks/>
         public void GetProductCapabilitiesAsync(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ProductCapabilitiesRequest request, object userState) {

@@ -3,8 +3,6 @@
 namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     
     
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
     public partial class UserAccountDirectorClient : System.ServiceModel.ClientBase<IUserAccountDirector>, IUserAccountDirector, Calbelia.Harmony.Web.Data.HarmonyPlatform.Service.IUserAccountDirectorClient {
 		private System.IAsyncResult OnBeginCloneAccount(object[] inValues, System.AsyncCallback callback, object asyncState) {
             CloneAccountDTO cloneAccountDTO = ((CloneAccountDTO)(inValues[0]));

@@ -2,8 +2,6 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     using System.Collections.ObjectModel;
     
     
-    [System.Diagnostics.DebuggerStepThroughAttribute()]
-    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class UserAccountDirectorClient : System.ServiceModel.ClientBase<IUserAccountDirector>, IUserAccountDirector, Calbelia.Harmony.Web.Data.HarmonyPlatform.Service.IUserAccountDirectorClient {
         
         private void OnUpgradeConfigCompleted(object state) {

@@ -1,10 +1,6 @@
 namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     using System.Diagnostics;
-    using System.Net.Browser;
     using System.Windows;
-    using System.Windows.Controls;
-    using System.Windows.Ink;
-    using System.Windows.Media.Animation;
     
     
     public partial class UserAccountDirectorClient : System.ServiceModel.ClientBase<IUserAccountDirector>, IUserAccountDirector, Calbelia.Harmony.Web.Data.HarmonyPlatform.Service.IUserAccountDirectorClient {

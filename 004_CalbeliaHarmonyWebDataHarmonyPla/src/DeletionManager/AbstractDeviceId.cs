@@ -1,0 +1,15 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AbstractDeviceId", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Con" +
+        "tracts.Data")]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager.DeviceId))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager.GlobalDeviceId))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager.PrivateGlobalDeviceId))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager.PublicGlobalDeviceId))]
+    public partial class AbstractDeviceId : Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager.AbstractId {
+    }
+}

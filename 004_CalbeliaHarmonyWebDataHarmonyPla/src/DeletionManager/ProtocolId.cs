@@ -1,0 +1,10 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ProtocolId", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
+    public partial class ProtocolId : Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager.AbstractId {
+    }
+}

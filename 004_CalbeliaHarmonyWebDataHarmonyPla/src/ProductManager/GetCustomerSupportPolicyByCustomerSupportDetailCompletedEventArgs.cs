@@ -1,0 +1,23 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ProductManager {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class GetCustomerSupportPolicyByCustomerSupportDetailCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public GetCustomerSupportPolicyByCustomerSupportDetailCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public CustomerSupportPolicy Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((CustomerSupportPolicy)(this.results[0]));
+            }
+        }
+    }
+}

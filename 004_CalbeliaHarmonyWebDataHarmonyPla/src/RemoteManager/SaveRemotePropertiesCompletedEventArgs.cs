@@ -1,0 +1,23 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.RemoteManager {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class SaveRemotePropertiesCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public SaveRemotePropertiesCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public SaveRemotePropertiesResult Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((SaveRemotePropertiesResult)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,23 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    public partial class ValidateEmailOrAccountCompletedEventArgs : System.ComponentModel.AsyncCompletedEventArgs {
+        
+        private object[] results;
+        
+        public ValidateEmailOrAccountCompletedEventArgs(object[] results, System.Exception exception, bool cancelled, object userState) : 
+                base(exception, cancelled, userState) {
+            this.results = results;
+        }
+        
+        public GeneralUserResponse Result {
+            get {
+                base.RaiseExceptionIfNecessary();
+                return ((GeneralUserResponse)(this.results[0]));
+            }
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager {
+    using System.Runtime.Serialization;
+    
+    
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="AbstractDeviceId", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Con" +
+        "tracts.Data")]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.DeviceId))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.GlobalDeviceId))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.PrivateGlobalDeviceId))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.PublicGlobalDeviceId))]
+    public partial class AbstractDeviceId : Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.AbstractId {
+    }
+}
