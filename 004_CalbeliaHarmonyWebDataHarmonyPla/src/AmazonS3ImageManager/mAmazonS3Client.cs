@@ -4,7 +4,6 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager
     using System.ServiceModel;
     using Ninject;
     using Calbelia.Harmony.Web.Library.Common;
-    using Calbelia.Harmony.Web.Data.HarmonyPlatform.HarmonyImageManager;
     
 
     /// <summary>

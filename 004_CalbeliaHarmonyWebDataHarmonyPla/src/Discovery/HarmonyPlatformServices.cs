@@ -69,7 +69,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_accountManager == null)
                 {
                     m_accountManager = new AccountManagerClient("AccountManagerBasicHttp", AddressOf("AccountManager"));
-                    m_accountManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_accountManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_accountManager;
             }
@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_deviceManager == null)
                 {
                     m_deviceManager = new DeviceManagerClient("DeviceManagerBasicHttp", AddressOf("DeviceManager"));
-                    m_deviceManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_deviceManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_deviceManager;
             }
@@ -98,7 +98,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_remoteManager == null)
                 {
                     m_remoteManager = new RemoteManagerClient("RemoteManagerBasicHttp", AddressOf("RemoteManager"));
-                    m_remoteManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_remoteManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_remoteManager;
             }
@@ -112,7 +112,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_infraredAnalysisManager == null)
                 {
                     m_infraredAnalysisManager = new InfraredAnalysisManagerClient("InfraredAnalysisManagerBasicHttp", AddressOf("InfraredAnalysisManager"));
-                    m_infraredAnalysisManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_infraredAnalysisManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_infraredAnalysisManager;
             }
@@ -126,7 +126,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_activityManager == null)
                 {
                     m_activityManager = new ActivityManagerClient("ActivityManagerBasicHttp", AddressOf("ActivityManager"));
-                    m_activityManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_activityManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_activityManager;
             }
@@ -140,7 +140,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_globalDeviceManager == null)
                 {
                     m_globalDeviceManager = new GlobalDeviceManagerClient("GlobalDeviceManagerBasicHttp", AddressOf("GlobalDeviceManager"));
-                    m_globalDeviceManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_globalDeviceManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_globalDeviceManager;
             }
@@ -154,7 +154,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_compileManager == null)
                 {
                     m_compileManager = new CompileManagerClient("CompileManagerBasicHttp", AddressOf("CompileManager"));
-                    m_compileManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_compileManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_compileManager;
             }
@@ -170,7 +170,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                     // The binding configuration name is spelled differently from the property
                     // name. It must match the configuration entry as written.
                     m_userFeatureManager = new UserFeatureManagerClient("UserFeatreManagerBasicHttp", AddressOf("UserFeatureManager"));
-                    m_userFeatureManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_userFeatureManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_userFeatureManager;
             }
@@ -184,7 +184,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_userButtonMappingManager == null)
                 {
                     m_userButtonMappingManager = new UserButtonMappingManagerClient("UserButtonMappingManagerBasicHttp", AddressOf("UserButtonMappingManager"));
-                    m_userButtonMappingManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_userButtonMappingManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_userButtonMappingManager;
             }
@@ -198,7 +198,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_deletionManager == null)
                 {
                     m_deletionManager = new DeletionManagerClient("DeletionManagerHttp", AddressOf("DeletionManager"));
-                    m_deletionManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_deletionManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_deletionManager;
             }
@@ -212,7 +212,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (m_userAccountDirector == null)
                 {
                     m_userAccountDirector = new UserAccountDirectorClient("UserAccountDirectorBasicHttp", AddressOf("UserAccountDirector"));
-                    m_userAccountDirector.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_userAccountDirector.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_userAccountDirector;
             }
@@ -227,7 +227,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 {
                     // The lookup identifier is "ProductsManager", not "ProductManager".
                     m_productManager = new ProductManagerClient("ProductManagerBasicHttp", AddressOf("ProductsManager"));
-                    m_productManager.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    m_productManager.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return m_productManager;
             }
@@ -264,7 +264,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                 if (securityClient == null)
                 {
                     securityClient = new SecurityClient("SecurityDirectorBasicHttp", AddressOf("Security"));
-                    securityClient.Endpoint.Behaviors.Add(new SoapClientEndPointBehavior());
+                    securityClient.Endpoint.EndpointBehaviors.Add(new SoapClientEndPointBehavior());
                 }
                 return securityClient;
             }
