@@ -6,6 +6,7 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 
+// Stands in for System.Windows.Browser.HtmlPage of the Silverlight plug-in: a page with no script.
 namespace System.Windows.Browser
 {
     public static partial class HtmlPage
@@ -154,5 +155,12 @@ namespace System.Windows.Browser
     [AttributeUsage(AttributeTargets.Method | AttributeTargets.Property | AttributeTargets.Event)]
     public sealed partial class ScriptableMemberAttribute : Attribute
     {
+    }
+        private static HtmlDocument document = new HtmlDocument();
+
+        public static HtmlDocument Document
+        {
+            get { return document; }
+        }
     }
 }
