@@ -3,7 +3,6 @@ using System;
 #if SLIM
 using Calbelia.Client.AccessHandling.DesktopServices;
 #else
-using Calbelia.Harmony.Library.Diagnostics;
 #endif
 
 namespace Calbelia.Harmony.Web.Driver.Builder

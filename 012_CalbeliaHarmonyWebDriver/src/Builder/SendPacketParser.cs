@@ -53,6 +53,15 @@ namespace Calbelia.Harmony.Web.Driver.Builder
             }
         }
 
+        /// <summary>
+        /// Sets echo value to context.ReceivePacket.EchoElement
+        /// </summary>
+        /// <param name="echo">Echo element</param>
+        public void SetEcho(XElement echo)
+        {
+            m_Context.ReceivePacket.EchoElement = echo;
+        }
+
         #endregion
     }
 }

@@ -91,7 +91,7 @@ namespace Calbelia.Harmony.Web.Driver.Download
         {
            // e.Result is read without checking e.Error, so a failed call raises here and
            // OnCompleted is not reached.
-           OperationData op = e.Result;
+           RomDataService.OperationData op = e.Result;
            m_Operation.RomManager.OperationData = new Operation.OperationData(op.DataStream, op.DataType);
 
            OnCompleted();

@@ -3,13 +3,15 @@ using System;
 #if SLIM
 using Calbelia.Client.AccessHandling.DesktopServices;
 #else
-using Calbelia.Harmony.Library.Diagnostics;
 #endif
 
 namespace Calbelia.Harmony.Web.Driver.Operation
 {
     public class OperationException : DesktopServiceException
     {
+        public const string ConstantErrDs5008 = DesktopServiceCodeRepository.ConstantErrorOperationSimpleDummyEngineError;
+        public const string ConstantErrDs5013 = DesktopServiceCodeRepository.ConstantErrorOperationOngoing;
+
         public OperationException()
             : base("DS5001")
         {

@@ -13,6 +13,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Hid
         private const string ConstantIncrementalSeparator = ",";
         private readonly List<int> m_Incrementals = new List<int>();
         private int m_Step;
+        private string m_Data;
 
         public HidRepeatDefinition(string initial, string increment, string length)
         {
@@ -51,12 +52,23 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Hid
                 }
                 return m_Incrementals[m_Step];
             }
+            set { throw new System.NotSupportedException(); }
         }
 
         public int Index
         {
             get;
             private set;
+        }
+
+        public string GetData()
+        {
+            return m_Data;
+        }
+
+        public void SetData(string data)
+        {
+            m_Data = data;
         }
 
         public IRepeatDef Parent
