@@ -12,7 +12,6 @@ using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Driver.Download;
 using Calbelia.Harmony.Web.Driver.Operation;
 using Calbelia.Harmony.Web.Driver.Task;
-using Calbelia.Harmony.Web.Driver.Provision;
 using Calbelia.Harmony.Web.Driver.UnitProperties.Helper;
 using Calbelia.Harmony.Web.Driver.UnitProperties;
 using System.Collections.ObjectModel;

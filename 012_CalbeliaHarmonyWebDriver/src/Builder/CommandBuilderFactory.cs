@@ -19,7 +19,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder
 
       // Only the HID protocol gets its own builder; every other protocol value falls through to
       // the Molson builder.
-      if (context.Protocol == Protocol.Hid)
+      if (context.Protocol == ProtocolType.Hid)
       {
         result = new HidCommandBuilder(commandBuilderElement, context);
       }

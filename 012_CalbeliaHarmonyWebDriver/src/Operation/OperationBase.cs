@@ -331,12 +331,12 @@ namespace Calbelia.Harmony.Web.Driver.Operation
 
         public virtual OperationEventArgs CreateStartEventArgs()
         {
-            return new OperationEventArgs(Name, this.Unit);
+            return new OperationEventArgs(Name, (IUnit)this.Unit);
         }
 
         public virtual OperationEventArgs CreateProgressEventArgs()
         {
-            return new OperationEventArgs(Name, this.Unit, Progress, MessageProgress);
+            return new OperationEventArgs(Name, (IUnit)this.Unit, Progress, MessageProgress);
         }
 
         public virtual OperationEventArgs CreateCompletedEventArgs()
@@ -346,7 +346,7 @@ namespace Calbelia.Harmony.Web.Driver.Operation
             if (Error != null)
             {
                 Exception exception = new OperationException(Error.Message + this.Unit.InitializationErrorMessage, Error);
-                return new OperationEventArgs(Name, this.Unit, exception);
+                return new OperationEventArgs(Name, (IUnit)this.Unit, exception);
             }
             System.Collections.Generic.Dictionary<string, string> allProperties = new System.Collections.Generic.Dictionary<string, string>();
             foreach (string bufferKey in m_Buffers.Keys)
@@ -368,7 +368,7 @@ namespace Calbelia.Harmony.Web.Driver.Operation
                     allProperties[PostActionFactory.GetProcessedKey(attributeKey)] = attribute;
                 }
             }
-            return new OperationEventArgs(Name, this.Unit, Progress, Message, allProperties);
+            return new OperationEventArgs(Name, (IUnit)this.Unit, Progress, Message, allProperties);
         }
 
 

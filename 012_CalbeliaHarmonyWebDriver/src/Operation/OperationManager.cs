@@ -4,7 +4,6 @@ using Calbelia.Harmony.Web.Driver.Builder;
 using Calbelia.Harmony.Web.Driver.Download;
 using Calbelia.Harmony.Web.Driver.Task;
 using Calbelia.Harmony.Web.Driver.Unit;
-using Calbelia.Harmony.Web.Driver.Hub;
 
 namespace Calbelia.Harmony.Web.Driver.Operation
 {
@@ -337,10 +336,10 @@ namespace Calbelia.Harmony.Web.Driver.Operation
                 case SaveWiFiNetwork.ConstantName:
                     this.StartSaveWifiNetworkStatus(unitImplementation);
                     break;
-                case SaveProvisioningSettings.ConstantName:
+                case SaveProvisioningSettings.ConstantNameSaveProvisionSettings:
                     this.StartSavingProvisionSettings(unitImplementation);
                     break;
-                case GetProvisioningSettingsStatus.ConstantName:
+                case GetProvisioningSettingsStatus.ConstantNameGetProvisionStatus:
                     this.GetProvisionStatusSettings(unitImplementation);
                     break;
                 case SyncRemote.ConstantName:
@@ -349,16 +348,16 @@ namespace Calbelia.Harmony.Web.Driver.Operation
                 case GetDeviceInfo.ConstantName:
                     this.StartGetDeviceInfo(unitImplementation);
                     break;
-                case GetProvisionInfo.ConstantName:
+                case GetProvisionInfo.ConstantNameGetProvisionInfo:
                     this.StartGetProvisionInfo(unitImplementation);
                     break;
-                case SaveProvisionInfo.ConstantName:
+                case SaveProvisionInfo.ConstantNameSaveProvisionInfo:
                     this.StartSaveProvisionInfo(unitImplementation);
                     break;
-                case GetRequest.ConstantName:
+                case GetRequest.ConstantNameGetRequest:
                     this.StartGetRequest(unitImplementation);
                     break;
-                case PostResponse.ConstantName:
+                case PostResponse.ConstantNamePostResponse:
                     this.StartPostResponse(unitImplementation);
                     break;
                 case SimplePostResponse.ConstantName:

@@ -25,7 +25,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Hid
                 else if (element.Name == ConstantReceivePacketParser)
                 {
                     var receivePacketParser = new ReceivePacketsParser(element, CommandContext);
-                    receivePacketParser.Parse();
+                    ((Interfaces.IParser)receivePacketParser).Parse();
                 }
             }
         }

@@ -125,8 +125,8 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
             }
 
             //fill with 00.
-            string packet = sbPacket.ToString().AppendString("00", m_PacketWidth * 2);
-            if (Protocol == ProtocolType.Parameter)
+            string packet = StringUtility.AppendString(sbPacket.ToString(), "00", m_PacketWidth * 2);
+            if (Protocol == ProtocolType.Hid)
             {
                 // A Parameter packet may hold at most 8 bytes of content, since packetIndex - 1
                 // must not exceed 7.

@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
                 if (RepeatDefinition.Length - RepeatDefinition.Index < RepeatDefinition.Increment)
                 {
                     RepeatDefinition.Increment = RepeatDefinition.Length - RepeatDefinition.Index;
-                    if (context.MolsonCommand.Protocol == CommandProtocol.Eeprom)
+                    if (context.MolsonCommand.Protocol == ProtocolType.Hid)
                     {
                         // In the Eeprom protocol the clipped step is passed through the
                         // packet-width calculation, so the final step can differ from the raw

@@ -137,7 +137,9 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
             // An increment holding both ';' and ',' is read as a block list and not as one number.
             if (incrementString.Contains(";") && incrementString.Contains(","))
             {
-                retVal = new MolsonBlocksRepeatDefinition(incrementString) { Initial = initial, Length = len };
+                retVal = new MolsonBlocksRepeatDefinition(incrementString);
+                retVal.Initial = initial;
+                retVal.Length = len;
             }
             else
             {
