@@ -4,7 +4,6 @@ using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using System.Reflection;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Tasks;
 using System.Windows;
-using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Outcome;
 using Calbelia.Harmony.Web.Library.WFM.Core.NavigationController;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.States;
@@ -231,15 +230,15 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Tasks
         }
 
         /// <summary>
-        /// Expects AssemblyName in "Name, Version=..." form: for "Orders, Version=1.0" the
-        /// controller type is Calbelia.Harmony.Orders.Controller.NavigationController.
+        /// For task "Orders" the controller type is Calbelia.Harmony.Orders.Controller.NavigationController,
+        /// looked up in the task's assembly.
         /// </summary>
         private INavigationController CreateTaskNavigationController()
         {
             INavigationController navigationController = null;
-            // A name without a comma gives IndexOf -1 and Substring throws here, outside the try
-            // block.
-            String taskName = this.AssemblyName.Substring(0, this.AssemblyName.IndexOf(",", StringComparison.InvariantCultureIgnoreCase));
+            // All parts are built into one assembly here, so the task's name (its assembly's name
+            // in the original packaging) comes from the task info.
+            String taskName = TaskInfo.Name;
             string controllerName = "Calbelia.Harmony." + taskName + ".Controller.NavigationController";
 
             try

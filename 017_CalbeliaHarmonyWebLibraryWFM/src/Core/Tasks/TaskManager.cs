@@ -10,7 +10,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration;
 using Calbelia.Harmony.Web.Library.WFM.Core.Cache;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.WFM.Logging;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Panels;
 using System.Globalization;
@@ -18,7 +17,6 @@ using System.Windows.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Tasks;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Views;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Util;
 using Calbelia.Harmony.Web.Library.WFM.Core.Util;
 
 
@@ -390,6 +388,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Tasks
             {
                 switch (e.InteractionInfo.To.ToTypes)
                 {
+                    case InteractionInfo.ToTypes.View:
                     case InteractionInfo.ToTypes.Redirect:
                         fromTask = e.From;
                         m_NavigationStack.Push(e.From, e.InteractionInfo.From);

@@ -95,5 +95,19 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Views
         public virtual void ActivateView(string viewName, Core.Configuration.Tasks.InteractionInfo.InteractionVisibility fromAction, Core.State.StateList state, Core.NavigationController.INavigationController controller, string toInAnimation, string currentOutAnimation, Point layeroffset)
         {
         }
+
+        /// <summary>
+        /// The base has no views to refresh.
+        /// </summary>
+        public virtual void RefreshResources()
+        {
+        }
+
+        /// <summary>
+        /// The base has no layers to terminate.
+        /// </summary>
+        public virtual void TerminateLayer(StateList state, INavigationController iNavigationController, string toInAnimation, string currentOutAnimation)
+        {
+        }
     }
 }

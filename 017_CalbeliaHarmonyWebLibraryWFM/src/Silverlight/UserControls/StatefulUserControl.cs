@@ -56,7 +56,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls
 
         protected void parentView_ViewActivating(object sender, EventArgs e)
         {
-            ViewModel.Activating();
+            ViewModel.CoreActivating();
             
         }
 
@@ -72,12 +72,12 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls
 
         protected internal void CoreActivate()
         {
-            ViewModel.Activated();
+            ViewModel.CoreActivated();
         }
 
         protected internal void CoreDeactivate()
         {
-            ViewModel.Deactivated();
+            ViewModel.CoreDeactivated();
         }
 
         protected View ParentView

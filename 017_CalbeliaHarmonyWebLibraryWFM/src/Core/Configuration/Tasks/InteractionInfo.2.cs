@@ -149,7 +149,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Tasks
             /// Navigate to another task and specify that it's a single task layered transition, it will be popup within current Task
             /// throughout this Task's lifetime
             /// </summary>
-            ReturnWithinTask
+            ReturnWithinTask,
+
+            /// <summary>
+            /// Navigate to a view of the current task ("Redirect:task;view"), keeping the place
+            /// navigated from for a return.
+            /// </summary>
+            Redirect
         }
 
         /// <summary>
