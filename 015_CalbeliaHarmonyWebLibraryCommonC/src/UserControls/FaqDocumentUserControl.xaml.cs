@@ -10,7 +10,6 @@ using Calbelia.Harmony.Web.Library.Core.Controls.ControlHelpers;
 using System.Collections.ObjectModel;
 using System.Windows.Resources;
 using System.Windows.Controls.Primitives;
-using ControlResources = Calbelia.Harmony.Web.Library.Common.Controls.Properties.Resources;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls
 {

@@ -108,7 +108,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.ChannelNumbe
 
         private static void ProcessChannelNumberValidationResult(TextBox textBox, ChannelNumberValidatorResult validationResult)
         {
-            if (validationResult.Status == ChannelNumberValidatorStatus.OK)
+            if (validationResult.Status == ChannelNumberValidatorStatus.Valid)
             {
                 textBox.ClearValidationError();
                 return;

@@ -7,6 +7,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActi
     {
         ActivitySequence,
         PowerCommandSequence,
-        ButtonSequence
+        ButtonSequence,
+
+        // the names the view models pass to the data grid's view model
+        PlayActions = ActivitySequence,
+        Edit = PowerCommandSequence
     }
 }
