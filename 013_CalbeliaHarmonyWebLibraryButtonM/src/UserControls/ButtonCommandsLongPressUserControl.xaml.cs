@@ -6,7 +6,6 @@ using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
-using Calbelia.Harmony.Web.Library.ButtonMappingUtils.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 
 

@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using System.Windows.Ink;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using Calbelia.Harmony.Web.Library.ButtonMappingUtils.ViewModels;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using Calbelia.Harmony.Web.Library.Common;
