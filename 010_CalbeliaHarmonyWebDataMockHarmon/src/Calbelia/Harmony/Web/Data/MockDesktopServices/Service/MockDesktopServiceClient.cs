@@ -1,0 +1,442 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+
+using Calbelia.Harmony.Web.Data.DesktopServices.Service;
+using Calbelia.Harmony.Web.Driver;
+using Calbelia.Harmony.Web.Driver.Operation;
+using Calbelia.Harmony.Web.Driver.Parser;
+using Calbelia.Harmony.Web.Driver.Unit;
+using Calbelia.Harmony.Web.Driver.UnitProperties;
+
+namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
+{
+    /// <summary>
+    /// Stands in for the desktop service and the remote plugged into the PC. The remote is
+    /// plugged and unplugged with RemoteConnected and RemoteDisconnected (the debug viewer's
+    /// MockRemote does so); while unit monitoring runs, that raises UnitDetected and
+    /// UnitInitialized, or UnitDisconnected. Operations complete at once, in the order the desktop
+    /// service raises their events: OperationStarted, the operation's own completion event, then
+    /// OperationCompleted. Learning IR waits until IRRecieved hands over the received command. A
+    /// DS error code chosen in SelectedDsError is carried by every completion until cleared.
+    /// </summary>
+    public class MockDesktopServiceClient : IDesktopServiceClient
+    {
+        private const string LearnIROperationName = "learnir";
+        private const string SuccessCode = "DS0000";
+
+        private readonly MockUnit m_Unit = new MockUnit();
+        private bool m_Connected;
+        private bool m_Monitoring;
+        private string m_PendingLearnIR;
+
+        public MockDesktopServiceClient()
+        {
+            SelectedDsError = string.Empty;
+        }
+
+        /// <summary>
+        /// The DS error code (e.g. "DS0100") that operations complete with; empty for none.
+        /// </summary>
+        public string SelectedDsError { get; set; }
+
+        #region Mock remote
+
+        public void SetRemoteGUID(string guid)
+        {
+            m_Unit.Guid = guid;
+        }
+
+        /// <summary>
+        /// Plugs the remote in.
+        /// </summary>
+        public void RemoteConnected()
+        {
+            m_Connected = true;
+            if (m_Monitoring)
+            {
+                RaiseUnitDetectedAndInitialized();
+            }
+        }
+
+        /// <summary>
+        /// Unplugs the remote; an operation waiting for the remote is cancelled.
+        /// </summary>
+        public void RemoteDisconnected()
+        {
+            m_Connected = false;
+            m_PendingLearnIR = null;
+            if (m_Monitoring && UnitDisconnected != null)
+            {
+                UnitDisconnected(this, new UnitEventArgs(m_Unit));
+            }
+        }
+
+        /// <summary>
+        /// The remote received no IR command: a waiting learn IR operation completes with no data.
+        /// </summary>
+        public void IRRecieved()
+        {
+            IRRecieved(null);
+        }
+
+        /// <summary>
+        /// The remote received the given raw IR command: a waiting learn IR operation completes
+        /// with it as its learned data.
+        /// </summary>
+        public void IRRecieved(string rawCommand)
+        {
+            if (m_PendingLearnIR == null)
+            {
+                return;
+            }
+
+            string name = m_PendingLearnIR;
+            m_PendingLearnIR = null;
+            Dictionary<string, string> resultSet = new Dictionary<string, string>();
+            if (rawCommand != null)
+            {
+                resultSet[PostActionFactory.GetProcessedKey(LearnIRAction.ConstantSetKey)] = rawCommand;
+            }
+            Complete(new OperationEventArgs(name, m_Unit, 100, SuccessCode, resultSet));
+        }
+
+        /// <summary>
+        /// The remote reports that its configuration was written: a remote sync completes.
+        /// </summary>
+        public void ConfigurationUpdated()
+        {
+            Complete("syncremote");
+        }
+
+        /// <summary>
+        /// The remote reports that its firmware was written: a firmware upgrade completes.
+        /// </summary>
+        public void FirmwareUpdated()
+        {
+            Complete("hubfirmwareupgrade");
+        }
+
+        #endregion
+
+        #region IDesktopServiceClient
+
+        public void Initialize()
+        {
+        }
+
+        public void StartOperation(IUnit unit, string operationName)
+        {
+            if (OperationStarted != null)
+            {
+                OperationStarted(this, new OperationEventArgs(operationName, m_Unit));
+            }
+
+            if (string.Equals(operationName, LearnIROperationName, StringComparison.OrdinalIgnoreCase) && string.IsNullOrEmpty(SelectedDsError))
+            {
+                // Completed by IRRecieved once the remote has received a command.
+                m_PendingLearnIR = operationName;
+                return;
+            }
+
+            Complete(operationName);
+        }
+
+        public void StartUnitMonitoring()
+        {
+            m_Monitoring = true;
+            if (m_Connected)
+            {
+                RaiseUnitDetectedAndInitialized();
+            }
+        }
+
+        public void StopUnitMonitoring()
+        {
+            m_Monitoring = false;
+        }
+
+        public void CancelOperation(IUnit unit, string operationName)
+        {
+            if (m_PendingLearnIR != null && string.Equals(m_PendingLearnIR, operationName, StringComparison.OrdinalIgnoreCase))
+            {
+                m_PendingLearnIR = null;
+                Complete(new OperationEventArgs(operationName, m_Unit, new Driver.Operation.OperationCanceledException()));
+            }
+        }
+
+        public void SaveWifiNetworkSettings(IUnit unit)
+        {
+            StartOperation(unit, "savewifinetwork");
+        }
+
+        public void BeginSetUnitProperties(IUnit unit, Dictionary<UnitProperty, string> unitProperties)
+        {
+            foreach (KeyValuePair<UnitProperty, string> property in unitProperties)
+            {
+                m_Unit.Properties[property.Key.ToString()] = property.Value;
+            }
+            StartOperation(unit, "setproperties");
+        }
+
+        public void BeginGetAvailableWifiNetworks(IUnit unit)
+        {
+            StartOperation(unit, "getavailablewifinetworks");
+        }
+
+        public void BeginGetWifiNetworkStatus()
+        {
+            StartOperation(m_Unit, "getwifinetworkstatus");
+        }
+
+        public void BeginGetWifiNetworkStatus(IUnit unit)
+        {
+            StartOperation(unit, "getwifinetworkstatus");
+        }
+
+        public void SaveProvisionSettings(IUnit unit)
+        {
+            StartOperation(unit, "saveprovisionsettings");
+        }
+
+        public void BeginGetProvisionSettingStatus(IUnit unit)
+        {
+            StartOperation(unit, "getprovisionsettingsstatus");
+        }
+
+        public void BeginSyncRemote(IUnit unit)
+        {
+            StartOperation(unit, "syncremote");
+        }
+
+        public void BeginGetDeviceInfo(IUnit unit)
+        {
+            StartOperation(unit, "getdeviceinfo");
+        }
+
+        public void BeginGetProvisionInfo(IUnit unit)
+        {
+            StartOperation(unit, "getprovisioninfo");
+        }
+
+        public void BeginSaveProvisionInfo(IUnit unit)
+        {
+            StartOperation(unit, "saveprovisioninfo");
+        }
+
+        public void BeginGetRequest(IUnit unit)
+        {
+            StartOperation(unit, "getrequest");
+        }
+
+        public void BeginPostResponse(IUnit unit)
+        {
+            StartOperation(unit, "postresponse");
+        }
+
+        public void BeginGetOnRemoteChanges(IUnit unit)
+        {
+            StartOperation(unit, "getonremotechanges");
+        }
+
+        public void BeginSaveConfigChanged(IUnit unit)
+        {
+            StartOperation(unit, "saveconfigchanged");
+        }
+
+        public void BeginHubFirmwareUpgrade(IUnit unit)
+        {
+            StartOperation(unit, "hubfirmwareupgrade");
+        }
+
+        public void BeginSimplePostResponse(IUnit unit, string operationName)
+        {
+            StartOperation(unit, "simplepostresponse");
+        }
+
+        public void BeginFactoryReset(IUnit unit)
+        {
+            StartOperation(unit, "factoryreset");
+        }
+
+        public void BeginFirmwareUpdatePatch(IUnit unit)
+        {
+            StartOperation(unit, "fwupdatepatch");
+        }
+
+        #endregion
+
+        #region Completion
+
+        private void RaiseUnitDetectedAndInitialized()
+        {
+            if (UnitDetected != null)
+            {
+                UnitDetected(this, new UnitEventArgs(m_Unit));
+            }
+            if (UnitInitialized != null)
+            {
+                UnitInitialized(this, new UnitEventArgs(m_Unit));
+            }
+        }
+
+        private void Complete(string operationName)
+        {
+            if (string.IsNullOrEmpty(SelectedDsError))
+            {
+                Complete(new OperationEventArgs(operationName, m_Unit, 100, SuccessCode));
+            }
+            else
+            {
+                Complete(new OperationEventArgs(operationName, m_Unit, new DesktopServiceException(SelectedDsError)));
+            }
+        }
+
+        /// <summary>
+        /// Raises the operation's own completion event, then OperationCompleted, as the desktop
+        /// service does.
+        /// </summary>
+        private void Complete(OperationEventArgs e)
+        {
+            switch (e.Name)
+            {
+                case "getavailablewifinetworks":
+                    Raise(GetAvailableWifiNetworksCompleted, e.Error == null
+                        ? new GetAvailableWifiNetworksCompletedEventArgs(new ObservableCollection<WifiNetwork>())
+                        : new GetAvailableWifiNetworksCompletedEventArgs(new DesktopServiceRuntimeException(SelectedDsError, e.Error)));
+                    break;
+                case "getwifinetworkstatus":
+                    Raise(GetWifiStatusCompleted, new GetWifiStatusCompletedEventArgs(e));
+                    break;
+                case "savewifinetwork":
+                    Raise(SaveWifiNetworkSettingsCompleted, e);
+                    break;
+                case "setproperties":
+                    Raise(SaveUnitPropertiesCompleted, new DesktopServiceEventArgs(e.Error));
+                    break;
+                case "saveprovisionsettings":
+                    Raise(SaveProvisionSettingsCompleted, e);
+                    break;
+                case "syncremote":
+                    Raise(SyncRemoteCompleted, e);
+                    break;
+                case "getdeviceinfo":
+                    Raise(GetDeviceInfoCompleted, e);
+                    break;
+                case "getprovisionsettingsstatus":
+                    Raise(GetProvisionSettingStatusCompleted, e);
+                    break;
+                case "getprovisioninfo":
+                    Raise(GetProvisionInfoCompleted, e);
+                    break;
+                case "saveprovisioninfo":
+                    Raise(SaveProvisionInfoCompleted, e);
+                    break;
+                case "getrequest":
+                    Raise(GetRequestCompleted, e);
+                    break;
+                case "postresponse":
+                    Raise(PostResponseCompleted, e);
+                    break;
+                case "getonremotechanges":
+                    Raise(GetOnRemoteChangesCompleted, e);
+                    break;
+                case "saveconfigchanged":
+                    Raise(SaveConfigChangedCompleted, e);
+                    break;
+                case "hubfirmwareupgrade":
+                    Raise(HubFirmwareUpgradeCompleted, e);
+                    break;
+                case "simplepostresponse":
+                    Raise(SimplePostResponseCompleted, e);
+                    break;
+                case "factoryreset":
+                    Raise(FactoryResetCompleted, e);
+                    break;
+                case "fwupdatepatch":
+                    Raise(FirmwarePatchCompleted, e);
+                    break;
+            }
+
+            Raise(OperationCompleted, e);
+        }
+
+        private void Raise<T>(EventHandler<T> handler, T e) where T : EventArgs
+        {
+            if (handler != null)
+            {
+                handler(this, e);
+            }
+        }
+
+        #endregion
+
+        #region Events
+
+        public event EventHandler<UnitEventArgs> UnitDetected;
+        public event EventHandler<UnitEventArgs> UnitInitialized;
+        public event EventHandler<UnitEventArgs> UnitDisconnected;
+        public event EventHandler<OperationEventArgs> OperationStarted;
+        public event EventHandler<OperationEventArgs> OperationInProgress;
+        public event EventHandler<OperationEventArgs> OperationCompleted;
+        public event EventHandler<DesktopServiceEventArgs> SaveWifiNetworkSettingsCompleted;
+        public event EventHandler<DesktopServiceEventArgs> SaveUnitPropertiesCompleted;
+        public event EventHandler<GetAvailableWifiNetworksCompletedEventArgs> GetAvailableWifiNetworksCompleted;
+        public event EventHandler<GetWifiStatusCompletedEventArgs> GetWifiStatusCompleted;
+        public event EventHandler<DesktopServiceEventArgs> SaveProvisionSettingsCompleted;
+        public event EventHandler<DesktopServiceEventArgs> GetProvisionSettingStatusCompleted;
+        public event EventHandler<DesktopServiceEventArgs> SyncRemoteCompleted;
+        public event EventHandler<DesktopServiceEventArgs> GetDeviceInfoCompleted;
+        public event EventHandler<DesktopServiceEventArgs> GetProvisionInfoCompleted;
+        public event EventHandler<DesktopServiceEventArgs> SaveProvisionInfoCompleted;
+        public event EventHandler<DesktopServiceEventArgs> GetRequestCompleted;
+        public event EventHandler<DesktopServiceEventArgs> PostResponseCompleted;
+        public event EventHandler<DesktopServiceEventArgs> GetOnRemoteChangesCompleted;
+        public event EventHandler<DesktopServiceEventArgs> SaveConfigChangedCompleted;
+        public event EventHandler<DesktopServiceEventArgs> HubFirmwareUpgradeCompleted;
+        public event EventHandler<CommandProgressEventArgs> ReportCurrentCommandProgress;
+        public event EventHandler<DesktopServiceEventArgs> SimplePostResponseCompleted;
+        public event EventHandler<DesktopServiceEventArgs> FactoryResetCompleted;
+        public event EventHandler<DesktopServiceEventArgs> FirmwarePatchCompleted;
+
+        #endregion
+
+        /// <summary>
+        /// The remote plugged into the PC: a plain unit whose properties are kept as they are set.
+        /// </summary>
+        private class MockUnit : IUnit
+        {
+            public MockUnit()
+            {
+                Guid = "00000000-0000-0000-0000-000000001234";
+                Properties = new Dictionary<string, string>();
+                ListOfProperties = new List<IDictionary<string, string>>();
+            }
+
+            public OperationData OperationData { get { return null; } }
+
+            public string GetAttribute(string key)
+            {
+                string value;
+                Properties.TryGetValue(key, out value);
+                return value;
+            }
+
+            public string VendorId { get { return "046D"; } }
+            public string ProductId { get { return "C129"; } }
+            public string HubFirmwareVersion { get; set; }
+            public string FirmwareVersion { get { return "1.0.0"; } }
+            public string FlashId { get { return string.Empty; } }
+            public string FlashMfgId { get { return string.Empty; } }
+            public string Guid { get; set; }
+            public string HardwareRev { get { return "1"; } }
+            public string Name { get { return "Mock Remote"; } }
+            public string Skin { get { return "78"; } }
+            public FirmwareType FirmwareType { get { return FirmwareType.NormalMode; } }
+            public string Architecture { get { return string.Empty; } }
+            public bool IsMemberWebRemote { get { return true; } }
+            public Dictionary<string, string> Properties { get; set; }
+            public List<IDictionary<string, string>> ListOfProperties { get; set; }
+        }
+    }
+}
