@@ -156,11 +156,4 @@ namespace System.Windows.Browser
     public sealed partial class ScriptableMemberAttribute : Attribute
     {
     }
-        private static HtmlDocument document = new HtmlDocument();
-
-        public static HtmlDocument Document
-        {
-            get { return document; }
-        }
-    }
 }
