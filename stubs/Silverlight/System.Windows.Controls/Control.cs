@@ -122,38 +122,12 @@ namespace System.Windows.Controls
             return null;
         }
 
-        static Control focused;
-
-        public event RoutedEventHandler GotFocus;
-        public event RoutedEventHandler LostFocus;
-
-        /// <summary>Takes the focus (the previous holder loses it) when enabled, a tab stop and visible.</summary>
+        /// <summary>Takes the focus when enabled, a tab stop and visible.</summary>
         public bool Focus()
         {
             if (!(IsEnabled && IsTabStop && Visibility == Visibility.Visible))
                 return false;
-            if (focused == this)
-                return true;
-            Control previous = focused;
-            focused = this;
-            if (previous != null)
-                previous.OnLostFocus(new RoutedEventArgs { OriginalSource = previous });
-            OnGotFocus(new RoutedEventArgs { OriginalSource = this });
             return true;
-        }
-
-        protected virtual void OnGotFocus(RoutedEventArgs e)
-        {
-            RoutedEventHandler h = GotFocus;
-            if (h != null)
-                h(this, e);
-        }
-
-        protected virtual void OnLostFocus(RoutedEventArgs e)
-        {
-            RoutedEventHandler h = LostFocus;
-            if (h != null)
-                h(this, e);
         }
 
         internal override void OnLoadedFirst()

@@ -226,6 +226,12 @@ namespace System.Windows.Controls
         {
             return containers.IndexOf(container);
         }
+
+        public object ItemFromContainer(DependencyObject container)
+        {
+            int i = containers.IndexOf(container);
+            return i < 0 ? DependencyProperty.UnsetValue : items[i];
+        }
     }
 
     public sealed partial class ItemsPanelTemplate : FrameworkTemplate

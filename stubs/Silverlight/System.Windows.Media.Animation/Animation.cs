@@ -170,6 +170,11 @@ namespace System.Windows.Media.Animation
             run++;
         }
 
+        /// <summary>Nothing moves: seeking keeps the storyboard where it is.</summary>
+        public void Seek(TimeSpan offset)
+        {
+        }
+
         public void Pause()
         {
             if (state == ClockState.Active)

@@ -195,6 +195,12 @@ namespace System.Windows.Media
             return Children(reference)[childIndex];
         }
 
+        /// <summary>Nothing is drawn, so no element is under any point.</summary>
+        public static IEnumerable<UIElement> FindElementsInHostCoordinates(Point intersectingPoint, UIElement subtree)
+        {
+            return new List<UIElement>();
+        }
+
         static List<DependencyObject> Children(DependencyObject reference)
         {
             var ui = reference as UIElement;

@@ -43,6 +43,15 @@ namespace System.Windows
         public static readonly DependencyProperty VerticalAlignmentProperty =
             DependencyProperty.Register("VerticalAlignment", typeof(VerticalAlignment), typeof(FrameworkElement), new PropertyMetadata(VerticalAlignment.Stretch));
 
+        public static readonly DependencyProperty CursorProperty =
+            DependencyProperty.Register("Cursor", typeof(System.Windows.Input.Cursor), typeof(FrameworkElement), null);
+
+        public System.Windows.Input.Cursor Cursor
+        {
+            get { return (System.Windows.Input.Cursor)GetValue(CursorProperty); }
+            set { SetValue(CursorProperty, value); }
+        }
+
         public static readonly DependencyProperty StyleProperty =
             DependencyProperty.Register("Style", typeof(Style), typeof(FrameworkElement), new PropertyMetadata(null, OnStyleChanged));
 
