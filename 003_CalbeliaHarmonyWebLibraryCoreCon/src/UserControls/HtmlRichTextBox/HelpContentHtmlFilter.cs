@@ -1,5 +1,4 @@
 using C1.Silverlight.RichTextBox.Documents;
-using C1.Silverlight.RichTextBox.LegacyHtmlFilter;
 
 namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox
 {

@@ -1,6 +1,6 @@
 using System.Windows;
 using C1.Silverlight.RichTextBox;
-using C1.Silverlight.RichTextBox.LegacyHtmlFilter;
+using C1.Silverlight.RichTextBox.Documents;
 
 namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox
 {

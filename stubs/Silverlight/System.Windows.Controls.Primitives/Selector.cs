@@ -1,0 +1,198 @@
+// Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item and
+// index kept in step with the items, SelectionChanged raised on each change.
+using System.Collections;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Collections.Specialized;
+using System.Linq;
+
+namespace System.Windows.Controls.Primitives
+{
+    public abstract partial class Selector : ItemsControl
+    {
+        public static readonly DependencyProperty SelectedItemProperty =
+            DependencyProperty.Register("SelectedItem", typeof(object), typeof(Selector), new PropertyMetadata(null, OnSelectedItemChanged));
+
+        public static readonly DependencyProperty SelectedIndexProperty =
+            DependencyProperty.Register("SelectedIndex", typeof(int), typeof(Selector), new PropertyMetadata(-1, OnSelectedIndexChanged));
+
+        bool _syncing;
+
+        public object SelectedItem
+        {
+            get { return GetValue(SelectedItemProperty); }
+            set { SetValue(SelectedItemProperty, value); }
+        }
+
+        public int SelectedIndex
+        {
+            get { return (int)GetValue(SelectedIndexProperty); }
+            set { SetValue(SelectedIndexProperty, value); }
+        }
+
+        public object SelectedValue
+        {
+            get { return SelectedItem; }
+            set { SelectedItem = value; }
+        }
+
+        public event SelectionChangedEventHandler SelectionChanged;
+
+        /// <summary>The items shown: ItemsSource when set, else Items.</summary>
+        internal IList<object> ItemList
+        {
+            get { return ItemsSource != null ? ItemsSource.Cast<object>().ToList() : Items.ToList(); }
+        }
+
+        static void OnSelectedItemChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var s = (Selector)d;
+            if (s._syncing)
+            {
+                return;
+            }
+            var index = e.NewValue == null ? -1 : s.ItemList.IndexOf(e.NewValue);
+            if (e.NewValue != null && index < 0)
+            {
+                // An item that is not in the list cannot be selected.
+                s._syncing = true;
+                s.SelectedItem = e.OldValue;
+                s._syncing = false;
+                return;
+            }
+            s._syncing = true;
+            s.SelectedIndex = index;
+            s._syncing = false;
+            s.RaiseSelectionChanged(e.OldValue, e.NewValue);
+        }
+
+        static void OnSelectedIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var s = (Selector)d;
+            if (s._syncing)
+            {
+                return;
+            }
+            var items = s.ItemList;
+            var index = (int)e.NewValue;
+            if (index < -1 || index >= items.Count)
+            {
+                throw new ArgumentOutOfRangeException("value");
+            }
+            var old = s.SelectedItem;
+            s._syncing = true;
+            s.SelectedItem = index < 0 ? null : items[index];
+            s._syncing = false;
+            if (!Equals(old, s.SelectedItem))
+            {
+                s.RaiseSelectionChanged(old, s.SelectedItem);
+            }
+        }
+
+        void RaiseSelectionChanged(object removed, object added)
+        {
+            OnSelectionChanged(new SelectionChangedEventArgs(
+                removed == null ? new List<object>() : new List<object> { removed },
+                added == null ? new List<object>() : new List<object> { added }));
+        }
+
+        protected virtual void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            if (SelectionChanged != null)
+            {
+                SelectionChanged(this, e);
+            }
+        }
+
+        protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
+        {
+            base.OnItemsChanged(e);
+            if (SelectedItem != null && !ItemList.Contains(SelectedItem))
+            {
+                SelectedItem = null;
+            }
+        }
+    }
+}
+
+namespace System.Windows.Controls
+{
+    using System.Windows.Controls.Primitives;
+
+    public enum SelectionMode { Single = 0, Multiple = 1, Extended = 2 }
+
+    public partial class SelectionChangedEventArgs : RoutedEventArgs
+    {
+        public SelectionChangedEventArgs(IList removedItems, IList addedItems)
+        {
+            RemovedItems = removedItems;
+            AddedItems = addedItems;
+        }
+
+        public IList AddedItems { get; private set; }
+
+        public IList RemovedItems { get; private set; }
+    }
+
+    public delegate void SelectionChangedEventHandler(object sender, SelectionChangedEventArgs e);
+
+    public partial class ListBox : Selector
+    {
+        public static readonly DependencyProperty SelectionModeProperty =
+            DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(ListBox), new PropertyMetadata(SelectionMode.Single));
+
+        public ListBox()
+        {
+            SelectedItems = new ObservableCollection<object>();
+        }
+
+        public SelectionMode SelectionMode
+        {
+            get { return (SelectionMode)GetValue(SelectionModeProperty); }
+            set { SetValue(SelectionModeProperty, value); }
+        }
+
+        /// <summary>The selected items: the selected one, in single selection.</summary>
+        public IList SelectedItems { get; private set; }
+
+        protected override void OnSelectionChanged(SelectionChangedEventArgs e)
+        {
+            foreach (var r in e.RemovedItems) SelectedItems.Remove(r);
+            foreach (var a in e.AddedItems) if (!SelectedItems.Contains(a)) SelectedItems.Add(a);
+            base.OnSelectionChanged(e);
+        }
+
+        /// <summary>Nothing is laid out, so there is nothing to scroll.</summary>
+        public void ScrollIntoView(object item)
+        {
+        }
+    }
+
+    public partial class ListBoxItem : ContentControl
+    {
+        public static readonly DependencyProperty IsSelectedProperty =
+            DependencyProperty.Register("IsSelected", typeof(bool), typeof(ListBoxItem), new PropertyMetadata(false));
+
+        public bool IsSelected
+        {
+            get { return (bool)GetValue(IsSelectedProperty); }
+            set { SetValue(IsSelectedProperty, value); }
+        }
+    }
+
+    public partial class ComboBox : Selector
+    {
+        public static readonly DependencyProperty IsDropDownOpenProperty =
+            DependencyProperty.Register("IsDropDownOpen", typeof(bool), typeof(ComboBox), new PropertyMetadata(false));
+
+        public bool IsDropDownOpen
+        {
+            get { return (bool)GetValue(IsDropDownOpenProperty); }
+            set { SetValue(IsDropDownOpenProperty, value); }
+        }
+    }
+
+    public partial class ComboBoxItem : ListBoxItem
+    {
+    }
+}

@@ -1,0 +1,118 @@
+// Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
+// set by code (FrameworkElement.SetBinding) reads its path from the source (Source, else the DataContext) through
+// the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource.
+using System.ComponentModel;
+using System.Globalization;
+using System.Reflection;
+
+namespace System.Windows.Data
+{
+    public interface IValueConverter
+    {
+        object Convert(object value, Type targetType, object parameter, CultureInfo culture);
+
+        object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture);
+    }
+
+    public enum BindingMode { OneWay = 1, OneTime = 2, TwoWay = 3 }
+
+    public partial class Binding
+    {
+        public Binding() { Mode = BindingMode.OneWay; }
+
+        public Binding(string path) : this()
+        {
+            Path = new PropertyPath(path);
+        }
+
+        public PropertyPath Path { get; set; }
+
+        public BindingMode Mode { get; set; }
+
+        public object Source { get; set; }
+
+        public IValueConverter Converter { get; set; }
+
+        public object ConverterParameter { get; set; }
+    }
+
+    public sealed partial class BindingExpression
+    {
+        readonly FrameworkElement _target;
+        readonly DependencyProperty _property;
+        INotifyPropertyChanged _listening;
+        object _item;
+        PropertyInfo _info;
+
+        internal BindingExpression(FrameworkElement target, DependencyProperty property, Binding binding)
+        {
+            _target = target;
+            _property = property;
+            ParentBinding = binding;
+        }
+
+        public Binding ParentBinding { get; private set; }
+
+        /// <summary>The source object the path is read from.</summary>
+        public object DataItem { get { return ParentBinding.Source ?? _target.DataContext; } }
+
+        /// <summary>Reads the source again (on a new data context, a changed source property).</summary>
+        internal void Refresh()
+        {
+            var source = DataItem;
+            if (_listening != null && !ReferenceEquals(_listening, source))
+            {
+                _listening.PropertyChanged -= OnSourceChanged;
+                _listening = null;
+            }
+            if (source == null)
+            {
+                return;
+            }
+            var path = ParentBinding.Path == null ? "" : ParentBinding.Path.Path ?? "";
+            object value = source;
+            _item = null;
+            _info = null;
+            foreach (var part in path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (value == null) break;
+                var info = value.GetType().GetProperty(part);
+                if (info == null) return;
+                _item = value;
+                _info = info;
+                value = info.GetValue(value, null);
+            }
+            var npc = source as INotifyPropertyChanged;
+            if (npc != null && _listening == null && ParentBinding.Mode != BindingMode.OneTime)
+            {
+                _listening = npc;
+                npc.PropertyChanged += OnSourceChanged;
+            }
+            if (ParentBinding.Converter != null)
+            {
+                value = ParentBinding.Converter.Convert(value, _property.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
+            }
+            _target.SetValue(_property, value);
+        }
+
+        void OnSourceChanged(object sender, PropertyChangedEventArgs e)
+        {
+            Refresh();
+        }
+
+        /// <summary>Writes the target's value back to the source property (TwoWay bindings).</summary>
+        public void UpdateSource()
+        {
+            if (ParentBinding.Mode != BindingMode.TwoWay || _info == null || !_info.CanWrite)
+            {
+                return;
+            }
+            var value = _target.GetValue(_property);
+            if (ParentBinding.Converter != null)
+            {
+                value = ParentBinding.Converter.ConvertBack(value, _info.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
+            }
+            _info.SetValue(_item, value, null);
+        }
+    }
+}
