@@ -33,8 +33,8 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
         /// </summary>
         public event EventHandler<EventArgs> CurrentAnimationChanged;
 
-        public event EventHandler<Common.EventArgs<IAnimation>> AnimationFinished;
-        public event EventHandler<Common.EventArgs<IAnimation>> AnimationStarted;
+        public event EventHandler<Library.Common.EventArgs<IAnimation>> AnimationFinished;
+        public event EventHandler<Library.Common.EventArgs<IAnimation>> AnimationStarted;
         #endregion Events
 
         #region Constructors (1)
@@ -72,7 +72,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
                 // AnimationStarted is raised after the new animation is visible and playing.
                 if (AnimationStarted != null)
                 {
-                    AnimationStarted(this, new Common.EventArgs<IAnimation>(m_CurrentAnimation));
+                    AnimationStarted(this, new Library.Common.EventArgs<IAnimation>(m_CurrentAnimation));
                 }
             }
            

@@ -2,7 +2,7 @@
 using System;
 using System.Windows.Controls;
 using System.Windows.Threading;
-using Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
+using static Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
 
 #endregion
 

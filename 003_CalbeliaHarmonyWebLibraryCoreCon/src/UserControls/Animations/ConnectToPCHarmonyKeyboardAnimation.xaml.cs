@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
+using static Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
 
 namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
 {

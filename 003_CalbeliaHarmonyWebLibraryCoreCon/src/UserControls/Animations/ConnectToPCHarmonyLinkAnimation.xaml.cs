@@ -5,7 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using System.Windows.Threading;
-using Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
+using static Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
 
 #endregion
 

@@ -1,0 +1,108 @@
+// Stand-in for C1.Silverlight.C1DragDropManager (ComponentOne): drag sources and drop targets registered; a drag
+// started (DoDragDrop, or the left button pressed on a source) raises DragStart. No pointer moves here, so no
+// target is ever entered: a drag that is not cancelled ends with nothing dropped.
+using System;
+using System.Collections.Generic;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Input;
+
+namespace C1.Silverlight
+{
+    [Flags]
+    public enum DragDropEffect { None = 0, Move = 1, Copy = 2, Link = 4, All = 7 }
+
+    public partial class DragDropEventArgs : EventArgs
+    {
+        readonly MouseEventArgs _mouse;
+
+        public DragDropEventArgs(UIElement dragSource, UIElement dropTarget, MouseEventArgs mouse, DragDropEffect effect)
+        {
+            DragSource = dragSource;
+            DropTarget = dropTarget;
+            _mouse = mouse;
+            Effect = effect;
+        }
+
+        public UIElement DragSource { get; private set; }
+
+        public UIElement DropTarget { get; private set; }
+
+        /// <summary>What is dragged: set by a DragStart handler, handed on to the drop.</summary>
+        public object Data { get; set; }
+
+        public DragDropEffect Effect { get; set; }
+
+        public bool Handled { get; set; }
+
+        public bool Cancel { get; set; }
+
+        public Point GetPosition(UIElement relativeTo)
+        {
+            return _mouse == null ? new Point() : _mouse.GetPosition(relativeTo);
+        }
+    }
+
+    public delegate void DragDropEventHandler(object source, DragDropEventArgs e);
+
+    public partial class C1DragDropManager
+    {
+        readonly Dictionary<UIElement, DragDropEffect> _sources = new Dictionary<UIElement, DragDropEffect>();
+        readonly HashSet<UIElement> _targets = new HashSet<UIElement>();
+
+        public C1DragDropManager()
+        {
+            TargetMarker = new Border();
+            SourceMarker = new Border();
+        }
+
+        /// <summary>The mark shown over the target under the pointer (nothing is shown here).</summary>
+        public Border TargetMarker { get; private set; }
+
+        /// <summary>The mark shown over the source while dragging (nothing is shown here).</summary>
+        public Border SourceMarker { get; private set; }
+
+        public event DragDropEventHandler DragStart;
+        public event DragDropEventHandler DragEnter;
+        public event DragDropEventHandler DragOver;
+        public event DragDropEventHandler DragLeave;
+        public event DragDropEventHandler DragDrop;
+
+        public void RegisterDragSource(UIElement source, DragDropEffect effect, ModifierKeys modifiers)
+        {
+            if (!_sources.ContainsKey(source))
+            {
+                source.MouseLeftButtonDown += OnSourceMouseLeftButtonDown;
+            }
+            _sources[source] = effect;
+        }
+
+        public void RegisterDropTarget(UIElement target, bool register)
+        {
+            if (register)
+            {
+                _targets.Add(target);
+            }
+            else
+            {
+                _targets.Remove(target);
+            }
+        }
+
+        void OnSourceMouseLeftButtonDown(object sender, MouseButtonEventArgs e)
+        {
+            var source = (UIElement)sender;
+            DoDragDrop(source, e, _sources[source]);
+        }
+
+        /// <summary>Starts dragging the source: raises DragStart, which may cancel it.</summary>
+        public void DoDragDrop(UIElement source, MouseEventArgs e, DragDropEffect effect)
+        {
+            var args = new DragDropEventArgs(source, null, e, effect);
+            if (DragStart != null)
+            {
+                DragStart(this, args);
+            }
+        }
+    }
+}
