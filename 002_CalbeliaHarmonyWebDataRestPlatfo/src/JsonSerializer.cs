@@ -477,10 +477,10 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         /// Accounts with an id that is not numeric, or with no capabilities, are left out. A
         /// duplicate account id throws.
         /// </summary>
-        public static Dictionary<long, List<UserAccountDirector.UserHubCapability>> JObjectConvertForHouseholdCapabilities(
+        public static Dictionary<long, List<Web.UserAccountDirector.UserHubCapability>> JObjectConvertForHouseholdCapabilities(
            string stream)
         {
-            var userCapability = new Dictionary<long, List<UserAccountDirector.UserHubCapability>>();
+            var userCapability = new Dictionary<long, List<Web.UserAccountDirector.UserHubCapability>>();
             JArray jObject = JArray.Parse(stream);
             if (jObject != null)
             {
@@ -492,12 +492,12 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                         var jcapability = ((JObject) obj)["UserHubCapabilities"];
                         if (jcapability != null)
                         {
-                            List<UserAccountDirector.UserHubCapability> capabilities = new List<UserAccountDirector.UserHubCapability>();
+                            List<Web.UserAccountDirector.UserHubCapability> capabilities = new List<Web.UserAccountDirector.UserHubCapability>();
                             foreach (var capability in jcapability)
                             {
                                 try
                                 {
-                                    capabilities.Add(new UserAccountDirector.UserHubCapability()
+                                    capabilities.Add(new Web.UserAccountDirector.UserHubCapability()
                                     {
                                         Name = ((JObject) capability).Value<string>("Name"),
                                         Status = ((JObject) capability).Value<string>("Status"),
