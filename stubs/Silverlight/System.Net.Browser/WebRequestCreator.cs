@@ -1,26 +1,23 @@
-// Stands in for System.Net.Browser.WebRequestCreator of the Silverlight plug-in: both the client and
-// the browser HTTP stacks create a plain HttpWebRequest.
+// Stand-in for Silverlight's System.Net.Browser.WebRequestCreator: both the client and the browser HTTP
+// stacks make a real HttpWebRequest here.
+using System;
+using System.Net;
+
 namespace System.Net.Browser
 {
     public static partial class WebRequestCreator
     {
-        private static readonly IWebRequestCreate clientHttp = new HttpRequestCreator();
-        private static readonly IWebRequestCreate browserHttp = new HttpRequestCreator();
+        static readonly IWebRequestCreate http = new HttpCreator();
 
-        public static IWebRequestCreate ClientHttp
-        {
-            get { return clientHttp; }
-        }
+        public static IWebRequestCreate ClientHttp { get { return http; } }
 
-        public static IWebRequestCreate BrowserHttp
-        {
-            get { return browserHttp; }
-        }
+        public static IWebRequestCreate BrowserHttp { get { return http; } }
 
-        private class HttpRequestCreator : IWebRequestCreate
+        sealed class HttpCreator : IWebRequestCreate
         {
             public WebRequest Create(Uri uri)
             {
+                // CreateHttp takes the framework's own HTTP creator, not a prefix registered with this one.
                 return WebRequest.CreateHttp(uri);
             }
         }
