@@ -1,5 +1,4 @@
 using System.Runtime.Serialization;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceLibrary;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {

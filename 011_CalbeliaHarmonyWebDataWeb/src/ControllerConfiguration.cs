@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceLibrary;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {

@@ -1,5 +1,3 @@
-using Calbelia.Harmony.Devices.Common.ActivityMaker.PlatformSpec.Device.Interface;
-
 namespace Calbelia.Harmony.Web.Data.Web
 {
     /// <summary>

@@ -3,8 +3,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Runtime.Serialization;
 using Calbelia.Harmony.Web.Data.Web.Attributes;
-using Calbelia.Harmony.Web.Library.Data.CommandManager;
-using Calbelia.Harmony.Web.Library.Data.DeviceManager;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {

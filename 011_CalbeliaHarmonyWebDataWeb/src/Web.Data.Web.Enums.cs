@@ -211,14 +211,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember] Off = 5
     }
 
-    [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
-    public enum PrivateAddType
-    {
-        [EnumMember] NotApplicable,
-        [EnumMember] DidYouMean,
-        [EnumMember] NoMatch
-    }
-
     [DataContract]
     public enum Region
     {

@@ -20,7 +20,7 @@ namespace Calbelia.Harmony.Web.Data.Web.ActivityManager
         }
 
         [DataMember]
-        public DeviceId DeviceId
+        public override DeviceId DeviceId
         {
             get { return m_DeviceId; }
             set { if (m_DeviceId != value) { m_DeviceId = value; RaisePropertyChanged("DeviceId"); } }

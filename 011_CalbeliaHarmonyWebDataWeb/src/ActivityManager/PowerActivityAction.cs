@@ -18,7 +18,7 @@ namespace Calbelia.Harmony.Web.Data.Web.ActivityManager
         private DeviceId m_DeviceId;
         private ActivityRoleId m_ActivityRoleId;  
 
-        public DeviceId DeviceId
+        public override DeviceId DeviceId
         {
             get { return m_DeviceId; }
             set { if(m_DeviceId != value){ m_DeviceId = value; RaisePropertyChanged("DeviceId");} }

@@ -1,0 +1,16 @@
+using System.Runtime.Serialization;
+
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// The role of the device that controls the speaker in an activity.
+    /// </summary>
+    [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
+    public class ControlsSpeakerActivityRole : AbstractActivityRole
+    {
+        public override ActivityRole GetRoleType()
+        {
+            return ActivityRole.ControlsSpeaker;
+        }
+    }
+}

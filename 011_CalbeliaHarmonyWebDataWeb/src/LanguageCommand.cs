@@ -1,0 +1,145 @@
+using Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
+using System.ComponentModel;
+using System.Runtime.Serialization;
+
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// A command of a device in its IR language (or other transport), by name, as the device's
+    /// command list shows it.
+    /// </summary>
+    [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
+    public class LanguageCommand : INotifyPropertyChanged
+    {
+        private LanguageCommandId m_Id;
+        private string m_Name;
+        private DeviceId m_DeviceId;
+        private FunctionGroupType m_FunctionGroupId;
+        private string m_CommandTypeId;
+        private CommandTypes m_CommandType;
+        private TransportType m_TransportType;
+        private bool m_IsLearned;
+
+        [DataMember]
+        public LanguageCommandId Id
+        {
+            get { return this.m_Id; }
+            set
+            {
+                if (!object.Equals(this.m_Id, value))
+                {
+                    this.m_Id = value;
+                    this.OnPropertyChanged("Id");
+                }
+            }
+        }
+
+        [DataMember]
+        public string Name
+        {
+            get { return this.m_Name; }
+            set
+            {
+                if (!object.Equals(this.m_Name, value))
+                {
+                    this.m_Name = value;
+                    this.OnPropertyChanged("Name");
+                }
+            }
+        }
+
+        [DataMember]
+        public DeviceId DeviceId
+        {
+            get { return this.m_DeviceId; }
+            set
+            {
+                if (!object.Equals(this.m_DeviceId, value))
+                {
+                    this.m_DeviceId = value;
+                    this.OnPropertyChanged("DeviceId");
+                }
+            }
+        }
+
+        [DataMember]
+        public FunctionGroupType FunctionGroupId
+        {
+            get { return this.m_FunctionGroupId; }
+            set
+            {
+                if (!object.Equals(this.m_FunctionGroupId, value))
+                {
+                    this.m_FunctionGroupId = value;
+                    this.OnPropertyChanged("FunctionGroupId");
+                }
+            }
+        }
+
+        [DataMember]
+        public string CommandTypeId
+        {
+            get { return this.m_CommandTypeId; }
+            set
+            {
+                if (!object.Equals(this.m_CommandTypeId, value))
+                {
+                    this.m_CommandTypeId = value;
+                    this.OnPropertyChanged("CommandTypeId");
+                }
+            }
+        }
+
+        [DataMember]
+        public CommandTypes CommandType
+        {
+            get { return this.m_CommandType; }
+            set
+            {
+                if (!object.Equals(this.m_CommandType, value))
+                {
+                    this.m_CommandType = value;
+                    this.OnPropertyChanged("CommandType");
+                }
+            }
+        }
+
+        [DataMember]
+        public TransportType TransportType
+        {
+            get { return this.m_TransportType; }
+            set
+            {
+                if (!object.Equals(this.m_TransportType, value))
+                {
+                    this.m_TransportType = value;
+                    this.OnPropertyChanged("TransportType");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsLearned
+        {
+            get { return this.m_IsLearned; }
+            set
+            {
+                if (!object.Equals(this.m_IsLearned, value))
+                {
+                    this.m_IsLearned = value;
+                    this.OnPropertyChanged("IsLearned");
+                }
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            if (this.PropertyChanged != null)
+            {
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}
