@@ -1,7 +1,7 @@
 namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
-    /// The base of every message sent through the Messenger.
+    /// Base of every message sent through the Messenger; a message class carries its own data.
     /// </summary>
     public class MessageBase
     {
