@@ -2,7 +2,6 @@ using System;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Driver.Operation;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
-using Calbelia.Harmony.Web.Data.DesktopServices.Service.CommonData ;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
 {
