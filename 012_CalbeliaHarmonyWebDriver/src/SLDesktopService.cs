@@ -1,10 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Documents;
-using System.Windows.Ink;
-using System.Windows.Media.Animation;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Driver.Utility;
 using Calbelia.Harmony.Web.Driver.Utility.WiFi;

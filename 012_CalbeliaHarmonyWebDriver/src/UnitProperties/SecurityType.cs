@@ -23,6 +23,11 @@ namespace Calbelia.Harmony.Web.Driver.UnitProperties
         /// <summary>
         /// SecurityType is WPA_PSK_2
         /// </summary>
-        WPA2_PSK
+        WPA2_PSK,
+
+        /// <summary>
+        /// SecurityType is WEP with a 40-bit key written as 10 hex digits
+        /// </summary>
+        WepFilterShortKey40Hex10
     }
 }
