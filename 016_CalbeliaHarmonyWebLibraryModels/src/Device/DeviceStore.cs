@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Ninject.Core;
+
+namespace Calbelia.Harmony.Web.Library.Models.Device
+{
+    /// <summary>
+    /// Holds the device being added or changed and saves it through the injected device manager.
+    /// Views hand one store on to the next under the task state key "temp/deviceStore".
+    /// </summary>
+    public class DeviceStore
+    {
+        [Inject]
+        public IWebDeviceManager DeviceManager { get; set; }
+
+        /// <summary>
+        /// The device being added or changed.
+        /// </summary>
+        public Data.Web.Device Device { get; set; }
+
+        /// <summary>
+        /// Adds the device with the add operation that the device search left in the message's task
+        /// state under "/temp/addDeviceOperation". On success the device takes the id that the
+        /// platform gave it. The callback gets the response, whose UserState is a
+        /// HarmonyWebUserState holding the message.
+        /// </summary>
+        public void Save(Action<ResponseData> callback, SaveDeviceRequestMessage message)
+        {
+            DeviceManagerOperation operation = message.State[StateType.Task].GetState<DeviceManagerOperation>("/temp/addDeviceOperation");
+            DeviceManager.UpdateMyDataAsync(operation, (ids, result) =>
+            {
+                CreateOperation createOperation = operation as CreateOperation;
+                AbstractId id;
+                if (result.Error == null && !result.Cancelled && ids != null && createOperation != null
+                    && createOperation.ReturnIdAsKey is Guid && ids.TryGetValue((Guid)createOperation.ReturnIdAsKey, out id) && Device != null)
+                {
+                    Device.Id = new DeviceId { Value = id.Value };
+                }
+                callback(result);
+            }, new HarmonyWebUserState(message, callback));
+        }
+
+        /// <summary>
+        /// Applies an update operation (name, scart cable ...) to the device.
+        /// </summary>
+        public void UpdateDevice(DeviceManagerOperation operation, Action<ResponseData> callback)
+        {
+            DeviceManager.UpdateMyDataAsync(operation, (ids, result) =>
+            {
+                if (callback != null)
+                {
+                    callback(result);
+                }
+            }, new HarmonyWebUserState(operation, callback));
+        }
+    }
+}
