@@ -6,7 +6,13 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
+using AccountId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.AccountId;
+using RemoteId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.RemoteId;
+using DeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.DeviceId;
+using Device = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.Device;
+using PublicGlobalDeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.PublicGlobalDeviceId;
 using System;
+using System.Linq;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
@@ -303,6 +309,50 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public List<Account> Accounts { get { return m_Accounts; } private set { m_Accounts = value; } }
 
         public List<PublicDeviceSearchMatch> PublicDevices { get {return m_PublicDevices;  } private set { m_PublicDevices = value; } }
+
+        /// <summary>
+        /// The activities saved through the user account director, by account id; an account with
+        /// none saved has an empty list.
+        /// </summary>
+        private readonly Dictionary<long, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>> m_Activities =
+            new Dictionary<long, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>();
+
+        public ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> GetActivities(long accountId)
+        {
+            ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> activities;
+            return m_Activities.TryGetValue(accountId, out activities) ? activities : new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>();
+        }
+
+        public void SaveActivities(long accountId, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> activities)
+        {
+            m_Activities[accountId] = new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>(activities ?? new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>());
+        }
+
+        /// <summary>
+        /// The remote settings saved through the user account director, by remote id.
+        /// </summary>
+        public Dictionary<long, HarmonyPlatform.UserAccountDirector.RemoteSettings> RemoteSettings { get; } =
+            new Dictionary<long, HarmonyPlatform.UserAccountDirector.RemoteSettings>();
+
+        /// <summary>
+        /// Adds a remote to the account with that id and returns its new id, one above the largest
+        /// remote id in the model; with no such account nothing is added and 0 is returned.
+        /// </summary>
+        public long AddRemote(long accountId, int skinId, string serialNumber)
+        {
+            Account account = Accounts.Find(a => a.Id != null && Convert.ToInt64(a.Id.Value) == accountId);
+            if (account == null)
+            {
+                return 0;
+            }
+            long nextId = 1 + Accounts.Where(a => a.Remotes != null).SelectMany(a => a.Remotes).Select(r => Convert.ToInt64(r.Id.Value)).DefaultIfEmpty(0).Max();
+            if (account.Remotes == null)
+            {
+                account.Remotes = new ObservableCollection<Remote>();
+            }
+            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber });
+            return nextId;
+        }
 
         [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidReturningArraysOnPropertiesRule",
             Justification = "This creation is not a great coding practice")]

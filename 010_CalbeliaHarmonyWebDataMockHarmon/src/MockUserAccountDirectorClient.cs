@@ -9,8 +9,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     public partial class MockUserAccountDirectorClient : IUserAccountDirectorClient
     {
         /// <summary>
-        /// Declared only to satisfy IUserAccountDirectorClient; this class never raises any event
-        /// other than SubmitUserDataLogsCompleted, so code waiting on the others will wait forever.
+        /// Each call raises its completion event at once; see the calls in
+        /// MockUserAccountDirectorClient.Calls.cs.
         /// </summary>
         public event EventHandler<PingCompletedEventArgs> PingCompleted;
         

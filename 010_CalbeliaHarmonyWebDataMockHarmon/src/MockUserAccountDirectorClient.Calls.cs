@@ -1,0 +1,296 @@
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.ComponentModel;
+    using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
+    using Ninject.Core;
+
+    /// <summary>
+    /// The calls of the mock user account director. Each completes synchronously, before the call
+    /// returns, with no error and not cancelled, and only when someone has subscribed to its
+    /// completion event. Saved activities, saved remote settings and added remotes are kept in
+    /// MockDataModel, and later reads answer from there; the other calls answer with empty
+    /// results.
+    /// </summary>
+    public partial class MockUserAccountDirectorClient
+    {
+        /// <summary>
+        /// Filled by Ninject field injection after construction.
+        /// </summary>
+        [Inject]
+        public MockDataModel MockDataModel;
+
+        public void PingAsync()
+        {
+            if (PingCompleted != null)
+            {
+                PingCompleted(this, new PingCompletedEventArgs(new object[] { DateTime.Now }, null, false, null));
+            }
+        }
+
+        public void SaveActivitiesAsync(AccountId accountId, ObservableCollection<Activity> activities)
+        {
+            SaveActivitiesAsync(accountId, activities, null);
+        }
+
+        public void SaveActivitiesAsync(AccountId accountId, ObservableCollection<Activity> activities, object userState)
+        {
+            MockDataModel.SaveActivities(Convert.ToInt64(accountId.Value), activities);
+            if (SaveActivitiesCompleted != null)
+            {
+                SaveActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
+            }
+        }
+
+        public void SimpleGetActivitiesAsync(AccountId accountId)
+        {
+            SimpleGetActivitiesAsync(accountId, null);
+        }
+
+        public void SimpleGetActivitiesAsync(AccountId accountId, object userState)
+        {
+            if (SimpleGetActivitiesCompleted != null)
+            {
+                var activities = new ObservableCollection<Activity>(MockDataModel.GetActivities(Convert.ToInt64(accountId.Value)));
+                SimpleGetActivitiesCompleted(this, new SimpleGetActivitiesCompletedEventArgs(new object[] { activities }, null, false, userState));
+            }
+        }
+
+        public void SecureSearchUserAsync(string serialNumber, string email, byte[] challenge)
+        {
+            SecureSearchUserAsync(serialNumber, email, challenge, null);
+        }
+
+        public void SecureSearchUserAsync(string serialNumber, string email, byte[] challenge, object userState)
+        {
+            if (SecureSearchUserCompleted != null)
+            {
+                SecureSearchUserCompleted(this, new SecureSearchUserCompletedEventArgs(new object[] { new SearchResult() }, null, false, userState));
+            }
+        }
+
+        public void AddRemoteAsync(AccountId accountId, string usbVid, string usbPid, int remoteSkin, string serialNumber)
+        {
+            AddRemoteAsync(accountId, usbVid, usbPid, remoteSkin, serialNumber, null);
+        }
+
+        public void AddRemoteAsync(AccountId accountId, string usbVid, string usbPid, int remoteSkin, string serialNumber, object userState)
+        {
+            long remoteId = MockDataModel.AddRemote(Convert.ToInt64(accountId.Value), remoteSkin, serialNumber);
+            if (AddRemoteCompleted != null)
+            {
+                AddRemoteCompleted(this, new AddRemoteCompletedEventArgs(new object[] { new RemoteId { Value = remoteId } }, null, false, userState));
+            }
+        }
+
+        public void AddRemoteToAccountAsync(RemoteInfo remoteInfo)
+        {
+            AddRemoteToAccountAsync(remoteInfo, null);
+        }
+
+        public void AddRemoteToAccountAsync(RemoteInfo remoteInfo, object userState)
+        {
+            long remoteId = MockDataModel.AddRemote(Convert.ToInt64(remoteInfo.AccountId.Value), remoteInfo.SkinId, remoteInfo.SerialNumber);
+            if (AddRemoteToAccountCompleted != null)
+            {
+                AddRemoteToAccountCompleted(this, new AddRemoteToAccountCompletedEventArgs(new object[] { new RemoteId { Value = remoteId } }, null, false, userState));
+            }
+        }
+
+        public void GetProductCapabilitiesAsync(ProductCapabilitiesRequest productCapabilitiesRequest)
+        {
+            GetProductCapabilitiesAsync(productCapabilitiesRequest, null);
+        }
+
+        public void GetProductCapabilitiesAsync(ProductCapabilitiesRequest productCapabilitiesRequest, object userState)
+        {
+            if (GetProductCapabilitiesCompleted != null)
+            {
+                GetProductCapabilitiesCompleted(this, new GetProductCapabilitiesCompletedEventArgs(new object[] { new ProductCapabilitiesResponse() }, null, false, userState));
+            }
+        }
+
+        public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
+        {
+            GetHouseholdProductsAsync(accountIds, null);
+        }
+
+        public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds, object userState)
+        {
+            if (GetHouseholdProductsCompleted != null)
+            {
+                GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { new Dictionary<long, Product>() }, null, false, userState));
+            }
+        }
+
+        public void OnTextingDeviceChangedAsync(AccountId accountId, ObservableCollection<TransportTypeOperation> transportTypeOperations, object userState)
+        {
+            if (OnTextingDeviceChangedCompleted != null)
+            {
+                OnTextingDeviceChangedCompleted(this, new OnTextingDeviceChangedCompletedEventArgs(new object[] { new Dictionary<object, AbstractId>() }, null, false, userState));
+            }
+        }
+
+        public void UpdateDevicesAsync(Operation operation, object userState)
+        {
+            if (UpdateDevicesCompleted != null)
+            {
+                UpdateDevicesCompleted(this, new UpdateDevicesCompletedEventArgs(new object[] { new Dictionary<object, AbstractId>() }, null, false, userState));
+            }
+        }
+
+        public void UpdateDeviceCommandsAsync(Operation operation, object userState)
+        {
+            if (UpdateDeviceCommandsCompleted != null)
+            {
+                UpdateDeviceCommandsCompleted(this, new UpdateDeviceCommandsCompletedEventArgs(new object[] { new UpdateCommandResult() }, null, false, userState));
+            }
+        }
+
+        public void GetAccountsProductsAsync(ObservableCollection<AccountId> accountIds, object asyncState)
+        {
+            if (GetAccountsProductsCompleted != null)
+            {
+                GetAccountsProductsCompleted(this, new GetAccountsProductsCompletedEventArgs(new object[] { new Dictionary<RemoteId, ProductInfo>() }, null, false, asyncState));
+            }
+        }
+
+        public void MigrateEasyZapperAccountAsync(MigrateEasyZapperAccountRequest request, object asyncState)
+        {
+            if (MigrateEasyZapperAccountCompleted != null)
+            {
+                MigrateEasyZapperAccountCompleted(this, new MigrateEasyZapperAccountCompletedEventArgs(new object[] { new MigrateEasyZapperAccountResponse() }, null, false, asyncState));
+            }
+        }
+
+        public void GetEasyZapperAccountDetailsAsync(GetEasyZapperAccountDetailsRequest request, object asyncState)
+        {
+            if (GetEasyZapperAccountDetailsCompleted != null)
+            {
+                GetEasyZapperAccountDetailsCompleted(this, new GetEasyZapperAccountDetailsCompletedEventArgs(new object[] { new EasyZapperAccountDetailsResponse() }, null, false, asyncState));
+            }
+        }
+
+        /// <summary>
+        /// Answers with the settings last saved for the remote, or with empty settings.
+        /// </summary>
+        public void GetRemoteSettingsAsync(AccountId accountId, RemoteId remoteId, object userState)
+        {
+            if (GetRemoteSettingsCompleted != null)
+            {
+                RemoteSettings settings;
+                if (!MockDataModel.RemoteSettings.TryGetValue(Convert.ToInt64(remoteId.Value), out settings))
+                {
+                    settings = new RemoteSettings { Settings = new ObservableCollection<RemoteSetting>() };
+                }
+                GetRemoteSettingsCompleted(this, new GetRemoteSettingsCompletedEventArgs(new object[] { settings }, null, false, userState));
+            }
+        }
+
+        public void SaveRemoteSettingsAsync(AccountId accountId, RemoteId remoteId, ObservableCollection<RemoteSetting> remoteSettings, object userState)
+        {
+            MockDataModel.RemoteSettings[Convert.ToInt64(remoteId.Value)] = new RemoteSettings { Settings = new ObservableCollection<RemoteSetting>(remoteSettings ?? new ObservableCollection<RemoteSetting>()) };
+            if (SaveRemoteSettingsCompleted != null)
+            {
+                SaveRemoteSettingsCompleted(this, new SaveRemoteSettingsCompletedEventArgs(new object[] { new SaveRemoteSettingsResult() }, null, false, userState));
+            }
+        }
+
+        public void ReplaceUserDeviceAsync(string accountId, string existingDeviceId, string replacementDeviceId, object userState)
+        {
+            if (ReplaceUserDeviceCompleted != null)
+            {
+                ReplaceUserDeviceCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
+            }
+        }
+
+        public void MigrateDevicesAndActivitiesAsync(MigrateHarmonyPlatformDevicesAndActivitiesRequest request, object userState)
+        {
+            if (MigrateDevicesAndActivitiesCompleted != null)
+            {
+                MigrateDevicesAndActivitiesCompleted(this, new MigrateDevicesAndActivitiesCompletedEventArgs(new object[] { new MigrateHarmonyPlatformDevicesAndActivitiesResponse() }, null, false, userState));
+            }
+        }
+
+        public void RegisterSuccessfulSyncAsync(string accountId, string remoteId)
+        {
+            RegisterSuccessfulSyncAsync(accountId, remoteId, null);
+        }
+
+        public void RegisterSuccessfulSyncAsync(string accountId, string remoteId, object userState)
+        {
+            if (RegisterSuccessfulSyncCompleted != null)
+            {
+                RegisterSuccessfulSyncCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
+            }
+        }
+
+        public void GetRecommendedActivitiesAsync(GetRecommendedActivitiesRequest request, object userState)
+        {
+            if (GetRecommendedActivitiesCompleted != null)
+            {
+                GetRecommendedActivitiesCompleted(this, new GetRecommendedActivitiesCompletedEventArgs(new object[] { new GetRecommendedActivitiesResponse() }, null, false, userState));
+            }
+        }
+
+        public void GetActivityRolesAsync(GetActivityRolesRequest request, object userState)
+        {
+            if (GetActivityRolesCompleted != null)
+            {
+                GetActivityRolesCompleted(this, new GetActivityRolesCompletedEventArgs(new object[] { new GetActivityRolesResponse() }, null, false, userState));
+            }
+        }
+
+        public void GetActivityTypeRolesAsync(GetActivityTypeRolesRequest request, object userState)
+        {
+            if (GetActivityTypeRolesCompleted != null)
+            {
+                GetActivityTypeRolesCompleted(this, new GetActivityTypeRolesCompletedEventArgs(new object[] { new GetActivityTypeRolesResponse() }, null, false, userState));
+            }
+        }
+
+        public void GetActivityTypesAndRolesAsync(GetActivityTypesAndRolesRequest request, object userState)
+        {
+            if (GetActivityTypesAndRolesCompleted != null)
+            {
+                GetActivityTypesAndRolesCompleted(this, new GetActivityTypesAndRolesCompletedEventArgs(new object[] { new GetActivityTypesAndRolesResponse() }, null, false, userState));
+            }
+        }
+
+        public void GetSmartTVMenuNamesAsync(object userState)
+        {
+            if (GetSmartTVMenuNamesCompleted != null)
+            {
+                GetSmartTVMenuNamesCompleted(this, new GetSmartTVMenuNamesCompletedEventArgs(new object[] { new Dictionary<string, ObservableCollection<string>>() }, null, false, userState));
+            }
+        }
+
+        public void GetGlobalRemoteAsync(string serialNumber)
+        {
+            GetGlobalRemoteAsync(serialNumber, null);
+        }
+
+        public void GetGlobalRemoteAsync(string serialNumber, object userState)
+        {
+            if (GetGlobalRemoteCompleted != null)
+            {
+                GetGlobalRemoteCompleted(this, new GetGlobalRemoteCompletedEventArgs(new object[] { new GlobalRemote() }, null, false, userState));
+            }
+        }
+
+        public void GetCustomerSupportPolicyByAccountIdAsync(AccountId accountId)
+        {
+            GetCustomerSupportPolicyByAccountIdAsync(accountId, null);
+        }
+
+        public void GetCustomerSupportPolicyByAccountIdAsync(AccountId accountId, object userState)
+        {
+            if (GetCustomerSupportPolicyByAccountIdCompleted != null)
+            {
+                GetCustomerSupportPolicyByAccountIdCompleted(this, new GetCustomerSupportPolicyByAccountIdCompletedEventArgs(new object[] { new CustomerSupportPolicy() }, null, false, userState));
+            }
+        }
+    }
+}
