@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.Models
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Runs a chain: get user profile, then save user profile, then get device profile, then save
     /// device profile. OnProfileUpdateCompleted fires once, at whichever step ends the chain.

@@ -5,11 +5,8 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector;
 using System;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {

@@ -9,6 +9,9 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Library.Common;
 using System;
+using RemoteSettings = Calbelia.Harmony.Web.Data.Web.RemoteSettings;
+using RemoteSetting = Calbelia.Harmony.Web.Data.Web.RemoteSetting;
+using UpdateCommandResult = Calbelia.Harmony.Web.Data.Web.UpdateCommandResult;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {

@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.Library.Providers;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     #region ActivityStore
     public partial class ActivityStore
     {

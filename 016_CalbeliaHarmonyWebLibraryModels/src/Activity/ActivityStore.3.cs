@@ -7,6 +7,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Utilities;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public partial class ActivityStore
     {
         protected Dictionary<ActivityRole, ObservableCollection<Device>> CreateRoleMappingsForSelectedDevices()

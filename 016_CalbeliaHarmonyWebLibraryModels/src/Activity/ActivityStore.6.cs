@@ -15,6 +15,7 @@ using Newtonsoft.Json.Linq;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
+	using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 	public partial class ActivityStore
 	{
 		/// <summary>

@@ -16,6 +16,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Storage;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public partial class ActivityStore
     {
         public ActivityStore()

@@ -9,6 +9,7 @@ using System.Linq;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 
     /// <summary>

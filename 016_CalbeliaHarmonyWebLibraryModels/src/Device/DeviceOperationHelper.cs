@@ -18,6 +18,7 @@ using Calbelia.Harmony.Web.Library.WFM.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 namespace Calbelia.Harmony.Web.Library.Models.Device
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public static class DeviceOperationHelper
     {
         /// <summary>
