@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Core.ViewModels;

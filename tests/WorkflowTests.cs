@@ -1,0 +1,140 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Windows;
+using System.Xml.Linq;
+using Calbelia.Harmony.Web.Library.WFM.Core.Configuration;
+using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Tasks;
+using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.Views;
+using Calbelia.Harmony.Web.Library.WFM.Core.NavigationController;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Core.Tasks;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    public class WorkflowTests
+    {
+        private const string Login = "Web.MartiniWeb.Tasks.Account.Login";
+
+        /// <summary>Records what the task asks of its views.</summary>
+        private class RecordingViewManager : IViewManager
+        {
+            public event ViewChangeEventArgs.ViewChangeEventHandler ViewChanged;
+            public event NavigateEventArgs.NavigateEventHandler Navigated;
+            public ViewInfoCollection ViewInfos { get; set; }
+            public List<string> Activated = new List<string>();
+
+            public void ActivateView(string viewName, InteractionInfo.InteractionVisibility fromAction, StateList state, INavigationController controller, string toInAnimation, string currentOutAnimation, Point layeroffset)
+            {
+                Activated.Add(viewName + ":" + fromAction);
+            }
+
+            public void RefreshResources() { }
+
+            public void TerminateLayer(StateList state, INavigationController controller, string toInAnimation, string currentOutAnimation) { }
+
+            public void ViewNavigates(string view, string condition)
+            {
+                Navigated(this, new NavigateEventArgs(view, condition, null));
+            }
+        }
+
+        private static WFMConfig ShippedConfig()
+        {
+            var config = new WFMConfig();
+            config.Initialize();
+            return config;
+        }
+
+        private static Task LoginTask(RecordingViewManager views, List<TaskNavigatedEventArgs> navigations)
+        {
+            string dir = System.AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "024_CalbeliaHarmonyWebMartiniWebTask")))
+                dir = Path.GetDirectoryName(dir);
+            XElement root = XDocument.Load(Path.Combine(dir, "024_CalbeliaHarmonyWebMartiniWebTask/src/WFMTaskConfig.xml")).Root;
+            var task = new Task(new TaskInfo(root.Element("task")), views, ShippedConfig().GlobalErrors) { AssemblyName = typeof(Task).Assembly.FullName };
+            task.TaskNavigated += (s, e) => navigations.Add(e);
+            task.Initialize(StateFactory.GetStateInstance(StateType.GlobalState));
+            return task;
+        }
+
+        [Fact]
+        public void TheShippedConfigurationStartsWithTheLoginTask()
+        {
+            WFMConfig config = ShippedConfig();
+            Assert.Equal(Login, config.GetInitialTask());
+            Assert.Equal(Login + "{0}.xap?Version={1}", config.GetXapUri(config.GetInitialTask()));
+        }
+
+        [Fact]
+        public void TheLoginTaskShowsItsStartViewAndNavigatesByOutcome()
+        {
+            var views = new RecordingViewManager();
+            var navigations = new List<TaskNavigatedEventArgs>();
+            Task task = LoginTask(views, navigations);
+
+            task.Start(null, null);
+            Assert.Equal(new[] { "InitialView:Substitute" }, views.Activated);
+
+            views.ViewNavigates("InitialView", "welcome");
+            Assert.Equal(InteractionInfo.ToTypes.View, navigations[0].InteractionInfo.To.ToTypes);
+            Assert.Equal("WelcomeView", navigations[0].InteractionInfo.To.ViewName);
+
+            views.ViewNavigates("InitialView", "home");
+            Assert.Equal("Web.MartiniWeb.Tasks.Dashboard.Main", navigations[1].ToTaskName);
+        }
+
+        [Fact]
+        public void AnOutcomeWithoutInteractionIsAGlobalErrorOverlay()
+        {
+            var views = new RecordingViewManager();
+            var navigations = new List<TaskNavigatedEventArgs>();
+            LoginTask(views, navigations);
+
+            views.ViewNavigates("WelcomeView", "noSuchOutcome");
+
+            Assert.Equal(InteractionInfo.InteractionVisibility.Overlay, navigations[0].FromAction);
+            Assert.Equal("Web.MartiniWeb.Tasks.Error.GlobalError", navigations[0].ToTaskName);
+        }
+
+        [Fact]
+        public void AnExceptionConditionLeadsToTheGlobalErrorTask()
+        {
+            GlobalErrorCollection errors = ShippedConfig().GlobalErrors;
+            Assert.Equal("Web.MartiniWeb.Tasks.Error.GlobalError", errors["Exception:System.NullReferenceException", true]);
+            Assert.Equal("Task:Web.MartiniWeb.Tasks.Error.GlobalError", errors["Exception:System.NullReferenceException", false]);
+        }
+
+        private class Overriding : NavigationChainOfResponsibility
+        {
+            public bool Handles = true;
+            public Overriding(string result) { AddOverride("LoginView", "login", s => result); }
+            protected override bool CanHandle(StateList stateList) { return Handles; }
+        }
+
+        [Fact]
+        public void TheFirstNavigatorThatCanHandleAnOverrideDecides()
+        {
+            var first = new Overriding("home") { Handles = false };
+            first.Next = new Overriding("addDevices");
+
+            Assert.Equal("addDevices", first.Navigate("LoginView", "login"));
+            Assert.Equal("cancel", first.Navigate("LoginView", "cancel"));
+        }
+
+        [Fact]
+        public void AReturnSkipsTheViewsOfTheTaskReturnedFrom()
+        {
+            var stack = new NavigationStack(100);
+            stack.Push(Login, "InitialView");
+            stack.Push("Web.MartiniWeb.Tasks.Device.AddDevice", "ModelSearchView");
+            stack.Push("Web.MartiniWeb.Tasks.Device.AddDevice", "DeviceMetaDataView");
+
+            NavigationStackItem back = stack.GetNextView_Navigate("Web.MartiniWeb.Tasks.Device.AddDevice");
+
+            Assert.Equal(Login, back.TaskName);
+            Assert.Equal("InitialView", back.ViewName);
+        }
+    }
+}
