@@ -1,5 +1,4 @@
 using System;
-using Calbelia.Harmony.Web.Library.WFM.Framework;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;

@@ -82,6 +82,11 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
             State[stateType].SetState<T>(key, value);
         }
 
+        public void RemoveStateValue(StateType stateType, string key)
+        {
+            State[stateType].RemoveState(key);
+        }
+
         public T As<T>() where T : ViewModel
         {
             return this as T;
