@@ -79,7 +79,11 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox
 
         private FavoriteListBoxGridPositionCalculator m_GridCalculator;
 
-        private FavoriteListBoxGridPositionCalculator CreateCalculator(double width, double height)
+        /// <summary>
+        /// The calculator for a panel of the given size; a size not given is taken from the
+        /// cells.
+        /// </summary>
+        protected virtual FavoriteListBoxGridPositionCalculator CreateCalculator(double width, double height)
         {
             int pageCount = PageCount;
             if (double.IsInfinity(width) || width <= 0)
