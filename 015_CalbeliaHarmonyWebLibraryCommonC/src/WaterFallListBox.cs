@@ -7,7 +7,6 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
 	using System.Windows.Controls;
 	using System.Windows.Controls.Primitives;
 	using System.Windows.Data;
-	using System.Windows.Ink;
 	using System.Windows.Input;
 	using System.Windows.Media;
 	using System.Windows.Media.Animation;

@@ -7,7 +7,6 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox
     using System.Windows.Controls;
     using System.Windows.Controls.Primitives;
     using System.Windows.Data;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
 
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using GlobalState = Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState;
 using LocalizedStrings = Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.Resources;
