@@ -1,0 +1,56 @@
+using Calbelia.Harmony.Web.Library.Common.Controls.Converters;
+using Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteScreenPanel;
+using Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBox;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    public class ButtonMappingTests
+    {
+        [Fact]
+        public void FavoriteGridFillsOneScreenBeforeTheNext()
+        {
+            // 2 x 2 screens: index 2 is the first cell of the second row, index 5 the second cell
+            // of the second screen.
+            var calculator = new FavoriteListBoxGridPositionCalculator(400, 200, 4, 2, 2, 2, 0, 0, 0, 100, 100, 0);
+            var second = calculator.GetCellFromCellIndex(2);
+            var sixth = calculator.GetCellFromCellIndex(5);
+            Assert.Equal((0, 1), (second.Column, second.Row));
+            Assert.Equal((3, 0), (sixth.Column, sixth.Row));
+        }
+
+        [Fact]
+        public void WrapGridHitBoundsTileWithoutGaps()
+        {
+            var calculator = new WrapFavoriteListBoxGridPositionCalculator(400, 200, 4, 2, 2, 2, 0, 0, 0, 100, 50, 10) { PageCount = 2 };
+            var first = calculator.GetItemPositionInfo(0);
+            var right = calculator.GetItemPositionInfo(1);
+            var below = calculator.GetItemPositionInfo(2);
+            Assert.Equal(first.XEndPosition, right.XStartPosition);
+            Assert.Equal(first.YEndPosition, below.YStartPosition);
+        }
+
+        [Fact]
+        public void RemoteScreenCellIndexRoundTrips()
+        {
+            var calculator = new GridPositionCalculator(300, 6, 3, 3, 3, 200, 5, 10, 10);
+            for (int i = 0; i < 18; i++)
+                Assert.Equal(i, calculator.GetIndexFromCell(calculator.GetCellFromCellIndex(i)));
+        }
+
+        [Fact]
+        public void StringFormatConverterFillsNullArgumentsWithEmptyText()
+        {
+            var converter = new StringFormatConverter();
+            Assert.Equal("Page 2/", converter.Convert(new object[] { "Page {0}/{1}", 2, null }, typeof(string), null, null));
+            Assert.Equal("plain", converter.Convert(new object[] { "plain" }, typeof(string), null, null));
+        }
+
+        [Fact]
+        public void DesignerFindsItsEmbeddedResources()
+        {
+            Assert.Equal("btnAssignText", Library.ButtonMappingUtils.Resources.LongPressToolTipUserControl.btnAssignText);
+        }
+    }
+}
