@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.Controls.DeviceManagementControls;
 using Calbelia.Harmony.Web.Library.Common.MultiBinding;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.Data;
 using Calbelia.Harmony.Web.Library.Common.MultiBinding;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 

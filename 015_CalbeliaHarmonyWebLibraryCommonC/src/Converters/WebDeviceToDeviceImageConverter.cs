@@ -2,7 +2,6 @@ using System;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters

@@ -4,20 +4,10 @@ using System.Collections.ObjectModel;
 using System.Windows.Controls.Primitives;
 using Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox;
 using System.Collections.Specialized;
-using Calbelia.Harmony.Web.Library.Common.Controls.Extensions.WaterFallLibrary;
 using System.Windows.Data;
 using System.Windows.Media;
-using Calbelia.Harmony.Web.Library.Common.Controls.Extensions.Animation;
-using System.Windows.Controls.Extensions.EasingFunctions;
 using System.Windows.Browser;
-using Calbelia.Harmony.Web.Library.Common.Controls.Resources;
-using Calbelia.Harmony.Web.Library.Common.Controls.PopupWindow;
-using Calbelia.Harmony.Web.Library.Common.Controls.Extensions.DataContextLibrary;
-using Calbelia.Harmony.Web.Library.Common.Controls.DataContext.Core;
-using Calbelia.Harmony.Web.Library.Common.Controls.Favorite;
 using System.Windows.Media.Animation;
-using System.Windows.Controls.Extensions.ExtensionMethods;
-using System.Windows.Controls.Extensions;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBox
 {
