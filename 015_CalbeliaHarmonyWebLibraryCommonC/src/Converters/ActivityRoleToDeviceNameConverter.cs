@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Data;
-using Calbelia.Harmony.Strings;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 

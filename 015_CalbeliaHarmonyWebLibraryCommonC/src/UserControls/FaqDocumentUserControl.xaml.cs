@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.Common.Controls;
-using Calbelia.Harmony.Web.Library.Core.Controls.ControlHelpers;
 using System.Collections.ObjectModel;
 using System.Windows.Resources;
 using System.Windows.Controls.Primitives;

@@ -6,14 +6,9 @@ using System.Windows.Input;
 using Calbelia.Harmony.Web.Library.Common;
 using C1.Silverlight;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.Common.Toolkit.SDK;
 using System.ComponentModel;
-using Calbelia.Harmony.Web.Library.WFM.Data;
-using Calbelia.Harmony.Web.Library.WFM;
-using Calbelia.Harmony.Web.Library.WFM.Services;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Messages;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.Messages;
-using Calbelia.Harmony.Web.Library.Common.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels

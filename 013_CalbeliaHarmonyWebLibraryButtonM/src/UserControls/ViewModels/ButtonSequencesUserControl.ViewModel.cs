@@ -2,17 +2,11 @@ using System;
 using System.Collections.ObjectModel;
 using System.Windows.Input;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Messages;
-using Calbelia.Harmony.Web.Library.Common.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.WFM.Services;
-using Calbelia.Harmony.Web.Library.Common.Toolkit.SDK;
 using System.ComponentModel;
-using Calbelia.Harmony.Web.Library.WFM.Data;
-using Calbelia.Harmony.Web.Library.WFM;
 
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Data.Web.Services;
 using C1.Silverlight;
 
 namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels

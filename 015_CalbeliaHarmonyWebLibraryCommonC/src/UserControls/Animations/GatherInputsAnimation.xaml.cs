@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Calbelia.Harmony.Web.Library.Core.Controls.Utils.TextHelper;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
 {

@@ -1,5 +1,4 @@
 using System.ComponentModel;
-using Calbelia.Harmony.Web.Library.Models.Media;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropWaterFallListBox.ViewModel
 {
