@@ -124,9 +124,6 @@ namespace System.Windows.Controls
 
         static Control focused;
 
-        public event RoutedEventHandler GotFocus;
-        public event RoutedEventHandler LostFocus;
-
         /// <summary>Takes the focus (the previous holder loses it) when enabled, a tab stop and visible.</summary>
         public bool Focus()
         {
@@ -137,23 +134,9 @@ namespace System.Windows.Controls
             Control previous = focused;
             focused = this;
             if (previous != null)
-                previous.OnLostFocus(new RoutedEventArgs { OriginalSource = previous });
-            OnGotFocus(new RoutedEventArgs { OriginalSource = this });
+                previous.RaiseLostFocus(new RoutedEventArgs { OriginalSource = previous });
+            RaiseGotFocus(new RoutedEventArgs { OriginalSource = this });
             return true;
-        }
-
-        protected virtual void OnGotFocus(RoutedEventArgs e)
-        {
-            RoutedEventHandler h = GotFocus;
-            if (h != null)
-                h(this, e);
-        }
-
-        protected virtual void OnLostFocus(RoutedEventArgs e)
-        {
-            RoutedEventHandler h = LostFocus;
-            if (h != null)
-                h(this, e);
         }
 
         internal override void OnLoadedFirst()

@@ -83,18 +83,4 @@ namespace System.Windows
 
         public Storyboard Storyboard { get; set; }
     }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed partial class TemplatePartAttribute : Attribute
-    {
-        public string Name { get; set; }
-        public Type Type { get; set; }
-    }
-
-    [AttributeUsage(AttributeTargets.Class, AllowMultiple = true)]
-    public sealed partial class TemplateVisualStateAttribute : Attribute
-    {
-        public string Name { get; set; }
-        public string GroupName { get; set; }
-    }
 }
