@@ -123,10 +123,20 @@ namespace System.Windows.Controls
         }
 
         /// <summary>Takes the focus when enabled, a tab stop and visible.</summary>
+        static Control focused;
+
+        /// <summary>Takes the focus (the previous holder loses it) when enabled, a tab stop and visible.</summary>
         public bool Focus()
         {
             if (!(IsEnabled && IsTabStop && Visibility == Visibility.Visible))
                 return false;
+            if (focused == this)
+                return true;
+            Control previous = focused;
+            focused = this;
+            if (previous != null)
+                previous.RaiseLostFocus(new RoutedEventArgs { OriginalSource = previous });
+            RaiseGotFocus(new RoutedEventArgs { OriginalSource = this });
             return true;
         }
 
