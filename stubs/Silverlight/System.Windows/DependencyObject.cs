@@ -57,7 +57,7 @@ namespace System.Windows
             Changed(dp, old, GetValue(dp));
         }
 
-        void Changed(DependencyProperty dp, object old, object value)
+        internal void Changed(DependencyProperty dp, object old, object value)
         {
             if (Equals(old, value))
                 return;
@@ -66,6 +66,31 @@ namespace System.Windows
             if (md != null && md.PropertyChangedCallback != null)
                 md.PropertyChangedCallback(this, e);
             OnValueChanged(e);
+            if (dp.Inherits)
+                foreach (DependencyObject child in new List<DependencyObject>(InheritanceChildren))
+                    if (!child.values.ContainsKey(dp))
+                        child.Changed(dp, old, value);
+        }
+
+        /// <summary>The objects that take inherited values (DataContext...) from this one.</summary>
+        internal virtual IEnumerable<DependencyObject> InheritanceChildren { get { yield break; } }
+
+        /// <summary>After this object moved in the tree: the inherited values it sees now are announced as changes.</summary>
+        internal void InheritedValuesMoved(Dictionary<DependencyProperty, object> before)
+        {
+            foreach (KeyValuePair<DependencyProperty, object> old in before)
+                if (!values.ContainsKey(old.Key))
+                    Changed(old.Key, old.Value, GetValue(old.Key));
+        }
+
+        /// <summary>The inherited values this object sees now, to announce after a move.</summary>
+        internal Dictionary<DependencyProperty, object> InheritedValues()
+        {
+            var seen = new Dictionary<DependencyProperty, object>();
+            foreach (DependencyProperty dp in DependencyProperty.Inherited)
+                if (!values.ContainsKey(dp))
+                    seen[dp] = GetValue(dp);
+            return seen;
         }
 
         /// <summary>The object a value marked Inherits (DataContext...) is taken from when not set here.</summary>

@@ -12,7 +12,31 @@ namespace System.Windows
         readonly Type propertyType;
         readonly Type ownerType;
         readonly PropertyMetadata metadata;
-        internal bool Inherits;
+        bool inherits;
+
+        /// <summary>A value not set on an object is taken from its tree parent (DataContext).</summary>
+        internal bool Inherits
+        {
+            get { return inherits; }
+            set
+            {
+                inherits = value;
+                lock (all)
+                    if (value && !inherited.Contains(this))
+                        inherited.Add(this);
+            }
+        }
+
+        static readonly List<DependencyProperty> inherited = new List<DependencyProperty>();
+
+        internal static DependencyProperty[] Inherited
+        {
+            get
+            {
+                lock (all)
+                    return inherited.ToArray();
+            }
+        }
 
         DependencyProperty(string name, Type propertyType, Type ownerType, PropertyMetadata metadata)
         {

@@ -307,7 +307,9 @@ namespace System.Windows
             var ui = child as UIElement;
             if (ui == null)
                 return;
+            Dictionary<DependencyProperty, object> before = ui.InheritedValues();
             ui.TreeParent = this;
+            ui.InheritedValuesMoved(before);
             if (loaded && ui is FrameworkElement)
                 Dispatcher.BeginInvoke(() => ((FrameworkElement)ui).RaiseLoaded());
         }
@@ -317,7 +319,9 @@ namespace System.Windows
             var ui = child as UIElement;
             if (ui == null || ui.TreeParent != this)
                 return;
+            Dictionary<DependencyProperty, object> before = ui.InheritedValues();
             ui.TreeParent = null;
+            ui.InheritedValuesMoved(before);
             if (ui is FrameworkElement)
                 ((FrameworkElement)ui).RaiseUnloaded();
         }

@@ -60,6 +60,8 @@ namespace System.Windows
 
         internal override DependencyObject InheritanceParent { get { return TreeParent; } }
 
+        internal override IEnumerable<DependencyObject> InheritanceChildren { get { return TreeChildren; } }
+
         public static readonly DependencyProperty AllowDropProperty =
             DependencyProperty.Register("AllowDrop", typeof(bool), typeof(UIElement), null);
 
