@@ -1,4 +1,4 @@
-// Stand-in for Silverlight's TextBlock (continued): the font and line members; nothing is measured.
+// Stand-in for Silverlight's TextBlock (continued): the font and line members and the Inlines; nothing is measured.
 using System.Windows.Media;
 
 namespace System.Windows.Controls
@@ -49,6 +49,10 @@ namespace System.Windows.Controls
             get { return (double)GetValue(LineHeightProperty); }
             set { SetValue(LineHeightProperty, value); }
         }
+
+        readonly System.Windows.Documents.InlineCollection _inlines = new System.Windows.Documents.InlineCollection();
+
+        public System.Windows.Documents.InlineCollection Inlines { get { return _inlines; } }
 
         /// <summary>Nothing is laid out, so the baseline is at the top.</summary>
         public double BaselineOffset { get { return 0.0; } }
