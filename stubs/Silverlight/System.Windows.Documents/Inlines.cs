@@ -1,4 +1,4 @@
-// Stand-in for Silverlight's text elements: TextElement (font and foreground), Inline, Run, LineBreak and
+// Stand-in for Silverlight's text elements: TextElement (font, decorations and foreground), Inline, Run, LineBreak and
 // InlineCollection (a TextBlock's Inlines).
 using System.Collections.ObjectModel;
 using System.Windows.Media;
@@ -18,6 +18,24 @@ namespace System.Windows.Documents
 
         public static readonly DependencyProperty ForegroundProperty =
             DependencyProperty.Register("Foreground", typeof(Brush), typeof(TextElement), null);
+
+        public static readonly DependencyProperty FontStretchProperty =
+            DependencyProperty.Register("FontStretch", typeof(FontStretch), typeof(TextElement), new PropertyMetadata(FontStretches.Normal));
+
+        public static readonly DependencyProperty TextDecorationsProperty =
+            DependencyProperty.Register("TextDecorations", typeof(TextDecorationCollection), typeof(TextElement), null);
+
+        public FontStretch FontStretch
+        {
+            get { return (FontStretch)GetValue(FontStretchProperty); }
+            set { SetValue(FontStretchProperty, value); }
+        }
+
+        public TextDecorationCollection TextDecorations
+        {
+            get { return (TextDecorationCollection)GetValue(TextDecorationsProperty); }
+            set { SetValue(TextDecorationsProperty, value); }
+        }
 
         public double FontSize
         {

@@ -1,4 +1,5 @@
-// Stand-in for Silverlight's font values: FontWeight/FontWeights and FontStyle/FontStyles (System.Windows) and
+// Stand-in for Silverlight's font values: FontWeight/FontWeights, FontStyle/FontStyles, FontStretch/FontStretches
+// (System.Windows) and
 // FontFamily (System.Windows.Media); plain values compared by what they hold.
 namespace System.Windows
 {
@@ -40,6 +41,22 @@ namespace System.Windows
         public override int GetHashCode() { return Style; }
         public static bool operator ==(FontStyle a, FontStyle b) { return a.Style == b.Style; }
         public static bool operator !=(FontStyle a, FontStyle b) { return a.Style != b.Style; }
+    }
+
+    public partial struct FontStretch : IEquatable<FontStretch>
+    {
+        internal FontStretch(int stretch) { Stretch = stretch; }
+
+        internal int Stretch { get; private set; }
+
+        public bool Equals(FontStretch other) { return Stretch == other.Stretch; }
+        public override bool Equals(object obj) { return obj is FontStretch && Equals((FontStretch)obj); }
+        public override int GetHashCode() { return Stretch; }
+    }
+
+    public static partial class FontStretches
+    {
+        public static FontStretch Normal { get { return new FontStretch(5); } }
     }
 
     public static partial class FontStyles
