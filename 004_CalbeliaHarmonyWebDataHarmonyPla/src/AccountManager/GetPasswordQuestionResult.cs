@@ -7,6 +7,22 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="GetPasswordQuestionResult", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class GetPasswordQuestionResult : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private string PasswordQuestionField;
+
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string PasswordQuestion {
+            get {
+                return this.PasswordQuestionField;
+            }
+            set {
+                if (object.ReferenceEquals(this.PasswordQuestionField, value) != true) {
+                    this.PasswordQuestionField = value;
+                    this.RaisePropertyChanged("PasswordQuestion");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

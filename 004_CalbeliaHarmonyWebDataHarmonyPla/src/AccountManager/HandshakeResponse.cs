@@ -7,6 +7,22 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="HandshakeResponse", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class HandshakeResponse : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private byte[] ChallengeField;
+
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public byte[] Challenge {
+            get {
+                return this.ChallengeField;
+            }
+            set {
+                if (object.ReferenceEquals(this.ChallengeField, value) != true) {
+                    this.ChallengeField = value;
+                    this.RaisePropertyChanged("Challenge");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

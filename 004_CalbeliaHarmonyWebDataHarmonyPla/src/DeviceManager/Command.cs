@@ -7,6 +7,38 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="Command", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class Command : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private string NameField;
+
+        
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.CommandId IdField;
+
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.CommandId Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                if (object.ReferenceEquals(this.IdField, value) != true) {
+                    this.IdField = value;
+                    this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Name {
+            get {
+                return this.NameField;
+            }
+            set {
+                if (object.ReferenceEquals(this.NameField, value) != true) {
+                    this.NameField = value;
+                    this.RaisePropertyChanged("Name");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

@@ -6,5 +6,20 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="GlobalLanguageVersionId", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class GlobalLanguageVersionId : Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.AbstractId {
+        
+        private int VersionIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public int VersionId {
+            get {
+                return this.VersionIdField;
+            }
+            set {
+                if (this.VersionIdField.Equals(value) != true) {
+                    this.VersionIdField = value;
+                    this.RaisePropertyChanged("VersionId");
+                }
+            }
+        }
     }
 }

@@ -7,6 +7,22 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     [System.Runtime.Serialization.DataContractAttribute(Name="GetActivityTypesAndRolesRequest", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class GetActivityTypesAndRolesRequest : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.AccountId AccountIdField;
+
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.AccountId AccountId {
+            get {
+                return this.AccountIdField;
+            }
+            set {
+                if (object.ReferenceEquals(this.AccountIdField, value) != true) {
+                    this.AccountIdField = value;
+                    this.RaisePropertyChanged("AccountId");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

@@ -7,6 +7,38 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="HardRemoteButton", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class HardRemoteButton : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction ButtonActionField;
+
+        
+        private string ButtonKeyField;
+
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ButtonKey {
+            get {
+                return this.ButtonKeyField;
+            }
+            set {
+                if (object.ReferenceEquals(this.ButtonKeyField, value) != true) {
+                    this.ButtonKeyField = value;
+                    this.RaisePropertyChanged("ButtonKey");
+                }
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction ButtonAction {
+            get {
+                return this.ButtonActionField;
+            }
+            set {
+                if (object.ReferenceEquals(this.ButtonActionField, value) != true) {
+                    this.ButtonActionField = value;
+                    this.RaisePropertyChanged("ButtonAction");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

@@ -1,0 +1,163 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
+    using System.Runtime.Serialization;
+    
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="Icon", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Dat" +
+        "a")]
+    public enum Icon : int {
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Unknown = 0,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Default = 999,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Amplifier = 19,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AudioVideoSwitch = 30,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CableBox = 14,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CDJukebox = 11,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        CDPlayer = 3,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ClimateControl = 45,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Computer = 8,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DAT = 20,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DigitalMusicServer = 33,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DigitalSetTopBox = 12,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DVD = 4,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DVDRecorder = 34,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DVDVCR = 25,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DVDRVCR = 47,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GameConsole = 9,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        GameConsoleWithDvd = 23,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        HomeAppliance = 44,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Laptop = 10,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LaserdiscPlayer = 28,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        LightController = 24,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MediaCenterPC = 35,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MiniSystemCDRadioCassette = 21,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MiniSystemDvdCDRadio = 22,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MiniSystemDvdVcrRadio = 32,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        MinidiscPlayer = 29,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Monitor = 13,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Projector = 7,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        PVR = 18,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        RadioTuner = 36,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Satellite = 16,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        StereoReceiver = 5,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TapeDeck = 6,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Television = 1,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TVDVD = 37,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TVDVDVCR = 38,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TVHDD = 48,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TVVCR = 15,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        VCR = 2,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ZWave = 46,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Revue = 49,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        TVCamera = 50,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        AppleTV = 51,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Roku = 52,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Sensor = 65,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Plug = 66,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Dimmer = 67,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SmokeDetector = 68,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Remote = 69,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        SoundBar = 70,
+    }
+}
