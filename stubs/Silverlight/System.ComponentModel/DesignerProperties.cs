@@ -1,0 +1,12 @@
+// Stands in for Silverlight's System.ComponentModel.DesignerProperties: the program never runs in a
+// designer here.
+namespace System.ComponentModel
+{
+    public static partial class DesignerProperties
+    {
+        public static bool IsInDesignTool
+        {
+            get { return false; }
+        }
+    }
+}
