@@ -24,6 +24,19 @@ namespace Calbelia.Harmony.Web.Data.Web {
             return new ButtonMapButtonAssignment();
         }
 
+        public override bool HasAssignment() {
+            return ButtonMap != null;
+        }
+
+        public override bool Equals(object obj) {
+            if (obj == null) return false;
+
+            var other = obj as ButtonMapButtonAssignment;
+            if (other == null) return false;
+
+            return ToString() == other.ToString();
+        }
+
         public override int GetHashCode() {
             return ToString().GetHashCode();
         }

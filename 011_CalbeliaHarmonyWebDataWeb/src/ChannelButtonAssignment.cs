@@ -1,5 +1,3 @@
-using Web.Data.Web.Device;
-
 namespace Calbelia.Harmony.Web.Data.Web
 {
     public class ChannelButtonAssignment : AbstractButtonAssignment

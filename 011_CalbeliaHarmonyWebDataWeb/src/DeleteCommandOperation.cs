@@ -1,5 +1,4 @@
 using Calbelia.Harmony.Web.Data.Web.Attributes;
-using Calbelia.Harmony.Web.Library.Data.CommandManager;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {

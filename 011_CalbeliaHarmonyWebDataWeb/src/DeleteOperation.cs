@@ -1,7 +1,4 @@
 using System.Runtime.Serialization;
-using Calbelia.Harmony.Web.MartiniWeb.Data.Web.DeviceManager.Operations.Factory.DeleteOperations;
-using Calbelia.Harmony.Web.Data.Web.Operations.UI;
-using Calbelia.Harmony.Web.MartiniWeb.Data.Web.DeviceManager.Operations;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {

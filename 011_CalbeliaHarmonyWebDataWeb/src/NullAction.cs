@@ -17,6 +17,12 @@ namespace Calbelia.Harmony.Web.Data.Web
             return false;
         }
 
+        public override bool Equals(object obj)
+        {
+            // Every NullAction stands for the same empty assignment.
+            return obj is NullAction;
+        }
+
         public override int GetHashCode()
         {
             return 0;

@@ -121,8 +121,8 @@ namespace Calbelia.Harmony.Web.Data.Web
          }
       }
 
-      private UserButtonMappingManager.Workflow m_WorkflowField;
-      public UserButtonMappingManager.Workflow Workflow
+      private HarmonyPlatform.UserButtonMappingManager.Workflow m_WorkflowField;
+      public HarmonyPlatform.UserButtonMappingManager.Workflow Workflow
       {
          get
          {

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calbelia.Harmony.Common;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {

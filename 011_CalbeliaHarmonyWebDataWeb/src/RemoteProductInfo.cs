@@ -1,5 +1,3 @@
-using System.Windows.Browser;
-using Calbelia.Harmony.Common.Constants;
 using System.Runtime.Serialization;
 
 namespace Calbelia.Harmony.Web.Data.Web

@@ -17,6 +17,13 @@ namespace Calbelia.Harmony.Web.Data.Web
             return false;
         }
 
+        public override bool Equals(object obj)
+        {
+            if (obj == null) return false;
+
+            return obj is SequenceAction && this.ToString().Equals(obj.ToString());
+        }
+
         public override int GetHashCode()
         {
             // Hash comes from ToString; unless ToString is overridden that is the type name, so

@@ -3,7 +3,7 @@ namespace Calbelia.Harmony.Web.Data.Web.GlobalDeviceManager
     /// <summary>
     /// Marker subclass for an input with no specific data.
     /// </summary>
-    public class InputNone : Input
+    public class InputNone : UserInput
     {
     }
 }

@@ -8,15 +8,15 @@ namespace Calbelia.Harmony.Web.Data.Web.UserAccountDirector {
     /// </summary>
     [System.Runtime.Serialization.DataContractAttribute(Name="ProductInfo", Namespace="http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
     public class ProductInfo : object, System.ComponentModel.INotifyPropertyChanged {
-        private Calbelia.Harmony.Web.Data.Web.UserAccountDirector.Product RemoteProductInfoField;
+        private Calbelia.Harmony.Web.Data.Web.Product RemoteProductInfoField;
         
-        private System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.Web.UserAccountDirector.Product> SurfacesProductInfoField;
+        private System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.Web.Product> SurfacesProductInfoField;
         
         public ProductInfo() {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public Calbelia.Harmony.Web.Data.Web.UserAccountDirector.Product RemoteProductInfo {
+        public Calbelia.Harmony.Web.Data.Web.Product RemoteProductInfo {
             get {
                 return this.RemoteProductInfoField;
             }
@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.Data.Web.UserAccountDirector {
         /// property's notification fires only when the whole collection is replaced.
         /// </summary>
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.Web.UserAccountDirector.Product> SurfacesProductInfo {
+        public System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.Web.Product> SurfacesProductInfo {
             get {
                 return this.SurfacesProductInfoField;
             }

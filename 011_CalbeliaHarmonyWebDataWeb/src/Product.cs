@@ -1,0 +1,285 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.Serialization;
+
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// A remote product: its names, its limits, its screens and the capabilities it supports.
+    /// </summary>
+    [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
+    public class Product : INotifyPropertyChanged
+    {
+        private string m_ProductIdentifier;
+        private string m_OriginalProductIdentifier;
+        private string m_DisplayName;
+        private string m_ProSKUDisplayName;
+        private string m_ProductFamily;
+        private string m_HarmonyModelName;
+        private int m_DefaultMode;
+        private int m_SkinId;
+        private Region m_Region;
+        private int m_MaxDevicesPerAccount;
+        private int? m_MaxActivities;
+        private int m_MaxFavoriteChannels;
+        private ObservableCollection<Display> m_Displays;
+        private Dictionary<int,string> m_Pairings;
+        private ObservableCollection<ProductCapability> m_SupportedCapabilities;
+
+        [DataMember]
+        public string ProductIdentifier
+        {
+            get { return this.m_ProductIdentifier; }
+            set
+            {
+                if (!object.Equals(this.m_ProductIdentifier, value))
+                {
+                    this.m_ProductIdentifier = value;
+                    this.OnPropertyChanged("ProductIdentifier");
+                }
+            }
+        }
+
+        [DataMember]
+        public string OriginalProductIdentifier
+        {
+            get { return this.m_OriginalProductIdentifier; }
+            set
+            {
+                if (!object.Equals(this.m_OriginalProductIdentifier, value))
+                {
+                    this.m_OriginalProductIdentifier = value;
+                    this.OnPropertyChanged("OriginalProductIdentifier");
+                }
+            }
+        }
+
+        [DataMember]
+        public string DisplayName
+        {
+            get { return this.m_DisplayName; }
+            set
+            {
+                if (!object.Equals(this.m_DisplayName, value))
+                {
+                    this.m_DisplayName = value;
+                    this.OnPropertyChanged("DisplayName");
+                }
+            }
+        }
+
+        [DataMember]
+        public string ProSKUDisplayName
+        {
+            get { return this.m_ProSKUDisplayName; }
+            set
+            {
+                if (!object.Equals(this.m_ProSKUDisplayName, value))
+                {
+                    this.m_ProSKUDisplayName = value;
+                    this.OnPropertyChanged("ProSKUDisplayName");
+                }
+            }
+        }
+
+        [DataMember]
+        public string ProductFamily
+        {
+            get { return this.m_ProductFamily; }
+            set
+            {
+                if (!object.Equals(this.m_ProductFamily, value))
+                {
+                    this.m_ProductFamily = value;
+                    this.OnPropertyChanged("ProductFamily");
+                }
+            }
+        }
+
+        [DataMember]
+        public string HarmonyModelName
+        {
+            get { return this.m_HarmonyModelName; }
+            set
+            {
+                if (!object.Equals(this.m_HarmonyModelName, value))
+                {
+                    this.m_HarmonyModelName = value;
+                    this.OnPropertyChanged("HarmonyModelName");
+                }
+            }
+        }
+
+        [DataMember]
+        public int DefaultMode
+        {
+            get { return this.m_DefaultMode; }
+            set
+            {
+                if (!object.Equals(this.m_DefaultMode, value))
+                {
+                    this.m_DefaultMode = value;
+                    this.OnPropertyChanged("DefaultMode");
+                }
+            }
+        }
+
+        [DataMember]
+        public int SkinId
+        {
+            get { return this.m_SkinId; }
+            set
+            {
+                if (!object.Equals(this.m_SkinId, value))
+                {
+                    this.m_SkinId = value;
+                    this.OnPropertyChanged("SkinId");
+                }
+            }
+        }
+
+        [DataMember]
+        public Region Region
+        {
+            get { return this.m_Region; }
+            set
+            {
+                if (!object.Equals(this.m_Region, value))
+                {
+                    this.m_Region = value;
+                    this.OnPropertyChanged("Region");
+                }
+            }
+        }
+
+        [DataMember]
+        public int MaxDevicesPerAccount
+        {
+            get { return this.m_MaxDevicesPerAccount; }
+            set
+            {
+                if (!object.Equals(this.m_MaxDevicesPerAccount, value))
+                {
+                    this.m_MaxDevicesPerAccount = value;
+                    this.OnPropertyChanged("MaxDevicesPerAccount");
+                }
+            }
+        }
+
+        [DataMember]
+        public int? MaxActivities
+        {
+            get { return this.m_MaxActivities; }
+            set
+            {
+                if (!object.Equals(this.m_MaxActivities, value))
+                {
+                    this.m_MaxActivities = value;
+                    this.OnPropertyChanged("MaxActivities");
+                }
+            }
+        }
+
+        [DataMember]
+        public int MaxFavoriteChannels
+        {
+            get { return this.m_MaxFavoriteChannels; }
+            set
+            {
+                if (!object.Equals(this.m_MaxFavoriteChannels, value))
+                {
+                    this.m_MaxFavoriteChannels = value;
+                    this.OnPropertyChanged("MaxFavoriteChannels");
+                }
+            }
+        }
+
+        [DataMember]
+        public ObservableCollection<Display> Displays
+        {
+            get { return this.m_Displays; }
+            set
+            {
+                if (!object.Equals(this.m_Displays, value))
+                {
+                    this.m_Displays = value;
+                    this.OnPropertyChanged("Displays");
+                }
+            }
+        }
+
+        [DataMember]
+        public Dictionary<int,string> Pairings
+        {
+            get { return this.m_Pairings; }
+            set
+            {
+                if (!object.Equals(this.m_Pairings, value))
+                {
+                    this.m_Pairings = value;
+                    this.OnPropertyChanged("Pairings");
+                }
+            }
+        }
+
+        [DataMember]
+        public ObservableCollection<ProductCapability> SupportedCapabilities
+        {
+            get { return this.m_SupportedCapabilities; }
+            set
+            {
+                if (!object.Equals(this.m_SupportedCapabilities, value))
+                {
+                    this.m_SupportedCapabilities = value;
+                    this.OnPropertyChanged("SupportedCapabilities");
+                }
+            }
+        }
+
+        /// <summary>
+        /// The model name followed by the region, for the products whose pictures differ by region.
+        /// </summary>
+        public string HarmonyModelNameWithRegion
+        {
+            get { return string.Format("{0}_{1}", this.HarmonyModelName, this.Region); }
+        }
+
+        /// <summary>
+        /// The white editions of the product.
+        /// </summary>
+        public bool IsWhiteProduct
+        {
+            get { return this.ProductIdentifier != null && (this.ProductIdentifier == "106.108" || this.ProductIdentifier == "106.109"); }
+        }
+
+        /// <summary>
+        /// Whether the product supports the capability: one of its SupportedCapabilities has the
+        /// capability's name and is not disabled.
+        /// </summary>
+        public bool HasCapability(SupportedCapability capability)
+        {
+            if (this.SupportedCapabilities == null)
+            {
+                return false;
+            }
+
+            string name = capability.ToString();
+            return this.SupportedCapabilities.Any(cap => cap != null
+                && string.Equals(cap.Name, name, StringComparison.OrdinalIgnoreCase)
+                && !(cap.Status ?? string.Empty).Equals("disabled", StringComparison.OrdinalIgnoreCase));
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            if (this.PropertyChanged != null)
+            {
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+    }
+}

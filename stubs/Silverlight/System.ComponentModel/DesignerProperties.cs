@@ -1,0 +1,11 @@
+// Stands in for Silverlight's System.ComponentModel.DesignerProperties: the program never runs inside a designer.
+namespace System.ComponentModel
+{
+    public static partial class DesignerProperties
+    {
+        public static bool IsInDesignTool
+        {
+            get { return false; }
+        }
+    }
+}
