@@ -6,7 +6,6 @@ using System;
 using System.Collections.Generic;
 using System.Net;
 
-// Stands in for System.Windows.Browser.HtmlPage of the Silverlight plug-in: a page with no script.
 namespace System.Windows.Browser
 {
     public static partial class HtmlPage
