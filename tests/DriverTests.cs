@@ -1,0 +1,120 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Xml.Linq;
+using Calbelia.Harmony.Web.Data.DesktopServices.Service;
+using Calbelia.Harmony.Web.Driver;
+using Calbelia.Harmony.Web.Driver.Builder;
+using Calbelia.Harmony.Web.Driver.Builder.File;
+using Calbelia.Harmony.Web.Driver.Builder.Interfaces;
+using Calbelia.Harmony.Web.Driver.Operation;
+using Calbelia.Harmony.Web.Driver.Utility;
+using ICSharpCode.SharpZipLib.Zip;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    public class DriverTests
+    {
+        const string DataXml = "<DATA><Skin>15</Skin><ORDER_ELEMENT ID=\"2\"><NAME>main.ezhex</NAME><RESET>true</RESET></ORDER_ELEMENT></DATA>";
+        static readonly string EzHex = "<INFORMATION><CHECKSUM>-1</CHECKSUM><BINARYDATASIZE>4</BINARYDATASIZE></INFORMATION>\r\nABCD";
+
+        static byte[] Zip(params (string name, string text)[] entries)
+        {
+            var ms = new MemoryStream();
+            using (var zip = new ZipOutputStream(ms))
+            {
+                foreach (var e in entries)
+                {
+                    zip.PutNextEntry(new ZipEntry(e.name));
+                    byte[] b = Encoding.ASCII.GetBytes(e.text);
+                    zip.Write(b, 0, b.Length);
+                }
+            }
+            return ms.ToArray();
+        }
+
+        [Fact]
+        public void AnHfwPackageYieldsItsEzHexFileForTheSkin()
+        {
+            IHarmonyFile file = new HfwOneFile("sth.hfw", Zip(("Data.xml", DataXml), ("main.ezhex", EzHex)));
+            Assert.Contains("15", file.Config.SkinIds);
+            IHarmonyFile child = Assert.Single(file.Children);
+            Assert.IsType<EzHexFile>(child);
+            Assert.Equal("2", child.Config.Properties["regionid"]);
+            Assert.Equal(ByteUtility.BytesToHexString(Encoding.ASCII.GetBytes(EzHex)), child.GetBinaryData());
+        }
+
+        [Fact]
+        public void HarmonyFirmwareWalksItsOrderElements()
+        {
+            var firmware = new HarmonyFirmware(Zip(("Data.xml", DataXml), ("main.ezhex", EzHex)));
+            Assert.Equal(1, firmware.NumberOfFiles);
+            Assert.Equal(new List<string> { "15" }, firmware.Intended);
+            IOrderElement element = firmware.LoadCurrentFile(0);
+            Assert.Equal("ezhex", element.Extension);
+            Assert.Equal("2", element.RegionId);
+            Assert.Equal(EzHex, Encoding.ASCII.GetString(element.Data));
+            Assert.Throws<RomBuildException>(() => firmware.LoadCurrentFile(1));
+        }
+
+        [Fact]
+        public void EzHexChecksTheDeclaredDataSize()
+        {
+            var bad = Encoding.ASCII.GetBytes(EzHex.Replace(">4<", ">5<"));
+            var e = Assert.Throws<RomBuildException>(() => new EzHexFile(null, bad));
+            Assert.Equal("DS3003", e.Code);
+        }
+
+        [Fact]
+        public void ZipUtilReadsEntriesByNameAndRefusesMissingOnes()
+        {
+            byte[] zip = Zip(("Data.xml", DataXml));
+            Assert.Equal(DataXml, ZipUtil.ReadZipEntryAsString("DATA.XML", zip));
+            Assert.Throws<Exception>(() => ZipUtil.ReadZipEntryAsByteArray("other.bin", zip));
+        }
+
+        [Fact]
+        public void HarmonyConfigReadsOptionsWithDefaults()
+        {
+            var config = new HarmonyConfig(XDocument.Parse(
+                "<CONFIGURATION><CONFIGOPTION><KEY>size</KEY><VALUE>12</VALUE></CONFIGOPTION><CONFIGOPTION><KEY>reset</KEY><VALUE>1</VALUE></CONFIGOPTION></CONFIGURATION>"));
+            Assert.Equal(12, config.OptionAsNumber("size", 0));
+            Assert.Equal(7, config.OptionAsNumber("missing", 7));
+            Assert.True(config.OptionAsBoolean("reset", false));
+        }
+
+        [Fact]
+        public void AGeneratedRomBecomesCommandsWhoseSetsFillTheOperation()
+        {
+            var rom = XDocument.Parse(
+                "<rom version='0.9'><operation><commands><command name='c' timeout='100' message='m' waitforreboot='false'>" +
+                "<send><packets><packet>0102</packet></packets></send>" +
+                "<receive packets='1'><sets><set key='arg::fw'><packets><packet index='0'><position>1</position><length>2</length></packet></packets></set></sets></receive>" +
+                "</command></commands></operation></rom>");
+            var operation = new OperationBase(null, null, "test");
+            var commands = new List<Command>();
+            operation.RomManager.Parse(rom, commands);
+
+            Command command = Assert.Single(commands);
+            Assert.Equal(new[] { "0102" }, command.SendingPackets);
+            Assert.Equal(1, command.ReceivingPacketNumber);
+            command.AddReceivingPacket("AABBCCDD");
+            command.Status = Command.ConstantStatusReturned;
+            command.ProcessPostActions();
+            Assert.Equal("BBCC", operation.GetAttribute("fw"));
+        }
+
+        [Fact]
+        public void DriverErrorsMapToTheRemoteErrorKeysShownToTheUser()
+        {
+            var error = new OperationException(OperationException.ConstantErrDs5008, "engine");
+            Assert.Equal("DS5008", DsErrorCodes.ParseErrorCode(error));
+            Assert.Equal(RemoteErrorKeys.Communication, DsErrorToWebErrorMap.GetRemoteErrorKey(DsErrorCodes.ParseErrorCode(error)));
+            Assert.True(DsErrorCodes.IsOperationCanceled(new Calbelia.Harmony.Web.Driver.Operation.OperationCanceledException()));
+            Assert.Throws<ArgumentOutOfRangeException>(() => DsErrorToWebErrorMap.GetRemoteErrorKey("DS0000X"));
+        }
+    }
+}
