@@ -14,6 +14,7 @@ using Calbelia.Harmony.Web.Driver.Utility.WiFi;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Ninject.Core;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator.Resources;
 using Newtonsoft.Json.Linq;
 using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 using OperationCanceledException = Calbelia.Harmony.Web.Driver.Operation.OperationCanceledException;
