@@ -108,6 +108,14 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheLiveDesktopServiceClientReachesThePageScriptOfAPageWithoutIt()
+        {
+            var client = new DesktopServiceClient();
+            var e = Assert.Throws<InvalidOperationException>(() => client.Initialize());
+            Assert.Contains("Eval", e.Message);
+        }
+
+        [Fact]
         public void DriverErrorsMapToTheRemoteErrorKeysShownToTheUser()
         {
             var error = new OperationException(OperationException.ConstantErrDs5008, "engine");

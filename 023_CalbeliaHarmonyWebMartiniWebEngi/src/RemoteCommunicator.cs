@@ -2447,7 +2447,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                 SubscriptionList[operation] = handlers;
                 if (handlers.Count == 0)
                 {
-                    SubscriptionList.Remove(RemoteOperationType.getAvailableWifiNetworks);
+                    SubscriptionList.Remove(operation);
                 }
             }
         }
