@@ -77,14 +77,6 @@ namespace Calbelia.Harmony.Web.Driver.Task
             this.Operation.Completed();
         }
 
-        /// <summary>
-        /// The operation's own failure does not cancel this task: it has to run to report it.
-        /// </summary>
-        public override bool IsCanceled()
-        {
-            return false;
-        }
-
         private void Step()
         {
             OperationBase operation = this.Operation;
