@@ -24,7 +24,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <summary>
         /// Gets the product based for the SkinID based on configuration for the product
         /// </summary>
-        void GetProductAsync(int skinId, Action<Product, ResponseData> callback, object userState);
+        void GetProductAsync(int skinId, Action<Product, ResponseData> callback, object userState = null);
 
         /// <summary>
         /// deep copies products for harmony resource, from where you can grab most info you need.
@@ -39,6 +39,6 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <summary>
         /// Gets the product support policy based on the SkinID
         /// </summary>
-        void GetSupportPolicies(int skinId, Action<SupportPolicy, ResponseData> callback, object userState);
+        void GetSupportPolicies(int skinId, Action<SupportPolicy, ResponseData> callback, object userState = null);
     }  
 }
