@@ -11,7 +11,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.Models
 {
-    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Runs a chain: get user profile, then save user profile, then get device profile, then save
     /// device profile. OnProfileUpdateCompleted fires once, at whichever step ends the chain.
@@ -23,7 +22,7 @@ namespace Calbelia.Harmony.Web.Library.Models
         private RemoteContext remoteContext;
         public UserProfile m_UserProfile;
         private DeviceProfile m_DeviceProfile;
-        public Device m_SelectedDevice;
+        public Data.Web.Device m_SelectedDevice;
 
         #endregion
 
