@@ -8,7 +8,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     using System.Collections.Generic;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using System.ServiceModel;
     using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;

@@ -44,9 +44,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module
             Bind<IUserAccountDirectorClient>().To<MockUserAccountDirectorClient>();
             Bind<ICompileManagerClient>().To<MockCompileManagerClient>();
             Bind<IProductManagerClient>().To<MockProductManagerClient>();
-            // MockRestApiProvider serves both IRestApiProvider and ISecurityDirectorClient.
             Bind<IRestApiProvider>().To<MockRestApiProvider>();
-            Bind<ISecurityDirectorClient>().To<MockRestApiProvider>();
+            Bind<ISecurityDirectorClient>().To<MockSecurityDirectorClient>();
         }
     }
 }
