@@ -1,7 +1,7 @@
 namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
-    /// Base of every message sent through the Messenger; a message class carries its own data.
+    /// The base of every message sent through the Messenger.
     /// </summary>
     public class MessageBase
     {

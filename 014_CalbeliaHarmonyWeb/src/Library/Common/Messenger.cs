@@ -1,65 +1,49 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
-    /// Process-wide publish/subscribe of messages by their type: Publish hands the message, at
-    /// once, to every handler subscribed for exactly that type.
+    /// Hands each published message to the handlers subscribed to its type, in the order they
+    /// subscribed. A handler subscribed twice is called twice.
     /// </summary>
     public static class Messenger
     {
-        private static readonly Dictionary<Type, List<Delegate>> m_Handlers = new Dictionary<Type, List<Delegate>>();
-        private static readonly object m_Lock = new object();
+        private static readonly object m_lock = new object();
+        private static readonly List<KeyValuePair<Type, Delegate>> m_handlers = new List<KeyValuePair<Type, Delegate>>();
 
-        public static void Subscribe<T>(Action<T> handler)
+        public static void Subscribe<T>(Action<T> handler) where T : MessageBase
         {
-            lock (m_Lock)
+            lock (m_lock)
             {
-                List<Delegate> handlers;
-                if (!m_Handlers.TryGetValue(typeof(T), out handlers))
-                {
-                    handlers = new List<Delegate>();
-                    m_Handlers[typeof(T)] = handlers;
-                }
-                handlers.Add(handler);
+                m_handlers.Add(new KeyValuePair<Type, Delegate>(typeof(T), handler));
             }
         }
 
-        /// <summary>
-        /// Removes one subscription equal to the handler (same target and method).
-        /// </summary>
-        public static void Unsubscribe<T>(Action<T> handler)
+        public static void Unsubscribe<T>(Action<T> handler) where T : MessageBase
         {
-            lock (m_Lock)
+            lock (m_lock)
             {
-                List<Delegate> handlers;
-                if (m_Handlers.TryGetValue(typeof(T), out handlers))
+                int index = m_handlers.FindIndex(h => h.Key == typeof(T) && Equals(h.Value, handler));
+                if (index >= 0)
                 {
-                    handlers.Remove(handler);
+                    m_handlers.RemoveAt(index);
                 }
             }
         }
 
-        /// <summary>
-        /// Handlers run in the order they subscribed; a handler added or removed while the message
-        /// is delivered takes effect from the next message.
-        /// </summary>
-        public static void Publish<T>(T message)
+        public static void Publish<T>(T message) where T : MessageBase
         {
-            Delegate[] handlers;
-            lock (m_Lock)
+            List<Delegate> handlers;
+            lock (m_lock)
             {
-                List<Delegate> list;
-                if (!m_Handlers.TryGetValue(typeof(T), out list))
-                {
-                    return;
-                }
-                handlers = list.ToArray();
+                handlers = m_handlers.Where(h => h.Key.IsInstanceOfType(message)).Select(h => h.Value).ToList();
             }
-            foreach (Action<T> handler in handlers)
+
+            foreach (Delegate handler in handlers)
             {
-                handler(message);
+                handler.DynamicInvoke(message);
             }
         }
     }
