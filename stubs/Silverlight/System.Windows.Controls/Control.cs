@@ -122,10 +122,21 @@ namespace System.Windows.Controls
             return null;
         }
 
-        /// <summary>Nothing has focus here; true when the control could take it.</summary>
+        static Control focused;
+
+        /// <summary>Takes the focus (the previous holder loses it) when enabled, a tab stop and visible.</summary>
         public bool Focus()
         {
-            return IsEnabled && IsTabStop && Visibility == Visibility.Visible;
+            if (!(IsEnabled && IsTabStop && Visibility == Visibility.Visible))
+                return false;
+            if (focused == this)
+                return true;
+            Control previous = focused;
+            focused = this;
+            if (previous != null)
+                previous.RaiseLostFocus(new RoutedEventArgs { OriginalSource = previous });
+            RaiseGotFocus(new RoutedEventArgs { OriginalSource = this });
+            return true;
         }
 
         internal override void OnLoadedFirst()
