@@ -3,7 +3,6 @@ using System.Windows.Browser;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Enums;
 using Calbelia.Harmony.Web.MartiniWeb.Core.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Core.Resources;
 
