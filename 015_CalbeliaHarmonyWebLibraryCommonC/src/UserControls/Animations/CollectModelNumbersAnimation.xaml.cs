@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using Calbelia.Harmony.Web.Library.Core.Controls.Utils;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
 {
@@ -20,7 +21,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
 
             // The canvas and the image each become visible in only one branch, so exactly one of
             // them is shown.
-            if (!OsPlatformResolver.IsMac)
+            if (!TextHelper.OsPlatformResolver.IsMac)
             {
                 canvas.Visibility = Visibility.Visible;
                 AnimationMain.Begin();

@@ -1,6 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
+using Calbelia.Harmony.Web.Library.Core.Controls.Utils;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
 {
@@ -19,7 +20,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
 
             // Only one of the grid and the image becomes visible, so the animated and still
             // versions never show together.
-            if (!OsPlatformResolver.IsMac)
+            if (!TextHelper.OsPlatformResolver.IsMac)
             {
                 AnimGrid.Visibility = Visibility.Visible;
                 AnimationMain.Begin();
