@@ -1,4 +1,5 @@
 // Stand-in for Silverlight's Rect (continued): Contains, edges included.
+// Stand-in for Silverlight's Rect.Contains: whether a point lies in the rectangle, edges included.
 namespace System.Windows
 {
     public partial struct Rect
