@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using Calbelia.Harmony.Web.Driver.DragDrop;
 using System.Windows.Media.Animation;
 
 namespace Calbelia.Harmony.Web.Library.Core.Controls.UIUtils
