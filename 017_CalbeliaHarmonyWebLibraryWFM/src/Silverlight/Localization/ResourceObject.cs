@@ -27,7 +27,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Localization
             }
         }
 
-        protected void RaisePropertyChanged(string[] propertyNames)
+        protected void RaisePropertyChanged(params string[] propertyNames)
         {
             foreach (string propertyName in propertyNames)
             {
