@@ -6,11 +6,7 @@ using System.IO;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using System.Collections.Generic;
 using System.Xml.Linq;
-using Calbelia.Harmony.Web.Library.Core.Model;
-using Calbelia.Harmony.Web.Library.WFM.Core.WorkFlow;
-using Calbelia.Harmony.Web.Library.Logging;
 using System.Windows.Controls;
-using Calbelia.Harmony.Web.Library.Common.Logging;
 
 namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer
 {
