@@ -3324,7 +3324,8 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public AmazonS3Client() {
+        public AmazonS3Client() : 
+                this("AmazonS3") {
         }
         
         public AmazonS3Client(string endpointConfigurationName) : 

@@ -7,13 +7,16 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
     /// <summary>
     /// The endpoint entries that the clients name by endpointConfigurationName: each is a basic
     /// HTTP binding with the largest message sizes, secured by transport when its address is https.
-    /// No entry carries an address; the addresses come from discovery.
+    /// Only the image store's entries carry an address (its public SOAP endpoint); the platform's
+    /// addresses come from discovery.
     /// </summary>
     public static class EndpointConfiguration
     {
+        private const string AmazonS3Address = "https://s3.amazonaws.com/soap";
+
         public static Binding Binding(string endpointConfigurationName)
         {
-            return Binding(endpointConfigurationName, null);
+            return Binding(endpointConfigurationName, DefaultAddress(endpointConfigurationName));
         }
 
         public static Binding Binding(string endpointConfigurationName, string remoteAddress)
@@ -28,7 +31,24 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
 
         public static EndpointAddress Address(string endpointConfigurationName)
         {
+            string address = DefaultAddress(endpointConfigurationName);
+            if (address != null)
+            {
+                return new EndpointAddress(address);
+            }
             throw new InvalidOperationException("No address is configured for the endpoint '" + endpointConfigurationName + "'; create the client with the address that discovery gives.");
+        }
+
+        private static string DefaultAddress(string endpointConfigurationName)
+        {
+            switch (endpointConfigurationName)
+            {
+                case "AmazonS3":
+                case "BasicHttpBinding_AmazonS3_1":
+                    return AmazonS3Address;
+                default:
+                    return null;
+            }
         }
     }
 }
