@@ -122,6 +122,7 @@ namespace System.Windows.Controls
             return null;
         }
 
+        /// <summary>Takes the focus when enabled, a tab stop and visible.</summary>
         static Control focused;
 
         /// <summary>Takes the focus (the previous holder loses it) when enabled, a tab stop and visible.</summary>
