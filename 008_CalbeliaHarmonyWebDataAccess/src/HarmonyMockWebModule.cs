@@ -34,6 +34,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             Bind<IWebDeletionManager>().To<WebDeletionManager>();
             Bind<IWebUserAccountDirector>().To<WebUserAccountDirector>();
             Bind<IWebContentManager>().To<WebContentManager>();
+
+            // The managers over the mock product and security director clients that
+            // MockHarmonyPlatformModule binds.
+            Bind<IWebProductManager>().To<WebProductManager>();
+            Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
         }
     }
 }
