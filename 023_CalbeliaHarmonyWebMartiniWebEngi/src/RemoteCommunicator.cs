@@ -14,6 +14,7 @@ using Calbelia.Harmony.Web.Driver.Utility.WiFi;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Ninject.Core;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator.Resources;
 using Newtonsoft.Json.Linq;
 using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 using OperationCanceledException = Calbelia.Harmony.Web.Driver.Operation.OperationCanceledException;
@@ -2446,7 +2447,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                 SubscriptionList[operation] = handlers;
                 if (handlers.Count == 0)
                 {
-                    SubscriptionList.Remove(RemoteOperationType.getAvailableWifiNetworks);
+                    SubscriptionList.Remove(operation);
                 }
             }
         }

@@ -1,4 +1,4 @@
-// Stand-in for Silverlight's TextBlock (continued): the font and line members; nothing is measured.
+// Stand-in for Silverlight's TextBlock (continued): the font and line members and the Inlines; nothing is measured.
 using System.Windows.Media;
 
 namespace System.Windows.Controls
@@ -13,6 +13,9 @@ namespace System.Windows.Controls
 
         public static readonly DependencyProperty FontStyleProperty =
             DependencyProperty.Register("FontStyle", typeof(FontStyle), typeof(TextBlock), new PropertyMetadata(FontStyles.Normal));
+
+        public static readonly DependencyProperty FontStretchProperty =
+            DependencyProperty.Register("FontStretch", typeof(FontStretch), typeof(TextBlock), new PropertyMetadata(FontStretches.Normal));
 
         public static readonly DependencyProperty LineStackingStrategyProperty =
             DependencyProperty.Register("LineStackingStrategy", typeof(LineStackingStrategy), typeof(TextBlock), new PropertyMetadata(LineStackingStrategy.MaxHeight));
@@ -38,6 +41,12 @@ namespace System.Windows.Controls
             set { SetValue(FontStyleProperty, value); }
         }
 
+        public FontStretch FontStretch
+        {
+            get { return (FontStretch)GetValue(FontStretchProperty); }
+            set { SetValue(FontStretchProperty, value); }
+        }
+
         public LineStackingStrategy LineStackingStrategy
         {
             get { return (LineStackingStrategy)GetValue(LineStackingStrategyProperty); }
@@ -49,6 +58,10 @@ namespace System.Windows.Controls
             get { return (double)GetValue(LineHeightProperty); }
             set { SetValue(LineHeightProperty, value); }
         }
+
+        readonly System.Windows.Documents.InlineCollection _inlines = new System.Windows.Documents.InlineCollection();
+
+        public System.Windows.Documents.InlineCollection Inlines { get { return _inlines; } }
 
         /// <summary>Nothing is laid out, so the baseline is at the top.</summary>
         public double BaselineOffset { get { return 0.0; } }
