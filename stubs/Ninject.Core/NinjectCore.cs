@@ -8,6 +8,9 @@ using System.Reflection;
 using Ninject.Activation;
 using Ninject.Activation.Strategies;
 using Ninject.Planning.Targets;
+using Ninject.Components;
+using Ninject.Infrastructure;
+using Ninject.Planning.Bindings.Resolvers;
 using N3 = Ninject;
 
 namespace Ninject.Core
@@ -118,6 +121,8 @@ namespace Ninject.Core
             var settings = new N3.NinjectSettings { InjectAttribute = typeof(InjectAttribute), InjectNonPublic = true, LoadExtensions = false };
             Inner = new N3.StandardKernel(settings);
             Inner.Components.Add<IActivationStrategy, FieldInjectionStrategy>();
+            Inner.Components.Remove<IMissingBindingResolver, SelfBindingResolver>();
+            Inner.Components.Add<IMissingBindingResolver, SingletonAwareSelfBindingResolver>();
             Load(modules ?? new IModule[0]);
         }
 
@@ -154,6 +159,25 @@ namespace Ninject.Core
         public void Dispose()
         {
             Inner.Dispose();
+        }
+    }
+
+    /// <summary>Ninject 1 made a class marked [Singleton] once per kernel also when it was bound only
+    /// implicitly (injected as itself without a binding); Ninject 3's self binding is transient, so
+    /// this resolver gives such self bindings the singleton scope.</summary>
+    sealed class SingletonAwareSelfBindingResolver : NinjectComponent, IMissingBindingResolver
+    {
+        readonly SelfBindingResolver m_Inner = new SelfBindingResolver();
+
+        public IEnumerable<N3.Planning.Bindings.IBinding> Resolve(Multimap<Type, N3.Planning.Bindings.IBinding> bindings, IRequest request)
+        {
+            var result = m_Inner.Resolve(bindings, request).ToList();
+            if (request.Service.IsDefined(typeof(SingletonAttribute), true))
+            {
+                foreach (var binding in result)
+                    binding.BindingConfiguration.ScopeCallback = StandardScopeCallbacks.Singleton;
+            }
+            return result;
         }
     }
 
