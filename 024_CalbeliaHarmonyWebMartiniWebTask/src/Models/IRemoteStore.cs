@@ -4,6 +4,8 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Models
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public interface IRemoteStore
     {
         void UpdateGlobalState(ObservableCollection<Remote> remotes);

@@ -8,6 +8,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Services;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Models
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public class RemoteStore : IRemoteStore
     {
         public void UpdateGlobalState(ObservableCollection<Remote> remotes)

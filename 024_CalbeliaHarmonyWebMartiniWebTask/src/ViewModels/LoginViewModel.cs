@@ -25,7 +25,6 @@ using Login_Resources = Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Reso
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using System.Windows.Threading;
 
-using Device = Calbelia.Harmony.Web.Data.Web.Device;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Messenger = Calbelia.Harmony.Web.Library.Common.Messenger;
@@ -33,6 +32,8 @@ using Newtonsoft.Json.Linq;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public class LoginViewModel : ViewModel
     {
         [Inject]  public IWebContentManager ContentManager { get; set; }

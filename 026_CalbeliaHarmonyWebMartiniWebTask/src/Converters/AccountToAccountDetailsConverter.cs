@@ -9,6 +9,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using Calbelia.Harmony.Web.Library.Models;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.Data.Web;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Turns an Account into one piece of tile data picked by the converter parameter: font style,

@@ -9,6 +9,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+
     /// <summary>
     /// Visible only for an Account that has at least one remote with a non-blank LastSyncDate.
     /// Values that are not an Account give the hidden result.

@@ -9,6 +9,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public class ButtonCustomizationRequest : MessageBase
     {
         public Device Device { get; set; }

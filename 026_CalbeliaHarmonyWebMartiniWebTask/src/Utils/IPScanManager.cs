@@ -26,6 +26,8 @@ using GlobalDevice = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.Glo
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// Drives one scan-and-add run: hub IP scan, filtering against the account, catalogue lookup,
     /// batch device add, then copying each IP device's favourites into device and user profiles.

@@ -16,6 +16,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     ///     Dashboard ViewModel
     /// </summary>

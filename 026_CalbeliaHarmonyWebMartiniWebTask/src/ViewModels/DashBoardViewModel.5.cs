@@ -34,6 +34,8 @@ using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomException
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
 	/// <summary>
 	/// Dashboard View model - Base view model for the dashboard view
 	/// </summary>

@@ -26,6 +26,8 @@ using System.Windows;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class DashBoardViewModel : ViewModel
     {
         /// <summary>

@@ -35,6 +35,8 @@ using Calbelia.Harmony.Web.Data.Web.RemoteManager;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public class PairControllerViewModel : ViewModel
     {
         ProvisionController provisionController;

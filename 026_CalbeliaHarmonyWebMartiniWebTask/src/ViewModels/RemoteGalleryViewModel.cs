@@ -34,6 +34,10 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public class RemoteGalleryViewModel : ViewModel
     {
         private const string IS_WIFI_ENABLED = "IsWiFiEnabled";

@@ -21,6 +21,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
    /// <summary>
    /// Confirmation dialog for moving text entry to SelectedDevice. The OK flow runs as a chain of
    /// async callbacks: update both devices, reload activities, fetch the affected button maps,

@@ -17,6 +17,8 @@ using System.Windows.Browser;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public class EditZDeviceUserControlModel : ViewModel
     {
         /// <summary>

@@ -15,6 +15,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
     using Ninject.Core;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Models;
     using Calbelia.Harmony.Web.Data.Access;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
     /// <summary>
     /// Base class ViewModel for the FavoriteChannelUserControl of the MartiniWeb.Tasks.Dashboard.Main Task.

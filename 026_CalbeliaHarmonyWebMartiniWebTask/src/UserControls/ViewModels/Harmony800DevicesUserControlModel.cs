@@ -14,6 +14,8 @@ using Calbelia.Harmony.Web.Library.Models.Msc;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// Panel model for the chosen device; its state is re-read from global state on every
     /// state-list change, and its link handlers only publish requests.

@@ -10,6 +10,8 @@ using System.ComponentModel;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+
     /// <summary>
     /// Sync panel model. It tracks the current account's SyncRequired flag and forwards changes
     /// through SyncRequiredChanged.

@@ -19,6 +19,8 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     [SuppressMessage("Microsoft.MaintainabilityRules", "SA1401:FieldsMustBePrivate", Justification = "Reviewed. Suppression is OK here.")]
     public class HarmonyTouchDevicesUserControlModel : ViewModel
     {

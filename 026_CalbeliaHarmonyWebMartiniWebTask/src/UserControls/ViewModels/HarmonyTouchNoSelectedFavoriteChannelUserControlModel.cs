@@ -21,6 +21,8 @@ using Newtonsoft.Json;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+
     /// <summary>
     /// Picks hints, margins and link states for the no-favourite-channels view from the product's
     /// capabilities and the account's activities. It recomputes them whenever the state list

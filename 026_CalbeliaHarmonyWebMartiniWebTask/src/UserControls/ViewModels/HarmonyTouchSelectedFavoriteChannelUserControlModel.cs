@@ -15,6 +15,8 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// Dashboard panel state for favourite channels. StateListChanged rebuilds every flag and text
     /// from GlobalState, so the bound view only reflects values set there.

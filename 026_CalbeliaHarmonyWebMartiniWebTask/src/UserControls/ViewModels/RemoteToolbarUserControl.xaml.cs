@@ -28,6 +28,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public class RemoteToolbarUserControlModel : ViewModel, IDisposable
     {
 

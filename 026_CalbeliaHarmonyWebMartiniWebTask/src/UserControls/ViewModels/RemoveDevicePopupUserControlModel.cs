@@ -26,6 +26,9 @@ using DevicesControl = Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Reso
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// View model for the delete-device popup. RefreshDeleteConfirmationProperties fills the
     /// warning texts, and HandleDeleteDeviceAndActivitiesClick runs the deletion. Both require

@@ -26,6 +26,8 @@ using Calbelia.Harmony.Web.Library.Core.Controls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class DevicesControl : StatefulUserControl, IDashBoardControl
     {
         #region Instances

@@ -35,6 +35,9 @@ using RemoteCommunicator.Views.States.ActivityEditorStates;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// This is the dashboard activity panel. It lists the account's activities, shows the devices
     /// and HA devices of the selected one with FAQ links, and runs the add, change, add-steps and

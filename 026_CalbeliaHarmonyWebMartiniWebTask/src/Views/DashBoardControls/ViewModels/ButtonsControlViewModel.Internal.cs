@@ -20,6 +20,9 @@ using Calbelia.Harmony.Web.Library.WFM.Core.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class ButtonsControlViewModel : ViewModel
     {
         private ObservableCollection<Activity> m_accountActivities;

@@ -12,6 +12,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class ButtonsControlViewModel : ViewModel
     {
         /// <summary>

@@ -11,6 +11,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     using Calbelia.Harmony.Web.MartiniWeb.Common.Messages;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
     using Calbelia.Harmony.Web.Library.Models;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
 
     /// <summary>
     /// Lists the account's paired remotes and sends a chosen remote on to its remote-specific

@@ -37,6 +37,8 @@ using System.Windows;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public abstract partial class DevicesControlViewModel : ViewModel
     {
         private ObservableCollection<string> m_FaqUris = new ObservableCollection<string>();

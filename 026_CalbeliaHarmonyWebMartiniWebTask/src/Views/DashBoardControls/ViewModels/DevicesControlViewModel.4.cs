@@ -20,6 +20,8 @@ using ND = Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources.Tasks_
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public abstract partial class DevicesControlViewModel : ViewModel
     {
         #region public methods

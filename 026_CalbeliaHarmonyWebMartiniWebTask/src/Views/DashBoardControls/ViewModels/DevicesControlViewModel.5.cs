@@ -47,6 +47,8 @@ using Newtonsoft.Json.Linq;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// Abstract view model for the dashboard devices control.
     /// </summary>

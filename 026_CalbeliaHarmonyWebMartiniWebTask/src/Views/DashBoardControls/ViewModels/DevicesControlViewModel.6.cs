@@ -32,6 +32,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DevicesControls
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+
     public abstract partial class DevicesControlViewModel : ViewModel
     {
         /// <summary>

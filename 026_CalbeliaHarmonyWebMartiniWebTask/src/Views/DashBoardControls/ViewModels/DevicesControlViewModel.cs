@@ -53,6 +53,8 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public abstract partial class DevicesControlViewModel : ViewModel
     {
         #region Fields

@@ -21,6 +21,9 @@
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public abstract partial class DevicesControlViewModel : ViewModel
     {
         #region Public event handlers

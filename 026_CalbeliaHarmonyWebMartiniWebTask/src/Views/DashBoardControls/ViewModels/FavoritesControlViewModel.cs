@@ -29,6 +29,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// The FavoritesControl view model.
     /// </summary>

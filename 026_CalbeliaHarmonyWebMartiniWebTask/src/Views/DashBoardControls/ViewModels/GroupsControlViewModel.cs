@@ -13,7 +13,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Newtonsoft.Json.Linq;
-using Device = Calbelia.Harmony.Web.Data.Web.Device;
 using Icon = Calbelia.Harmony.Web.Data.Web.Icon;
 using SupportedCapability = Calbelia.Harmony.Web.Data.Web.SupportedCapability;
 using AutomationConfig = Calbelia.Harmony.Web.Data.Web.AutomationConfig;
@@ -22,6 +21,8 @@ using AutomationConfig = Calbelia.Harmony.Web.Data.Web.AutomationConfig;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// Group Control View Model
     /// </summary>

@@ -7,6 +7,8 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public class HarmonyLinkDeviceControlViewModel : DevicesControlViewModel
     {
         #region Constructor

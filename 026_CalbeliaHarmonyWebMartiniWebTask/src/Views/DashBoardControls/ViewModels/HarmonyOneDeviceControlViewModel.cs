@@ -6,6 +6,8 @@ using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public class HarmonyOneDeviceControlViewModel : DevicesControlViewModel
     {
         public HarmonyOneDeviceControlViewModel()

@@ -21,6 +21,10 @@ using System.Windows;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public class HomeControlViewModel : ViewModel
     {
         /// <summary>

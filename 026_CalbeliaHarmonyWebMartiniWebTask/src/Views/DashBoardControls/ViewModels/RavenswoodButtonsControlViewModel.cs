@@ -18,6 +18,9 @@ using System.Windows;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// Lists a remote's customizable areas and, for each area, the activities and devices that can
     /// be changed. Separator rows are disabled, and their positions are kept in per-area index
