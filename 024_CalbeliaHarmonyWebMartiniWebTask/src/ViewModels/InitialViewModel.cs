@@ -20,6 +20,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Messages;
     using Calbelia.Harmony.Web.Data.Web;
     using User = Calbelia.Harmony.Web.Library.Models.UserAccount;
+    using Data = Calbelia.Harmony.Web.Data;
 
     /// <summary>
     /// The Guided Setup LoginViewModel

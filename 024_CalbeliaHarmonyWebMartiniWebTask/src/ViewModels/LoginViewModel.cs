@@ -33,6 +33,7 @@ using Newtonsoft.Json.Linq;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Data = Calbelia.Harmony.Web.Data;
 
     public class LoginViewModel : ViewModel
     {

@@ -27,6 +27,7 @@ using GlobalDevice = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.Glo
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Data = Calbelia.Harmony.Web.Data;
 
     /// <summary>
     /// Drives one scan-and-add run: hub IP scan, filtering against the account, catalogue lookup,

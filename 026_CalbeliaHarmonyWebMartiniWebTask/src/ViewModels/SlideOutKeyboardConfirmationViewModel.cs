@@ -23,6 +23,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Data = Calbelia.Harmony.Web.Data;
 
    /// <summary>
    /// Confirmation dialog for moving text entry to SelectedDevice. The OK flow runs as a chain of

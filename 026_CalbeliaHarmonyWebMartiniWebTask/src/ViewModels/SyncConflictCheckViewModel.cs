@@ -14,6 +14,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
+
     /// <summary>
     /// View model for the sync conflict step. It is started by InitiateSyncConflictCheckRequest and
     /// ends by publishing SyncConflictCheckViewCloseRequest with a SyncConflictUserDecision. Each

@@ -18,6 +18,7 @@ using System.Windows.Browser;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Data = Calbelia.Harmony.Web.Data;
 
     public class EditZDeviceUserControlModel : ViewModel
     {

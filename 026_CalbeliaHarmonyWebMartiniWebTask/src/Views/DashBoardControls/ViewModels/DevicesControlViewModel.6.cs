@@ -33,6 +33,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DevicesControls
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Data = Calbelia.Harmony.Web.Data;
 
     public abstract partial class DevicesControlViewModel : ViewModel
     {

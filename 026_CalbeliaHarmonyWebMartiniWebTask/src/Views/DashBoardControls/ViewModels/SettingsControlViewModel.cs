@@ -38,6 +38,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     using Library.WFM.Silverlight.Views;
     using Ninject.Core;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Data = Calbelia.Harmony.Web.Data;
 
     /// <summary>
     /// View model of the settings panel. Visibility, texts and margins come from GlobalState, and
