@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Windows;
+using System.Windows.Threading;
 
 namespace System.Windows.Media.Animation
 {
@@ -97,6 +98,25 @@ namespace System.Windows.Media.Animation
         {
         }
 
+        /// <summary>One run's length; animations without a Duration last one second.</summary>
+        internal virtual TimeSpan? NaturalLength
+        {
+            get { return Duration.HasTimeSpan ? Duration.TimeSpan : TimeSpan.FromSeconds(1); }
+        }
+
+        /// <summary>The whole length with reversal and repeats; null when it repeats forever.</summary>
+        internal TimeSpan? ActiveLength
+        {
+            get
+            {
+                TimeSpan? one = NaturalLength;
+                if (!one.HasValue || RepeatBehavior.IsForever)
+                    return null;
+                double times = (AutoReverse ? 2.0 : 1.0) * (RepeatBehavior.HasCount ? RepeatBehavior.Count : 1.0);
+                return TimeSpan.FromTicks((long)(one.Value.Ticks * times));
+            }
+        }
+
         internal static readonly DependencyProperty TargetProperty =
             DependencyProperty.RegisterAttached("Target", typeof(DependencyObject), typeof(Timeline), null);
     }
@@ -128,22 +148,59 @@ namespace System.Windows.Media.Animation
         public static void SetTargetProperty(Timeline element, PropertyPath path) { element.SetValue(TargetPropertyProperty, path); }
         public static PropertyPath GetTargetProperty(Timeline element) { return (PropertyPath)element.GetValue(TargetPropertyProperty); }
 
+        DispatcherTimer clock;
+        bool paused;
+
+        /// <summary>Sets the end values at once; Completed comes on the dispatcher when the storyboard's time
+        /// has passed (at least one frame), never for one that repeats forever.</summary>
         public void Begin()
         {
+            StopClock();
             state = ClockState.Active;
-            int mine = ++run;
+            paused = false;
             ApplyEnd(null, null);
-            if (RepeatBehavior.IsForever)
+            TimeSpan? length = ActiveLength;
+            if (!length.HasValue)
                 return;
-            Dispatcher.BeginInvoke(() =>
+            clock = new DispatcherTimer { Interval = length.Value < Frame ? Frame : length.Value };
+            clock.Tick += (s, e) =>
             {
-                if (run != mine || state != ClockState.Active)
-                    return;
+                StopClock();
                 state = ClockState.Filling;
                 foreach (Timeline t in children)
                     t.RaiseCompleted();
                 RaiseCompleted();
-            });
+            };
+            clock.Start();
+        }
+
+        static readonly TimeSpan Frame = TimeSpan.FromMilliseconds(16);
+
+        void StopClock()
+        {
+            if (clock != null)
+                clock.Stop();
+            clock = null;
+        }
+
+        internal override TimeSpan? NaturalLength
+        {
+            get
+            {
+                if (Duration.HasTimeSpan)
+                    return Duration.TimeSpan;
+                TimeSpan longest = TimeSpan.Zero;
+                foreach (Timeline t in children)
+                {
+                    TimeSpan? l = t.ActiveLength;
+                    if (!l.HasValue)
+                        return null;
+                    TimeSpan end = (t.BeginTime ?? TimeSpan.Zero) + l.Value;
+                    if (end > longest)
+                        longest = end;
+                }
+                return longest;
+            }
         }
 
         internal override void ApplyEnd(DependencyObject target, string property)
@@ -166,8 +223,8 @@ namespace System.Windows.Media.Animation
 
         public void Stop()
         {
+            StopClock();
             state = ClockState.Stopped;
-            run++;
         }
 
         /// <summary>Nothing moves: seeking keeps the storyboard where it is.</summary>
@@ -177,12 +234,21 @@ namespace System.Windows.Media.Animation
 
         public void Pause()
         {
-            if (state == ClockState.Active)
-                state = ClockState.Filling;
+            if (clock != null && !paused)
+            {
+                paused = true;
+                clock.Stop();
+            }
         }
 
+        /// <summary>Runs a paused storyboard's time again (from its start).</summary>
         public void Resume()
         {
+            if (clock != null && paused)
+            {
+                paused = false;
+                clock.Start();
+            }
         }
 
         public ClockState GetCurrentState()

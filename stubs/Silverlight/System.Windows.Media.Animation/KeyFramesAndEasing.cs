@@ -31,6 +31,20 @@ namespace System.Windows.Media.Animation
 
     public sealed partial class ObjectAnimationUsingKeyFrames : Timeline
     {
+        internal override TimeSpan? NaturalLength
+        {
+            get
+            {
+                if (Duration.HasTimeSpan)
+                    return Duration.TimeSpan;
+                TimeSpan last = TimeSpan.Zero;
+                foreach (ObjectKeyFrame k in KeyFrames)
+                    if (k.KeyTime.TimeSpan > last)
+                        last = k.KeyTime.TimeSpan;
+                return last;
+            }
+        }
+
         readonly ObjectKeyFrameCollection keyFrames = new ObjectKeyFrameCollection();
 
         public ObjectKeyFrameCollection KeyFrames { get { return keyFrames; } }
@@ -71,6 +85,20 @@ namespace System.Windows.Media.Animation
 
     public sealed partial class DoubleAnimationUsingKeyFrames : Timeline
     {
+        internal override TimeSpan? NaturalLength
+        {
+            get
+            {
+                if (Duration.HasTimeSpan)
+                    return Duration.TimeSpan;
+                TimeSpan last = TimeSpan.Zero;
+                foreach (DoubleKeyFrame k in KeyFrames)
+                    if (k.KeyTime.TimeSpan > last)
+                        last = k.KeyTime.TimeSpan;
+                return last;
+            }
+        }
+
         readonly DoubleKeyFrameCollection keyFrames = new DoubleKeyFrameCollection();
 
         public DoubleKeyFrameCollection KeyFrames { get { return keyFrames; } }

@@ -1,7 +1,8 @@
 // Stand-in for Silverlight's System.Windows.Threading.Dispatcher: one UI queue that the host runs.
 // The host (stubs/Host) drives it: after raising Startup it calls Dispatcher.Main.RunUntilIdle()
 // (runs every queued action and every due DispatcherTimer tick until nothing is left to do now), or
-// Dispatcher.Main.Run(TimeSpan) to keep running (and sleeping until the next timer is due) for a while,
+// Dispatcher.Main.Run(TimeSpan) to keep running (and sleeping until the next timer is due) for that time
+// (it returns when the time is up even if the program keeps queueing work),
 // or Dispatcher.Main.RunPending() to run only what is queued at this moment. The thread that first runs
 // the queue (or creates Main) is the UI thread; BeginInvoke from any thread queues onto it. Async
 // completions (WebClient...) come back through DispatcherSynchronizationContext, which Application's
@@ -71,7 +72,8 @@ namespace System.Windows.Threading
             return now.Length;
         }
 
-        /// <summary>Runs queued actions and due timer ticks until nothing is left to do at this moment.</summary>
+        /// <summary>Runs queued actions and due timer ticks until nothing is left to do at this moment (timers
+        /// tick at most once a frame, 16 ms, so a storyboard's Completed needs Run for its time to pass).</summary>
         public void RunUntilIdle()
         {
             while (RunPending() > 0 | RunDueTimers() > 0)
@@ -85,7 +87,8 @@ namespace System.Windows.Threading
             DateTime end = DateTime.UtcNow + duration;
             while (DateTime.UtcNow < end)
             {
-                RunUntilIdle();
+                if (RunPending() > 0 | RunDueTimers() > 0)
+                    continue;
                 TimeSpan wait = end - DateTime.UtcNow;
                 DateTime? next = NextTimerDue();
                 if (next.HasValue && next.Value - DateTime.UtcNow < wait)
@@ -112,6 +115,9 @@ namespace System.Windows.Threading
                 return timers.ToArray();
         }
 
+        /// <summary>The plug-in's frame: the shortest time between two ticks of a timer.</summary>
+        static readonly TimeSpan Frame = TimeSpan.FromMilliseconds(16);
+
         internal void AddTimer(DispatcherTimer t)
         {
             lock (gate)
@@ -136,7 +142,7 @@ namespace System.Windows.Threading
             {
                 if (t.IsEnabled && t.due <= now)
                 {
-                    t.due = now + (t.Interval > TimeSpan.Zero ? t.Interval : TimeSpan.FromMilliseconds(1));
+                    t.due = now + (t.Interval > Frame ? t.Interval : Frame);
                     t.RaiseTick();
                     ran++;
                 }

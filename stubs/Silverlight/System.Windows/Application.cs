@@ -62,8 +62,17 @@ namespace System.Windows
         {
             host.InitParams = initParams ?? new Dictionary<string, string>();
             StartupEventHandler h = Startup;
-            if (h != null)
-                h(this, new StartupEventArgs(host.InitParams));
+            try
+            {
+                if (h != null)
+                    h(this, new StartupEventArgs(host.InitParams));
+            }
+            catch (Exception e)
+            {
+                // As in the plug-in: an exception out of Startup goes to UnhandledException.
+                if (!RaiseUnhandledException(e))
+                    throw;
+            }
         }
 
         /// <summary>The host's part: raises Exit.</summary>
