@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using C1.Silverlight.RichTextBox;
 using C1.Silverlight.RichTextBox.Documents;
@@ -45,6 +46,58 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("http://cdn.example/v.mp4", viewer.Source);
             Assert.Equal(320.0, viewer.Width);
             Assert.True(double.IsNaN(viewer.Height));
+        }
+
+        [Fact]
+        public void InlineStyleBeatsAttributeWhichBeatsStyleSheet()
+        {
+            var doc = new HtmlFilter().ConvertToDocument(
+                "<html><head><style>p { color: red; font-size: 10px }</style></head><body>" +
+                "<p><font size=\"7\" style=\"font-size: 30px\">a</font><font size=\"+1\">b</font><font size=\"9\">c</font></p></body></html>");
+            var p = doc.Children.Single();
+            Assert.Equal(Color.FromArgb(255, 255, 0, 0), ((SolidColorBrush)p.Foreground).Color);
+            Assert.Equal(new[] { 30.0, 8.0, 10.0 }, p.Children.Select(c => c.FontSize).ToArray());
+        }
+
+        [Fact]
+        public void WhitespaceCollapsesExceptUnderPre()
+        {
+            var doc = new HtmlFilter().ConvertToDocument("<div>  a \n\t b  </div><pre> x\n  y</pre>");
+            Assert.Equal("a b", Text(doc.Children[0]));
+            Assert.Equal(" x\n  y", Text(doc.Children[1]));
+        }
+
+        [Fact]
+        public void TablesListsAndLinksConvert()
+        {
+            var doc = new HtmlFilter().ConvertToDocument(
+                "<table border=1><tfoot><tr><td>f</td></tr></tfoot><thead><tr><th>h</th></tr></thead><tr><td colspan=2>x</td></tr></table>" +
+                "<ol start=3><li>one</li><li>two</ol><p><a href=\"faq/2.html\" title=\"More\">more</a></p>",
+                new Uri("http://help.example/doc/"));
+            var table = Assert.IsType<C1Table>(doc.Children[0]);
+            Assert.Equal(new[] { "h", "x", "f" }, table.Children.Select(Text).ToArray());
+            var cell = (C1TableCell)table.Children[1].Children[0].Children[0];
+            Assert.Equal(2, cell.ColumnSpan);
+            Assert.Equal(1.0, cell.BorderThickness.Left);
+            var list = Assert.IsType<C1List>(doc.Children[1]);
+            Assert.Equal(3, list.GetValue<int>(C1List.StartIndexProperty));
+            Assert.Equal(new[] { "one", "two" }, list.Children.Select(Text).ToArray());
+            var link = (C1Hyperlink)doc.Children[2].Children.Single();
+            Assert.Equal(new Uri("http://help.example/doc/faq/2.html"), link.NavigateUri);
+            Assert.Equal("More", link.GetValue(C1TextElement.ToolTipProperty));
+        }
+
+        [Fact]
+        public void DocumentWritesBackAsHtml()
+        {
+            var filter = new HtmlFilter();
+            var html = filter.ConvertFromDocument(filter.ConvertToDocument("<p>a  <b>b</b></p>"));
+            Assert.Equal("<html><head><style type=\"text/css\">.c0 { margin-left: 0px; margin-top: 0px; margin-right: 0px; margin-bottom: 12px } " +
+                         ".c1 { font-weight: bold } </style></head><body><p class=\"c0\">a&#160;<span class=\"c1\">b</span></p></body></html>", html);
+            var again = filter.ConvertToDocument(html).Children.Single();
+            Assert.Equal("a b", Text(again));
+            Assert.Equal(FontWeights.Bold, again.Children.Last().FontWeight);
+            Assert.Equal("", filter.ConvertFromDocument(new C1Document()));
         }
     }
 }

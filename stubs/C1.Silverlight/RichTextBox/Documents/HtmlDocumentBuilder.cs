@@ -233,7 +233,7 @@ namespace C1.Silverlight.RichTextBox.Documents
                         CloseIfOpen("dd", "dl");
                         break;
                     case "tr":
-                        CloseIfOpen("tr", "table");
+                        CloseIfOpen("tr", "table", "tbody", "thead", "tfoot");
                         break;
                     case "td":
                     case "th":
@@ -250,6 +250,19 @@ namespace C1.Silverlight.RichTextBox.Documents
                     case "option":
                         CloseIfOpen("option", "select");
                         break;
+                }
+                // Rows are always in a row group, and cells in a row, as HTML5 builds tables.
+                if (name == "tr" && Current.Name == "table")
+                {
+                    Open(new C1HtmlElement("tbody"));
+                }
+                if ((name == "td" || name == "th") && (Current.Name == "table" || Current.Name == "tbody" || Current.Name == "thead" || Current.Name == "tfoot"))
+                {
+                    if (Current.Name == "table")
+                    {
+                        Open(new C1HtmlElement("tbody"));
+                    }
+                    Open(new C1HtmlElement("tr"));
                 }
                 var element = new C1HtmlElement(name);
                 foreach (var a in attributes)
@@ -278,6 +291,12 @@ namespace C1.Silverlight.RichTextBox.Documents
                     _pos = close < 0 ? _s.Length : close + 1;
                     return;
                 }
+                _open.Add(element);
+            }
+
+            void Open(C1HtmlElement element)
+            {
+                Current.Add(element);
                 _open.Add(element);
             }
 
