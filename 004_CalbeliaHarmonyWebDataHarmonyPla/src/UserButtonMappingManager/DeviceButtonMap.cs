@@ -5,7 +5,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="DeviceButtonMap", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
-    public partial class DeviceButtonMap : object, System.ComponentModel.INotifyPropertyChanged {
+    public partial class DeviceButtonMap : Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.AbstractButtonMap {
         
         private System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.AbstractRemoteButton> ButtonsField;
 
@@ -52,15 +52,6 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
                     this.ButtonsField = value;
                     this.RaisePropertyChanged("Buttons");
                 }
-            }
-        }
-        
-        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
-        
-        protected void RaisePropertyChanged(string propertyName) {
-            System.ComponentModel.PropertyChangedEventHandler propertyChanged = this.PropertyChanged;
-            if ((propertyChanged != null)) {
-                propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
     }
