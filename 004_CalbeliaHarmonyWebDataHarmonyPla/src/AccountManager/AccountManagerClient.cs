@@ -209,7 +209,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public AccountManagerClient() {
+        public AccountManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IAccountManager), "AccountManager.IAccountManager")) {
         }
         
         public AccountManagerClient(string endpointConfigurationName) : 

@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public ActivityManagerClient() {
+        public ActivityManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IActivityManager), "ActivityManager.IActivityManager")) {
         }
         
         public ActivityManagerClient(string endpointConfigurationName) : 

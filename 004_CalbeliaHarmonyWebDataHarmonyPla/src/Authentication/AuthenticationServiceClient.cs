@@ -417,7 +417,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Authentication
 			return new AuthenticationServiceClientChannel(this);
 		}
 
-		public AuthenticationServiceClient()
+		public AuthenticationServiceClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(AuthenticationService), "Authentication.AuthenticationService"))
 		{
 		}
 

@@ -67,7 +67,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.CompileManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public CompileManagerClient() {
+        public CompileManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(ICompileManager), "CompileManager.ICompileManager")) {
         }
         
         public CompileManagerClient(string endpointConfigurationName) : 

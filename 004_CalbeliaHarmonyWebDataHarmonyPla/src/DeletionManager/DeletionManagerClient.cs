@@ -39,7 +39,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeletionManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public DeletionManagerClient() {
+        public DeletionManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IDeletionManager), "DeletionManager.IDeletionManager")) {
         }
         
         public DeletionManagerClient(string endpointConfigurationName) : 

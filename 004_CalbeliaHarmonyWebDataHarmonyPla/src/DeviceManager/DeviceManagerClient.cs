@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
         
         private System.Threading.SendOrPostCallback onAddDeviceIdsInTokenForMHAssistCompletedDelegate;
         
-        public DeviceManagerClient() {
+        public DeviceManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IDeviceManager), "DeviceManager.IDeviceManager")) {
         }
         
         public DeviceManagerClient(string endpointConfigurationName) : 

@@ -3,6 +3,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
     using System;
     using System.ServiceModel;
     using System.ServiceModel.Channels;
+    using System.ServiceModel.Description;
 
     /// <summary>
     /// The endpoint entries that the clients name by endpointConfigurationName: each is a basic
@@ -27,6 +28,18 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
             binding.MaxBufferSize = int.MaxValue;
             binding.MaxReceivedMessageSize = int.MaxValue;
             return binding;
+        }
+
+        /// <summary>
+        /// The endpoint a client made without arguments starts from: the entry's binding and
+        /// address. An entry without an address leaves it empty, for the caller to set before the
+        /// first call.
+        /// </summary>
+        public static ServiceEndpoint Endpoint(Type contract, string endpointConfigurationName)
+        {
+            string address = DefaultAddress(endpointConfigurationName);
+            return new ServiceEndpoint(ContractDescription.GetContract(contract), Binding(endpointConfigurationName, address),
+                address == null ? null : new EndpointAddress(address));
         }
 
         public static EndpointAddress Address(string endpointConfigurationName)

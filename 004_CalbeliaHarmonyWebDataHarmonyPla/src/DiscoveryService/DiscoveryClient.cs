@@ -45,7 +45,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DiscoveryService {
 
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public DiscoveryClient() {
+        public DiscoveryClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IDiscovery), "DiscoveryService.IDiscovery")) {
         }
         
         public DiscoveryClient(string endpointConfigurationName) : 

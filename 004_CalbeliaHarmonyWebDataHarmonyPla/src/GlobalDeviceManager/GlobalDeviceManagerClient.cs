@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager {
         
         private System.Threading.SendOrPostCallback onGetGlobalDevicesCompletedDelegate;
         
-        public GlobalDeviceManagerClient() {
+        public GlobalDeviceManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IGlobalDeviceManager), "GlobalDeviceManager.IGlobalDeviceManager")) {
         }
         
         public GlobalDeviceManagerClient(string endpointConfigurationName) : 

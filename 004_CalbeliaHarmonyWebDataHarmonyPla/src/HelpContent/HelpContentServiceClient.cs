@@ -11,7 +11,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.HelpContent {
         
         private System.Threading.SendOrPostCallback onGetHelpDocumentCompletedDelegate;
         
-        public HelpContentServiceClient() {
+        public HelpContentServiceClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IHelpContentService), "HelpContent.IHelpContentService")) {
         }
         
         public HelpContentServiceClient(string endpointConfigurationName) : 

@@ -23,7 +23,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.InfraredAnalysisManager {
         
         private System.Threading.SendOrPostCallback onAnalyzeInfraredCompletedDelegate;
         
-        public InfraredAnalysisManagerClient() {
+        public InfraredAnalysisManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IInfraredAnalysisManager), "InfraredAnalysisManager.IInfraredAnalysisManager")) {
         }
         
         public InfraredAnalysisManagerClient(string endpointConfigurationName) : 

@@ -80,7 +80,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ProductManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public ProductManagerClient() {
+        public ProductManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IProductManager), "ProductManager.IProductManager")) {
         }
         
         public ProductManagerClient(string endpointConfigurationName) : 

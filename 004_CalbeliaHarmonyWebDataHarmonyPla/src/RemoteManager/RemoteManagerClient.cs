@@ -127,7 +127,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.RemoteManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public RemoteManagerClient() {
+        public RemoteManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IRemoteManager), "RemoteManager.IRemoteManager")) {
         }
         
         public RemoteManagerClient(string endpointConfigurationName) : 

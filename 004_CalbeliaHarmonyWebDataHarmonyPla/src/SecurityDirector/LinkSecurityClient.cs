@@ -80,7 +80,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
 
-        public LinkSecurityClient() {
+        public LinkSecurityClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(ILinkSecurity), "SecurityDirector.ILinkSecurity")) {
         }
         
         public LinkSecurityClient(string endpointConfigurationName) : 

@@ -157,7 +157,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.SecurityDirector
         /// <summary>
         /// The <see cref="SecurityClient"/> constructor
         /// </summary>
-        public SecurityClient()
+        public SecurityClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(ISecurity), "SecurityDirector.ISecurity"))
         {
         }
 

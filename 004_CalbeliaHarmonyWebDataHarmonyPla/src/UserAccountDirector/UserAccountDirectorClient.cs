@@ -680,7 +680,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
         // <summary>
         // Initializes a new instance of the <see cref="UserAccountDirectorClient"/> class.
         // </summary>
-        public UserAccountDirectorClient() {
+        public UserAccountDirectorClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IUserAccountDirector), "UserAccountDirector.IUserAccountDirector")) {
         }
         
         /// <summary>

@@ -221,7 +221,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
         
         private System.Threading.SendOrPostCallback onResetUserModeMappingsCompletedDelegate;
         
-        public UserButtonMappingManagerClient() {
+        public UserButtonMappingManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IUserButtonMappingManager), "UserButtonMappingManager.IUserButtonMappingManager")) {
         }
         
         public UserButtonMappingManagerClient(string endpointConfigurationName) : 

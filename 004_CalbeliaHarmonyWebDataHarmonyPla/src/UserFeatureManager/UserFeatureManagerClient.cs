@@ -67,7 +67,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager {
         
         private System.Threading.SendOrPostCallback onCloseCompletedDelegate;
         
-        public UserFeatureManagerClient() {
+        public UserFeatureManagerClient() : base(Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.EndpointConfiguration.Endpoint(typeof(IUserFeatureManager), "UserFeatureManager.IUserFeatureManager")) {
         }
         
         public UserFeatureManagerClient(string endpointConfigurationName) : 
