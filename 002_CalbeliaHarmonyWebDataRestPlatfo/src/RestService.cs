@@ -326,7 +326,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                 // response, such as a network failure, is reported as NotFound.
                 callBack(new JsonResponseData { Request = reqAsyncData.Request, Result = string.Empty, UserState = reqAsyncData.UserState, StatusCode = response != null ? response.StatusCode : HttpStatusCode.NotFound }, we);
             }
-            catch (CustomExceptions.ApplicationException applicationEx)
+            catch (Library.Common.CustomExceptions.ApplicationException applicationEx)
             {
                 // Application exceptions are thrown again on the response thread and never reach
                 // the callback.
