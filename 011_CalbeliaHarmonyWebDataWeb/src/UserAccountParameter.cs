@@ -52,7 +52,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                     new NameValuePair
                     {
                         Name = "GetCredentials from user parameter",
-                        Value = string.Format("Email Hash: {0}, hasLoginParameters={1}", (email != null) ? Utils.EncryptionUtils.ComputeHash(email) : null, retVal)
+                        Value = string.Format("Email Hash: {0}, hasLoginParameters={1}", (email != null) ? EncryptionUtils.ComputeHash(email) : null, retVal)
                     }
                 });
 
