@@ -43,6 +43,15 @@ namespace System.Windows
         public static readonly DependencyProperty VerticalAlignmentProperty =
             DependencyProperty.Register("VerticalAlignment", typeof(VerticalAlignment), typeof(FrameworkElement), new PropertyMetadata(VerticalAlignment.Stretch));
 
+        public static readonly DependencyProperty CursorProperty =
+            DependencyProperty.Register("Cursor", typeof(System.Windows.Input.Cursor), typeof(FrameworkElement), null);
+
+        public System.Windows.Input.Cursor Cursor
+        {
+            get { return (System.Windows.Input.Cursor)GetValue(CursorProperty); }
+            set { SetValue(CursorProperty, value); }
+        }
+
         public static readonly DependencyProperty StyleProperty =
             DependencyProperty.Register("Style", typeof(Style), typeof(FrameworkElement), new PropertyMetadata(null, OnStyleChanged));
 
@@ -298,7 +307,9 @@ namespace System.Windows
             var ui = child as UIElement;
             if (ui == null)
                 return;
+            Dictionary<DependencyProperty, object> before = ui.InheritedValues();
             ui.TreeParent = this;
+            ui.InheritedValuesMoved(before);
             if (loaded && ui is FrameworkElement)
                 Dispatcher.BeginInvoke(() => ((FrameworkElement)ui).RaiseLoaded());
         }
@@ -308,7 +319,9 @@ namespace System.Windows
             var ui = child as UIElement;
             if (ui == null || ui.TreeParent != this)
                 return;
+            Dictionary<DependencyProperty, object> before = ui.InheritedValues();
             ui.TreeParent = null;
+            ui.InheritedValuesMoved(before);
             if (ui is FrameworkElement)
                 ((FrameworkElement)ui).RaiseUnloaded();
         }
