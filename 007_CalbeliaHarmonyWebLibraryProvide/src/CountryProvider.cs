@@ -75,7 +75,7 @@ namespace Calbelia.Harmony.Web.Library.Providers
        {
            // Returns whatever the resource manager returns for the key, which may be null when no
            // resource exists for that code.
-           return Countries.ResourceManager.GetString(FixCountryCodeForUK(countryCode));
+           return Resources.Countries.ResourceManager.GetString(FixCountryCodeForUK(countryCode));
        }
 
         private static string FixCountryCodeForUK(string countryCode)

@@ -32,6 +32,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember]
         dimmer,
         [EnumMember]
-        unknown
+        unknown,
+        [EnumMember] SmartDevice
     }
 }

@@ -10,6 +10,10 @@ namespace Calbelia.Harmony.Web.Data.Web
 		ModeCable,
 		ModeDVD,
 		ModeAux,
-		Root
+		Root,
+		Aux,
+		Cable,
+		Dvd,
+		Undefined
 	}
 }

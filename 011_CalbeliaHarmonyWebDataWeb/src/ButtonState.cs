@@ -9,6 +9,16 @@ namespace Calbelia.Harmony.Web.Data.Web
         Original,
         Added,
         Modified,
-        Deleted
+        Deleted,
+        Active,
+        Delete,
+        Disabled,
+        Enabled,
+        Favorite,
+        Is_Pending_Change,
+        Pending_Add,
+        Pending_Delete,
+        Restore,
+        Unassigned
     }
 }

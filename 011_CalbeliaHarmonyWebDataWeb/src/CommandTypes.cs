@@ -499,6 +499,17 @@ namespace Calbelia.Harmony.Web.Data.Web
 		 HIDWindow,
 		 HIDKeypadEnter,
 		 ScrollUp,
-		 ScrollDown
+		 ScrollDown,
+		 Activity,
+		 ArrowLeft,
+		 ArrowRight,
+		 Enter,
+		 HelpOrTips,
+		 Radio,
+		 SystemPowerOff,
+		 SystemPowerOn,
+		 SystemPowerToggle,
+		 VolDownResponsive,
+		 VolUpResponsive
     }
 }

@@ -10,6 +10,14 @@ namespace Calbelia.Harmony.Web.Data.Web
         CompilationError,
         XmlError,
         HttpError,
-        Timeout
+        Timeout,
+        Canceled,
+        Compiled,
+        Complete,
+        Error,
+        FailedResponseFormat,
+        OK,
+        Successful,
+        TimedOut
     }
 }

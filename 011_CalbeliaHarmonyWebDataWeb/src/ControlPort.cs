@@ -31,6 +31,7 @@ namespace Calbelia.Harmony.Web.Data.Web
 		[EnumMember]
 		HubBlaster5=64,
 		[EnumMember]
-		HubBlaster6=128
+		HubBlaster6=128,
+		[EnumMember] Ir
 	}
 }

@@ -20,6 +20,14 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// <summary>
         /// TCP Blaster
         /// </summary>
-        TCP
+        TCP,
+        Default,
+        Dongle,
+        Empty,
+        Hid,
+        None,
+        Text,
+        TextControl,
+        VirtualCombine
     }
 }

@@ -6,6 +6,8 @@ namespace Calbelia.Harmony.Web.Data.Web
 	public enum ControllableSpeaker
 	{
 		Sonos,
-		HEOS
+		HEOS,
+		Heos,
+		None
 	}
 }

@@ -13,6 +13,10 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// </summary>
         Setup = 1,
         PartiallySetup = 0,
+        Failed,
+        Initial,
+        MismatchCode,
+        Success
     }
 
     /// <summary>
@@ -47,7 +51,38 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         FullTeachFlow = 6,
 
-        ReturningUserFlow = 7
+        ReturningUserFlow = 7,
+        AccessoryTyped,
+        AddDevice,
+        AddDeviceFlow,
+        AddLearnedDeviceSettings,
+        AddPrivateDevice,
+        AskMe,
+        CSWebUrl,
+        CloseMatch,
+        DeviceConfirmation,
+        DeviceFixFlow,
+        DeviceFlowIR,
+        DeviceGlobalLanguageVersionSelectView,
+        DeviceSearch,
+        DoubleClickDevice,
+        EntertainmentSettings,
+        Fix,
+        FixCommandFlow,
+        FullTeach,
+        LastChance,
+        ModelTypo,
+        PrivateAddFlow,
+        PrivateDevice,
+        PrivateDeviceDeviceType,
+        PrivateIRBlaster,
+        PrivateUnsupportedDevice,
+        Private_confirm,
+        Private_fail,
+        Private_noconfirm,
+        RebuildDevice,
+        RemotelyUnderControl,
+        Step2
     }
 
     /// <summary>
@@ -281,7 +316,104 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember]
         PROD_113_KeyboardTextEntry_Yes = 503,
         [EnumMember]
-        PROD_113_TrackpadHID_Yes = 504
+        PROD_113_TrackpadHID_Yes = 504,
+        [EnumMember] ACSwitch,
+        [EnumMember] AmazonFireTv,
+        [EnumMember] AndroidTV,
+        [EnumMember] AppsAndServices,
+        [EnumMember] Audio,
+        [EnumMember] AudioGrouping,
+        [EnumMember] AudioOut1,
+        [EnumMember] AudioPlayback,
+        [EnumMember] AudioVideoSwitching,
+        [EnumMember] Bluetooth,
+        [EnumMember] BluetoothDevice,
+        [EnumMember] Brand,
+        [EnumMember] BrandZone2,
+        [EnumMember] BridgeDevice,
+        [EnumMember] CanDoInput,
+        [EnumMember] ChannelChanging,
+        [EnumMember] ControlViaHeos,
+        [EnumMember] ControlViaIp,
+        [EnumMember] ControlViaSonosHTTPAPI,
+        [EnumMember] CrestronZ,
+        [EnumMember] DCAP_BLUETOOTH_KEYPRESS,
+        [EnumMember] DCAP_IP_KEYPRESS,
+        [EnumMember] DCAP_IR_KEYPRESS,
+        [EnumMember] DCAP_TCP_KEYPRESS,
+        [EnumMember] DCAP_ZIGBEE_KEYPRESS,
+        [EnumMember] DCAP_ZWAVE_KEYPRESS,
+        [EnumMember] DeviceIsReceiver,
+        [EnumMember] DishHopperAndJoey,
+        [EnumMember] DisplayControl,
+        [EnumMember] DisplaysDeviceCapabilities,
+        [EnumMember] GENERIC_INITIATOR,
+        [EnumMember] GENERIC_RESPONDER,
+        [EnumMember] Game,
+        [EnumMember] GoogleWearable,
+        [EnumMember] GroupCoordinator,
+        [EnumMember] HEOSGroupingComplete,
+        [EnumMember] HEOSSpeakerGrouping,
+        [EnumMember] HarmonyZ,
+        [EnumMember] HdmiCec,
+        [EnumMember] Headphones,
+        [EnumMember] HeosGrouping,
+        [EnumMember] HeosPlayer,
+        [EnumMember] HeosSpeakerDeviceCapability,
+        [EnumMember] HeosSpeakerGrouping,
+        [EnumMember] IDeviceGroupActionsInput,
+        [EnumMember] IRZoneAware,
+        [EnumMember] IdQuantumCommands,
+        [EnumMember] InputSelection,
+        [EnumMember] InputSelector,
+        [EnumMember] IrCode,
+        [EnumMember] IsSelfAppliance,
+        [EnumMember] Keyboard,
+        [EnumMember] ListenTo,
+        [EnumMember] ListenToHeos,
+        [EnumMember] ListenToSonosWireless,
+        [EnumMember] ListenToTrack,
+        [EnumMember] MAIN_ZONE_SPEAKERS,
+        [EnumMember] MULTIZONE,
+        [EnumMember] MasterVolume,
+        [EnumMember] MediaTransport,
+        [EnumMember] MultiRoomGroup,
+        [EnumMember] MultiZoneController,
+        [EnumMember] MusicControlHEOS,
+        [EnumMember] MusicOnline,
+        [EnumMember] NETFLIX,
+        [EnumMember] Nexus,
+        [EnumMember] Off,
+        [EnumMember] PairableIPDevice,
+        [EnumMember] Playback,
+        [EnumMember] PlaysMedia,
+        [EnumMember] Port,
+        [EnumMember] PreferenceControl,
+        [EnumMember] PrimaryActivityRole,
+        [EnumMember] RoviGuide,
+        [EnumMember] SECOND_ZONE_SPEAKERS,
+        [EnumMember] SG_CONTROl,
+        [EnumMember] SetSpeakers,
+        [EnumMember] ShieldUX,
+        [EnumMember] SmartTV,
+        [EnumMember] Sonos,
+        [EnumMember] SonosGrouping,
+        [EnumMember] SonosNativeCustomVirtualDevice,
+        [EnumMember] SonosPlayer,
+        [EnumMember] Speaker,
+        [EnumMember] SpeakerHEOS,
+        [EnumMember] SuperZone,
+        [EnumMember] TV,
+        [EnumMember] TextEntry,
+        [EnumMember] TransitionDevice,
+        [EnumMember] Undefined,
+        [EnumMember] VolumeControlSupport,
+        [EnumMember] VolumetoolbarSupport,
+        [EnumMember] YamahaPlayer,
+        [EnumMember] YesOrNoPairableIPDevice,
+        [EnumMember] ZigbeeAndInfraredSupport,
+        [EnumMember] ZonePromotion,
+        [EnumMember] sonosGroupingComplete
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -323,7 +455,17 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// <summary>
         /// None of the other types
         /// </summary>
-        None = 3
+        None = 3,
+        Application,
+        Firmware,
+        FullFlash,
+        Hub,
+        Nova,
+        PRODUCTION,
+        REMOTE,
+        Release,
+        SUS,
+        SUSFirmware
     }
 
     /// <summary>
@@ -364,7 +506,15 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// ClassificationMatch has no summary. It is 7 and follows ManufacturerAutocomplete. None
         /// of the members is 0, so default(GlobalDeviceSearchType) holds no named value.
         /// </summary>
-        ClassificationMatch = 7
+        ClassificationMatch = 7,
+        Auto,
+        Exact,
+        ExactAndFuzzy,
+        OrderedByLanguageDistance,
+        Private,
+        Public,
+        PublicDeviceSearchForPrivateDeviceType,
+        Specific
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -377,7 +527,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         Full = 0,
 
         [EnumMember]
-        Partial = 1
+        Partial = 1,
+        [EnumMember] DetectLanguage
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -396,7 +547,12 @@ namespace Calbelia.Harmony.Web.Data.Web
         IRHold = 2,
 
         [EnumMember]
-        IRDelay = 3
+        IRDelay = 3,
+        [EnumMember] Delay,
+        [EnumMember] IRDelayAction,
+        [EnumMember] IRDevAction,
+        [EnumMember] IRHoldAction,
+        [EnumMember] Press
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -621,8 +777,138 @@ namespace Calbelia.Harmony.Web.Data.Web
         Remote = 69,
 
         [EnumMember]
-        SoundBar = 70
-
+        SoundBar = 70,
+        [EnumMember] AVPlayer,
+        [EnumMember] AVReceiver,
+        [EnumMember] AVReceiverAmplifier,
+        [EnumMember] All,
+        [EnumMember] AudioAmplifierTapePlayer,
+        [EnumMember] AudioDigitalAudioTape,
+        [EnumMember] AudioPlayer,
+        [EnumMember] AudioVideoReceiver,
+        [EnumMember] BDR,
+        [EnumMember] BDRAndHDDVDCombo,
+        [EnumMember] Blind,
+        [EnumMember] BluRay,
+        [EnumMember] BluRayPlayer,
+        [EnumMember] CALBELIA_HUB,
+        [EnumMember] CD,
+        [EnumMember] Cable,
+        [EnumMember] CableSatellite,
+        [EnumMember] CableSetTopBox,
+        [EnumMember] CassetteTapePlayer,
+        [EnumMember] Cd,
+        [EnumMember] ChangerCarouselJukebox,
+        [EnumMember] Climate,
+        [EnumMember] CombinationDvdVcr,
+        [EnumMember] Computer_Upnp,
+        [EnumMember] Custom,
+        [EnumMember] DVHDTelevision,
+        [EnumMember] DVR,
+        [EnumMember] Desktop,
+        [EnumMember] DigitalAudioAccessPoint,
+        [EnumMember] DigitalVideoCorder,
+        [EnumMember] DigitalVideoRecorderVcr,
+        [EnumMember] DimmableLight,
+        [EnumMember] DirecTV,
+        [EnumMember] Dish,
+        [EnumMember] Display,
+        [EnumMember] Dongle,
+        [EnumMember] DvdReceiver,
+        [EnumMember] GameDevice,
+        [EnumMember] GamePlayStation,
+        [EnumMember] GamePlayStation2,
+        [EnumMember] GamePlayStation3,
+        [EnumMember] GameStation,
+        [EnumMember] GameWii,
+        [EnumMember] GameXbox,
+        [EnumMember] GameXbox360,
+        [EnumMember] HC_Lighting,
+        [EnumMember] HC_TemperatureSensor,
+        [EnumMember] HDDVD,
+        [EnumMember] HDTV,
+        [EnumMember] HDTVIDTV,
+        [EnumMember] HDTVSlideBox,
+        [EnumMember] HEOSGroup,
+        [EnumMember] HarmonyConnect,
+        [EnumMember] HomeAutomation,
+        [EnumMember] HomeControl,
+        [EnumMember] HomeTheaterPC,
+        [EnumMember] Home_Automation_Device,
+        [EnumMember] Home_Automation_Hub,
+        [EnumMember] Hub,
+        [EnumMember] HubAutomation,
+        [EnumMember] HubControlDevice,
+        [EnumMember] IROnlyRemote,
+        [EnumMember] ImageServer,
+        [EnumMember] Keyboard,
+        [EnumMember] LCDIDTV,
+        [EnumMember] LaserDiscPlayer,
+        [EnumMember] Light,
+        [EnumMember] Light2,
+        [EnumMember] LightBulb,
+        [EnumMember] LightingPreset,
+        [EnumMember] Lock,
+        [EnumMember] Mac,
+        [EnumMember] MediaCenter,
+        [EnumMember] MediaJukeBox,
+        [EnumMember] MiniDiskPlayer,
+        [EnumMember] MotorShade,
+        [EnumMember] Mouse,
+        [EnumMember] MultiDevice,
+        [EnumMember] Music,
+        [EnumMember] NestTStat,
+        [EnumMember] NestThermostat,
+        [EnumMember] NotSet,
+        [EnumMember] Other,
+        [EnumMember] PLASMAIDTV,
+        [EnumMember] PhilipsCorpHue,
+        [EnumMember] RFStreamingBridge,
+        [EnumMember] RadioPlayer,
+        [EnumMember] Receiver,
+        [EnumMember] RemoteControl,
+        [EnumMember] RoboticVacuumCleaner,
+        [EnumMember] SATReceiver,
+        [EnumMember] SDTVIDTV,
+        [EnumMember] SatelliteReceiver,
+        [EnumMember] Security,
+        [EnumMember] SetTopBox,
+        [EnumMember] SetupHubAutomation,
+        [EnumMember] Shades,
+        [EnumMember] Sink,
+        [EnumMember] SmartControlDevice,
+        [EnumMember] SmartLightBridge,
+        [EnumMember] SmartLights,
+        [EnumMember] Smartphone,
+        [EnumMember] Sonos,
+        [EnumMember] SonosGroup,
+        [EnumMember] SonosMixer,
+        [EnumMember] Source,
+        [EnumMember] Speaker,
+        [EnumMember] StreamingMusicDevice,
+        [EnumMember] StreamingPlayer,
+        [EnumMember] Switch,
+        [EnumMember] TFTIDTV,
+        [EnumMember] TV,
+        [EnumMember] TVIDTV,
+        [EnumMember] TVReceiver,
+        [EnumMember] TV_Stb,
+        [EnumMember] Tablet,
+        [EnumMember] TabletOrSlate,
+        [EnumMember] TelevisionDvd,
+        [EnumMember] TelevisionDvdVcr,
+        [EnumMember] TelevisionVcr,
+        [EnumMember] Theater,
+        [EnumMember] TiVo,
+        [EnumMember] TivoHD,
+        [EnumMember] TivoSlideBox,
+        [EnumMember] Trackball,
+        [EnumMember] Tuner,
+        [EnumMember] Unspecified,
+        [EnumMember] VideocassetteRecorder,
+        [EnumMember] WatchTV,
+        [EnumMember] Water,
+        [EnumMember] WifiLight
     }
 
     /// <summary>
@@ -636,7 +922,10 @@ namespace Calbelia.Harmony.Web.Data.Web
         NotCompleted = 0,
 
         [EnumMember]
-        Completed = 1
+        Completed = 1,
+        [EnumMember] Enabled,
+        [EnumMember] Modified,
+        [EnumMember] Overridden
     }
 
     [DataContract]
@@ -657,7 +946,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         discovered,
             
         [EnumMember]
-        ok
+        ok,
+        [EnumMember] Deleted,
+        [EnumMember] configured
     }
 
     [DataContract]
@@ -713,7 +1004,42 @@ namespace Calbelia.Harmony.Web.Data.Web
         hunterdouglas,
 
         [EnumMember]
-        wemo
+        wemo,
+        [EnumMember] August,
+        [EnumMember] Belkin,
+        [EnumMember] Ecobee,
+        [EnumMember] HarmonyHub,
+        [EnumMember] Honeywell,
+        [EnumMember] Hue,
+        [EnumMember] HueGateway,
+        [EnumMember] HunterDouglas,
+        [EnumMember] HunterDouglasGateway,
+        [EnumMember] Insteon,
+        [EnumMember] Kwikset,
+        [EnumMember] LIFX,
+        [EnumMember] LUTRON,
+        [EnumMember] Lifx,
+        [EnumMember] LifxGateway,
+        [EnumMember] Lutron,
+        [EnumMember] LutronCorp,
+        [EnumMember] LutronGateway,
+        [EnumMember] Nest,
+        [EnumMember] PEQ,
+        [EnumMember] PHILIPS_HUE,
+        [EnumMember] PhilipsCorp,
+        [EnumMember] Qivicon,
+        [EnumMember] Rheem,
+        [EnumMember] SmartThings,
+        [EnumMember] WeMoGateway,
+        [EnumMember] Wemo,
+        [EnumMember] ZigBee,
+        [EnumMember] hansgrohe,
+        [EnumMember] lutron,
+        [EnumMember] nuheat,
+        [EnumMember] pickawatt,
+        [EnumMember] sensi,
+        [EnumMember] zigbee,
+        [EnumMember] zwave
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -728,7 +1054,14 @@ namespace Calbelia.Harmony.Web.Data.Web
         NeedMoreCommands = 1,
         Failure = 2,
         NoMatchFound = 3,
-        NoMoreCommandExist = 4
+        NoMoreCommandExist = 4,
+        [EnumMember] FailedNoLanguageMatched,
+        [EnumMember] IncorrectCategory,
+        [EnumMember] IncorrectInputCode,
+        [EnumMember] LanguageFound,
+        [EnumMember] MoreCommands,
+        [EnumMember] TooManyCodes,
+        [EnumMember] Troubleshoot
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -748,7 +1081,13 @@ namespace Calbelia.Harmony.Web.Data.Web
         DidYouMean = 2, 
 
         [EnumMember]
-        RemoteModelFound = 3
+        RemoteModelFound = 3,
+        [EnumMember] ExactMatch,
+        [EnumMember] Found,
+        [EnumMember] FoundMatch,
+        [EnumMember] MultiMatch,
+        [EnumMember] NoMatch,
+        [EnumMember] NotFound
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
@@ -762,7 +1101,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         FailedDeviceIdNotFound = 1,
         FailedNoTemplateAvailableForDeviceType = 2,
         FailedDeviceTypeNotSet = 3,
-        FailedUnknownReason = 4
+        FailedUnknownReason = 4,
+        [EnumMember] OK
     } 
 
     public enum GetPasswordQuestionResultStatus
@@ -772,6 +1112,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// </summary>
         Success = 0,
         FailedAccountNotFound = 1,
-        FailedUnknownError = 2
+        FailedUnknownError = 2,
+        UnknownEmailAddress
     }
 }

@@ -175,7 +175,8 @@ namespace Calbelia.Harmony.Web.Data.Web
             HarmonySmartControlAndKeyBoard,
             HarmonyUltimateHubAndKeyBoard,
             HarmonyElitePlus,
-            HarmonyElite
+            HarmonyElite,
+            DEFAULT
         }
 
         public enum ActiveRemoteMode
@@ -184,7 +185,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             ControllerWithExtender,
             Extender,
             Hub,
-            Surface
+            Surface,
+            CalbeliaIr,
+            UniversalIr
         }
 
         /// <summary>
@@ -218,7 +221,11 @@ namespace Calbelia.Harmony.Web.Data.Web
             AddHubMode,
             AddRemoteFromJRFTypeAccountMode,
             AddRemoteFromSpriteTypeAccountMode,
-            UpgradeCompleteAndTaxiingMode
+            UpgradeCompleteAndTaxiingMode,
+            BuyFullPriceDevice,
+            FreeDevice,
+            Regular,
+            RxAssistedReset
         }
 
         /// <summary>
@@ -239,7 +246,11 @@ namespace Calbelia.Harmony.Web.Data.Web
             FirmwareDownloading,
             FirmwareReadyToInstall,
             FirmwareInstalling,
-            PreparingPlugInInstall
+            PreparingPlugInInstall,
+            FirmwareDownloadInprogress,
+            FirmwareDownloadStarted,
+            FirmwareFlashInprogress,
+            FirmwareFlashStarted
         }
 
         #region Directly Connect Related Constants

@@ -92,7 +92,61 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember] ExtScene = 5573,
         [EnumMember] HunterDouglas = 5574,
         [EnumMember] WeMo = 5575,
-        [EnumMember] Default = 999
+        [EnumMember] Default = 999,
+        [EnumMember] AugustSLP,
+        [EnumMember] BLIND,
+        [EnumMember] Belkin,
+        [EnumMember] COVERING,
+        [EnumMember] DimmableLight,
+        [EnumMember] EcobeSLP,
+        [EnumMember] HoneywellSLP,
+        [EnumMember] HoneywellTstat,
+        [EnumMember] ICONVALUE_EMPTY,
+        [EnumMember] InsteonSLP,
+        [EnumMember] Kwikset,
+        [EnumMember] LAMP,
+        [EnumMember] LIGHTBULB,
+        [EnumMember] LUTRONHUB,
+        [EnumMember] LifxBulb,
+        [EnumMember] LifxSLP,
+        [EnumMember] LifxSmartBulb,
+        [EnumMember] Light,
+        [EnumMember] Lights,
+        [EnumMember] LutronGateway,
+        [EnumMember] LutronLight,
+        [EnumMember] LutronSLP,
+        [EnumMember] NestSLP,
+        [EnumMember] NestThermostat,
+        [EnumMember] PEQ,
+        [EnumMember] PEQSLP,
+        [EnumMember] PEQWIRELESS,
+        [EnumMember] PHILIPSLIGHT,
+        [EnumMember] PLUG,
+        [EnumMember] PhilipsHue,
+        [EnumMember] Plugs,
+        [EnumMember] PowerViewHub,
+        [EnumMember] QIVICONHUB,
+        [EnumMember] QiviconHomeBase,
+        [EnumMember] QiviconSLP,
+        [EnumMember] RFStreamingBridge,
+        [EnumMember] SCENE,
+        [EnumMember] SWITCH,
+        [EnumMember] SmartLighting,
+        [EnumMember] SmartThingsSLP,
+        [EnumMember] Switch,
+        [EnumMember] THERMOSTAT,
+        [EnumMember] WaterHeaterSLP,
+        [EnumMember] WeMoSmartSwitch,
+        [EnumMember] WemoSLP,
+        [EnumMember] bd,
+        [EnumMember] dimLight,
+        [EnumMember] dvd,
+        [EnumMember] lamp,
+        [EnumMember] nas,
+        [EnumMember] plug,
+        [EnumMember] sonosicon,
+        [EnumMember] switchbinary,
+        [EnumMember] unknown
     }
 
     /// <summary>
@@ -113,7 +167,34 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Unknown is negative so it cannot collide with the positive values; code that checks for
         /// zero or above treats it as out of range.
         /// </summary>
-        [EnumMember] Unknown = -2
+        [EnumMember] Unknown = -2,
+        [EnumMember] Application,
+        [EnumMember] Bluetooth,
+        [EnumMember] DISCRETE,
+        [EnumMember] DiscreteInputs,
+        [EnumMember] DiscreteMenu,
+        [EnumMember] Display,
+        [EnumMember] HDMI,
+        [EnumMember] HexCode,
+        [EnumMember] HexCodeExtenderConnectedIR,
+        [EnumMember] IRLibrary,
+        [EnumMember] Infrared,
+        [EnumMember] Linear,
+        [EnumMember] MENU_TOGGLE,
+        [EnumMember] Manual,
+        [EnumMember] MenuNavigationInput,
+        [EnumMember] MultipleNumbers,
+        [EnumMember] NoInput,
+        [EnumMember] None,
+        [EnumMember] OSD,
+        [EnumMember] OneTouchInput,
+        [EnumMember] SEQUENCED,
+        [EnumMember] SoundBar,
+        [EnumMember] SourceIndexPriority,
+        [EnumMember] SplitPowerKey,
+        [EnumMember] UNKNOWN,
+        [EnumMember] USB2,
+        [EnumMember] Wifi
     }
 
     /// <summary>
@@ -124,13 +205,20 @@ namespace Calbelia.Harmony.Web.Data.Web
     {
         Json,
         pngImage,
-        jpgImage
+        jpgImage,
+        Jpg,
+        Png,
+        SaveDeviceImage,
+        SaveProviderChannelLogoImage
     }
 
     public enum JsonResponseType
     {
         Json,
-        Image
+        Image,
+        Byte,
+        Generic,
+        XmlImage
     }
 
     /// <summary>
@@ -156,7 +244,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember] Learned,
         [EnumMember] Skipped,
         [EnumMember] Failed,
-        [EnumMember] NotYetLearned
+        [EnumMember] NotYetLearned,
+        [EnumMember] InProgress
     }
 
     /// <summary>
@@ -167,6 +256,16 @@ namespace Calbelia.Harmony.Web.Data.Web
         Information = 1,
         Warning,
         Error,
+        ApplicationLog,
+        CreateAddUserOperations,
+        DeviceLogFile_RemoteUpgrade,
+        ErrorLogs,
+        IPScan,
+        MyHarmony,
+        RemoteErrors,
+        Savelogs,
+        ServiceLogs,
+        TechSupport
     }
 
     public enum MenuToggleInputType
@@ -176,7 +275,13 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// </summary>
         UniDirectional = 1,
         BiDirectional,
-        MultiInput
+        MultiInput,
+        None,
+        OneButtonToggleWithDifferentialSelection,
+        ScartDevices,
+        TOGGLE,
+        TwoButtonToggle,
+        UPDOWN
     }
 
     [DataContract]
@@ -187,7 +292,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// </summary>
         [EnumMember] PutObjectInline,
         [EnumMember] DeleteObject,
-        [EnumMember] ListBucket
+        [EnumMember] ListBucket,
+        [EnumMember] DELETE,
+        [EnumMember] PUT
     }
 
     [DataContract]
@@ -208,7 +315,19 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember] Discrete = 2,
         [EnumMember] Manual = 3,
         [EnumMember] On = 4,
-        [EnumMember] Off = 5
+        [EnumMember] Off = 5,
+        [EnumMember] AsIs,
+        [EnumMember] Default,
+        [EnumMember] KeyPress,
+        [EnumMember] Multiple,
+        [EnumMember] NoPower,
+        [EnumMember] None,
+        [EnumMember] NotPowerable,
+        [EnumMember] OnOff,
+        [EnumMember] PowerOff,
+        [EnumMember] PowerOn,
+        [EnumMember] PowerToggle,
+        [EnumMember] Single
     }
 
     [DataContract]
@@ -235,6 +354,8 @@ namespace Calbelia.Harmony.Web.Data.Web
     {
         EMEA,
         AMR,
+        Circles,
+        Classic
     }
 
     public enum ServiceType
@@ -244,6 +365,21 @@ namespace Calbelia.Harmony.Web.Data.Web
         Amazon,
         Others,
         LoggingService,
+        AmazonImageService,
+        Eqa,
+        GenericService,
+        HarmonyPlatformService,
+        HomeCenter,
+        Logging,
+        LoggingServiceAPI,
+        Member,
+        OAuth,
+        REST,
+        RemoteUpdate,
+        Rest,
+        RestPlatform,
+        Unknown,
+        WebCloud
     }
 
     [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
@@ -256,7 +392,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember] CustomerService = 4,
         [EnumMember] Documentation = 5,
         [EnumMember] Other = 6,
-        [EnumMember] BasicSetup = 7
+        [EnumMember] BasicSetup = 7,
+        [EnumMember] None,
+        [EnumMember] NotRequested
     }
 
     /// <summary>
@@ -306,6 +444,23 @@ namespace Calbelia.Harmony.Web.Data.Web
         BluetoothHid = 32,
         IPControl = 64,
         TCPControl = 128,
+        Bidirectional,
+        BidirectionalToAllNetwork,
+        Bluetooth4,
+        BluetoothBLE,
+        BluetoothChip,
+        BluetoothHID,
+        HID,
+        Hid,
+        IP,
+        IR,
+        RF,
+        Rf,
+        SupportsBidirectionCommunication,
+        TRANSPORT_TYPE_HID,
+        ir,
+        mcws,
+        unknown
     };
 
     public enum UILanguageCommandState
@@ -315,6 +470,11 @@ namespace Calbelia.Harmony.Web.Data.Web
         IRCaptured,
         Learned,
         Skipped,
-        Error
+        Error,
+        IrSignalCaptured,
+        Ready,
+        TeachMutating,
+        TeachReady,
+        Teaching
     }
 }

@@ -6,7 +6,9 @@ namespace Calbelia.Harmony.Web.Data.Web.ActivityManager
         PowerOff,
         PowerToggle,
         PowerToggleALL_OFF,
-        PowerToggleNOP
+        PowerToggleNOP,
+        Off,
+        On
     }
 
     /// <summary>

@@ -39,6 +39,9 @@ namespace Calbelia.Harmony.Web.Data.Web.RemoteManager
         Successful,
         Failed,
         Expired,
-        Waiting
+        Waiting,
+        Completed,
+        Default,
+        Processing
     }
 }

@@ -7,6 +7,14 @@ namespace Calbelia.Harmony.Web.Library.Common
         /// </summary>
         None,
         GotoWifi,
-        GotoReturnUserSync
+        GotoReturnUserSync,
+        AUTO_SYNC_AFTER_WIFI,
+        Default,
+        ForceScannerListView,
+        NONE,
+        NotInRecovery,
+        ResetWifiSettings,
+        RestricRemoteToWifiOnlySetup,
+        WIFI_SETUP
     }
 }

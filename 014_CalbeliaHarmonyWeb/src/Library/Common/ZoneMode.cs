@@ -9,6 +9,19 @@ namespace Calbelia.Harmony.Web.Library.Common
         Add,
         ReAdd,
         Edit,
-        Delete
+        Delete,
+        AddCustomZone,
+        AddDevice,
+        AddZone,
+        Create,
+        DeleteMode,
+        DeleteZone,
+        DeleteZoneDevice,
+        ManageDelete,
+        ManageSelect,
+        MultiZoneAdd,
+        NonGuided,
+        Primary,
+        Rename
     }
 }

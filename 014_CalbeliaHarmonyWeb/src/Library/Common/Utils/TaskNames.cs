@@ -21,5 +21,22 @@ namespace Calbelia.Harmony.Web.Library.Common.Utils
         NameYourHub,
         SwitchToMobileSetup,
         DeviceMapping,
+        Activity,
+        ActivityTask,
+        AddActivities,
+        AddDevice,
+        AddDevices,
+        AddFavorites,
+        ConfirmBrand,
+        DFBAddFavorites,
+        EnterBrands,
+        NameHub,
+        None,
+        RemoteManagement,
+        SetupKeyboardTouchpad,
+        SetupWifi,
+        SmartControl,
+        SyncRemote,
+        TVSeriesProvider
     }
 }
