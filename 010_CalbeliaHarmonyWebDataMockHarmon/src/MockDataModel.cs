@@ -11,6 +11,7 @@ using RemoteId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.Remote
 using DeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.DeviceId;
 using Device = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.Device;
 using PublicGlobalDeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.PublicGlobalDeviceId;
+using CountryType = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.CountryType;
 using System;
 using System.Linq;
 
