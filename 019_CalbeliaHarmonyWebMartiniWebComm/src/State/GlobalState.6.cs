@@ -249,7 +249,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             // Must run before any keyed property is read, since every GetValue and SetValue goes
             // through this state.
-            m_GlobalState = StateFactory.GetStateInstance(StateType.CompositeState, persistenceInfo);
+            m_GlobalState = StateFactory.GetStateInstance(StateType.GlobalState, persistenceInfo);
         }
 
         #region MachineDevelopmentProperties
