@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.Library.WFM.Core.NavigationController;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Tasks;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -135,6 +136,29 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.Equal(Login, back.TaskName);
             Assert.Equal("InitialView", back.ViewName);
+        }
+
+        private class CountingViewModel : ViewModel
+        {
+            public int Activations;
+            protected override void Activated() { Activations++; }
+            public void Next() { Navigate("next"); }
+        }
+
+        [Fact]
+        public void AViewModelNavigatesThroughItsViewAndHearsItsActivation()
+        {
+            var viewModel = new CountingViewModel { State = new StateList() };
+            var view = new View { ViewName = "First", ViewModel = viewModel };
+            var heard = new List<string>();
+            view.Navigated += (s, e) => heard.Add(e.From + ":" + e.Condition);
+
+            view.Activate(true);
+            viewModel.Next();
+
+            Assert.Equal(1, viewModel.Activations);
+            Assert.Equal(new[] { "First:next" }, heard);
+            Assert.Same(viewModel, view.DataContext);
         }
     }
 }
