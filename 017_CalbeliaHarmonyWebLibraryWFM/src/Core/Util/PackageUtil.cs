@@ -8,6 +8,7 @@ using System.Windows.Resources;
 using System.Xml.Linq;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
+using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 
 namespace Calbelia.Harmony.Web.Library.WFM.Core.Util
 {
