@@ -7,7 +7,6 @@ using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using C1.Silverlight;
-using C1.Silverlight.Shapes;
 
 
 namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls
