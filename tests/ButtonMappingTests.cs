@@ -2,6 +2,7 @@ using Calbelia.Harmony.Web.Library.Common.Controls.Converters;
 using Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteScreenPanel;
 using Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBox;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -51,6 +52,19 @@ namespace Calbelia.Harmony.Web.Tests
         public void DesignerFindsItsEmbeddedResources()
         {
             Assert.Equal("btnAssignText", Library.ButtonMappingUtils.Resources.LongPressToolTipUserControl.btnAssignText);
+        }
+
+        [Fact]
+        public void CallOutCopiesItsTextAndHidesItsArrow()
+        {
+            // the callout's XAML gives the text block and the arrow its properties drive
+            var callOut = new CallOutControl();
+            callOut.CallOutText = "Press OK";
+            callOut.HideArrow = true;
+            Assert.Equal("Press OK", ((System.Windows.Controls.TextBlock)callOut.FindName("CallOutTextBlock")).Text);
+            Assert.Equal(System.Windows.Visibility.Collapsed, ((System.Windows.FrameworkElement)callOut.FindName("arrow")).Visibility);
+            callOut.HideArrow = false;
+            Assert.Equal(System.Windows.Visibility.Visible, ((System.Windows.FrameworkElement)callOut.FindName("arrow")).Visibility);
         }
     }
 }
