@@ -1,5 +1,4 @@
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Services;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels;
 using Ninject;
 

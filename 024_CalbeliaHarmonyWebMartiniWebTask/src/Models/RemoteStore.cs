@@ -4,7 +4,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Services;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Models
 {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 using Calbelia.Harmony.Web.Library.Common;
@@ -8,8 +7,6 @@ using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.WFM;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Properties;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ResxLocalization;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views
 {

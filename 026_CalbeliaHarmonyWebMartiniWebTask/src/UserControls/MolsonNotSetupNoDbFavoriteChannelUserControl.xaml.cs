@@ -1,5 +1,4 @@
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.MartiniWeb.Common.ProductData;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;

@@ -5,7 +5,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
 
     using Calbelia.Harmony.Web.Library.Common.Controls;
     using Calbelia.Harmony.Web.Library.Core.Controls;
-    using Calbelia.Harmony.Web.Library.Core.Tracking;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;

@@ -9,7 +9,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.Globalization;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
 
     public partial class RepairStatusView : View

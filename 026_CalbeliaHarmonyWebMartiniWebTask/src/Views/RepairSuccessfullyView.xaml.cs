@@ -2,7 +2,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
 {
     using System.Windows;
     using System.Windows.Controls;
-    using Calbelia.Harmony.Web.Library.Core.Tracking;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;

@@ -4,7 +4,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     using System.Windows.Controls;
     using System.Windows.Threading;
     using Calbelia.Harmony.Web.Library.Common.Controls;
-    using Calbelia.Harmony.Web.Library.Core.Tracking;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common;

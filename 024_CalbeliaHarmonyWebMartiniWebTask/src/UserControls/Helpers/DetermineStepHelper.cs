@@ -3,7 +3,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.UserControls.Helpe
     using System;
     using System.Collections.Generic;
     using Calbelia.Harmony.Web.Data.Web;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.Engine;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources;
 
