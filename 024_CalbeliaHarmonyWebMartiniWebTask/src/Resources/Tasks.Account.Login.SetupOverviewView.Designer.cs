@@ -75,5 +75,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources
                 return ResourceManager.GetString("HelpDocument", _resourceCulture);
             }
         }
+
+        public static string PrivacyUrl
+        {
+            get
+            {
+                return ResourceManager.GetString("PrivacyUrl", _resourceCulture);
+            }
+        }
+
+        public static string TermsUrl
+        {
+            get
+            {
+                return ResourceManager.GetString("TermsUrl", _resourceCulture);
+            }
+        }
     }
 }
