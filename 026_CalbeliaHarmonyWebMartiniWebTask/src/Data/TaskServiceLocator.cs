@@ -2,7 +2,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data
 {
 	using System.Windows.Controls;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Factory;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data;

@@ -2,9 +2,7 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.WFM.Commands;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator.Command.Library;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
 {

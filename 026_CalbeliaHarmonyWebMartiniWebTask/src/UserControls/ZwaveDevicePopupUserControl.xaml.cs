@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Library.Core.Controls;
 using System.Windows;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Common.EventMessaging;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models;

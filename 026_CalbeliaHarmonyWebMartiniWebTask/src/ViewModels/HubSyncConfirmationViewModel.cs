@@ -3,8 +3,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Components;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Logging;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;

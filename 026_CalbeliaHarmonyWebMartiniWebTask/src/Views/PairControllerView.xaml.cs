@@ -7,13 +7,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
 
     using Calbelia.Harmony.Web.Library.Common.Controls;
     using Calbelia.Harmony.Web.Library.Core.Controls;
-    using Calbelia.Harmony.Web.Library.Core.Tracking;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.App;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.Globalization;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.Security;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
     using Calbelia.Harmony.Web.Library.Providers;

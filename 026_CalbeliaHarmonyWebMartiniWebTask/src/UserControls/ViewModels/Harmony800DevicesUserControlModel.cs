@@ -1,16 +1,10 @@
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.Data.Access.Common;
-using Calbelia.Harmony.Web.Data.Common.ActiveRemote;
-using Calbelia.Harmony.Web.Data.Common.Device;
-using Calbelia.Harmony.Web.Data.Access.Common.ActiveRemote;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.Library.Models.Device;
-using Calbelia.Harmony.Web.Library.Common.Controls.Messages;
-using Calbelia.Harmony.Web.Library.Models.Msc;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {

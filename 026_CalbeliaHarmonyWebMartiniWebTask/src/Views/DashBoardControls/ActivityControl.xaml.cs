@@ -6,7 +6,6 @@ using System.Net.NetworkInformation;
 using Calbelia.Harmony.Web.Library;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
-using Calbelia.Harmony.Web.Library.Core.Controls.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Contracts;
@@ -14,7 +13,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardContro
 
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Consts;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls
