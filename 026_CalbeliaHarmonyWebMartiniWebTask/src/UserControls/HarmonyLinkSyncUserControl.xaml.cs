@@ -5,11 +5,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
-using Calbelia.Harmony.Web.Library.WFM.Commands;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Messages;
 using System.Windows.Input;
 using System.Windows.Threading;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Commands;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
 {

@@ -1,16 +1,11 @@
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Models.Account;
 using Calbelia.Harmony.Web.Library.Models.Activity;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Extensions;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Utilities;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.ViewModels;
 using Ninject.Core;
 using System;
 using System.Collections.Generic;

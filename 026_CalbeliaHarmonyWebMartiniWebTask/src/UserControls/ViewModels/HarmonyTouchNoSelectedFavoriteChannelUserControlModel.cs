@@ -4,15 +4,11 @@ using System.Windows;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Json;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Services;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Core.Driver;
-using Calbelia.Harmony.Web.Library.Controls.MessageBox;
 using System;
 using Newtonsoft.Json;
 

@@ -2,8 +2,6 @@ using System;
 using System.Windows;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Driver.ActivityUnit;
-using Calbelia.Harmony.Web.Driver.RemoteUnit;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
@@ -15,10 +13,8 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Messages;
 using Calbelia.Harmony.Web.Data.Web;
 using Ninject.Core;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Messages;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels

@@ -8,17 +8,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
     using Calbelia.Harmony.Web.MartiniWeb.Engine;
-    using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.Activities;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Contracts;
-    using Calbelia.Harmony.Web.Library.Core.State;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
     using Calbelia.Harmony.Web.Library.WFM.Core.State;
-    using Calbelia.Harmony.Web.MartiniWeb.FeatureGuideService;
     using Calbelia.Harmony.Web.Library.WFM.Core;
 
     public partial class HomeControl : StatefulUserControl, INotifyPropertyChanged, IDashBoardControl

@@ -10,11 +10,8 @@ using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Contracts;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Utils;
-using Calbelia.Harmony.Web.Library.Common.Utility;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Consts;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping;
 

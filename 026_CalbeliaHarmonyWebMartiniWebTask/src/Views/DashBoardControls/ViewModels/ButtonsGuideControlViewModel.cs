@@ -8,7 +8,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     using System.Windows;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
     using Calbelia.Harmony.Web.Library.Common;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.Messages;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
     using Calbelia.Harmony.Web.Library.Models;
     using Remote = Calbelia.Harmony.Web.Data.Web.Remote;

@@ -7,28 +7,17 @@ using System.Windows;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Data.Access.Product;
-using Calbelia.Harmony.Web.Data.Access.Raven.Sonos;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Raven.Sonos;
 using Calbelia.Harmony.Web.Library.WFM.Core;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation.NavParameters;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Views.Device;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using State = Calbelia.Harmony.Web.Library.WFM.Core.State;
-using Calbelia.Harmony.Web.Library.Common.LinksplayAPI;
-using Calbelia.Harmony.Web.Data.Access.Interfaces.Raven.Sonos;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls;
-using Calbelia.Harmony.Web.Library.Common.Utlities;
-using Calbelia.Harmony.Web.Library.Raven.Diagnostics;
 using Calbelia.Harmony.Web.Library.Models.Device;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DevicesControls.ViewModels;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {

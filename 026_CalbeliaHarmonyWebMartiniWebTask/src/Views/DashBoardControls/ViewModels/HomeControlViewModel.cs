@@ -1,6 +1,4 @@
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Data.Access.Interfaces.Providers;
-using Calbelia.Harmony.Web.Data.Access.PlatformProviders;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls;
