@@ -7,6 +7,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Converters
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public class RemoteToHelpTopicIdConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)

@@ -6,6 +6,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using System.Windows.Data;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Gives the tile text font size as a string. It is 16 by default and for values that are not

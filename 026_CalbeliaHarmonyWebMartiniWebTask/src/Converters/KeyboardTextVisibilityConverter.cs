@@ -6,6 +6,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Core.Controls.Converters;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Decides whether the keyboard text shows, then maps the bool to a visibility through

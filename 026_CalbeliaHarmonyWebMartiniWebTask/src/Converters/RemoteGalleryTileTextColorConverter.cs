@@ -5,6 +5,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using System.Windows.Data;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Gives the tile text colour as a hex string. Unsupported products are always grey, and that

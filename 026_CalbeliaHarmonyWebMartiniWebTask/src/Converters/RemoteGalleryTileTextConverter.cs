@@ -6,6 +6,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Models;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Gives the status text for a remote gallery tile. Non-Account values, and accounts matching

@@ -4,6 +4,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using System.Windows;
     using System.Windows.Data;
     using Calbelia.Harmony.Web.Data.Web;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Gives a tile text margin as a string. Later steps override earlier ones: first the

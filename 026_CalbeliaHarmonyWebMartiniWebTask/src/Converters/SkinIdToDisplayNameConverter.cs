@@ -5,6 +5,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using System.Windows.Data;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Models;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Gives the product display name with the remote's index, e.g. "Name (2)". An index of 0 gives

@@ -8,6 +8,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     /// <summary>
     /// Maps a bound Remote to the URL of its gallery image. Any other value, including null, gives
     /// an empty string.

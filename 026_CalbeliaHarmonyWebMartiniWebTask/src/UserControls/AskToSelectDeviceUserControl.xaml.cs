@@ -9,6 +9,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class AskToSelectDeviceUserControl : UserControl
     {
         public DevicesControlViewModel DevicesControlViewModel;

@@ -28,6 +28,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Data = Calbelia.Harmony.Web.Data;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// Drives one scan-and-add run: hub IP scan, filtering against the account, catalogue lookup,

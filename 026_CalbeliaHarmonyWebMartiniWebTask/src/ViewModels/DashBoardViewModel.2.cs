@@ -27,6 +27,8 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class DashBoardViewModel: ViewModel
     {
         protected override void Activated()

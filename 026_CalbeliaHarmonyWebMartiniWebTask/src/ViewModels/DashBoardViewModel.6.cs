@@ -40,6 +40,8 @@ using Calbelia.Harmony.Web.Library.Interaction.Help;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public partial class DashBoardViewModel : ViewModel
     {
         #region Business Methods

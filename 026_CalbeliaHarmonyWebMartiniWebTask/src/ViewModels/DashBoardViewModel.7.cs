@@ -18,6 +18,8 @@ using System.Windows.Controls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public partial class DashBoardViewModel : ViewModel
     {
         private int DeviceIndex = 2;

@@ -36,6 +36,7 @@ using Calbelia.Harmony.Web.Data.Web.RemoteManager;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
     using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public class PairControllerViewModel : ViewModel
     {

@@ -37,6 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 
     public class RemoteGalleryViewModel : ViewModel
     {

@@ -17,6 +17,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls;
     using Calbelia.Harmony.Web.Library.Providers;
     using System.Windows.Controls.Primitives;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public partial class RemoteGalleryView : View
     {

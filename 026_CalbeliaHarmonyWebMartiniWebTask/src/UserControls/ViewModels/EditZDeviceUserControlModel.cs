@@ -19,6 +19,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Data = Calbelia.Harmony.Web.Data;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public class EditZDeviceUserControlModel : ViewModel
     {

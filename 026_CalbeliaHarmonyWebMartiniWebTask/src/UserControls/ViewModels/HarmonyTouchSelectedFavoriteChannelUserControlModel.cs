@@ -16,6 +16,7 @@ using Ninject.Core;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 
     /// <summary>
     /// Dashboard panel state for favourite channels. StateListChanged rebuilds every flag and text

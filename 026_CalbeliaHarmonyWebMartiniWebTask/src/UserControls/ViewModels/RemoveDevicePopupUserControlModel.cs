@@ -28,6 +28,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 {
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// View model for the delete-device popup. RefreshDeleteConfirmationProperties fills the

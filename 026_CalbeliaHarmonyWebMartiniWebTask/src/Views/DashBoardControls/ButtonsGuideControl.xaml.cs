@@ -12,6 +12,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     /// <summary>
     /// This class represents a dashboards button guide control which lists remotes and its buttons list.
     /// </summary>

@@ -23,6 +23,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class FavoritesControl : StatefulUserControl, INotifyPropertyChanged, IDashBoardControl
     {
         private ObservableCollection<SoftRemoteButton> m_FavoriteChannelList;

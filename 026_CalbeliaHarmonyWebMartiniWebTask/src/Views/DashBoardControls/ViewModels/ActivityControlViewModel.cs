@@ -37,6 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 {
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     /// <summary>
     /// This is the dashboard activity panel. It lists the account's activities, shows the devices

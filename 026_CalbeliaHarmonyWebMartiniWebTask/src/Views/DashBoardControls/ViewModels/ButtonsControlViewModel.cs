@@ -23,6 +23,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardContro
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class ButtonsControlViewModel : ViewModel
     {
         #region setting variables for each element - from  designer css

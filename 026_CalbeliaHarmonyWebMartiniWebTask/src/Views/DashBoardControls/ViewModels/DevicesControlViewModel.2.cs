@@ -38,6 +38,8 @@ using System.Windows;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public abstract partial class DevicesControlViewModel : ViewModel
     {

@@ -22,6 +22,8 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public abstract partial class DevicesControlViewModel : ViewModel
     {
         #region IOC

@@ -23,6 +23,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 {
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public abstract partial class DevicesControlViewModel : ViewModel
     {

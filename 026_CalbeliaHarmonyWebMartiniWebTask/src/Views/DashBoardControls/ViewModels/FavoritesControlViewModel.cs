@@ -30,6 +30,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 
     /// <summary>
     /// The FavoritesControl view model.
