@@ -2,7 +2,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls;
 using System.Windows;
 using System.Windows.Controls;
-using Calbelia.Harmony.Web.Library.WFM.Common;
 
 namespace Calbelia.Harmony.Web.Library.Core.Controls.UIUtils
 {
