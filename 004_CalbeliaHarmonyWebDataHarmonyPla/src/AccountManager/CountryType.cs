@@ -732,5 +732,8 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         RS = 250,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Canada = 251,
     }
 }

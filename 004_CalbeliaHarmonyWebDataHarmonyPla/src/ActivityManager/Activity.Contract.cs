@@ -156,7 +156,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager {
                 return this.StateField;
             }
             set {
-                if (object.ReferenceEquals(this.StateField, value) != true) {
+                if ((this.StateField.Equals(value) != true)) {
                     this.StateField = value;
                     this.RaisePropertyChanged("State");
                 }
@@ -182,7 +182,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager {
                 return this.TypeField;
             }
             set {
-                if (object.ReferenceEquals(this.TypeField, value) != true) {
+                if ((this.TypeField.Equals(value) != true)) {
                     this.TypeField = value;
                     this.RaisePropertyChanged("Type");
                 }

@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager {
                 return this.StorageClassField;
             }
             set {
-                if (object.ReferenceEquals(this.StorageClassField, value) != true) {
+                if ((this.StorageClassField.Equals(value) != true)) {
                     this.StorageClassField = value;
                     this.RaisePropertyChanged("StorageClass");
                 }

@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
                 return this.StatusField;
             }
             set {
-                if (object.ReferenceEquals(this.StatusField, value) != true) {
+                if ((this.StatusField.Equals(value) != true)) {
                     this.StatusField = value;
                     this.RaisePropertyChanged("Status");
                 }

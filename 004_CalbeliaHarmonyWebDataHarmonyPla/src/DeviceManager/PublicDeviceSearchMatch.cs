@@ -76,7 +76,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
                 return this.DeviceTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.DeviceTypeField, value) != true) {
+                if ((this.DeviceTypeField.Equals(value) != true)) {
                     this.DeviceTypeField = value;
                     this.RaisePropertyChanged("DeviceType");
                 }
@@ -115,7 +115,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
                 return this.GlobalDeviceSearchTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.GlobalDeviceSearchTypeField, value) != true) {
+                if ((this.GlobalDeviceSearchTypeField.Equals(value) != true)) {
                     this.GlobalDeviceSearchTypeField = value;
                     this.RaisePropertyChanged("GlobalDeviceSearchType");
                 }

@@ -32,7 +32,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager {
                 return this.InputTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.InputTypeField, value) != true) {
+                if ((this.InputTypeField.Equals(value) != true)) {
                     this.InputTypeField = value;
                     this.RaisePropertyChanged("InputType");
                 }

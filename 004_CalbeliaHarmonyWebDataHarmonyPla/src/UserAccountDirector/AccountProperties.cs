@@ -80,7 +80,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.CountryTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.CountryTypeField, value) != true) {
+                if ((this.CountryTypeField.Equals(value) != true)) {
                     this.CountryTypeField = value;
                     this.RaisePropertyChanged("CountryType");
                 }

@@ -183,7 +183,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.StateField;
             }
             set {
-                if (object.ReferenceEquals(this.StateField, value) != true) {
+                if ((this.StateField.Equals(value) != true)) {
                     this.StateField = value;
                     this.RaisePropertyChanged("State");
                 }
@@ -222,7 +222,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.TypeField;
             }
             set {
-                if (object.ReferenceEquals(this.TypeField, value) != true) {
+                if ((this.TypeField.Equals(value) != true)) {
                     this.TypeField = value;
                     this.RaisePropertyChanged("Type");
                 }

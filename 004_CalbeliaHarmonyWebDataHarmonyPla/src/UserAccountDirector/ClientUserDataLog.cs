@@ -57,7 +57,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.UserEventTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.UserEventTypeField, value) != true) {
+                if ((this.UserEventTypeField.Equals(value) != true)) {
                     this.UserEventTypeField = value;
                     this.RaisePropertyChanged("UserEventType");
                 }
@@ -70,7 +70,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.UserSubTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.UserSubTypeField, value) != true) {
+                if ((this.UserSubTypeField.Equals(value) != true)) {
                     this.UserSubTypeField = value;
                     this.RaisePropertyChanged("UserSubType");
                 }
@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.UserTargetOperationField;
             }
             set {
-                if (object.ReferenceEquals(this.UserTargetOperationField, value) != true) {
+                if ((this.UserTargetOperationField.Equals(value) != true)) {
                     this.UserTargetOperationField = value;
                     this.RaisePropertyChanged("UserTargetOperation");
                 }
@@ -96,7 +96,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.UserTargetTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.UserTargetTypeField, value) != true) {
+                if ((this.UserTargetTypeField.Equals(value) != true)) {
                     this.UserTargetTypeField = value;
                     this.RaisePropertyChanged("UserTargetType");
                 }

@@ -38,7 +38,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.DeviceTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.DeviceTypeField, value) != true) {
+                if ((this.DeviceTypeField.Equals(value) != true)) {
                     this.DeviceTypeField = value;
                     this.RaisePropertyChanged("DeviceType");
                 }
@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.TransportField;
             }
             set {
-                if (object.ReferenceEquals(this.TransportField, value) != true) {
+                if ((this.TransportField.Equals(value) != true)) {
                     this.TransportField = value;
                     this.RaisePropertyChanged("Transport");
                 }

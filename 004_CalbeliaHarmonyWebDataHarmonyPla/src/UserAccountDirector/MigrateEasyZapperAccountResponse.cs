@@ -31,7 +31,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.AccountMigrationStatusField;
             }
             set {
-                if (object.ReferenceEquals(this.AccountMigrationStatusField, value) != true) {
+                if ((this.AccountMigrationStatusField.Equals(value) != true)) {
                     this.AccountMigrationStatusField = value;
                     this.RaisePropertyChanged("AccountMigrationStatus");
                 }

@@ -38,7 +38,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 return this.AdditionalControlTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.AdditionalControlTypeField, value) != true) {
+                if ((this.AdditionalControlTypeField.Equals(value) != true)) {
                     this.AdditionalControlTypeField = value;
                     this.RaisePropertyChanged("AdditionalControlType");
                 }

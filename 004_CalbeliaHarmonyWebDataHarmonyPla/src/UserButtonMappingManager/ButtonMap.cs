@@ -38,7 +38,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
                 return this.ButtonMapTypeField;
             }
             set {
-                if (object.ReferenceEquals(this.ButtonMapTypeField, value) != true) {
+                if ((this.ButtonMapTypeField.Equals(value) != true)) {
                     this.ButtonMapTypeField = value;
                     this.RaisePropertyChanged("ButtonMapType");
                 }
