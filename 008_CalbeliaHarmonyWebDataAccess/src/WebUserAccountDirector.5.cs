@@ -1,4 +1,3 @@
-using Calbelia.Harmony.Web.Data.Access.HarmonyPlatform;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Access.Utils;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;

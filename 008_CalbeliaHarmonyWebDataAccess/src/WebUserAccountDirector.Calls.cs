@@ -190,7 +190,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <summary>
         /// Stores the hub capabilities of the account.
         /// </summary>
-        public void PutHubCapabilitiesAsync(string accountId, UAD.UserHubCapabilities userHubCapabilities, Action<JsonResponseData, Exception> callback)
+        public void PutHubCapabilitiesAsync(string accountId, Web.UserAccountDirector.UserHubCapabilities userHubCapabilities, Action<JsonResponseData, Exception> callback)
         {
             ServiceType serviceType;
             string url = GetRestAddress(PutCapabilitiesOperationName, out serviceType);

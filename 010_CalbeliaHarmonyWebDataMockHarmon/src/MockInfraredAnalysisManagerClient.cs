@@ -1,6 +1,5 @@
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.InfraredAnalysisManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
-using Calbelia.Harmony.Web.Data.Web.InfraredAnalysisManager;
 using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service

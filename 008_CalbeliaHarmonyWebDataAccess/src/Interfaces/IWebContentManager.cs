@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Net;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.ContentManager;
-using Calbelia.Harmony.Web.Data.Web.Channel;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {

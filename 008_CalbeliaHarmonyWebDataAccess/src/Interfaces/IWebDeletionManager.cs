@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.ContentManager;
-using Calbelia.Harmony.Web.Data.Web.Channel;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {

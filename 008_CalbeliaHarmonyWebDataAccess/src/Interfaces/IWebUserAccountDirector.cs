@@ -12,6 +12,18 @@ using System;
 using RemoteSettings = Calbelia.Harmony.Web.Data.Web.RemoteSettings;
 using RemoteSetting = Calbelia.Harmony.Web.Data.Web.RemoteSetting;
 using UpdateCommandResult = Calbelia.Harmony.Web.Data.Web.UpdateCommandResult;
+using AbstractActivityRole = Calbelia.Harmony.Web.Data.Web.AbstractActivityRole;
+using AbstractId = Calbelia.Harmony.Web.Data.Web.AbstractId;
+using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+using ActivityType = Calbelia.Harmony.Web.Data.Web.ActivityType;
+using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+using DeviceWithCapabilities = Calbelia.Harmony.Web.Data.Web.DeviceWithCapabilities;
+using Product = Calbelia.Harmony.Web.Data.Web.Product;
+using RecommendedActivity = Calbelia.Harmony.Web.Data.Web.RecommendedActivity;
+using RemoteId = Calbelia.Harmony.Web.Data.Web.RemoteId;
+using RemoteInfo = Calbelia.Harmony.Web.Data.Web.RemoteInfo;
+using TransportTypeOperation = Calbelia.Harmony.Web.Data.Web.TransportTypeOperation;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {
@@ -90,7 +102,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// Gets the accounts products.
       /// </summary>
       void GetAccountsProductsAsync(ObservableCollection<AccountId> accountIds,
-         Action<Dictionary<Library.Common.RemoteId, Web.UserAccountDirector.ProductInfo>, ResponseData> callback, object asyncState);
+         Action<Dictionary<RemoteId, Web.UserAccountDirector.ProductInfo>, ResponseData> callback, object asyncState);
 
 
       /// <summary>
@@ -150,7 +162,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// Synchronous, with no callback or user state, so the caller learns nothing about whether
       /// the logs were submitted.
       /// </summary>
-      void SubmitUserDataLogs( Common.LogType logType );
+      void SubmitUserDataLogs( LogType logType );
 
       /// <summary>
       /// Turns a source uri into the uri used for a scene icon; this is synchronous and returns the
@@ -201,7 +213,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// <summary>
       /// Updates the hub capabilities
       /// </summary>
-      void PutHubCapabilitiesAsync(string accountId, UserAccountDirector.UserHubCapabilities userHubCapabilities, Action<JsonResponseData, Exception> callback);
+      void PutHubCapabilitiesAsync(string accountId, Web.UserAccountDirector.UserHubCapabilities userHubCapabilities, Action<JsonResponseData, Exception> callback);
       /// <summary>
       /// gets product details using Product Identifier
       /// </summary>

@@ -8,6 +8,27 @@ using System;
 using System.Collections.Generic;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
+using AbstractButton = Calbelia.Harmony.Web.Data.Web.AbstractButton;
+using AbstractButtonMap = Calbelia.Harmony.Web.Data.Web.AbstractButtonMap;
+using AbstractId = Calbelia.Harmony.Web.Data.Web.AbstractId;
+using AbstractRemoteButton = Calbelia.Harmony.Web.Data.Web.AbstractRemoteButton;
+using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+using ActivityId = Calbelia.Harmony.Web.Data.Web.ActivityId;
+using ActivityType = Calbelia.Harmony.Web.Data.Web.ActivityType;
+using ButtonHomeControlAction = Calbelia.Harmony.Web.Data.Web.ButtonHomeControlAction;
+using ButtonMap = Calbelia.Harmony.Web.Data.Web.ButtonMap;
+using ButtonMapId = Calbelia.Harmony.Web.Data.Web.ButtonMapId;
+using ButtonMapType = Calbelia.Harmony.Web.Data.Web.ButtonMapType;
+using ButtonProgramAction = Calbelia.Harmony.Web.Data.Web.ButtonProgramAction;
+using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+using ImageStoreInfo = Calbelia.Harmony.Web.Data.Web.ImageStoreInfo;
+using RegenerateButtonMapsRequest = Calbelia.Harmony.Web.Data.Web.RegenerateButtonMapsRequest;
+using RegenerateButtonMapsResponse = Calbelia.Harmony.Web.Data.Web.RegenerateButtonMapsResponse;
+using RemoteId = Calbelia.Harmony.Web.Data.Web.RemoteId;
+using RootButtonMap = Calbelia.Harmony.Web.Data.Web.RootButtonMap;
+using Sequence = Calbelia.Harmony.Web.Data.Web.Sequence;
+using SurfaceId = Calbelia.Harmony.Web.Data.Web.SurfaceId;
+using UserModeMappingInfo = Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager.UserModeMappingInfo;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {
@@ -67,7 +88,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// </summary>
       void RestoreToDefaultButtonMapsAsync( ObservableCollection<AbstractId> deviceIds,
          ObservableCollection<AbstractId> activityIds,
-         long remoteSkinId, Library.Common.AccountId accountId,
+         long remoteSkinId, AccountId accountId,
          Action<ResponseData> callback );
 
       /// <summary>
@@ -75,7 +96,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// </summary>
       void RestoreToDefaultButtonMapsAsync( ObservableCollection<AbstractId> deviceIds,
          ObservableCollection<AbstractId> activityIds,
-         long remoteSkinId, Library.Common.AccountId accountId,
+         long remoteSkinId, AccountId accountId,
          Action<ResponseData> callback, object userState );
 
       /// <summary>
@@ -140,14 +161,14 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// Gets the activity user mode mapping by account id async.
       /// </summary>
       void GetActivityUserModeMappingByAccountIdAsync( AccountId accountId,
-         Action<ObservableCollection<UserButtonMappingManager.UserActivityModeMappingInfo>, ResponseData> callback, 
+         Action<ObservableCollection<Web.UserButtonMappingManager.UserActivityModeMappingInfo>, ResponseData> callback, 
          object userState );
 
       /// <summary>
       /// Saves the user activity mode mappings async.
       /// </summary>
       void SaveUserActivityModeMappingsAsync( AccountId accountId,
-         ObservableCollection<UserButtonMappingManager.UserActivityModeMappingInfo> modeMapInfos,
+         ObservableCollection<Web.UserButtonMappingManager.UserActivityModeMappingInfo> modeMapInfos,
          Action<ResponseData> callback, object userState );
 
       /// <summary>

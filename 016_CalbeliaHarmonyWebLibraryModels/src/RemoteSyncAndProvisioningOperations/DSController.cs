@@ -5,7 +5,7 @@ using System.Text;
 using System.Json;
 using System.Threading;
 using System.Collections;
-using Ninject;
+using Ninject.Core;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
