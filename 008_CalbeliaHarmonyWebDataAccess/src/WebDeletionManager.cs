@@ -9,7 +9,6 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 namespace Calbelia.Harmony.Web.Data.Access
 {
     using  Calbelia.Harmony.Web.Data.Web;
-	using Calbelia.Harmony.Web.Library.Common.Extensions;
     using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
     using Ninject.Core;
 
