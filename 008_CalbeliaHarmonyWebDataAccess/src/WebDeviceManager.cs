@@ -1114,6 +1114,22 @@ namespace Calbelia.Harmony.Web.Data.Access
         }
 
         /// <summary>
+        /// Like GetDeviceTypePropertiesAsync, these calls of the contract take no callback and do
+        /// nothing here.
+        /// </summary>
+        public void PingAsync()
+        {
+        }
+
+        public void GetPublicDeviceAsync(PublicGlobalDeviceId deviceId)
+        {
+        }
+
+        public void GetDeviceTypesAsync()
+        {
+        }
+
+        /// <summary>
         /// Holds the user state of every search still in flight. Completions whose state is not in
         /// this list are ignored.
         /// </summary>
