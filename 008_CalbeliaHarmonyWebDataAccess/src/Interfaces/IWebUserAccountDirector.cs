@@ -24,6 +24,7 @@ using RecommendedActivity = Calbelia.Harmony.Web.Data.Web.RecommendedActivity;
 using RemoteId = Calbelia.Harmony.Web.Data.Web.RemoteId;
 using RemoteInfo = Calbelia.Harmony.Web.Data.Web.RemoteInfo;
 using TransportTypeOperation = Calbelia.Harmony.Web.Data.Web.TransportTypeOperation;
+using GlobalRemote = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.GlobalRemote;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {
