@@ -4,6 +4,8 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using System.ComponentModel;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager;
 using System.Collections.ObjectModel;
+using System.Linq;
+using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
@@ -14,6 +16,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public class MockActivityManager : IActivityManagerClient
     {
+        /// <summary>
+        /// Filled by Ninject field injection; saved activities are kept there.
+        /// </summary>
+        [Inject]
+        public MockDataModel MockDataModel;
+
         #region IActivityManagerClient Members
 
         public event EventHandler<GetActivitiesCompletedEventArgs> GetActivitiesCompleted;
@@ -42,11 +50,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Reports success without storing anything, so a later GetActivitiesAsync still returns
-        /// only the fixed Watch Tv activity.
+        /// Keeps the saved activities as the account's activities in MockDataModel, which later
+        /// SimpleGetActivitiesAsync calls answer with.
         /// </summary>
         public void SaveActivitiesAsync(AccountId accountId, ObservableCollection<Activity> activities, object userState)
         {
+            MockDataModel.ManagedActivities[Convert.ToInt64(accountId.Value)] = new ObservableCollection<Activity>(activities ?? new ObservableCollection<Activity>());
             this.SaveActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
         }
 
@@ -69,6 +78,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void DeleteActivitiesAsync(AccountId accountId, ObservableCollection<ActivityId> activityIds, object userState)
         {
+            ObservableCollection<Activity> saved;
+            if (activityIds != null && MockDataModel.ManagedActivities.TryGetValue(Convert.ToInt64(accountId.Value), out saved))
+            {
+                foreach (Activity activity in saved.Where(a => a.Id != null && activityIds.Any(id => Equals(id.Value, a.Id.Value))).ToList())
+                {
+                    saved.Remove(activity);
+                }
+            }
             this.DeleteActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
         }
 
@@ -165,11 +182,19 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Wraps the Watch Tv activity in a collection, because this event's result is a list
+        /// Answers with the activities last saved for the account; an account with none saved gets
+        /// the Watch Tv activity, wrapped in a collection because this event's result is a list
         /// rather than a single activity as in GetActivitiesAsync.
         /// </summary>
         public void SimpleGetActivitiesAsync(AccountId accountId, object userState)
         {
+            ObservableCollection<Activity> saved;
+            if (MockDataModel.ManagedActivities.TryGetValue(Convert.ToInt64(accountId.Value), out saved))
+            {
+                this.SimpleGetActivitiesCompleted(this, new SimpleGetActivitiesCompletedEventArgs(new Object[] { new ObservableCollection<Activity>(saved) }, null, false, userState));
+                return;
+            }
+
             ObservableCollection<Activity> activityList = new ObservableCollection<Activity>();
 
             Activity watchTvActivity = new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WATCHTV };

@@ -330,6 +330,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
+        /// The activities saved through the activity manager, by account id.
+        /// </summary>
+        public Dictionary<long, ObservableCollection<HarmonyPlatform.ActivityManager.Activity>> ManagedActivities { get; } =
+            new Dictionary<long, ObservableCollection<HarmonyPlatform.ActivityManager.Activity>>();
+
+        /// <summary>
         /// The remote settings saved through the user account director, by remote id.
         /// </summary>
         public Dictionary<long, HarmonyPlatform.UserAccountDirector.RemoteSettings> RemoteSettings { get; } =
