@@ -330,6 +330,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
+        /// The user features saved through the user feature manager, by device id.
+        /// </summary>
+        public Dictionary<long, ObservableCollection<HarmonyPlatform.UserFeatureManager.DeviceFeature>> UserFeatures { get; } =
+            new Dictionary<long, ObservableCollection<HarmonyPlatform.UserFeatureManager.DeviceFeature>>();
+
+        /// <summary>
         /// The activities saved through the activity manager, by account id.
         /// </summary>
         public Dictionary<long, ObservableCollection<HarmonyPlatform.ActivityManager.Activity>> ManagedActivities { get; } =

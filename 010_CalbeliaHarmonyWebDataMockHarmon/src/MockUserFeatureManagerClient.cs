@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
+using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
@@ -12,6 +15,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public class MockUserFeatureManagerClient : IUserFeatureManagerClient
     {
+        /// <summary>
+        /// Filled by Ninject field injection; saved features are kept there.
+        /// </summary>
+        [Inject]
+        public MockDataModel MockDataModel;
+
         public event EventHandler<PingCompletedEventArgs> PingCompleted;
         public event EventHandler<GetUserFeaturesCompletedEventArgs> GetUserFeaturesCompleted;
         public event EventHandler<AsyncCompletedEventArgs> SaveUserFeaturesCompleted;
@@ -42,25 +51,27 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 return;
             }
 
-            // Result order is fixed: an InputFeature then a PowerFeature, both on the first
-            // device. Given two devices, the second gets no features.
-            GetUserFeaturesCompleted(this, new GetUserFeaturesCompletedEventArgs(new object[]
-                                                                                     {
-                                                                                         new InputFeature
-                                                                                             {
-                                                                                                 // Requires at least one device; an empty collection
-                                                                                                 // throws ArgumentOutOfRangeException here, and a
-                                                                                                 // null one throws NullReferenceException, but only
-                                                                                                 // when a handler is attached.
-                                                                                                 DeviceId = devicesInAccount[0],
-                                                                                                 InputType = InputType.HarmonyButton
-                                                                                             },
-                                                                                         new PowerFeature
-                                                                                             {
-                                                                                                 DeviceId = devicesInAccount[0],
-                                                                                                 PowerTypeId = PowerType.Toggle
-                                                                                             }
-                                                                                     }, null, false, userState));
+            // The result maps each device to its features: those last saved for it, or, for the
+            // first device when none were saved, an InputFeature then a PowerFeature. Requires at
+            // least one device; an empty collection throws ArgumentOutOfRangeException here.
+            var features = new Dictionary<DeviceId, ObservableCollection<DeviceFeature>>();
+            foreach (DeviceId deviceId in devicesInAccount)
+            {
+                ObservableCollection<DeviceFeature> saved;
+                if (MockDataModel.UserFeatures.TryGetValue(Convert.ToInt64(deviceId.Value), out saved))
+                {
+                    features[deviceId] = new ObservableCollection<DeviceFeature>(saved);
+                }
+            }
+            if (!features.ContainsKey(devicesInAccount[0]) && !MockDataModel.UserFeatures.ContainsKey(Convert.ToInt64(devicesInAccount[0].Value)))
+            {
+                features[devicesInAccount[0]] = new ObservableCollection<DeviceFeature>
+                {
+                    new InputFeature { DeviceId = devicesInAccount[0], InputType = InputType.HarmonyButton },
+                    new PowerFeature { DeviceId = devicesInAccount[0], PowerTypeId = PowerType.Toggle }
+                };
+            }
+            GetUserFeaturesCompleted(this, new GetUserFeaturesCompletedEventArgs(new object[] { features }, null, false, userState));
         }
 
         public void SaveUserFeaturesAsync(ObservableCollection<DeviceFeature> userfeatures)
@@ -69,11 +80,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// The features passed in are neither kept nor checked; a later GetUserFeaturesAsync still
-        /// returns the same sample features.
+        /// The features passed in replace the saved features of their devices in MockDataModel, and
+        /// a later GetUserFeaturesAsync answers with them.
         /// </summary>
         public void SaveUserFeaturesAsync(ObservableCollection<DeviceFeature> userfeatures, object userState)
         {
+            foreach (var device in (userfeatures ?? new ObservableCollection<DeviceFeature>()).Where(f => f.DeviceId != null).GroupBy(f => Convert.ToInt64(f.DeviceId.Value)))
+            {
+                MockDataModel.UserFeatures[device.Key] = new ObservableCollection<DeviceFeature>(device);
+            }
             if (SaveUserFeaturesCompleted != null)
             {
                 SaveUserFeaturesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
@@ -87,6 +102,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void DeleteUserFeaturesAsync(ObservableCollection<DeviceFeature> userfeatures, object userState)
         {
+            foreach (DeviceFeature feature in (userfeatures ?? new ObservableCollection<DeviceFeature>()).Where(f => f.DeviceId != null))
+            {
+                ObservableCollection<DeviceFeature> saved;
+                if (MockDataModel.UserFeatures.TryGetValue(Convert.ToInt64(feature.DeviceId.Value), out saved))
+                {
+                    saved.Remove(feature);
+                }
+            }
             if (DeleteUserFeaturesCompleted != null)
             {
                 DeleteUserFeaturesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
