@@ -1,24 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Diagnostics;
 using System.IO.IsolatedStorage;
 using System.Threading;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.IDC;
-using Calbelia.Harmony.Web.Library.Common.Models.Remote;
-using Calbelia.Harmony.Web.Library.Common.Remote;
-using Calbelia.Harmony.Web.Library.Common.Remote.HarmonyLink;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Remote;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Models;
 using System.Collections.Generic;
 using System.Linq;
 using System;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.IDC;
-using Calbelia.Harmony.Web.Library.Common.Models.Remote;
-using Calbelia.Harmony.Web.Library.Common.Remote;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 {

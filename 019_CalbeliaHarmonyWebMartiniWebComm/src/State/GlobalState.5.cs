@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using System.Windows.Controls;
 using System.Windows;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Extensions;
 using static Calbelia.Harmony.Web.Data.Web.RemoteInfoConstants;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Common.State {

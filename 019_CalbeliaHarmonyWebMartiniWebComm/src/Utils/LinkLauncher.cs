@@ -7,7 +7,6 @@ using System.Threading;
 using Newtonsoft.Json;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.Objects;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Common.Utils
 {
