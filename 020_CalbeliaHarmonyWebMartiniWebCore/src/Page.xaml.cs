@@ -20,7 +20,6 @@ using Calbelia.Harmony.Web.Data.Web.LoggerManager;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Services;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls;
 using Calbelia.Harmony.Web.Library.Common;
