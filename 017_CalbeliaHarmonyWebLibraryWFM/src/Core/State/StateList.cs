@@ -3,8 +3,9 @@ using System.Collections.Generic;
 namespace Calbelia.Harmony.Web.Library.WFM.Core.State
 {
     /// <summary>
-    /// The states a view works with, one per scope (task, global, interaction); a scope not set
-    /// reads as null.
+    /// The states a view works with, one per scope (task, global, interaction). A scope not set
+    /// reads as a new empty state, kept from then on: the start view of a task has no interaction
+    /// state, and its view model reads it all the same.
     /// </summary>
     public class StateList
     {
@@ -15,7 +16,11 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.State
             get
             {
                 IState state;
-                m_States.TryGetValue(stateType, out state);
+                if (!m_States.TryGetValue(stateType, out state))
+                {
+                    state = new StateBase();
+                    m_States[stateType] = state;
+                }
                 return state;
             }
             set { m_States[stateType] = value; }
