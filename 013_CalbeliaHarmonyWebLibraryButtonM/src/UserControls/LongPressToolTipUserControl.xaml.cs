@@ -5,6 +5,7 @@ using SilverlightUserControl = System.Windows.Controls.UserControl;
 
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Messages;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.AttachedProperties;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls

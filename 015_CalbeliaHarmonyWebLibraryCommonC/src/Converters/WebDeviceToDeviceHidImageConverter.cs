@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RatingControls.Data;
 using Calbelia.Harmony.Web.Library.Common.MultiBinding;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
