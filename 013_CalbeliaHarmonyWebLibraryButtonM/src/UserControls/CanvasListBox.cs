@@ -1,7 +1,6 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using System.Windows.Data;
 
 namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls
