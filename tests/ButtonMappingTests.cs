@@ -1,3 +1,6 @@
+using System.Collections.ObjectModel;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.Common.Controls.Converters;
 using Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteScreenPanel;
@@ -65,6 +68,30 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(System.Windows.Visibility.Collapsed, ((System.Windows.FrameworkElement)callOut.FindName("arrow")).Visibility);
             callOut.HideArrow = false;
             Assert.Equal(System.Windows.Visibility.Visible, ((System.Windows.FrameworkElement)callOut.FindName("arrow")).Visibility);
+        }
+
+        [Fact]
+        public void ChannelNumberIsCheckedAgainstTheDevicesDigitCommands()
+        {
+            var commands = new ObservableCollection<LanguageCommand>();
+            foreach (var name in new[] { "1", "2", "-", "Mute" })
+                commands.Add(new LanguageCommand { Name = name });
+            CommonFavouriteChannelNumberValidator.SetCommandList(commands);
+
+            Assert.Equal(CommonFavouriteChannelNumberValidatorStatus.Valid, CommonFavouriteChannelNumberValidator.Validate("121").Status);
+            var missing = CommonFavouriteChannelNumberValidator.Validate("14");
+            Assert.Equal((CommonFavouriteChannelNumberValidatorStatus.CommandDoesNotExist, "4"), (missing.Status, missing.IllegalCommand));
+            Assert.Equal(CommonFavouriteChannelNumberValidatorStatus.StartsWithInvalidCharacter, CommonFavouriteChannelNumberValidator.Validate("-1").Status);
+            Assert.Equal(CommonFavouriteChannelNumberValidatorStatus.CommandDoesNotExist, CommonFavouriteChannelNumberValidator.Validate("").Status);
+        }
+
+        [Fact]
+        public void DeviceStateBecomesItsMessageWhateverTheCase()
+        {
+            var converter = new DeviceStateToMessageConverter();
+            Assert.Equal("SkippedStateText", converter.Convert("skipped", typeof(string), null, null));
+            Assert.Equal("MulticodeDeviceText", converter.Convert(ContinuedSetupHelpDeviceSetupState.MultipleCodeset, typeof(string), null, null));
+            Assert.Equal(string.Empty, converter.Convert(ContinuedSetupHelpDeviceSetupState.NotApplicable, typeof(string), null, null));
         }
     }
 }
