@@ -1,16 +1,12 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Models;
-using Calbelia.Harmony.Web.Library.WFM.UtilityLibrary.TaskExtension;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Properties;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ResxLocalization;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
@@ -9,11 +8,8 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Shared;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages.MessageTokens;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Library.Providers;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.Response;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Newtonsoft.Json;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
