@@ -14,7 +14,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Helpers;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;

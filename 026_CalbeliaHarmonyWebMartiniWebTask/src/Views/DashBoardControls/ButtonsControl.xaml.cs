@@ -11,17 +11,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
   using Library;
   using Library.Common;
   using Library.Core.Controls;
-  using Library.Core.Extensions;
-  using Library.Core.Storage.JsonSerialization;
-  using Library.Web;
-  using Library.Web.Common.Utils;
-  using Library.WFM.Common.Utils;
   using Library.WFM.Core.State;
   using Library.WFM.Silverlight.UserControls;
   using Calbelia.Harmony.Web.Data.Web;
   using MartiniWeb.Common.Utils;
   using MartiniWeb.Common.State;
-  using MartiniWeb.Tasks.Dashboard.Main.Model;
   using MartiniWeb.Tasks.Dashboard.Main.Resources;
   using MartiniWeb.Tasks.Dashboard.Main.Utils;
 

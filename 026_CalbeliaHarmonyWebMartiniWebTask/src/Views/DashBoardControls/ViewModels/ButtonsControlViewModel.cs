@@ -19,7 +19,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ProcessControls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {

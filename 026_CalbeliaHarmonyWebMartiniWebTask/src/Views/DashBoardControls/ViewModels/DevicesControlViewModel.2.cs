@@ -24,9 +24,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Interfaces.Controls.DialogComponent
 using Calbelia.Harmony.Web.MartiniWeb.Common.Model;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.Navigation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Model;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Newtonsoft.Json.Linq;
 using System;
