@@ -14,7 +14,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         private int DefaultInterKeyDelayField;
         private int DefaultPressMinRepeatsField;
         private int DeviceOrderField;
-        private DeviceType DeviceTypeField;
+        private string DeviceTypeField;
         private byte[] EncodedEdidField;
         private int HoldInterDeviceDelayField;
         private int HoldInterKeyDelayField;
@@ -92,12 +92,12 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         }
 
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public DeviceType DeviceType {
+        public string DeviceType {
             get {
                 return this.DeviceTypeField;
             }
             set {
-                if ((this.DeviceTypeField.Equals(value) != true)) {
+                if ((object.ReferenceEquals(this.DeviceTypeField, value) != true)) {
                     this.DeviceTypeField = value;
                     this.RaisePropertyChanged("DeviceType");
                 }
