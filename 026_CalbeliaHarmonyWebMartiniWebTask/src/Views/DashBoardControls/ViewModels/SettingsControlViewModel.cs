@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
@@ -38,6 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     using Library.WFM.Silverlight.Views;
     using Ninject.Core;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Data = Calbelia.Harmony.Web.Data;
 
     /// <summary>
     /// View model of the settings panel. Visibility, texts and margins come from GlobalState, and
