@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using C1.Silverlight.DataGrid;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Web;

@@ -1,7 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using Library.Common;
     using Library.WFM.Silverlight.Views;
     using Library.WFM.Silverlight.ViewModels;

@@ -4,7 +4,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views {
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     

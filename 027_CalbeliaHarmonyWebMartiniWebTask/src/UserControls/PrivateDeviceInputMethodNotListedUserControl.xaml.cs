@@ -2,7 +2,6 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
 

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Text.RegularExpressions;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

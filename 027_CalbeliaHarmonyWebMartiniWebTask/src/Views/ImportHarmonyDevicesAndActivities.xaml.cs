@@ -13,7 +13,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 	using System.Windows;
 	using System.Windows.Controls;
 	using System.Windows.Documents;
-	using System.Windows.Ink;
 	using System.Windows.Input;
 	using System.Windows.Media.Animation;
 	using C1.Silverlight.DataGrid;

@@ -4,7 +4,6 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using C = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
  namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {

@@ -2,7 +2,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views

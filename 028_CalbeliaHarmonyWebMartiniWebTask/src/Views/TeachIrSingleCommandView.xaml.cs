@@ -2,7 +2,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views {
     using System;
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
 
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;

@@ -4,7 +4,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
   using System.Linq;
   using System.Windows;
   using System.Windows.Controls;
-  using System.Windows.Ink;
   using System.Windows.Input;
   using System.Windows.Media;
   using System.Windows.Media.Animation;

@@ -2,7 +2,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 {
     using System.Windows;
     using System.Windows.Controls;
-    using System.Windows.Ink;
     using System.Windows.Media.Animation;
     using System.Windows.Controls.Primitives;
     using System.ComponentModel;

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library;
 using Calbelia.Harmony.Web.Library.Common;
