@@ -1,4 +1,6 @@
 using System;
+using Calbelia.Harmony.Web.Data.Web.Attributes;
+using Calbelia.Harmony.Web.Data.Web.ProductManager;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -19,6 +21,15 @@ namespace Calbelia.Harmony.Web.Data.Web
         private string m_ProSKUDisplayName;
         private string m_ProductFamily;
         private string m_HarmonyModelName;
+        private bool m_IsAlwaysConnected;
+        private bool m_IsEnabled;
+        private bool m_IsHosted;
+        private bool m_IsStaticLocation;
+        private int? m_MaxDevicesPerTimePeriod;
+        private int? m_MinutesPerTimePeriod;
+        private int m_NumOfAddDevice;
+        private int m_ProductId;
+        private ObservableCollection<ProductSetting> m_ProductSettings;
         private int m_DefaultMode;
         private int m_SkinId;
         private Region m_Region;
@@ -99,7 +110,11 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        /// <summary>
+        /// The platform sends the model name as the product's Name.
+        /// </summary>
         [DataMember]
+        [HPPropertyName("Name")]
         public string HarmonyModelName
         {
             get { return this.m_HarmonyModelName; }
@@ -109,6 +124,132 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_HarmonyModelName = value;
                     this.OnPropertyChanged("HarmonyModelName");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsAlwaysConnected
+        {
+            get { return this.m_IsAlwaysConnected; }
+            set
+            {
+                if (!object.Equals(this.m_IsAlwaysConnected, value))
+                {
+                    this.m_IsAlwaysConnected = value;
+                    this.OnPropertyChanged("IsAlwaysConnected");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsEnabled
+        {
+            get { return this.m_IsEnabled; }
+            set
+            {
+                if (!object.Equals(this.m_IsEnabled, value))
+                {
+                    this.m_IsEnabled = value;
+                    this.OnPropertyChanged("IsEnabled");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsHosted
+        {
+            get { return this.m_IsHosted; }
+            set
+            {
+                if (!object.Equals(this.m_IsHosted, value))
+                {
+                    this.m_IsHosted = value;
+                    this.OnPropertyChanged("IsHosted");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsStaticLocation
+        {
+            get { return this.m_IsStaticLocation; }
+            set
+            {
+                if (!object.Equals(this.m_IsStaticLocation, value))
+                {
+                    this.m_IsStaticLocation = value;
+                    this.OnPropertyChanged("IsStaticLocation");
+                }
+            }
+        }
+
+        [DataMember]
+        public int? MaxDevicesPerTimePeriod
+        {
+            get { return this.m_MaxDevicesPerTimePeriod; }
+            set
+            {
+                if (!object.Equals(this.m_MaxDevicesPerTimePeriod, value))
+                {
+                    this.m_MaxDevicesPerTimePeriod = value;
+                    this.OnPropertyChanged("MaxDevicesPerTimePeriod");
+                }
+            }
+        }
+
+        [DataMember]
+        public int? MinutesPerTimePeriod
+        {
+            get { return this.m_MinutesPerTimePeriod; }
+            set
+            {
+                if (!object.Equals(this.m_MinutesPerTimePeriod, value))
+                {
+                    this.m_MinutesPerTimePeriod = value;
+                    this.OnPropertyChanged("MinutesPerTimePeriod");
+                }
+            }
+        }
+
+        [DataMember]
+        public int NumOfAddDevice
+        {
+            get { return this.m_NumOfAddDevice; }
+            set
+            {
+                if (!object.Equals(this.m_NumOfAddDevice, value))
+                {
+                    this.m_NumOfAddDevice = value;
+                    this.OnPropertyChanged("NumOfAddDevice");
+                }
+            }
+        }
+
+        [DataMember]
+        public int ProductId
+        {
+            get { return this.m_ProductId; }
+            set
+            {
+                if (!object.Equals(this.m_ProductId, value))
+                {
+                    this.m_ProductId = value;
+                    this.OnPropertyChanged("ProductId");
+                }
+            }
+        }
+
+        [DataMember]
+        public ObservableCollection<ProductSetting> ProductSettings
+        {
+            get { return this.m_ProductSettings; }
+            set
+            {
+                if (!object.Equals(this.m_ProductSettings, value))
+                {
+                    this.m_ProductSettings = value;
+                    this.OnPropertyChanged("ProductSettings");
                 }
             }
         }

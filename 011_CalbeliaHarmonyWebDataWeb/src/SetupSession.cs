@@ -11,6 +11,8 @@ namespace Calbelia.Harmony.Web.Data.Web
     {
         private string m_Client;
         private long m_Type;
+        private bool m_IsStale;
+        private string m_SetupType;
 
         [DataMember]
         public string Client
@@ -36,6 +38,34 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_Type = value;
                     this.OnPropertyChanged("Type");
+                }
+            }
+        }
+
+        [DataMember]
+        public bool IsStale
+        {
+            get { return this.m_IsStale; }
+            set
+            {
+                if (!object.Equals(this.m_IsStale, value))
+                {
+                    this.m_IsStale = value;
+                    this.OnPropertyChanged("IsStale");
+                }
+            }
+        }
+
+        [DataMember]
+        public string SetupType
+        {
+            get { return this.m_SetupType; }
+            set
+            {
+                if (!object.Equals(this.m_SetupType, value))
+                {
+                    this.m_SetupType = value;
+                    this.OnPropertyChanged("SetupType");
                 }
             }
         }
