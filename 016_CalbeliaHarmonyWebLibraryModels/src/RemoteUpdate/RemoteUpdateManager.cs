@@ -3,7 +3,6 @@ using System.Text;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
@@ -172,23 +171,24 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         }
 
         /// <summary>
-        /// Listens for the desktop service finishing a hub firmware upgrade.
+        /// Listens for the remote finishing an operation of the desktop service (a firmware
+        /// upgrade run through it), which raises OnFirmwareUpgradeCompleted.
         /// </summary>
         public void ConnectRemoteOperationEvents()
         {
-            m_RemoteCommunicator.HubFirmwareUpgradeCompleted -= RemoteCommunicator_HubFirmwareUpgradeCompleted;
-            m_RemoteCommunicator.HubFirmwareUpgradeCompleted += RemoteCommunicator_HubFirmwareUpgradeCompleted;
+            m_RemoteCommunicator.RemoteOperationComplete -= RemoteCommunicator_RemoteOperationComplete;
+            m_RemoteCommunicator.RemoteOperationComplete += RemoteCommunicator_RemoteOperationComplete;
         }
 
         public void DisconnectRemoteOperationEvents()
         {
             if (m_RemoteCommunicator != null)
             {
-                m_RemoteCommunicator.HubFirmwareUpgradeCompleted -= RemoteCommunicator_HubFirmwareUpgradeCompleted;
+                m_RemoteCommunicator.RemoteOperationComplete -= RemoteCommunicator_RemoteOperationComplete;
             }
         }
 
-        private void RemoteCommunicator_HubFirmwareUpgradeCompleted(object sender, DesktopServiceEventArgs e)
+        private void RemoteCommunicator_RemoteOperationComplete(object sender, RemoteOperationCompleteEventArgs e)
         {
             RaiseFirmwareUpgradeCompleted(new FirmwareEventArgs { FirmwareUpdateSuccess = e == null || e.Error == null });
         }
