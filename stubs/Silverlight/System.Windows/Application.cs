@@ -146,6 +146,9 @@ namespace System.Windows
                 string asm = text.Substring(0, component).TrimStart('/');
                 path = text.Substring(component + ";component/".Length);
                 assemblies = AppDomain.CurrentDomain.GetAssemblies().Where(a => string.Equals(a.GetName().Name, asm, StringComparison.OrdinalIgnoreCase));
+                // the parts' own assemblies are one assembly here: a part's name finds it by its path
+                if (!assemblies.Any())
+                    assemblies = AppDomain.CurrentDomain.GetAssemblies();
             }
             else
             {
