@@ -25,6 +25,17 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(rest.OrderBy(n => n).ToList(), rest);
         }
 
+        /// <summary>The security question page lists every question of the resources, and the
+        /// default ("select a question") key is one of them.</summary>
+        [Fact]
+        public void SecurityQuestionsComeFromTheResources()
+        {
+            var keys = SecurityQuestionsProvider.GetSecurityQuestions().Select(q => q.Key).ToList();
+
+            Assert.Contains("QuestionCar", keys);
+            Assert.Contains(SecurityQuestionsProvider.GetDefultSecurityQuestionKey(), keys);
+        }
+
         /// <summary>A resolver chain answers the value of the first rule whose criteria are all
         /// selected, and the last rule's default when none matches.</summary>
         [Fact]

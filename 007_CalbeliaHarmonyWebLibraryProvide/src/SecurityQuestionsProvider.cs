@@ -25,10 +25,11 @@ namespace Calbelia.Harmony.Web.Library.Providers
 
     private static void PerformOperationOnEachSecurityQuestion(Action<SecurityQuestion> action)
     {
-        // Every public static string property of the resource class becomes a question, keyed by
+        // Every static string property of the resource class (its designer makes them internal)
+        // becomes a question, keyed by
         // its property name. The type check drops non-string members such as the resource manager
         // and culture.
-        var properties = typeof(SecurityQuestions).GetProperties(BindingFlags.Static | BindingFlags.Public);
+        var properties = typeof(SecurityQuestions).GetProperties(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
         foreach (var p in properties)
         {
             if (p.PropertyType == typeof(string))
@@ -43,7 +44,7 @@ namespace Calbelia.Harmony.Web.Library.Providers
     {
         // This returns the property name itself. Renaming that resource makes GetProperty return
         // null, and then .Name throws.
-        return typeof(SecurityQuestions).GetProperty("QuestionSelect", BindingFlags.Static | BindingFlags.Public).Name;
+        return typeof(SecurityQuestions).GetProperty("QuestionSelect", BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Name;
     }
 
     public static string GetQuestionFromKey(string key)
