@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.Library.Common;
@@ -10,6 +9,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class AskToSelectDeviceUserControl : UserControl
     {
         public DevicesControlViewModel DevicesControlViewModel;

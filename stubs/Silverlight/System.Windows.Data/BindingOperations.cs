@@ -1,13 +1,18 @@
-// Stand-in for Silverlight's BindingOperations: SetBinding on any element, handed on to the element's own
-// SetBinding (an element that is not a FrameworkElement keeps no bindings here).
+// Stand-in for Silverlight's BindingOperations.SetBinding: binds a framework element's property as
+// FrameworkElement.SetBinding does.
 namespace System.Windows.Data
 {
     public static partial class BindingOperations
     {
         public static BindingExpression SetBinding(DependencyObject target, DependencyProperty dp, Binding binding)
         {
-            FrameworkElement element = target as FrameworkElement;
-            return element != null ? element.SetBinding(dp, binding) : null;
+            var element = target as FrameworkElement;
+            if (element == null)
+            {
+                throw new ArgumentException("Binding target must be a FrameworkElement.", "target");
+            }
+
+            return element.SetBinding(dp, binding);
         }
     }
 }
