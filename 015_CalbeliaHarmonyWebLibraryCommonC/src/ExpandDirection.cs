@@ -8,6 +8,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
         Down,
         Up,
         Left,
-        Right
+        Right,
+        None
     }
 }
