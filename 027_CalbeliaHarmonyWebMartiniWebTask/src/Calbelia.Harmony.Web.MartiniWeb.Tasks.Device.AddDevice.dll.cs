@@ -13,6 +13,7 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     namespace ViewModels
     {
         using System;

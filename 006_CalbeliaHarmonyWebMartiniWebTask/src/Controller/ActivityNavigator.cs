@@ -14,6 +14,7 @@ using System.Text.RegularExpressions;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class ActivityNavigator : CapabilityNavigator
     {
         private ActivityStore m_activityStore;

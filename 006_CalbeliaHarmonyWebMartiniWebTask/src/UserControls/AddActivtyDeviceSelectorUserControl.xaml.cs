@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewMode
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public partial class AddActivtyDeviceSelectorUserControl : Web.Library.WFM.Silverlight.UserControls.GuidedContentUserControl
     {
         #region Properties

@@ -21,6 +21,7 @@ using WebActivity = Calbelia.Harmony.Web.Data.Web.Activity;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Screen where a new activity type is picked from the recommended list. Types the account
     /// already has are shown with Res.AdditionalText in front of their names.

@@ -14,6 +14,7 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Wizard step that picks the devices for the activity. It is the only one of these steps whose
     /// back button can be visible, depending on which view came before it.

@@ -25,6 +25,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Edits an activity's start and end sequences. Products with ProductSupportsPowerActivity edit
     /// one combined start list (ActivitySequences) of power, delay, input and command rows; other

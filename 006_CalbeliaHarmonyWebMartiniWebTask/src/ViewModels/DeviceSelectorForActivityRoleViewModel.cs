@@ -14,6 +14,7 @@ using System.Diagnostics;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     
     /// <summary>
     /// Wizard step that lists the devices able to fill the role under the store's role cursor. It

@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.Library.Models.Activity;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// ViewModel which provides the activity information
     /// </summary>

@@ -27,6 +27,8 @@ using Calbelia.Harmony.Web.Data.Web.Util;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class SummaryOfActivitiesViewModel : ViewModel
     {
         #region Fields

@@ -4,6 +4,8 @@ using System.Linq;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Common
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     public class ActivityRoleHelper
     {
         /// <summary>

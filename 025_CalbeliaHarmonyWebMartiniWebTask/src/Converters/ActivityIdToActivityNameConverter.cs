@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     /// <summary>
     /// Resolves a ButtonActivityAction's id against the current account's activities.
     /// </summary>

@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resourc
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     /// <summary>
     /// One-way converter from an Activity to its name. Non-activities show the unmapped text.
     /// </summary>

@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Library.Models.Activity;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     /// <summary>
     /// Builds the setup image for an activity as "Act_{name}_Setup.png" under the configured image
     /// asset path.

@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Returns true when a bound device's Udn matches the button action's device id, group id or
     /// program id. Returns false when the parameter is not a HardRemoteButton. The bound value is

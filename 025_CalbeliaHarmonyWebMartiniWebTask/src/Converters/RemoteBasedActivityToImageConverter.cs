@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Library.Models.Activity;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     /// <summary>
     /// Builds the image file name for an activity on the remote, always in the NotCurrent state.
     /// values[0] must be a non-null Activity. values[1], when present and non-null, must be a bool.

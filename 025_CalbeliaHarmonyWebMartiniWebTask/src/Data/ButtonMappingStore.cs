@@ -9,6 +9,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     /// <summary>
     /// Wraps the button-mapping service calls, filling the account, skin and surface arguments from
     /// GlobalState. Results arrive through the callbacks that are passed in.

@@ -16,6 +16,8 @@ using Calbelia.Harmony.Web.Data.Access;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Lists completed activities for reordering and renaming, validates names, and saves the order
     /// back to the account.

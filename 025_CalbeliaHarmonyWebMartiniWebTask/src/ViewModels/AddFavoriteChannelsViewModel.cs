@@ -40,6 +40,7 @@ using ImageFormat = C1.Silverlight.Imaging.ImageFormat;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class AddFavoriteChannelsViewModel : ViewModel
     {
         [Inject]

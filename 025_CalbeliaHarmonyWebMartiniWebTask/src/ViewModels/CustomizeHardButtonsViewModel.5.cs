@@ -12,6 +12,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resourc
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// View Model for Shared Hard Buttons services.
     /// </summary>

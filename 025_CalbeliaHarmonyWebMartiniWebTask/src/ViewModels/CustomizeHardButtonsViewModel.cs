@@ -1,5 +1,7 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

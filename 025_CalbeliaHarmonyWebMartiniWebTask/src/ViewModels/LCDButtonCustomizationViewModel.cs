@@ -2,6 +2,8 @@
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Calbelia.Harmony.Web.Data.Access;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Common;

@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewMod
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public partial class HCButtonMapView : View
     {
         public HCButtonMapView() : base()

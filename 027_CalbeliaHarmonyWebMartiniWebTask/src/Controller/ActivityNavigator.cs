@@ -10,6 +10,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Controller
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Navigation overrides used only when the product has the SecondaryDevice capability; each
     /// override maps a (view, navigate string) pair to the route name returned by its resolver.

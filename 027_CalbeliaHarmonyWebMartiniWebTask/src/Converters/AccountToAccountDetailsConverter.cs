@@ -8,6 +8,7 @@ using G = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.Impor
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Formats an Account for the account-details view; the binding parameter picks which piece
     /// (name, hubName, devices, activities or one of three margins) is returned.

@@ -8,6 +8,7 @@ using G = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.Impor
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Variant of the account-details converter used for accounts from a different household. Name
     /// and device rules differ from AccountToAccountDetailsConverter.

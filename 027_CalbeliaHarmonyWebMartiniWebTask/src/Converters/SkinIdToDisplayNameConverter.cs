@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Builds a product display name for an account, with a DisplayIndex suffix when it is
     /// non-zero.

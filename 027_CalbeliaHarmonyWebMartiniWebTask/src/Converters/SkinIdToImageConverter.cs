@@ -6,6 +6,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Builds a gallery image path for an account from the image asset path in global state.
     /// </summary>

@@ -5,6 +5,7 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class SyncStatusToVisibilityConverter : IValueConverter
     {
         /// <summary>

@@ -6,6 +6,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Carries account details along with a confirmation step.
     /// </summary>

@@ -22,6 +22,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Channel Tuning view
     /// </summary>

@@ -26,6 +26,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
 using Ninject.Core;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class CollectModelNumbersViewModel : ViewModel
     {
         private bool IsNextButtonClicked;

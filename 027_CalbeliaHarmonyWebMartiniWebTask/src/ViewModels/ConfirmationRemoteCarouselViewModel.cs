@@ -22,6 +22,7 @@ using System.ServiceModel;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class ConfirmationRemoteCarouselViewModel : ViewModel
     {
         #region Dependencies

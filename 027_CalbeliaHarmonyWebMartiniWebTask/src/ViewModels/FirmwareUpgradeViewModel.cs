@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
     using System;
     using System.Linq;
     using System.Windows;

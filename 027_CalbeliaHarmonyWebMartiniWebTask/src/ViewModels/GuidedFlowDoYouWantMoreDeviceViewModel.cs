@@ -16,6 +16,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class GuidedFlowDoYouWantMoreDeviceViewModel : ViewModel
     {
 

@@ -18,6 +18,8 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// View model for importing devices and activities from another account into the signed-in
     /// account.

@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Wizard step for choosing how a device switches inputs. It holds the choice in the user
     /// feature store and copies it to the temp device in state on Next.

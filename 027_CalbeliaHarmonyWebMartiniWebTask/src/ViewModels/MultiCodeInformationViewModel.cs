@@ -21,6 +21,8 @@ using MultiCodeInformationView = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.Ad
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Wizard step that explains how a device taking several codes will be handled, then saves it.
     /// It can route through the SCART question or multi-zone setup first.

@@ -21,6 +21,8 @@ using System.Windows;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
     /// <summary>
     /// Lists the active remotes of every migratable account with display numbers, and moves one
     /// account's devices and activities into the current account.

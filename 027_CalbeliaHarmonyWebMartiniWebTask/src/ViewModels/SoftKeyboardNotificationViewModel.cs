@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using System.Collections.Generic;
     using System.Linq;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

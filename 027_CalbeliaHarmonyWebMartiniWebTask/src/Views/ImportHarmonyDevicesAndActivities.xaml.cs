@@ -3,6 +3,8 @@
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
 	#region Resharper Namespace Definitions
 	
 	using System;

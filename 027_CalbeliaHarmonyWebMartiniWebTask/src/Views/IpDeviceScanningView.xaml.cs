@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

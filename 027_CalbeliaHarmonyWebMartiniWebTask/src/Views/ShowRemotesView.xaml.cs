@@ -13,6 +13,8 @@ using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
 
     public partial class ShowRemotesView : View
     {

@@ -16,6 +16,8 @@ using Calbelia.Harmony.Web.Data.Common.Cache;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class AddDevice
     {
         public IWebDeviceManager DeviceManager { get; set; }

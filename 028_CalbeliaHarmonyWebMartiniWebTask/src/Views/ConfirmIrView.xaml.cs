@@ -25,6 +25,7 @@ using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteWarningPop
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public partial class ConfirmIrView : View
     {
         #region Constructors

@@ -23,6 +23,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using RemoteSyncUserControl = Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl;
 
     public partial class RemoteSyncUserControlModel : ViewModel, Calbelia.Harmony.Web.Library.WFM.Core.Views.IGuidableViewModel, System.ComponentModel.INotifyPropertyChanged, Calbelia.Harmony.Web.Library.WFM.Core.Views.IGuidableOperation

@@ -33,6 +33,7 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
     public partial class RemoteSyncUserControlModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         #region Private Methods

@@ -25,6 +25,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public partial class RemoteSyncUserControlModel : ViewModel, IGuidableViewModel, INotifyPropertyChanged, Library.WFM.Core.Views.IGuidableOperation
     {
         const int MaximumProgressValue = 100;

@@ -33,6 +33,8 @@ using Calbelia.Harmony.Web.Library.Providers;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
     public class AddActivitySpeakerSelectorUserControlModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         private WebClient faqClient;

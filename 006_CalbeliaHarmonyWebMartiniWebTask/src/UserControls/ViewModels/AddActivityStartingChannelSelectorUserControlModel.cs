@@ -28,6 +28,7 @@ using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// View model for the guided-setup step that picks the station a music activity starts on. It
     /// loads favourites from the speaker's device profile and the household user profile, and can

@@ -17,6 +17,7 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class AddActivityZoneSelectorUserControlModel : ViewModel, IGuidableViewModel
     {
         [Ninject.Core.Inject]

@@ -10,6 +10,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Guided-flow screen that names the activity and lists the devices with more than one input.
     /// Navigation is reported only through OperationComplete, with "Next", "Previous" or "Cancel"

@@ -1,5 +1,7 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

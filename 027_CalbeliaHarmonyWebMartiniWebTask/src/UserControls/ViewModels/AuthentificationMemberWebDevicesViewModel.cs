@@ -21,6 +21,8 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     public class AuthentificationMemberWebDevicesViewModel : ViewModel
     {
         private string m_Email = string.Empty;

@@ -34,6 +34,7 @@ using Calbelia.Harmony.Web.Library.Common.Helpers;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 

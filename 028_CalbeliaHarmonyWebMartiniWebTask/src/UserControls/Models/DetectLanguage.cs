@@ -12,6 +12,8 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Models
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Works out a device's command language. It fetches commands for the user to learn and submits
     /// what was learned. Every outcome is reported as a string through OnDetectLanguageCompleted.

@@ -16,6 +16,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Models
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class DetectMultiCodeDeviceLanguage : IDetectLanguage
     {
         /// <summary>

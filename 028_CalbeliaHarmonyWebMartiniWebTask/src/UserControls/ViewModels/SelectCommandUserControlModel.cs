@@ -12,6 +12,7 @@ using EventArgs = Calbelia.Harmony.Web.Library.Common.EventArgs<string>;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// First step. It lists the teachable commands for the device type and stores the chosen ones
     /// in global state for the learning step.

@@ -9,6 +9,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Success step of the guided flow. It shows the device that was just added and chooses whether
     /// the flow goes on to add another device or to update the remote.
