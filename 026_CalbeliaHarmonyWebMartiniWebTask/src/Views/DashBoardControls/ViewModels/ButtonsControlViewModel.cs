@@ -19,10 +19,11 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ProcessControls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     public partial class ButtonsControlViewModel : ViewModel
     {
         #region setting variables for each element - from  designer css
