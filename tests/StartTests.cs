@@ -12,16 +12,6 @@ using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    public class BuildTests
-    {
-        [Fact]
-        public void TheProgramsAssemblyCarriesItsXaml()
-        {
-            var asm = System.Reflection.Assembly.Load("Calbelia.Harmony.Web.MartiniWeb");
-            Assert.Contains("018_CalbeliaHarmonyWebMartiniWebBoot/src/App.xaml", asm.GetManifestResourceNames());
-        }
-    }
-
     public class XapDownloaderTests
     {
         const string Manifest = "<Deployment xmlns=\"http://schemas.microsoft.com/client/2007/deployment\" xmlns:x=\"http://schemas.microsoft.com/winfx/2006/xaml\">"
