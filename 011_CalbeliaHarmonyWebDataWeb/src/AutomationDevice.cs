@@ -44,5 +44,20 @@ namespace Calbelia.Harmony.Web.Data.Web
             get;
             set;
         }
+
+        [DataMember]
+        public string type { get; set; }
+
+        [DataMember]
+        public string gatewayId { get; set; }
+
+        [DataMember]
+        public string gatewayDeviceId { get; set; }
+
+        [DataMember]
+        public AutomationCapabilities capabilities { get; set; }
+
+        [DataMember]
+        public string deviceInterface { get; set; }
     }
 }

@@ -32,5 +32,8 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         [DataMember]
         public string bridgeUrlBase { get; set; }
+
+        [DataMember]
+        public string deviceInterface { get; set; }
     }
 }

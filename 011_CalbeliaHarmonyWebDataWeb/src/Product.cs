@@ -413,6 +413,15 @@ namespace Calbelia.Harmony.Web.Data.Web
                 && !(cap.Status ?? string.Empty).Equals("disabled", StringComparison.OrdinalIgnoreCase));
         }
 
+        /// <summary>
+        /// HasCapability with the callers' ignoreManualSetup flag; the product's capability list
+        /// carries no manual-setup state, so the answer is the same either way.
+        /// </summary>
+        public bool HasCapability(SupportedCapability capability, bool ignoreManualSetup)
+        {
+            return this.HasCapability(capability);
+        }
+
         public event PropertyChangedEventHandler PropertyChanged;
 
         protected virtual void OnPropertyChanged(string propertyName)

@@ -176,7 +176,8 @@ namespace Calbelia.Harmony.Web.Data.Web
             HarmonyUltimateHubAndKeyBoard,
             HarmonyElitePlus,
             HarmonyElite,
-            DEFAULT
+            DEFAULT,
+            Revue
         }
 
         public enum ActiveRemoteMode

@@ -129,7 +129,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                         // Activities are matched by comparing ActivityId as a string with the
                         // program's activityId, so both must print in the same form; an activity
                         // used by several programs is added once per program.
-                        Activity activity = Account.Activities.FirstOrDefault(act => act.ActivityId.ToString() == prg.Value.activityId);
+                        Activity activity = Account.Activities.FirstOrDefault(act => act.Id.Value.ToString() == prg.Value.activityId);
                         if (activity != null && activity.Name != null)
                         {
                             activityNames.Add(activity.Name);
@@ -194,7 +194,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             // The removal matches on ActivityId, while collection matched on
                             // Id.Value, so both must yield the same string for the removal to take
                             // effect; only one entry is removed per program.
-                            currentActivity = activities.FirstOrDefault(al => al.ActivityId.ToString() == prg.Value.activityId);
+                            currentActivity = activities.FirstOrDefault(al => al.Id.Value.ToString() == prg.Value.activityId);
                             if (currentActivity != null)
                             {
                                 activities.Remove(currentActivity);

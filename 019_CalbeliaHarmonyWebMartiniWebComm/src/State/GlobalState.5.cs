@@ -258,7 +258,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State {
                     return ActiveRemote.Surfaces.FirstOrDefault().Id;
                 }
                else {
-                    var activeRemoteAssociatedRemoteSurfaces = Account.Remotes.Where(r => r.HubRemoteId == ActiveRemote.Id.Value).ToList();
+                    var activeRemoteAssociatedRemoteSurfaces = Account.Remotes.Where(r => r.HubRemoteId == Convert.ToInt64(ActiveRemote.Id.Value)).ToList();
                     // Only the first surface of the active remote is returned when it has exactly
                     // one; otherwise the surface is chosen through the account remote whose
                     // HubRemoteId is the active remote and whose SkinId equals the current
@@ -291,7 +291,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State {
                 }
                 // A skin id of 0 means no skin was passed in, and the current remote's global skin
                 // id is used instead.
-                var activeRemoteAssociatedRemoteSurfaces = currentAccount.Remotes.Where(r => r.HubRemoteId == currentAccount.ActiveRemote.Id.Value).ToList();
+                var activeRemoteAssociatedRemoteSurfaces = currentAccount.Remotes.Where(r => r.HubRemoteId == Convert.ToInt64(currentAccount.ActiveRemote.Id.Value)).ToList();
                 var matchingSurface = activeRemoteAssociatedRemoteSurfaces.Where(p => p.SkinId == surfaceSkinId).FirstOrDefault();
 
                 // pull a remote skin that matches the RF Channel

@@ -593,17 +593,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         public static bool IsActiveRemoteMolson()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.MolsonCanyon);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Molson);
         }
 
         public static bool IsActiveRemoteHarmony300()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_300);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony300);
         }
 
         public static bool IsActiveRemoteHarmony200()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_200);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony200);
         }
 
         public static bool IsActiveRemoteOlive()
@@ -618,7 +618,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         public static bool IsActiveRemoteHarmonyKeyboard()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Keyboard);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyKeyboardControl);
         }
 
         public static bool IsActiveRemoteHarmonyTouchAndSmartControl()
@@ -696,12 +696,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         public static bool IsActiveRemoteHarmony800() 
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_800);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony800);
         }
 
         public static bool IsActiveRemoteHarmony350()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_350);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony350);
         }
 
         public static bool IsActiveRemoteRevue()

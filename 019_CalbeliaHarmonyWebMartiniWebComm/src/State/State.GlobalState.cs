@@ -19,7 +19,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns></returns>
         public static bool IsActiveRemoteSprite()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.SPRITE);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Sprite);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns>True if it is Ultimate Home based</returns>
         public static bool IsActiveRemoteUltimateHome()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.ULTIMATE_HOME);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyUltimateHome);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns>True if it is Home Control based</returns>
         public static bool IsActiveRemoteHomeControl()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HOME_CONTROL);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyHomeControl);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns></returns>
         public static bool IsActiveRemoteHomeHub()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HOME_HUB_ONLY);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyHomeHub);
         }
         #endregion ActiveRemote
 
