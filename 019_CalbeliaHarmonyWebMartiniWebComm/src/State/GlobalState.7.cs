@@ -91,14 +91,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             // Reads the saved mode map from the "temp/UserModeMappings" state key. A device counts
             // as involved whenever that map cannot rule it out.
-            List<UserButtonMappingManager.UserModeMappingInfo> backupModeMap = GetValue<List<UserButtonMappingManager.UserModeMappingInfo>>("temp/UserModeMappings");
+            List<Data.Web.UserButtonMappingManager.UserModeMappingInfo> backupModeMap = GetValue<List<Data.Web.UserButtonMappingManager.UserModeMappingInfo>>("temp/UserModeMappings");
             if (backupModeMap == null || backupModeMap.Count() == 0)
             {
                 //There won't be backupmodemap for new user, if device added means it has to mapped to mode map
                 return true;
             }
 
-            foreach (UserButtonMappingManager.UserModeMappingInfo info in backupModeMap)
+            foreach (Data.Web.UserButtonMappingManager.UserModeMappingInfo info in backupModeMap)
             {
                 // Ids are compared through ToString() on both sides, so ids holding the same value
                 // but typed differently still match. device.Id is dereferenced without a null

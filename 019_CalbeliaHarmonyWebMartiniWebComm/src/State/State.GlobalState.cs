@@ -61,7 +61,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                 // the property then reports false rather than failing the caller.
                 try
                 {
-                    Dictionary<long, List<UserAccountDirector.UserHubCapability>> allAccountUserCapability = m_GlobalState.GetState<Dictionary<long, List<UserAccountDirector.UserHubCapability>>>("/martiniWeb/accCapablities");
+                    Dictionary<long, List<Data.Web.UserAccountDirector.UserHubCapability>> allAccountUserCapability = m_GlobalState.GetState<Dictionary<long, List<Data.Web.UserAccountDirector.UserHubCapability>>>("/martiniWeb/accCapablities");
 
                     // The map is keyed by account id as a long, so the id is converted before the
                     // lookup; a missing account, id, map or key all fall through to false.
@@ -70,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                         // True only when the account's capability list has a moose_head entry
                         // whose status is enabled; name and status compare case-insensitively. A
                         // moose_head entry in any other status counts as unsupported.
-                        return allAccountUserCapability[Convert.ToInt64(Account.Id.Value)].FirstOrDefault((UserAccountDirector.UserHubCapability c) => (c.Name.Equals(SupportedCapability.moose_head.ToString(), StringComparison.OrdinalIgnoreCase) && c.Status.Equals(UserAccountDirector.CapabilityState.enabled.ToString(), StringComparison.OrdinalIgnoreCase))) != null;
+                        return allAccountUserCapability[Convert.ToInt64(Account.Id.Value)].FirstOrDefault((Data.Web.UserAccountDirector.UserHubCapability c) => (c.Name.Equals(SupportedCapability.moose_head.ToString(), StringComparison.OrdinalIgnoreCase) && c.Status.Equals(Data.Web.UserAccountDirector.CapabilityState.enabled.ToString(), StringComparison.OrdinalIgnoreCase))) != null;
                     }
                 }
                 catch { }
