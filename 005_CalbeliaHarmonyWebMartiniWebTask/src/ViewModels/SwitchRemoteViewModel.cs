@@ -5,7 +5,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Documents;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Data.Web.UserAccountDirector;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
@@ -22,6 +21,7 @@ using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class SwitchRemoteViewModel : ViewModel
     {
         #region Private Members

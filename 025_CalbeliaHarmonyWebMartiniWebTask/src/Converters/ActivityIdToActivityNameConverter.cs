@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Data;
 using System.Globalization;
@@ -12,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     /// <summary>
     /// Resolves a ButtonActivityAction's id against the current account's activities.
     /// </summary>

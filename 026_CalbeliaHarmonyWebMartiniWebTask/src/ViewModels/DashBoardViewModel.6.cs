@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
@@ -41,6 +40,8 @@ using Calbelia.Harmony.Web.Library.Interaction.Help;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     public partial class DashBoardViewModel : ViewModel
     {
         #region Business Methods

@@ -7,23 +7,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     using System.Windows.Controls;
     using System.Windows.Input;
     using Calbelia.Harmony.Web.Data.Web;
-    using Calbelia.Harmony.Web.Engine.RemoteCommunicator.Exceptions;
     using Calbelia.Harmony.Web.Library.Common.Controls;
     using Calbelia.Harmony.Web.Library.Core.Controls;
-    using Calbelia.Harmony.Web.Library.Core.Tracking;
-    using Calbelia.Harmony.Web.Library.WFM.QuerySpecs;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Events;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.Globalization;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-    using Calbelia.Harmony.Web.MartiniWeb.CompositeComponents.Dashboard.ViewModels;
-    using Calbelia.Harmony.Web.MartiniWeb.CompositeComponents.State.ViewModels;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls;
     using Calbelia.Harmony.Web.Library.Providers;
     using System.Windows.Controls.Primitives;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public partial class RemoteGalleryView : View
     {

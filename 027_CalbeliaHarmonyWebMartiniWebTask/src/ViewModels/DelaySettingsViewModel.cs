@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
@@ -22,6 +21,7 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// View model for the delay settings screen. It loads the selected device's power and input
     /// features and its key and device delays, checks edits against fixed step and range rules, and

@@ -3,6 +3,8 @@
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
 	#region Resharper Namespace Definitions
 	
 	using System;
@@ -13,7 +15,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 	using System.Windows;
 	using System.Windows.Controls;
 	using System.Windows.Documents;
-	using System.Windows.Ink;
 	using System.Windows.Input;
 	using System.Windows.Media.Animation;
 	using C1.Silverlight.DataGrid;

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using System.Windows.Resources;
 
@@ -17,6 +16,8 @@ using Calbelia.Harmony.Web.Data.Common.Cache;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class AddDevice
     {
         public IWebDeviceManager DeviceManager { get; set; }

@@ -18,6 +18,8 @@ using System.Windows.Browser;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Data = Calbelia.Harmony.Web.Data;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public class EditZDeviceUserControlModel : ViewModel
     {

@@ -1,6 +1,5 @@
 using System.Windows;
 using System.Windows.Controls;
-using System.Windows.Ink;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Contracts;
@@ -13,6 +12,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls
 {
+    using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
+
     /// <summary>
     /// This class represents a dashboards button guide control which lists remotes and its buttons list.
     /// </summary>

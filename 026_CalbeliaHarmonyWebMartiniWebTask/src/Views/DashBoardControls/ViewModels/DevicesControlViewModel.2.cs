@@ -24,9 +24,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Interfaces.Controls.DialogComponent
 using Calbelia.Harmony.Web.MartiniWeb.Common.Model;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.Navigation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Model;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Newtonsoft.Json.Linq;
 using System;
@@ -38,6 +36,8 @@ using System.Windows;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Account = Calbelia.Harmony.Web.Data.Web.Account;
 
     public abstract partial class DevicesControlViewModel : ViewModel
     {
