@@ -1,5 +1,10 @@
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Library.WFM.Core.Cache;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Panels;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using System.Windows;
 using System.Xml.Linq;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration;
@@ -159,6 +164,61 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(1, viewModel.Activations);
             Assert.Equal(new[] { "First:next" }, heard);
             Assert.Same(viewModel, view.DataContext);
+        }
+
+        public class FirstTestView : View { }
+
+        public class SecondTestView : View { }
+
+        /// <summary>Takes its task packages from memory instead of the ClientBin.</summary>
+        private class InMemoryTaskManager : TaskManager
+        {
+            public InMemoryTaskManager(WFMConfig config, SilverlightLayerManager layers)
+                : base(config, layers, StateFactory.GetStateInstance(StateType.GlobalState), "http://127.0.0.1/ClientBin/", "1") { }
+
+            protected override void LoadTask_Internal(string taskName)
+            {
+                m_TaskCaches[taskName] = new TaskCache(Package(taskName));
+                StartTask(taskName);
+            }
+
+            private static Stream Package(string taskName)
+            {
+                var xap = new MemoryStream();
+                using (var zip = new ZipArchive(xap, ZipArchiveMode.Create, true))
+                {
+                    using (var w = new StreamWriter(zip.CreateEntry("AppManifest.xaml").Open()))
+                        w.Write("<Deployment xmlns=\"http://schemas.microsoft.com/client/2007/deployment\" EntryPointAssembly=\"Tests\"><Deployment.Parts /></Deployment>");
+                    using (var w = new StreamWriter(zip.CreateEntry("WFMTaskConfig.xml").Open()))
+                        w.Write("<wfmtask assembly=\"Tests\"><task name=\"" + taskName + "\" startview=\"First\" defaultToInAnimation=\"in\" defaultCurrentOutAnimation=\"out\">"
+                            + "<persistence name=\"{GUID}\" pattern=\"task:{0}\" /><views>"
+                            + "<view name=\"First\" type=\"" + typeof(FirstTestView).FullName + "\"><interaction condition=\"next\" to=\"View:Second\" fromAction=\"Substitute\" /></view>"
+                            + "<view name=\"Second\" type=\"" + typeof(SecondTestView).FullName + "\" /></views></task></wfmtask>");
+                }
+                xap.Position = 0;
+                return xap;
+            }
+        }
+
+        [Fact]
+        public void TheTaskManagerShowsTheInitialTasksStartViewAndFollowsAnOutcome()
+        {
+            var config = new WFMConfig();
+            config.Load(XElement.Parse("<wfm initialTask=\"T\"><task name=\"T\" xap=\"T{0}.xap?Version={1}\" /><error condition=\"default\" to=\"Task:E\" /></wfm>"));
+            var root = new Grid();
+            root.Children.Add(new WFMLayer { Tag = "Layer" });
+            root.Children.Add(new WFMLayer { Tag = "Layer" });
+            var parser = new LayerParser();
+            parser.Initialize(root);
+            var layers = new SilverlightLayerManager();
+            layers.Initialize(parser.Layers);
+
+            new InMemoryTaskManager(config, layers).Start();
+            Assert.IsType<FirstTestView>(layers.GetViewInTopLayer());
+
+            layers.GetViewInTopLayer().Navigate("next");
+            Assert.IsType<SecondTestView>(layers.GetViewInTopLayer());
+            Assert.Equal(new[] { "T" }, layers.GetAllActiveTasks());
         }
     }
 }
