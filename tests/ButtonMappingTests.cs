@@ -93,5 +93,21 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("MulticodeDeviceText", converter.Convert(ContinuedSetupHelpDeviceSetupState.MultipleCodeset, typeof(string), null, null));
             Assert.Equal(string.Empty, converter.Convert(ContinuedSetupHelpDeviceSetupState.NotApplicable, typeof(string), null, null));
         }
+
+        [Fact]
+        public void EveryControlOfThePartsLoadsItsXaml()
+        {
+            // each code-behind's InitializeComponent finds its .xaml and the named elements and
+            // handlers that the XAML names
+            var asm = typeof(CallOutControl).Assembly;
+            foreach (var t in asm.GetTypes())
+            {
+                string ns = t.Namespace ?? "";
+                if (!(ns.StartsWith("Calbelia.Harmony.Web.Library.Common.Controls") || ns.StartsWith("Calbelia.Harmony.Web.Library.ButtonMappingUtils"))
+                    || t.IsAbstract || t.GetMethod("InitializeComponent") == null || t.GetConstructor(System.Type.EmptyTypes) == null)
+                    continue;
+                System.Activator.CreateInstance(t);
+            }
+        }
     }
 }
