@@ -1,7 +1,5 @@
-using Calbelia.Harmony.Web.DataSource.WebServiceProvider;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Process;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;

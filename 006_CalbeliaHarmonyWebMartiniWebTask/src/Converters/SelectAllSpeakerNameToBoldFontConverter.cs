@@ -1,7 +1,6 @@
 using System;
 using System.Windows;
 using System.Windows.Data;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.ViewModels;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Converters
 {

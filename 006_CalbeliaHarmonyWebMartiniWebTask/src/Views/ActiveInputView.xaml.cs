@@ -3,12 +3,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
     using System;
     using System.Windows;
     using Calbelia.Harmony.Web.Library.Models.Device;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.FrameWork.Helpers;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
     using Data.Web;
     using Data.Web.Model;
     using Common;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Media;
 
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
 

@@ -6,7 +6,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
 
     using Calbelia.Harmony.Web.Library.Core.Controls;
     using Calbelia.Harmony.Web.Library.Models.Device;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.FrameWork.Helpers;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
 

@@ -3,7 +3,6 @@ using System.Windows;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
-using Calbelia.Harmony.Web.Library.Common.Controls.Dongle;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;

@@ -6,9 +6,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
-using Calbelia.Harmony.Web.Library.WFM.Core.Provider;
-using Calbelia.Harmony.Web.Library.WFM.Core.Context;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.Remote;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.Device;
 

@@ -6,7 +6,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Data;
 using System.Globalization;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters

@@ -1,13 +1,9 @@
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Models.Button;
 using C1.Silverlight;
 using Calbelia.Harmony.Web.Library.Models.Activity;
-using SilverlightUI.Controls.Models.Activity;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Emulators.ViewModels;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Services.Interfaces;
 using Ninject;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data

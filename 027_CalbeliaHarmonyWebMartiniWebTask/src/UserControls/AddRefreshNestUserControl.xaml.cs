@@ -5,8 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation.Events;
-using Calbelia.Harmony.Web.Library.WFM.Contract.Services;
 using System.Diagnostics.CodeAnalysis;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;

@@ -3,27 +3,18 @@ using System.Windows.Browser;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 
-using Calbelia.Harmony.Web.Data.Exceptions.Communications;
 
-using Calbelia.Harmony.Web.Data.Exceptions.Hub;
-using Calbelia.Harmony.Web.Data.Exceptions.Remote;
-using Calbelia.Harmony.Web.Data.Oem;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Common.DataTracking;
-using Calbelia.Harmony.Web.Library.Common.Extensions;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.Data.Constants;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Telemetry;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Library.Providers;
-using Calbelia.Harmony.Web.Data.Base.Device;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Newtonsoft.Json;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels

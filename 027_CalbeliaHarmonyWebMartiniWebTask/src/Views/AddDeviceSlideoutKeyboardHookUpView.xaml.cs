@@ -1,10 +1,8 @@
 using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Data.Web.Enum;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
-using Calbelia.Harmony.Web.Library.Providers.Analytics;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 

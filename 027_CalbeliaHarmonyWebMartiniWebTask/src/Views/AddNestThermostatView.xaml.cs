@@ -1,5 +1,4 @@
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Providers.Analytics;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;

@@ -4,7 +4,6 @@ using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.WFM.Core.Navigation;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.Core.Controls;

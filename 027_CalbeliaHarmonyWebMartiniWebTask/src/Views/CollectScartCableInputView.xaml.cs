@@ -14,8 +14,6 @@ using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.Common.Controls;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Controls;
-using Calbelia.Harmony.Web.Library.WFM.Core.Navigation;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {

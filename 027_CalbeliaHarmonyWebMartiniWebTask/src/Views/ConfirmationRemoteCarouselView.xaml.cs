@@ -2,16 +2,12 @@ using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.UI.Helpers;
 using Calbelia.Harmony.Web.Library.Models;
-using Calbelia.Harmony.Web.Library.Providers.Analytics;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Controls.Navigation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main;
-using Calbelia.Harmony.Web.Library.ServiceProvider;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views

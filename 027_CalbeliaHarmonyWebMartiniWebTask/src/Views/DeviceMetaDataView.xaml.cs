@@ -8,7 +8,6 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using System;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.UIStateManager.Views;
 using System.Windows.Controls.Primitives;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;

@@ -4,7 +4,6 @@ using System.Windows.Media.Animation;
 
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
-using Calbelia.Harmony.Web.Library.Common.Layouts;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Collections.ObjectModel;
-using Calbelia.Harmony.Web.Library.Core.Controls.WindowsShell;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

@@ -3,10 +3,8 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.Library.Core.Resources.Text;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
-using Calbelia.Harmony.Web.Library.Data.Access.DataSources.Repositories;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using System.Windows.Controls;
 

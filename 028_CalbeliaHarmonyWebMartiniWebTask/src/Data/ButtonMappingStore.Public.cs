@@ -5,17 +5,12 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Ninject.Core;
-using MartiniWeb_Common;
-using Calbelia.Harmony.Web.Data.Common;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.Data.Web.Util;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Data.Access;
-using Calbelia.Harmony.Web.Data.Web.Exceptions;
-using Calbelia.Harmony.Web.Library.WFM.User;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using System.Windows.Threading;
 

@@ -3,11 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.WFM.Ninject;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.ViewModels;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
-using Calbelia.Harmony.Web.Library.WFM.Core.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 

@@ -1,7 +1,6 @@
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.Common.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using System;

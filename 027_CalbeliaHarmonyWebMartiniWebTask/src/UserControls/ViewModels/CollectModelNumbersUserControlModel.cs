@@ -3,13 +3,8 @@ using System.ComponentModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Common.Container;
-using Calbelia.Harmony.Web.Library.Common.DataAccess;
-using Calbelia.Harmony.Web.Library.Common.Service;
-using Calbelia.Harmony.Web.Library.Common.Utility;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.WebServices;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
 
