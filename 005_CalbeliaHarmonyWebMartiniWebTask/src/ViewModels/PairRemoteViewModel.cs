@@ -24,6 +24,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
 	public class PairRemoteViewModel : ViewModel
 	{
 		#region Properties

@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     public class SwitchRemoteViewModel : ViewModel
     {

@@ -24,6 +24,7 @@ using Calbelia.Harmony.Web.Library.Common.Controls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Summary page of the remote setup wizard. It lists account devices and activities and shows
     /// the Wi-Fi network reported by the connected remote.

@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Decides whether a customized activity differs from its original. True means "different", so
     /// every early exit that finds a mismatch returns true.

@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class ActivitySettingsConfirmationViewModel : ViewModel
     {

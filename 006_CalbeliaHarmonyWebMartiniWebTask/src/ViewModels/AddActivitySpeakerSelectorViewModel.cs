@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.Library.Models.Activity;

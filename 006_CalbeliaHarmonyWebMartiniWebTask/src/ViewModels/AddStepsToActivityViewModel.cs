@@ -25,6 +25,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>

@@ -25,6 +25,7 @@ using System.Windows.Media.Imaging;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 
     /// <summary>

@@ -4,8 +4,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
     using System.Windows;
     using Calbelia.Harmony.Web.Library.Models.Device;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
-    using Data.Web;
-    using Data.Web.Model;
+    using Calbelia.Harmony.Web.Data.Web;
+    using Calbelia.Harmony.Web.Data.Web.Model;
     using Common;
 
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;

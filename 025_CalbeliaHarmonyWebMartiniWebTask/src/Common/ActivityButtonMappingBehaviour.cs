@@ -12,6 +12,7 @@ using System.ComponentModel;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Common
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// On a left click, records the button's mode in the ActivityModeMapViewModel and opens an
     /// ActivityMappingPopup below the button. A press anywhere on the root visual, or an IsSelected

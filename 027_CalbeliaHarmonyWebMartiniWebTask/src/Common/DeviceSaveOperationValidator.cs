@@ -7,6 +7,7 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// This is a static Device Save operation Validator class.
     /// </summary>

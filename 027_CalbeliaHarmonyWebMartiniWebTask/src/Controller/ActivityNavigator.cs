@@ -10,6 +10,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Controller
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Navigation overrides used only when the product has the SecondaryDevice capability; each

@@ -4,6 +4,7 @@ using Calbelia.Harmony.Web.Library.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class RenameDevice : MessageBase
     {
         /// <summary>

@@ -13,7 +13,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
 	using MartiniWeb.Common;
 	using MartiniWeb.Common.State;
 
-	using Data.Web;
+	using Calbelia.Harmony.Web.Data.Web;
 	using Dashboard.Main.UserControls;
 	using Dashboard.Main.Messages;
 	using Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;

@@ -5,7 +5,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
 	using Library.Common;
 	using Library.WFM.Silverlight.UserControls;
 
-	using Data.Web;
+	using Calbelia.Harmony.Web.Data.Web;
 	using ViewModels;
 
 	public partial class DeviceConfirmationUserControl : GuidedContentUserControl

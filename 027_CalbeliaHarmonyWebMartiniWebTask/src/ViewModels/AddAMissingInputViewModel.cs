@@ -12,6 +12,7 @@ using InputDevice = Calbelia.Harmony.Web.Data.Web.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class AddAMissingInputViewModel : ViewModel
     {

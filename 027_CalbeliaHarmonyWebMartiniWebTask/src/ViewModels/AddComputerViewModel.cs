@@ -20,6 +20,7 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// Adds a computer as a device: it looks up the model by exact and fuzzy search, fetches the

@@ -24,6 +24,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class AddDeviceSlideoutKeyboardHookUpViewModel : ViewModel
     {
         private bool isNextButtonEnabled;

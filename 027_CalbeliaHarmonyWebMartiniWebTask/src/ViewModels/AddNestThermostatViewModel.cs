@@ -17,6 +17,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
     public class AddNestThermostatViewModel : ViewModel
     {

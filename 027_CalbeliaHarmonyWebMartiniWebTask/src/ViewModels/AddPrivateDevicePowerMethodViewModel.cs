@@ -18,6 +18,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// View model for the wizard step that picks how a custom device is powered; it keeps the
     /// choice on the PowerFeature of a per-device UserFeatureStore.

@@ -14,6 +14,7 @@ using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Wizard step that records whether the device uses a SCART cable, then saves a new device,
     /// updates an existing one, reverts on back or cancel, and reports completion through

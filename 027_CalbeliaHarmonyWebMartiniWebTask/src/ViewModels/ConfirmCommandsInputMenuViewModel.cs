@@ -1,4 +1,5 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels {
+    using Data = Calbelia.Harmony.Web.Data;
     using System;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;

@@ -18,6 +18,7 @@ using System;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class ConfirmPowerCommandsViewModel : ViewModel
     {
         #region Data Members

@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>
     /// View model for the delay settings screen. It loads the selected device's power and input

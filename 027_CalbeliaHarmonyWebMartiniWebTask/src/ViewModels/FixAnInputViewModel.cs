@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class FixAnInputViewModel : ViewModel
     {
         private Library.Models.Device.CommandStore m_CommandStore;

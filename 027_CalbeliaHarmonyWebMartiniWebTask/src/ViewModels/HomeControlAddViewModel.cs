@@ -14,6 +14,7 @@ using WebClient = System.Net.WebClient;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// View model for the home-control step of adding a device: builds the list of systems the user
     /// can add, fetches a help text for the chosen one, and then either shows that text in a pop-up

@@ -18,6 +18,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>

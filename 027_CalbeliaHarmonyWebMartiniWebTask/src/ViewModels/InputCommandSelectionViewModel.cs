@@ -12,6 +12,7 @@ using InputCommandSelectionView = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.A
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// The view model for Input command selection view.
     /// </summary>

@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Wizard step for choosing how a device switches inputs. It holds the choice in the user

@@ -32,6 +32,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.Data;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public partial class IpDeviceScanningViewModel : ViewModel
     {
         /// <summary>

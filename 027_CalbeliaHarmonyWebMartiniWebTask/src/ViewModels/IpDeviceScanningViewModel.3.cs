@@ -17,6 +17,7 @@ using System.Linq;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public partial class IpDeviceScanningViewModel : ViewModel
     {
         void OnGetDeviceProfileCompleted(DeviceProfile existingDeviceProfile, HttpStatusCode httpStatusCode, HarmonyWebUserState e)

@@ -18,6 +18,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public partial class IpDeviceScanningViewModel : ViewModel
     {
         /// <summary>

@@ -14,6 +14,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
 	/// <summary>
 	/// Wizard step for choosing how a device's power is handled. Selections are written straight
 	/// into the shared UserFeatureStore's PowerFeature, which is then either saved here or handed

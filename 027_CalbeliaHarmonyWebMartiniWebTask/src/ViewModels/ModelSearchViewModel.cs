@@ -20,6 +20,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Chooses the step after a device is found: Z-device scan, wireless status check, IP scan, hub
     /// firmware check, cable setup or hub reset, and manages the optional FAQ panel.

@@ -5,6 +5,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Confirmation page shown after a multi-code device has been updated.
     /// </summary>

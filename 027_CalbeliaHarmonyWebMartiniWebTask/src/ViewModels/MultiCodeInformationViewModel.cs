@@ -21,6 +21,7 @@ using MultiCodeInformationView = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.Ad
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     /// <summary>

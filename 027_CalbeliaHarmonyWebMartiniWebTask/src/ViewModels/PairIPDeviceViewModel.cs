@@ -29,6 +29,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// View model for the IP pairing step: prepares the hub, starts pairing on the target device,
     /// sends the PIN the user typed, then updates how the saved account device is controlled and

@@ -19,6 +19,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Wizard step that records whether the device goes back to a chosen input after power-on, then
     /// saves, updates or moves on depending on the flow.

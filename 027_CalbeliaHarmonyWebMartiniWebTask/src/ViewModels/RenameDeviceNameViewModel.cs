@@ -22,6 +22,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Wizard step that renames a device. Next stays disabled while the name is empty, contains
     /// forbidden characters, or matches another device or activity.

@@ -12,6 +12,7 @@ using Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Shows networked speakers, either those just found by a scan (AddSonosSpeaker) or those
     /// already on the account (ManageSonosSpeakers); the text, list and buttons follow the flow

@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class UnableToAddDeviceViewModel : ViewModel
     {
         #region Fields

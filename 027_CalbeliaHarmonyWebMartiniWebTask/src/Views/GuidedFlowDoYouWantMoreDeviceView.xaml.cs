@@ -22,6 +22,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewMo
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Data = Calbelia.Harmony.Web.Data;
 
     public partial class GuidedFlowDoYouWantMoreDeviceView : View
     {

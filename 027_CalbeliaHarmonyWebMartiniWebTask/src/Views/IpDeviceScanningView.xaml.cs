@@ -20,7 +20,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
     using Library.WFM.Silverlight.Data;
     using Library.WFM.Silverlight.Views;
     using Library.Models.HBus.Dtos;
-    using Data.Web;
+    using Calbelia.Harmony.Web.Data.Web;
 
     using Calbelia.Harmony.Web.Library.Models;
 

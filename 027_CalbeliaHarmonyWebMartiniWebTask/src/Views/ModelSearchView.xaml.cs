@@ -20,6 +20,7 @@ using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public partial class ModelSearchView : View
     {
         public ModelSearchView()

@@ -12,6 +12,7 @@ using View = Calbelia.Harmony.Web.Library.WFM.Silverlight.Views.View;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public partial class ZScanView : View
     {
         public ZScanView()

@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Library.Common.GlobalMessages;
     using Library.Common;
     using Library.Models;
@@ -7,7 +8,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using System.Collections.Generic;
     using Library.WFM.Silverlight.Data;
-    using Data.Web;
+    using Calbelia.Harmony.Web.Data.Web;
 
     /// <summary>
     /// ViewModel associated with AddInputSuccessView.

@@ -6,7 +6,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using MartiniWeb.Tasks.Remote.TeachIr.UserControls;
-    using Data.Web;  
+    using Calbelia.Harmony.Web.Data.Web;  
   
 
     /// <summary>

@@ -20,6 +20,7 @@ using System.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Screen shown before teaching starts. It sets the title, the learn-more topic, the help
     /// document and whether Back is shown. Cancelling reverts device changes unless the flow is

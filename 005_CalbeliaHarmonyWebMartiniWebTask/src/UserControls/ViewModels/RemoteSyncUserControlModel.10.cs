@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using System;
     using System.Linq;
     using System.Windows.Browser;

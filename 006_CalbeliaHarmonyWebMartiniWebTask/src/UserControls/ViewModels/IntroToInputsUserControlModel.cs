@@ -10,6 +10,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Guided-flow screen that names the activity and lists the devices with more than one input.

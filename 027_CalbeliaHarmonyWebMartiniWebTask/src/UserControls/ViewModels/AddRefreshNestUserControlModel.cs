@@ -21,9 +21,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Web.Library.Models.RemoteUpdate;
     using ContentManager = Web.Data.Web.ContentManager;
     using Web.Library.WFM.Analytics;
-    using Data.WebContentManager;
+    using Calbelia.Harmony.Web.Data.WebContentManager;
     using Library.WFM.Silverlight.Data.Models;
-    using Data.Harmony.Interfaces;
+    using Calbelia.Harmony.Web.Data.Harmony.Interfaces;
 
     /// <summary>
     /// View model for the screen that links a home-control account to the hub. It drives one flow:

@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using System;

@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     public class AuthentificationMemberWebDevicesViewModel : ViewModel

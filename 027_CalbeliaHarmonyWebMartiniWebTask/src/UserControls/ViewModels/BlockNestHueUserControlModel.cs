@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Backs the notice shown when a thermostat is added. It fills the text with the device name,
     /// sets the store badge images, opens the store links and returns to the wizard.

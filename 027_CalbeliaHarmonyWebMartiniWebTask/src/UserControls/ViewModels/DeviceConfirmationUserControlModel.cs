@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public class DeviceConfirmationUserControlModel : ViewModel
     {

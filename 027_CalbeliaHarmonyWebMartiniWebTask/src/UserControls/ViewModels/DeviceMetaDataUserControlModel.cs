@@ -27,6 +27,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class DeviceMetaDataUserControlModel : ViewModel, IGuidableViewModel, INotifyPropertyChanged, IGuidableOperation
     {
 

@@ -15,6 +15,7 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     public class GuidedFlowRemoteHandyUserControlModel : ViewModel, IGuidableViewModel
     {
         private bool m_IsAnswerPositive;

@@ -9,6 +9,7 @@ using System;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// View model for naming an input the device is missing; a name must be non-blank and absent
     /// from both the common and the user's input lists.
