@@ -1,7 +1,6 @@
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.Common.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using System;
@@ -10,6 +9,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
+    using Data = Calbelia.Harmony.Web.Data;
     /// <summary>
     /// Backs the notice shown when a thermostat is added. It fills the text with the device name,
     /// sets the store badge images, opens the store links and returns to the wizard.
