@@ -39,7 +39,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             // The results array holds the Activity itself as element zero, the slot the generated
             // event-args class reads its Result from.
-            this.GetActivitiesCompleted(this, new GetActivitiesCompletedEventArgs(new object[] { new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WATCHTV } }, null, false, userState));
+            this.GetActivitiesCompleted(this, new GetActivitiesCompletedEventArgs(new object[] { new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WatchTV } }, null, false, userState));
         }
 
         public event EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SaveActivitiesCompleted;
@@ -140,7 +140,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void GetRecommendedActivitiesFromDevicesAsync(AccountId accountId, ObservableCollection<DeviceWithCapabilities> devicesWithCapabilities, object userState)
         {
             System.Collections.ObjectModel.ObservableCollection<ActivityType> supportedTypes = new System.Collections.ObjectModel.ObservableCollection<ActivityType>();
-            supportedTypes.Add(ActivityType.WATCHTV);
+            supportedTypes.Add(ActivityType.WatchTV);
 
             GetRecommendedActivitiesFromDevicesCompleted(this, new GetRecommendedActivitiesFromDevicesCompletedEventArgs(new object[] { supportedTypes }, null, false, userState));
         }
@@ -197,7 +197,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             ObservableCollection<Activity> activityList = new ObservableCollection<Activity>();
 
-            Activity watchTvActivity = new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WATCHTV };
+            Activity watchTvActivity = new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WatchTV };
             activityList.Add(watchTvActivity);
 
             this.SimpleGetActivitiesCompleted(this, new SimpleGetActivitiesCompletedEventArgs(new Object[] { activityList }, null, false, userState));
@@ -215,7 +215,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// </summary>
         public void GetActivityTypesAndRolesAsync(AccountId accountId, object userState)
         {
-            this.GetActivityTypesAndRolesCompleted(this, new GetActivityTypesAndRolesCompletedEventArgs(new object[] { new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WATCHTV } }, null, false, userState));
+            this.GetActivityTypesAndRolesCompleted(this, new GetActivityTypesAndRolesCompletedEventArgs(new object[] { new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WatchTV } }, null, false, userState));
         }
 
         public event EventHandler<GetImageStoreInfoCompletedEventArgs> GetImageStoreInfoCompleted;

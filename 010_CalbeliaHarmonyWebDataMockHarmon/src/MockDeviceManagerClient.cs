@@ -380,7 +380,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
                 // The question type names what is still in doubt: the model in this tier, the
                 // manufacturer in the next, and both in the last.
-                QuestionType qtype = QuestionType.Model;
+                QuestionType qtype = QuestionType.ModelTypo;
 
                 if (matches == null || matches.Count == 0)
                 {
@@ -388,7 +388,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                where dev.DeviceModel.ToLower().Equals(modelNumber.ToLower())
                                select dev).ToList();
 
-                    qtype = QuestionType.Manufacturer;
+                    qtype = QuestionType.BrandTypo;
 
                     if (matches == null || matches.Count == 0)
                     {
@@ -396,7 +396,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                    where dev.DeviceModel.ToLower().Contains(modelNumber.ToLower()) && dev.Manufacturer.ToLower().Contains(manufacturer.ToLower())
                                    select dev).ToList();
 
-                        qtype = QuestionType.Both;
+                        qtype = QuestionType.BrandModelTypo;
 
                         // if we didn't find ANYTHING then return none of the above left to the client
                         if (matches == null || matches.Count == 0)
@@ -474,7 +474,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 new object[] {new DetectLanguageResult
                     {
                         DetectLanguageCommands = commands,
-                        Status = DetectLanguageStatus.LanguageNotFound,
+                        Status = DetectLanguageStatus.NoMatchFound,
                         UpdateLanguageOperation = null
                     }
             }, null, false, userState));
@@ -505,7 +505,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                     new CommandToLearn() {Name = "fastforward"},
                                     new CommandToLearn() {Name = "channelup"}                                        
                                 },
-                            Status = GetAllTeachingCommandsStatus.Ok            
+                            Status = GetAllTeachingCommandsStatus.Success            
                             }
                     }, null, false, userState));
             }
@@ -536,7 +536,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                             new CommandToLearn { Name = "fastforward" }, 
                                             new CommandToLearn { Name = "channelup" }
                                         },
-                                    Status = GetAllTeachingCommandsStatus.Ok            
+                                    Status = GetAllTeachingCommandsStatus.Success            
                                 }
                         }
                     , 
@@ -570,7 +570,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 {new DetectLanguageForMultiCodeDeviceResult
                     {
                         DetectLanguageCommands = commands,
-                        Status = DetectLanguageStatus.LanguageNotFound,
+                        Status = DetectLanguageStatus.NoMatchFound,
                         GlobalLanguageVersionId = new GlobalLanguageVersionId
                                                       {
                                                           VersionId = 3,
@@ -592,14 +592,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             ObservableCollection<PublicDeviceSearchMatch> resultsSimulatedFromDidYouMeanWebMethod = null;
             // This value is read only when the did-you-mean search returns a list, and that search
             // always sets it through the out parameter.
-            GlobalDevicesSearchStatus searchStatusFromDidYouMeanSearch = GlobalDevicesSearchStatus.NoMatchingDevices; // this is just something, value doesn't matter we won't use it if we don't hit the correct block in the case statement below
+            GlobalDevicesSearchStatus searchStatusFromDidYouMeanSearch = GlobalDevicesSearchStatus.NoMatchFound; // this is just something, value doesn't matter we won't use it if we don't hit the correct block in the case statement below
 
             // Only the three listed search types are handled. Any other type leaves both results
-            // null and yields NoMatchingDevices.
+            // null and yields NoMatchFound.
             switch (searchType)
             {
                 //We are going to serach for Firmware Match to Prevent New Device Id
-                case GlobalDeviceSearchType.FirmwareMatch:
+                case GlobalDeviceSearchType.ExactMatch:
                     // Only this exact input pair, in any case, finds a firmware match. It returns
                     // PublicDevices[4], which needs at least five public devices or the indexer
                     // throws.
@@ -610,14 +610,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     break;
 
                 //We are going to serach for ModelMatchReturningMultipleResult to Prevent New Device Id
-                case GlobalDeviceSearchType.ModelMatchReturningMultipleResult:
+                case GlobalDeviceSearchType.CloseMatch:
                     if (manufacturer.ToLower().Equals("sony1") && modelNumber.ToLower().Equals("blahb"))
                     {
                         publicDeviceSearchMatch = MockDataModel.PublicDevices[4];
                     }
                     break;
 
-                case GlobalDeviceSearchType.DidYouMeanSearch:
+                case GlobalDeviceSearchType.DidYouMeanMatch:
                     resultsSimulatedFromDidYouMeanWebMethod = SimulateDidYouMeanSearch(manufacturer, modelNumber, maxResults, out searchStatusFromDidYouMeanSearch);
                     break;
             }
@@ -628,7 +628,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // left unset.
             if (publicDeviceSearchMatch != null)
             {
-                searchResult = new GlobalDevicesSearchResult() { Status = GlobalDevicesSearchStatus.Ok, Matches = new ObservableCollection<PublicDeviceSearchMatch>() { publicDeviceSearchMatch } };
+                searchResult = new GlobalDevicesSearchResult() { Status = GlobalDevicesSearchStatus.Success, Matches = new ObservableCollection<PublicDeviceSearchMatch>() { publicDeviceSearchMatch } };
             }
             else if (resultsSimulatedFromDidYouMeanWebMethod != null)
             {
@@ -636,7 +636,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
             else
             {
-                searchResult = new GlobalDevicesSearchResult() { Status = GlobalDevicesSearchStatus.NoMatchingDevices };
+                searchResult = new GlobalDevicesSearchResult() { Status = GlobalDevicesSearchStatus.NoMatchFound };
             }
 
             SearchGlobalDevicesCompleted(this, new SearchGlobalDevicesCompletedEventArgs(new object[] { searchResult }, null, false, userState));
@@ -660,7 +660,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             if (matches.Count > 0)
             {
                 publicDeviceSearchMatchList.Add(matches.First());
-                status = GlobalDevicesSearchStatus.Ok;
+                status = GlobalDevicesSearchStatus.Success;
 
                 return publicDeviceSearchMatchList;
             }
@@ -676,7 +676,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // report NoMatchingDevices.
             if (matches == null || matches.Count == 0)
             {
-                status = GlobalDevicesSearchStatus.NoMatchingDevices;
+                status = GlobalDevicesSearchStatus.NoMatchFound;
                 return null;
             }
 
@@ -692,7 +692,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 publicDeviceSearchMatchList.Add(match);
             }
 
-            status = GlobalDevicesSearchStatus.NearbyMatches;
+            status = GlobalDevicesSearchStatus.DidYouMean;
             return publicDeviceSearchMatchList;
         }
 

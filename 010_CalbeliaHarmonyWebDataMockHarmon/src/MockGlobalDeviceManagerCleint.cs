@@ -44,7 +44,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                                      new Input() {InputName = "Antenna"},
                                                      new Input() {InputName = "None"}
                                                  },
-                                    InputType = InputType.Selectable
+                                    InputType = InputType.MenuDiscrete
                                 });
             }
 

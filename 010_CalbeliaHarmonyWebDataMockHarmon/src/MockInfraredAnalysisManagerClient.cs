@@ -50,7 +50,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             throw new System.NotImplementedException();
         }
 
-        public void ProcessLearnedCommandAsync(RemoteId remoteId, LearnedCommandInfo learnedCommandInfo)
+        public void ProcessLearnedCommandAsync(RemoteId remoteId, Web.InfraredAnalysisManager.LearnedCommandInfo learnedCommandInfo)
         {
             throw new System.NotImplementedException();
         }

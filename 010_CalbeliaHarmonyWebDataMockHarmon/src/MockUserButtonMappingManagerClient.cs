@@ -342,9 +342,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 ObservableCollection<AbstractButton> hardButtons = new ObservableCollection<AbstractButton>();
                 // Each mode button points at a sample map through its device id. 120, 15 and 110
                 // are the sample devices for Tuner, Cable and Disk.
-                hardButtons.Add(new HardButton { ButtonKey = "MyTvMode", ButtonAssignment = new ButtonMapButtonAssignment() { ButtonMap = new ButtonMap { ButtonMapType = ButtonMapType.Tuner, PrimaryDeviceReferenceId = new DeviceId() { Value = 120L } } } });
-                hardButtons.Add(new HardButton { ButtonKey = "MyCableMode", ButtonAssignment = new ButtonMapButtonAssignment() { ButtonMap = new ButtonMap { ButtonMapType = ButtonMapType.Cable, PrimaryDeviceReferenceId = new DeviceId() { Value = 15L } } } });
-                hardButtons.Add(new HardButton { ButtonKey = "MyDvdMode", ButtonAssignment = new ButtonMapButtonAssignment() { ButtonMap = new ButtonMap { ButtonMapType = ButtonMapType.Disk, PrimaryDeviceReferenceId = new DeviceId() { Value = 110L } } } });
+                hardButtons.Add(new HardButton { ButtonKey = "MyTvMode", ButtonAssignment = new ButtonMapButtonAssignment() { ButtonMap = new ButtonMap { ButtonMapType = ButtonMapType.ModeTV, PrimaryDeviceReferenceId = new DeviceId() { Value = 120L } } } });
+                hardButtons.Add(new HardButton { ButtonKey = "MyCableMode", ButtonAssignment = new ButtonMapButtonAssignment() { ButtonMap = new ButtonMap { ButtonMapType = ButtonMapType.ModeCable, PrimaryDeviceReferenceId = new DeviceId() { Value = 15L } } } });
+                hardButtons.Add(new HardButton { ButtonKey = "MyDvdMode", ButtonAssignment = new ButtonMapButtonAssignment() { ButtonMap = new ButtonMap { ButtonMapType = ButtonMapType.ModeDVD, PrimaryDeviceReferenceId = new DeviceId() { Value = 110L } } } });
 
                 // The result is a single root map with no ButtonMapId that holds the three mode
                 // buttons. It is passed as the results array itself, not wrapped in an object
@@ -411,7 +411,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 // Tuner sample: four favourites with channels and Fav5 left unassigned.
                 case 120:
-                    buttonMap.ButtonMapType = ButtonMapType.Tuner;
+                    buttonMap.ButtonMapType = ButtonMapType.ModeTV;
                     // The three mode buttons are left unassigned in every branch.
                     tvMode.ButtonAssignment = null;
                     cableMode.ButtonAssignment = null;
@@ -427,7 +427,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 case 114:
                 case 115:
                 case 113:
-                    buttonMap.ButtonMapType = ButtonMapType.Cable;
+                    buttonMap.ButtonMapType = ButtonMapType.ModeCable;
                     tvMode.ButtonAssignment = null;
                     cableMode.ButtonAssignment = null;
                     dvdMode.ButtonAssignment = null;
@@ -439,7 +439,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     break;
                 // Disk sample: no button carries an assignment.
                 case 110:
-                    buttonMap.ButtonMapType = ButtonMapType.Disk;
+                    buttonMap.ButtonMapType = ButtonMapType.ModeDVD;
                     tvMode.ButtonAssignment = null;
                     cableMode.ButtonAssignment = null;
                     dvdMode.ButtonAssignment = null;
@@ -452,7 +452,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 // Fav5 is the only button given an assignment here, an empty
                 // CommandButtonAssignment, so an unknown device still shows one assigned button.
                 default:
-                    buttonMap.ButtonMapType = ButtonMapType.Other;
+                    buttonMap.ButtonMapType = ButtonMapType.NoSetting;
                     tvMode.ButtonAssignment = null;
                     cableMode.ButtonAssignment = null;
                     dvdMode.ButtonAssignment = null;

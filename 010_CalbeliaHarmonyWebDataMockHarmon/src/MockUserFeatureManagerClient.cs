@@ -67,7 +67,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 features[devicesInAccount[0]] = new ObservableCollection<DeviceFeature>
                 {
-                    new InputFeature { DeviceId = devicesInAccount[0], InputType = InputType.HarmonyButton },
+                    new InputFeature { DeviceId = devicesInAccount[0], InputType = InputType.Discrete },
                     new PowerFeature { DeviceId = devicesInAccount[0], PowerTypeId = PowerType.Toggle }
                 };
             }
@@ -133,10 +133,10 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 var collection = new ObservableCollection<DeviceFeature>();
                 // These features carry no DeviceId; the deviceId and globalDeviceVersionId
                 // arguments are ignored.
-                collection.Add(new InputFeature() { InputType = InputType.HarmonyButton });
-                // Status here, while GetUserFeaturesAsync returns Toggle, so callers can tell
+                collection.Add(new InputFeature() { InputType = InputType.Discrete });
+                // Manual here, while GetUserFeaturesAsync returns Toggle, so callers can tell
                 // copied features from loaded ones.
-                collection.Add(new PowerFeature() { PowerTypeId = PowerType.Status });
+                collection.Add(new PowerFeature() { PowerTypeId = PowerType.Manual });
 
                 CopyFeaturesFromGlobalDeviceCompleted(this, 
                     new CopyFeaturesFromGlobalDeviceCompletedEventArgs(
