@@ -1,5 +1,6 @@
 using System;
 using Calbelia.Harmony.Web.Library.Common;
+using CustomExceptions = Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using sd = Calbelia.Harmony.Web.Data.Web.SecurityDirector;

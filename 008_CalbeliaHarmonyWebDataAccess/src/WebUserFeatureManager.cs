@@ -6,6 +6,7 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
+using CustomExceptions = Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Ninject.Core;
 using DeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.DeviceId;
 using DeviceFeature = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager.DeviceFeature;

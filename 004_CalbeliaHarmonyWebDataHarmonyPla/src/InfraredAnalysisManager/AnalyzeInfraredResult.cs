@@ -6,6 +6,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.InfraredAnalysisManager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="AnalyzeInfraredResult", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.InfraredAnalysisManager.SuccessAnalyzeInfraredResult))]
+    [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.InfraredAnalysisManager.FailedAnalyzeInfraredResult))]
     public partial class AnalyzeInfraredResult : object, System.ComponentModel.INotifyPropertyChanged {
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
