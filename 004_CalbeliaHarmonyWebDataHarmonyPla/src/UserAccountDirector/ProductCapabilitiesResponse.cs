@@ -7,6 +7,21 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     [System.Runtime.Serialization.DataContractAttribute(Name="ProductCapabilitiesResponse", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class ProductCapabilitiesResponse : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.Product ProductField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.Product Product {
+            get {
+                return this.ProductField;
+            }
+            set {
+                if (object.ReferenceEquals(this.ProductField, value) != true) {
+                    this.ProductField = value;
+                    this.RaisePropertyChanged("Product");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Library.Common;
 using System;
+using Calbelia.Harmony.Web.Data.Common;
 using RemoteSettings = Calbelia.Harmony.Web.Data.Web.RemoteSettings;
 using RemoteSetting = Calbelia.Harmony.Web.Data.Web.RemoteSetting;
 using UpdateCommandResult = Calbelia.Harmony.Web.Data.Web.UpdateCommandResult;
@@ -25,6 +26,7 @@ using RemoteId = Calbelia.Harmony.Web.Data.Web.RemoteId;
 using RemoteInfo = Calbelia.Harmony.Web.Data.Web.RemoteInfo;
 using TransportTypeOperation = Calbelia.Harmony.Web.Data.Web.TransportTypeOperation;
 using GlobalRemote = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.GlobalRemote;
+using LogType = Calbelia.Harmony.Web.Data.Web.LogType;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {
