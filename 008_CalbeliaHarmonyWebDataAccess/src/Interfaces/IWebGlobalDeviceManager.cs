@@ -7,6 +7,7 @@ using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Data.Web;
 using System;
+using GlobalDevice = Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager.GlobalDevice;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {

@@ -27,6 +27,7 @@ using RemoteInfo = Calbelia.Harmony.Web.Data.Web.RemoteInfo;
 using TransportTypeOperation = Calbelia.Harmony.Web.Data.Web.TransportTypeOperation;
 using GlobalRemote = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.GlobalRemote;
 using LogType = Calbelia.Harmony.Web.Data.Web.LogType;
+using RoleToDeviceMapping = Calbelia.Harmony.Web.Data.Web.RoleToDeviceMapping;
 
 namespace Calbelia.Harmony.Web.Data.Access.Interfaces
 {
