@@ -91,14 +91,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             // Reads the saved mode map from the "temp/UserModeMappings" state key. A device counts
             // as involved whenever that map cannot rule it out.
-            List<UserButtonMappingManager.UserModeMappingInfo> backupModeMap = GetValue<List<UserButtonMappingManager.UserModeMappingInfo>>("temp/UserModeMappings");
+            List<Data.Web.UserButtonMappingManager.UserModeMappingInfo> backupModeMap = GetValue<List<Data.Web.UserButtonMappingManager.UserModeMappingInfo>>("temp/UserModeMappings");
             if (backupModeMap == null || backupModeMap.Count() == 0)
             {
                 //There won't be backupmodemap for new user, if device added means it has to mapped to mode map
                 return true;
             }
 
-            foreach (UserButtonMappingManager.UserModeMappingInfo info in backupModeMap)
+            foreach (Data.Web.UserButtonMappingManager.UserModeMappingInfo info in backupModeMap)
             {
                 // Ids are compared through ToString() on both sides, so ids holding the same value
                 // but typed differently still match. device.Id is dereferenced without a null
@@ -593,17 +593,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         public static bool IsActiveRemoteMolson()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.MolsonCanyon);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Molson);
         }
 
         public static bool IsActiveRemoteHarmony300()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_300);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony300);
         }
 
         public static bool IsActiveRemoteHarmony200()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_200);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony200);
         }
 
         public static bool IsActiveRemoteOlive()
@@ -618,7 +618,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         public static bool IsActiveRemoteHarmonyKeyboard()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Keyboard);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyKeyboardControl);
         }
 
         public static bool IsActiveRemoteHarmonyTouchAndSmartControl()
@@ -696,12 +696,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         public static bool IsActiveRemoteHarmony800() 
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_800);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony800);
         }
 
         public static bool IsActiveRemoteHarmony350()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_350);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony350);
         }
 
         public static bool IsActiveRemoteRevue()

@@ -19,7 +19,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns></returns>
         public static bool IsActiveRemoteSprite()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.SPRITE);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Sprite);
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns>True if it is Ultimate Home based</returns>
         public static bool IsActiveRemoteUltimateHome()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.ULTIMATE_HOME);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyUltimateHome);
         }
 
         /// <summary>
@@ -37,7 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns>True if it is Home Control based</returns>
         public static bool IsActiveRemoteHomeControl()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HOME_CONTROL);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyHomeControl);
         }
 
         /// <summary>
@@ -46,7 +46,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         /// <returns></returns>
         public static bool IsActiveRemoteHomeHub()
         {
-            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HOME_HUB_ONLY);
+            return IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyHomeHub);
         }
         #endregion ActiveRemote
 
@@ -61,7 +61,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                 // the property then reports false rather than failing the caller.
                 try
                 {
-                    Dictionary<long, List<UserAccountDirector.UserHubCapability>> allAccountUserCapability = m_GlobalState.GetState<Dictionary<long, List<UserAccountDirector.UserHubCapability>>>("/martiniWeb/accCapablities");
+                    Dictionary<long, List<Data.Web.UserAccountDirector.UserHubCapability>> allAccountUserCapability = m_GlobalState.GetState<Dictionary<long, List<Data.Web.UserAccountDirector.UserHubCapability>>>("/martiniWeb/accCapablities");
 
                     // The map is keyed by account id as a long, so the id is converted before the
                     // lookup; a missing account, id, map or key all fall through to false.
@@ -70,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                         // True only when the account's capability list has a moose_head entry
                         // whose status is enabled; name and status compare case-insensitively. A
                         // moose_head entry in any other status counts as unsupported.
-                        return allAccountUserCapability[Convert.ToInt64(Account.Id.Value)].FirstOrDefault((UserAccountDirector.UserHubCapability c) => (c.Name.Equals(SupportedCapability.moose_head.ToString(), StringComparison.OrdinalIgnoreCase) && c.Status.Equals(UserAccountDirector.CapabilityState.enabled.ToString(), StringComparison.OrdinalIgnoreCase))) != null;
+                        return allAccountUserCapability[Convert.ToInt64(Account.Id.Value)].FirstOrDefault((Data.Web.UserAccountDirector.UserHubCapability c) => (c.Name.Equals(SupportedCapability.moose_head.ToString(), StringComparison.OrdinalIgnoreCase) && c.Status.Equals(Data.Web.UserAccountDirector.CapabilityState.enabled.ToString(), StringComparison.OrdinalIgnoreCase))) != null;
                     }
                 }
                 catch { }
