@@ -47,6 +47,7 @@ namespace Host
                 return 1;
             }
             var app = (Application)Activator.CreateInstance(appType);
+            app.Host.Source = new Uri(new Uri(clientBinUrl), "Web.MartiniWeb.Core.xap");
             Console.WriteLine("host: created " + appType.FullName);
             app.RaiseStartup(initParams);
 
