@@ -93,22 +93,22 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // constant must stay unique.
             UserDevices.Add(TV_USERDEVICE_ID, 
                 CreateDevice(TV_USERDEVICE_ID, "Sony", "KdL-45DC23", "Sony KdL-45DC23", 
-                            DeviceType.TV.ToString()));
+                            DeviceType.Television.ToString()));
             UserDevices.Add(CDCHANGER_USERDEVICE_ID, 
                 CreateDevice(CDCHANGER_USERDEVICE_ID, "Sharp", "LCD46D64P5", "Sharp LCD46D64P5", 
-                            DeviceType.MusicSystem.ToString()));
+                            DeviceType.StereoReceiver.ToString()));
             UserDevices.Add(TAPEDECK_USERDEVICE_ID, 
                 CreateDevice(TAPEDECK_USERDEVICE_ID, "Sony", "TapeDeck-123", "Sony TapeDeck-123", 
                             DeviceType.VCR.ToString()));
             UserDevices.Add(LAPTOP_USERDEVICE_ID, 
                 CreateDevice(LAPTOP_USERDEVICE_ID, "Panasonic", "Laptop-123", "Panasonic Laptop-123", 
-                            DeviceType.PcCamera.ToString()));
+                            DeviceType.Laptop.ToString()));
             UserDevices.Add(SATELLITE_USERDEVICE_ID, 
                 CreateDevice(SATELLITE_USERDEVICE_ID, "Panasonic", "Satellite-123", "Panasonic Satellite-123", 
-                            DeviceType.SatelliteReceiverTivo.ToString()));
+                            DeviceType.Satellite.ToString()));
             UserDevices.Add(CABLE_USERDEVICE_ID, 
                 CreateDevice(CABLE_USERDEVICE_ID, "Sony", "CableBox-123", "Sony CableBox-123", 
-                            DeviceType.TVTuner.ToString()));
+                            DeviceType.CableBox.ToString()));
             UserDevices.Add(PVR_USERDEVICE_ID, 
                 CreateDevice(PVR_USERDEVICE_ID, "Rogers", "8300HD", "Rogers 8300HD", 
                             DeviceType.PVR.ToString()));
@@ -138,22 +138,22 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // must be assigned before the first AddDevice call.
             PublicDevices = new List<PublicDeviceSearchMatch>();
             // An empty DisplayText is passed when none is wanted; only entry 16 sets one.
-            AddDevice(1, "Sony", "KLV542SG2", DeviceType.TV, "42 LCD TV, HD 1080p", "");
-            AddDevice(2, "Sony", "KLV542SG3", DeviceType.DVDPlayer, "Awesome DVD player", "");
-            AddDevice(3, "Sony", "KLV546SG4", DeviceType.TV, "42 LCD TV, HD 1080p", "");
-            AddDevice(4, "Panasonic", "TX5555S46", DeviceType.TV, "52 LCD TV, HD 1080p", "");
-            AddDevice(5, "Panasonic", "TX5777S4'2", DeviceType.TV, "52 LCD TV, HD 1080i", "");
-            AddDevice(6, "Panasonic", "TX5666S52", DeviceType.MusicSystem, "10 CD changer, Mp3 player", "");
+            AddDevice(1, "Sony", "KLV542SG2", DeviceType.Television, "42 LCD TV, HD 1080p", "");
+            AddDevice(2, "Sony", "KLV542SG3", DeviceType.DVD, "Awesome DVD player", "");
+            AddDevice(3, "Sony", "KLV546SG4", DeviceType.Television, "42 LCD TV, HD 1080p", "");
+            AddDevice(4, "Panasonic", "TX5555S46", DeviceType.Television, "52 LCD TV, HD 1080p", "");
+            AddDevice(5, "Panasonic", "TX5777S4'2", DeviceType.Television, "52 LCD TV, HD 1080i", "");
+            AddDevice(6, "Panasonic", "TX5666S52", DeviceType.StereoReceiver, "10 CD changer, Mp3 player", "");
             AddDevice(7, "LG", "MCB542", DeviceType.PVR, "Crappy PVR", "");
             AddDevice(8, "LG", "MCB546", DeviceType.PVR, "Good HD PVR with 100gb", "");
             AddDevice(9, "LG", "MCB52", DeviceType.PVR, "Good HD PVR with HDMI", "");
-            AddDevice(10, "Sharp", "LCD52D64U", DeviceType.TV, "52 LCD TV, HD 1080p", "");
-            AddDevice(11, "Sharp", "LCD46D64U5", DeviceType.MusicSystem, "10 CD Changer", "");
-            AddDevice(12, "Sharp", "LCD52D64P", DeviceType.TV, "52 LCD TV, HD 1080p", "");
-            AddDevice(13, "Sharp", "LCD46D64P5", DeviceType.MusicSystem, "10 CD Changer", "");
-            AddDevice(14, "Sony4", "KLV542SG2", DeviceType.TV, "42 LCD TV, HD 1080p", "");
-            AddDevice(15, "Sony", "KdL-45DC23", DeviceType.TV, "", "");
-            AddDevice(16, "Apple", "Ipod 5G", DeviceType.DVDPlayer, "", "My Ipod");
+            AddDevice(10, "Sharp", "LCD52D64U", DeviceType.Television, "52 LCD TV, HD 1080p", "");
+            AddDevice(11, "Sharp", "LCD46D64U5", DeviceType.StereoReceiver, "10 CD Changer", "");
+            AddDevice(12, "Sharp", "LCD52D64P", DeviceType.Television, "52 LCD TV, HD 1080p", "");
+            AddDevice(13, "Sharp", "LCD46D64P5", DeviceType.StereoReceiver, "10 CD Changer", "");
+            AddDevice(14, "Sony4", "KLV542SG2", DeviceType.Television, "42 LCD TV, HD 1080p", "");
+            AddDevice(15, "Sony", "KdL-45DC23", DeviceType.Television, "", "");
+            AddDevice(16, "Apple", "Ipod 5G", DeviceType.DVD, "", "My Ipod");
         }
 
 
