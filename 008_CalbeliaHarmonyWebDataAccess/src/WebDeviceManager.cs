@@ -14,7 +14,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using CustomExceptions = Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.Data.Access.Utils;
-using Calbelia.Harmony.Web.Library.Common.Json;
 using System.Runtime.Serialization.Json;
 using System.Net;
 using Calbelia.Harmony.Web.Data.RestPlatform;
