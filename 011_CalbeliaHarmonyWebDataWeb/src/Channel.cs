@@ -5,5 +5,12 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// </summary>
     public class Channel
     {
+        /// <summary>
+        /// Which image of a channel is saved: the provider's channel logo (front image).
+        /// </summary>
+        public enum ImageType
+        {
+            frontImage
+        }
     }
 }

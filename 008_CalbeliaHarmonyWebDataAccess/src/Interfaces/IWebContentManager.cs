@@ -104,7 +104,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
         /// <param name="imgType">Image Type - FullSizeImage or ThumbnailImage</param>
         /// <param name="callback">Action delegate that will be called after the Image is saved. JSON Response data 
         /// and the Exception object (if there was one) will be passed to the callback.</param>
-        void SaveImage(DeviceProfile DeviceProfile, byte[] imageByteArray, ImageType imgType, Action<JsonResponseData, Exception> callback, Object userState);
+        void SaveImage(DeviceProfile DeviceProfile, byte[] imageByteArray, Channel.ImageType imgType, Action<JsonResponseData, Exception> callback, Object userState);
 
         /// <summary>
         /// Gets the automation config and eTag for account associated with device profiles and user profiles on 
