@@ -22,9 +22,6 @@ using ServiceOperationId = Calbelia.Harmony.Web.Library.Common.TargetOperation;
 using ServiceOperationFailureReasonCode = Calbelia.Harmony.Web.Library.Common.SubType;
 using ServiceOperationType = Calbelia.Harmony.Web.Library.Common.UserEventType;
 using ServiceRequestTarget = Calbelia.Harmony.Web.Library.Common.TargetType;
-using MessageId = Calbelia.Harmony.Web.Library.Common.MessageId;
-using RemoteMessage = Calbelia.Harmony.Web.Library.Common.RemoteMessage;
-using Calbelia.Harmony.Web.Data.Web.CommonManager;
 
 using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
 using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
