@@ -792,9 +792,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         public ChannelNumberValidatorResult Validate(TextBox textBox)
         {
             var channelNumber = textBox.Text;
-            ChannelNumberValidatorResult result = new ChannelNumberValidatorResult() { Status = ChannelNumberValidatorStatus.Ok };
+            ChannelNumberValidatorResult result = new ChannelNumberValidatorResult() { Status = ChannelNumberValidatorStatus.Valid };
 
-            var isError = result.Status != ChannelNumberValidatorStatus.Ok;
+            var isError = result.Status != ChannelNumberValidatorStatus.Valid;
             // Called on each channel validation. Next stays disabled while no input is selected.
             this.NextButtonState = isError || this.IsNoInputSelected ? GuidedFlowCommandState.Disabled : GuidedFlowCommandState.Enabled;
 
