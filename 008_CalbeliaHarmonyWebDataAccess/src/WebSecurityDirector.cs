@@ -117,7 +117,7 @@ private void AccountManagerClient_ImpersonateCompleted(object sender, System.Com
                                 new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
     // When the call was cancelled without an error, e.Error is null and that null is what is
     // passed on.
-    ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformError);
+    ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformServiceCommunicationError);
   }
 }
 
@@ -143,7 +143,7 @@ void WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted(object sen
   {
     ClientSideLogger.Log(TargetOperation.get_authentication_token, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
                                 new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
-    ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformError);
+    ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformServiceCommunicationError);
   }
 }
 
@@ -244,7 +244,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
       {
         ClientSideLogger.Log(TargetOperation.send_password_reset_mail, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
                                     new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
-        ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformError);
+        ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformServiceCommunicationError);
       }
     }
 

@@ -86,7 +86,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 
 				// On failure the callback is never invoked; the caller learns of it only through
 				// the thrown exception.
-				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationException);
+				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationError);
 			}
 		}
 
@@ -122,7 +122,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 					new NameValuePair { Name = "comment", Value = "WebUserFeatureManager:SaveUserFeaturesCompleted" },
 					new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
 
-				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationException);
+				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationError);
 			}
 		}
 
@@ -157,7 +157,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 					new NameValuePair { Name = "comment", Value = "WebUserFeatureManager:SaveUserFeaturesCompleted" },
 					new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
 
-				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationException);
+				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationError);
 			}
 		}
 
@@ -201,7 +201,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 				ClientSideLogger.Log(TargetOperation.WebUserFeatureIndex, UserEventType.API_START, TargetType.Service_Error, SubType.API_Response_Fail,
 					new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
 
-				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationException);
+				Utils.ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.ServerCommunicationError);
 			}
 		}
 	}

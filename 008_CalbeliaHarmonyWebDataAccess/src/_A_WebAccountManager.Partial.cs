@@ -65,7 +65,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             }
             // Only failed or cancelled completions reach this point.
             ClientSideLogger.Log(TargetOperation.Ping, UserEventType.ServiceCall, TargetType.MicroService, SubType.Completed, new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Update Password Question And Answer informaiton
@@ -113,7 +113,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.UpdatePasswordQuestionAndAnswer, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                 new NameValuePair { Name = "comment", Value = "AccountManager:UpdatePasswordQuestionAndAnswerCompleted" },
                 new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Update password informaiton by old password
@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.UpdatePasswordByPasswordAnswer, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:UpdatePasswordByPasswordAnswerCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Get My Account information
@@ -252,7 +252,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.GetMyAccount, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:GetMyAccountCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Update an account properties
@@ -287,7 +287,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.UpdateMyAccountProperties, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:UpdateMyAccountPropertiesCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Update an account properties
@@ -344,7 +344,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.UpdateMyAccountProperties, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:UpdateMyAccountPropertiesCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
             callback(new ResponseData(e.Cancelled, e.Error, state.UserState));
         }
         // Updtae My Account informaiton
@@ -441,7 +441,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.GetPasswordQuestion, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:GetPasswordQuestionCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Start setup session
@@ -491,7 +491,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.StartSetupSession, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:StartSetupSessionCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
 
@@ -545,7 +545,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.AddSetupRating, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:AddSetupRatingCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         /// <summary>
@@ -592,7 +592,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.GetMyAccount, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:CreateNewAccountInHouseholdCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Get My Household information
@@ -625,7 +625,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.GetMyAccount, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:GetMyHouseholdCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Get Household information
@@ -657,7 +657,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.GetHouseholdRemote, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:GetHouseholdCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Get Remote Context information
@@ -678,7 +678,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.GetRemoteContextRemote, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:GetRemoteContextCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         /// <summary>
@@ -709,7 +709,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.AccountRemoveFromHousehold, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                            new NameValuePair { Name = "comment", Value = "AccountManager:RemoveAccountFromHouseholdCompleted" },
                            new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Remove Account From Household informaiton asynchronously
@@ -753,7 +753,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.UpdateMyHousehold, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:UpdateMyHouseholdCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Secure Controller Handshake Async
@@ -785,7 +785,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.SecureControllerHandshake, UserEventType.ServiceCall, TargetType.AccountManager, SubType.Completed,
                     new NameValuePair { Name = "comment", Value = "AccountManager:SecureControllerHandshakeCompleted" },
                     new NameValuePair { Name = "Service Exception", Value = e.Error.Message });
-            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.GenericError);
+            ExceptionHelper.RaiseDataAccessException(e.Error, Library.Common.CustomExceptions.CustomErrorCodes.UnknownError);
         }
 
         // Secure Rename User Async        
