@@ -1,7 +1,6 @@
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Data.Web.HarmonyPlatform;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Common;

@@ -3,7 +3,7 @@ using Calbelia.Harmony.Web.Data.Access.Utils;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Data.Web.Attributes.UserAccountDirector;
+using Calbelia.Harmony.Web.Data.Common;
 using Calbelia.Harmony.Web.Data.Web.UserAccountDirector;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
