@@ -117,7 +117,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
     public static readonly DependencyProperty PreviousButtonStateProperty =
       DependencyProperty.Register("PreviousButtonState", typeof (GuidedFlowCommandState),
                                   typeof (GuidedContentControl),
-                                  new PropertyMetadata(GuidedFlowCommandState.Undefined, OnPreviousButtonStateChanged));
+                                  new PropertyMetadata(GuidedFlowCommandState.Enabled, OnPreviousButtonStateChanged));
 
     /// <summary>
     /// Undefined leaves Previous enabled, and every other state disables it. Only Hide also
@@ -132,11 +132,11 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
       bool isEnabled = false;
       Visibility toVisibility = Visibility.Visible;
 
-      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Undefined)
+      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Enabled)
       {
         isEnabled = true;
       }
-      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Hide)
+      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Unavailable)
       {
         toVisibility = Visibility.Collapsed;
       }
@@ -157,7 +157,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
     public static readonly DependencyProperty NextButtonStateProperty =
       DependencyProperty.Register("NextButtonState", typeof (GuidedFlowCommandState),
                                   typeof (GuidedContentControl),
-                                  new PropertyMetadata(GuidedFlowCommandState.Undefined, OnNextButtonStateChanged));
+                                  new PropertyMetadata(GuidedFlowCommandState.Enabled, OnNextButtonStateChanged));
 
     /// <summary>
     /// Next follows the same mapping as Previous: Undefined enables it, and any other state
@@ -170,11 +170,11 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
       bool isEnabled = false;
       Visibility toVisibility = Visibility.Visible;
 
-      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Undefined)
+      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Enabled)
       {
         isEnabled = true;
       }
-      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Hide)
+      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Unavailable)
       {
         toVisibility = Visibility.Collapsed;
       }
@@ -193,7 +193,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
     public static readonly DependencyProperty CancelButtonStateProperty =
       DependencyProperty.Register("CancelButtonState", typeof (GuidedFlowCommandState),
                                   typeof (GuidedContentControl),
-                                  new PropertyMetadata(GuidedFlowCommandState.Undefined, OnCancelButtonStateChanged));
+                                  new PropertyMetadata(GuidedFlowCommandState.Enabled, OnCancelButtonStateChanged));
 
     /// <summary>
     /// Cancel follows the same mapping: Undefined enables it, and any other state disables it. Hide
@@ -206,11 +206,11 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
       bool isEnabled = false;
       Visibility toVisibility = Visibility.Visible;
 
-      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Undefined)
+      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Enabled)
       {
         isEnabled = true;
       }
-      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Hide)
+      if ((GuidedFlowCommandState) e.NewValue == GuidedFlowCommandState.Unavailable)
       {
         toVisibility = Visibility.Collapsed;
       }
