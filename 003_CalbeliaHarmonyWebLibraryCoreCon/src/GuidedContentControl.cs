@@ -120,7 +120,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
                                   new PropertyMetadata(GuidedFlowCommandState.Enabled, OnPreviousButtonStateChanged));
 
     /// <summary>
-    /// Undefined leaves Previous enabled, and every other state disables it. Only Hide also
+    /// Enabled leaves Previous enabled, and every other state disables it. Only Unavailable also
     /// collapses it, so a disabled button otherwise stays visible.
     /// </summary>
     private static void OnPreviousButtonStateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
       }
 
       // The template binds to these private derived properties rather than to the state itself.
-      // Their defaults (enabled, visible) match what Undefined produces.
+      // Their defaults (enabled, visible) match what Enabled produces.
       c.PreviousButtonStateToEnabled = isEnabled;
       c.PreviousButtonStateToVisibility = toVisibility;
     }
@@ -160,8 +160,8 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
                                   new PropertyMetadata(GuidedFlowCommandState.Enabled, OnNextButtonStateChanged));
 
     /// <summary>
-    /// Next follows the same mapping as Previous: Undefined enables it, and any other state
-    /// disables it. Hide alone collapses the button.
+    /// Next follows the same mapping as Previous: Enabled enables it, and any other state
+    /// disables it. Unavailable alone collapses the button.
     /// </summary>
     private static void OnNextButtonStateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
     {
@@ -196,7 +196,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
                                   new PropertyMetadata(GuidedFlowCommandState.Enabled, OnCancelButtonStateChanged));
 
     /// <summary>
-    /// Cancel follows the same mapping: Undefined enables it, and any other state disables it. Hide
+    /// Cancel follows the same mapping: Enabled enables it, and any other state disables it. Unavailable
     /// alone collapses the button.
     /// </summary>
     private static void OnCancelButtonStateChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
