@@ -32,6 +32,7 @@ using RoleToDeviceMapping = Calbelia.Harmony.Web.Data.Web.RoleToDeviceMapping;
 using AbstractActivityRole = Calbelia.Harmony.Web.Data.Web.AbstractActivityRole;
 using ImageStoreInfo = Calbelia.Harmony.Web.Data.Web.ImageStoreInfo;
 using Grant = Calbelia.Harmony.Web.Data.Web.Grant;
+using OperationType = Calbelia.Harmony.Web.Data.Web.OperationType;
 
 using Ninject.Core;
 

@@ -175,6 +175,8 @@ namespace Calbelia.Harmony.Web.Library.Common
         general,
         normal,
         touch,
-        unknown
+        unknown,
+        SystemError,
+        WcfCommException
     }
 }

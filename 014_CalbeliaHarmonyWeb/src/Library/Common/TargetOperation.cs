@@ -690,6 +690,17 @@ namespace Calbelia.Harmony.Web.Library.Common
         logout,
         remoteProgramming,
         send_password_reset_mail,
-        unknown
+        unknown,
+        Client_WebActivityManager_DeleteActivitiesAsync,
+        Client_WebActivityManager_GetActivityRolesAsync,
+        Client_WebActivityManager_GetActivityTypesAndRolesAsync,
+        Client_WebActivityManager_GetRecommendedActivitiesFromDevicesAsync,
+        Client_WebActivityManager_GetUserPictureStoreInfoAsync,
+        Client_WebActivityManager_Ping,
+        Client_WebActivityManager_ResetActivitiesToDefaultAsync,
+        Client_WebActivityManager_ResolvePrimaryDeviceForActivityAsync,
+        Client_WebActivityManager_SaveActivitiesAsync,
+        Client_WebActivityManager_SimpleGetActivitiesAsync,
+        Client_WebCommon_UploadAccountPictures
     }
 }

@@ -192,6 +192,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         ZWAVEDEVICELIST,
         ZigBeeZWaveDevices,
         remote,
-        unknown
+        unknown,
+        WebActivityManager
     }
 }
