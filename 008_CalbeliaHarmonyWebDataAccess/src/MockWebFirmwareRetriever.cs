@@ -4,7 +4,6 @@ using System.IO;
 using System.Runtime.Serialization.Json;
 using System.Windows;
 using Calbelia.Harmony.Web.Data.Web;
-using EventArgs = Calbelia.Harmony.Web.Library.Common.EventArgs;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using System.Windows.Threading;
