@@ -14,7 +14,7 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// property name, and bindings match that name exactly.
     /// </summary>
     [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
-    public class Remote : INotifyPropertyChanged
+    public partial class Remote : INotifyPropertyChanged
     {
         // Fields
         private RemoteId m_Id;
