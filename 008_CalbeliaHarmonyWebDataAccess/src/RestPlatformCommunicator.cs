@@ -9,6 +9,7 @@ using System;
 
 namespace Calbelia.Harmony.Web.Data.Access
 {
+    using State = Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Harmony.Web.Data.HarmonyPlatform;
     using Calbelia.Harmony.Web.Data.Access.Interfaces;
     using Calbelia.Harmony.Web.Data.RestPlatform;
