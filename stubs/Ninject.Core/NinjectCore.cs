@@ -133,8 +133,6 @@ namespace Ninject.Core
 
         public object Get(Type type)
         {
-            if (!type.IsInterface && !type.IsAbstract && type.IsDefined(typeof(SingletonAttribute), true) && !Inner.GetBindings(type).Any())
-                Inner.Bind(type).ToSelf().InSingletonScope();
             return N3.ResolutionExtensions.Get(Inner, type);
         }
 
