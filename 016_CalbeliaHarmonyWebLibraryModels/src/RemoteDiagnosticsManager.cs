@@ -249,7 +249,7 @@ namespace Calbelia.Harmony.Web.Library.Models
                 logRequest.Host = hostUri.Host;
                 logRequest.CrashCode = GlobalState.GetValue<string>(@"/martiniWeb/crashCode");
                 RestPlatformCommunicator.Post(hostUri.Scheme + "://" + hostUri.Host + @"/martiniweb/support/PostLogsToLoggly",
-                                                                                                    String.Empty, JsonConvert.SerializeObject(logRequest));
+                                                                                                    String.Empty, JsonConvert.SerializeObject(logRequest), null, null);
                 ClientSideLogger.Log(
                                         TargetOperation.ACTION,
                                         UserEventType.SYSTEM,

@@ -7,14 +7,13 @@ using Newtonsoft.Json;
 using Ninject;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Driver;
-using Calbelia.Harmony.Web.Library.UnitProviderService;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 {
     public partial class HBusCommunicator
     {
-        public void InitiateRemoteProvision(RemoteMode mode)
+        public void InitiateRemoteProvision(Calbelia.Harmony.Web.Data.Web.RemoteMode mode)
         {
             // When the communicator is idle the command goes out at once. Otherwise the same steps
             // are handed to DeferredExecutionManager, to be run once CanExecuteDeferredAction

@@ -79,7 +79,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 RemoteDeviceInfo = postResponse.Data;
                 // The remote info is written to global state before the device checks below. It is
                 // therefore saved even when the validation then fails.
-                GlobalState.SetValue<JsonDeviceInfo>(PeristPath.RemoteDeviceInfo, RemoteDeviceInfo);
+                GlobalState.SetValue<JsonDeviceInfo>(WebURI.RemoteDeviceInfo, RemoteDeviceInfo);
                 if (RemoteDeviceInfo != null && RemoteDeviceInfo.Devices != null)
                 {
                     // The remote must report at least one device before the hub is asked. An empty

@@ -4,11 +4,9 @@ using System.Text.RegularExpressions;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.HBus.Dtos.Common;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
-using Calbelia.Harmony.Web.Library.Library.WFM.WorkflowManagement;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Driver;
-using Calbelia.Harmony.Web.Library.Common.Extensions;
 namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 {
     public partial class HBusCommunicator

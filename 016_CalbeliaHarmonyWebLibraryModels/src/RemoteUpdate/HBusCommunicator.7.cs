@@ -4,7 +4,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using System;
 using Newtonsoft.Json.Linq;
-using Calbelia.Harmony.Web.Library.Common.RemoteIPAccess;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 

@@ -10,12 +10,9 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.Library.Models.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator.Entities;
 using Calbelia.Harmony.Web.Library.Providers;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Calbelia.Harmony.Web.Library.Common.Service;
-using Calbelia.Harmony.Web.Library.Common.Service.ServiceArgs;
 
 
 namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate

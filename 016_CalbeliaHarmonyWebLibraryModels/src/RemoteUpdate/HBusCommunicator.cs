@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.Entities;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Ninject.Core;
 using Newtonsoft.Json.Linq;

@@ -278,6 +278,11 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         /// </summary>
         [DataMember(Name = "data", IsRequired = false)]
         public T Data { get; set; }
+
+        /// <summary>
+        /// The reply code of a successful request.
+        /// </summary>
+        public const int SUCCESS = 200;
     }
 
     [DataContract]

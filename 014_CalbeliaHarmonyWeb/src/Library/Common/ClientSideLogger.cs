@@ -100,5 +100,14 @@ namespace Calbelia.Harmony.Web.Library.Common
 
 
         public static string AccountEmail { get; set; }
+
+        /// <summary>
+        /// Names of the parameters that log entries carry.
+        /// </summary>
+        public static class VariableNames
+        {
+            public const string Comment = "Comment";
+            public const string Error = "Error";
+        }
 	}
 }

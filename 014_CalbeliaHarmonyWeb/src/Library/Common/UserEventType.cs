@@ -107,6 +107,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         errorStart,
         newSetupWizard,
         system_event,
-        unknown
+        unknown,
+        Success
     }
 }
