@@ -496,5 +496,13 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        /// <summary>
+        /// The numeric value of Id, or 0 while the activity has no id yet.
+        /// </summary>
+        public long ActivityId
+        {
+            get { return (this.Id == null || this.Id.Value == null) ? 0 : Convert.ToInt64(this.Id.Value); }
+        }
     }
 }

@@ -34,5 +34,21 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private string m_ChannelNumber;
+
+        [DataMember]
+        public string ChannelNumber
+        {
+            get { return this.m_ChannelNumber; }
+            set
+            {
+                if (!object.Equals(this.m_ChannelNumber, value))
+                {
+                    this.m_ChannelNumber = value;
+                    this.OnPropertyChanged("ChannelNumber");
+                }
+            }
+        }
     }
 }

@@ -477,6 +477,18 @@ namespace Calbelia.Harmony.Web.Data.Web
             if (PropertyChanged != null)
                 PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
+
+        DeviceType m_DeviceType;
+
+        public DeviceType DeviceType
+        {
+            get { return m_DeviceType; }
+            set
+            {
+                m_DeviceType = value;
+                OnPropertyChanged("DeviceType");
+            }
+        }
     }
 
 	/// <summary>

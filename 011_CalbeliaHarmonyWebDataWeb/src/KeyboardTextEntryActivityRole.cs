@@ -12,5 +12,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         {
             return ActivityRole.KeyboardTextEntry;
         }
+
+        [DataMember]
+        public DeviceCapabilityType SourceCapability { get; set; }
     }
 }

@@ -9,7 +9,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator.Service.HubRemoteCommunicator;
 using Calbelia.Harmony.Web.Library.Models.Resources;
 using Calbelia.Harmony.Web.Library.Providers;
 

@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Utilities;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {

@@ -4,14 +4,10 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.Utilities;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.Providers;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.WFM;
-using Calbelia.Harmony.Web.Library.WFM.Views;
-using Calbelia.Harmony.Web.Library.WFM.Pages.Activity.Views.MediaSharing;
-using Calbelia.Harmony.Web.Library.WFM.Helpers;
 
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
@@ -297,7 +293,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
                     // For tuner inputs the channel number is carried over. HasChannel is false
                     // when the stored channel is null or empty.
-                    if(Input.IsTunerInput(role.SelectedInput.Name, device))
+                    if(UserInput.IsTunerInput(role.SelectedInput.Name, device))
                     {
                         input.Channel = role.SelectedInput.ChannelNumber;
                         input.HasChannel = !string.IsNullOrEmpty(input.Channel);

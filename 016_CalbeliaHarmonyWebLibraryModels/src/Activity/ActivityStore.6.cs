@@ -8,7 +8,6 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
-using Calbelia.Harmony.Web.Library.Models.Renderers;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 using Newtonsoft.Json.Linq;
@@ -16,6 +15,7 @@ using Newtonsoft.Json.Linq;
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
 	using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+	using Device = Calbelia.Harmony.Web.Data.Web.Device;
 	public partial class ActivityStore
 	{
 		/// <summary>
@@ -232,14 +232,14 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 			ObservableCollection<Activity> activities = new ObservableCollection<Activity>();
 
             if (GlobalState.ActiveRemote != null &&
-                GlobalState.ActiveRemote.Mode != Data.Web.RemoteControl.Mode.Legacy)
+                GlobalState.ActiveRemote.Mode != (int)Data.Web.Mode.IRRemote)
             {
                 SetDefaultStartScreen(m_CurrentActivity);
             }
 
 			activities.Add(m_CurrentActivity);
 
-			UserAccountDirector.SaveActivitiesAsync(GlobalState.Account.Id, activities, callback);
+			UserAccountDirector.SaveActivitiesAsync(GlobalState.Account.Id, activities, callback, null);
 		}
 
         /// <summary>
@@ -385,7 +385,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
 						callback(data);
 					});
-				});
+				}, null);
 		}
 
 		public void SaveActivitiesReordering(ObservableCollection<Activity> activities, Action<ResponseData> callback)
@@ -433,7 +433,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
 		public void GetActivities(Action<ObservableCollection<Activity>, ResponseData> callback)
 		{
-			UserAccountDirector.SimpleGetActivitiesAsync(GlobalState.Account.Id, callback);
+			UserAccountDirector.SimpleGetActivitiesAsync(GlobalState.Account.Id, callback, null);
 		}
 
 

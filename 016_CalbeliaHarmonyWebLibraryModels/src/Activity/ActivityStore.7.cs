@@ -10,9 +10,7 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Providers;
 using Calbelia.Harmony.Web.Library.WFM;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Diagnostics;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Storage;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity
 {
@@ -208,7 +206,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     {
                         // remove from cache last 
                         var activity = GlobalState.Account.Activities
-                                            .Where(act => act.ActivityId == activityId.Value)
+                                            .Where(act => act.ActivityId == Convert.ToInt64(activityId.Value))
                                             .ToList()
                                             .FirstOrDefault();
                         if (activity != null)
@@ -223,7 +221,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
                     if (d.Cancelled)
                         throw new Exception("Deletion of Activity was cancelled");
-                });
+                }, null);
         }
 
         /// <summary>
@@ -246,7 +244,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                         {
                             //Remove activity from account
                             var activity = GlobalState.Account.Activities
-                                                   .Where(act => act.ActivityId == activityId.Value).ToList().FirstOrDefault();
+                                                   .Where(act => act.ActivityId == Convert.ToInt64(activityId.Value)).ToList().FirstOrDefault();
                             if (activity != null)
                                 GlobalState.Account.Activities.Remove(activity);                          
                         }
@@ -259,7 +257,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
                     if (d.Cancelled)
                         throw new Exception("Deletion of Activity was cancelled");
-                });
+                }, null);
         }
 
         /// <summary>
@@ -290,7 +288,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             // callers always get a reply.
             if (m_DevicesWithUpdatedInputFeatures.Count == 0)
             {
-                callback(new Data.Access.ResponseData());
+                callback(new Data.Access.ResponseData(false, null, null));
                 return;
             }
 
@@ -304,7 +302,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             
             FeatureManager.SaveUserFeaturesAsync(
                 deviceFeaturesToSave,
-                callback);
+                callback, null);
         }
 
         protected void SaveUpdatedInputFeaturesCompleted(ResponseData data)
@@ -362,7 +360,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                                 
             } else
             {
-                callback(new ResponseData());          
+                callback(new ResponseData(false, null, null));          
             }
         }
         protected void GetImageStoreInfo_Completed(ImageStoreInfo imageStoreInfo, ResponseData result)
@@ -390,7 +388,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
         public void UpdateDevice(Device device)
         {
             UpdateUserDeviceOperation operation = new UpdateUserDeviceOperation { Device = device, ParentAccount = GlobalState.Account.Id };
-            DeviceManager.UpdateMyDataAsync(operation, UpdateUserDeviceCompleted);
+            DeviceManager.UpdateMyDataAsync(operation, UpdateUserDeviceCompleted, null);
         }
 
         private void UpdateUserDeviceCompleted(Dictionary<Guid, AbstractId> results, ResponseData data)

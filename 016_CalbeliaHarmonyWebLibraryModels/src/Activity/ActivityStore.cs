@@ -3,18 +3,15 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Access;
-using Calbelia.Harmony.Web.Data.Access.Configuration;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 using Calbelia.Harmony.Web.Data.Web.DeviceManager;
-using Calbelia.Harmony.Web.Data.Web.UserAccountManager;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.Library.Models.Resources;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Analytics;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Library.Models.Device;
@@ -221,7 +218,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity {
             IsSavedActivity = true;
             // The setter runs the role and conflict rebuild. It must come after m_CurrentActivity
             // is set, because the setter reads its State.
-            SelectedDevicesInActivity = activity.ParticipatingDeviceIds;
+            SelectedDevicesInActivity = activity.ParticipatingDeviceIds?.ToList();
             UpdateCurrentSpeakerDeviceCapability(SelectedDevicesInActivity);
             // Zones have to be populated after the device list is set, because PopulateZones
             // removes zone device ids from that list and may add the parent zone's id.

@@ -1,6 +1,5 @@
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccount;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.Messages;

@@ -8,12 +8,7 @@ using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.DeviceManager;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.WFM.Behavior;
-using Calbelia.Harmony.Web.Library.WFM.Business;
-using Calbelia.Harmony.Web.Library.WFM.Controls.Navigation;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
-using Calbelia.Harmony.Web.Library.WFM.Dao;
-using Calbelia.Harmony.Web.Library.WFM.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 namespace Calbelia.Harmony.Web.Library.Models.Device
 {

@@ -334,6 +334,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         multizone_control,
         syncConflictDisableWhenConnectHub,
         widget_automation,
-        wifi
+        wifi,
+        SupportsSlating
     }
 }

@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.Library.Models.Resources;
 
 namespace Calbelia.Harmony.Web.Library.Models.Activity.Converters
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     /// <summary>
     /// Expects a Device in values[0] and a List&lt;AbstractActivityRole&gt; in values[1]. Any other
     /// types throw at the cast. Fewer than two values, or a null among the first two, gives empty
@@ -45,7 +46,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity.Converters
                 // Tuner inputs get a channel suffix: the default-channel wording when the channel
                 // equals the default number, the selected channel when another number is set, and
                 // the last-channel wording when no channel is set.
-                if (Input.IsTunerInput(inputText, dv))
+                if (UserInput.IsTunerInput(inputText, dv))
                 {
                     if (!string.IsNullOrEmpty(inputState.ChannelNumber))
                     {
