@@ -4,13 +4,12 @@ using System.Linq;
 using Calbelia.Harmony.Web.Data.RestPlatform;
 using Calbelia.Harmony.Web.Data.Web;
 using System.Net;
-using Calbelia.Harmony.Web.Library.Common.URIHelper;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using ContentManager = Calbelia.Harmony.Web.Data.Web.ContentManager;
 using Calbelia.Harmony.Web.Data.RestPlatform;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.Library.Common.TraceEventLoggers;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 

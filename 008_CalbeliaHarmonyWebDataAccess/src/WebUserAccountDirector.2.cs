@@ -5,7 +5,6 @@ using Calbelia.Harmony.Web.Data.Access.Utils;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Data.Web.Serialization;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;

@@ -4,7 +4,6 @@ using System.Collections.ObjectModel;
 using System.Windows;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Access.Utils;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.Cache.CacheStats;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;

@@ -8,7 +8,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Common;
-using Calbelia.Harmony.Web.Data.Harmony;
 using Calbelia.Harmony.Web.Data.Access.Utils;
 
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;

@@ -12,7 +12,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.Library.Common.Utils;
-using Calbelia.Harmony.Web.Library.Common.Validation;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Newtonsoft.Json;

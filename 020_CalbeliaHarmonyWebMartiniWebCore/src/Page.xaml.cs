@@ -30,6 +30,9 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Library.Models.UserAccount;
 using Calbelia.Harmony.Web.MartiniWeb.Core.Resources;
 using System.Windows.Media.Effects;
+using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Core
 {

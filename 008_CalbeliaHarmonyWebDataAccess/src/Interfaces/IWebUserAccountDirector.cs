@@ -154,7 +154,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// sign-in; the keys of the result are the remote ids of the accounts asked for.
       /// </summary>
       void GetAccountsProducts_LoginAsync(ObservableCollection<AccountId> accountIds,
-         Action<Dictionary<RemoteId, ProductInfo>, ResponseData> callback, object asyncState);
+         Action<Dictionary<RemoteId, Web.UserAccountDirector.ProductInfo>, ResponseData> callback, object asyncState);
 
       /// <summary>
       /// Registers a completed sync for a remote; unlike the other calls, the ids are strings and
@@ -180,7 +180,7 @@ namespace Calbelia.Harmony.Web.Data.Access.Interfaces
       /// </summary>
       void GetRecommendedActivitiesAsync(AccountId accountId,
                                                               ObservableCollection<DeviceWithCapabilities> devicesWithCapabilities,
-                                                              Action<ObservableCollection<ActivityType>, ResponseData> callback, object userState);
+                                                              Action<ObservableCollection<HarmonyPlatform.UserAccountDirector.ActivityType>, ResponseData> callback, object userState);
 
       /// <summary>
       /// For each requested activity type, gets the mapping from roles to devices; the result is
