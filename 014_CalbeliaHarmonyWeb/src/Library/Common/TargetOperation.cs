@@ -705,6 +705,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         EnteredApp,
         CanNotConnectToHub,
         RCommIOError,
-        RCommGetSysLog
+        RCommGetSysLog,
+        NotSet
     }
 }
