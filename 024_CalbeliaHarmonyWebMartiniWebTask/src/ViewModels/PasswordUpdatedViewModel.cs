@@ -1,15 +1,9 @@
 #region Using
 
-using Calbelia.Harmony.Web.Common.Resources;
-using Calbelia.Harmony.Web.Common.Toolkit;
-using Calbelia.Harmony.Web.Library.App.State;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Commands;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Resources;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;

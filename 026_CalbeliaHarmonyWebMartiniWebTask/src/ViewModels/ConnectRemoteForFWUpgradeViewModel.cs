@@ -11,12 +11,9 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Logging;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Components;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.Common.Extensions;
 using Ninject.Core;
 using System.Windows.Controls;
 

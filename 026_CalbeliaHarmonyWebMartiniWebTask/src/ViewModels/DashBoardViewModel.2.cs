@@ -15,8 +15,6 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Base;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Utils;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;

@@ -9,15 +9,11 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Components.TaskNavigation;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utilities;
 using System.ComponentModel;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Validation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.Library.Models;
-using Calbelia.Harmony.Web.Library.Validation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels;
 using System.Windows.Controls.Primitives;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
@@ -27,15 +23,10 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight;
 using SilverlightCustomControls;
 using SilverlightApplicationStateProvider;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
-using Calbelia.Harmony.Web.Library.Interaction.Dashboard;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.Data.Web.Proxies;
 using Calbelia.Harmony.Web.Driver;
 using System.Windows.Browser;
 using SilverlightApplicationStateProvider.Settings;
-using Calbelia.Harmony.Web.Library.Interaction.Account;
-using Calbelia.Harmony.Web.Data.Metadata;
-using Calbelia.Harmony.Web.Library.Interaction.Help;
 
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels

@@ -12,7 +12,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Service;
 using Calbelia.Harmony.Web.Library.Models.Messages;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 

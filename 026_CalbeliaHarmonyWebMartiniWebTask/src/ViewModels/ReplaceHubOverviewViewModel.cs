@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Calbelia.Harmony.Web.Library.WFM.Core;
-using Calbelia.Harmony.Web.Library.WFM.Core.Navigation;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

@@ -17,8 +17,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Library.WFM.Core;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Constants;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views;

@@ -8,12 +8,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.ErrorTool.ViewModels;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
     using Ninject.Core;
-    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Models;
     using Calbelia.Harmony.Web.Data.Access;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
 

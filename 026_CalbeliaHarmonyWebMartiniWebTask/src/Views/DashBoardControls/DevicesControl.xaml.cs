@@ -2,7 +2,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls;
-using Calbelia.Harmony.Web.Library.Common.Extensions;
 using Calbelia.Harmony.Web.Library.WFM.Core;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

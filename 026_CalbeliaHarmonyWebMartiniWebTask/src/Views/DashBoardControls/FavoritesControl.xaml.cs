@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;

@@ -11,27 +11,19 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
-using Calbelia.Harmony.Web.Library.Common.State;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Activity;
-using Calbelia.Harmony.Web.Library.Models.Auth;
 using Calbelia.Harmony.Web.Library.Models.Messages;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.States;
-using Calbelia.Harmony.Web.Library.WFM.Core.Factories;
-using Calbelia.Harmony.Web.Library.WFM.Core.ServiceLocator;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Core.Flow;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Global.Notification;
 using Ninject.Core;
-using RemoteCommunicator.Views.States.ActivityEditorStates;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {

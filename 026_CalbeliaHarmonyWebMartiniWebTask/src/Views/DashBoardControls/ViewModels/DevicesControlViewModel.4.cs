@@ -12,7 +12,6 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Tools;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using AD = Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources.Tasks_Dashboard_Main_AskToSelectDeviceControl;
 using DC = Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources.Tasks_Dashboard_Main_DevicesControl;

@@ -7,7 +7,6 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Data.Action;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
@@ -22,14 +21,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views.Models.RemotePairing;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
-using Calbelia.Harmony.Web.Library.Models.ActionTimings;
-using Calbelia.Harmony.Web.Library.Models.ActionRawHexCodes.CallForAll;
-using Calbelia.Harmony.Web.Library.Models.FinalActionSteps;
 using Calbelia.Harmony.Web.Library.Models.Messages;
-using Calbelia.Harmony.Web.Library.Models.PairingInfo;
 using System.Windows.Browser;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
