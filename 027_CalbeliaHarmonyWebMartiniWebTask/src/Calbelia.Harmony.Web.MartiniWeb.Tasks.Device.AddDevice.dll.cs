@@ -23,11 +23,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
         using Calbelia.Harmony.Web.Data.Access;
         using Calbelia.Harmony.Web.Data.Web;
         using Calbelia.Harmony.Web.Data.Web.DeviceManager;
-        using Calbelia.Harmony.Web.Library.Common.Helpers;
         using Harmony.Web.Library.Models.Device;
         using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
         using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-        using Calbelia.Harmony.Web.Library.WFM.Web.Data.Providers;
         using Calbelia.Harmony.Web.MartiniWeb.Common.State;
         using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
         using Ninject.Core;

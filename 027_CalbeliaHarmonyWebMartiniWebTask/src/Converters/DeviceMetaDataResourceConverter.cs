@@ -14,7 +14,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
         {
             get
             {
-                return Tasks_Device_AddDevice_UserControls_DeviceMetaData.ResourceManager;
+                return Tasks_Device_AddDevice_DeviceMetaDataView.ResourceManager;
             }
         }
     }

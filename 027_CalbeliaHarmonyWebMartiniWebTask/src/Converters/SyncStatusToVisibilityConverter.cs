@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Core.Controls.Converters;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
 {

@@ -66,12 +66,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers
                                 DefaultSelectedState = false,
                                 Criterion = PlaysVideo
                             },
-                            m_PlaysRadioItem = new ResolverSelectableItem
+                            (m_PlaysRadioItem = new ResolverSelectableItem
                             {
                                 DisplayKey = "DVDPlaysRadio",
                                 DefaultSelectedState = false,
                                 Criterion = PlaysRadio
-                            },
+                            }),
                             new ResolverSelectableItem
                             {
                                 DisplayKey = "DVDPlaysLaser",

@@ -58,12 +58,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers
                     DefaultSelectedState = false,
                     Criterion = PlaysCds
                 },
-                m_HoldsMoreThan10CdsItem = new ResolverSelectableItem
+                (m_HoldsMoreThan10CdsItem = new ResolverSelectableItem
                 {
                     DisplayKey = "MusicHoldsCDs",
                     DefaultSelectedState = false,
                     Criterion = HoldsMoreThan10Cds
-                },
+                }),
                 new ResolverSelectableItem
                 {
                     DisplayKey = "MusicPlaysRadio",

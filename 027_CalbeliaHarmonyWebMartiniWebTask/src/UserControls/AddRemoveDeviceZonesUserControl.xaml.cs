@@ -13,8 +13,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views;
-    using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views.Dialogs;
-    using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.Dialogs;
     using C1.Silverlight.DataGrid;
 
     /// <summary>

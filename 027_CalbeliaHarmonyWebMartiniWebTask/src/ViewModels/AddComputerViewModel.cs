@@ -3,7 +3,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.Controls.Common;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

@@ -17,7 +17,6 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Utilites;
 using Ninject.Core;
 
 #endregion

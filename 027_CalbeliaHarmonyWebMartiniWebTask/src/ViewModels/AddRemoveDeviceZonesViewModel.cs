@@ -8,7 +8,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using GlobalizedTextSource = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.Tasks_Device_AddDevice_DeviceMetaDataView;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Navigation;
 using ComputerNameResourceString = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.AddComputerView;
 
 

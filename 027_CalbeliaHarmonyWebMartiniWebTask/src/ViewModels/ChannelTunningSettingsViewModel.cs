@@ -1,5 +1,4 @@
 using System;
-using Calbelia.Harmony.Web.Library.Client.Controls.Icons;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using System.Windows.Controls;
@@ -11,11 +10,7 @@ using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Access;
 using System.Collections.Generic;
 using System.Linq;
-using Calbelia.Harmony.Web.Library.Client.Controls.Animation;
-using Calbelia.Harmony.Web.Library.Client.Controls.Effects;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.Data.Access.DeviceFeature.Presentation.Silverlight;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Banner;
 using System.Windows;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;

@@ -11,11 +11,9 @@ using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Guided;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Main;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 
 

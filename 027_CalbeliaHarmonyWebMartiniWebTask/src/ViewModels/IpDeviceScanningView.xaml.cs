@@ -5,20 +5,10 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Services;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Presenters;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views.MyDeviceView;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Onboarding.ActivityDetailsSelection;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Onboarding.DeviceSetup;
-using Calbelia.Harmony.Web.Providers;
-using Calbelia.Harmony.Web.Providers.Common;
-using Calbelia.Harmony.Web.Providers.Data;
-using Calbelia.Harmony.Web.Providers.EventArgs;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -26,9 +16,6 @@ using System.Linq;
 using System.Net.NetworkInformation;
 using System.Windows;
 using System.Windows.Controls;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Onboarding.DeviceSetup.Common;
-using Calbelia.Harmony.Web.Engine.Orchestration;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Data;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {

@@ -11,27 +11,19 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Utils;
-using Calbelia.Harmony.Web.Library.Common.ExceptionManagement;
 using Calbelia.Harmony.Web.Library.Models;
-using Calbelia.Harmony.Web.Library.Models.GatewayDiscovery;
-using Calbelia.Harmony.Web.Library.Service;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Services;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Services;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Controls.CarouselListPicker;
 
-using Calbelia.Harmony.Web.MartiniWeb.Engine.DriverCommunicator;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;
-using Calbelia.Harmony.Web.Library.Models.IController2;
 using Calbelia.Harmony.Web.Library.Providers;
 #endregion
 

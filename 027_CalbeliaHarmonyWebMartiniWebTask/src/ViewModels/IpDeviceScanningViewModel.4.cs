@@ -10,30 +10,20 @@ using System.Text.RegularExpressions;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using System.Text;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
-using Calbelia.Harmony.Web.MartiniWeb.Common.WFM.State;
-using Calbelia.Harmony.Web.Data.CustomException;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.CustomException;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Core;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Setup;
 using R = Calbelia.Harmony.Web.Library.Common.Resources;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.Models.UI;
 using Calbelia.Harmony.Web.Data.Access;
 
 using Calbelia.Harmony.Web.Library.Models;
 
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
-using Calbelia.Harmony.Web.Library.Common.UserInterface.Models;
-using Calbelia.Harmony.Web.Data.Web.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.MartiniWeb.Common.DataProxies;
-using Calbelia.Harmony.Web.Library.Providers.Models;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels

@@ -9,17 +9,13 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views;
 using Calbelia.Harmony.Web.Library.Models;
-using Calbelia.Harmony.Web.Library.Common.Broker.Client;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
-using Calbelia.Harmony.Web.Data.Web.Extension;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.Data.Access;
-using Calbelia.Harmony.Web.Library.Common.Broker;
 using System.Text;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.Library.Common.Utils;
 using Newtonsoft.Json.Linq;
-using Calbelia.Harmony.Web.Data.Web.Ext;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels

@@ -5,7 +5,6 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Models.Common;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.Models.Messages;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;

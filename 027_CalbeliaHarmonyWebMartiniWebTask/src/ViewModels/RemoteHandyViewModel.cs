@@ -13,7 +13,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-    using Calbelia.Harmony.Web.MartiniWeb.Common.ViewModel;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
 
     using Ninject.Core;

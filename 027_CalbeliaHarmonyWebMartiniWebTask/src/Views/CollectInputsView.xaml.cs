@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
-using Calbelia.Harmony.Web.Library.WFM.Core.Navigation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
@@ -20,12 +19,10 @@ using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
-using Calbelia.Harmony.Web.Library.Common.DataAccess;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropInputsListBox;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropInputsListBox.ViewModel;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.State;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {

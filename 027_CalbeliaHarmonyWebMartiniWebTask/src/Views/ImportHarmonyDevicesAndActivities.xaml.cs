@@ -23,8 +23,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 	using Calbelia.Harmony.Web.Library.Common.Controls;
 	using Calbelia.Harmony.Web.Library.Core.Controls;
 	using Calbelia.Harmony.Web.Library.Models;
-	using Calbelia.Harmony.Web.Library.Models.Command;
-	using Calbelia.Harmony.Web.Library.Models.Common;
 	using Calbelia.Harmony.Web.Library.WFM;
 	using Calbelia.Harmony.Web.Library.WFM.Core.State;
 	using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

@@ -41,5 +41,21 @@ namespace Calbelia.Harmony.Web.Library.Common
         public event EventHandler IsSelectedChanged;
 
         public event PropertyChangedEventHandler PropertyChanged;
+
+        private bool m_IsEnabled = true;
+
+        public bool IsEnabled
+        {
+            get { return m_IsEnabled; }
+            set
+            {
+                if (m_IsEnabled != value)
+                {
+                    m_IsEnabled = value;
+                    if (PropertyChanged != null)
+                        PropertyChanged(this, new PropertyChangedEventArgs("IsEnabled"));
+                }
+            }
+        }
     }
 }

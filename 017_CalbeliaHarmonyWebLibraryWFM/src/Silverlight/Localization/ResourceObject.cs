@@ -1,4 +1,4 @@
-using System.ComponentModel;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 
 namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Localization
 {
@@ -7,32 +7,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Localization
     /// resources are updated (another language loaded) it tells the bindings that the texts
     /// changed.
     /// </summary>
-    public class ResourceObject : INotifyPropertyChanged
+    public class ResourceObject : BaseModel
     {
-        public event PropertyChangedEventHandler PropertyChanged;
-
         /// <summary>
         /// Raises PropertyChanged for each resource the class holds.
         /// </summary>
         public virtual void ResourceUpdated()
         {
-        }
-
-        protected void RaisePropertyChanged(string propertyName)
-        {
-            PropertyChangedEventHandler handler = PropertyChanged;
-            if (handler != null)
-            {
-                handler(this, new PropertyChangedEventArgs(propertyName));
-            }
-        }
-
-        protected void RaisePropertyChanged(params string[] propertyNames)
-        {
-            foreach (string propertyName in propertyNames)
-            {
-                RaisePropertyChanged(propertyName);
-            }
         }
     }
 }

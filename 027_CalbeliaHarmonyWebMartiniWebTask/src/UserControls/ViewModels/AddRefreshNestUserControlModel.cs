@@ -21,9 +21,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Web.Library.Models.RemoteUpdate;
     using ContentManager = Web.Data.Web.ContentManager;
     using Web.Library.WFM.Analytics;
-    using Calbelia.Harmony.Web.Data.WebContentManager;
     using Library.WFM.Silverlight.Data.Models;
-    using Calbelia.Harmony.Web.Data.Harmony.Interfaces;
 
     /// <summary>
     /// View model for the screen that links a home-control account to the hub. It drives one flow:

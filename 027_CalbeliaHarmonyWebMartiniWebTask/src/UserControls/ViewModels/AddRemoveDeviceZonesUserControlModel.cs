@@ -12,7 +12,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
     using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
     using Calbelia.Harmony.Web.Data.Web;
-    using Calbelia.Harmony.Web.Data.Web.base_model;
     using Calbelia.Harmony.Web.Data.Web.DeviceManager;
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Resources;

@@ -17,7 +17,6 @@ using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 using Calbelia.Harmony.Web.Library.Core.Controls.UIUtils;
-using Calbelia.Harmony.Web.Library.Models.MartiniWeb;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
@@ -30,7 +29,6 @@ using HarmonyWebResources = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevi
 using System.Net;
 using System.Windows.Input;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
-using Calbelia.Harmony.Web.Library.Common.Helpers;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
