@@ -9,7 +9,7 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// command list shows it.
     /// </summary>
     [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
-    public class LanguageCommand : INotifyPropertyChanged
+    public class LanguageCommand : INotifyPropertyChanged, IMappableItem
     {
         private LanguageCommandId m_Id;
         private string m_Name;
@@ -131,6 +131,30 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        private bool m_IsMapped;
+
+        /// <summary>
+        /// Whether a button of the shown map runs the command; worked out by the client, not sent.
+        /// </summary>
+        public bool IsMapped
+        {
+            get { return this.m_IsMapped; }
+            set
+            {
+                if (this.m_IsMapped != value)
+                {
+                    this.m_IsMapped = value;
+                    this.OnPropertyChanged("IsMapped");
+                    if (this.ItemMappingChanged != null)
+                    {
+                        this.ItemMappingChanged(this, System.EventArgs.Empty);
+                    }
+                }
+            }
+        }
+
+        public event System.EventHandler<System.EventArgs> ItemMappingChanged;
 
         public event PropertyChangedEventHandler PropertyChanged;
 

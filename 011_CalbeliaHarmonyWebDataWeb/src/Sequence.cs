@@ -8,7 +8,7 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// A named list of button actions that a button can run in one press.
     /// </summary>
     [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
-    public class Sequence : INotifyPropertyChanged
+    public class Sequence : INotifyPropertyChanged, IMappableItem
     {
         private long m_SequenceId;
         private string m_Name;
@@ -70,9 +70,15 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_IsMapped = value;
                     this.OnPropertyChanged("IsMapped");
+                    if (this.ItemMappingChanged != null)
+                    {
+                        this.ItemMappingChanged(this, System.EventArgs.Empty);
+                    }
                 }
             }
         }
+
+        public event System.EventHandler<System.EventArgs> ItemMappingChanged;
 
         public event PropertyChangedEventHandler PropertyChanged;
 

@@ -334,6 +334,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         multizone_control,
         syncConflictDisableWhenConnectHub,
         widget_automation,
-        wifi
+        wifi,
+        IsCategoryListSupported,
+        IsActivityGroupSupported,
+        HasMuxer
     }
 }
