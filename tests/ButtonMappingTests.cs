@@ -99,6 +99,8 @@ namespace Calbelia.Harmony.Web.Tests
         {
             // each code-behind's InitializeComponent finds its .xaml and the named elements and
             // handlers that the XAML names
+            // the button mapping controls are shown with a remote product signed in
+            Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.Product = new Product();
             var asm = typeof(CallOutControl).Assembly;
             foreach (var t in asm.GetTypes())
             {
