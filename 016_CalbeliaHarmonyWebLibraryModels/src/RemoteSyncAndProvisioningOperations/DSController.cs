@@ -12,11 +12,11 @@ using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Common.Utils;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-using Calbelia.Harmony.Web.Data.Access.Interfaces.WebServices;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Data.Web;
 using System.Windows.Browser;
+using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 
 namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations
 {
@@ -1509,7 +1509,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             if ( test.HasValue && test > 0)
                 hubRemoteIDValue = hubRemoteId.Value;
             else if (GlobalState.ActiveRemote != null)
-                hubRemoteIDValue = GlobalState.ActiveRemote.Id.Value;
+                hubRemoteIDValue = Convert.ToInt64(GlobalState.ActiveRemote.Id.Value);
            // With no active remote or remote properties, the hub name is empty.
            String RemoteName = (GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.RemoteProperties != null) ? GlobalState.ActiveRemote.RemoteProperties.RemoteName : String.Empty;
 

@@ -599,10 +599,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                 request.Resource = request.Resource.Replace(@"\", "");
                 var mergeJsonData = DSOperationHelper.JsonToDictionary<UserProfile>(request.Resource);
 
-                // The merge targets the device in the Stb role of the tuning-default activity of
+                // The merge targets the device in the ControlsRoku (set-top box) role of the tuning-default activity of
                 // that ActivityType.
                 Calbelia.Harmony.Web.Data.Web.Activity RokuActivity = GlobalState.Account.Activities.FirstOrDefault(a => a.IsTuningDefault == true && a.Type == ActivityType.Roku);
-                Device roku = Activity.ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.Stb, RokuActivity);
+                Calbelia.Harmony.Web.Data.Web.Device roku = Activity.ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ControlsRoku, RokuActivity);
 
                 // The stored profile is kept, and only the stations of its first preference are
                 // replaced, when both profiles hold preferences for that device. Otherwise the

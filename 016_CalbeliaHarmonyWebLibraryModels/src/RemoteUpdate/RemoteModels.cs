@@ -661,7 +661,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         }
 
         // Deserialize a JSON stream to a T object.
-        public static T JsonToType<T>(string json, bool isDataContractSerializer = true) where T : class
+        public static T JsonToType<T>(this string json, bool isDataContractSerializer = true) where T : class
         {
             // Strings of two characters or fewer, such as "{}", "[]" or "", are treated as no
             // payload and give null without calling either serializer.
@@ -719,7 +719,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             return Encoding.UTF8.GetString(dataBytes, 0, dataBytes.Length) as T;
         }
 
-        public static string DictionaryToJson(object obj)
+        public static string DictionaryToJson(this object obj)
         {
             // Newtonsoft is used here, so dictionaries come out as plain JSON objects, e.g.
             // {"a":1}. DataContractJsonSerializer would write them as key/value arrays instead.

@@ -338,6 +338,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         SupportsSlating,
         IsCategoryListSupported,
         IsActivityGroupSupported,
-        HasMuxer
+        HasMuxer,
+        USB
     }
 }

@@ -20,11 +20,11 @@ namespace Calbelia.Harmony.Web.Library.Common
 		/// Tracks significant user actions for logging purposes.
 		/// </summary>
 		/// <param name="targetOperation">The operation performed on the target.</param>
-		/// <param name="userEventType">The type of user event.</param>
+		/// <param name="eventType">The type of user event.</param>
 		/// <param name="targetType">The target of the user operation.</param> 
 		/// <param name="subType">The subType of the target type.</param> 
-		/// <param name="parameters">Additional event details. Pass null for no additional parameters.</param>
-		public static void Log(TargetOperation targetOperation, UserEventType userEventType, TargetType targetType, SubType subType, params NameValuePair[] parameters)
+		/// <param name="nameValuePairs">Additional event details. Pass null for no additional parameters.</param>
+		public static void Log(TargetOperation targetOperation, UserEventType eventType, TargetType targetType, SubType subType = SubType.None, params NameValuePair[] nameValuePairs)
 		{
             lock (m_lock)
             {
@@ -44,12 +44,12 @@ namespace Calbelia.Harmony.Web.Library.Common
                 entry.UserTargetOperation = targetOperation;
                 entry.UserSubType = subType;
                 entry.UserTargetType = targetType;
-                entry.UserEventType = userEventType;
-                if (parameters != null)
+                entry.UserEventType = eventType;
+                if (nameValuePairs != null)
                 {
                     // On a duplicate name the first value wins; later ones are dropped. PII and
                     // non-PII names are tracked separately, so one name can appear in both.
-                    foreach (var p in parameters)
+                    foreach (var p in nameValuePairs)
                     {
                         if (!p.IsPiiData)
                         {
