@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Calbelia.Harmony.Web.Data.DesktopServices.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Library.Models.HBus;
@@ -110,26 +111,27 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         }
 
         /// <summary>
-        /// The unit's answer to the last request. A failed request gives an error reply instead:
-        /// {"code":20008} when the remote is disconnected, {"code":500} otherwise.
+        /// The unit's answer to the last request. A failed request, or one that brought no answer,
+        /// gives an error reply instead: {"code":20008} when the remote is disconnected (DS5003),
+        /// {"code":500} otherwise; so a reply is never null.
         /// </summary>
         private string GetJsonData(DesktopServiceEventArgs e)
         {
-            if (e == null || e.Error != null)
-            {
-                string message = e != null ? e.Error.Message : string.Empty;
-                JObject error = new JObject();
-                error.Add("code", message == DS_REMOTE_DISCONNECTED_ERROR_CODE ? HBusErrorCodes.REMOTE_DISCONNECTED : HBusErrorCodes.HBUS_ERROR);
-                error.Add("msg", message);
-                return error.ToString(Formatting.None);
-            }
-
             string json = null;
-            if (RemoteCommunicator.ActiveUnit != null && RemoteCommunicator.ActiveUnit.Properties != null)
+            if (e != null && e.Error == null && RemoteCommunicator.ActiveUnit != null && RemoteCommunicator.ActiveUnit.Properties != null)
             {
                 RemoteCommunicator.ActiveUnit.Properties.TryGetValue("Response", out json);
             }
-            return json;
+            if (!string.IsNullOrEmpty(json))
+            {
+                return json;
+            }
+
+            string errorCode = e != null ? DsErrorCodes.ParseErrorCode(e.Error) : string.Empty;
+            JObject error = new JObject();
+            error.Add("code", errorCode == DS_REMOTE_DISCONNECTED_ERROR_CODE ? HBusErrorCodes.REMOTE_DISCONNECTED : HBusErrorCodes.HBUS_ERROR);
+            error.Add("msg", e != null && e.Error != null ? e.Error.Message : "No response");
+            return error.ToString(Formatting.None);
         }
 
         /// <summary>
