@@ -36,6 +36,7 @@ namespace Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager
         [EnumMember] KeyboardFunctions = 1006,
         [EnumMember] KeyboardSpecialModifiers = 1007,
         [EnumMember] KeyboardNumeric = 1008,
+        [EnumMember] HTTPProtocol = 1009,
     }
 
     /// <summary>

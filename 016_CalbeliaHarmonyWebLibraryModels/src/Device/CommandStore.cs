@@ -367,7 +367,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 {
                     // Commands in the HTTP protocol function group are dropped. A null list
                     // becomes an empty collection, so the key still counts as loaded.
-                    newLangCommands = new ObservableCollection<LanguageCommand>(item.Value.Where(c => !c.FunctionGroupId.Equals(UserButtonMappingManager.FunctionGroupType.HTTPProtocol)));
+                    newLangCommands = new ObservableCollection<LanguageCommand>(item.Value.Where(c => !c.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.HTTPProtocol)));
                 }
                 m_AllCommands[item.Key] = newLangCommands;
             }

@@ -63,7 +63,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         /// <returns></returns>
         public static bool IsPowerResetQuestionApplicable(InputType inputType)
         {
-            var inputList = GlobalState.GetValue<ObservableCollection<Web.Library.Models.DragInputBase>>("temp/privateadddevice/yourInputList");
+            var inputList = GlobalState.GetValue<ObservableCollection<Web.Library.Models.Device.DragInputBase>>("temp/privateadddevice/yourInputList");
             // A missing input list counts as zero inputs, so the question is not shown.
             var inputCount = inputList == null ? 0 : inputList.Count;
             // The question is shown only when there are at least two inputs and the input type is
@@ -181,12 +181,12 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 case "fi":
                     // A Finnish UI gets the FIN locale only when that locale lists Finland;
                     // otherwise the result is null and there is no further fallback.
-                    screenLocale = locales.ToList().Where((locale) => { return locale.LocaleCode.Equals("FIN") && locale.SupportedCountries.Contains(CountryType.Finland); }).FirstOrDefault();
+                    screenLocale = locales.ToList().Where((locale) => { return locale.LocaleCode.Equals("FIN") && locale.SupportedCountries.Contains(CountryType.FI); }).FirstOrDefault();
                     break;
                 case "nl":
                     // A Dutch UI is given the EIL locale, but only when it lists the Netherlands;
                     // otherwise the result is null.
-                    screenLocale = locales.ToList().Where((locale) => { return locale.LocaleCode.Equals("EIL") && locale.SupportedCountries.Contains(CountryType.Netherlands); }).FirstOrDefault();
+                    screenLocale = locales.ToList().Where((locale) => { return locale.LocaleCode.Equals("EIL") && locale.SupportedCountries.Contains(CountryType.NL); }).FirstOrDefault();
                     break;
                 case "nb":
                         screenLocale = locales.ToList().Where((locale) => { return locale.LocaleCode.Equals("NOR"); }).FirstOrDefault();

@@ -104,7 +104,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
             ObservableCollection<DeviceId> idsToDelete = new ObservableCollection<DeviceId>();
             // Only a device with a positive id is sent for deletion; a null, zero or negative id
             // goes straight to the callback.
-            if (this.m_Device != null && this.m_Device.Id != null && this.m_Device.Id.Value > 0)
+            if (this.m_Device != null && this.m_Device.Id != null && Convert.ToInt64(this.m_Device.Id.Value) > 0)
             {
                 idsToDelete.Add(this.m_Device.Id);
             }

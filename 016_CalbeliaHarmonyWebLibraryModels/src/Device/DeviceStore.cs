@@ -31,7 +31,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         /// </summary>
         public void Save(Action<ResponseData> callback, SaveDeviceRequestMessage message)
         {
-            DeviceManagerOperation operation = message.State[StateType.Task].GetState<DeviceManagerOperation>("/temp/addDeviceOperation");
+            DeviceManagerOperation operation = message.State[StateType.TaskState].GetState<DeviceManagerOperation>("/temp/addDeviceOperation");
             DeviceManager.UpdateMyDataAsync(operation, (ids, result) =>
             {
                 CreateOperation createOperation = operation as CreateOperation;

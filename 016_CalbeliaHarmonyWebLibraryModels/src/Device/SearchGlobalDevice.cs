@@ -187,7 +187,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         /// </summary>
         private void AddDevice(PublicDeviceSearchMatch deviceMatch)
         {
-            Device device = States[StateType.Task].GetState<Device>("/temp/addDevice");
+            Device device = States[StateType.TaskState].GetState<Device>("/temp/addDevice");
             if (device != null && device.DeviceId <= 0 && !GlobalState.GetValue<bool>("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber"))
             {
                 this.m_PublicDeviceSearchMatch = deviceMatch;
@@ -258,7 +258,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         {
             ObtainAccount();
 
-            Device device = States[StateType.Task].GetState<Device>("/temp/addDevice");
+            Device device = States[StateType.TaskState].GetState<Device>("/temp/addDevice");
             device.DeviceType = deviceMatch.DeviceType;
             GlobalState.SetValue("/temp/addDevice", device);
             GlobalState.SetValue("/temp/addDeviceOperation", GetDeviceSearchOperation(deviceMatch));
@@ -326,7 +326,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
             Device.IsMultiCode = true;
             Device.ParentDevice = (GlobalDeviceId)deviceMatch.Id;
 
-            States[StateType.Task].SetState("/temp/addDevice", Device);
+            States[StateType.TaskState].SetState("/temp/addDevice", Device);
 
             AddDeviceBySearchResultOperation operation = new AddDeviceBySearchResultOperation
             {
@@ -339,8 +339,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
 
             // The old operation is removed before the new one is set, so no earlier operation
             // survives under this key.
-            States[StateType.Task].RemoveState("/temp/addDeviceOperation");
-            States[StateType.Task].SetState("/temp/addDeviceOperation", operation);
+            States[StateType.TaskState].RemoveState("/temp/addDeviceOperation");
+            States[StateType.TaskState].SetState("/temp/addDeviceOperation", operation);
             RaiseOperationCompleteEvent(new Common.EventArgs<string>(MultiCodeMatch));
         }
 
@@ -420,7 +420,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 if (GlobalDeviceSearchType == GlobalDeviceSearchType.Private)
                 {
                     // Private adds record how the private add was made, read from task state.
-                    PrivateAddType privateAddTypeUsed = States[StateType.Task].GetState<PrivateAddType>("/temp/privateAddType");
+                    PrivateAddType privateAddTypeUsed = States[StateType.TaskState].GetState<PrivateAddType>("/temp/privateAddType");
                     operation.PrivateAddTypeUsed = privateAddTypeUsed;
                 }
                 else
@@ -439,7 +439,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
             if (results != null && responseData != null && responseData.Error == null && !responseData.Cancelled)
             {
                 // The pending device is dropped only after the server accepts the add.
-                States[StateType.Task].RemoveState("/temp/addDevice");
+                States[StateType.TaskState].RemoveState("/temp/addDevice");
 
                 // Only the first returned id is fetched; a successful result with no ids raises no
                 // callback.
@@ -485,7 +485,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
 
         private void ObtainAccount()
         {
-            m_Account = States[StateType.Task].GetState<Account>("/martiniWeb/account");
+            m_Account = States[StateType.TaskState].GetState<Account>("/martiniWeb/account");
         }
 
         private AccountId GetAccountId()

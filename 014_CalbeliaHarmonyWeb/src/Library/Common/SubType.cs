@@ -177,6 +177,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         touch,
         unknown,
         SystemError,
-        WcfCommException
+        WcfCommException,
+        Activity_Loading
     }
 }

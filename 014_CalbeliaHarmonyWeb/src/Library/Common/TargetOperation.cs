@@ -701,6 +701,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         Client_WebActivityManager_ResolvePrimaryDeviceForActivityAsync,
         Client_WebActivityManager_SaveActivitiesAsync,
         Client_WebActivityManager_SimpleGetActivitiesAsync,
-        Client_WebCommon_UploadAccountPictures
+        Client_WebCommon_UploadAccountPictures,
+        ActivityMap_Failed_To_Load_Activities
     }
 }

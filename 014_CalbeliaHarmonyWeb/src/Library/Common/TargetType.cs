@@ -193,6 +193,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         ZigBeeZWaveDevices,
         remote,
         unknown,
-        WebActivityManager
+        WebActivityManager,
+        ErrorDialogBox
     }
 }
