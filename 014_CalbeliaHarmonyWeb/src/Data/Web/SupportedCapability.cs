@@ -335,6 +335,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         syncConflictDisableWhenConnectHub,
         widget_automation,
         wifi,
-        SupportsSlating
+        SupportsSlating,
+        IsCategoryListSupported,
+        IsActivityGroupSupported,
+        HasMuxer
     }
 }
