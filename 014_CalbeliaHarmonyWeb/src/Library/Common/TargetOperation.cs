@@ -706,6 +706,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         CanNotConnectToHub,
         RCommIOError,
         RCommGetSysLog,
-        NotSet
+        NotSet,
+        ActivityMap_Failed_To_Load_Activities
     }
 }
