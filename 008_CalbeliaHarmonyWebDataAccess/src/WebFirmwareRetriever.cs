@@ -103,9 +103,9 @@ namespace Calbelia.Harmony.Web.Data.Access {
 
                 var skinIdAssetsPathTuple = (Tuple<string, string>)state.UserState;
 
-                var skinId = skinIdAssetsPathTuple.First;
+                var skinId = skinIdAssetsPathTuple.Item1;
 
-                var assetsPath = skinIdAssetsPathTuple.Second;
+                var assetsPath = skinIdAssetsPathTuple.Item2;
 
                 var firmware = GetRemoteFirmware(config, skinId, assetsPath);
 

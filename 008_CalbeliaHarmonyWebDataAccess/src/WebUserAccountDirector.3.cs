@@ -19,6 +19,9 @@ using RemoteSetting = Calbelia.Harmony.Web.Data.Web.RemoteSetting;
 using UpdateCommandResult = Calbelia.Harmony.Web.Data.Web.UpdateCommandResult;
 using AddCommandOperation = Calbelia.Harmony.Web.Data.Web.AddCommandOperation;
 using DeviceWithCapabilities = Calbelia.Harmony.Web.Data.Web.DeviceWithCapabilities;
+using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
 
 namespace Calbelia.Harmony.Web.Data.Access
 {

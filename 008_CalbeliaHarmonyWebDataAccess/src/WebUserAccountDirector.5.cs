@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Text;
+using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 
 namespace Calbelia.Harmony.Web.Data.Access
 {

@@ -36,7 +36,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 // the outer catch, not in the else branch.
                 HarmonyWebUserState state = result.UserState as HarmonyWebUserState;
                 var callback = state.Callback as Action<GetCustomerSupportPolicyByAccountIdResponse, ResponseData>;
-                if (result != null && result.StatusCode == (int)HttpStatusCode.OK)
+                if (result != null && (int)result.StatusCode == (int)HttpStatusCode.OK)
                 {
                     try
                     {

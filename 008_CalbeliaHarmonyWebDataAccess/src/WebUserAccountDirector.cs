@@ -23,6 +23,7 @@ using JsonResponseData = Calbelia.Harmony.Web.Data.Web.JsonResponseData;
 using Product = Calbelia.Harmony.Web.Data.Web.Product;
 using ProductCapabilitiesRequest = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.ProductCapabilitiesRequest;
 using ProductCapabilitiesResponse = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.ProductCapabilitiesResponse;
+using LoggerManager = Calbelia.Harmony.Web.Data.Web.LoggerManager;
 
 namespace Calbelia.Harmony.Web.Data.Access
 {

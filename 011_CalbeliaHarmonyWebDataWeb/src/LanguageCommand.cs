@@ -141,5 +141,24 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private System.DateTime? m_DateTaught;
+
+        /// <summary>
+        /// When a learned command was taught; null for the others.
+        /// </summary>
+        [DataMember]
+        public System.DateTime? DateTaught
+        {
+            get { return this.m_DateTaught; }
+            set
+            {
+                if (!object.Equals(this.m_DateTaught, value))
+                {
+                    this.m_DateTaught = value;
+                    this.OnPropertyChanged("DateTaught");
+                }
+            }
+        }
     }
 }

@@ -431,5 +431,21 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private string m_Name;
+
+        [DataMember]
+        public string Name
+        {
+            get { return this.m_Name; }
+            set
+            {
+                if (!object.Equals(this.m_Name, value))
+                {
+                    this.m_Name = value;
+                    this.OnPropertyChanged("Name");
+                }
+            }
+        }
     }
 }
