@@ -691,7 +691,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         /// </summary>
         /// <param name="response">LoginResponse</param>
         /// <param name="data">ResponseData</param>
-        protected void SecurityDirector_InitiateLoginCompleted(SecurityDirector.LoginResponse response, ResponseData data)
+        protected void SecurityDirector_InitiateLoginCompleted(Calbelia.Harmony.Web.Data.Web.SecurityDirector.LoginResponse response, ResponseData data)
         {
             bool receiveSuccessful = false;
             // On failure only the busy indicator is cleared. No popup or message is shown.

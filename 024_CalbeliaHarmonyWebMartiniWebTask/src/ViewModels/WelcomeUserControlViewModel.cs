@@ -1,0 +1,134 @@
+using System;
+using System.Linq;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Ninject.Core;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
+{
+    /// <summary>
+    /// The welcome control's model: watches the remote being plugged in and tells the control when
+    /// the plugged remote can't be set up here or is unplugged; opens the support pages of the
+    /// discontinued-product alerts.
+    /// </summary>
+    public class WelcomeUserControlViewModel : ViewModel
+    {
+        private string m_DeviceImageURLPath;
+
+        [Inject]
+        public IRemoteCommunicator RemoteCommunicator { get; set; }
+
+        public event EventHandler OnMemberWebRemoteFound;
+
+        public event EventHandler OnRemoteDetectErrorFound;
+
+        public event EventHandler OnRemoteUnplugged;
+
+        public string DeviceImageURLPath
+        {
+            get { return m_DeviceImageURLPath; }
+            set
+            {
+                m_DeviceImageURLPath = value;
+                RaisePropertyChanged("DeviceImageURLPath");
+            }
+        }
+
+        protected override void Activated()
+        {
+            base.Activated();
+            RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
+            RemoteCommunicator.UnitInitialized += RemoteCommunicator_UnitInitialized;
+            RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
+            RemoteCommunicator.UnitUnPlugged += RemoteCommunicator_UnitUnPlugged;
+        }
+
+        protected override void Deactivated()
+        {
+            base.Deactivated();
+            RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
+            RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
+        }
+
+        private void RemoteCommunicator_UnitInitialized(object sender, RemotePluggedEventArgs e)
+        {
+            if (e.Error != null || e.Unit == null)
+            {
+                Raise(OnRemoteDetectErrorFound);
+            }
+            else if (GlobalState.Account != null && GlobalState.IsUnsupportedProduct(GlobalState.Account))
+            {
+                // The account's remote is one that only the older member site sets up.
+                Raise(OnMemberWebRemoteFound);
+            }
+            else if (GlobalState.IsWrongRemotePlugged(e.Unit))
+            {
+                Raise(OnRemoteDetectErrorFound);
+            }
+        }
+
+        private void RemoteCommunicator_UnitUnPlugged(object sender, EventArgs e)
+        {
+            Raise(OnRemoteUnplugged);
+        }
+
+        private void Raise(EventHandler handler)
+        {
+            if (handler != null)
+            {
+                handler(this, EventArgs.Empty);
+            }
+        }
+
+        private static DiscontinuedProduct DiscontinuedProduct
+        {
+            get
+            {
+                var remote = GlobalState.Account != null ? GlobalState.Account.ActiveRemote : null;
+                return remote == null || GlobalState.DiscontinuedProducts == null ? null
+                    : GlobalState.DiscontinuedProducts.FirstOrDefault(p => p.SkinId == remote.SkinId);
+            }
+        }
+
+        /// <summary>
+        /// Tag is the link clicked in the alert: "1" opens the product page, "2" and "3" customer
+        /// care; with a free replacement each opens the replacement page.
+        /// </summary>
+        public void HandleDiscontinuedSupportAlertExpandedContentClick(string tag)
+        {
+            var product = DiscontinuedProduct;
+            if (product == null)
+            {
+                return;
+            }
+
+            string url = tag == "1" ? product.GotoCalbeliaUrl : product.HarmonyCustomerCareUrl;
+            if (product.OutOfWarrantyFreeReplacement)
+            {
+                url = product.MoreInfoUrl;
+            }
+            ExternalBrowserWindowOpener.Open(url);
+        }
+
+        public void HandleDiscontinuedSupportLearnMoreClicked()
+        {
+            var product = DiscontinuedProduct;
+            if (product != null)
+            {
+                ExternalBrowserWindowOpener.Open(product.MoreInfoUrl);
+            }
+        }
+
+        public void HandleEOLAlertContentClick()
+        {
+            var product = DiscontinuedProduct;
+            if (product != null)
+            {
+                ExternalBrowserWindowOpener.Open(product.HarmonyCustomerCareUrl);
+            }
+        }
+    }
+}
