@@ -43,7 +43,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 	/// </summary>
 	public class WebActivityManager : IWebActivityManager
 	{
-		static bool loaded;
+		private bool loaded;
         private ImageStoreInfo m_ImageStoreInfo;
 
 		[Inject]

@@ -492,6 +492,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember]
         MF = 249,
         [EnumMember]
-        RS = 250
+        RS = 250,
+        [EnumMember]
+        Canada = 251
     }
 }

@@ -1247,6 +1247,20 @@ namespace Calbelia.Harmony.Web.Data.Web
         
         private int m_DeviceOrder;
 
+        private short? m_CopiedDeviceSource;
+
+        public short? CopiedDeviceSource
+        {
+            get { return m_CopiedDeviceSource; }
+            set
+            {
+                if (!m_CopiedDeviceSource.Equals(value))
+                {
+                    m_CopiedDeviceSource = value;
+                    OnPropertyChanged("CopiedDeviceSource");
+                }
+            }
+        }
     }
 
 }

@@ -36,7 +36,7 @@ namespace Calbelia.Harmony.Web.Library.Models
         public IWebSecurityDirector SecurityDirector { get; set; }
 
         [Inject]
-        public IWebUserAccountDirector UserAccountDirector { get; set; }
+        public IWebActivityManager ActivityManager { get; set; }
 
         [Inject]
         public IRestPlatformCommunicator RestPlatformCommunicator { get; set; }
@@ -221,7 +221,7 @@ namespace Calbelia.Harmony.Web.Library.Models
             foreach (var account in accounts)
             {
                 var forAccount = account;
-                UserAccountDirector.SimpleGetActivitiesAsync(forAccount.Id, (activities, data) =>
+                ActivityManager.SimpleGetActivitiesAsync(forAccount.Id, (activities, data) =>
                 {
                     if (data.Error == null && activities != null)
                     {

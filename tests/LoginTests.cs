@@ -1,0 +1,101 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Threading;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Ninject.Core;
+using Xunit;
+using Account = Calbelia.Harmony.Web.Data.Web.Account;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    // GlobalState is one per process, so these run one at a time.
+    [Collection("GlobalState")]
+    public class LoginTests
+    {
+        /// <summary>The data access managers the login controller signs in through, over the
+        /// program's mock platform (hpmock=true), as the data access module binds them.</summary>
+        class WebManagersModule : StandardModule
+        {
+            public override void Load()
+            {
+                Bind<IWebAuthenticationManager>().To<WebAuthenticationManager>();
+                Bind<IWebAccountManager>().To<WebAccountManager>();
+                Bind<IWebActivityManager>().To<WebActivityManager>();
+                Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
+                Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
+                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
+            }
+        }
+
+        static LoginController Controller(bool expectedLogin)
+        {
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new WebManagersModule());
+            return kernel.Get<LoginController>();
+        }
+
+        static LoginCompletedResult SignIn(LoginController controller, string email, string password)
+        {
+            LoginCompletedResult result = null;
+            controller.LoginCompleted += (s, e) => result = e.Value;
+            controller.Login(email, password, false);
+            for (int i = 0; i < 100 && result == null; i++)
+                Dispatcher.Main.RunPending();
+            return result;
+        }
+
+        [Fact]
+        public void SignInWithTheMockAccountLoadsItsRemotesDevicesAndActivities()
+        {
+            GlobalState.Account = null;
+            var result = SignIn(Controller(true), "Pat.Rivers@mail.example", "secret");
+
+            Assert.True(result.Success);
+            Assert.Null(result.Error);
+            var account = Assert.Single(GlobalState.Accounts);
+            Assert.Same(account, GlobalState.Account);
+            Assert.Equal("Pat.Rivers@mail.example", account.Properties.Email);
+            Assert.Equal(2L, System.Convert.ToInt64(Assert.Single(account.Remotes).Id.Value));
+            Assert.NotEmpty(account.Devices);
+            Assert.Contains(account.Activities, a => a.Name == "Watch Tv");
+        }
+
+        [Fact]
+        public void ARefusedSignInReportsFailureAndLoadsNoAccount()
+        {
+            GlobalState.Account = null;
+            var result = SignIn(Controller(false), "Pat.Rivers@mail.example", "wrong");
+
+            Assert.False(result.Success);
+            Assert.False(result.IsLockedOut);
+            Assert.Null(GlobalState.Account);
+        }
+
+        [Fact]
+        public void APasswordCheckLeavesTheLoadedAccountsAloneOnce()
+        {
+            var loaded = new List<Account> { new Account() };
+            GlobalState.Accounts = loaded;
+            var controller = Controller(true);
+            controller.IsUpdateAccounts = false;
+
+            Assert.True(SignIn(controller, "Pat.Rivers@mail.example", "secret").Success);
+            Assert.Same(loaded, GlobalState.Accounts);
+            Assert.True(controller.IsUpdateAccounts);
+        }
+
+        [Fact]
+        public void LoadingStatusRisesThroughTheSignIn()
+        {
+            var controller = Controller(true);
+            var levels = new List<int>();
+            controller.UpdateUILoadingStatus += (s, e) => levels.Add(e.Value);
+            SignIn(controller, "Pat.Rivers@mail.example", "secret");
+            Assert.Equal(new[] { 1, 2, 3, 4 }, levels);
+        }
+    }
+}
