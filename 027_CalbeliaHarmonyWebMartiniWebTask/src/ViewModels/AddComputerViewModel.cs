@@ -16,6 +16,12 @@ using GlobalizedTextSource = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDev
 using Calbelia.Harmony.Web.Library.Common;
 using GlobalDevice = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.GlobalDevice;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
+using AbstractId = Calbelia.Harmony.Web.Data.Web.AbstractId;
+using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+using AddDeviceBySearchResultOperation = Calbelia.Harmony.Web.Data.Web.AddDeviceBySearchResultOperation;
+using GlobalDevicesSearchResult = Calbelia.Harmony.Web.Data.Web.GlobalDevicesSearchResult;
+using OperationBag = Calbelia.Harmony.Web.Data.Web.OperationBag;
+using TransportType = Calbelia.Harmony.Web.Data.Web.TransportType;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {

@@ -18,6 +18,10 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Ninject.Core;
+using AbstractId = Calbelia.Harmony.Web.Data.Web.AbstractId;
+using ControlType = Calbelia.Harmony.Web.Data.Web.ControlType;
+using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+using TransportTypeOperation = Calbelia.Harmony.Web.Data.Web.TransportTypeOperation;
 
 #endregion
 

@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Ninject.Core;
+using MigrateHarmonyPlatformDevicesAndActivitiesResponse = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.MigrateHarmonyPlatformDevicesAndActivitiesResponse;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {

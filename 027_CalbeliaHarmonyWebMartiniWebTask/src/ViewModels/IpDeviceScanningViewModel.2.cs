@@ -25,6 +25,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;
 using Calbelia.Harmony.Web.Library.Providers;
+using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
 #endregion
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels

@@ -17,6 +17,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.Library.Common.Utils;
 using Newtonsoft.Json.Linq;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using DeviceSearchResponse = Calbelia.Harmony.Web.Data.Web.DeviceSearchResponse;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {

@@ -22,6 +22,14 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Ninject.Core;
 using System.Windows.Controls;
+using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+using AddDeviceBySearchResultOperation = Calbelia.Harmony.Web.Data.Web.AddDeviceBySearchResultOperation;
+using DeviceCapabilityType = Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType;
+using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+using DeviceSearchResponse = Calbelia.Harmony.Web.Data.Web.DeviceSearchResponse;
+using GlobalDevicesSearchResult = Calbelia.Harmony.Web.Data.Web.GlobalDevicesSearchResult;
+using OperationBag = Calbelia.Harmony.Web.Data.Web.OperationBag;
+using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {

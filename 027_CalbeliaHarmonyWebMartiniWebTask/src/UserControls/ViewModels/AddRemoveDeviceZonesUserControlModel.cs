@@ -1,3 +1,4 @@
+using AddDeviceBySearchResultOperation = Calbelia.Harmony.Web.Data.Web.AddDeviceBySearchResultOperation;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
     using Data = Calbelia.Harmony.Web.Data;

@@ -17,6 +17,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using MigrateEasyZapperAccountResponse = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.MigrateEasyZapperAccountResponse;
 
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
