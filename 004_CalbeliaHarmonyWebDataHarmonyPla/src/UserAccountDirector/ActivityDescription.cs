@@ -16,7 +16,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
         private bool LeaveActionsDiscardedField;
 
         
-        private bool DiscardedSequencesField;
+        private System.Collections.ObjectModel.ObservableCollection<string> DiscardedSequencesField;
 
         
         private string NameField;
@@ -36,12 +36,12 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
         }
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public bool DiscardedSequences {
+        public System.Collections.ObjectModel.ObservableCollection<string> DiscardedSequences {
             get {
                 return this.DiscardedSequencesField;
             }
             set {
-                if (this.DiscardedSequencesField.Equals(value) != true) {
+                if (object.ReferenceEquals(this.DiscardedSequencesField, value) != true) {
                     this.DiscardedSequencesField = value;
                     this.RaisePropertyChanged("DiscardedSequences");
                 }
