@@ -5,10 +5,13 @@ namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
     /// A command that runs the view model's action, when its can-execute check (if any) allows.
+    /// A command that hands its work on to the view model's method, allowed while the optional
+    /// check says so.
     /// </summary>
     public class RelayCommand : ICommand
     {
         private readonly Action m_Execute;
+
         private readonly Func<bool> m_CanExecute;
 
         public RelayCommand(Action execute)
@@ -18,6 +21,11 @@ namespace Calbelia.Harmony.Web.Library.Common
 
         public RelayCommand(Action execute, Func<bool> canExecute)
         {
+            if (execute == null)
+            {
+                throw new ArgumentNullException("execute");
+            }
+
             m_Execute = execute;
             m_CanExecute = canExecute;
         }
