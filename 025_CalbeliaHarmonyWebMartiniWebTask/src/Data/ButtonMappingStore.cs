@@ -7,6 +7,8 @@ using Calbelia.Harmony.Web.Data.Web;
 using Ninject.Core;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
+using UserButtonMappingManager = Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
+
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;

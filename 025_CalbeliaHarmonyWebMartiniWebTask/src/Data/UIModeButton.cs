@@ -8,6 +8,8 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
+using UserButtonMappingManager = Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
+
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data
 {
     public class UIModeButton : INotifyPropertyChanged
