@@ -335,6 +335,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         syncConflictDisableWhenConnectHub,
         widget_automation,
         wifi,
+        SupportsSlating,
         IsCategoryListSupported,
         IsActivityGroupSupported,
         HasMuxer

@@ -1,8 +1,8 @@
 namespace Calbelia.Harmony.Web.Library.Common.GlobalMessages
 {
     /// <summary>
-    /// Published when teaching IR commands ends, with its status ("success", "cancel"...), who sent
-    /// it and the name of the command taught.
+    /// Published when teaching an IR command has finished: the status of the teaching, the view
+    /// that sends it and the name of the command taught.
     /// </summary>
     public class TeachIrCompletedMessage : MessageBase
     {
