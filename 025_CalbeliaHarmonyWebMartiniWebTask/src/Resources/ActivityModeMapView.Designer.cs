@@ -64,5 +64,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Res
                 return ResourceManager.GetString("UnmappedFunctionText", _resourceCulture);
             }
         }
+        
+        public static string WelcomeText {
+            get {
+                return ResourceManager.GetString("WelcomeText", _resourceCulture);
+            }
+        }
     }
 }

@@ -8,18 +8,13 @@ using C1.Silverlight;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Interfaces;
 using System.Windows.Interactivity;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
-using Calbelia.Harmony.Web.MartiniWeb.Common.BaseClasses;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.UserControls;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Components;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Interfaces;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Models.Providers;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
