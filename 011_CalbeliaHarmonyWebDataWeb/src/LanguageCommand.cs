@@ -141,5 +141,21 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private string m_Group;
+
+        [DataMember]
+        public string Group
+        {
+            get { return this.m_Group; }
+            set
+            {
+                if (!object.Equals(this.m_Group, value))
+                {
+                    this.m_Group = value;
+                    this.OnPropertyChanged("Group");
+                }
+            }
+        }
     }
 }

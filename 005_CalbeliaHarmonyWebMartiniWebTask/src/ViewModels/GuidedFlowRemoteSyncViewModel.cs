@@ -76,7 +76,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             }
 
             // Marks the local state as a guided flow each time the state list changes.
-            State[StateType.Local].SetState("/martiniWeb/isGuided", true);
+            State[StateType.GlobalState].SetState("/martiniWeb/isGuided", true);
 
             // Only when the remote's language differs from the household default and the product
             // offers a language picker; a throwaway picker view model is built just to reuse its

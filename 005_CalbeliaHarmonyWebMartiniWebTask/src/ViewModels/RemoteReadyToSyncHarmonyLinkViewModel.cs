@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
         /// </summary>
         public void HandleCancelAction()
         {
-            IState sessionState = StateFactory.GetStateInstance(StateType.Session, null);
+            IState sessionState = StateFactory.GetStateInstance(StateType.GlobalState, null);
             sessionState.SetState<bool>("DoNotLogin", true);
             new SharedEvents().logout();
         }

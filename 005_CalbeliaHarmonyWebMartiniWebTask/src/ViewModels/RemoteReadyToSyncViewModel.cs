@@ -195,7 +195,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
         public bool IsGuidedFlow
         {
-            get { return GetStateValue<bool>(StateType.Account, "/martiniWeb/isGuided"); }
+            get { return GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided"); }
         }
 
         #endregion

@@ -358,8 +358,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
         /// </summary>
         protected void PopulateDevices()
         {
-            var imageAssetPath = GetStateValue<string>(StateType.Account, "/martiniWeb/ImageAssetPath");
-            var account = GetStateValue<Data.Web.Account>(StateType.Account, "/martiniWeb/account");
+            var imageAssetPath = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            var account = GetStateValue<Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
             var deviceList = new List<DeviceEx>();
             // Every call builds a new list, so devices left over from an earlier activation are
             // not kept.

@@ -87,7 +87,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                 GlobalState.ActiveRemoteStateInfo.RemoteJustSynced = true;
             }
 
-            ((RemoteSyncViewModel)this.ViewModel).RemoteSyncUserControlModel.NextButtonState = GuidedFlowCommandState.Hidden;
+            ((RemoteSyncViewModel)this.ViewModel).RemoteSyncUserControlModel.NextButtonState = GuidedFlowCommandState.Unavailable;
         }
         /// <summary>
         /// Saves the rating from the active child control, then routes to the first matching
@@ -179,7 +179,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                 this.Navigate("remoteReadyToUseView");
             else
             {
-                IState newState = StateFactory.GetStateInstance(StateType.Task, null);
+                IState newState = StateFactory.GetStateInstance(StateType.TaskState, null);
                 // A fresh task state passes on only whether this sync came from a TLS-forced
                 // firmware upgrade.
                 newState.SetState<bool>("ReturnFromFirmwareUpgrade", ((RemoteSyncViewModel)ViewModel).IsTlsDeprecatedAndHenceFirmwareUpgrade);
@@ -334,8 +334,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                 {
                     AlertPopupContent.ErrorDescription = e.Value;
                     AlertPopupControl.OpenDialog();
-                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.CancelButtonState = GuidedFlowCommandState.Hidden;
-                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.NextButtonState = GuidedFlowCommandState.ActionEnabled;
+                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.CancelButtonState = GuidedFlowCommandState.Unavailable;
+                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.NextButtonState = GuidedFlowCommandState.Enabled;
                 }
                 else if (GlobalState.Product.HasCapability(SupportedCapability.NoRemoteState, false) && !string.IsNullOrEmpty(e.Value.DsErrorKey))
                 {
@@ -425,8 +425,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                     // with Next.
                     AlertPopupContent.ErrorDescription = e.Value;
                     AlertPopupControl.OpenDialog();
-                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.CancelButtonState = GuidedFlowCommandState.Hidden;
-                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.NextButtonState = GuidedFlowCommandState.ActionEnabled;
+                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.CancelButtonState = GuidedFlowCommandState.Unavailable;
+                    ((RemoteSyncViewModel)ViewModel).RemoteSyncUserControlModel.NextButtonState = GuidedFlowCommandState.Enabled;
                 }
             }
         }

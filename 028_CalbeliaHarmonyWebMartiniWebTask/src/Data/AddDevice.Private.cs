@@ -39,8 +39,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
         {
             if (Device != null)
             {
-                Account account = States[StateType.Temporary].GetState<Account>("/martiniWeb/account");
-                PrivateAddType privateAddTypeUsed = States[StateType.Temporary].GetState<PrivateAddType>("/temp/privateAddType");
+                Account account = States[StateType.GlobalState].GetState<Account>("/martiniWeb/account");
+                PrivateAddType privateAddTypeUsed = States[StateType.GlobalState].GetState<PrivateAddType>("/temp/privateAddType");
                 // A missing account, or an account without an id, falls back to parent account 0.
                 // ReturnIdAsKey gets a new Guid on every call.
                 AddNewDeviceOperation operation = new AddNewDeviceOperation

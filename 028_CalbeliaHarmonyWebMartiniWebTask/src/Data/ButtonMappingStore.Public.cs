@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
                                            long surfaceId,
                                            Action<ObservableCollection<AbstractButtonMap>, ResponseData> callback)
           {
-               WebUserButtonMappingManager.CreateButtonMapsAsync(deviceIds, activityIds, remoteSkinId, accountId, surfaceId, callback);
+               WebUserButtonMappingManager.CreateButtonMapsAsync(deviceIds, activityIds, remoteSkinId, accountId, surfaceId, callback, null);
           }
      }
 }

@@ -4,7 +4,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewMode
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using Web.MartiniWeb.Engine.RemoteEngine;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
 {

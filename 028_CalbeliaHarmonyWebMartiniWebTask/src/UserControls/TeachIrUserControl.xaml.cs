@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Web.MartiniWeb.Engine.RemoteEngine;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels;

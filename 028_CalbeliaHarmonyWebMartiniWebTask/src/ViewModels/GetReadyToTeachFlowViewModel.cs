@@ -261,8 +261,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
             string previousView = State.Global.GetState<string>("temp/previousview");
             // The flow path and device come from interaction state, while previousView comes from
             // global state.
-            DeviceFlow path = GetStateValue<DeviceFlow>(StateType.Interaction, "temp/adddevice/adddeviceflowpath");
-            Data.Web.Device device = GetStateValue<Data.Web.Device>(StateType.Interaction, "/temp/addDevice");
+            DeviceFlow path = GetStateValue<DeviceFlow>(StateType.GlobalState, "temp/adddevice/adddeviceflowpath");
+            Data.Web.Device device = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
 
             string id = null;
             if (path == DeviceFlow.FullTeach)

@@ -66,7 +66,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views
                     ((ConfirmIrUserControlModel)confirmIRUserControl.ViewModel).DeInitialize();
                     // Record the previous view before navigating back so the back target resolves
                     // to the add-private-device page.
-                    this.ViewModel.SetStateValue<string>(StateType.Page, "temp/previousview", "addprivatedevice");
+                    this.ViewModel.SetStateValue<string>(StateType.GlobalState, "temp/previousview", "addprivatedevice");
                     Navigate("back");
                     break;
                 case "SkipWarning":

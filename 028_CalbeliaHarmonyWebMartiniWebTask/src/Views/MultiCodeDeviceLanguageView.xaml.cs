@@ -71,7 +71,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views
                     ((ConfirmIrUserControlModel)((StatefulUserControl)this.confirmIRUserControl).ViewModel).DeInitialize();
                     // Written before Navigate so the value is already in global state when the
                     // previous view loads.
-                    this.ViewModel.SetStateValue(StateType.Global, "temp/previousview", "addprivatedevice");
+                    this.ViewModel.SetStateValue(StateType.GlobalState, "temp/previousview", "addprivatedevice");
 
                     Navigate("back");
                     break;
@@ -106,9 +106,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views
         private void CleanBackwardNavigationState()
         {
             //This state var is section becomes invalid when the view navigates forward
-            if (this.ViewModel.State[StateType.Global].GetState<string>(@"/martiniWeb/originalRemoteViewNavigationSource") != null)
+            if (this.ViewModel.State[StateType.GlobalState].GetState<string>(@"/martiniWeb/originalRemoteViewNavigationSource") != null)
             {
-                this.ViewModel.State[StateType.Global].RemoveState("/martiniWeb/originalRemoteViewNavigationSource");
+                this.ViewModel.State[StateType.GlobalState].RemoveState("/martiniWeb/originalRemoteViewNavigationSource");
             }
         }
 

@@ -96,7 +96,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // The handler unsubscribes itself, so each dialog closes this handler only once.
             // Afterwards the buttons are enabled again so the user can retry or cancel.
             Messenger.Unsubscribe<ExceptionDialogClosedMessage>(HandleExceptionDialogClosedMessage);
-            CancelButtonState = GuidedFlowCommandState.Visible;
+            CancelButtonState = GuidedFlowCommandState.Enabled;
             NextButtonState = GuidedFlowCommandState.Enabled;
             IsRemoteConnected = false;
         }

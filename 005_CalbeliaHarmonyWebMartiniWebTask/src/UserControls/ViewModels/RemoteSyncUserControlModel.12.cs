@@ -49,7 +49,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
         private string m_SyncErrorCode = string.Empty;
 
-        private GuidedFlowCommandState m_NextButtonState = GuidedFlowCommandState.EnabledNormal;
+        private GuidedFlowCommandState m_NextButtonState = GuidedFlowCommandState.Enabled;
 
         #endregion
 

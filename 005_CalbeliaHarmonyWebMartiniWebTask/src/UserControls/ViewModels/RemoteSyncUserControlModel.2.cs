@@ -513,7 +513,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (ClientSideLogger.GetLogs() != null)
             {
 
-                Account account = GetStateValue<Account>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.Session, "/martiniWeb/account");
+                Account account = GetStateValue<Account>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
                 // Without an account or account id, the logs go out under account id 0.
                 AccountId accountId = new AccountId
                 {
@@ -770,13 +770,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             IsRemoteConnected = true;
             // Cancel is disabled once the remote is connected.
             CancelButtonState = GuidedFlowCommandState.Disabled;
-            Account account = GetStateValue<Account>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.Session, "/martiniWeb/account");
-            ObservableCollection<long> accRemIds = GetStateValue<System.Collections.ObjectModel.ObservableCollection<long>>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.Session, "/martiniWeb/account/remotes");
+            Account account = GetStateValue<Account>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
+            ObservableCollection<long> accRemIds = GetStateValue<System.Collections.ObjectModel.ObservableCollection<long>>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account/remotes");
             // The account and the remote id list are cached from session state on each call, so
             // they reflect the session at the time of the latest state change.
             m_Account = account;
             m_AccountRemoteIds = accRemIds;
-            IsImpersonated = GetStateValue<bool>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.Session, "IsImpersonated");
+            IsImpersonated = GetStateValue<bool>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "IsImpersonated");
 
             // Compile is enabled and download disabled each time the state list changes.
             EnableCompileEZSim = true;

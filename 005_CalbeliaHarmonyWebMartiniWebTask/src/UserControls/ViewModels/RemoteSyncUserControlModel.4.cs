@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                  });
             // The previous download URL is cleared and downloading is disabled until a new compile
             // finishes, so a stale simulation cannot be downloaded.
-            SetStateValue(StateType.Temp, "temp/simulationDownloadUrl", string.Empty);
+            SetStateValue(StateType.GlobalState, "temp/simulationDownloadUrl", string.Empty);
             EnableDownloadEZSim = false;
             var remote = GlobalState.ActiveRemote;
             if (remote!=null)
@@ -196,7 +196,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 }
                 // The URL is kept in temporary state because DownloadEZSim reads it from there
                 // rather than from SimulationDownloadUrl.
-                SetStateValue(StateType.Temp, "temp/simulationDownloadUrl", result.SimulationDownloadUrl);
+                SetStateValue(StateType.GlobalState, "temp/simulationDownloadUrl", result.SimulationDownloadUrl);
             }
             else if (data != null && data.Error != null)
             {
@@ -247,7 +247,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // cancels; the file is opened only later in OnDownloadEZSimReady.
             FileDialog.ShowDialog();
 
-            string url = GetStateValue<string>(StateType.Temp, "temp/simulationDownloadUrl");
+            string url = GetStateValue<string>(StateType.GlobalState, "temp/simulationDownloadUrl");
             var match = new System.Text.RegularExpressions.Regex(
                 @"(^[^?]+)\?CompilationId=(.+$)").Match(url);
             string requestUrl = match.Groups[1].Value;

@@ -103,7 +103,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     case RemoteStatus.RemoteDisconnected:
                         {
                             m_IsDownloading = false;
-                            this.PreviousButtonState = GuidedFlowCommandState.NotVisible;
+                            this.PreviousButtonState = GuidedFlowCommandState.Unavailable;
                             IsRemoteConnected = false;
                             isSyncAlreadyCalled = false;
                             break;
@@ -117,14 +117,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             {
                                 IsRemoteConnected = true;
                             }
-                            this.PreviousButtonState = GuidedFlowCommandState.Visible;
+                            this.PreviousButtonState = GuidedFlowCommandState.Enabled;
                             IsSyncFailed = false;
                             break;
                         }
 
                     case RemoteStatus.CheckingFirmwareVersion:
                         {
-                            this.PreviousButtonState = GuidedFlowCommandState.Visible;
+                            this.PreviousButtonState = GuidedFlowCommandState.Enabled;
                             break;
                         }
 
@@ -134,14 +134,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     case RemoteStatus.RemoteSync:
                         {
                             m_IsDownloading = true;
-                            this.PreviousButtonState = GuidedFlowCommandState.Visible;
+                            this.PreviousButtonState = GuidedFlowCommandState.Enabled;
                             this.CancelButtonState = GuidedFlowCommandState.Enabled;
                             break;
                         }
 
                     case RemoteStatus.RemoteReady:
                         {
-                            this.PreviousButtonState = GuidedFlowCommandState.Visible;
+                            this.PreviousButtonState = GuidedFlowCommandState.Enabled;
                             break;
                         }
 

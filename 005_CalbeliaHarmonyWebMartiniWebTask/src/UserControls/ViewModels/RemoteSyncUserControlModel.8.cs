@@ -90,14 +90,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     this.RaisePropertyChanged("CancelButtonState");
                     // In the first-remote guided flow, hiding Cancel also disables Next, so the
                     // user cannot go on once the hub has to be plugged back in.
-                    if (this.IsFirstRemoteGuidedFlow && this.m_CancelButtonState == GuidedFlowCommandState.Hidden)
+                    if (this.IsFirstRemoteGuidedFlow && this.m_CancelButtonState == GuidedFlowCommandState.Unavailable)
                     {
                         this.NextButtonState = GuidedFlowCommandState.Disabled;
                     }
 
                     // A hidden Cancel button means the sync cannot go on: the info text asks the
                     // user to plug the hub back in and the progress display is turned off.
-                    if (CancelButtonState == GuidedFlowCommandState.Hidden)
+                    if (CancelButtonState == GuidedFlowCommandState.Unavailable)
                     {
                         HubInfoText = Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.HubPlugBackErrorMessage;
                         IsProgressAvailable = false;
@@ -106,7 +106,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     // EnableCorosel is true only in the guided flow while neither Cancel nor Next
                     // is hidden. The NextButtonState setter repeats this rule, so both setters
                     // must be kept the same.
-                    this.EnableCorosel = (this.IsGuidedFlow && this.CancelButtonState != GuidedFlowCommandState.Hidden && this.NextButtonState != GuidedFlowCommandState.Hidden) ? true : false;
+                    this.EnableCorosel = (this.IsGuidedFlow && this.CancelButtonState != GuidedFlowCommandState.Unavailable && this.NextButtonState != GuidedFlowCommandState.Unavailable) ? true : false;
                 
                 }
             }
@@ -145,8 +145,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         public void RemoteSyncErrorOkClicked()
         {
             this.RemoteStatus = Constants.RemoteStatus.ReadyForUpdate;
-            this.CancelButtonState = GuidedFlowCommandState.Hidden;
-            this.PreviousButtonState = GuidedFlowCommandState.Hidden;
+            this.CancelButtonState = GuidedFlowCommandState.Unavailable;
+            this.PreviousButtonState = GuidedFlowCommandState.Unavailable;
         }
 
         /// <summary>
@@ -235,7 +235,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             HasHubSyncFailed = false;
             HubInfoText = Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.HubPlugBackErrorMessage;
             IsProgressAvailable = false;
-            CancelButtonState = GuidedFlowCommandState.Hidden;
+            CancelButtonState = GuidedFlowCommandState.Unavailable;
             NextButtonState = GuidedFlowCommandState.Enabled;
         }
 
@@ -376,9 +376,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // after a failure.
             if (!IsSyncFailed || !GlobalState.Product.HasCapability(SupportedCapability.MultipleAdvertisements, false))        
             {
-                if (this.GetStateValue<Account>(StateType.Global, "/martiniWeb/account") != null)
+                if (this.GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account") != null)
                 {
-                    this.GetStateValue<Account>(StateType.Global, "/martiniWeb/account").SyncRequired = false;
+                    this.GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account").SyncRequired = false;
                 }
                 ProgressValue = MaximumProgressValue;
                 this.RemoteReadyForUpdate = this.RemoteUpdateManager.IsReadyForUpdate;
@@ -451,7 +451,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             set 
             { 
                 m_NextButtonState = value; 
-                this.EnableCorosel = (this.IsGuidedFlow && this.CancelButtonState != GuidedFlowCommandState.Hidden && this.NextButtonState != GuidedFlowCommandState.Hidden) ? true : false;
+                this.EnableCorosel = (this.IsGuidedFlow && this.CancelButtonState != GuidedFlowCommandState.Unavailable && this.NextButtonState != GuidedFlowCommandState.Unavailable) ? true : false;
                 RaisePropertyChanged("NextButtonState");
             }
         }

@@ -226,7 +226,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     }
                     else if (value == Constants.RemoteStatus.RemoteNotFound)
                     {
-                        CancelButtonState = GuidedFlowCommandState.Visible;
+                        CancelButtonState = GuidedFlowCommandState.Enabled;
                         NextButtonState = GuidedFlowCommandState.Disabled;
                     }
                 }
@@ -713,7 +713,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 }
                 else
                 {
-                    CancelButtonState = GuidedFlowCommandState.Visible;
+                    CancelButtonState = GuidedFlowCommandState.Enabled;
                 }
             }
         }

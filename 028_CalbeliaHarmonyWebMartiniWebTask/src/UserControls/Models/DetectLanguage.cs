@@ -7,7 +7,6 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Messages;
-using Calbelia.Harmony.Web.MartiniWeb.Common.GuidedFlow;
 using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Models

@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
 
             // Requires a device under "/temp/addDevice". Its DeviceType drives the command lookup
             // started in Initialize.
-            var device = GetStateValue<Device>(StateType.Global, "/temp/addDevice");
+            var device = GetStateValue<Device>(StateType.GlobalState, "/temp/addDevice");
             DeviceType = device.DeviceType;
         }
 
@@ -136,11 +136,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             }
             if (somethingSelected)
             {
-                NextButtonState = GuidedFlowCommandState.Visible;
+                NextButtonState = GuidedFlowCommandState.Enabled;
             }
             else
             {
-                NextButtonState = GuidedFlowCommandState.Hidden;
+                NextButtonState = GuidedFlowCommandState.Unavailable;
             }
         }
 
@@ -201,7 +201,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
                 }
             }
             
-            SetStateValue(StateType.Global, "/temp/selectedLanguageCommands", selectedLanguageCommand);
+            SetStateValue(StateType.GlobalState, "/temp/selectedLanguageCommands", selectedLanguageCommand);
         }
 
         #endregion private helper functions
@@ -233,7 +233,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             set
             {
                 m_IsSelected = value;
-                RaisePropertyChanged("IsSelected");
+                OnPropertyChanged("IsSelected");
             }
         }
         public LanguageCommand DecoratedLanguageCommand => m_DecoratedLanguageCommand;

@@ -1,7 +1,6 @@
 using System;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.GuidedFlow;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
@@ -29,17 +28,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
         {
             base.StateListChanged();
 
-            m_AssetsPath = this.GetStateValue<string>(StateType.Volatile, "/martiniWeb/ImageAssetPath");
-            m_Account = this.GetStateValue<Account>(StateType.Volatile, "/martiniWeb/account");
+            m_AssetsPath = this.GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            m_Account = this.GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
-            Device tempDevice = this.GetStateValue<Device>(StateType.Volatile, "/temp/addDevice");
+            Device tempDevice = this.GetStateValue<Device>(StateType.GlobalState, "/temp/addDevice");
             // AssetsPath comes from the value read just above, so the asset path has to be loaded
             // before the device is wrapped.
             PrivateDevice = new DeviceEx(tempDevice) { AssetsPath = m_AssetsPath };
             // The pending device is read first and then removed, so this step consumes
             // "/temp/addDevice" and each later state change reads that key with nothing left in
             // it.
-            RemoveStateValue(StateType.Volatile, "/temp/addDevice");
+            RemoveStateValue(StateType.GlobalState, "/temp/addDevice");
         }
 
         public DeviceEx PrivateDevice
@@ -61,7 +60,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             // Adding another device is offered while the account is below the product's limit, or
             // when no product is known. With a limit of 8, 7 devices gives "OkAddDevice" and 8
             // gives "OkRemoteUpdate".
-            if (Common.State.GlobalState.Product == null || Common.State.GlobalState.Account.EntertainmentDevices.Count < Common.State.GlobalState.Product.MaxDevicesPerAccount)
+            if (MartiniWeb.Common.State.GlobalState.Product == null || MartiniWeb.Common.State.GlobalState.Account.EntertainmentDevices.Count < MartiniWeb.Common.State.GlobalState.Product.MaxDevicesPerAccount)
             {
                 this.RaiseOperationComplete(new Library.Common.EventArgs<string>("OkAddDevice"));
             }
@@ -69,6 +68,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             {
                 this.RaiseOperationComplete(new Library.Common.EventArgs<string>("OkRemoteUpdate"));
             }
+        }
+
+        public void Previous()
+        {
+        }
+
+        public void Cancel()
+        {
         }
 
         public event EventHandler<Library.Common.EventArgs<string>> OperationComplete;
@@ -92,6 +99,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             {
                 return GuidedFlowCommandState.Enabled;
             }
+            set { }
         }
 
         public GuidedFlowCommandState PreviousButtonState
@@ -100,6 +108,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             {
                 return GuidedFlowCommandState.Enabled;
             }
+            set { }
         }
 
         public GuidedFlowCommandState CancelButtonState
@@ -108,6 +117,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             {
                 return GuidedFlowCommandState.Enabled;
             }
+            set { }
         }
     }
 }

@@ -29,12 +29,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             base.StateListChanged();
             // The asset path is read before the DeviceEx is built, because the wrapper is created
             // with it.
-            m_AssetsPath = GetStateValue<string>(StateType.Global, "/martiniWeb/ImageAssetPath");
-            var device = GetStateValue<Device>(StateType.Global, "/temp/addDevice");
+            m_AssetsPath = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            var device = GetStateValue<Device>(StateType.GlobalState, "/temp/addDevice");
             PrivateDevice = new DeviceEx(device) {AssetsPath = m_AssetsPath};
             // The temporary device is consumed here, so later reads of "/temp/addDevice" no longer
             // find it. The select-command step reads the same key without removing it.
-            RemoveStateValue(StateType.Global, "/temp/addDevice");
+            RemoveStateValue(StateType.GlobalState, "/temp/addDevice");
         }
 
         #endregion override
@@ -101,19 +101,19 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
         /// </summary>
         public GuidedFlowCommandState NextButtonState
         {
-            get => GuidedFlowCommandState.Visible;
+            get => GuidedFlowCommandState.Enabled;
             set { }
         }
 
         public GuidedFlowCommandState PreviousButtonState
         {
-            get => GuidedFlowCommandState.Visible;
+            get => GuidedFlowCommandState.Enabled;
             set { }
         }
 
         public GuidedFlowCommandState CancelButtonState
         {
-            get => GuidedFlowCommandState.Visible;
+            get => GuidedFlowCommandState.Enabled;
             set { }
         }
         #endregion data binding
