@@ -181,6 +181,12 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_DateTaught = value;
                     this.OnPropertyChanged("DateTaught");
+        private string m_Group;
+        public string Group
+            get { return this.m_Group; }
+                if (!object.Equals(this.m_Group, value))
+                    this.m_Group = value;
+                    this.OnPropertyChanged("Group");
                 }
             }
         }
