@@ -11,6 +11,8 @@ namespace Calbelia.Harmony.Web.Data.Web
     {
         private string m_Name;
 
+        private string m_ChannelNumber;
+
         [DataMember]
         public string Name
         {
@@ -21,6 +23,20 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_Name = value;
                     this.OnPropertyChanged("Name");
+                }
+            }
+        }
+
+        [DataMember]
+        public string ChannelNumber
+        {
+            get { return this.m_ChannelNumber; }
+            set
+            {
+                if (!object.Equals(this.m_ChannelNumber, value))
+                {
+                    this.m_ChannelNumber = value;
+                    this.OnPropertyChanged("ChannelNumber");
                 }
             }
         }

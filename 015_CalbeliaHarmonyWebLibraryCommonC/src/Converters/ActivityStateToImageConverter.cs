@@ -118,7 +118,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             // Stops at the first matching role. An empty collection gives false.
             foreach (AbstractActivityRole role in roles)
             {
-                if (role.GetRoleType() == ActivityRole.RunCalbeliaGoogleTVAppActivityRole)
+                if (role.GetRoleType() == ActivityRole.RunCalbeliaGoogleTV)
                 {
                     hasGtvRole = true;
                     break;

@@ -26,7 +26,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
 
             // Devices are kept in ParticipatingDeviceIds order. The single-result branches below
             // return the first match in that order.
-            convertedValue.ParticipatingDeviceIds.ForEach(id => devices.Add(GlobalState.Account.GetDeviceById(id)));
+            convertedValue.ParticipatingDeviceIds.ToList().ForEach(id => devices.Add(GlobalState.Account.GetDeviceById(id)));
 
             // Example: "TV, Receiver".
             if (parameter.Equals("devicelist"))

@@ -115,7 +115,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             bool isCalbeliaGoogleTVActivityRole = false;
             foreach (AbstractActivityRole role in roles)
             {
-                if (role.GetRoleType() == ActivityRole.GoogleTVPlayer)
+                if (role.GetRoleType() == ActivityRole.RunCalbeliaGoogleTV)
                 {
                     isCalbeliaGoogleTVActivityRole = true;
                     break;

@@ -21,7 +21,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             var devices = new List<Device>();
             // Each participating id is resolved through the account, so the search covers only
             // roles of participating devices.
-            activity.ParticipatingDeviceIds.ForEach(id => devices.Add(GlobalState.Account.GetDeviceById(id)));
+            activity.ParticipatingDeviceIds.ToList().ForEach(id => devices.Add(GlobalState.Account.GetDeviceById(id)));
 
             foreach (Device device in devices)
             {

@@ -31,7 +31,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             {
                 if (commandAction.DeviceId != null)
                 {
-                    var device = GlobalState.Account.GetDeviceById(commandAction.DeviceId.Value);
+                    var device = GlobalState.Account.GetDeviceById((long)commandAction.DeviceId.Value);
                     if (device != null)
                         return device.Name;
                 }
@@ -41,7 +41,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             {
                 if (channelAction.DeviceId != null)
                 {
-                    var device = GlobalState.Account.GetDeviceById(channelAction.DeviceId.Value);
+                    var device = GlobalState.Account.GetDeviceById((long)channelAction.DeviceId.Value);
                     if (device != null)
                         return device.Name;
                 }
@@ -52,7 +52,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             {
                 if (powerAction.DeviceId != null)
                 {
-                    var device = GlobalState.Account.GetDeviceById(powerAction.DeviceId.Value);
+                    var device = GlobalState.Account.GetDeviceById((long)powerAction.DeviceId.Value);
                     if (device != null)
                         return device.Name;
                 }
@@ -63,7 +63,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             {
                 if (inputAction.DeviceId != null)
                 {
-                    var device = GlobalState.Account.GetDeviceById(inputAction.DeviceId.Value);
+                    var device = GlobalState.Account.GetDeviceById((long)inputAction.DeviceId.Value);
                     if (device != null)
                         return device.Name;
                 }
@@ -74,7 +74,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             {
                 if (buttonAction.DeviceId != null)
                 {
-                    var device = GlobalState.Account.GetDeviceById(buttonAction.DeviceId.Value);
+                    var device = GlobalState.Account.GetDeviceById((long)buttonAction.DeviceId.Value);
                     if (device != null)
                         return device.Name;
                 }

@@ -34,6 +34,11 @@ namespace System.Windows.Data
         public IValueConverter Converter { get; set; }
 
         public object ConverterParameter { get; set; }
+
+        /// <summary>An exception thrown by the source's setter on UpdateSource is taken as a validation error.</summary>
+        public bool ValidatesOnExceptions { get; set; }
+
+        public bool NotifyOnValidationError { get; set; }
     }
 
     public sealed partial class BindingExpression
@@ -112,7 +117,14 @@ namespace System.Windows.Data
             {
                 value = ParentBinding.Converter.ConvertBack(value, _info.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
             }
-            _info.SetValue(_item, value, null);
+            try
+            {
+                _info.SetValue(_item, value, null);
+            }
+            catch (TargetInvocationException) when (ParentBinding.ValidatesOnExceptions)
+            {
+                // The plug-in shows the message through the control's validation states; nothing is drawn here.
+            }
         }
     }
 }

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections;
 using System.Linq;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows;
 using System.Windows.Documents;
 using System.Windows.Media;
@@ -150,6 +151,46 @@ namespace Calbelia.Harmony.Web.Library.Common
             // Null and empty input give an empty string instead of a hash.
             if (string.IsNullOrEmpty(input)) return string.Empty;
             return EncryptionUtils.ComputeHash(input);
+        }
+    
+
+        /// <summary>
+        /// Binds the element's Tag to a new validator holding the message; RaiseValidationError
+        /// shows it and ClearValidationError takes it away.
+        /// </summary>
+        public static void SetValidation(this FrameworkElement frameworkElement, string message)
+        {
+            var binding = new Binding("ValidationTarget")
+            {
+                Source = new FrameworkElementValidator(message),
+                Mode = BindingMode.TwoWay,
+                ValidatesOnExceptions = true,
+                NotifyOnValidationError = true
+            };
+            frameworkElement.SetBinding(FrameworkElement.TagProperty, binding);
+        }
+
+        /// <summary>
+        /// Does nothing on an element that SetValidation was not called on.
+        /// </summary>
+        public static void RaiseValidationError(this FrameworkElement frameworkElement)
+        {
+            BindingExpression exp = frameworkElement.GetBindingExpression(FrameworkElement.TagProperty);
+            if (exp != null)
+            {
+                ((FrameworkElementValidator)exp.DataItem).ShowErrorMessage = true;
+                exp.UpdateSource();
+            }
+        }
+
+        public static void ClearValidationError(this FrameworkElement frameworkElement)
+        {
+            BindingExpression exp = frameworkElement.GetBindingExpression(FrameworkElement.TagProperty);
+            if (exp != null)
+            {
+                ((FrameworkElementValidator)exp.DataItem).ShowErrorMessage = false;
+                exp.UpdateSource();
+            }
         }
     }
 }

@@ -71,7 +71,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.ChannelNumbe
             // Every keystroke clears a previous warning.
             item.ClearValidationError();
 
-            bool isValid = ChannelKeyPressVerifier.IsValid(e.Key, e.PlatformKeyCode);
+            bool isValid = FavouriteChannelKeyPressVerifier.IsValid(e.Key, e.PlatformKeyCode);
 
             // Navigation and deletion keys skip the length check, so a full box can still be
             // edited. Any other key is rejected once the box is full, even if the verifier accepts

@@ -5,7 +5,6 @@ using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Help;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RatingControls.Resources;

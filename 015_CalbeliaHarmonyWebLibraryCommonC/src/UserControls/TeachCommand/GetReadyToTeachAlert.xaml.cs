@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Browser;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Helpers;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
 {

@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.ViewModels;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Data;
 using Localization = Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.Resources.TeachCommandGuide;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
