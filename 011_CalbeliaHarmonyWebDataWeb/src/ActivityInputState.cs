@@ -11,8 +11,6 @@ namespace Calbelia.Harmony.Web.Data.Web
     {
         private string m_Name;
 
-        private string m_ChannelNumber;
-
         [DataMember]
         public string Name
         {
@@ -27,6 +25,18 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        protected virtual void OnPropertyChanged(string propertyName)
+        {
+            if (this.PropertyChanged != null)
+            {
+                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+            }
+        }
+
+        private string m_ChannelNumber;
+
         [DataMember]
         public string ChannelNumber
         {
@@ -38,16 +48,6 @@ namespace Calbelia.Harmony.Web.Data.Web
                     this.m_ChannelNumber = value;
                     this.OnPropertyChanged("ChannelNumber");
                 }
-            }
-        }
-
-        public event PropertyChangedEventHandler PropertyChanged;
-
-        protected virtual void OnPropertyChanged(string propertyName)
-        {
-            if (this.PropertyChanged != null)
-            {
-                this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
     }
