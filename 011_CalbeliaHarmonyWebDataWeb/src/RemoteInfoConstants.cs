@@ -177,7 +177,18 @@ namespace Calbelia.Harmony.Web.Data.Web
             HarmonyElitePlus,
             HarmonyElite,
             DEFAULT,
-            Revue
+            Revue,
+            H650,
+            H659,
+            H1500,
+            H850,
+            H900,
+            H48x,
+            H52x,
+            H46x,
+            H29x,
+            H8x,
+            HarmonyWithTeachIR
         }
 
         public enum ActiveRemoteMode

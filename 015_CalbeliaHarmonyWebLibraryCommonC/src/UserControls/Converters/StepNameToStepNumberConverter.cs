@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Resources;
 using Calbelia.Harmony.Web.Library.Common.Utils;
+using UIUtils = Calbelia.Harmony.Web.Library.Core.Controls.UIUtils;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Converters
 {

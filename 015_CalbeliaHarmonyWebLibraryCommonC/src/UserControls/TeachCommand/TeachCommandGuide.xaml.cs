@@ -6,10 +6,10 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.ViewModels;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
-using Localization = Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.Resources.TeachCommandGuide;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
 {
+    using Localization = Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.Resources.TeachCommandGuide;
     public partial class TeachCommandGuide : StatefulUserControl
     {
         #region Dependency Properties

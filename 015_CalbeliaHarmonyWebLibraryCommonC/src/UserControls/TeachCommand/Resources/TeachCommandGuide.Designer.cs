@@ -46,39 +46,47 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
             }
         }
 
-        public static string InstructionTextPressButtonFormat {
+        public static string InstructionTextPressButton {
             get {
-                return ResourceManager.GetString("InstructionTextPressButtonFormat", _resourceCulture);
+                return ResourceManager.GetString("InstructionTextPressButton", _resourceCulture);
             }
         }
-        
-        public static string InstructionTextPressButtonSingleTeachFormat {
+
+        public static string InstructionTextPressButtonSingleTeach {
             get {
-                return ResourceManager.GetString("InstructionTextPressButtonSingleTeachFormat", _resourceCulture);
+                return ResourceManager.GetString("InstructionTextPressButtonSingleTeach", _resourceCulture);
             }
         }
-        
+
         public static string PowerOnOff {
             get {
                 return ResourceManager.GetString("PowerOnOff", _resourceCulture);
             }
         }
-        
+
         public static string PowerToggle {
             get {
                 return ResourceManager.GetString("PowerToggle", _resourceCulture);
             }
         }
-        
+
+        public static string InstructionTextPressButtonFormat(object arg0, object arg1) {
+            return string.Format(_resourceCulture, InstructionTextPressButton, arg0, arg1);
+        }
+
+        public static string InstructionTextPressButtonSingleTeachFormat(object arg0) {
+            return string.Format(_resourceCulture, InstructionTextPressButtonSingleTeach, arg0);
+        }
+
         public class ResourceNames {
-            public const string InstructionTextPressButtonFormat = "InstructionTextPressButtonFormat";
-            public const string InstructionTextPressButtonSingleTeachFormat = "InstructionTextPressButtonSingleTeachFormat";
+            public const string InstructionTextPressButton = "InstructionTextPressButton";
+            public const string InstructionTextPressButtonSingleTeach = "InstructionTextPressButtonSingleTeach";
             public const string PowerOnOff = "PowerOnOff";
             public const string PowerToggle = "PowerToggle";
         }
 
         public override void ResourceUpdated() {
-            this.RaisePropertyChanged("InstructionTextPressButtonFormat", "InstructionTextPressButtonSingleTeachFormat", "PowerOnOff", "PowerToggle");
+            this.RaisePropertyChanged("InstructionTextPressButton", "InstructionTextPressButtonSingleTeach", "PowerOnOff", "PowerToggle");
         }
     }
 }
