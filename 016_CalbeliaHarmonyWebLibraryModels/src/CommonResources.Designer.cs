@@ -55,5 +55,11 @@ namespace Calbelia.Harmony.Web.Library.Models {
                 return ResourceManager.GetString("HubOutOfRangeException", resourceCulture);
             }
         }
+        
+        public static string MultiZoneReceiver {
+            get {
+                return ResourceManager.GetString("MultiZoneReceiver", resourceCulture);
+            }
+        }
     }
 }

@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Resources;
+using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters

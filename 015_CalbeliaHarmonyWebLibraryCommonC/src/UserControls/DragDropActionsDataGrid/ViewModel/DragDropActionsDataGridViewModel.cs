@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 using Calbelia.Harmony.Web.Library.Models.Device;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActionsDataGrid.ViewModel
