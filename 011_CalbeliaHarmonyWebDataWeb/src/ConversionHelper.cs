@@ -59,8 +59,10 @@ namespace Calbelia.Harmony.Web.Data.Web
 
       if (from is Enum)
       {
-        // Enum names must match exactly, case-sensitive; a missing name throws.
-        return Enum.Parse(to, from.ToString(), false);
+        // Enum names are matched exactly, case-sensitive; a value whose name the target lacks
+        // (PrivateAddType None/ScanAndName against the platform's NotApplicable/DidYouMean) is
+        // taken by its number.
+        return Enum.IsDefined(to, from.ToString()) ? Enum.Parse(to, from.ToString(), false) : Enum.ToObject(to, System.Convert.ToInt64(from));
       }
       else if (from is IDictionary)
       {

@@ -21,5 +21,35 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
                 }
             }
         }
+        
+        private object ReturnObjectAsKeyField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public object ReturnObjectAsKey {
+            get {
+                return this.ReturnObjectAsKeyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ReturnObjectAsKeyField, value) != true)) {
+                    this.ReturnObjectAsKeyField = value;
+                    this.RaisePropertyChanged("ReturnObjectAsKey");
+                }
+            }
+        }
+        
+        private object TemporaryIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public object TemporaryId {
+            get {
+                return this.TemporaryIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TemporaryIdField, value) != true)) {
+                    this.TemporaryIdField = value;
+                    this.RaisePropertyChanged("TemporaryId");
+                }
+            }
+        }
     }
 }

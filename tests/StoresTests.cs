@@ -1,0 +1,127 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Threading;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
+using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.Models.Activity;
+using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Ninject.Core;
+using Xunit;
+using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    // GlobalState and the service locator are one per process, so these run one at a time.
+    [Collection("GlobalState")]
+    public class StoresTests
+    {
+        /// <summary>The REST communicator the login controller also takes; the mock web module
+        /// leaves it out.</summary>
+        class RestModule : StandardModule
+        {
+            public override void Load()
+            {
+                Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
+                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
+            }
+        }
+
+        /// <summary>hpmock=true: the modules MartiniCoreApp sets on the service locator, and the
+        /// mock account signed in through the login controller.</summary>
+        static ServiceLocator SignIn()
+        {
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
+            GlobalState.Account = null;
+            var locator = ServiceLocator.GetInstance();
+            var controller = locator.Get<LoginController>();
+            LoginCompletedResult result = null;
+            controller.LoginCompleted += (s, e) => result = e.Value;
+            controller.Login("Pat.Rivers@mail.example", "secret", false);
+            Pump(() => result != null);
+            Assert.True(result.Success);
+            return locator;
+        }
+
+        static void Pump(System.Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+                Dispatcher.Main.RunPending();
+        }
+
+        [Fact]
+        public void ActivityStoreSavesTheActivitiesAndReadsTheAccountsListBack()
+        {
+            var store = SignIn().Get<ActivityStore>();
+            var reordered = new ObservableCollection<Activity>(GlobalState.Account.Activities.Reverse());
+            reordered[0].Name = "Movie Night";
+
+            ResponseData saved = null;
+            store.SaveActivities(reordered, d => saved = d);
+            Pump(() => saved != null);
+
+            Assert.Null(saved.Error);
+            Assert.Equal(reordered.Select(a => a.ActivityId), GlobalState.Account.Activities.Select(a => a.ActivityId));
+            Assert.Equal("Movie Night", GlobalState.Account.Activities[0].Name);
+        }
+
+        [Fact]
+        public void DeletingAnActivityDropsItFromTheAccountOnceThePlatformConfirms()
+        {
+            var store = SignIn().Get<ActivityStore>();
+            var activity = GlobalState.Account.Activities.First();
+            int before = GlobalState.Account.Activities.Count;
+
+            ResponseData deleted = null;
+            store.DeleteActivity(activity.Id, d => deleted = d);
+            Pump(() => deleted != null);
+
+            Assert.Null(deleted.Error);
+            Assert.Equal(before - 1, GlobalState.Account.Activities.Count);
+            Assert.DoesNotContain(activity, GlobalState.Account.Activities);
+
+            // no id: nothing is sent and the callback is not called
+            bool called = false;
+            store.DeleteActivity(null, d => called = true);
+            Assert.False(called);
+        }
+
+        [Fact]
+        public void SavingANewDeviceGivesItThePlatformsIdAndAddsItToTheDevices()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product();
+            var orchestrator = locator.Get<DeviceSaveOrchestrator>();
+            var device = new Device { Name = "Hall TV", Manufacturer = "Vendor", ModelNumber = "T-100" };
+            GlobalState.SetValue("/temp/addDevice", device);
+            var state = new StateList();
+            state.Task.SetState<DeviceManagerOperation>("/temp/addDeviceOperation", new AddNewDeviceOperation
+            {
+                DeviceName = "Hall TV", Manufacturer = "Vendor", ModelName = "T-100",
+                ReturnIdAsKey = System.Guid.NewGuid(), ParentAccount = GlobalState.Account.Id
+            });
+            string answer = null;
+            try
+            {
+                Messenger.Publish(new SaveDeviceRequestMessage { State = state, CallBack = s => answer = s });
+                Pump(() => answer != null);
+            }
+            finally
+            {
+                orchestrator.Dispose();
+            }
+
+            Assert.Equal("Success", answer);
+            Assert.True(System.Convert.ToInt64(device.Id.Value) > 0);
+            Assert.Contains(device, GlobalState.Devices);
+        }
+    }
+}
