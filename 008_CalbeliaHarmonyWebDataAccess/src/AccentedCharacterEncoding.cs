@@ -5,8 +5,6 @@ namespace Calbelia.Harmony.Web.Data.Access
     /// <summary>
     /// Reads the downloaded lists, which are written in a single-byte Western encoding: each byte
     /// is the character of the same code (ISO-8859-1), so accented manufacturer names come through.
-    /// Reads the downloaded lists one byte a character (ISO-8859-1), so that the accented letters
-    /// of manufacturer names come through as they are.
     /// </summary>
     public class AccentedCharacterEncoding : Encoding
     {

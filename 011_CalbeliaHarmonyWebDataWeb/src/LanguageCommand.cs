@@ -181,10 +181,20 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_DateTaught = value;
                     this.OnPropertyChanged("DateTaught");
+                }
+            }
+        }
+
         private string m_Group;
+
+        [DataMember]
         public string Group
+        {
             get { return this.m_Group; }
+            set
+            {
                 if (!object.Equals(this.m_Group, value))
+                {
                     this.m_Group = value;
                     this.OnPropertyChanged("Group");
                 }

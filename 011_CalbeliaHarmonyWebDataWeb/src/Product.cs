@@ -444,13 +444,23 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_Name = value;
                     this.OnPropertyChanged("Name");
+                }
+            }
+        }
+
         private ObservableCollection<ProductKeyboard> m_Keyboards;
+
         /// <summary>
         /// The keyboards that come with the product, by their layouts.
         /// </summary>
+        [DataMember]
         public ObservableCollection<ProductKeyboard> Keyboards
+        {
             get { return this.m_Keyboards; }
+            set
+            {
                 if (!object.Equals(this.m_Keyboards, value))
+                {
                     this.m_Keyboards = value;
                     this.OnPropertyChanged("Keyboards");
                 }

@@ -4,7 +4,6 @@ using System.Windows.Input;
 namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
-    /// A command that runs the view model's action, when its can-execute check (if any) allows.
     /// A command that hands its work on to the view model's method, allowed while the optional
     /// check says so.
     /// </summary>
