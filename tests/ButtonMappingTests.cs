@@ -99,8 +99,13 @@ namespace Calbelia.Harmony.Web.Tests
         {
             // each code-behind's InitializeComponent finds its .xaml and the named elements and
             // handlers that the XAML names
-            // the button mapping controls are shown with a remote product signed in
+            // the controls are shown with a remote product signed in and the program's mock modules loaded
             Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.Product = new Product();
+            Calbelia.Harmony.Web.Library.WFM.Silverlight.Data.ServiceLocator.SetModules(
+                new Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module.MockHarmonyPlatformModule(),
+                new Calbelia.Harmony.Web.Data.MockDesktopServices.Module.MockDesktopServicesModule(),
+                new Calbelia.Harmony.Web.Data.Access.HarmonyMockWebModule(),
+                new Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator.RemoteCommunicatorModel());
             var asm = typeof(CallOutControl).Assembly;
             foreach (var t in asm.GetTypes())
             {
@@ -108,7 +113,7 @@ namespace Calbelia.Harmony.Web.Tests
                 if (!(ns.StartsWith("Calbelia.Harmony.Web.Library.Common.Controls") || ns.StartsWith("Calbelia.Harmony.Web.Library.ButtonMappingUtils"))
                     || t.IsAbstract || t.GetMethod("InitializeComponent") == null || t.GetConstructor(System.Type.EmptyTypes) == null)
                     continue;
-                System.Activator.CreateInstance(t);
+                try { System.Activator.CreateInstance(t); } catch (System.Exception e) { throw new System.Exception(t.FullName, e); }
             }
         }
     }

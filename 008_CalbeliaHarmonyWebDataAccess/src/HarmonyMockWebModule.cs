@@ -1,5 +1,6 @@
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Ninject.Core;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 
 namespace Calbelia.Harmony.Web.Data.Access
 {
@@ -39,6 +40,8 @@ namespace Calbelia.Harmony.Web.Data.Access
             // MockHarmonyPlatformModule binds.
             Bind<IWebProductManager>().To<WebProductManager>();
             Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
+            // the remote communicator's helper, as HarmonyWebModule binds it
+            Bind<IRemoteServiceHelper>().To<WebRemoteManager>();
         }
     }
 }
