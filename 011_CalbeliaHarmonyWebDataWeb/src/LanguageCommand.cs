@@ -187,6 +187,7 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         private string m_Group;
 
+        [DataMember]
         public string Group
         {
             get { return this.m_Group; }
