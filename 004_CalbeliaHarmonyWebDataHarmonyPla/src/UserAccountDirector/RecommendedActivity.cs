@@ -15,5 +15,50 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
                 propertyChanged(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
             }
         }
+        
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityType TypeField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityType Type {
+            get {
+                return this.TypeField;
+            }
+            set {
+                if ((this.TypeField.Equals(value) != true)) {
+                    this.TypeField = value;
+                    this.RaisePropertyChanged("Type");
+                }
+            }
+        }
+        
+        private string SuggestedDisplayField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SuggestedDisplay {
+            get {
+                return this.SuggestedDisplayField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SuggestedDisplayField, value) != true)) {
+                    this.SuggestedDisplayField = value;
+                    this.RaisePropertyChanged("SuggestedDisplay");
+                }
+            }
+        }
+        
+        private string ImageKeyField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ImageKey {
+            get {
+                return this.ImageKeyField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ImageKeyField, value) != true)) {
+                    this.ImageKeyField = value;
+                    this.RaisePropertyChanged("ImageKey");
+                }
+            }
+        }
     }
 }
