@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Library.Models.HBus;
+using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Newtonsoft.Json.Linq;
 using Ninject.Core;
@@ -13,9 +17,10 @@ using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    /// <summary>The hub bus on the mock desktop service (dsmock=true): HBusCommunicator writes each
-    /// request on the plugged unit, the remote communicator sends it, and the hub's answer (put on
-    /// the unit as the desktop service does) comes back to the view through the operation's event.</summary>
+    /// <summary>Remote update and sync on the mock desktop service (dsmock=true): HBusCommunicator
+    /// (and the RemoteUpdateManager over it) writes each request on the plugged unit, DSController
+    /// starts the desktop service's own sync, the remote communicator sends them, and the unit's
+    /// answer (put on the unit as the desktop service does) comes back through the operation's event.</summary>
     public class RemoteUpdateTests
     {
         /// <summary>The platform's answer to the remote communicator's status lookup of a plugged
@@ -34,15 +39,25 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        static (MockDesktopServiceClient, RemoteCommunicator) PluggedRemote()
+        /// <summary>A remote plugged into the mock desktop service; the hub behind it answers the
+        /// requests with the given replies in turn, and the requests sent are kept in sent.</summary>
+        static StandardKernel PluggedHub(List<JObject> sent, string dsError, params string[] replies)
         {
             var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new RemoteCommunicatorModel(), new RemoteStatusModule());
             var remoteCommunicator = (RemoteCommunicator)kernel.Get<IRemoteCommunicator>();
             var mock = kernel.Get<MockDesktopServiceClient>();
-            mock.SetRemoteGUID("hub-1");
             mock.RemoteConnected();
             Pump(() => remoteCommunicator.ActiveUnit != null);
-            return (mock, remoteCommunicator);
+            var answers = new Queue<string>(replies);
+            mock.OperationStarted += (s, e) =>
+            {
+                string request;
+                if (remoteCommunicator.ActiveUnit.Properties.TryGetValue("property", out request))
+                    sent.Add(JObject.Parse(request));
+                remoteCommunicator.ActiveUnit.Properties["Response"] = answers.Count > 0 ? answers.Dequeue() : null;
+            };
+            mock.SelectedDsError = dsError;
+            return kernel;
         }
 
         static void Pump(Func<bool> done)
@@ -55,29 +70,46 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        /// <summary>The hub answers each request with the given reply.</summary>
         static JsonAbstractPostResponseEventArgs HubSync(string reply, string dsError = "")
         {
-            var (mock, remoteCommunicator) = PluggedRemote();
+            var sent = new List<JObject>();
+            var remoteCommunicator = (RemoteCommunicator)PluggedHub(sent, dsError, reply).Get<IRemoteCommunicator>();
             var hbus = new HBusCommunicator(remoteCommunicator);
-            string sent = null;
-            mock.OperationStarted += (s, e) =>
-            {
-                sent = remoteCommunicator.ActiveUnit.Properties["property"];
-                remoteCommunicator.ActiveUnit.Properties["Response"] = reply;
-            };
-            mock.SelectedDsError = dsError;
             JsonAbstractPostResponseEventArgs result = null;
             hbus.OnInitiateHubSyncCompleted += (s, e) => result = e;
 
             hbus.InitiateHubSync();
             Pump(() => result != null);
 
-            JObject request = JObject.Parse(sent);
-            Assert.Equal("hot.1.setup.sync", (string)request["cmd"]);
-            Assert.Equal(180000, (int)request["timeout"]);
+            Assert.Equal("hot.1.setup.sync", (string)sent.Single()["cmd"]);
+            Assert.Equal(180000, (int)sent.Single()["timeout"]);
             Assert.False(remoteCommunicator.Operating);
             return result;
+        }
+
+        [Fact]
+        public void UpdateManagerFindsNewHubFirmwareAndHasTheHubInstallIt()
+        {
+            var sent = new List<JObject>();
+            var remoteCommunicator = PluggedHub(sent, "",
+                "{\"id\":1,\"code\":200,\"data\":{\"currentVersion\":\"4.14.1\",\"downloadingVersion\":\"4.15.2\",\"status\":0}}",
+                "{\"id\":2,\"code\":200,\"data\":{\"currentVersion\":\"4.15.2\",\"status\":1}}").Get<IRemoteCommunicator>();
+            var manager = new RemoteUpdateManager(remoteCommunicator, null, null);
+            manager.Activate();
+            Assert.Equal(RemoteStatus.Plugged, manager.RemoteStatus);
+            FirmwareEventArgs checkedFirmware = null, upgraded = null;
+            manager.OnFirmwareVersionCheckCompleted += (s, e) => checkedFirmware = e;
+            manager.OnFirmwareUpgradeCompleted += (s, e) => upgraded = e;
+
+            manager.CheckHubFirmwareUpdate();
+            Pump(() => checkedFirmware != null);
+            Assert.True(checkedFirmware.FirmwareUpdateRequired);
+
+            manager.UpgradeRemoteFirmware();
+            Pump(() => upgraded != null);
+            Assert.True(upgraded.FirmwareUpdateSuccess);
+            Assert.Equal(RemoteStatus.Ready, manager.RemoteStatus);
+            Assert.Equal(new[] { "/rf/hot/1/setup.firmware?check", "hot.1.setup.firmware?update" }, sent.Select(r => (string)r["cmd"]));
         }
 
         [Fact]
@@ -104,6 +136,35 @@ namespace Calbelia.Harmony.Web.Tests
         public void ARemoteLostOnTheWayIsReportedAsDisconnected()
         {
             Assert.Equal(HBusErrorCodes.REMOTE_DISCONNECTED, HubSync(null, "DS5003").ErrorCode);
+        }
+    
+        static DSOperationCompletedEventArgs DesktopServiceSync(string reply)
+        {
+            var kernel = PluggedHub(new List<JObject>(), "", reply);
+            var dsController = kernel.Get<DSController>();
+            var remoteCommunicator = kernel.Get<IRemoteCommunicator>();
+            DSOperationCompletedEventArgs result = null;
+            dsController.OnDSSyncCompleted += (s, e) => result = e;
+
+            dsController.InitiateRemoteSync();
+            Pump(() => result != null);
+            Assert.Equal("vnd.calbelia.setup/vnd.calbelia.sync", remoteCommunicator.ActiveUnit.Properties["sync_info"]);
+            return result;
+        }
+
+        [Fact]
+        public void DSControllerSyncsTheRemoteThroughTheDesktopService()
+        {
+            Assert.True(DesktopServiceSync("{\"errorCode\":\"200\"}").Success);
+        }
+
+        [Fact]
+        public void ARemoteSyncFailureCarriesTheRemotesCodeAndMessage()
+        {
+            var result = DesktopServiceSync("{\"errorCode\":\"503\",\"errorMessage\":\"busy\"}");
+            Assert.False(result.Success);
+            Assert.Equal(503, result.Exception.ErrorCode);
+            Assert.Equal("busy", result.Exception.Line1);
         }
     }
 }
