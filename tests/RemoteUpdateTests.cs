@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Threading;
+using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
@@ -23,27 +24,12 @@ namespace Calbelia.Harmony.Web.Tests
     /// answer (put on the unit as the desktop service does) comes back through the operation's event.</summary>
     public class RemoteUpdateTests
     {
-        /// <summary>The platform's answer to the remote communicator's status lookup of a plugged
-        /// remote (HarmonyWebModule, which binds the web remote manager for it, is not in the build
-        /// yet): the remote is neither locked nor banished.</summary>
-        class RemoteStatusModule : StandardModule, IRemoteServiceHelper
-        {
-            public override void Load()
-            {
-                Bind<IRemoteServiceHelper>().ToConstant(this);
-            }
-
-            public void GetGlobalRemoteStatusAsync(string serialNumber, Action<GlobalRemoteStatus> getStatusCompleted)
-            {
-                getStatusCompleted(GlobalRemoteStatus.None);
-            }
-        }
-
-        /// <summary>A remote plugged into the mock desktop service; the hub behind it answers the
-        /// requests with the given replies in turn, and the requests sent are kept in sent.</summary>
+        /// <summary>The program's mock modules (hpmock, dsmock) with a remote plugged into the mock
+        /// desktop service; the hub behind it answers the requests with the given replies in turn,
+        /// and the requests sent are kept in sent.</summary>
         static StandardKernel PluggedHub(List<JObject> sent, string dsError, params string[] replies)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new RemoteCommunicatorModel(), new RemoteStatusModule());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel());
             var remoteCommunicator = (RemoteCommunicator)kernel.Get<IRemoteCommunicator>();
             var mock = kernel.Get<MockDesktopServiceClient>();
             mock.RemoteConnected();
