@@ -152,5 +152,23 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(503, result.Exception.ErrorCode);
             Assert.Equal("busy", result.Exception.Line1);
         }
+    
+        [Fact]
+        public void SavedAutomationConfigHandsTheViewTheHubsOwnResult()
+        {
+            var sent = new List<JObject>();
+            var remoteCommunicator = (RemoteCommunicator)PluggedHub(sent, "", "{\"id\":3,\"code\":200,\"data\":{\"code\":204}}").Get<IRemoteCommunicator>();
+            var hbus = new HBusCommunicator(remoteCommunicator);
+            JsonPostResponseEventArgs<JObject> result = null;
+            hbus.OnProxyResourcePutCompleted += (s, e) => result = e;
+
+            hbus.PutAutomationConfig(new ProxyPutRequest { Uri = "dynamite://HomeAutomationService/Config/", Resource = new JObject() });
+            Pump(() => result != null);
+
+            Assert.Equal("hot.1.proxy.resource?put", (string)sent.Single()["cmd"]);
+            Assert.Equal("dynamite://HomeAutomationService/Config/", (string)sent.Single()["data"]["uri"]);
+            Assert.Equal(200, result.ErrorCode);
+            Assert.Equal(204, result.Data.Value<int>("code"));
+        }
     }
 }

@@ -20,6 +20,14 @@ namespace Calbelia.Harmony.Web.Library.Models
     {
         #region Constructors
         /// <summary>
+        /// With no dependencies yet; views replace it with a manager built on their communicators
+        /// before they read any log.
+        /// </summary>
+        public RemoteDiagnosticsManager()
+        {
+        }
+
+        /// <summary>
         /// Dependencies are passed in here, although the properties also carry Inject attributes.
         /// </summary>
         public RemoteDiagnosticsManager(IRemoteCommunicator remoteCommunicator, IRestPlatformCommunicator restplatformcommunicator, DsErrorDescription dsErrorInfo = null, bool isHubMode = false)
