@@ -112,7 +112,8 @@ namespace Calbelia.Harmony.Web.Tests
             ClientSideLogger.Log(TargetOperation.General, UserEventType.ClientSideEvent, TargetType.WebClient, SubType.Info);
             ClientSideLogger.BlockLogging = false;
 
-            var entry = Assert.Single(ClientSideLogger.GetLogs());
+            // other tests running at the same time log too: only this test's entries are looked at
+            var entry = Assert.Single(ClientSideLogger.GetLogs().ToArray(), e => e.UserTargetOperation == TargetOperation.General && e.UserTargetType == TargetType.WebClient);
             Assert.Equal("first", entry.Parameters["Comment"]);
             Assert.Equal(SubType.Info, entry.UserSubType);
             ClientSideLogger.ClearLogs();

@@ -22,6 +22,7 @@ namespace Calbelia.Harmony.Web.Tests
     /// (and the RemoteUpdateManager over it) writes each request on the plugged unit, DSController
     /// starts the desktop service's own sync, the remote communicator sends them, and the unit's
     /// answer (put on the unit as the desktop service does) comes back through the operation's event.</summary>
+    [Collection("GlobalState")]
     public class RemoteUpdateTests
     {
         /// <summary>The program's mock modules (hpmock, dsmock) with a remote plugged into the mock
