@@ -33,12 +33,19 @@ namespace Host
                     initParams[arg.Substring(0, eq)] = arg.Substring(eq + 1);
             }
 
-            string clientBinDir = FindClientBin();
+            string clientBinDir = FindDir("artifacts", "ClientBin");
+            string siteDir = FindDir("stubs", "Host", "Site");
             string clientBinUrl;
             if (!initParams.TryGetValue("martiniClientBin", out clientBinUrl))
                 initParams["martiniClientBin"] = clientBinUrl = "http://127.0.0.1:8123/ClientBin/";
-            using HttpListener server = Serve(clientBinDir, new Uri(clientBinUrl));
-            Console.WriteLine("host: serving " + clientBinDir + " at " + clientBinUrl);
+            var clientBinUri = new Uri(clientBinUrl);
+            var siteUri = new Uri(clientBinUri.GetLeftPart(UriPartial.Authority) + "/");
+            // The host page's own init parameters; the arguments override them.
+            foreach (KeyValuePair<string, string> p in PageInitParams(siteUri, clientBinUri))
+                if (!initParams.ContainsKey(p.Key))
+                    initParams[p.Key] = p.Value;
+            using HttpListener server = Serve(siteUri, clientBinUri, clientBinDir, siteDir);
+            Console.WriteLine("host: serving " + clientBinDir + " at " + clientBinUrl + " and " + siteDir + " at " + siteUri);
 
             Type appType = Type.GetType(EntryPointType);
             if (appType == null)
@@ -49,6 +56,8 @@ namespace Host
             var app = (Application)Activator.CreateInstance(appType);
             app.Host.Source = new Uri(new Uri(clientBinUrl), "Web.MartiniWeb.Core.xap");
             Console.WriteLine("host: created " + appType.FullName);
+            // As the plug-in reports an error that reaches it, the host prints each one.
+            app.UnhandledException += (sender, e) => Console.WriteLine("host: unhandled " + e.ExceptionObject);
             app.RaiseStartup(initParams);
 
             var shown = new HashSet<object>();
@@ -75,22 +84,50 @@ namespace Host
                 PrintNewViews(VisualTreeHelper.GetChild(element, i), shown, depth + 1);
         }
 
-        static string FindClientBin()
+        /// <summary>
+        /// The init parameters that the host page gives the plug-in besides those of the start
+        /// command: each key that the core app reads without a default, and the addresses of the
+        /// files the site serves (the discovery service's answer, the manufacturer, FAQ and browser
+        /// lists).
+        /// </summary>
+        static Dictionary<string, string> PageInitParams(Uri site, Uri clientBin)
+        {
+            return new Dictionary<string, string>
+            {
+                { "assets", new Uri(site, "assets/").ToString() },
+                { "discoveryServiceUrl", new Uri(site, "Services").ToString() },
+                { "firmwareVersionConfig", new Uri(clientBin, "FirmwareVersionConfig.xml").ToString() },
+                { "martiniSupportSiteUrl", new Uri(site, "support/").ToString() },
+                { "showViewLog", "false" },
+                { "EnableExtraLogging", "false" },
+                { "SupportsJRFMobileSetup", "false" },
+                { "allowDirectLogglyPosting", "false" },
+                { "enabledProducts", "" },
+                { "faqfilelocation", new Uri(clientBin, "FAQList.zip").ToString() },
+                { "manufacturerListUrl", new Uri(clientBin, "ManufacturerList.zip").ToString() },
+                { "backspaceSuppressedBrowserListUrl", new Uri(clientBin, "BackspaceSuppressedBrowsers.zip").ToString() },
+            };
+        }
+
+        static string FindDir(params string[] parts)
         {
             for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             {
-                string candidate = Path.Combine(dir.FullName, "artifacts", "ClientBin");
+                string candidate = Path.Combine(new[] { dir.FullName }.Concat(parts).ToArray());
                 if (Directory.Exists(candidate))
                     return candidate;
             }
-            throw new DirectoryNotFoundException("artifacts/ClientBin: build the program first");
+            throw new DirectoryNotFoundException(string.Join("/", parts) + ": build the program first");
         }
 
-        /// <summary>Serves the files of the ClientBin folder at the address that martiniClientBin names.</summary>
-        static HttpListener Serve(string dir, Uri baseUri)
+        /// <summary>
+        /// Serves the site on 127.0.0.1: the ClientBin address from the ClientBin folder that the
+        /// build fills, falling back to the site folder; every other address from the site folder.
+        /// </summary>
+        static HttpListener Serve(Uri site, Uri clientBin, string clientBinDir, string siteDir)
         {
             var listener = new HttpListener();
-            listener.Prefixes.Add(baseUri.GetLeftPart(UriPartial.Path).TrimEnd('/') + "/");
+            listener.Prefixes.Add(site.ToString());
             listener.Start();
             Task.Run(async () =>
             {
@@ -99,20 +136,36 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
-                    string name = Uri.UnescapeDataString(context.Request.Url.AbsolutePath.Substring(baseUri.AbsolutePath.Length));
-                    string path = Path.GetFullPath(Path.Combine(dir, name));
-                    if (path.StartsWith(Path.GetFullPath(dir)) && File.Exists(path))
+                    string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
+                    string path = null;
+                    if (absolute.StartsWith(clientBin.AbsolutePath, StringComparison.OrdinalIgnoreCase))
+                        path = Within(clientBinDir, absolute.Substring(clientBin.AbsolutePath.Length));
+                    if (path == null)
+                        path = Within(siteDir, absolute.TrimStart('/'));
+                    if (path != null)
                     {
                         byte[] data = File.ReadAllBytes(path);
+                        if (path.EndsWith(".svc", StringComparison.OrdinalIgnoreCase))
+                            context.Response.ContentType = "text/xml; charset=utf-8";
                         context.Response.ContentLength64 = data.Length;
                         context.Response.OutputStream.Write(data, 0, data.Length);
                     }
                     else
+                    {
+                        Console.WriteLine("host: no file for " + context.Request.Url);
                         context.Response.StatusCode = 404;
+                    }
                     context.Response.Close();
                 }
             });
             return listener;
+        }
+
+        /// <summary>The file at name under dir, or null when there is none.</summary>
+        static string Within(string dir, string name)
+        {
+            string path = Path.GetFullPath(Path.Combine(dir, name));
+            return path.StartsWith(Path.GetFullPath(dir)) && File.Exists(path) ? path : null;
         }
     }
 }

@@ -110,15 +110,28 @@ namespace System.Windows
             return s == null ? null : new StreamResourceInfo(s, null);
         }
 
+        static readonly System.Runtime.CompilerServices.ConditionalWeakTable<Stream, MemoryStream> bufferedPackages =
+            new System.Runtime.CompilerServices.ConditionalWeakTable<Stream, MemoryStream>();
+
         /// <summary>A part of a zip package (a XAP): null when the package holds no such part.</summary>
         public static StreamResourceInfo GetResourceStream(StreamResourceInfo zipPackageStreamResourceInfo, Uri uriResource)
         {
             Stream zip = zipPackageStreamResourceInfo.Stream;
             if (!zip.CanSeek)
             {
-                var copy = new MemoryStream();
-                zip.CopyTo(copy);
-                zip = copy;
+                // The plug-in hands a download over whole; a network stream is read once and kept,
+                // so that each part asked for afterwards is found in the same package.
+                lock (bufferedPackages)
+                {
+                    MemoryStream copy;
+                    if (!bufferedPackages.TryGetValue(zip, out copy))
+                    {
+                        copy = new MemoryStream();
+                        zip.CopyTo(copy);
+                        bufferedPackages.Add(zip, copy);
+                    }
+                    zip = copy;
+                }
             }
             zip.Position = 0;
             string name = uriResource.OriginalString.Replace('\\', '/').TrimStart('/');

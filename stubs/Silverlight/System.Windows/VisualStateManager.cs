@@ -15,6 +15,10 @@ namespace System.Windows
 
         public static IList GetVisualStateGroups(FrameworkElement obj)
         {
+            // No control template is built here, so a template's root looked up by name is null:
+            // it has no groups.
+            if (obj == null)
+                return new Collection<VisualStateGroup>();
             var list = (IList)obj.GetValue(VisualStateGroupsProperty);
             if (list == null)
             {
