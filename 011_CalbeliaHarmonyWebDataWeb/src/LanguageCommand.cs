@@ -184,5 +184,21 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        private string m_Group;
+
+        [DataMember]
+        public string Group
+        {
+            get { return this.m_Group; }
+            set
+            {
+                if (!object.Equals(this.m_Group, value))
+                {
+                    this.m_Group = value;
+                    this.OnPropertyChanged("Group");
+                }
+            }
+        }
     }
 }
