@@ -6,6 +6,7 @@
 // --seconds=N (default 15) is how long the dispatcher runs before the host closes the page.
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -46,6 +47,14 @@ namespace Host
                     initParams[p.Key] = p.Value;
             using HttpListener server = Serve(siteUri, clientBinUri, clientBinDir, siteDir);
             Console.WriteLine("host: serving " + clientBinDir + " at " + clientBinUrl + " and " + siteDir + " at " + siteUri);
+
+            // The plug-in runs in the user's culture; a machine without one (the invariant culture)
+            // stands for an English-speaking user.
+            if (CultureInfo.CurrentCulture.Equals(CultureInfo.InvariantCulture))
+            {
+                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+            }
 
             Type appType = Type.GetType(EntryPointType);
             if (appType == null)
