@@ -1,4 +1,11 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows;
+using System.Windows.Media;
+using Calbelia.Harmony.Web.MartiniWeb.BootStrapper;
 using System.IO;
 using System.IO.Compression;
 using System.Text;
@@ -101,6 +108,98 @@ namespace Calbelia.Harmony.Web.Tests
             var root = (Grid)tip.FindName("LayoutRoot");
             Assert.Same(root, tip.Content);
             Assert.Same(root, text.Parent);
+        }
+    }
+
+    /// <summary>The start as the host runs it: App on the site that the host serves.</summary>
+    [Collection("GlobalState")]
+    public class AppStartTests
+    {
+        const string FirstView = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views.InitialView";
+
+        class Run
+        {
+            public readonly List<string> Shown = new List<string>();
+            public readonly List<Exception> Errors = new List<Exception>();
+        }
+
+        static Run Start(Action<Dictionary<string, string>> change, Func<Run, bool> done, int seconds = 30)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var site = new Uri("http://127.0.0.1:" + port + "/");
+            var clientBin = new Uri(site, "ClientBin/");
+            Dictionary<string, string> init = Host.Program.PageInitParams(site, clientBin);
+            init["hpmock"] = "true";
+            init["dsmock"] = "true";
+            init["martiniClientBin"] = clientBin.ToString();
+            init["martiniCurrentAppVersion"] = "1";
+            change(init);
+            init["martiniClientBin"] = init["martiniClientBin"].Replace("{site}", site.ToString());
+
+            var run = new Run();
+            using (HttpListener server = Host.Program.Serve(site, clientBin, Host.Program.FindDir("artifacts", "ClientBin"), Host.Program.FindDir("stubs", "Host", "Site")))
+            {
+                // As in the plug-in, completions of the downloads come back on the UI dispatcher, not on
+                // the test runner's context.
+                SynchronizationContext.SetSynchronizationContext(null);
+                var app = new App();
+                // Reported as the plug-in reports them, without ending the run.
+                app.UnhandledException += (s, e) => { run.Errors.Add(e.ExceptionObject); e.Handled = true; };
+                try { app.RaiseStartup(init); }
+                catch (Exception e) { run.Errors.Add(e); }
+                DateTime until = DateTime.UtcNow.AddSeconds(seconds);
+                while (!done(run) && DateTime.UtcNow < until)
+                {
+                    Dispatcher.Main.Run(TimeSpan.FromMilliseconds(50));
+                    Collect(app.RootVisual, run.Shown);
+                }
+                app.RaiseExit();
+            }
+            return run;
+        }
+
+        static void Collect(DependencyObject element, List<string> shown)
+        {
+            if (element == null)
+                return;
+            if (!shown.Contains(element.GetType().FullName))
+                shown.Add(element.GetType().FullName);
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
+                Collect(VisualTreeHelper.GetChild(element, i), shown);
+        }
+
+        /// <summary>The login task's first view is shown, or asked for while the login task's views are not in the build yet.</summary>
+        static bool ReachedFirstView(Run run)
+        {
+            return run.Shown.Contains(FirstView) || run.Errors.Any(e => e.Message.Contains(FirstView));
+        }
+
+        [Fact]
+        public void TheStartRunsFromTheSplashThroughTheCoreToTheLoginTasksFirstView()
+        {
+            Run run = Start(init => { }, ReachedFirstView);
+            Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.BootStrapper.SplashPage", run.Shown);
+            Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.Core.Page", run.Shown);
+            Assert.True(ReachedFirstView(run), string.Join("\n", run.Errors.Select(e => e.Message)));
+        }
+
+        [Fact]
+        public void WithoutTheCorePackageTheSplashStaysAndNoCoreStarts()
+        {
+            Run run = Start(init => init["martiniClientBin"] = "{site}Missing/", r => false, 5);
+            Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.BootStrapper.SplashPage", run.Shown);
+            Assert.DoesNotContain("Calbelia.Harmony.Web.MartiniWeb.Core.Page", run.Shown);
+        }
+
+        [Fact]
+        public void AKeyTheCoreReadsWithoutDefaultMissingKeepsTheCoreFromStarting()
+        {
+            Run run = Start(init => init.Remove("firmwareVersionConfig"), r => false, 5);
+            Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.BootStrapper.SplashPage", run.Shown);
+            Assert.DoesNotContain("Calbelia.Harmony.Web.MartiniWeb.Core.Page", run.Shown);
         }
     }
 }

@@ -17,7 +17,7 @@ using System.Windows.Threading;
 
 namespace Host
 {
-    static class Program
+    public static class Program
     {
         const string EntryPointType = "Calbelia.Harmony.Web.MartiniWeb.BootStrapper.App, Calbelia.Harmony.Web.MartiniWeb";
 
@@ -99,7 +99,7 @@ namespace Host
         /// files the site serves (the discovery service's answer, the manufacturer, FAQ and browser
         /// lists).
         /// </summary>
-        static Dictionary<string, string> PageInitParams(Uri site, Uri clientBin)
+        public static Dictionary<string, string> PageInitParams(Uri site, Uri clientBin)
         {
             return new Dictionary<string, string>
             {
@@ -118,7 +118,7 @@ namespace Host
             };
         }
 
-        static string FindDir(params string[] parts)
+        public static string FindDir(params string[] parts)
         {
             for (var dir = new DirectoryInfo(AppContext.BaseDirectory); dir != null; dir = dir.Parent)
             {
@@ -133,7 +133,7 @@ namespace Host
         /// Serves the site on 127.0.0.1: the ClientBin address from the ClientBin folder that the
         /// build fills, falling back to the site folder; every other address from the site folder.
         /// </summary>
-        static HttpListener Serve(Uri site, Uri clientBin, string clientBinDir, string siteDir)
+        public static HttpListener Serve(Uri site, Uri clientBin, string clientBinDir, string siteDir)
         {
             var listener = new HttpListener();
             listener.Prefixes.Add(site.ToString());
