@@ -111,8 +111,14 @@ namespace Calbelia.Harmony.Web.Tests
         }
     }
 
+    /// <summary>The whole program is started: nothing else runs beside it.</summary>
+    [CollectionDefinition("Start", DisableParallelization = true)]
+    public class StartCollection
+    {
+    }
+
     /// <summary>The start as the host runs it: App on the site that the host serves.</summary>
-    [Collection("GlobalState")]
+    [Collection("Start")]
     public class AppStartTests
     {
         const string FirstView = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views.InitialView";
@@ -144,6 +150,7 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 // As in the plug-in, completions of the downloads come back on the UI dispatcher, not on
                 // the test runner's context.
+                SynchronizationContext runner = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(null);
                 var app = new App();
                 // Reported as the plug-in reports them, without ending the run.
@@ -156,7 +163,11 @@ namespace Calbelia.Harmony.Web.Tests
                     Dispatcher.Main.Run(TimeSpan.FromMilliseconds(50));
                     Collect(app.RootVisual, run.Shown);
                 }
+                // What the start still has under way (the downloads after the first view) ends here,
+                // not in a later test.
+                Dispatcher.Main.Run(TimeSpan.FromSeconds(2));
                 app.RaiseExit();
+                SynchronizationContext.SetSynchronizationContext(runner);
             }
             return run;
         }
