@@ -153,7 +153,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 // Falls back to the sign-in response when the session account has no e-mail.
                 if (String.IsNullOrEmpty(email))
                 {
-                    email = State.GlobalState.HPSignInResponse != null ? State.GlobalState.HPSignInResponse.Email : string.Empty;
+                    email = GlobalState.HPSignInResponse != null ? GlobalState.HPSignInResponse.Email : string.Empty;
                 }
                 return string.Format(MartiniWeb.Tasks.Account.Login.Resources.ConfirmProductView.EmailVerificationDesc1, email);
             }
@@ -162,7 +162,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             get
             {
-                return string.Format(MartiniWeb.Tasks.Account.Login.Resources.ConfirmProductView.EmailVerificationDesc2, (State.GlobalState.HPSignInResponse != null ? State.GlobalState.HPSignInResponse.Email : string.Empty));
+                return string.Format(MartiniWeb.Tasks.Account.Login.Resources.ConfirmProductView.EmailVerificationDesc2, (GlobalState.HPSignInResponse != null ? GlobalState.HPSignInResponse.Email : string.Empty));
             }
         }
 

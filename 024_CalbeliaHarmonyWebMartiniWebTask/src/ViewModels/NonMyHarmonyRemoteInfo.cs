@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             {
                 // The asset path is prepended as is, so it must end with a separator, e.g.
                 // "/assets/" gives "/assets/Images/HarmonyExpress_400h.png".
-                return string.Format("{0}Images/HarmonyExpress_400h.png", State.GlobalState.GetValue<string>("/martiniWeb/assetPath"));
+                return string.Format("{0}Images/HarmonyExpress_400h.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"));
             }
         }
 
@@ -79,7 +79,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 // A missing or non-integer preview mode is swallowed and treated as false.
                 try
                 {
-                    if (State.GlobalState.GetValue<int>("/martiniWeb/previewMode") >= 30)
+                    if (GlobalState.GetValue<int>("/martiniWeb/previewMode") >= 30)
                         return true;
                 }
                 catch { }
@@ -93,7 +93,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            string assetPath = State.GlobalState.GetValue<string>("/martiniWeb/assetPath");
+            string assetPath = GlobalState.GetValue<string>("/martiniWeb/assetPath");
             AppStorePath = string.Format("{0}Images/LocalizedBadgets/Gplay.{1}.png", assetPath, CultureInfo.CurrentCulture);
             GooglePlayPath = string.Format("{0}Images/LocalizedBadgets/Appstore.{1}.png", assetPath, CultureInfo.CurrentCulture);
         }
@@ -102,16 +102,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             // An empty link leaves the button doing nothing; a set link opens the store in a new
             // browser window.
-            if (!string.IsNullOrEmpty(State.GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink").ToString()))
-                System.Windows.Browser.HtmlPage.Window.Navigate(new Uri(State.GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink").ToString()), "_blank");
+            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink").ToString()))
+                System.Windows.Browser.HtmlPage.Window.Navigate(new Uri(GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink").ToString()), "_blank");
         }
 
         public void NavigateToAppleStore()
         {
             // An empty link leaves the button doing nothing; a set link opens the store in a new
             // browser window.
-            if (!string.IsNullOrEmpty(State.GlobalState.GetValue<string>("/martiniWeb/expressappituneslink").ToString()))
-                System.Windows.Browser.HtmlPage.Window.Navigate(new Uri(State.GlobalState.GetValue<string>("/martiniWeb/expressappituneslink").ToString()), "_blank");
+            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/expressappituneslink").ToString()))
+                System.Windows.Browser.HtmlPage.Window.Navigate(new Uri(GlobalState.GetValue<string>("/martiniWeb/expressappituneslink").ToString()), "_blank");
         }
 
         /// <summary>

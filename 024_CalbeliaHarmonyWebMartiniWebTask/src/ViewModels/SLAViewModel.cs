@@ -49,10 +49,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 case "_terms":
                     // The URL resource takes the asset path as {0} and the two-letter UI language
                     // as {1}, e.g. "de".
-                    linkKey = String.Format(L.TermsUrl, State.GlobalState.GetValue<string>("/martiniWeb/assetPath"), System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
+                    linkKey = String.Format(L.TermsUrl, GlobalState.GetValue<string>("/martiniWeb/assetPath"), System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
                     break;
                 case "_privacy":
-                    linkKey = String.Format(L.PrivacyUrl, State.GlobalState.GetValue<string>("/martiniWeb/assetPath"), System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
+                    linkKey = String.Format(L.PrivacyUrl, GlobalState.GetValue<string>("/martiniWeb/assetPath"), System.Threading.Thread.CurrentThread.CurrentUICulture.TwoLetterISOLanguageName);
                     break;
             }
             return linkKey;
