@@ -97,5 +97,16 @@ namespace Calbelia.Harmony.Web.Tests
             SignIn(controller, "Pat.Rivers@mail.example", "secret");
             Assert.Equal(new[] { 1, 2, 3, 4 }, levels);
         }
+
+        [Fact]
+        public void ALockedOutAccountIsReportedAsSuch()
+        {
+            var controller = Controller(true);
+            LoginCompletedResult result = null;
+            controller.LoginCompleted += (s, e) => result = e.Value;
+            controller.LoginWithResponse(new Data.Web.SecurityDirector.LoginResponse { IsLockedOut = true }, new ResponseData(false, null, null));
+            Assert.False(result.Success);
+            Assert.True(result.IsLockedOut);
+        }
     }
 }
