@@ -144,7 +144,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             get
             {
-                Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.Session, "/martiniWeb/account");
+                Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
                 string email = string.Empty;
                 if (account != null)
                 {

@@ -18,6 +18,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Messages;
+    using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
     using Calbelia.Harmony.Web.Data.Web;
     using User = Calbelia.Harmony.Web.Library.Models.UserAccount;
     using Data = Calbelia.Harmony.Web.Data;
@@ -105,9 +106,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             bool rememberMe = false;
             User.Settings settings = User.Settings.Load();
 
-            if (Harmony.Web.Data.Web.UserAccountParameter.GetCredentials(GetStateValue<string>(Harmony.Web.Library.WFM.Core.State.StateType.Global, "/martiniWeb/userParameters"), out email, out password))
+            if (Harmony.Web.Data.Web.UserAccountParameter.GetCredentials(GetStateValue<string>(Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/userParameters"), out email, out password))
             {
-                RemoveStateValue(Harmony.Web.Library.WFM.Core.State.StateType.Global, "/martiniWeb/userParameters");
+                RemoveStateValue(Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/userParameters");
 
                 try
                 {
@@ -437,7 +438,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 if ( !hasMultipleHarmonyHubs && !HasSynchronizedRemote() && !hasSynchronizedRemote || HasOneAccountInNewUserState())
                 {
                     GlobalState.SetValue("/martiniWeb/isGuided", true);
-                    this.State[StateType.Global].SetState<bool>("/martiniWeb/isReplacementFlow", false);
+                    this.State[StateType.GlobalState].SetState<bool>("/martiniWeb/isReplacementFlow", false);
                 }
 
                 if ((hasSynchronizedRemote || (hasMultipleHarmonyHubs && GlobalState.Accounts.All(a => a.ActiveRemote != null && string.IsNullOrEmpty(a.ActiveRemote.LastSyncDate)))) && !HasOneAccountInNewUserState() || HasOneKeyboardAccountInWifiConfiguredState())
@@ -558,7 +559,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                         {
                             case "cschangeactivity":
                                 var activityStore = ServiceLocator.GetInstance().Get<ActivityStore>();
-                                GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.Play);
+                                GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.Edit);
                                 UIStateHelper.SuspendUI();
                                 activityStore.Initialize(activity, () =>
                                 {
@@ -587,7 +588,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                     else if (string.Equals(navigationString, "csaddactivity", StringComparison.CurrentCultureIgnoreCase))
                     {
                         GlobalState.SetValue("temp/ExternalInvocation", "Flask");
-                        GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.AddActivity);
+                        GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.New);
                         Navigate(navigationString);
                         return;
                     }

@@ -124,7 +124,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             }
 
             List<CultureInfo> languages = new List<CultureInfo>();
-            string defaultLcData = GetStateValue<string>(StateType.DataProvider, "/martiniWeb/defaultLanguages");
+            string defaultLcData = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/defaultLanguages");
             if (defaultLcData != null)
             {
                 string[] cultureCodes = defaultLcData.Split('|');
@@ -460,8 +460,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             get
             {
-                var account = GetStateValue<Data.Web.Account>(StateType.DataProvider, "/martiniWeb/account");
-                var product = GetStateValue<Calbelia.Harmony.Web.Data.Web.Product>(StateType.DataProvider, "/martiniWeb/product");
+                var account = GetStateValue<Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
+                var product = GetStateValue<Calbelia.Harmony.Web.Data.Web.Product>(StateType.GlobalState, "/martiniWeb/product");
                 return product != null && GetValidDevicesCount(account) >= product.MaxDevicesPerAccount;
             }
         }
@@ -934,7 +934,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 // Set isGuided to true when no active account (i.e., an active
                 // account is newly created) or the account is new.
                 GlobalState.SetValue<bool>("/martiniWeb/isGuided", true);
-                this.State[StateType.DataProvider].SetState<bool>("/martiniWeb/isReplacementFlow", false);
+                this.State[StateType.GlobalState].SetState<bool>("/martiniWeb/isReplacementFlow", false);
             }
 
             if ((LoginSuccessful &&
@@ -1172,7 +1172,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                     ProceedLogin();
                 }
             }
-            else if (this.State[StateType.Session].GetState<bool>("RETURNFROMREMOTELOGIN"))
+            else if (this.State[StateType.GlobalState].GetState<bool>("RETURNFROMREMOTELOGIN"))
             {
                 UIStateHelper.ShowBusy();
 
@@ -1191,7 +1191,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             if (e.Success)
             {
-                this.State[StateType.DataProvider].SetState<bool>("/martiniWeb/isProvisioned", true);
+                this.State[StateType.GlobalState].SetState<bool>("/martiniWeb/isProvisioned", true);
                 RaiseLoginCompleted(new EventArgs<string>(this.destination));
             }
             else
@@ -1417,7 +1417,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             this.IsErrorDialogOpen = false;
 
-            var stateDat = StateFactory.GetStateInstance(StateType.Session, null);
+            var stateDat = StateFactory.GetStateInstance(StateType.GlobalState, null);
             stateDat.SetState<bool>("DoNotLogin", true);
 
             LoginController.Logout(true);

@@ -275,7 +275,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             userParams.Add("email", EmailAddress);
             userParams.Add("password", NewPassword);
 
-            this.State[StateType.Session].SetState<string>("/martiniWeb/userParameters", userParams.ToString());
+            this.State[StateType.GlobalState].SetState<string>("/martiniWeb/userParameters", userParams.ToString());
         }
 
         /// <summary>
@@ -285,8 +285,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            SecurityQuestion = GetStateValue<string>(StateType.Submit, "ForgottenPasswordSecurityQuestion");
-            EmailAddress = GetStateValue<string>(StateType.Submit, "ForgottenPasswordEmailAddress");
+            SecurityQuestion = GetStateValue<string>(StateType.InteractionState, "ForgottenPasswordSecurityQuestion");
+            EmailAddress = GetStateValue<string>(StateType.InteractionState, "ForgottenPasswordEmailAddress");
         }
 
         protected void RaisePasswordUpdateFailed(EventArgs args)

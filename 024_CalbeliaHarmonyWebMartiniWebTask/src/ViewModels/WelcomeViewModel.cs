@@ -32,8 +32,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             base.StateListChanged();
             // Runs on every state list change, marking the session as guided and not a replacement
             // flow, and clearing the temporary sprite-replacement flag.
-            State[StateType.Session].SetState<bool>("/martiniWeb/isGuided", true);
-            State[StateType.Session].SetState<bool>("/martiniWeb/isReplacementFlow", false);
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", true);
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isReplacementFlow", false);
 
             GlobalState.SetValue<bool>("temp/replacespriteflow", false);
 

@@ -209,5 +209,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
                 }
             }
         }
+
+        /// <summary>
+        /// Leaves the guided setup flow: the views that follow show the returning user's screens.
+        /// </summary>
+        public void ExitGuidedFlow()
+        {
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
+        }
     }
 }

@@ -1237,7 +1237,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             else
             {
                 IsHavingOnlyHADevices = false;
-                GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.Add);
+                GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.New);
                 UIStateHelper.ShowBusy();
                 Messenger.Publish<WFMNavigationRequest>(new WFMNavigationRequest("addActivity"));
             }
