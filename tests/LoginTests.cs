@@ -17,24 +17,20 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class LoginTests
     {
-        /// <summary>The data access managers the login controller signs in through, over the
-        /// program's mock platform (hpmock=true), as the data access module binds them.</summary>
-        class WebManagersModule : StandardModule
+        /// <summary>The rest platform communicator, which the mock data access module leaves unbound
+        /// (see HarmonyMockWebModule) and the sign-in's account-site calls use.</summary>
+        class RestCommunicatorModule : StandardModule
         {
             public override void Load()
             {
-                Bind<IWebAuthenticationManager>().To<WebAuthenticationManager>();
-                Bind<IWebAccountManager>().To<WebAccountManager>();
-                Bind<IWebActivityManager>().To<WebActivityManager>();
-                Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
                 Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
-                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
             }
         }
 
         static LoginController Controller(bool expectedLogin)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new WebManagersModule());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new HarmonyMockWebModule(),
+                new Data.RestPlatform.RestPlatformModule(), new RestCommunicatorModule());
             return kernel.Get<LoginController>();
         }
 
