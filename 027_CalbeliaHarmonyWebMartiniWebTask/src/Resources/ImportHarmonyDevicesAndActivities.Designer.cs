@@ -70,16 +70,24 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources {
             }
         }
         
-        public static string ActivitiesCountTextFormat {
+        public static string ActivitiesCountText {
             get {
-                return ResourceManager.GetString("ActivitiesCountTextFormat", _resourceCulture);
+                return ResourceManager.GetString("ActivitiesCountText", _resourceCulture);
             }
         }
+
+        public static string ActivitiesCountTextFormat(object arg0) {
+            return string.Format(_resourceCulture, ActivitiesCountText, arg0);
+        }
         
-        public static string ActivityCountTextFormat {
+        public static string ActivityCountText {
             get {
-                return ResourceManager.GetString("ActivityCountTextFormat", _resourceCulture);
+                return ResourceManager.GetString("ActivityCountText", _resourceCulture);
             }
+        }
+
+        public static string ActivityCountTextFormat(object arg0) {
+            return string.Format(_resourceCulture, ActivityCountText, arg0);
         }
         
         public static string ContainsDeviceText {
@@ -88,22 +96,34 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources {
             }
         }
         
-        public static string DeviceCountTextFormat {
+        public static string DeviceCountText {
             get {
-                return ResourceManager.GetString("DeviceCountTextFormat", _resourceCulture);
+                return ResourceManager.GetString("DeviceCountText", _resourceCulture);
             }
         }
-        
-        public static string DevicesCountTextFormat {
-            get {
-                return ResourceManager.GetString("DevicesCountTextFormat", _resourceCulture);
-            }
+
+        public static string DeviceCountTextFormat(object arg0) {
+            return string.Format(_resourceCulture, DeviceCountText, arg0);
         }
         
-        public static string HubNameTextFormat {
+        public static string DevicesCountText {
             get {
-                return ResourceManager.GetString("HubNameTextFormat", _resourceCulture);
+                return ResourceManager.GetString("DevicesCountText", _resourceCulture);
             }
+        }
+
+        public static string DevicesCountTextFormat(object arg0) {
+            return string.Format(_resourceCulture, DevicesCountText, arg0);
+        }
+        
+        public static string HubNameText {
+            get {
+                return ResourceManager.GetString("HubNameText", _resourceCulture);
+            }
+        }
+
+        public static string HubNameTextFormat(object arg0) {
+            return string.Format(_resourceCulture, HubNameText, arg0);
         }
         
         public static string RemoteText {
@@ -122,7 +142,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources {
         /// Notifies that the resource culture has been changed.
         /// </summary>
         public override void ResourceUpdated() {
-            this.RaisePropertyChanged(new string[] { "ActivitiesCountTextFormat", "ActivityCountTextFormat", "ContainsDeviceText", "DeviceCountTextFormat", "DevicesCountTextFormat", "HubNameTextFormat", "RemoteText", "RemotesText" });
+            this.RaisePropertyChanged(new string[] { "ActivitiesCountText", "ActivityCountText", "ContainsDeviceText", "DeviceCountText", "DevicesCountText", "HubNameText", "RemoteText", "RemotesText" });
         }
         
         /// <summary>
@@ -130,17 +150,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources {
         /// </summary>
         public class ResourceNames {
             
-            public const string ActivitiesCountTextFormat = "ActivitiesCountTextFormat";
+            public const string ActivitiesCountText = "ActivitiesCountText";
             
-            public const string ActivityCountTextFormat = "ActivityCountTextFormat";
+            public const string ActivityCountText = "ActivityCountText";
             
             public const string ContainsDeviceText = "ContainsDeviceText";
             
-            public const string DeviceCountTextFormat = "DeviceCountTextFormat";
+            public const string DeviceCountText = "DeviceCountText";
             
-            public const string DevicesCountTextFormat = "DevicesCountTextFormat";
+            public const string DevicesCountText = "DevicesCountText";
             
-            public const string HubNameTextFormat = "HubNameTextFormat";
+            public const string HubNameText = "HubNameText";
             
             public const string RemoteText = "RemoteText";
             

@@ -22,6 +22,9 @@ using AbstractId = Calbelia.Harmony.Web.Data.Web.AbstractId;
 using ControlType = Calbelia.Harmony.Web.Data.Web.ControlType;
 using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
 using TransportTypeOperation = Calbelia.Harmony.Web.Data.Web.TransportTypeOperation;
+using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
 
 #endregion
 

@@ -81,7 +81,6 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
             }
             if (view.ViewModel != null)
             {
-                view.ViewModel.TaskName = ParentTaskName;
                 view.ViewModel.NavigationController = controller;
                 view.ViewModel.State = state;
             }

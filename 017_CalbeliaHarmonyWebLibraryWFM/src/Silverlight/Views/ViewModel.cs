@@ -55,9 +55,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
         public INavigationController NavigationController { get; set; }
 
         /// <summary>
-        /// The task whose view shows this view model.
+        /// The task whose view shows this view model (the view models set it when activated; the
+        /// wizard step label is worked out from it).
         /// </summary>
-        public string TaskName { get; set; }
+        public Calbelia.Harmony.Web.Library.Common.Utils.TaskNames TaskName { get; set; }
 
         /// <summary>
         /// A child control's view model follows its parent's states.
