@@ -431,5 +431,30 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private string m_Name;
+
+        [DataMember]
+        public string Name
+        {
+            get { return this.m_Name; }
+            set
+            {
+                if (!object.Equals(this.m_Name, value))
+                {
+                    this.m_Name = value;
+                    this.OnPropertyChanged("Name");
+        private ObservableCollection<ProductKeyboard> m_Keyboards;
+        /// <summary>
+        /// The keyboards that come with the product, by their layouts.
+        /// </summary>
+        public ObservableCollection<ProductKeyboard> Keyboards
+            get { return this.m_Keyboards; }
+                if (!object.Equals(this.m_Keyboards, value))
+                    this.m_Keyboards = value;
+                    this.OnPropertyChanged("Keyboards");
+                }
+            }
+        }
     }
 }

@@ -4,6 +4,7 @@ using System.Windows.Input;
 namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
+    /// A command that runs the view model's action, when its can-execute check (if any) allows.
     /// A command that hands its work on to the view model's method, allowed while the optional
     /// check says so.
     /// </summary>
@@ -38,7 +39,10 @@ namespace Calbelia.Harmony.Web.Library.Common
 
         public void Execute(object parameter)
         {
-            m_Execute();
+            if (CanExecute(parameter))
+            {
+                m_Execute();
+            }
         }
     }
 }
