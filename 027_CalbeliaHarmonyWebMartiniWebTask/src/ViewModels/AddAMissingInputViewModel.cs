@@ -2,7 +2,6 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using System;
-using InputCommand = Calbelia.Harmony.Web.Data.Web.Command;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using System.Collections.Generic;
 using Calbelia.Harmony.Web.Library.Models.Device;

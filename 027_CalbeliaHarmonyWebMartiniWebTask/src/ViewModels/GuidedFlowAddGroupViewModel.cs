@@ -3,7 +3,7 @@ using System.Windows;
 using System.Windows.Threading;
 using System.Net.NetworkInformation;
 
-using Web.MartiniWeb.Tasks.Dashboard.Main;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main;
 
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views;
 using Calbelia.Harmony.Web.Library.Common;

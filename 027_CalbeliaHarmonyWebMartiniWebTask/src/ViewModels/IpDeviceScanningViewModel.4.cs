@@ -16,7 +16,6 @@ using Calbelia.Harmony.Web.Library.WFM.Core;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup;
-using R = Calbelia.Harmony.Web.Library.Common.Resources;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Data.Access;
 

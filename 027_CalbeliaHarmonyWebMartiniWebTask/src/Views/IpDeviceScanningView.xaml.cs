@@ -11,7 +11,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
     using System.Windows.Input;
     using System.Windows.Threading;
 
-    using Common.State;
+    using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
     using C1.Silverlight.DataGrid;
 

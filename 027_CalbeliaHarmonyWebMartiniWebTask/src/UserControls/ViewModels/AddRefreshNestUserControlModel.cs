@@ -17,11 +17,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Web.MartiniWeb.Common.State;
     using Web.MartiniWeb.Engine.RemoteCommunicator;
     using Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
-    using Web.Library.Common.Memento;
     using Web.Library.Models.RemoteUpdate;
     using ContentManager = Web.Data.Web.ContentManager;
     using Web.Library.WFM.Analytics;
-    using Library.WFM.Silverlight.Data.Models;
 
     /// <summary>
     /// View model for the screen that links a home-control account to the hub. It drives one flow:

@@ -1,7 +1,7 @@
-using AddDeviceBySearchResultOperation = Calbelia.Harmony.Web.Data.Web.AddDeviceBySearchResultOperation;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels
 {
     using Data = Calbelia.Harmony.Web.Data;
+    using AddDeviceBySearchResultOperation = Calbelia.Harmony.Web.Data.Web.AddDeviceBySearchResultOperation;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using System;
