@@ -5,7 +5,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Core.NavigationController;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.Models.Activity;
-using Calbelia.Harmony.Web.Library.Models.Activity.Types;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Constants;
 using System.Collections.ObjectModel;

@@ -4,6 +4,7 @@ using System.Windows.Controls;
 using System.Windows.Input;
 using C1.Silverlight.DataGrid;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

@@ -13,7 +13,6 @@ using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActionsDataGrid.ViewModel;
-using Calbelia.Harmony.Web.Library.Common.Interfaces;
 using Calbelia.Harmony.Web.Library.Common.Utils;
 using Calbelia.Harmony.Web.Library.Models.Activity;
 using Calbelia.Harmony.Web.Library.Models.Device;

@@ -9,7 +9,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
+using GetSmartTVMenuNamesCompletedEventArgs = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.GetSmartTVMenuNamesCompletedEventArgs;
 using System.Diagnostics;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels

@@ -3,10 +3,8 @@ using System.Windows.Media;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Utils;
-using Calbelia.Harmony.Web.Library.Core.Controls.UserMessages;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Activity;
-using Calbelia.Harmony.Web.Library.WFM.Core.Controls.Messages;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
@@ -15,15 +13,11 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
-using Calbelia.Harmony.Web.MartiniWeb.Common.WebService;
-using Calbelia.Harmony.Platform;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Messages.NavigationData;
 using Ninject.Core;
 using System.Linq;
 using System.IO.IsolatedStorage;
 using System.Collections.Generic;
-using Calbelia.Harmony.Web.Data.Web.Util;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {

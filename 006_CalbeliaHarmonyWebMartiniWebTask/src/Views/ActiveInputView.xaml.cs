@@ -5,7 +5,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
     using Calbelia.Harmony.Web.Library.Models.Device;
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels;
     using Calbelia.Harmony.Web.Data.Web;
-    using Calbelia.Harmony.Web.Data.Web.Model;
     using Common;
 
     using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;

@@ -3,7 +3,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
     using System.Windows.Controls;
     using Library.Common;
     using Library.WFM.Silverlight.Views;
-    using Library.WFM.Silverlight.ViewModels;
 
     public partial class ChangeActivityNameView : View {
         /// <summary>

@@ -6,10 +6,8 @@ using System.Text;
 using Ninject.Core;
 
 using C1.Silverlight.Imaging;
-using Calbelia.Harmony.Web.Data.IO.Resource;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Common.Extensions;
 using Calbelia.Harmony.Web.Library.Models.Activity;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.WFM.Core;

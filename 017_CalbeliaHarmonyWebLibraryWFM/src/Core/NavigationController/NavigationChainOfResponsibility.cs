@@ -36,7 +36,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.NavigationController
             return Navigate(viewName, navigateString, null);
         }
 
-        public string Navigate(string viewName, string navigateString, StateList stateList)
+        public virtual string Navigate(string viewName, string navigateString, StateList stateList)
         {
             Func<StateList, string> criteria;
             if (m_Overrides.TryGetValue(Key(viewName, navigateString), out criteria) && CanHandle(stateList))
