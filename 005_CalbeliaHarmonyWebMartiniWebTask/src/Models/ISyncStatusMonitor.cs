@@ -9,7 +9,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Models
     /// </summary>
     public interface ISyncStatusMonitor
     {
-        RemoteManager.SyncStatus SyncStatus { get; set; }
+        Web.Data.Web.RemoteManager.SyncStatus SyncStatus { get; set; }
 
         Action Callback { get; set; }
 

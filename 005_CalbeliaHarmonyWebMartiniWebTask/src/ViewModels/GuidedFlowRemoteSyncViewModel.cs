@@ -8,7 +8,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Calbelia.Harmony.Web.Library.Models.Messages;
-using Calbelia.Harmony.Web.Library.WFM.Core.Extensions;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

@@ -1,15 +1,11 @@
 using System;
 using System.Linq;
-using Calbelia.Harmony.Web.Data.Human;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.DataSource.WebServiceProvider;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Core.Controls.Utils;
-using Calbelia.Harmony.Web.Library.Driver;
 using Calbelia.Harmony.Web.Library.Models;
-using Calbelia.Harmony.Web.Library.Utils;
 using Calbelia.Harmony.Web.Library.WFM.Core;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

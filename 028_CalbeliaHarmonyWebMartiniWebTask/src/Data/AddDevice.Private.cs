@@ -12,7 +12,6 @@ using Calbelia.Harmony.Web.Data.Access;
 using Ninject.Core;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
-using Calbelia.Harmony.Web.Data.Common.Cache;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
 {

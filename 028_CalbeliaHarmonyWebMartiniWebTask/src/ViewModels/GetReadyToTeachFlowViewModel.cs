@@ -15,7 +15,6 @@ using DeviceFlow = Calbelia.Harmony.Web.Data.Web.DeviceFlow;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using System.Collections.Generic;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
-using Calbelia.Harmony.Web.Data.Web.DataAccess;
 using System.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels

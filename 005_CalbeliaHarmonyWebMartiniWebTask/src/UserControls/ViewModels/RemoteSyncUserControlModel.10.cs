@@ -8,7 +8,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
     using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
-    using Calbelia.Harmony.Web.Library.WFM.Core.Engine;
     using Calbelia.Harmony.Web.Library.WFM.Core.Views;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;

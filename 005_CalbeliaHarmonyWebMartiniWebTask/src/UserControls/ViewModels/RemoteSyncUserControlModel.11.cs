@@ -10,7 +10,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
-using Calbelia.Harmony.Web.Library.Common.Models;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
@@ -23,7 +22,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 using Newtonsoft.Json;
 using ClientCommandTargetOperation = Calbelia.Harmony.Web.Library.Common.TargetOperation;
 using ClientCommandTargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
-using ClientUserEventData = Calbelia.Harmony.Web.Library.Common.UserEventData;
+using ClientUserEventData = Calbelia.Harmony.Web.Library.Common.SubType;
 using ClientUserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels

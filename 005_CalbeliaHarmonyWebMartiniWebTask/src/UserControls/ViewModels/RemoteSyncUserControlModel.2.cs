@@ -1,7 +1,6 @@
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Tasks.Remote;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Data.Web;
 using System;
@@ -15,7 +14,6 @@ using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Data.Access.Silverlight;
 using Newtonsoft.Json.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Access;

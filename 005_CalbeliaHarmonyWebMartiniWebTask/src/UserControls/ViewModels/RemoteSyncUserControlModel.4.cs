@@ -13,8 +13,6 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.UserAccountDirector;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
-using Calbelia.Harmony.Web.Library.Common.DataChannel;
-using Calbelia.Harmony.Web.Library.Common.DataChannel.MessageTypes;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

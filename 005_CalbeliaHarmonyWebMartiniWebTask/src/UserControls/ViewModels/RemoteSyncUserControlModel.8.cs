@@ -11,12 +11,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
     using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
+    using Constants = Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
     using Calbelia.Harmony.Web.Library.WFM.Core.State;
     using Calbelia.Harmony.Web.Library.WFM.Core.Views;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
-    using Calbelia.Harmony.Web.MartiniWeb.Libraries.Common;
     using global::Ninject.Core;
     using Calbelia.Harmony.Web.Data.Access;
     using Calbelia.Harmony.Web.Data.Access.Interfaces;
@@ -24,7 +24,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
     using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
     using System.Windows.Threading;
     using Calbelia.Harmony.Web.MartiniWeb.Common;
-    using Calbelia.Harmony.Web.Engine.RemoteCommunicator.Exceptions;
 
     #endregion
 

@@ -15,7 +15,6 @@ using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Constants = Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 
 /// <summary>
@@ -26,6 +25,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Constants = Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
     public partial class RemoteSyncUserControlModel : ViewModel, IGuidableViewModel, INotifyPropertyChanged, Library.WFM.Core.Views.IGuidableOperation
     {
         const int MaximumProgressValue = 100;

@@ -178,6 +178,9 @@ namespace Calbelia.Harmony.Web.Library.Common
         unknown,
         SystemError,
         WcfCommException,
-        OperationSucceeded
+        OperationSucceeded,
+        ActionSubtype_Load,
+        ActionSubtype_Error,
+        ActionSubtype_Success
     }
 }

@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.ViewModels;
-using Calbelia.Harmony.Web.Library.Common.TeachManager;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Ninject.Core;
