@@ -26,7 +26,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Converters
                 {
                     imagePath = "/Web.MartiniWeb.Tasks.Remote.RemoteSync;Component/Assets/Images/Tick_Green.png";
                 }
-                else if (downloadContentStatus == DownloadContentStatus.Failed)
+                else if (downloadContentStatus == DownloadContentStatus.Error)
                 {
                     imagePath = "/Web.MartiniWeb.Tasks.Remote.RemoteSync;Component/Assets/Images/Tick_Red.png";
                 }

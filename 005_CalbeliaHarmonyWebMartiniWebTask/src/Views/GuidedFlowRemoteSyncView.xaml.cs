@@ -213,7 +213,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                         // The checks run in the order UA, AD, AOD, then remote firmware. The first
                         // failed entry found throws, so only one dialog shows even if several
                         // downloads failed.
-                        if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.UA && dc.DownloadContentStatus == DownloadContentStatus.Failed) != null)
+                        if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.UA && dc.DownloadContentStatus == DownloadContentStatus.Error) != null)
                         {
                             // BlockDeactivation is set and the close message is subscribed before
                             // the throw. This lets HandleExceptionDialogClosedMessage clear the
@@ -228,7 +228,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                             };
                         }
 
-                        if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.AD && dc.DownloadContentStatus == DownloadContentStatus.Failed) != null)
+                        if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.AD && dc.DownloadContentStatus == DownloadContentStatus.Error) != null)
                         {
                             _vm.BlockDeactivation = true;
                             //for this dialog user need to click on view details. so keepalive is true because of we dont want user to close this dialog.
@@ -239,7 +239,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                                 UIKeepAlive = true
                             };
                         }
-                        if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.AOD && dc.DownloadContentStatus == DownloadContentStatus.Failed) != null)
+                        if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.AOD && dc.DownloadContentStatus == DownloadContentStatus.Error) != null)
                         {
                             _vm.BlockDeactivation = true;
                             //for this dialog user need to click on view details. so keepalive is true because of we dont want user to close this dialog.
@@ -257,7 +257,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                             // For a Touch Plus this flag is set on every non-communication error
                             // with a download list, whether or not the firmware download failed.
                             GlobalState.SetValue<bool>("/martiniweb/readremotelogs", true);
-                            if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.RemoteFirmwareDownload && dc.DownloadContentStatus == DownloadContentStatus.Failed) != null)
+                            if (_vm.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.RemoteFirmwareDownload && dc.DownloadContentStatus == DownloadContentStatus.Error) != null)
                             {
                                 _vm.BlockDeactivation = true;
                                 //for this dialog user need to click on view details. so keepalive is true because of we dont want user to close this dialog.

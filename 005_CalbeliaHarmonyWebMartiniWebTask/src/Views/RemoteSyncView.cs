@@ -354,7 +354,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                     {
                         //FWDL error
                         if ((remoteSyncUserControlModel.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.Firmware
-                                                                                                    && dc.DownloadContentStatus == DownloadContentStatus.DownloadFailed)) != null)
+                                                                                                    && dc.DownloadContentStatus == DownloadContentStatus.Error)) != null)
                         {
                             GlobalState.SetValue<bool>("/martiniweb/readremotelogs", true);
                             // BlockDeactivation stays true until
@@ -375,7 +375,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
 
                         //FWDL provisioning error
                         else if ((remoteSyncUserControlModel.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.Provisioning
-                                                                                                        && dc.DownloadContentStatus == DownloadContentStatus.DownloadFailed)) != null)
+                                                                                                        && dc.DownloadContentStatus == DownloadContentStatus.Error)) != null)
                         {
                             GlobalState.SetValue<bool>("/martiniweb/readremotelogs", true);
                             remoteSyncUserControlModel.BlockDeactivation = true;
@@ -388,7 +388,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                         }
                         //mapping error
                         else if ((remoteSyncUserControlModel.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.Mapping
-                                                                                                        && dc.DownloadContentStatus == DownloadContentStatus.DownloadFailed)) != null)
+                                                                                                        && dc.DownloadContentStatus == DownloadContentStatus.Error)) != null)
                         {
                             GlobalState.SetValue<bool>("/martiniweb/readremotelogs", true);
                             remoteSyncUserControlModel.BlockDeactivation = true;
@@ -408,7 +408,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                             GlobalState.SetValue<bool>("/martiniweb/readremotelogs", true);
                             //Hub client error
                             if ((remoteSyncUserControlModel.DownloadContentDetailList.FirstOrDefault(dc => dc.ContentType == ContentType.HubClient
-                                                                                                        && dc.DownloadContentStatus == DownloadContentStatus.DownloadFailed)) != null)
+                                                                                                        && dc.DownloadContentStatus == DownloadContentStatus.Error)) != null)
                             {
                                 remoteSyncUserControlModel.BlockDeactivation = true;
                                 Library.Common.Messenger.Subscribe<ExceptionDialogClosedMessage>(HandleExceptionDialogClosedMessage);

@@ -12,7 +12,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         NotStarted,
         Downloading,
         Error,
-        Completed
+        Completed,
+        OnHold
     }
 
     /// <summary>
@@ -27,7 +28,30 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         HubReProvision,
         HubConfig,
         UpdatingAccountInfo,
-        HubFirmware
+        HubFirmware,
+        RFFirmware,
+        RFDeviceAndActivityDetails,
+        RFFavorites,
+        RFChanges,
+        HubChanges,
+        RemoteConfig,
+        UpdatingAccountInformation,
+        Hub,
+        HubSync,
+        HubModeAccountInfo,
+        HubModeRemoteFirmware,
+        HubModeHubFirmwareWithRemoteFirmware,
+        HubModeHubReprovision,
+        HubModeHubConfig,
+        SoftwareImporterDownload,
+        SynchronizeActivities,
+        ValidatePairedDevices,
+        RemoteFirmware,
+        Remote,
+        FirmwareUpgradeTask,
+        ProvisionTask,
+        ConfigDownload,
+        DownloadSignal
     }
     /// <summary>
     /// The kind of background task an IHttpProxy is running.

@@ -8,6 +8,9 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         Unknown,
         InternetFailure,
         WifiFailure,
-        HubDisconnected
+        HubDisconnected,
+        RemoteWifiDisconnect,
+        HubWifiConfigureFailed,
+        HubInternetFailed
     }
 }

@@ -47,7 +47,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 // Any RF status failure puts the session into the repair flow before leaving, so
                 // the connect screen knows it was reached from a failed sync.
-                State.GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
+                GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
                 Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.Web, SubType.Click, 
                     new NameValuePair() { Name = "Comment", Value = "RemoteSyncUserControlModel: Navigating to ConnectRemoteAndHubInfoView - WebURI.IsSyncRepairFlow = True" });
                 this.Navigate("connectRemoteAndHub");
@@ -132,7 +132,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         {
             // Marking hub content failed and resetting the bar happens for every error, including
             // the case where logging is skipped below.
-            this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Fail);
+            this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Error);
             if (this.ResetSyncProgressBar != null)
             {
                 this.ResetSyncProgressBar(this, null);
@@ -153,10 +153,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
                 this.IsSyncHasError = true;            
 
-                this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Fail);
+                this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Error);
                 Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.Web, SubType.Click, 
                     new NameValuePair() { Name = "Comment", Value = "RemoteSyncUserControlModel: ShowInternetConnectivityErrorPopup - WebURI.IsSyncRepairFlow = True" });
-                State.GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
+                GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
             }
         }
 
@@ -254,14 +254,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // connect screen, and both set the repair flow flag.
                 if (e.ErrorCode == 20003)
                 {
-                    State.GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
+                    GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
                     Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.Web, SubType.Click, 
                         new NameValuePair() { Name = "Comment", Value = "RemoteSyncUserControlModel: Navigating to NoPariringInfoView ; WebURI.IsSyncRepairFlow = True" });
                     this.Navigate("noPair");
                 }
                 else
                 {
-                    State.GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
+                    GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
                     Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.Web, SubType.Click, 
                         new NameValuePair() { Name = "Comment", Value = "RemoteSyncUserControlModel: Navigating to ConnectRemoteAndHubInfoView  WebURI.IsSyncRepairFlow = True" });
                     this.Navigate("connectRemoteAndHub");
@@ -307,7 +307,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // After this unpair the user always goes to the no-pairing screen, whatever the
                 // result code was.
                 this.IsSyncHasError = false;
-                State.GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
+                GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
                 Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.Web, SubType.Click, 
                     new NameValuePair() { Name = "Comment", Value = "RemoteSyncUserControlModel: Navigating to NoPariringInfoView ; WebURI.IsSyncRepairFlow = True" });
                 this.Navigate("noPair"); 
@@ -375,7 +375,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 new NameValuePair() { Name = "comment", Value = "RemoteSyncUserControlModel:ProvisionHub as Hub" });
             if (this.IsMobileSetupEnabled())
             {                
-                var account = State.GlobalState.Account;
+                var account = GlobalState.Account;
                 // Mobile setup starts a setup session for the account instead of provisioning the
                 // hub directly; Account.Id must have a value.
                 this.AccountManager.StartSetupSessionAsync(account.Id.Value.ToString(), "SilverlightWebClient", "0", this.StartSetupSession_Completed, null);
@@ -396,8 +396,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         {
             // All three conditions are needed: guided flow, the mobile setup capability on the
             // product, and a Touch Plus device.
-            return this.IsGuidedFlow && State.GlobalState.Product.HasCapability(Data.Web.SupportedCapability.O5MobileSetup, false)
-                && State.GlobalState.IsHarmonyTouchPlus();
+            return this.IsGuidedFlow && GlobalState.Product.HasCapability(Data.Web.SupportedCapability.O5MobileSetup, false)
+                && GlobalState.IsHarmonyTouchPlus();
         }
 
         /// <summary>
@@ -405,12 +405,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         /// </summary>
         private void ProvisionHubInHubMode()
         {
-            JsonDeviceInfo remoteDevicInfo = State.GlobalState.GetValue<JsonDeviceInfo>("martiniWeb/RemoteDeviceInfo");
+            JsonDeviceInfo remoteDevicInfo = GlobalState.GetValue<JsonDeviceInfo>("martiniWeb/RemoteDeviceInfo");
             // && binds tighter than ||, so the upgrade flow alone enters this branch even when the
             // active unit or the stored device info is missing; the next lines read both without a
             // null check.
-            if (this.RemoteCommunicator != null && this.RemoteCommunicator.ActiveUnit != null && !State.GlobalState.Account.Remotes.Any(r => !string.IsNullOrEmpty(r.ComputedProductSerial) && r.ComputedProductSerial.Equals(this.RemoteCommunicator.ActiveUnit.Guid)) && remoteDevicInfo != null
-                || State.GlobalState.IsTouchOrUltimateOneUpgradeFlow)
+            if (this.RemoteCommunicator != null && this.RemoteCommunicator.ActiveUnit != null && !GlobalState.Account.Remotes.Any(r => !string.IsNullOrEmpty(r.ComputedProductSerial) && r.ComputedProductSerial.Equals(this.RemoteCommunicator.ActiveUnit.Guid)) && remoteDevicInfo != null
+                || GlobalState.IsTouchOrUltimateOneUpgradeFlow)
             {
                 var remoteInfo = this.ConvertUnitToRemoteInfo(this.RemoteCommunicator.ActiveUnit);
                 // The RF identifiers come from the stored device info rather than from the active
@@ -426,7 +426,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             // This is reached when the remote is already on the account, or when the active unit
             // or stored device info is missing outside the upgrade flow.
-            this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.InProgress);
+            this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Downloading);
             this.hbusCommunicator.OnHubProvisionCompleted += new EventHandler<JsonPostResponseEventArgs<ProvisionInfo>>(this.hbusCommunicator_OnHubProvisionCompleted);
             this.hbusCommunicator.InitiateHubProvision(RemoteMode.Hub, 180000);
         }
@@ -435,7 +435,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         {
             // Provisioning goes ahead whatever the add-remote response says; responseData is not
             // inspected.
-            this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.InProgress);
+            this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Downloading);
             this.hbusCommunicator.OnHubProvisionCompleted += new EventHandler<JsonPostResponseEventArgs<ProvisionInfo>>(this.hbusCommunicator_OnHubProvisionCompleted);
             this.hbusCommunicator.InitiateHubProvision(RemoteMode.Hub, 180000);
         }
@@ -458,7 +458,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The active remote id from the provision response is kept as the hub remote id
                 // for later steps.
                 this.hubRemoteId = Convert.ToInt64(args.Data.ActiveRemoteId);                
-                this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Success);
+                this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Completed);
                 this.InitiateHubSync();                
             }
             else
@@ -477,7 +477,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // Progress steps add up through the chain, for example 5 at pairing, 2 after
             // validation, 5 after RF, 5 after Wi-Fi, 5 after provisioning and 10 here.
             this.SetProgressBarValue(10);
-            this.UpdateContentStatus(ContentType.HubSync, DownloadContentStatus.InProgress);
+            this.UpdateContentStatus(ContentType.HubSync, DownloadContentStatus.Downloading);
             this.hbusCommunicator.OnInitiateHubSyncCompleted += new EventHandler<JsonAbstractPostResponseEventArgs>(this.hbusCommunicator_OnInitiateHubSyncCompleted);
             // Hub sync is started with no filters and a zero argument, so the whole hub
             // configuration is synced.
@@ -498,7 +498,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (e.ErrorCode == ResponseCode.Success)
             {
                 this.SetProgressBarValue(5);
-                this.UpdateContentStatus(ContentType.HubSync, DownloadContentStatus.Success); 
+                this.UpdateContentStatus(ContentType.HubSync, DownloadContentStatus.Completed); 
                 // Once the hub sync succeeds the remote is provisioned as a surface, which is the
                 // last step in this chain.
                 this.ProvisionRemoteAsSurface();                

@@ -75,7 +75,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 ClientCommandTargetType.RemoteUpdateFailure, ClientUserEventData.ActionSubtype_Error,
                 new NameValuePair { Name = operation, Value = args.ErrorDescription });
 
-                UpdateContentStatus(contentType, DownloadContentStatus.Fail);
+                UpdateContentStatus(contentType, DownloadContentStatus.Error);
 
                 // Get Diagnostics
                 var errorDescription = new DsErrorDescription
@@ -106,7 +106,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         public void UpdateAccountInfo()
         {
             SetProgressBarValue(3);
-            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.In_Progress);
+            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.Downloading);
             ClientSideLogger.Log(ClientCommandTargetOperation.Common, ClientUserEventType.ScreenView,
                 ClientCommandTargetType.RemoteUpdateFailure, ClientUserEventData.ActionSubtype_Error, new NameValuePair { Name = "comment", Value = "RemoteSyncUserControlModel:UpdateAccountInfo" });
 
@@ -129,7 +129,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // again before the completion is raised.
             ProgressValue = MaximumProgressValue;
             RemoteReadyForUpdate = RemoteUpdateManager.IsReadyForUpdate;
-            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.Done);
+            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.Completed);
             UpdateSyncCompleted();
         }
 
@@ -145,7 +145,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             ClientSideLogger.Log(ClientCommandTargetOperation.RemoteUpdateStart, ClientUserEventType.ScreenView, ClientCommandTargetType.RemoteUpdateFailure, ClientUserEventData.ActionSubtype_Success, new NameValuePair { Name = "comment", Value = "RemoteSyncUserControlModel: ProvisionRemoteAsSurface()" });
             SetProgressBarValue(2);
-            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.In_Progress);
+            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.Downloading);
 
             dsController = (DSController)ServiceLocator.GetInstance().Get(typeof(DSController));
             dsController.DSProvisioningCompleted += new EventHandler<DSOperationCompletedEventArgs>(dsController_ProvisionRemoteAsSurfaceCompleted);
@@ -267,7 +267,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             SetProgressBarValue(5);
             ProgressValue = MaximumProgressValue;
             RemoteReadyForUpdate = RemoteUpdateManager.IsReadyForUpdate;
-            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.Done);
+            UpdateContentStatus(ContentType.HubModeAccountInfo, DownloadContentStatus.Completed);
             // This flags that household data must be fetched again after a sync completes, whether
             // or not a gateway was paired.
             GlobalState.SetValue("/martiniWeb/isHouseholdRetrieveRequired", true);
@@ -392,7 +392,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (isRemoteFirmwareUpdateRequired)
             {
                 Description = string.Format(Tasks_Remote_RemoteSync_RemoteSyncUserControl.UpdatingFirmware);
-                DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeRemoteFirmware, DownloadContentStatus = DownloadContentStatus.In_Progress, DownloadPercentage = contentPercentage.HubModeRemoteFirmware });
+                DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeRemoteFirmware, DownloadContentStatus = DownloadContentStatus.Downloading, DownloadPercentage = contentPercentage.HubModeRemoteFirmware });
             }
             else
             {
@@ -401,15 +401,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             if (isHubFirmwareUpdateRequired)
             {
-                DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeHubFirmwareWithRemoteFirmware, DownloadContentStatus = DownloadContentStatus.Not_Started, DownloadPercentage = contentPercentage.HubModeHubFirmwareWithRemoteFirmware });
+                DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeHubFirmwareWithRemoteFirmware, DownloadContentStatus = DownloadContentStatus.NotStarted, DownloadPercentage = contentPercentage.HubModeHubFirmwareWithRemoteFirmware });
             }
 
             // Without remote firmware, reprovision is the active first step. With remote firmware
             // it waits behind the firmware row, and the rows take the "AfterFirmware" percentages
             // instead.
-            DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeHubReprovision, DownloadContentStatus = isRemoteFirmwareUpdateRequired ? DownloadContentStatus.Not_Started : DownloadContentStatus.In_Progress, DownloadPercentage = isRemoteFirmwareUpdateRequired ? contentPercentage.HubModeHubReprovisionAfterFirmware : contentPercentage.HubModeHubReprovision });
-            DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeHubConfig, DownloadContentStatus = DownloadContentStatus.Not_Started, DownloadPercentage = isRemoteFirmwareUpdateRequired ? contentPercentage.HubModeHubConfigAfterFirmware : contentPercentage.HubModeHubConfig });
-            DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeAccountInfo, DownloadContentStatus = DownloadContentStatus.Not_Started, DownloadPercentage = contentPercentage.HubModeAccountInfo });
+            DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeHubReprovision, DownloadContentStatus = isRemoteFirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading, DownloadPercentage = isRemoteFirmwareUpdateRequired ? contentPercentage.HubModeHubReprovisionAfterFirmware : contentPercentage.HubModeHubReprovision });
+            DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeHubConfig, DownloadContentStatus = DownloadContentStatus.NotStarted, DownloadPercentage = isRemoteFirmwareUpdateRequired ? contentPercentage.HubModeHubConfigAfterFirmware : contentPercentage.HubModeHubConfig });
+            DownloadContentDetailList.Add(new DownloadContentDetail { ContentType = ContentType.HubModeAccountInfo, DownloadContentStatus = DownloadContentStatus.NotStarted, DownloadPercentage = contentPercentage.HubModeAccountInfo });
         }
 
         #endregion DownloadContentList

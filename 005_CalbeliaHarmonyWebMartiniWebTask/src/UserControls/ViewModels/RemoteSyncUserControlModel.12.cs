@@ -123,7 +123,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 isSyncAlreadyCalled = false;
 
                 // Set the status as onLatest
-                RemoteStatus = RemoteStatus.OnLatest;
+                RemoteStatus = RemoteStatus.Plugged;
             }
             //if remote is disconnected
             else

@@ -313,9 +313,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         UpdateCurrentDownloadContentDetailStatus(e.DownloadContentDetail.ContentType, e.DownloadContentDetail.DownloadContentStatus);
                     }
 
-                    RemoteStatus = RemoteStatus.RemoteSyncAndProvisioningComplete;
+                    RemoteStatus = RemoteStatus.Completed;
                     HarmonyTouchPlusSyncCompleted = true;
-                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.UpdateSuccessfull;
+                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Completed;
                     // Star widths for the two grid columns: 0.3* and 0.7* split the space 30% to
                     // 70%.
                     HarmonyTouchPlusFirstColumnWidth = "0.3*";
@@ -541,7 +541,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The account is marked as no longer needing a sync, and the status moves to
                 // complete, whether or not the registration succeeded.
                 Account.SetAccountSyncRequired(false, false);
-                RemoteStatus = RemoteStatus.RemoteSyncAndProvisioningComplete;
+                RemoteStatus = RemoteStatus.Completed;
                 try
                 {
                     if (GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
@@ -600,7 +600,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // replaces the complete status set above.
                 if (!GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
                 {
-                    RemoteStatus = RemoteStatus.SyncErrorConflictHandled;
+                    RemoteStatus = RemoteStatus.SyncConflict;
                 }
             });
         }

@@ -182,7 +182,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // reset all
             isSyncAlreadyCalled = false;
             IsSyncFailed = false;
-            RemoteStatus = RemoteStatus.Neutral;
+            RemoteStatus = RemoteStatus.None;
             ConnectRemoteUpdateManagerEvents();
 
             // #380851 - [Migration Wizard 1.0] Progress bar is not getting completed with 'Updating Remote' operation (HTouch Upgrade with Wi-Fi)
@@ -299,7 +299,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     {
                         CreateHubDownloadContentDetail(true, false);
                         UpdateCurrentDownloadContentDetailStatus(ContentType.SoftwareImporterDownload,
-                            DownloadContentStatus.Failed);
+                            DownloadContentStatus.Error);
                     }
 
                     // 345547 - [HTouch] Remote not activating after the upgrade.

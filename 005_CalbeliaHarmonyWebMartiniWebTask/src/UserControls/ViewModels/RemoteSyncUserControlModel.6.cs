@@ -141,7 +141,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 
                 RegisterSuccessfulSyncComplete();
 
-                HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.HubFirmwareUpgradeCompleted;
+                HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Completed;
                 // Clearing the cached server firmware and the update-required flag makes later
                 // checks stop offering this hub update. This only happens on success.
                 GlobalState.SetValue<RemoteFirmware>("/martiniWeb/hubFirmwareVersionOnServer", null);
@@ -153,7 +153,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // It is handled the same way in the extender and sys-info callbacks.
                 if (args.ErrorCode != 20008)
                 {
-                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.HubFirmwareUpgradeError;
+                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Error;
 
                     var error = new EventArgs<DsErrorDescription>(new DsErrorDescription { Line1 = "HubReprovisionAfterFWUpgrade failed" });
                     this.RaiseDesktopServicesError(error);
@@ -238,7 +238,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (responseData != null && remoteId != null)
             {
                 // Update status to indicate firmware update to remote is complete.
-                this.UpdateCurrentDownloadContentDetailStatus(ContentType.Remote, DownloadContentStatus.Complete);
+                this.UpdateCurrentDownloadContentDetailStatus(ContentType.Remote, DownloadContentStatus.Completed);
                 this.ProgressValue = MaximumProgressValue;
                 // The update readiness is read from the manager right after the remote is added,
                 // so it reflects the newly added unit.

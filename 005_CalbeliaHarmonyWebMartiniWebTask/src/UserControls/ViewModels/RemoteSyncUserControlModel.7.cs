@@ -44,7 +44,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 // Resetting these lets a later activation start the sync again with no remote
                 // attached and zero progress.
-                RemoteStatus = RemoteStatus.NoRemote;
+                RemoteStatus = RemoteStatus.None;
                 m_IsDownloading = false;
                 isSyncAlreadyCalled = false;
                 RemoteUpdateManager.Deactivate();
@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 // While the popup is open, RemoteReady only sets the flag and leaves RemoteStatus
                 // unchanged. Any other status clears the flag and is copied to RemoteStatus.
-                if (IsPopupOpened && e.RemoteStatus == RemoteStatus.RemoteReady)
+                if (IsPopupOpened && e.RemoteStatus == RemoteStatus.Ready)
                 {
                     m_IsRemoteReady = true;
                 }
@@ -95,12 +95,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
                 switch (e.RemoteStatus)
                 {
-                    case RemoteStatus.NoRemote:
+                    case RemoteStatus.None:
                         {
                             break;
                         }
 
-                    case RemoteStatus.RemoteDisconnected:
+                    case RemoteStatus.UnPlugged:
                         {
                             m_IsDownloading = false;
                             this.PreviousButtonState = GuidedFlowCommandState.Unavailable;
@@ -109,7 +109,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             break;
                         }
 
-                    case RemoteStatus.RemoteConnected:
+                    case RemoteStatus.Plugged:
                         {
                             // With the popup open, a connect event does not mark the remote
                             // connected, so the popup stays in charge of the screen.
@@ -122,16 +122,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             break;
                         }
 
-                    case RemoteStatus.CheckingFirmwareVersion:
+                    case RemoteStatus.Initializing:
                         {
                             this.PreviousButtonState = GuidedFlowCommandState.Enabled;
                             break;
                         }
 
                     // All three long-running states count as downloading and keep Cancel enabled.
-                    case RemoteStatus.UpdatingFirmware:
-                    case RemoteStatus.RemoteFactoryReset:
-                    case RemoteStatus.RemoteSync:
+                    case RemoteStatus.FirmwareUpdateOnly:
+                    case RemoteStatus.Downloading:
+                    case RemoteStatus.ConfigUpdate:
                         {
                             m_IsDownloading = true;
                             this.PreviousButtonState = GuidedFlowCommandState.Enabled;
@@ -139,13 +139,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             break;
                         }
 
-                    case RemoteStatus.RemoteReady:
+                    case RemoteStatus.Ready:
                         {
                             this.PreviousButtonState = GuidedFlowCommandState.Enabled;
                             break;
                         }
 
-                    case RemoteStatus.SyncCompleted:
+                    case RemoteStatus.Completed:
                         {
                             // The status text is set before the Harmony Touch check, so it is
                             // shown even when the completion step is skipped.
@@ -374,7 +374,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                 DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.Firmware,
-                                        DownloadContentStatus = DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = DownloadContentStatus.Downloading,
                                         DownloadPercentage = contentPercentage.ExtModeRemoteFirmware
                                     });
                             }
@@ -383,7 +383,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                 DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.Firmware,
-                                        DownloadContentStatus = DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = DownloadContentStatus.Downloading,
                                     });
                             }
                         }
@@ -412,7 +412,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                     DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings,
-                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading,
                                         DownloadPercentage = eventArgs.FirmwareUpdateRequired ? contentPercentage.ExtModeBasicSettingsWithFirmware : contentPercentage.ExtModeBasicSettingsWithFavorites
                                     });
 
@@ -428,7 +428,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                     DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings,
-                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading,
                                     });
 
                                     DownloadContentDetailList.Add(new DownloadContentDetail
@@ -445,7 +445,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                     DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings,
-                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading,
                                         DownloadPercentage = eventArgs.FirmwareUpdateRequired ? contentPercentage.ExtModeBasicSettingsWithFirmware : contentPercentage.ExtModeBasicSettingsWithoutFavorites
                                     });
                                 }
@@ -454,7 +454,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                     DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings,
-                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading,
                                     });
                                 }
                             }
@@ -466,7 +466,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                 DownloadContentDetailList.Add(new DownloadContentDetail
                                 {
                                     ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings,
-                                    DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.InProgress,
+                                    DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading,
                                     DownloadPercentage = eventArgs.FirmwareUpdateRequired ? contentPercentage.ExtModeBasicSettingsWithFirmware : contentPercentage.ExtModeBasicSettingsWithoutFavorites
                                 });
                             }
@@ -475,7 +475,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                                 DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
                                         ContentType = Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings,
-                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.InProgress,
+                                        DownloadContentStatus = eventArgs.FirmwareUpdateRequired ? DownloadContentStatus.NotStarted : DownloadContentStatus.Downloading,
                                     });
                             }
                         }
@@ -522,7 +522,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         // known on the server, the hub update is left pending; otherwise it is
                         // shown as updating.
                         if (downloadContentDetail.ContentType == Library.Models.RemoteSyncAndProvisioningOperations.ContentType.BasicSettings &&
-                            downloadContentDetail.DownloadContentStatus == DownloadContentStatus.InProgress)
+                            downloadContentDetail.DownloadContentStatus == DownloadContentStatus.Downloading)
                         {
                             if (GlobalState.GetValue<RemoteFirmware>("/martiniWeb/hubFirmwareVersionOnServer") != null)
                             {
@@ -530,7 +530,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             }
                             else
                             {
-                                this.HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Updating;
+                                this.HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Downloading;
                             }
                         }
                     }
@@ -564,7 +564,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 DownloadContentDetail downloadInProgressContentDetail =
                     this.DownloadContentDetailList.FirstOrDefault(item =>
-                        item.DownloadContentStatus.Equals(DownloadContentStatus.InProgress));
+                        item.DownloadContentStatus.Equals(DownloadContentStatus.Downloading));
                 UpdateDownloadContentStatus(downloadInProgressContentDetail, DownloadContentStatus.Error);
             }
         }

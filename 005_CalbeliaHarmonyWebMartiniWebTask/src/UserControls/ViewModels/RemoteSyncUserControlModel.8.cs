@@ -143,7 +143,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         /// </summary>
         public void RemoteSyncErrorOkClicked()
         {
-            this.RemoteStatus = Constants.RemoteStatus.ReadyForUpdate;
+            this.RemoteStatus = Constants.RemoteStatus.Ready;
             this.CancelButtonState = GuidedFlowCommandState.Unavailable;
             this.PreviousButtonState = GuidedFlowCommandState.Unavailable;
         }
@@ -226,8 +226,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // Setting NoRemoteConnection first and then ReadyForUpdate makes the status really
             // change, so the ReadyForUpdate assignment is not a no-op when the status already was
             // ReadyForUpdate.
-            RemoteStatus = Constants.RemoteStatus.NoRemoteConnection;
-            RemoteStatus = Constants.RemoteStatus.ReadyForUpdate;
+            RemoteStatus = Constants.RemoteStatus.UnPlugged;
+            RemoteStatus = Constants.RemoteStatus.Ready;
         }
         public void HubSyncErrorCancelButtonAction()
         {
@@ -351,7 +351,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // A sync may only start when the status is ReadyForUpdate, no download is running, the
             // right remote is connected and not banished or locked, the session is not
             // impersonated, and no hub failure popup is pending.
-            return m_RemoteStatus == Constants.RemoteStatus.ReadyForUpdate
+            return m_RemoteStatus == Constants.RemoteStatus.Ready
                    && !this.m_IsDownloading
                    && this.IsRemoteConnected
                    && !this.IsImpersonated
@@ -468,7 +468,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (m_IsRemoteReady)
             {
                 this.IsRemoteConnected = true;                
-                this.RemoteStatus = m_IsRemoteReady ? Constants.RemoteStatus.ReadyForUpdate : RemoteStatus;
+                this.RemoteStatus = m_IsRemoteReady ? Constants.RemoteStatus.Ready : RemoteStatus;
                 this.m_IsRemoteReady = false;
             }
 
@@ -482,7 +482,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 }
                 else
                 {
-                    HubFirmwareUpgradeStatus = Constants.HubFirmwareUpdateStatus.Success;
+                    HubFirmwareUpgradeStatus = Constants.HubFirmwareUpdateStatus.Completed;
                 }
             }
         }

@@ -104,7 +104,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 DownloadContentDetailList.Insert(index, new DownloadContentDetail
                     {
                         ContentType = ContentType.FirmwareUpgradeTask,
-                        DownloadContentStatus = DownloadContentStatus.Started,
+                        DownloadContentStatus = DownloadContentStatus.Downloading,
                         DownloadPercentage = (index == 1) ? contentPercentage.HubModeHubFirmwareWithRemoteFirmware : contentPercentage.HubModeHubFirmware
                     });
 
@@ -114,14 +114,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 if (currentItem != null)
                 {
                     currentItem.DownloadPercentage = contentPercentage.HubModeHubReprovisionWithBothFirmware;
-                    currentItem.DownloadContentStatus = DownloadContentStatus.Default;
+                    currentItem.DownloadContentStatus = DownloadContentStatus.NotStarted;
                 }
 
                 currentItem = DownloadContentDetailList.FirstOrDefault(content => content.ContentType.Equals(ContentType.ConfigDownload));
                 if (currentItem != null)
                 {
                     currentItem.DownloadPercentage = contentPercentage.HubModeHubConfigWithBothFirmware;
-                    currentItem.DownloadContentStatus = DownloadContentStatus.Default;
+                    currentItem.DownloadContentStatus = DownloadContentStatus.NotStarted;
                 }
             }
         }
@@ -347,7 +347,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         
         private void ShowFirmwareUpdateErrorPopup(JsonPostResponseEventArgs<FirmwareUpdateDetail> e)
         {
-            UpdateContentStatus(ContentType.ProvisionTask, DownloadContentStatus.Failed);
+            UpdateContentStatus(ContentType.ProvisionTask, DownloadContentStatus.Error);
 
             if (ResetSyncProgressBar != null)
             {
@@ -381,7 +381,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
                 IsSyncHasError = true;
                 
-                UpdateContentStatus(ContentType.FirmwareUpgradeTask, DownloadContentStatus.Failed);
+                UpdateContentStatus(ContentType.FirmwareUpgradeTask, DownloadContentStatus.Error);
                 
 
                 ClientSideLogger.Log(TargetOperation.SyncRemote, UserEventType.Input, TargetType.Remote,

@@ -187,7 +187,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         }
                         switch (value)
                         {
-                            case Constants.RemoteStatus.ProvisioningCompleted:
+                            case Constants.RemoteStatus.Completed:
                                 break;
                             default:
                                 return;
@@ -224,7 +224,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             SyncRemote();
                         }
                     }
-                    else if (value == Constants.RemoteStatus.RemoteNotFound)
+                    else if (value == Constants.RemoteStatus.UnPlugged)
                     {
                         CancelButtonState = GuidedFlowCommandState.Enabled;
                         NextButtonState = GuidedFlowCommandState.Disabled;

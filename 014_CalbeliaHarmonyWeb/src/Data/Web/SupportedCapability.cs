@@ -339,6 +339,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         IsCategoryListSupported,
         IsActivityGroupSupported,
         HasMuxer,
-        USB
+        USB,
+        O5MobileSetup
     }
 }

@@ -707,6 +707,12 @@ namespace Calbelia.Harmony.Web.Library.Common
         RCommIOError,
         RCommGetSysLog,
         NotSet,
-        ActivityMap_Failed_To_Load_Activities
+        ActivityMap_Failed_To_Load_Activities,
+        Common,
+        AccountInfoUpdate,
+        RemoteUpdateStart,
+        AutomationConfigRetrieve,
+        AutomationPairing,
+        Click_WorkFlow
     }
 }

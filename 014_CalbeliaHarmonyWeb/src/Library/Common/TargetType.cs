@@ -194,6 +194,9 @@ namespace Calbelia.Harmony.Web.Library.Common
         remote,
         unknown,
         WebActivityManager,
-        ErrorDialogBox
+        ErrorDialogBox,
+        RemoteUpdateFailure,
+        RemoteUpdateStart,
+        Label
     }
 }

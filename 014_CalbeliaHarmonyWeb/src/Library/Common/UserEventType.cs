@@ -108,6 +108,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         newSetupWizard,
         system_event,
         unknown,
-        Success
+        Success,
+        ScreenView
     }
 }

@@ -19,6 +19,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         Downloading,
         Completed,
         Error,
+        UpdatePending
     }
     /// <summary>
     /// Connection and update state of the remote during sync.
