@@ -6,12 +6,10 @@ using System.Windows.Browser;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Library.Common.Services;
 using Calbelia.Harmony.Web.Library.Models.Messages;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
-using Calbelia.Harmony.Web.Library.WFM.Core.Special;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Common.Utils;
@@ -184,7 +182,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // reset all
             isSyncAlreadyCalled = false;
             IsSyncFailed = false;
-            RemoteStatus = RemoteStatus.Neutral;
+            RemoteStatus = RemoteStatus.None;
             ConnectRemoteUpdateManagerEvents();
 
             // #380851 - [Migration Wizard 1.0] Progress bar is not getting completed with 'Updating Remote' operation (HTouch Upgrade with Wi-Fi)
@@ -301,7 +299,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     {
                         CreateHubDownloadContentDetail(true, false);
                         UpdateCurrentDownloadContentDetailStatus(ContentType.SoftwareImporterDownload,
-                            DownloadContentStatus.Failed);
+                            DownloadContentStatus.Error);
                     }
 
                     // 345547 - [HTouch] Remote not activating after the upgrade.
