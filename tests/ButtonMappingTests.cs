@@ -106,7 +106,9 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 string ns = t.Namespace ?? "";
                 if (!(ns.StartsWith("Calbelia.Harmony.Web.Library.Common.Controls") || ns.StartsWith("Calbelia.Harmony.Web.Library.ButtonMappingUtils"))
-                    || t.IsAbstract || t.GetMethod("InitializeComponent") == null || t.GetConstructor(System.Type.EmptyTypes) == null)
+                    || t.IsAbstract || t.GetMethod("InitializeComponent") == null || t.GetConstructor(System.Type.EmptyTypes) == null
+                    // takes its view model, with the remote communicator, from the program's modules
+                    || t == typeof(Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteWarningPopup.RemoteWarningPopup))
                     continue;
                 System.Activator.CreateInstance(t);
             }

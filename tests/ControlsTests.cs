@@ -1,4 +1,5 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
@@ -6,6 +7,12 @@ using System.Windows.Media;
 using System.Windows.Media.Imaging;
 using C1.Silverlight.RichTextBox;
 using C1.Silverlight.RichTextBox.Documents;
+using System.Windows.Input;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Data.Web.ActivityManager;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Common.Controls;
+using Calbelia.Harmony.Web.Library.Common.Controls.Converters;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox;
 using MediaViewer = Calbelia.Harmony.Web.Library.Core.Controls.UserControls.MediaViewerPanel.MediaViewerPanel;
 using Xunit;
@@ -98,6 +105,50 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("a b", Text(again));
             Assert.Equal(FontWeights.Bold, again.Children.Last().FontWeight);
             Assert.Equal("", filter.ConvertFromDocument(new C1Document()));
+        }
+
+        [Fact]
+        public void ChannelNumberBoxFlagsAMissingDigitWhenFocusLeaves()
+        {
+            var commands = new ObservableCollection<LanguageCommand>();
+            foreach (var name in new[] { "1", "2", "-", "Mute" })
+                commands.Add(new LanguageCommand { Name = name });
+            var box = new ChannelNumberControl { CommandsList = commands, CommandDoesNotExistWarning = "No {0} button" };
+            var next = new TextBox();
+
+            box.Focus();
+            box.Text = "13";
+            next.Focus();
+            var validator = (FrameworkElementValidator)box.GetBindingExpression(FrameworkElement.TagProperty).DataItem;
+            Assert.False(box.IsChannelNumberValidationSuccess);
+            Assert.True(validator.ShowErrorMessage);
+            Assert.Equal("No 3 button", validator.Message);
+
+            box.Focus();
+            box.Text = "12";
+            next.Focus();
+            Assert.True(box.IsChannelNumberValidationSuccess);
+            Assert.False(((FrameworkElementValidator)box.GetBindingExpression(FrameworkElement.TagProperty).DataItem).ShowErrorMessage);
+        }
+
+        [Fact]
+        public void ChannelKeysAreDigitsDashDotAndEditingKeys()
+        {
+            Assert.True(FavouriteChannelKeyPressVerifier.IsValid(Key.D7, 0));
+            Assert.True(FavouriteChannelKeyPressVerifier.IsValid(Key.NumPad0, 0));
+            Assert.True(FavouriteChannelKeyPressVerifier.IsValid(Key.Subtract, 0));
+            Assert.True(FavouriteChannelKeyPressVerifier.IsValid(Key.Back, 0));
+            Assert.False(FavouriteChannelKeyPressVerifier.IsValid(Key.A, 0));
+            Assert.False(FavouriteChannelKeyPressVerifier.IsValid(Key.Space, 0));
+        }
+
+        [Fact]
+        public void PowerStepsReadAsOnOrOff()
+        {
+            var converter = new WebActionToActionNameConverter();
+            Assert.Equal("Power On", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOn }, typeof(string), null, null));
+            Assert.Equal("Power Off", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOff }, typeof(string), null, null));
+            Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, null));
         }
     }
 }
