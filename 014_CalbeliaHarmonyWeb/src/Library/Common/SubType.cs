@@ -178,6 +178,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         unknown,
         SystemError,
         WcfCommException,
-        OperationSucceeded
+        OperationSucceeded,
+        Activity_Loading
     }
 }
