@@ -111,9 +111,7 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 string ns = t.Namespace ?? "";
                 if (!(ns.StartsWith("Calbelia.Harmony.Web.Library.Common.Controls") || ns.StartsWith("Calbelia.Harmony.Web.Library.ButtonMappingUtils"))
-                    || t.IsAbstract || t.GetMethod("InitializeComponent") == null || t.GetConstructor(System.Type.EmptyTypes) == null
-                    // takes its view model, with the remote communicator, from the program's modules
-                    || t == typeof(Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteWarningPopup.RemoteWarningPopup))
+                    || t.IsAbstract || t.GetMethod("InitializeComponent") == null || t.GetConstructor(System.Type.EmptyTypes) == null)
                     continue;
                 try { System.Activator.CreateInstance(t); } catch (System.Exception e) { throw new System.Exception(t.FullName, e); }
             }
