@@ -343,7 +343,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
                     Device deviceToReturn = null;
                     // A positive id selects an account device. Otherwise the home automation
                     // device whose Icon name equals the device type is used.
-                    if (id != null && id.Value > 0)
+                    if (id != null && (long)id.Value > 0)
                         deviceToReturn = GlobalState.Devices.Where(a => a.Id == id).FirstOrDefault();
                     else
                         deviceToReturn = GlobalState.HomeAutomationDevices.Where(a => a.Icon.ToString() == deviceType).FirstOrDefault();
