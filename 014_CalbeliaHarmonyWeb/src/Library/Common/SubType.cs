@@ -179,6 +179,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         SystemError,
         WcfCommException,
         OperationSucceeded,
-        Activity_Loading
+        Activity_Loading,
+        Load
     }
 }
