@@ -182,6 +182,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         Activity_Loading,
         ActionSubtype_Load,
         ActionSubtype_Error,
-        ActionSubtype_Success
+        ActionSubtype_Success,
+        Load
     }
 }
