@@ -75,6 +75,9 @@ namespace Host
             {
                 Dispatcher.Main.Run(TimeSpan.FromMilliseconds(100));
                 PrintNewViews(app.RootVisual, shown, 0);
+                // the dialogs (child windows) and other popups over the page
+                foreach (var popup in VisualTreeHelper.GetOpenPopups())
+                    PrintNewViews(popup.Child, shown, 1);
             }
             app.RaiseExit();
             Console.WriteLine("host: closed after " + seconds + " s");

@@ -43,9 +43,19 @@ namespace System.Windows.Controls.Primitives
 
         public event EventHandler Closed;
 
+        /// <summary>The popups open now, in the order they opened (VisualTreeHelper.GetOpenPopups).</summary>
+        internal static readonly System.Collections.Generic.List<Popup> Open = new System.Collections.Generic.List<Popup>();
+
         static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var popup = (Popup)d;
+            lock (Open)
+            {
+                if ((bool)e.NewValue)
+                    Open.Add(popup);
+                else
+                    Open.Remove(popup);
+            }
             var handler = (bool)e.NewValue ? popup.Opened : popup.Closed;
             if (handler != null)
             {
