@@ -86,7 +86,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
                 {
                     // The temporary state flag is written before Next so the following step can
                     // see that devices and activities are done.
-                    ViewModel.SetStateValue<bool>(Library.WFM.Core.State.StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+                    ViewModel.SetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
                     CloseDiscrepancyPopup();
                     (ViewModel as CollectModelNumbersUserControlModel).Next();
                 }

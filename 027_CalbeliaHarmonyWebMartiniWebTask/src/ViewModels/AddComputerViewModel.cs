@@ -272,7 +272,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// </summary>
         private void HandleExactMatch(GlobalDevicesSearchResult searchResult, TransportType type = TransportType.Bidirectional)
         {
-            Account activeAccount = GetStateValue<Account>(StateType.Navigation, "/martiniWeb/account");
+            Account activeAccount = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             // A missing account or account id maps to 0.
             m_AccountId = new AccountId { Value = activeAccount == null || activeAccount.Id == null ? 0 : activeAccount.Id.Value };
         

@@ -312,10 +312,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // added, so the two save to different state keys.
             if (IsReturningUserFlow)
             {
-                SetStateValue(StateType.Global, "/temp/selectedDevice", PrivateDevice);
+                SetStateValue(StateType.GlobalState, "/temp/selectedDevice", PrivateDevice);
                 return;
             }
-            SetStateValue(StateType.Global, "/temp/addDevice", PrivateDevice);
+            SetStateValue(StateType.GlobalState, "/temp/addDevice", PrivateDevice);
         }
 
         private void CreateInputFeature()

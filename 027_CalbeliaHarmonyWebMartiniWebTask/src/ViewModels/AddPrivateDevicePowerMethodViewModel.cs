@@ -284,7 +284,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         protected override void StateListChanged()
         {
             // Ensure not guided.
-            State[StateType.Global].SetState<Boolean>("/martiniWeb/isGuided", false);
+            State[StateType.GlobalState].SetState<Boolean>("/martiniWeb/isGuided", false);
             base.StateListChanged();
             m_CurrentFlow = GlobalState.DeviceFlow;
             // Every later step reads m_PrivateDevice, so a missing temp device throws here.
@@ -447,7 +447,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
 
             // The full list is always stored, even when it is empty.
-            SetStateValue(StateType.Global, "temp/privateadddevice/fullteachpowercommands", powerCommands);
+            SetStateValue(StateType.GlobalState, "temp/privateadddevice/fullteachpowercommands", powerCommands);
         }
 
         protected void FeatureSaveCompleted(string result)

@@ -264,7 +264,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             #region Initialize state
 
             //clear guided flow flag if it's there
-            State[StateType.TaskOrView].SetState("/martiniWeb/isGuided", false);
+            State[StateType.GlobalState].SetState("/martiniWeb/isGuided", false);
             // The temp device supplies the name for the default summary texts and the model for
             // PrivateDevice.
             Device tempDevice = DeviceOperationHelper.GetTempDeviceFromState();
@@ -311,7 +311,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
 
             
-            var imgPath = GetStateValue<string>(StateType.TaskOrView, "/martiniWeb/ImageAssetPath");
+            var imgPath = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
             // The view binds to this wrapper, which carries the image asset path from task or view
             // state.
             PrivateDevice = new DeviceEx(tempDevice) { AssetsPath = imgPath };

@@ -102,7 +102,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // Check if the view is invoked from Device harmony and activity page
             // and device is done. 
 
-            if (GetStateValue<bool>(StateType.Web, "temp/IsHarmonyDevicesAndActivitiesDone"))
+            if (GetStateValue<bool>(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone"))
             {
 
               // Get the reference of the global state object 
@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             {
                 string strUserFlowInfo = @"User Started Setup In MH For Product - {0} On {1}";
 
-                Account account = GetStateValue<Account>(StateType.Web, "/martiniWeb/account");
+                Account account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
                 if (account != null && string.IsNullOrEmpty(account.Email) == false)
                 {
@@ -543,7 +543,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 if (GlobalState.IsProductSupportsMooseHead &&
                     GlobalState.Product.HasCapability(SupportedCapability.SupportsRemoteSetupZScan))
                 {
-                    SetStateValue<bool>(StateType.Temp, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
+                    SetStateValue<bool>(StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
                     this.Navigate("ZScanView");
                 }
                 else
@@ -557,7 +557,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// </summary>
         private static IState SetState()
         {
-            IState deviceCatalogState = StateFactory.GetStateInstance(StateType.One, null);
+            IState deviceCatalogState = StateFactory.GetStateInstance(StateType.InteractionState, null);
             deviceCatalogState.SetState("AddDeviceIfNoDevices", true);
             return deviceCatalogState;
         }

@@ -315,7 +315,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             IsDeviceLimitReachedForMolson = false;
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.DisplayAccountInfo = null;
-            SetStateValue(StateType.Memory, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             GlobalState.SetValue("martiniWeb/IsImportDoneorBackinIPScan", true);
             Navigate("cancel");
         }
@@ -589,7 +589,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         private void LoginController_LoginCompleted(object sender, EventArgs<LoginCompletedResult> e)
         {
             UIStateHelper.HideBusy();
-            SetStateValue(StateType.Memory, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             GlobalState.SetValue("martiniWeb/IsImportDoneorBackinIPScan", true);
             Navigate("cancel");
         }
@@ -628,7 +628,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.AssistMigrationType = false;
             GlobalState.DisplayAccountInfo = null;
-            SetStateValue(StateType.Memory, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             GlobalState.SetValue("martiniWeb/IsImportDoneorBackinIPScan", true);
             Navigate("cancel");
         }

@@ -612,7 +612,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             UIStateHelper.ShowBusy();
             IsSaveChangesAndClose = false;
-            State[StateType.Common].SetState<bool>("/martiniWeb/isGuided", false);
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
             ErrorMessage = string.Empty;
             base.StateListChanged();
 
@@ -1159,7 +1159,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             {
                 UIStateHelper.ShowBusy();
             }
-            m_Account = GetStateValue<Account>(StateType.Common, "/martiniWeb/account");
+            m_Account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             m_AccountId = new AccountId { Value = m_Account == null || m_Account.Id == null ? (object)0 : m_Account.Id.Value };
 
             UpdateUserDeviceOperation updateUserDeviceOperation = new UpdateUserDeviceOperation

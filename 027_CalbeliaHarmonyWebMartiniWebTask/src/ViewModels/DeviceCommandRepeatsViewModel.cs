@@ -205,7 +205,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         public void UpdateDevice(Data.Web.Device device)
         {
-            m_Account = GetStateValue<Account>(StateType.Temporary, "/martiniWeb/account");
+            m_Account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
             // Without an account in temporary state, id 0 is sent as the parent account.
             m_AccountId = new AccountId { Value = m_Account != null && m_Account.Id != null ? m_Account.Id.Value : 0 };

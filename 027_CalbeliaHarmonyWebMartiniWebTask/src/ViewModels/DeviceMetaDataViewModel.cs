@@ -101,7 +101,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // The device is read from temporary state each time the state list changes, so the
             // name follows whatever "/temp/addDevice" holds; when it is absent the previous name
             // stays.
-            Data.Web.Device device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.Temporary, "/temp/addDevice");
+            Data.Web.Device device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDevice");
             if (device != null)
             {
                 DeviceName = device.Name;

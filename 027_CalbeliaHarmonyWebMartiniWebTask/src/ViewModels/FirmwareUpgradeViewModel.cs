@@ -592,7 +592,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                             UIStateHelper.ShowBusy();
                             ProvisionHub();
                         }
-                        else if (GlobalState.IsProductSupportsHomeHubExtender && GetStateValue<bool>(StateType.Session, "/martiniWeb/isGuided"))
+                        else if (GlobalState.IsProductSupportsHomeHubExtender && GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided"))
                         {
                             UserAccountDirector.GetHouseholdCapabilitiesAsync(GetHouseholdCapabilitiesCheckCompleted);
                         }
@@ -1115,7 +1115,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             IsHubFirmwareUpgradeFailureAlertPopupOpen = false;
             UnHookRemoteEvents();
             // Skipping moves a guided setup forward; otherwise it cancels the task.
-            if (GetStateValue<bool>(StateType.Session, "/martiniWeb/isGuided"))
+            if (GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided"))
             {
                 Navigate(NavigationTarget.skip.ToString());
             }

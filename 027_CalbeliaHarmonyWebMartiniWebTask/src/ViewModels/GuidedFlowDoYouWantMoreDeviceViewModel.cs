@@ -197,7 +197,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             base.StateListChanged();
             
             // Set the isGuided flow flag to true
-            this.State[StateType.Global].SetState<bool>("/martiniWeb/isGuided", true);
+            this.State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", true);
             
             InitializeFromState();
         }
@@ -221,7 +221,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// </summary>
         private void InitializeFromState()
         {
-            Account account = base.GetStateValue<Account>(StateType.Global, "/martiniWeb/account");
+            Account account = base.GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
             // Throws if no account is in global state. With no devices the texts take no product
             // name; with devices and no product the subtitles keep their earlier values.

@@ -181,7 +181,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 new NameValuePair { Name = "comment", Value = "ImportHarmonyDevicesAndActivitiesViewModel : New Assist Activated" });
             // If an import already finished in this session, listeners are told at once so the
             // page can move on.
-            if (GetStateValue<bool>(StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone") && OnMigrateCompleted != null)
+            if (GetStateValue<bool>(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone") && OnMigrateCompleted != null)
             {
                 OnMigrateCompleted(this, null);
             }
@@ -263,7 +263,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             UIStateHelper.HideBusy();
             // This flag makes a later activation raise OnMigrateCompleted.
-            SetStateValue(StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
                     Navigate("cancel");
           
         }
@@ -283,7 +283,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.DisplayAccountInfo = null;
             // Closing the device limit dialog also marks the import as done and leaves the page.
-            SetStateValue(StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
                     Navigate("cancel");
         }
 

@@ -288,11 +288,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // selected device, and adding uses the temp add-device entry.
             if (GlobalState.IsReturningUserFlow)
             {
-                SetStateValue(StateType.Memory, "/temp/selectedDevice", Device);
+                SetStateValue(StateType.GlobalState, "/temp/selectedDevice", Device);
             }
             else
             {
-                SetStateValue(StateType.Memory, "/temp/addDevice", Device);
+                SetStateValue(StateType.GlobalState, "/temp/addDevice", Device);
             }
 
             Navigate(NavigationController.ResolveNavigation(this, "next"));

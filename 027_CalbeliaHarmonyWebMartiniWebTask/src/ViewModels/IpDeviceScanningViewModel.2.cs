@@ -205,15 +205,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.SetValue<int>("martiniWeb/gatewaysImported", 0);
             isUserAddingDeviceDuringImport = State.Interaction.GetState<bool>("IsInModelSearchFlow");
             fromIpMap_InFixingDuplicateIRDeviceFlow = State.Interaction.GetState<bool>("FromIpMap_InFixingDuplicateIRDeviceFlow"); 
-            fromLoginToSpeakerView = GetStateValue<bool>(StateType.Session, "NavigatedToSpeakerLoginView");
+            fromLoginToSpeakerView = GetStateValue<bool>(StateType.GlobalState, "NavigatedToSpeakerLoginView");
 
             // Returning from the speaker login screen resumes the earlier selection. The data
             // structures are not rebuilt, so the lists chosen before leaving stay intact.
             if (fromLoginToSpeakerView)
             {
-                bool AuthSucceeded = GetStateValue<bool>(StateType.Session, "IsPairSuccessful");
-                Web.Data.Web.DeviceCapabilityType deviceCapability = GetStateValue<Web.Data.Web.DeviceCapabilityType>(StateType.Session, "SpeakerDeviceCapability");
-                bool IsSkip = GetStateValue<bool>(StateType.Session, "IsSkip");
+                bool AuthSucceeded = GetStateValue<bool>(StateType.GlobalState, "IsPairSuccessful");
+                Web.Data.Web.DeviceCapabilityType deviceCapability = GetStateValue<Web.Data.Web.DeviceCapabilityType>(StateType.GlobalState, "SpeakerDeviceCapability");
+                bool IsSkip = GetStateValue<bool>(StateType.GlobalState, "IsSkip");
                 if (deviceCapability == Web.Data.Web.DeviceCapabilityType.HeosSpeakerGrouping)
                 {
                     // A skipped login counts as complete, the same as a successful one, so the
@@ -300,7 +300,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     GlobalState.Product.HasCapability(SupportedCapability.Z_Scan, false) &&
                     !GlobalState.GetValue<bool>("martiniWeb/IsIpDeviceScanFlowPopupInGuided"))
                 {
-                    SetStateValue<bool>(StateType.InstanceData, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
+                    SetStateValue<bool>(StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
                     Navigate("ZScanView");
                 }
                 else

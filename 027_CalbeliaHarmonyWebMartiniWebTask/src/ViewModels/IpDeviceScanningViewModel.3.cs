@@ -387,7 +387,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 SmartDispatcher.BeginInvoke(() =>
                 {
                     UIStateHelper.HideBusy();
-                    IState state = StateFactory.GetStateInstance(StateType.Application);
+                    IState state = StateFactory.GetStateInstance(StateType.InteractionState);
                     // This application state is passed with the navigation so the next view knows
                     // no device was added.
                     state.SetState("AddDeviceIfNoDevices", true);
@@ -416,7 +416,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         // mode.
                         if (GlobalState.GetValue<bool>("/martiniWeb/isGuided") && GlobalState.IsProductSupportsMooseHead && GlobalState.Product.HasCapability(SupportedCapability.SetConsoleMooseHeadTV) && !GlobalState.GetValue<bool>("martiniWeb/IsIpDeviceScanFlowPopupInGuided"))
                         {
-                            SetStateValue(StateType.Session, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
+                            SetStateValue(StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
                             Navigate("ZScanView");
                         }
                         else if(GlobalState.GetValue<bool>("/martiniWeb/isGuided"))

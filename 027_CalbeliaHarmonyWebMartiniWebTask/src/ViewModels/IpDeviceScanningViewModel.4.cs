@@ -90,7 +90,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     if (!SpeakerAuthCompleted[DeviceCapabilityType.SpeakerHEOS])
                     {
                         // We need to login
-                        IState iState = StateFactory.GetStateInstance(StateType.WFM, null);
+                        IState iState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                         // Temporary Name
                         iState.SetState<string>("DefaultSpeakerName", "HEOS");
                         // The first HEOS group member identifies the speaker for the login; the
@@ -125,7 +125,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 {
                     string deviceDetails = GetDeviceDetailsToLog(ipDevicesAddedInAccountAsIRAndNowFoundInIPScan);
 
-                    IState iState = StateFactory.GetStateInstance(StateType.WFM, null);
+                    IState iState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                     iState.SetState<List<Device>>("IPMapDeviceList", ipDevicesAddedInAccountAsIRAndNowFoundInIPScan);
 
                     ClientSideLogger.Log(TargetOperation.IpDeviceScanningViewModel_HandleNextClicked, UserEventType.Info, TargetType.None, SubType.None,

@@ -135,7 +135,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                      && GlobalState.Product.HasCapability(SupportedCapability.Scanning_ZWave, false) &&
                      !GlobalState.GetValue<bool>("martiniWeb/IsIpDeviceScanFlowPopupInGuided"))
             {
-                SetStateValue(StateType.Session, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
+                SetStateValue(StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
 
                 Navigate("ZScanView");
             }

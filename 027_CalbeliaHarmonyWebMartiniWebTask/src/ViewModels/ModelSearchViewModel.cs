@@ -332,7 +332,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     {
                         // The scanning view gets the model-search marker through a global state
                         // instance.
-                        IState state = StateFactory.GetStateInstance(StateType.Global);
+                        IState state = StateFactory.GetStateInstance(StateType.InteractionState);
                         state.SetState<bool>("IsInModelSearchFlow", true);
                         Navigate("IpDeviceScanningView", state);
                     }
@@ -351,7 +351,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // Detach first so a later firmware request does not reach this handler twice.
             HBusCommunicator.OnInitateHubFirmwareUpdateCompleted -= HBusCommunicator_OnInitateHubFirmwareUpdateCompleted;
             ClientSideLogger.Log(Library.Common.TargetOperation.CheckingRemoteConnectivity, UserEventType.Launched, Library.Common.TargetType.Page, Library.Common.SubType.Failure, new NameValuePair { Name = "Comment", Value = "ModelSearchViewModel:OnInitateHubFirmwareUpdateCompleted" });
-            IState state = StateFactory.GetStateInstance(StateType.Global);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState);
             state.SetState<bool>("IsInModelSearchFlow", true);
             // Only an "Available" status leads to the firmware upgrade; a missing response or any
             // other status continues to the IP device scan.
@@ -405,7 +405,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 // popup, and its OK handler re-subscribes for the next scan request.
                 if (GlobalState.Product.HasCapability(SupportedCapability.IP))
                  {
-                   IState state = StateFactory.GetStateInstance(StateType.Global);
+                   IState state = StateFactory.GetStateInstance(StateType.InteractionState);
                    state.SetState<bool>("IsInModelSearchFlow", true);
                    Navigate("IpDeviceScanningView", state);
                  }
@@ -478,7 +478,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         public bool CheckFaqNeeded()
         {
             // This also refreshes the Device field used by CheckRokuStreamingStick.
-            Device = GetStateValue<Data.Web.Device>(StateType.Temporary, "/temp/addDevice"); 
+            Device = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice"); 
 
             return  Device != null && (!String.IsNullOrEmpty(Device.FaqContent));
         }
@@ -496,7 +496,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         }
         public bool CheckIsHueAdded()
         {
-            Device = GetStateValue<Data.Web.Device>(StateType.Temporary, "/temp/addDevice");
+            Device = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
             // A device counts as listed when the resource table holds a non-empty entry under
             // "GlobalDeviceId_" plus the parent device id; ParentDevice must have a value.
             if (!String.IsNullOrEmpty(Tasks.Device.AddDevice.Resources.NotSupportedLightingDevices.ResourceManager.GetString(CONSTGLOBALDEVICEID + Device.ParentDevice.Value.ToString())))

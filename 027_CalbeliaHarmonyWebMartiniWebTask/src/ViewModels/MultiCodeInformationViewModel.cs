@@ -173,12 +173,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             base.StateListChanged();
             AssetsPath = GetStateValue<string>(
-            StateType.Temp,
+            StateType.GlobalState,
             "/martiniWeb/ImageAssetPath");
 
             Device = DeviceOperationHelper.GetTempDeviceFromState();
 
-            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(StateType.Temp, "/temp/addDeviceOperation");
+            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(StateType.GlobalState, "/temp/addDeviceOperation");
            
                 // In the change-IR-language flow the device already exists, so Finish is shown at
                 // once with no cancel. The add flow instead loads input types asynchronously and

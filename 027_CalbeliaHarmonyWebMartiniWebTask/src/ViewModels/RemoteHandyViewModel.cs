@@ -187,7 +187,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// </summary>
         public void NavigateBack()
         {
-            IState state = StateFactory.GetStateInstance(StateType.Session, null);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             state.SetState<bool>("UpdatePrivateDeviceOnBack", true);
             string navigateToSource = "back";
             var originalSource = GlobalState.GetValue<string>("/martiniWeb/originalRemoteViewNavigationSource");

@@ -102,7 +102,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             base.Activated();
 
             //BL: if cancel button is pressed just exit.
-            if (GetStateValue<bool>(StateType.Logical, "temp/IsHarmonyDevicesAndActivitiesDone"))
+            if (GetStateValue<bool>(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone"))
             {
                 // Navigate does not return from this method, so the remote list below is still
                 // rebuilt after leaving.
@@ -272,7 +272,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             UIStateHelper.HideBusy();           
             // Set before navigating so that the next activation of this view leaves straight away.
-            SetStateValue<bool>(StateType.Logical, "temp/IsHarmonyDevicesAndActivitiesDone", true);            
+            SetStateValue<bool>(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);            
             Navigate("cancel");
 
         }
@@ -287,7 +287,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             IsDeviceLimitReachedForMolson = false;
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.DisplayAccountInfo = null;
-            SetStateValue<bool>(StateType.Logical, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue<bool>(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             Navigate("cancel");
         }
 

@@ -45,7 +45,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            Data.Web.Device privateDevice = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.Global, "/temp/addDevice");
+            Data.Web.Device privateDevice = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDevice");
 
             if (privateDevice != null)
             {

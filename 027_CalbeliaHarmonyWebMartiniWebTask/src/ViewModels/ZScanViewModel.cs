@@ -690,9 +690,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 Navigate("sync");
             }
             //this boolean would be true if the forward navigation is happening from IPScan Page to Scan view
-            else if (GetStateValue<bool>(StateType.Navigation, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow"))
+            else if (GetStateValue<bool>(StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow"))
             {
-                SetStateValue<bool>(StateType.Navigation, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", false);
+                SetStateValue<bool>(StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", false);
                 Navigate("next");
             }            
             else

@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             {
                 // This redirect applies only when the state asked to add a device if none exist,
                 // or a global navigation flag points at the device page.
-                if (this.ViewModel.State[StateType.State].GetState<bool>("AddDeviceIfNoDevices") ||
+                if (this.ViewModel.State[StateType.GlobalState].GetState<bool>("AddDeviceIfNoDevices") ||
                     GlobalState.IsNavigationToDevicePageSet)
                 {
                     // All three device lists must be empty; any supported, home automation or
@@ -76,7 +76,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                         // The flag is cleared before navigating so a later activation does not
                         // redirect again.
                         GlobalState.IsNavigationToDevicePageSet = false;
-                        IState state = StateFactory.GetStateInstance(StateType.State);
+                        IState state = StateFactory.GetStateInstance(StateType.InteractionState);
                         // RemoveInput is set to true on both routes to the add-more-devices
                         // screen.
                         state.SetState<bool>("RemoveInput", true);
@@ -97,7 +97,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             switch (e.Value)
             {
                 case "AddMoreDevices":
-                    IState state = StateFactory.GetStateInstance(StateType.State);
+                    IState state = StateFactory.GetStateInstance(StateType.InteractionState);
                     state.SetState<bool>("RemoveInput", true);
                     GlobalState.SetValue<bool>("martiniWeb/IsAddDeviceButtonClicked", true);
 
@@ -127,7 +127,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                         // Done clicks fall through to the other routes.
                         if (ipMapDeviceList.Count > 0 && !GlobalState.GetValue<bool>("martiniWeb/IsIRIPMappingDoneAlreadyInGuidedFlow"))
                         {
-                            IState ipState = StateFactory.GetStateInstance(StateType.State);
+                            IState ipState = StateFactory.GetStateInstance(StateType.InteractionState);
                             ipState.SetState<List<Data.Web.Device>>("IPMapDeviceList", ipMapDeviceList);
                             // The flag is set before navigating, so coming back to this screen
                             // does not reopen IP mapping.
@@ -260,7 +260,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         private void NavigateToZScan()
         {
             GlobalState.SetValue<bool>("temp/IsHarmonyDevicesAndActivitiesDone", false);
-            (this.ViewModel as GuidedFlowDoYouWantMoreDeviceViewModel).SetStateValue<bool>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.View, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
+            (this.ViewModel as GuidedFlowDoYouWantMoreDeviceViewModel).SetStateValue<bool>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "martiniWeb/IsMooseHeadDeviceAdditionAfterIPScanFlow", true);
             Navigate("ZScanView");
         }
 

@@ -262,7 +262,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             }
 
             //look like this is the last stop. mark the entry
-            base.ViewModel.SetStateValue(StateType.SessionStateEntry, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            base.ViewModel.SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             CloseDiscrepancyPopup();
 
             Navigate("cancel");

@@ -36,16 +36,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 // This marker is set by NavigateMultiCode so the multi-code view can return here.
                 // It is cleared on every activation so a stale value from an earlier pass cannot
                 // redirect a later flow.
-                if (ViewModel.State[StateType.Global].GetState<string>("/martiniWeb/originalRemoteViewNavigationSource") != null)
+                if (ViewModel.State[StateType.GlobalState].GetState<string>("/martiniWeb/originalRemoteViewNavigationSource") != null)
                 {
-                    ViewModel.State[StateType.Global].RemoveState("/martiniWeb/originalRemoteViewNavigationSource");  
+                    ViewModel.State[StateType.GlobalState].RemoveState("/martiniWeb/originalRemoteViewNavigationSource");  
                 }
 
                 // This drops any input list left from an earlier private add-device pass, so it is
                 // not carried into a new search.
                 if (GlobalState.GetValue<ObservableCollection<Library.Models.Device.DragInputBase>>("temp/privateadddevice/yourInputList") != null)
                 {
-                    ViewModel.State[StateType.Global].RemoveState("temp/privateadddevice/yourInputList");
+                    ViewModel.State[StateType.GlobalState].RemoveState("temp/privateadddevice/yourInputList");
                 }
                 // Popup handlers are attached on activation and detached on deactivation, so child
                 // controls reach this view only while it is active. Each attach needs a matching
@@ -253,7 +253,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             {
                 // Marks this view as the origin, so the multi-code step can navigate back to model
                 // search.
-                this.ViewModel.State[StateType.Global].SetState<string>("/martiniWeb/originalRemoteViewNavigationSource", "backToModelSearchView");
+                this.ViewModel.State[StateType.GlobalState].SetState<string>("/martiniWeb/originalRemoteViewNavigationSource", "backToModelSearchView");
             }
             // The newer multi-code route needs both the flow flag and the product capability.
             // Either one missing leads to the older route.

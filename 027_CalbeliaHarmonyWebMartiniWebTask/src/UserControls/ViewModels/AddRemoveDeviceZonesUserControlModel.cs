@@ -571,7 +571,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             };
 
             match.GlobalDeviceSearchType = Calbelia.Harmony.Web.Data.Web.GlobalDeviceSearchType.Public;
-            var account = this.GetStateValue<Account>(StateType.Shell, "/martiniWeb/account");
+            var account = this.GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
             var zoneDevice = new AddDeviceBySearchResultOperation
             {

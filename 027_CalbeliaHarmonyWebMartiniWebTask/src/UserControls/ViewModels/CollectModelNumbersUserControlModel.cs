@@ -70,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 
 		public void Next()
 		{
-			IState addDeviceIfNoDevices = StateFactory.GetStateInstance(StateType.Local);
+			IState addDeviceIfNoDevices = StateFactory.GetStateInstance(StateType.InteractionState);
 			// The flag travels in a local state passed with the navigation, so it reaches the next
 			// step without being stored globally.
 			addDeviceIfNoDevices.SetState<bool>("AddDeviceIfNoDevices", true);

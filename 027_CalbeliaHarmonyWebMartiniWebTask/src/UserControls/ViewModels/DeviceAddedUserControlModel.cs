@@ -1460,8 +1460,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             NextButtonState = GuidedFlowCommandState.Enabled;
             EmptyHomeControlDescriptionText = HarmonyWebResources.EmptyHomeControlMessage;
-            string assetPath = GetStateValue<string>(StateType.Session, "/martiniWeb/ImageAssetPath");
-            Account account = GetStateValue<Account>(StateType.Session, "/martiniWeb/account");
+            string assetPath = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            Account account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
             //Reset selectedtabIndex on add
             if (IsAddOperation)
@@ -1873,7 +1873,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             }
 
             //Create the state object and set the controllable speaker
-            IState state = StateFactory.GetStateInstance(StateType.Task, null);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             // The chosen speaker and the remove-input flag go to the add-device view through task
             // state.
             state.SetState<Device>("ControllableSpeaker", SelectedControllableSpeaker);

@@ -237,10 +237,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             base.StateChanged(stateType, key);
             // Reacts only to the server-side add-device key; other state changes leave the device
             // and operation untouched.
-            if (stateType == Library.WFM.Core.State.StateType.Server && key == "/temp/addDevice")
+            if (stateType == Library.WFM.Core.State.StateType.GlobalState && key == "/temp/addDevice")
             {
-                Device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.Server, "/temp/addDevice");
-                m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(Library.WFM.Core.State.StateType.Server, "/temp/addDeviceOperation");
+                Device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDevice");
+                m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDeviceOperation");
                 SetFaqDetailsVisibility(true);
             }
         }
@@ -248,21 +248,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            AssetsPath = GetStateValue<string>(Library.WFM.Core.State.StateType.Server, "/martiniWeb/ImageAssetPath");
-            var account = GetStateValue<Data.Web.Account>(Library.WFM.Core.State.StateType.Server, "/martiniWeb/account");
+            AssetsPath = GetStateValue<string>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            var account = GetStateValue<Data.Web.Account>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
             // A missing account or account id gives account id 0.
             m_AccountId = new AccountId { Value = account != null && account.Id != null ? account.Id.Value : 0 };
-            Device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.Server, "/temp/addDevice");
-            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(Library.WFM.Core.State.StateType.Server, "/temp/addDeviceOperation");
+            Device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDevice");
+            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDeviceOperation");
             SetFaqDetailsVisibility(true);
         }
         public void Initialize()
         {
-            AssetsPath = GetStateValue<string>(Library.WFM.Core.State.StateType.Server, "/martiniWeb/ImageAssetPath");
-            var account = GetStateValue<Data.Web.Account>(Library.WFM.Core.State.StateType.Server, "/martiniWeb/account");
+            AssetsPath = GetStateValue<string>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            var account = GetStateValue<Data.Web.Account>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
             m_AccountId = new AccountId { Value = account != null && account.Id != null ? account.Id.Value : 0 };
-            Device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.Server, "/temp/addDevice");
-            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(Library.WFM.Core.State.StateType.Server, "/temp/addDeviceOperation");
+            Device = GetStateValue<Data.Web.Device>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDevice");
+            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(Library.WFM.Core.State.StateType.GlobalState, "/temp/addDeviceOperation");
             SetFaqDetailsVisibility(true);
         }
         /// <summary>

@@ -197,11 +197,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            m_Account = this.GetStateValue<Data.Web.Account>(StateType.Global, "/martiniWeb/account");
+            m_Account = this.GetStateValue<Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
             // A missing account or id gives account id 0 instead of null.
             m_AccountId = new AccountId { Value = (m_Account == null || m_Account.Id == null) ? 0 : m_Account.Id.Value };
-            UpdatePrivateDeviceOnBack = GetStateValue<bool>(StateType.Flow, "UpdatePrivateDeviceOnBack");
-            PrivateDevice = this.GetStateValue<Data.Web.Device>(StateType.Global, "/temp/addDevice");
+            UpdatePrivateDeviceOnBack = GetStateValue<bool>(StateType.GlobalState, "UpdatePrivateDeviceOnBack");
+            PrivateDevice = this.GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
         }
 
         public void Next()
@@ -312,7 +312,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 // branching, so every path after this reads the updated copy.
                 PrivateDevice.DeviceType = SelectedResolver.ResolvedValue;
                 PrivateDevice.Icon = SelectedResolver.ResolvedValue;
-                SetStateValue(StateType.Global, "/temp/addDevice", PrivateDevice);
+                SetStateValue(StateType.GlobalState, "/temp/addDevice", PrivateDevice);
                 // Computers never go through the catalogue search. A device that already has an id
                 // skips the save request and goes straight to the thank-you result.
                 if (SelectedResolver.ResolvedValue.Equals(DeviceType.Desktop) || SelectedResolver.ResolvedValue.Equals(DeviceType.Laptop))

@@ -103,7 +103,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             // Read again on every Next, because DeviceSaveCompleted later checks it for a
             // search-result operation to find the catalogue match.
-            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(StateType.ValidInput, "/temp/addDeviceOperation");
+            m_AddDeviceOperation = GetStateValue<AddDeviceOperation>(StateType.GlobalState, "/temp/addDeviceOperation");
 
             if (IsAnswerPositive)
             {
@@ -120,7 +120,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         // This cast assumes the stored operation is an
                         // AddDeviceBySearchResultOperation. A different operation type makes
                         // "operation" null, and reading operation.Match then throws.
-                        var operation = GetStateValue<AddDeviceBySearchResultOperation>(StateType.ValidInput, "/temp/addDeviceOperation");
+                        var operation = GetStateValue<AddDeviceBySearchResultOperation>(StateType.GlobalState, "/temp/addDeviceOperation");
 
                         var searchDevice = new SearchGlobalDevice
                         {
@@ -182,7 +182,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         }
                         else
                         {
-                            var operation = GetStateValue<AddDeviceBySearchResultOperation>(StateType.ValidInput, "/temp/addDeviceOperation");
+                            var operation = GetStateValue<AddDeviceBySearchResultOperation>(StateType.GlobalState, "/temp/addDeviceOperation");
 
                             var searchDevice = new SearchGlobalDevice
                             {

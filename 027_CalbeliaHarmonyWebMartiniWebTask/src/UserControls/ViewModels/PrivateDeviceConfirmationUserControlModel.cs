@@ -103,7 +103,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             // on every state change because they depend on global flags too.
             if(key == "/temp/addDevice")
             {
-                this.Device = GetStateValue<Data.Web.Device>(StateType.Application, "/temp/addDevice");
+                this.Device = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
             }
             RefreshTitles();
         }
@@ -111,13 +111,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            Data.Web.Account account = GetStateValue<Data.Web.Account>(StateType.Application, "/martiniWeb/account");
+            Data.Web.Account account = GetStateValue<Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
 
             // A missing account or a missing id both give account id 0, so later code always has
             // an AccountId object to work with.
             m_AccountId = new AccountId() { Value = account == null || account.Id == null ? 0 : account.Id.Value };
 
-            this.Device = GetStateValue<Data.Web.Device>(StateType.Application, "/temp/addDevice");
+            this.Device = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
             RefreshTitles();
         }
         #endregion
@@ -172,7 +172,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             // titles are just re-raised.
             if(GlobalState.GetValue<bool>("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber"))
             {
-                Data.Web.Device fixDevice = GetStateValue<Data.Web.Device>(StateType.Application, "/temp/addDevice");
+                Data.Web.Device fixDevice = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
                 PublicDeviceSearchMatch selectedDevice = GlobalState.GetValue<PublicDeviceSearchMatch>("/martiniWeb/SelectedDeviceMatch");
                 // A device picked from the search results takes precedence over the temp device,
                 // carrying only manufacturer and model.
