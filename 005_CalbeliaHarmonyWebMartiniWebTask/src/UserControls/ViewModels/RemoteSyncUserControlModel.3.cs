@@ -7,17 +7,14 @@ using System.Globalization;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Library.Analytics;
-using Calbelia.Harmony.Web.Library.Browser;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
 using Calbelia.Harmony.Web.Library.WFM.Core;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Data.Web;
 using Ninject;
@@ -316,9 +313,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         UpdateCurrentDownloadContentDetailStatus(e.DownloadContentDetail.ContentType, e.DownloadContentDetail.DownloadContentStatus);
                     }
 
-                    RemoteStatus = RemoteStatus.RemoteSyncAndProvisioningComplete;
+                    RemoteStatus = RemoteStatus.Completed;
                     HarmonyTouchPlusSyncCompleted = true;
-                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.UpdateSuccessfull;
+                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Completed;
                     // Star widths for the two grid columns: 0.3* and 0.7* split the space 30% to
                     // 70%.
                     HarmonyTouchPlusFirstColumnWidth = "0.3*";
@@ -544,7 +541,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The account is marked as no longer needing a sync, and the status moves to
                 // complete, whether or not the registration succeeded.
                 Account.SetAccountSyncRequired(false, false);
-                RemoteStatus = RemoteStatus.RemoteSyncAndProvisioningComplete;
+                RemoteStatus = RemoteStatus.Completed;
                 try
                 {
                     if (GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
@@ -603,7 +600,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // replaces the complete status set above.
                 if (!GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
                 {
-                    RemoteStatus = RemoteStatus.SyncErrorConflictHandled;
+                    RemoteStatus = RemoteStatus.SyncConflict;
                 }
             });
         }

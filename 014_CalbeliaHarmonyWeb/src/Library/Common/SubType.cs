@@ -179,6 +179,10 @@ namespace Calbelia.Harmony.Web.Library.Common
         SystemError,
         WcfCommException,
         OperationSucceeded,
-        Activity_Loading
+        Activity_Loading,
+        ActionSubtype_Load,
+        ActionSubtype_Error,
+        ActionSubtype_Success,
+        Load
     }
 }
