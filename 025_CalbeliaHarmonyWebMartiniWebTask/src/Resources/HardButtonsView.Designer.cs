@@ -107,9 +107,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Res
             }
         }
         
-        public static string HCMappingAlertText {
+        public static string HCMappingAlertText1 {
             get {
-                return ResourceManager.GetString("HCMappingAlertText", _resourceCulture);
+                return ResourceManager.GetString("HCMappingAlertText1", _resourceCulture);
+            }
+        }
+        
+        public static string HCMappingAlertText2 {
+            get {
+                return ResourceManager.GetString("HCMappingAlertText2", _resourceCulture);
             }
         }
         

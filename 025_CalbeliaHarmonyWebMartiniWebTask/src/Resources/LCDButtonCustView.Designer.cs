@@ -77,21 +77,27 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Res
             }
         }
         
-        public static string CancelRestoreDefaultConfirmatioWithScreenSubTitle {
+        public static string CancelRestoreDefaultConfirmatioWithScreenSubTitle1 {
             get {
-                return ResourceManager.GetString("CancelRestoreDefaultConfirmatioWithScreenSubTitle", _resourceCulture);
+                return ResourceManager.GetString("CancelRestoreDefaultConfirmatioWithScreenSubTitle1", _resourceCulture);
             }
         }
         
-        public static string CancelRestoreDefaultConfirmationSubTitle {
+        public static string CancelRestoreDefaultConfirmationSubTitle1 {
             get {
-                return ResourceManager.GetString("CancelRestoreDefaultConfirmationSubTitle", _resourceCulture);
+                return ResourceManager.GetString("CancelRestoreDefaultConfirmationSubTitle1", _resourceCulture);
             }
         }
         
-        public static string CancelRestoreDefaultConfirmationWithSequenceSubTitle {
+        public static string CancelRestoreDefaultConfirmationSubTitle2 {
             get {
-                return ResourceManager.GetString("CancelRestoreDefaultConfirmationWithSequenceSubTitle", _resourceCulture);
+                return ResourceManager.GetString("CancelRestoreDefaultConfirmationSubTitle2", _resourceCulture);
+            }
+        }
+        
+        public static string CancelRestoreDefaultConfirmationWithSequenceSubTitle2 {
+            get {
+                return ResourceManager.GetString("CancelRestoreDefaultConfirmationWithSequenceSubTitle2", _resourceCulture);
             }
         }
         
