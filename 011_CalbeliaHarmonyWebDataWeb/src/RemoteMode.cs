@@ -28,6 +28,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         Scene,
         SwitchRemoteRFMode,
         TouchHarmonyPlusHome,
-        WiFi
+        WiFi,
+        ANYWHERE,
+        LOBBY
     }
 }

@@ -129,5 +129,23 @@ namespace Calbelia.Harmony.Web.Data.Web
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private bool m_IsHTouchUpgradingFromMpFw;
+
+        /// <summary>
+        /// Whether the remote is a Harmony Touch being upgraded from its MP firmware.
+        /// </summary>
+        public bool IsHTouchUpgradingFromMpFw
+        {
+            get { return this.m_IsHTouchUpgradingFromMpFw; }
+            set
+            {
+                if (!object.Equals(this.m_IsHTouchUpgradingFromMpFw, value))
+                {
+                    this.m_IsHTouchUpgradingFromMpFw = value;
+                    this.OnPropertyChanged("IsHTouchUpgradingFromMpFw");
+                }
+            }
+        }
     }
 }

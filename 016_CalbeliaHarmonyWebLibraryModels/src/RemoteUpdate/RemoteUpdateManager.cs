@@ -343,6 +343,24 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             m_WebRemoteManager.AddRemoteByMode(GlobalState.ConvertUnitToRemoteInfo(unit), callback, null);
         }
 
+        /// <summary>
+        /// Adds the hub that answered with its system info, as ConvertUnitToRemoteInfo does for a
+        /// plugged unit.
+        /// </summary>
+        public void AddRemoteByMode(JsonRemoteUnit unit, Action<RemoteId, ResponseData> callback)
+        {
+            RemoteInfo remoteInfo = new RemoteInfo()
+            {
+                AccountId = new AccountId() { Value = GlobalState.Account.Id.Value },
+                SerialNumber = unit.SerialNumber,
+                SkinId = Convert.ToInt32(unit.Skin),
+                UsbPid = unit.UsbProductId,
+                UsbVid = unit.UsbVendorId,
+                Mode = (int)RemoteMode.Hub
+            };
+            m_WebRemoteManager.AddRemoteByMode(remoteInfo, callback, null);
+        }
+
         #endregion
 
         #region Sync

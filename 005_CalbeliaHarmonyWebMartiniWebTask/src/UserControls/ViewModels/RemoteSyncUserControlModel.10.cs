@@ -33,7 +33,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             this.hbusCommunicator.OnGetHubRFConnectivityStatusCompleted -=
                                     new EventHandler<JsonAbstractPostResponseEventArgs>(
                                         this.hbusCommunicator_OnGetHubRFConnectivityStatusCompleted);
-            if (e.ErrorCode == ResponseCode.Success)
+            if (e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
             {
                 this.SetProgressBarValue(5);
                 this.hbusCommunicator.OnGetWifiNetworkStatusCompleted +=
@@ -104,7 +104,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // A successful call that still reports no Wi-Fi gets a flow-specific code; a
                 // failed call keeps the communicator's own error code instead, so the two causes
                 // stay apart.
-                if (e.ErrorCode == ResponseCode.Success)
+                if (e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
                 {
                     if (this.IsGuidedFlow)
                     {
@@ -192,7 +192,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             bool isWiFiConnected = false;
             // Wi-Fi counts as connected only on a successful response whose client network status
             // is exactly "connected"; the comparison is case sensitive.
-            if (e.ErrorCode == ResponseCode.Success && e.Data
+            if (e.ErrorCode == ErrorCode.RetrieveInfoSuccess && e.Data
                         != null && e.Data.ClientNetwork != null
                         && e.Data.ClientNetwork.Status == "connected")
             {
@@ -338,7 +338,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             this.hbusCommunicator.OnInitiateRFUnPairingCompleted -= new EventHandler<JsonAbstractPostResponseEventArgs>(this.hBusCommunicator_OnSpriteUnPairingFromJRFHubCompleted);
             // Only a successful unpair resumes the sync at the Wi-Fi check; on failure the busy
             // indicator is hidden and the popup stays open for the user.
-            if (e.ErrorCode == ResponseCode.Success)
+            if (e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
             {
                 Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.HubConnection, SubType.Request, 
                     new NameValuePair() { Name = "comment", Value = "RemoteSyncUserControlModel : hBusCommunicator_OnSpriteUnPairingFromJRFHubCompleted - Sprite pairing successfully removed from JRF hub" });
@@ -428,7 +428,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // or stored device info is missing outside the upgrade flow.
             this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Downloading);
             this.hbusCommunicator.OnHubProvisionCompleted += new EventHandler<JsonPostResponseEventArgs<ProvisionInfo>>(this.hbusCommunicator_OnHubProvisionCompleted);
-            this.hbusCommunicator.InitiateHubProvision(RemoteMode.Hub, 180000);
+            this.hbusCommunicator.InitiateHubProvision(Data.Web.RemoteMode.Hub, 180000);
         }
 
         private void OnAddRemoteAsSurfaceCompleted(Data.Web.RemoteId remoteId, ResponseData responseData)
@@ -437,7 +437,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // inspected.
             this.UpdateContentStatus(ContentType.Hub, DownloadContentStatus.Downloading);
             this.hbusCommunicator.OnHubProvisionCompleted += new EventHandler<JsonPostResponseEventArgs<ProvisionInfo>>(this.hbusCommunicator_OnHubProvisionCompleted);
-            this.hbusCommunicator.InitiateHubProvision(RemoteMode.Hub, 180000);
+            this.hbusCommunicator.InitiateHubProvision(Data.Web.RemoteMode.Hub, 180000);
         }
 
         /// <summary>
@@ -452,7 +452,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 new NameValuePair() { Name = "comment", Value = "RemoteSyncUserControlModel:OnHubProvisionCompleted" });
             // The args null test runs after args.ErrorCode has already been read, so it cannot
             // guard that read; keep any null handling ahead of the first member access.
-            if (args.ErrorCode == ResponseCode.Success && args != null && args.Data != null)
+            if (args.ErrorCode == ErrorCode.RetrieveInfoSuccess && args != null && args.Data != null)
             {
                 this.SetProgressBarValue(5);
                 // The active remote id from the provision response is kept as the hub remote id
@@ -495,7 +495,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 new NameValuePair() { Name = "comment", Value = "RemoteSyncUserControlModel:OnInitiateHubSyncCompleted" });
             this.hbusCommunicator.OnInitiateHubSyncCompleted -= new EventHandler<JsonAbstractPostResponseEventArgs>(this.hbusCommunicator_OnInitiateHubSyncCompleted);
 
-            if (e.ErrorCode == ResponseCode.Success)
+            if (e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
             {
                 this.SetProgressBarValue(5);
                 this.UpdateContentStatus(ContentType.HubSync, DownloadContentStatus.Completed); 

@@ -548,7 +548,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The busy indicator stays up until the completion handler hides it. The 3 is
                 // passed through unchanged to the submit call.
                 UIStateHelper.ShowBusy();
-                WebUserAccountDirector.SubmitUserDataLogsAsync(accountId, logEntries, ClientSideLogger.AccountEmail, 3, WebUserAccountDirector_SubmitUserDataLogsCompleted);
+                WebUserAccountDirector.SubmitUserDataLogsAsync(accountId, logEntries, ClientSideLogger.AccountEmail, 3, WebUserAccountDirector_SubmitUserDataLogsCompleted, null);
             }
             else
             {

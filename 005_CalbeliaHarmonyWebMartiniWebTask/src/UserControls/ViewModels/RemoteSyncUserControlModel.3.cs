@@ -61,7 +61,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The branches are tried in order and the first match wins: ANYWHERE mode or
                 // direct-to-platform first, then re-provisioning, then server content, then the
                 // plain update.
-                if (GlobalState.ActiveRemote.Mode == RemoteOperationsMode.ANYWHERE || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
+                if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.ANYWHERE || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
                 {
                     // In the ANYWHERE and direct-to-platform branch, provisioning is requested
                     // once per flag lifetime. StartSync also sets this flag, so after a sync has
@@ -208,7 +208,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
                 // In LOBBY mode the Touch Plus completion flag and the hub firmware status are
                 // reset so a new run starts from a clean state.
-                if (GlobalState.ActiveRemote.Mode == RemoteOperationsMode.LOBBY)
+                if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LOBBY)
                 {
                     HarmonyTouchPlusSyncCompleted = false;
                     HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.None;
@@ -304,7 +304,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // LOBBY mode, the configuration is Ultimate without Wi-Fi, or the device is a
                 // Touch upgrading without Wi-Fi. This path shows the upgrade-complete layout and
                 // does not register the sync with the account service.
-                if ((GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) && GlobalState.ActiveRemote.Mode == RemoteOperationsMode.LOBBY && GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired")) ||
+                if ((GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) && GlobalState.ActiveRemote.Mode == (int)RemoteMode.LOBBY && GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired")) ||
                     ((GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired") && !GlobalState.GetValue<bool>("martiniWeb/WifiConnected") && GlobalState.IsHarmonyUltimateConfiguration) ||
                     (IsUpgradingHarmonyTouchWithoutWifi && GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired"))))
                 {
@@ -334,8 +334,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     // LOBBY and ANYWHERE remotes, and Touch upgrades without Wi-Fi, go on to
                     // extender provisioning unless IsLERemoteSync is set. Sync registration then
                     // does not happen here.
-                    if ((IsUpgradingHarmonyTouchWithoutWifi || GlobalState.ActiveRemote.Mode == RemoteOperationsMode.LOBBY ||
-                        GlobalState.ActiveRemote.Mode == RemoteOperationsMode.ANYWHERE) && !IsLERemoteSync)
+                    if ((IsUpgradingHarmonyTouchWithoutWifi || GlobalState.ActiveRemote.Mode == (int)RemoteMode.LOBBY ||
+                        GlobalState.ActiveRemote.Mode == (int)RemoteMode.ANYWHERE) && !IsLERemoteSync)
                     {
                         ProvisonHubInExtenderMode();
                     }

@@ -284,7 +284,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     //Ultimate Hub upgrade
                     if ((GlobalState.Product != null) &&
                         (GlobalState.ActiveRemote != null) &&
-                        (GlobalState.ActiveRemote.Mode == RemoteMode.EHID) &&
+                        (GlobalState.ActiveRemote.Mode == (int)RemoteMode.EHID) &&
                         (RemoteInfoConstants.LE_TYPE_REMOTES.Contains(GlobalState.Product.ProductIdentifier)))
                     {
                         // For an EHID remote whose product is in LE_TYPE_REMOTES, Wi-Fi is marked
@@ -322,7 +322,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     }
 
                     // Proceed with normal remote upgrade flow
-                    else if (GlobalState.Account.ActiveRemote.Mode == RemoteMode.EHIDFull || (GlobalState.Account.ActiveRemote.Mode == RemoteMode.TouchHarmonyPlusHome &&
+                    else if (GlobalState.Account.ActiveRemote.Mode == (int)RemoteMode.EHIDFull || (GlobalState.Account.ActiveRemote.Mode == (int)RemoteMode.TouchHarmonyPlusHome &&
                              GlobalState.IsHarmonyUltimateConfiguration) || IsUpgradingHarmonyTouchWithWifi)
                     {
                         // The latest-firmware lookup and the Downloading status happen only if a
@@ -359,7 +359,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     }
 
                     // Proceed with EHID Activate/Remote validation
-                    else if (GlobalState.Account.ActiveRemote.Mode == RemoteMode.EHID)
+                    else if (GlobalState.Account.ActiveRemote.Mode == (int)RemoteMode.EHID)
                     {
                         // For EHID mode only the firmware lookup runs. The handler then falls
                         // through to the success status updates below.

@@ -45,7 +45,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 AccountId = GlobalState.Account.Id,
                 RemoteId = GlobalState.ActiveRemote.Id,
-                SurfaceId = GlobalState.ActiveSurfaceId.Value
+                SurfaceId = Convert.ToInt64(GlobalState.ActiveSurfaceId.Value)
             };
 
             // A null activity or device list is sent as an empty collection, so the request never
@@ -70,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 request.DeviceIds = new ObservableCollection<DeviceId>();
             }
 
-            this.WebUserButtonMappingManager.RegenerateButtonMapsAsync(request, this.OnRegenerateButtonMapsCompleted);
+            this.WebUserButtonMappingManager.RegenerateButtonMapsAsync(request, this.OnRegenerateButtonMapsCompleted, null);
         }
    
         /// <summary>

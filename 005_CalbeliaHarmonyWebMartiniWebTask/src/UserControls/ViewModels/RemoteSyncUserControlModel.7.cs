@@ -222,7 +222,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     // && binds tighter than ||, so this reads (sync completed && local mode) ||
                     // upgrading without Wi-Fi. Only the hub progress bar is zeroed in that case;
                     // otherwise the main bar is.
-                    if (HarmonyTouchPlusSyncCompleted && GlobalState.ActiveRemote.Mode == RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
+                    if (HarmonyTouchPlusSyncCompleted && GlobalState.ActiveRemote.Mode == (int)RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
                     {
                         this.HubFirmwareProgressValue = 0;
                     }
@@ -351,7 +351,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     // The expression groups as (cloud mode && Wi-Fi) || (extender && Wi-Fi) ||
                     // upgrading with Wi-Fi. Each of these gets the hub-style list instead of the
                     // one built below.
-                    if (GlobalState.ActiveRemote.Mode == RemoteMode.CloudModeRemote &&
+                    if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.CloudModeRemote &&
                         GlobalState.GetValue<bool>("martiniWeb/WifiConnected") ||
                         (GlobalState.IsHarmonyExtenderConfiguration && GlobalState.GetValue<bool>("martiniWeb/WifiConnected") ||
                          IsUpgradingHarmonyTouchWithWifi))
@@ -369,7 +369,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             Description = string.Format(Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.UpdatingFirmware);
                             // Only local mode, or an upgrade without Wi-Fi, gives rows a
                             // DownloadPercentage weight. Other modes leave it at its default.
-                            if (GlobalState.ActiveRemote.Mode == RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
+                            if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
                             {
                                 DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
@@ -407,7 +407,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             // marked IsTuningDefault.
                             if (GlobalState.Account.Activities.Any(activity => activity.IsTuningDefault && activity.Type == Web.Data.Web.ActivityType.PowerOff))
                             {
-                                if (GlobalState.ActiveRemote.Mode == RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
+                                if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
                                 {
                                     DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
@@ -440,7 +440,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             }
                             else
                             {
-                                if (GlobalState.ActiveRemote.Mode == RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
+                                if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
                                 {
                                     DownloadContentDetailList.Add(new DownloadContentDetail
                                     {
@@ -461,7 +461,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         }
                         else
                         {
-                            if (GlobalState.ActiveRemote.Mode == RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
+                            if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LocalModeRemote || IsUpgradingHarmonyTouchWithoutWifi)
                             {
                                 DownloadContentDetailList.Add(new DownloadContentDetail
                                 {
@@ -480,7 +480,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             }
                         }
 
-                        if (GlobalState.ActiveRemote.Mode == RemoteMode.LocalModeRemote || 
+                        if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LocalModeRemote || 
                             IsUpgradingHarmonyTouchWithoutWifi)
                         {
                             DownloadContentDetailList.Add(new DownloadContentDetail

@@ -258,7 +258,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // moves that bar either.
                 if (!GlobalState.Product.HasCapability(SupportedCapability.HubSyncProgress, false))
                 {
-                    if (GlobalState.ActiveRemote.Mode != RemotesResponse.RemoteSetupMode.SetupAsExtender
+                    if (GlobalState.ActiveRemote.Mode != (int)RemoteMode.Extender
                         || !GlobalState.IsHarmonyUltimateConfiguration)
                     {
                         ProgressValue = e.Value;
@@ -411,7 +411,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // With no communicator or no active unit the remote counts as wrong. An extender
                 // under an Ultimate configuration is accepted whatever skin it reports.
                 return this.RemoteCommunicator.ActiveUnit.Skin == GlobalState.ActiveRemote.SkinId.ToString()
-                       || (GlobalState.ActiveRemote.Mode == RemotesResponse.RemoteSetupMode.SetupAsExtender
+                       || (GlobalState.ActiveRemote.Mode == (int)RemoteMode.Extender
                        && GlobalState.IsHarmonyUltimateConfiguration);
             }
 
@@ -584,7 +584,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             // Only remotes with skin "97" or "106", set up as new or upgraded without Wi-Fi,
             // qualify, and only once the sync has completed and Wi-Fi is not connected.
-            if (GlobalState.ActiveRemote != null && (GlobalState.ActiveRemote.Mode == RemotesResponse.RemoteSetupMode.SetupAsNewRemote || IsUpgradingHarmonyTouchWithoutWifi)
+            if (GlobalState.ActiveRemote != null && (GlobalState.ActiveRemote.Mode == (int)RemoteMode.Master || IsUpgradingHarmonyTouchWithoutWifi)
                  && HarmonyTouchPlusSyncCompleted
                  && activeUnit != null
                  && (activeUnit.Skin.Equals("97")

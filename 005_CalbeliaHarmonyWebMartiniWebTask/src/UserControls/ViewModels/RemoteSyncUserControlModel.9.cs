@@ -228,7 +228,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
                 switch (e.Data.Status)
                 {
-                    case (int)HubFirmwareUpgradeState.NoFirmwareUpdateAvailable:
+                    case (int)RemoteInfoConstants.HubFirmwareUpgradeState.NoFirmwareUpdateAvailable:
                         // Directly go for provisioning the Hub                        
                         ClientSideLogger.Log(TargetOperation.FirmwareUpgradeNotification, UserEventType.Input, TargetType.DeviceFirmware,
                         SubType.Success, new[] { new NameValuePair { Name = "comment", Value = "RemoteSyncUserControlModel: HubFirmwareUpgradeState - NoFirmwareUpdateAvailable" } });
@@ -240,7 +240,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         hbusCommunicator.InitiateHubFirmwareUpdate(false);
                         break;
 
-                    case (int)HubFirmwareUpgradeState.FirmwareUpdateAvailable:
+                    case (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareUpdateAvailable:
                         // Firmware Available, Download  new Firmware from ozone
                         
                         ClientSideLogger.Log(TargetOperation.FirmwareUpgradeNotification, UserEventType.Input, TargetType.DeviceFirmware,
@@ -258,10 +258,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         hbusCommunicator.InitiateHubFirmwareUpdate(true);
                         break;
 
-                    case (int)HubFirmwareUpgradeState.FirmwareDownloadStarted:
-                    case (int)HubFirmwareUpgradeState.FirmwareDownloadInprogress:
-                    case (int)HubFirmwareUpgradeState.FirmwareFlashStarted:
-                    case (int)HubFirmwareUpgradeState.FirmwareFlashInprogress:
+                    case (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareDownloadStarted:
+                    case (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareDownloadInprogress:
+                    case (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareFlashStarted:
+                    case (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareFlashInprogress:
                         // retryFWStatusPollingCounter is not reset anywhere in this class, so the
                         // poll budget is shared by every update attempt on this instance.
                         if (retryFWStatusPollingCounter < maxFWUpgradeTimeOut)
@@ -273,7 +273,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             // The state is always recorded as DownloadStarted, even for flash
                             // states, so the 35-second grace retry for a null response applies to
                             // every in-progress state.
-                            this.previousDownloadState = (int)HubFirmwareUpgradeState.FirmwareDownloadStarted;
+                            this.previousDownloadState = (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareDownloadStarted;
                             
                             // Thread.Sleep blocks the thread this handler runs on for 10 seconds
                             // per poll. Polling stops at maxFWUpgradeTimeOut attempts, then the
@@ -319,7 +319,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // After a poll reported a download or flash in progress, one failed response is
                 // not treated as final: wait 35 seconds and poll once more. Clearing
                 // previousDownloadState means a second failure in a row reaches the error popup.
-                if(this.previousDownloadState == (int)HubFirmwareUpgradeState.FirmwareDownloadStarted || this.previousDownloadState == (int)HubFirmwareUpgradeState.FirmwareFlashStarted)
+                if(this.previousDownloadState == (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareDownloadStarted || this.previousDownloadState == (int)RemoteInfoConstants.HubFirmwareUpgradeState.FirmwareFlashStarted)
                 {
 
                     System.Threading.Thread.Sleep(35000);

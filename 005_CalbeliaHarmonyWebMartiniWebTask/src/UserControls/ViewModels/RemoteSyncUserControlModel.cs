@@ -49,7 +49,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         public event EventHandler<EventArgs<SyncFailureType>> OnHubSyncFailure;
         public DownloadContentPercentage contentPercentage;
 
-        RemoteDiagnosticsManager RemoteDiagnosticsManager = new RemoteDiagnosticsManager();
+        RemoteDiagnosticsManager RemoteDiagnosticsManager = new RemoteDiagnosticsManager(null, null);
         protected Account m_Account;
         [Ninject.Core.Inject]
         public IWebAccountManager AccountManager { get; set; }

@@ -70,5 +70,14 @@ namespace Calbelia.Harmony.Web.Library.Common
                 timer.Stop();
             }
         }
+
+        /// <summary>
+        /// Runs the action once, the given number of seconds from now.
+        /// </summary>
+        public static void Execute(Action action, int delayInSeconds)
+        {
+            bool waited = false;
+            Execute(action, () => { bool due = waited; waited = true; return due; }, delayInSeconds);
+        }
     }
 }
