@@ -12,16 +12,32 @@ namespace System.Windows.Controls
         public DragDropEffects Effects { get; set; }
     }
 
+    public delegate void ItemDragEventHandler(object sender, ItemDragEventArgs e);
+
     public abstract partial class ItemsControlDragDropTarget<TItemsControl, TItemContainerType> : ContentControl
         where TItemsControl : ItemsControl
         where TItemContainerType : FrameworkElement
     {
+        public event ItemDragEventHandler ItemDragStarting;
+
+        public event ItemDragEventHandler ItemDragCompleted;
+
         protected virtual void OnItemDragStarting(ItemDragEventArgs eventArgs)
         {
+            var handler = ItemDragStarting;
+            if (handler != null)
+            {
+                handler(this, eventArgs);
+            }
         }
 
         protected virtual void OnItemDragCompleted(ItemDragEventArgs args)
         {
+            var handler = ItemDragCompleted;
+            if (handler != null)
+            {
+                handler(this, args);
+            }
         }
 
         protected virtual void OnDragEnter(DragEventArgs args)
