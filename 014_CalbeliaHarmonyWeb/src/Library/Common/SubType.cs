@@ -180,6 +180,9 @@ namespace Calbelia.Harmony.Web.Library.Common
         WcfCommException,
         OperationSucceeded,
         Activity_Loading,
+        ActionSubtype_Load,
+        ActionSubtype_Error,
+        ActionSubtype_Success,
         Load
     }
 }
