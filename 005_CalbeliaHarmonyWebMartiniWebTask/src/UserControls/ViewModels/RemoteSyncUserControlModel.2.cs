@@ -1,7 +1,6 @@
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Tasks.Remote;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.Data.Web;
 using System;
@@ -15,7 +14,6 @@ using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform;
 using Calbelia.Harmony.Web.Library.Common;
-using Calbelia.Harmony.Web.Data.Access.Silverlight;
 using Newtonsoft.Json.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Access;
@@ -550,7 +548,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The busy indicator stays up until the completion handler hides it. The 3 is
                 // passed through unchanged to the submit call.
                 UIStateHelper.ShowBusy();
-                WebUserAccountDirector.SubmitUserDataLogsAsync(accountId, logEntries, ClientSideLogger.AccountEmail, 3, WebUserAccountDirector_SubmitUserDataLogsCompleted);
+                WebUserAccountDirector.SubmitUserDataLogsAsync(accountId, logEntries, ClientSideLogger.AccountEmail, 3, WebUserAccountDirector_SubmitUserDataLogsCompleted, null);
             }
             else
             {

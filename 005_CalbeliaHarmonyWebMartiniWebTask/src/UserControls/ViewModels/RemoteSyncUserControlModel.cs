@@ -15,7 +15,6 @@ using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Constants = Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 
 /// <summary>
@@ -26,6 +25,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using Constants = Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
     public partial class RemoteSyncUserControlModel : ViewModel, IGuidableViewModel, INotifyPropertyChanged, Library.WFM.Core.Views.IGuidableOperation
     {
         const int MaximumProgressValue = 100;
@@ -49,7 +49,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
         public event EventHandler<EventArgs<SyncFailureType>> OnHubSyncFailure;
         public DownloadContentPercentage contentPercentage;
 
-        RemoteDiagnosticsManager RemoteDiagnosticsManager = new RemoteDiagnosticsManager();
+        RemoteDiagnosticsManager RemoteDiagnosticsManager = new RemoteDiagnosticsManager(null, null);
         protected Account m_Account;
         [Ninject.Core.Inject]
         public IWebAccountManager AccountManager { get; set; }
@@ -187,7 +187,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         }
                         switch (value)
                         {
-                            case Constants.RemoteStatus.ProvisioningCompleted:
+                            case Constants.RemoteStatus.Completed:
                                 break;
                             default:
                                 return;
@@ -224,7 +224,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                             SyncRemote();
                         }
                     }
-                    else if (value == Constants.RemoteStatus.RemoteNotFound)
+                    else if (value == Constants.RemoteStatus.UnPlugged)
                     {
                         CancelButtonState = GuidedFlowCommandState.Enabled;
                         NextButtonState = GuidedFlowCommandState.Disabled;

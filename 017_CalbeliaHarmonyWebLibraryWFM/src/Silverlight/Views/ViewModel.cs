@@ -55,9 +55,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
         public INavigationController NavigationController { get; set; }
 
         /// <summary>
-        /// The task whose view shows this view model.
+        /// The task whose view shows this view model (the view models set it when activated; the
+        /// wizard step label is worked out from it).
         /// </summary>
-        public string TaskName { get; set; }
+        public Calbelia.Harmony.Web.Library.Common.Utils.TaskNames TaskName { get; set; }
 
         /// <summary>
         /// A child control's view model follows its parent's states.
@@ -208,6 +209,14 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
                     StateChanged(stateType, e.PropertyName);
                 }
             }
+        }
+
+        /// <summary>
+        /// Leaves the guided setup flow: the views that follow show the returning user's screens.
+        /// </summary>
+        public void ExitGuidedFlow()
+        {
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
         }
     }
 }
