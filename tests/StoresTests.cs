@@ -123,5 +123,16 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.True(System.Convert.ToInt64(device.Id.Value) > 0);
             Assert.Contains(device, GlobalState.Devices);
         }
+
+        [Fact]
+        public void AFailedActivityReadRaisesItsErrorAndLeavesTheAccountsList()
+        {
+            var store = SignIn().Get<ActivityStore>();
+            var before = GlobalState.Account.Activities.ToList();
+            var error = new System.Exception("platform down");
+            Assert.Same(error, Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(new ObservableCollection<Activity>(), new ResponseData(false, error, null))));
+            Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(null, new ResponseData(true, null, null)));
+            Assert.Equal(before, GlobalState.Account.Activities);
+        }
     }
 }
