@@ -10,6 +10,8 @@ using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
 {
+    // GlobalState and the service locator are one per process, so these run one at a time with the others that set them.
+    [Collection("GlobalState")]
     public class ButtonMappingTests
     {
         [Fact]

@@ -24,13 +24,12 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class StoresTests
     {
-        /// <summary>The REST communicator the login controller also takes; the mock web module
-        /// leaves it out.</summary>
+        /// <summary>The REST service under the REST communicator that the login controller also
+        /// takes, as the core adds it beside the mock web module.</summary>
         class RestModule : StandardModule
         {
             public override void Load()
             {
-                Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
                 Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
             }
         }

@@ -11,8 +11,8 @@ namespace Calbelia.Harmony.Web.Data.Access
     public class HarmonyMockWebModule : StandardModule
     {
         /// <summary>
-        /// Fewer bindings than HarmonyWebModule; resolving an interface bound only there, such as
-        /// IRestPlatformCommunicator, cannot succeed with this module alone.
+        /// Fewer bindings than HarmonyWebModule; resolving an interface bound only there cannot
+        /// succeed with this module alone.
         /// </summary>
         public override void Load()
         {
@@ -42,6 +42,9 @@ namespace Calbelia.Harmony.Web.Data.Access
             Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
             // the remote communicator's helper, as HarmonyWebModule binds it
             Bind<IRemoteServiceHelper>().To<WebRemoteManager>();
+            // the platform's REST calls, which every task's view models make, as HarmonyWebModule
+            // binds them (the core adds the REST service's module)
+            Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
         }
     }
 }

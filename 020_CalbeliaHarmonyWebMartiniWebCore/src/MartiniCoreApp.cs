@@ -845,7 +845,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Core
 
                 // The modules must be registered before any ServiceLocator lookup. Discovery
                 // completion and later handlers resolve types from them.
-                ServiceLocator.SetModules(new[] { hpModule, dsModule, harmonyWebModule, new RemoteCommunicatorModel() });
+                ServiceLocator.SetModules(new[] { hpModule, dsModule, harmonyWebModule, new RemoteCommunicatorModel(), new Calbelia.Harmony.Web.Data.RestPlatform.RestPlatformModule() });
             }
             else
             {

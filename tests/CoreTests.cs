@@ -1,0 +1,109 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using Calbelia.Harmony.Web.Library.Core.Controls.UserControls;
+using System.Windows;
+using System.Windows.Media;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
+using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
+using Calbelia.Harmony.Web.Library.Core.Controls;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Core.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Core.Views;
+using Xunit;
+using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    [Collection("GlobalState")]
+    public class CoreDialogTests
+    {
+        static AppErrorDialog ShowError(bool keepAlive)
+        {
+            GlobalState.SetValue<string>("/martiniWeb/showViewLog", "true");
+            GlobalState.SetValue<bool>("/martiniWeb/appErrorOpen", true);
+            var dialog = new AppErrorDialog
+            {
+                AppErrorDialogViewModel = new AppErrorDialogViewModel
+                {
+                    RaisedException = new ApplicationException { ErrorCode = CustomErrorCodes.UnknownError, UIKeepAlive = keepAlive }
+                }
+            };
+            dialog.Show();
+            return dialog;
+        }
+
+        [Fact]
+        public void TheErrorDialogClosesOnDoneAndTellsTheViews()
+        {
+            int closedMessages = 0;
+            Action<ExceptionDialogClosedMessage> count = m => closedMessages++;
+            Messenger.Subscribe(count);
+            try
+            {
+                AppErrorDialog dialog = ShowError(true);
+                Assert.Contains(VisualTreeHelper.GetOpenPopups(), p => p.Child == dialog);
+
+                dialog.btnDone_Click(null, null);
+
+                Assert.Equal(1, closedMessages);
+                Assert.True(dialog.DialogResult);
+                Assert.DoesNotContain(VisualTreeHelper.GetOpenPopups(), p => p.Child == dialog);
+                Assert.False(GlobalState.GetValue<bool>("/martiniWeb/appErrorOpen"));
+            }
+            finally
+            {
+                Messenger.Unsubscribe(count);
+            }
+        }
+
+        [Fact]
+        public void TheErrorDialogsLogLinkShowsTheClientSideLog()
+        {
+            ClientSideLogger.Log(TargetOperation.NotSet, UserEventType.InternalEvent, TargetType.MartiniCoreApp, SubType.OperationSucceeded,
+                new NameValuePair { Name = "CoreTest", Value = "logged" });
+            AppErrorDialog dialog = ShowError(true);
+            var link = (ButtonBase)dialog.FindName("ShowLogLink");
+            Assert.Equal(Visibility.Visible, link.Visibility);
+
+            // a click, as the button raises it
+            typeof(ButtonBase).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(link, null);
+
+            ViewLogsDialog logs = VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<ViewLogsDialog>().Last();
+            var log = (ClientSideLog)logs.FindName("ClientSideLog");
+            log.RefreshLogs(string.Empty);
+            Assert.Contains("CoreTest=logged", ((TextBox)log.FindName("LogText")).Text);
+            logs.Close();
+            dialog.Close();
+        }
+    }
+
+    public class CancelConfirmationTests
+    {
+        [Fact]
+        public void ConfirmingLeavesTheTaskAndAbortingClosesThePanel()
+        {
+            var control = new CancelConfirmationControl();
+            int confirmed = 0, aborted = 0;
+            control.CancelConfirmed += (s, e) => confirmed++;
+            control.CancelAborted += (s, e) => aborted++;
+            Assert.Equal(Visibility.Collapsed, control.Visibility);
+
+            control.OpenConfirmationDialog();
+            Assert.Equal(Visibility.Visible, control.Visibility);
+            control.AbortCancel();
+            Assert.Equal(Visibility.Collapsed, control.Visibility);
+            Assert.Equal(0, confirmed);
+            Assert.Equal(1, aborted);
+
+            control.OpenConfirmationDialog();
+            control.ConfirmCancel();
+            Assert.Equal(Visibility.Collapsed, control.Visibility);
+            Assert.Equal(1, confirmed);
+            Assert.Equal(1, aborted);
+        }
+    }
+}
