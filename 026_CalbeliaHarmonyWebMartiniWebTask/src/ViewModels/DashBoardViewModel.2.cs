@@ -12,6 +12,7 @@ using Calbelia.Harmony.Web.Library.WFM.Analytics;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Common;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views;

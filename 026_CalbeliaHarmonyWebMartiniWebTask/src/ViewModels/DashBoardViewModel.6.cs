@@ -20,13 +20,10 @@ using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using System.ComponentModel.DataAnnotations;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight;
-using SilverlightCustomControls;
-using SilverlightApplicationStateProvider;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Driver;
 using System.Windows.Browser;
-using SilverlightApplicationStateProvider.Settings;
 
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels

@@ -1,4 +1,5 @@
 using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Common;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.RemoteManager;

@@ -247,7 +247,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
         #region Injectable Properties
         [Inject]
-        public RemoteCommunicator.IRemoteCommunicator RemoteCommunicator { get; set; }
+        public Engine.RemoteCommunicator.IRemoteCommunicator RemoteCommunicator { get; set; }
 
         public HBusCommunicator HBusCommunicator
         {

@@ -21,7 +21,6 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data;
