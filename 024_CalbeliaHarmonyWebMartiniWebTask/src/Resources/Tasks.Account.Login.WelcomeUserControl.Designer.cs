@@ -1,0 +1,119 @@
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources
+{
+    using System;
+    using System.Globalization;
+    using System.Threading;
+    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+    using Calbelia.Harmony.Web.Library.WFM.Silverlight.Localization;
+
+    /// <summary>
+    ///   A strongly-typed resource class, for looking up localized strings, etc.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.4.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    public class Tasks_Account_Login_WelcomeUserControl : ResourceObject
+    {
+        private static global::System.Resources.ResourceManager _resourceManager;
+
+        private static object _internalSyncObject;
+
+        private static global::System.Globalization.CultureInfo _resourceCulture;
+
+        public Tasks_Account_Login_WelcomeUserControl()
+        {
+        }
+
+        public static Object InternalSyncObject
+        {
+            get
+            {
+                if (_internalSyncObject == null)
+                {
+                    Interlocked.CompareExchange(ref _internalSyncObject, new Object(), null);
+                }
+                return _internalSyncObject;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager
+        {
+            get
+            {
+                if (object.ReferenceEquals(_resourceManager, null))
+                {
+                    lock (InternalSyncObject)
+                    {
+                        if (object.ReferenceEquals(_resourceManager, null))
+                        {
+                            global::System.Resources.ResourceManager temp = new global::System.Resources.ResourceManager("Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources.Tasks.Account.Login.WelcomeUserControl", typeof(Tasks_Account_Login_WelcomeUserControl).Assembly);
+                            Interlocked.Exchange(ref _resourceManager, temp);
+                        }
+                    }
+                }
+                return _resourceManager;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture
+        {
+            get
+            {
+                return _resourceCulture;
+            }
+            set
+            {
+                _resourceCulture = value;
+            }
+        }
+
+        public static string NonSupportedDeviceText1
+        {
+            get
+            {
+                return ResourceManager.GetString("NonSupportedDeviceText1", _resourceCulture);
+            }
+        }
+
+        public static string NonSupportedDeviceText2
+        {
+            get
+            {
+                return ResourceManager.GetString("NonSupportedDeviceText2", _resourceCulture);
+            }
+        }
+
+        public static string WrongDeviceText2
+        {
+            get
+            {
+                return ResourceManager.GetString("WrongDeviceText2", _resourceCulture);
+            }
+        }
+
+        public static string WrongMemberWebContinueLinkNoteText
+        {
+            get
+            {
+                return ResourceManager.GetString("WrongMemberWebContinueLinkNoteText", _resourceCulture);
+            }
+        }
+
+        public static string WrongMemberWebText4
+        {
+            get
+            {
+                return ResourceManager.GetString("WrongMemberWebText4", _resourceCulture);
+            }
+        }
+
+        public static string WrongMemeberWebText1
+        {
+            get
+            {
+                return ResourceManager.GetString("WrongMemeberWebText1", _resourceCulture);
+            }
+        }
+    }
+}
