@@ -7,17 +7,14 @@ using System.Globalization;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
-using Calbelia.Harmony.Web.Library.Analytics;
-using Calbelia.Harmony.Web.Library.Browser;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
 using Calbelia.Harmony.Web.Library.WFM.Core;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
-using Calbelia.Harmony.Web.MartiniWeb.Common.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Common.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Data.Web;
 using Ninject;
@@ -64,7 +61,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The branches are tried in order and the first match wins: ANYWHERE mode or
                 // direct-to-platform first, then re-provisioning, then server content, then the
                 // plain update.
-                if (GlobalState.ActiveRemote.Mode == RemoteOperationsMode.ANYWHERE || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
+                if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.ANYWHERE || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
                 {
                     // In the ANYWHERE and direct-to-platform branch, provisioning is requested
                     // once per flag lifetime. StartSync also sets this flag, so after a sync has
@@ -211,7 +208,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
                 // In LOBBY mode the Touch Plus completion flag and the hub firmware status are
                 // reset so a new run starts from a clean state.
-                if (GlobalState.ActiveRemote.Mode == RemoteOperationsMode.LOBBY)
+                if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.LOBBY)
                 {
                     HarmonyTouchPlusSyncCompleted = false;
                     HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.None;
@@ -307,7 +304,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // LOBBY mode, the configuration is Ultimate without Wi-Fi, or the device is a
                 // Touch upgrading without Wi-Fi. This path shows the upgrade-complete layout and
                 // does not register the sync with the account service.
-                if ((GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) && GlobalState.ActiveRemote.Mode == RemoteOperationsMode.LOBBY && GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired")) ||
+                if ((GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) && GlobalState.ActiveRemote.Mode == (int)RemoteMode.LOBBY && GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired")) ||
                     ((GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired") && !GlobalState.GetValue<bool>("martiniWeb/WifiConnected") && GlobalState.IsHarmonyUltimateConfiguration) ||
                     (IsUpgradingHarmonyTouchWithoutWifi && GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired"))))
                 {
@@ -316,9 +313,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                         UpdateCurrentDownloadContentDetailStatus(e.DownloadContentDetail.ContentType, e.DownloadContentDetail.DownloadContentStatus);
                     }
 
-                    RemoteStatus = RemoteStatus.RemoteSyncAndProvisioningComplete;
+                    RemoteStatus = RemoteStatus.Completed;
                     HarmonyTouchPlusSyncCompleted = true;
-                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.UpdateSuccessfull;
+                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Completed;
                     // Star widths for the two grid columns: 0.3* and 0.7* split the space 30% to
                     // 70%.
                     HarmonyTouchPlusFirstColumnWidth = "0.3*";
@@ -337,8 +334,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     // LOBBY and ANYWHERE remotes, and Touch upgrades without Wi-Fi, go on to
                     // extender provisioning unless IsLERemoteSync is set. Sync registration then
                     // does not happen here.
-                    if ((IsUpgradingHarmonyTouchWithoutWifi || GlobalState.ActiveRemote.Mode == RemoteOperationsMode.LOBBY ||
-                        GlobalState.ActiveRemote.Mode == RemoteOperationsMode.ANYWHERE) && !IsLERemoteSync)
+                    if ((IsUpgradingHarmonyTouchWithoutWifi || GlobalState.ActiveRemote.Mode == (int)RemoteMode.LOBBY ||
+                        GlobalState.ActiveRemote.Mode == (int)RemoteMode.ANYWHERE) && !IsLERemoteSync)
                     {
                         ProvisonHubInExtenderMode();
                     }
@@ -544,7 +541,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // The account is marked as no longer needing a sync, and the status moves to
                 // complete, whether or not the registration succeeded.
                 Account.SetAccountSyncRequired(false, false);
-                RemoteStatus = RemoteStatus.RemoteSyncAndProvisioningComplete;
+                RemoteStatus = RemoteStatus.Completed;
                 try
                 {
                     if (GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) || GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
@@ -603,7 +600,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // replaces the complete status set above.
                 if (!GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_DIRECT_TO_PLATFORM))
                 {
-                    RemoteStatus = RemoteStatus.SyncErrorConflictHandled;
+                    RemoteStatus = RemoteStatus.SyncConflict;
                 }
             });
         }

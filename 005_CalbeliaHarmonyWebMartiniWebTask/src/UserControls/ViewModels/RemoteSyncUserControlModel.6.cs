@@ -7,25 +7,18 @@ using System.Windows.Controls.Primitives;
 using System.Windows.Media.Animation;
 using System.Linq;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
-using Calbelia.Harmony.Web.Library.WFM.Core.Framework;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.Library.Core.Controls.Views;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
-using Calbelia.Harmony.Web.Library.Common.ExtensionMethods;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
-using Calbelia.Harmony.Web.Library.WFM.ExtensionMethods;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.AppSettingState;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
-using Calbelia.Harmony.Web.MartiniWeb.Engine.Host;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Data.Access;
-using Calbelia.Harmony.Web.Data.Access.Services;
 using Newtonsoft.Json;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Access.Utils;
@@ -52,7 +45,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 AccountId = GlobalState.Account.Id,
                 RemoteId = GlobalState.ActiveRemote.Id,
-                SurfaceId = GlobalState.ActiveSurfaceId.Value
+                SurfaceId = Convert.ToInt64(GlobalState.ActiveSurfaceId.Value)
             };
 
             // A null activity or device list is sent as an empty collection, so the request never
@@ -77,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 request.DeviceIds = new ObservableCollection<DeviceId>();
             }
 
-            this.WebUserButtonMappingManager.RegenerateButtonMapsAsync(request, this.OnRegenerateButtonMapsCompleted);
+            this.WebUserButtonMappingManager.RegenerateButtonMapsAsync(request, this.OnRegenerateButtonMapsCompleted, null);
         }
    
         /// <summary>
@@ -148,7 +141,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 
                 RegisterSuccessfulSyncComplete();
 
-                HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.HubFirmwareUpgradeCompleted;
+                HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Completed;
                 // Clearing the cached server firmware and the update-required flag makes later
                 // checks stop offering this hub update. This only happens on success.
                 GlobalState.SetValue<RemoteFirmware>("/martiniWeb/hubFirmwareVersionOnServer", null);
@@ -160,7 +153,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // It is handled the same way in the extender and sys-info callbacks.
                 if (args.ErrorCode != 20008)
                 {
-                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.HubFirmwareUpgradeError;
+                    HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Error;
 
                     var error = new EventArgs<DsErrorDescription>(new DsErrorDescription { Line1 = "HubReprovisionAfterFWUpgrade failed" });
                     this.RaiseDesktopServicesError(error);
@@ -245,7 +238,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (responseData != null && remoteId != null)
             {
                 // Update status to indicate firmware update to remote is complete.
-                this.UpdateCurrentDownloadContentDetailStatus(ContentType.Remote, DownloadContentStatus.Complete);
+                this.UpdateCurrentDownloadContentDetailStatus(ContentType.Remote, DownloadContentStatus.Completed);
                 this.ProgressValue = MaximumProgressValue;
                 // The update readiness is read from the manager right after the remote is added,
                 // so it reflects the newly added unit.
