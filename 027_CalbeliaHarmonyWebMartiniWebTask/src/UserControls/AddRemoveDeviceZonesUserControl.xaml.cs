@@ -8,6 +8,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
     using System.Windows.Input;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Common;
+    using Calbelia.Harmony.Web.Library.Models;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Common;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;

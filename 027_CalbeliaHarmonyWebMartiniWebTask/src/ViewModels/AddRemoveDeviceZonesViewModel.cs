@@ -5,6 +5,7 @@ using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using GlobalizedTextSource = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.Tasks_Device_AddDevice_DeviceMetaDataView;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common;

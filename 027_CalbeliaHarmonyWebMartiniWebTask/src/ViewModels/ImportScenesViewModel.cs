@@ -19,6 +19,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources;
 using Ninject.Core;
 using GatewayType = Calbelia.Harmony.Web.Data.Web.GatewayType;
+using ContentManager = Calbelia.Harmony.Web.Data.Web.ContentManager;
 using ScriptObject = System.Windows.Browser.ScriptObject;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
