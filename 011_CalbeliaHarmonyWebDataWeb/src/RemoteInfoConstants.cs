@@ -237,7 +237,11 @@ namespace Calbelia.Harmony.Web.Data.Web
             BuyFullPriceDevice,
             FreeDevice,
             Regular,
-            RxAssistedReset
+            RxAssistedReset,
+            SwitchRemoteSameAccount,
+            RemoteWithHubUpgrade,
+            WithoutHubUpgrade,
+            ToBeUpgradedFrom350Team
         }
 
         /// <summary>

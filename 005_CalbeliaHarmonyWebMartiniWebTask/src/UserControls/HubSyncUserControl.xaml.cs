@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewM
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
 {
+    using Constants = Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
     public partial class HubSyncUserControl : GuidedContentUserControl
     {
         /// <summary>

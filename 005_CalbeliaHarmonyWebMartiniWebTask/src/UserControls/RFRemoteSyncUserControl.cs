@@ -151,7 +151,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
                         syncProgressConfig = JSONParser.JsonToType<DownloadContentPercentage>(GlobalState.GetValue<string>("martiniWeb/SyncProgressConfig"));
                     }
                     else
-                        Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log((Library.Common.TargetOperation)MartiniWeb.Common.TargetOperation.OnDemandSyncProgressPath, (Library.Common.UserEventType)MartiniWeb.Common.UserEventType.Info, (Library.Common.TargetType)MartiniWeb.Common.TargetTypes.Browser, (Library.Common.SubType)MartiniWeb.Common.SubTypes.AssetDownloadFailed,
+                        Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(Library.Common.TargetOperation.OnDemandSyncProgressPath, Library.Common.UserEventType.Info, Library.Common.TargetType.Browser, Library.Common.SubType.AssetDownloadFailed,
                                         new Library.Common.NameValuePair { Name = "Comment", Value = "Failed - Download of JRFSyncProgressPercentage" },
                                  new Library.Common.NameValuePair { Name = "URL", Value = string.Format("{0}JSON/JRFSyncProgressPercentage.txt?guid={1}", GlobalState.GetValue<String>("/martiniWeb/assetPath"), Guid.NewGuid().ToString()) },
                                  new Library.Common.NameValuePair { Name = "Exception Message", Value = e.Error.Message },
@@ -159,7 +159,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
                 }
                 catch (Exception ex)
                 {
-                    Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log((Library.Common.TargetOperation)MartiniWeb.Common.TargetOperation.OnDemandSyncProgressPath, (Library.Common.UserEventType)MartiniWeb.Common.UserEventType.Info, (Library.Common.TargetType)MartiniWeb.Common.TargetTypes.Browser, (Library.Common.SubType)MartiniWeb.Common.SubTypes.AssetDownloadFailed,
+                    Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(Library.Common.TargetOperation.OnDemandSyncProgressPath, Library.Common.UserEventType.Info, Library.Common.TargetType.Browser, Library.Common.SubType.AssetDownloadFailed,
                            new Library.Common.NameValuePair { Name = "Comment", Value = "Failed - Download of JRFSyncProgressPercentage" },
                            new Library.Common.NameValuePair { Name = "URL", Value = string.Format("{0}JSON/JRFSyncProgressPercentage.txt?guid={1}", GlobalState.GetValue<String>("/martiniWeb/assetPath"), Guid.NewGuid().ToString()) },
                            new Library.Common.NameValuePair { Name = "Exception Message", Value = ex.Message },

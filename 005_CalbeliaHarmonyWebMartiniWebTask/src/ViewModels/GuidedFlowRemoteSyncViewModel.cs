@@ -264,7 +264,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             bool canRetrieveCustomButtonMappings = GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.GoToActivityWithDiscreteButtons);
             if ((GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Id != null) && canRetrieveCustomButtonMappings)
             {
-                UserButtonMappingManager.GetRootDeviceModeButtonMapAsync(GlobalState.ActiveRemote.Id, GetRootDeviceModeButtonMapAsync_Completed);
+                UserButtonMappingManager.GetRootDeviceModeButtonMapAsync(GlobalState.ActiveRemote.Id, GetRootDeviceModeButtonMapAsync_Completed, null);
             }
         }
 

@@ -378,7 +378,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 remoteInfo.RFEquadID = args.Data.EquadID;
                 // Mode 4 registers the remote as hot-paired.
                 remoteInfo.Mode = 4; // Considering it as Hot pair Remote                
-                WebRemoteManager.AddRemoteByMode(remoteInfo, AddRemoteByModeCompleted);
+                WebRemoteManager.AddRemoteByMode(remoteInfo, AddRemoteByModeCompleted, null);
             }
             else if (args.ErrorCode == 20008)
             {
@@ -443,7 +443,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 {
                     UserAccountDirector.GetProductCapabilitiesAsync(
                         new Web.Data.Web.UserAccountDirector.ProductCapabilitiesRequest { accountId = Convert.ToInt64(GlobalState.Account.Id.Value) },
-                        GetProductCapabilitiesCompleted);
+                        GetProductCapabilitiesCompleted, null);
                 }
             });
 		}
@@ -501,7 +501,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             // Update account data blindly as this could be the first time an account has Houston 3 capabilities
             // Older accounts may not get capabilities until the household data is updated. The household data, hub capabilities and remotes data
             // are all returned by GetMyHousehold operation.
-            AccountManager.GetMyHousehold(GetMyHouseholdCompleted);
+            AccountManager.GetMyHousehold(GetMyHouseholdCompleted, null);
         }
 
         protected void GetMyHouseholdCompleted(Calbelia.Harmony.Web.Data.Web.DeviceManager.Household household, Calbelia.Harmony.Web.Data.Access.ResponseData response)
@@ -589,7 +589,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
             UserAccountDirector.GetRemoteSettingsAsync(GlobalState.Account.Id,
                                                        GlobalState.ActiveRemote.Id,
-                                                       GetRemoteSettingsCompleted);
+                                                       GetRemoteSettingsCompleted, null);
         }
 
         protected void GetRemoteSettingsCompleted(Calbelia.Harmony.Web.Data.Web.RemoteSettings remoteSettings,
@@ -679,7 +679,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             UserAccountDirector.SaveRemoteSettingsAsync(GlobalState.Account.Id,
                                                         GlobalState.ActiveRemote.Id,
                                                         _remoteSettings,
-                                                        SaveRemoteSettingsCompleted);
+                                                        SaveRemoteSettingsCompleted, null);
         }
         private void SaveRemoteSettingsCompleted(Web.Data.Access.ResponseData responseData)
         {
@@ -732,7 +732,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                     {                        
                         UserAccountDirector.GetProductCapabilitiesAsync(
                             new Web.Data.Web.UserAccountDirector.ProductCapabilitiesRequest { accountId = Convert.ToInt64(GlobalState.Account.Id.Value) },
-                            GetProductCapabilitiesCompleted);
+                            GetProductCapabilitiesCompleted, null);
                     }
                 });
 			}

@@ -13,7 +13,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         Downloading,
         Error,
         Completed,
-        OnHold
+        OnHold,
+        Installing
     }
 
     /// <summary>
@@ -51,7 +52,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         FirmwareUpgradeTask,
         ProvisionTask,
         ConfigDownload,
-        DownloadSignal
+        DownloadSignal,
+        AccountInfo
     }
     /// <summary>
     /// The kind of background task an IHttpProxy is running.

@@ -7,6 +7,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
     {
         None,
         FirmwareUpgradeAndSync,
-        OnlySync
+        OnlySync,
+        SyncWithFWUpgrade,
+        SyncAlone
     }
 }

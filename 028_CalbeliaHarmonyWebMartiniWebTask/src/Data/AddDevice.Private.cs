@@ -58,7 +58,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
                 SetControlPortAndTransportType(operation);
                 SetDeviceStateVariables(operation);
 
-                DeviceManager.UpdateMyDataAsync(operation, AddPrivateDeviceCompleted);
+                DeviceManager.UpdateMyDataAsync(operation, AddPrivateDeviceCompleted, null);
             }
 
         }
@@ -70,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
             {
                 foreach (AbstractId id in results.Values)
                 {
-                    DeviceManager.GetDeviceAsync(new DeviceId { IsPersisted = false, Value = id.Value }, GetDeviceCompleted);
+                    DeviceManager.GetDeviceAsync(new DeviceId { IsPersisted = false, Value = id.Value }, GetDeviceCompleted, null);
                     // Only the first id enumerated is looked up; any further ids are ignored.
                     break;
                 }

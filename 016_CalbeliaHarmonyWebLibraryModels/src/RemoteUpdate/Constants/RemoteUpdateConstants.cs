@@ -19,7 +19,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         Downloading,
         Completed,
         Error,
-        UpdatePending
+        UpdatePending,
+        JRFRemoteDownloadStarted,
+        JRFRemoteDownloadCompleted,
+        JRFRemoteDownloadFailed
     }
     /// <summary>
     /// Connection and update state of the remote during sync.
@@ -36,6 +39,25 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         FirmwareUpdateBeforeSync,
         FirmwareUpdateOnly,
         Completed,
-        Ready
+        Ready,
+        RemoteDownloadFailed,
+        RemoteDownloadCompleted,
+        RemoteRebooted,
+        RemoteWiFiBoosted,
+        SoftwareChangeSuccess,
+        RemoteDownlodStarted,
+        SoftwareChangeInitiated,
+        RemoteUpgradeInitiated,
+        RemoteDownloadCompleteProgressBarCompleted,
+        RemoteUpgradeScheduled,
+        FwIdle,
+        FwComplete,
+        FwFailed,
+        FwQueued,
+        FwResultsReady,
+        FwBatteryOrUsb,
+        FwInProgress,
+        Complete,
+        DS2Pushed
     }
 }

@@ -159,7 +159,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Mode
                             };
 
                             // The completion handler moves to the next screen whatever the result.
-                            WebDeviceManager.UpdateMyDataAsync(operation, UpdateLanguageCompleted);
+                            WebDeviceManager.UpdateMyDataAsync(operation, UpdateLanguageCompleted, null);
                         }
                         else
                         {
@@ -298,7 +298,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Mode
                 PublicDeviceSearchMatch match = AddDeviceOperation.Match;
 
                 DeviceId deviceId = new DeviceId() { Value = match.Id.Value, IsPersisted = match.Id.IsPersisted };
-                GlobalDeviceManager.GetDeviceInputTypeAsync(deviceId, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted);
+                GlobalDeviceManager.GetDeviceInputTypeAsync(deviceId, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted, null);
             }
         }
 
@@ -347,7 +347,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Mode
 
                 //An Out of the Box Device situation.
                 WebDeviceManager.GetDeviceAsync(new DeviceId { IsPersisted = false, Value = id.Value },
-                                                         GetDeviceCompleted);
+                                                         GetDeviceCompleted, null);
             }
             else
             {
