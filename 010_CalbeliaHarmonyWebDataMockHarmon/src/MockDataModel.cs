@@ -22,7 +22,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// mutable accounts and devices.
     /// </summary>
     [Singleton]
-    public class MockDataModel
+    public partial class MockDataModel
     {
 
 

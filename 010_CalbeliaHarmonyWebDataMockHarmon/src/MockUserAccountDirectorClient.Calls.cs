@@ -11,8 +11,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// The calls of the mock user account director. Each completes synchronously, before the call
     /// returns, with no error and not cancelled, and only when someone has subscribed to its
     /// completion event. Saved activities, saved remote settings and added remotes are kept in
-    /// MockDataModel, and later reads answer from there; the other calls answer with empty
-    /// results.
+    /// MockDataModel, and later reads answer from there; the activity types and roles, and the
+    /// roles each of the caller's devices can fill, come from the model's definitions; the other
+    /// calls answer with empty results.
     /// </summary>
     public partial class MockUserAccountDirectorClient
     {
@@ -239,7 +240,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             if (GetActivityRolesCompleted != null)
             {
-                GetActivityRolesCompleted(this, new GetActivityRolesCompletedEventArgs(new object[] { new GetActivityRolesResponse() }, null, false, userState));
+                var data = new Dictionary<ActivityType, RoleToDeviceMapping>();
+                foreach (ActivityType activityType in request.ActivityTypes ?? new ObservableCollection<ActivityType>())
+                {
+                    data[activityType] = MockDataModel.MapRolesToDevices(activityType, request.DevicesWithCapabilities);
+                }
+                GetActivityRolesCompleted(this, new GetActivityRolesCompletedEventArgs(new object[] { new GetActivityRolesResponse { Data = data } }, null, false, userState));
             }
         }
 
@@ -247,7 +253,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             if (GetActivityTypeRolesCompleted != null)
             {
-                GetActivityTypeRolesCompleted(this, new GetActivityTypeRolesCompletedEventArgs(new object[] { new GetActivityTypeRolesResponse() }, null, false, userState));
+                // keyed by each recommended activity's display, as the caller looks it up
+                var data = new Dictionary<string, RoleToDeviceMapping>();
+                foreach (RecommendedActivity activityType in request.ActivityTypes ?? new ObservableCollection<RecommendedActivity>())
+                {
+                    if (activityType != null)
+                    {
+                        data[activityType.SuggestedDisplay ?? activityType.Type.ToString()] = MockDataModel.MapRolesToDevices(activityType.Type, request.DevicesWithCapabilities);
+                    }
+                }
+                GetActivityTypeRolesCompleted(this, new GetActivityTypeRolesCompletedEventArgs(new object[] { new GetActivityTypeRolesResponse { Data = data } }, null, false, userState));
             }
         }
 
@@ -255,7 +270,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             if (GetActivityTypesAndRolesCompleted != null)
             {
-                GetActivityTypesAndRolesCompleted(this, new GetActivityTypesAndRolesCompletedEventArgs(new object[] { new GetActivityTypesAndRolesResponse() }, null, false, userState));
+                GetActivityTypesAndRolesCompleted(this, new GetActivityTypesAndRolesCompletedEventArgs(new object[] { new GetActivityTypesAndRolesResponse { Data = MockDataModel.GetActivityTypesAndRoles() } }, null, false, userState));
             }
         }
 

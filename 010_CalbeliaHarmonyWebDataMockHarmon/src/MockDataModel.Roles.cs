@@ -1,0 +1,129 @@
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Linq;
+    using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
+
+    /// <summary>
+    /// The activity types and roles that the mock platform defines, the capability that fills
+    /// each role, and what a device of each type can do.
+    /// </summary>
+    public partial class MockDataModel
+    {
+        /// <summary>
+        /// The capability a device needs to fill each role.
+        /// </summary>
+        private static readonly Dictionary<Type, DeviceCapabilityType> RoleCapabilities = new Dictionary<Type, DeviceCapabilityType>
+        {
+            { typeof(DisplayActivityRole), DeviceCapabilityType.Display },
+            { typeof(VolumeActivityRole), DeviceCapabilityType.Volume },
+            { typeof(ChannelChangingActivityRole), DeviceCapabilityType.ChangingChannel },
+            { typeof(PassThroughActivityRole), DeviceCapabilityType.InputSwitching },
+            { typeof(PlayGameActivityRole), DeviceCapabilityType.PlayGame },
+            { typeof(PlayMediaActivityRole), DeviceCapabilityType.PlayMedia },
+            { typeof(PlayMovieActivityRole), DeviceCapabilityType.PlayMovie },
+            { typeof(AccessInternetActivityRole), DeviceCapabilityType.AccessInternet },
+            { typeof(ControlsNetflixActivityRole), DeviceCapabilityType.ControlsNetflix },
+            { typeof(ControlsVideoCallActivityRole), DeviceCapabilityType.VideoCalling },
+            { typeof(ControlsAppleTVActivityRole), DeviceCapabilityType.ControlsAppleTV },
+            { typeof(ControlsRokuActivityRole), DeviceCapabilityType.ControlsRoku },
+            { typeof(ControlsComputerActivityRole), DeviceCapabilityType.ControlsComputer },
+            { typeof(SmartTVActivityRole), DeviceCapabilityType.IsSmartTV },
+            { typeof(ControlsMediaPlayerActivityRole), DeviceCapabilityType.ControlsMediaPlayer },
+            { typeof(ControlsSonosActivityRole), DeviceCapabilityType.ControlsSonos },
+            { typeof(ControlsSpeakerActivityRole), DeviceCapabilityType.PlayMedia },
+            { typeof(ControlsAppActivityRole), DeviceCapabilityType.PlayMedia },
+        };
+
+        /// <summary>
+        /// The roles of each activity type: what a device must do in it. A custom activity has none.
+        /// </summary>
+        private static readonly Dictionary<ActivityType, Type[]> TypeRoles = new Dictionary<ActivityType, Type[]>
+        {
+            { ActivityType.WatchTV, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ChannelChangingActivityRole) } },
+            { ActivityType.WatchDvd, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(PlayMovieActivityRole) } },
+            { ActivityType.PlayGame, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(PlayGameActivityRole) } },
+            { ActivityType.ListenToMusic, new[] { typeof(VolumeActivityRole), typeof(PlayMediaActivityRole) } },
+            { ActivityType.Custom, new Type[0] },
+            { ActivityType.SurfWeb, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(AccessInternetActivityRole) } },
+            { ActivityType.WatchNetflix, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsNetflixActivityRole) } },
+            { ActivityType.MakeVideoCall, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsVideoCallActivityRole) } },
+            { ActivityType.WatchAppleTV, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsAppleTVActivityRole) } },
+            { ActivityType.WatchRoku, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsRokuActivityRole) } },
+            { ActivityType.PCTV, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsComputerActivityRole) } },
+            { ActivityType.SmartTV, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(SmartTVActivityRole) } },
+            { ActivityType.WatchFireTV, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsMediaPlayerActivityRole) } },
+            { ActivityType.ListenToSonos, new[] { typeof(ControlsSonosActivityRole) } },
+            { ActivityType.WatchApp, new[] { typeof(DisplayActivityRole), typeof(VolumeActivityRole), typeof(ControlsAppActivityRole) } },
+            { ActivityType.ListenToSpeaker, new[] { typeof(ControlsSpeakerActivityRole) } },
+        };
+
+        /// <summary>
+        /// What a device of each type can do, where the device lists no capabilities of its own.
+        /// </summary>
+        private static readonly Dictionary<DeviceType, DeviceCapabilityType[]> DeviceTypeCapabilities = new Dictionary<DeviceType, DeviceCapabilityType[]>
+        {
+            { DeviceType.Television, new[] { DeviceCapabilityType.Display, DeviceCapabilityType.Volume, DeviceCapabilityType.ChangingChannel, DeviceCapabilityType.InputSwitching } },
+            { DeviceType.StereoReceiver, new[] { DeviceCapabilityType.Volume, DeviceCapabilityType.InputSwitching, DeviceCapabilityType.PlayMedia } },
+            { DeviceType.VCR, new[] { DeviceCapabilityType.PlayMovie } },
+            { DeviceType.DVD, new[] { DeviceCapabilityType.PlayMovie } },
+            { DeviceType.Laptop, new[] { DeviceCapabilityType.ControlsComputer, DeviceCapabilityType.AccessInternet, DeviceCapabilityType.PlayMedia } },
+            { DeviceType.Satellite, new[] { DeviceCapabilityType.ChangingChannel } },
+            { DeviceType.CableBox, new[] { DeviceCapabilityType.ChangingChannel } },
+            { DeviceType.PVR, new[] { DeviceCapabilityType.ChangingChannel, DeviceCapabilityType.PlayMovie } },
+        };
+
+        /// <summary>
+        /// True where the device lists the capability, or lists none and its type has it.
+        /// </summary>
+        private static bool Can(DeviceWithCapabilities device, DeviceCapabilityType capability)
+        {
+            if (device.PrioritizedCapabilities != null && device.PrioritizedCapabilities.Count > 0)
+            {
+                return device.PrioritizedCapabilities.Any(c => c.DeviceCapability == capability);
+            }
+            DeviceCapabilityType[] capabilities;
+            return DeviceTypeCapabilities.TryGetValue(device.DeviceType, out capabilities) && capabilities.Contains(capability);
+        }
+
+        /// <summary>
+        /// Each activity type with a new list of its roles.
+        /// </summary>
+        public Dictionary<ActivityType, ObservableCollection<AbstractActivityRole>> GetActivityTypesAndRoles()
+        {
+            return TypeRoles.ToDictionary(t => t.Key, t => RolesOf(t.Key));
+        }
+
+        /// <summary>
+        /// New roles of the activity type; none for a type the platform doesn't define.
+        /// </summary>
+        public ObservableCollection<AbstractActivityRole> RolesOf(ActivityType activityType)
+        {
+            Type[] roles;
+            if (!TypeRoles.TryGetValue(activityType, out roles))
+            {
+                roles = new Type[0];
+            }
+            return new ObservableCollection<AbstractActivityRole>(roles.Select(r => (AbstractActivityRole)Activator.CreateInstance(r)));
+        }
+
+        /// <summary>
+        /// Each role of the activity type with the ids of the devices that have its capability.
+        /// </summary>
+        public RoleToDeviceMapping MapRolesToDevices(ActivityType activityType, IEnumerable<DeviceWithCapabilities> devices)
+        {
+            var mapping = new Dictionary<AbstractActivityRole, ObservableCollection<DeviceId>>();
+            foreach (AbstractActivityRole role in RolesOf(activityType))
+            {
+                DeviceCapabilityType capability = RoleCapabilities[role.GetType()];
+                mapping.Add(role, new ObservableCollection<DeviceId>(
+                    (devices ?? Enumerable.Empty<DeviceWithCapabilities>())
+                        .Where(d => d != null && Can(d, capability))
+                        .Select(d => d.DeviceId)));
+            }
+            return new RoleToDeviceMapping { Mapping = mapping };
+        }
+    }
+}
