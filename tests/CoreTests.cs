@@ -81,6 +81,46 @@ namespace Calbelia.Harmony.Web.Tests
         }
     }
 
+    [Collection("GlobalState")]
+    public class PageMenuTests
+    {
+        /// <summary>The page as the core shows it: in a running application.</summary>
+        static Calbelia.Harmony.Web.MartiniWeb.Core.Page NewPage()
+        {
+            if (Application.Current == null)
+                new Application();
+            return new Calbelia.Harmony.Web.MartiniWeb.Core.Page();
+        }
+
+        static void Click(object menuItem)
+        {
+            menuItem.GetType().GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(menuItem, null);
+        }
+
+        [Fact]
+        public void ThePagesAboutItemOpensTheAboutDialog()
+        {
+            var page = NewPage();
+            Click(page.FindName("contextMenuItemAbout"));
+
+            AppAboutDialog about = VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<AppAboutDialog>().LastOrDefault();
+            Assert.NotNull(about);
+            Assert.Same(about.AppAboutDialogViewModel, about.DataContext);
+            about.Close();
+        }
+
+        [Fact]
+        public void ClearingTheCacheOnAPageWithoutItsScriptShowsNoWarning()
+        {
+            var page = NewPage();
+            Click(page.FindName("contextMenuItemCache"));
+
+            Assert.Empty(VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<ClearCacheWarning>());
+            // the page's missing clearCache script is what stopped it, and it is logged
+            Assert.Contains(ClientSideLogger.GetLogs(), entry => entry.Parameters.Values.Any(v => v.Contains("clearCache")));
+        }
+    }
+
     public class CancelConfirmationTests
     {
         [Fact]
