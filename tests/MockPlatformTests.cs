@@ -2,6 +2,7 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Models;
@@ -64,6 +65,35 @@ namespace Calbelia.Harmony.Web.Tests
             // the account's TV and receiver fill every role of watching TV
             store.SelectedDevicesInActivity = GlobalState.Devices.Select(d => d.DeviceId).ToList();
             Assert.Equal(ActivityRole.None, store.GetFirstUnSatisfiedRole());
+        }
+
+        [Fact]
+        public void AButtonMappedIsSavedAndReadBack()
+        {
+            var manager = SignIn().Get<IWebUserButtonMappingManager>();
+            var device = new ObservableCollection<AbstractId> { GlobalState.Devices.First().Id };
+            var none = new ObservableCollection<AbstractId>();
+            ObservableCollection<AbstractButtonMap> maps = null;
+            manager.GetButtonMapsAsync(device, none, 78, GlobalState.Account.Id, new SurfaceId { Value = 1L }, (m, d) => maps = m, null);
+            Pump(() => maps != null);
+            var map = Assert.IsType<DeviceButtonMap>(Assert.Single(maps));
+            ((ButtonCommandAction)map.Buttons[0].ButtonAction).CommandName = "Mute";
+
+            ResponseData saved = null;
+            manager.SaveButtonMapsAsync(new ObservableCollection<AbstractButtonMap> { map }, d => saved = d);
+            Pump(() => saved != null);
+            Sequence sequence = null;
+            manager.SaveSequenceAsync(GlobalState.Account.Id, map.ButtonMapId, new Sequence { Name = "Movie", Actions = new ObservableCollection<AbstractButtonAction>() }, (q, d) => sequence = q, null);
+            Pump(() => sequence != null);
+            maps = null;
+            manager.GetButtonMapsAsync(device, none, 78, GlobalState.Account.Id, new SurfaceId { Value = 1L }, (m, d) => maps = m, null);
+            Pump(() => maps != null);
+
+            Assert.Null(saved.Error);
+            var read = Assert.Single(maps);
+            Assert.Equal(map.ButtonMapId.Value, read.ButtonMapId.Value);
+            Assert.Equal("Mute", ((ButtonCommandAction)read.Buttons[0].ButtonAction).CommandName);
+            Assert.Equal("Movie", Assert.Single(read.Sequences).Name);
         }
     }
 }

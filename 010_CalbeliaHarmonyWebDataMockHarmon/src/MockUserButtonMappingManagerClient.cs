@@ -19,6 +19,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public class MockUserButtonMappingManagerClient : IUserButtonMappingManagerClient
     {
+        /// <summary>
+        /// Filled by Ninject field injection after construction; holds the button maps.
+        /// </summary>
+        [Ninject.Core.Inject]
+        public MockDataModel MockDataModel;
+
         /// <remarks/>
         public event System.EventHandler<System.ComponentModel.AsyncCompletedEventArgs> SaveButtonMapsCompleted;
 
@@ -80,9 +86,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void SaveButtonMapsAsync(ObservableCollection<AbstractButtonMap> buttonMaps, object userState)
         {
-            // Completion is raised at once on the calling thread with no error, and buttonMaps is
-            // never read, so every save reports success without storing anything. Without a
-            // handler attached this throws NullReferenceException.
+            // Completion is raised at once on the calling thread with no error, after the maps are
+            // kept in the model. Without a handler attached this throws NullReferenceException.
+            MockDataModel.SaveButtonMaps(buttonMaps);
             SaveButtonMapsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(null, false, userState));
         }
 
@@ -95,25 +101,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void GetButtonMapsAsync( ObservableCollection<AbstractId> deviceIds, ObservableCollection<AbstractId> activityIds, long remoteSkinId, AccountId accountId, long surfaceId, object userState)
         {
-            // Only the first entry of deviceIds is read; an empty collection throws
-            // ArgumentOutOfRangeException, and an entry that is not a DeviceId leaves deviceId
-            // null, so the map and every command action carry a null device.
-            var deviceId = deviceIds[0] as DeviceId;
-            ObservableCollection<AbstractButtonMap> buttonMaps = new ObservableCollection<AbstractButtonMap> 
-                { 
-                    new DeviceButtonMap
-                    {
-                        ButtonMapId = new ButtonMapId { Value = 1L }, 
-                        DeviceId = deviceId,
-                        Buttons = new ObservableCollection<AbstractRemoteButton>
-                        {
-                            new HardRemoteButton { ButtonKey = "Play", ButtonAction = new ButtonCommandAction { CommandName = "Play", DeviceId = deviceId,} },
-                            new HardRemoteButton { ButtonKey = "Stop", ButtonAction = new ButtonCommandAction { CommandName = "Stop", DeviceId = deviceId,} },
-                            new HardRemoteButton { ButtonKey = "Pause", ButtonAction = new ButtonCommandAction { CommandName = "Pause", DeviceId = deviceId, } },
-                            new HardRemoteButton { ButtonKey = "Guide", ButtonAction = new ButtonCommandAction { CommandName = "Guide", DeviceId = deviceId,} },
-                            new HardRemoteButton { ButtonKey = "Exit", ButtonAction = new ButtonCommandAction { CommandName = "Exit", DeviceId = deviceId,} }
-                        }
-                    }};
+            // The maps held for those devices and activities, each made with the default buttons
+            // when first asked for.
+            ObservableCollection<AbstractButtonMap> buttonMaps = MockDataModel.ButtonMapsOf(deviceIds, activityIds);
             // The completed event is raised synchronously on the caller's thread, before this
             // method returns. With no subscriber the field is null and this line throws
             // NullReferenceException.
@@ -225,8 +215,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void RestoreToDefaultButtonMapsAsync(System.Collections.ObjectModel.ObservableCollection<AbstractId> buttonMapIds, object userState)
         {
-            // The ids are ignored and success is reported at once. The event must have a
+            // The maps with those ids go back to their defaults. The event must have a
             // subscriber or this throws.
+            MockDataModel.RestoreButtonMaps(buttonMapIds);
             RestoreToDefaultButtonMapsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(null, false, userState));
         }
     
@@ -261,21 +252,37 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void DeleteButtonMapsAsync(System.Collections.ObjectModel.ObservableCollection<AbstractId> deviceIds, System.Collections.ObjectModel.ObservableCollection<AbstractId> activityIds, object userState)
         {
+            MockDataModel.DeleteButtonMaps(deviceIds, activityIds);
         }
     
         /// <remarks/>
         public void CreateButtonMapsAsync(System.Collections.ObjectModel.ObservableCollection<AbstractId> deviceIds, System.Collections.ObjectModel.ObservableCollection<AbstractId> activityIds, long remoteSkinId, AccountId accountId, long surfaceId, object userState)
         {
+            ObservableCollection<AbstractButtonMap> buttonMaps = MockDataModel.ButtonMapsOf(deviceIds, activityIds);
+            if (CreateButtonMapsCompleted != null)
+            {
+                CreateButtonMapsCompleted(this, new CreateButtonMapsCompletedEventArgs(new object[] { buttonMaps }, null, false, userState));
+            }
         }
     
         /// <remarks/>
         public void SaveSequenceAsync(AccountId accountId, ButtonMapId buttonMapId, Sequence sequence, object userState)
         {
+            Sequence saved = MockDataModel.SaveSequence(buttonMapId, sequence);
+            if (SaveSequenceCompleted != null)
+            {
+                SaveSequenceCompleted(this, new SaveSequenceCompletedEventArgs(new object[] { saved }, null, false, userState));
+            }
         }
     
         /// <remarks/>
         public void DeleteSequenceAsync(AccountId accountId, ButtonMapId buttonMapId, long sequenceId, object userState)
         {
+            UpdateStatus status = MockDataModel.DeleteSequence(buttonMapId, sequenceId) ? UpdateStatus.Successful : UpdateStatus.Failed;
+            if (DeleteSequenceCompleted != null)
+            {
+                DeleteSequenceCompleted(this, new DeleteSequenceCompletedEventArgs(new object[] { status }, null, false, userState));
+            }
         }
     
         /// <remarks/>

@@ -6,5 +6,20 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Runtime.Serialization.DataContractAttribute(Name="ActivityButtonMap", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class ActivityButtonMap : Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.AbstractButtonMap {
+        
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ActivityId ActivityIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ActivityId ActivityId {
+            get {
+                return this.ActivityIdField;
+            }
+            set {
+                if (object.ReferenceEquals(this.ActivityIdField, value) != true) {
+                    this.ActivityIdField = value;
+                    this.RaisePropertyChanged("ActivityId");
+                }
+            }
+        }
     }
 }

@@ -7,8 +7,6 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="HardRemoteButton", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class HardRemoteButton : Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.AbstractRemoteButton {
         
-        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction ButtonActionField;
-
         
         private string ButtonKeyField;
 
@@ -26,17 +24,5 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager {
             }
         }
         
-        [System.Runtime.Serialization.DataMemberAttribute()]
-        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction ButtonAction {
-            get {
-                return this.ButtonActionField;
-            }
-            set {
-                if (object.ReferenceEquals(this.ButtonActionField, value) != true) {
-                    this.ButtonActionField = value;
-                    this.RaisePropertyChanged("ButtonAction");
-                }
-            }
-        }
     }
 }
