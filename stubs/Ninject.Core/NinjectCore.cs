@@ -85,7 +85,12 @@ namespace Ninject.Core
 
             public IBindingConditionSyntax To<TImplementation>()
             {
-                var syntax = ((StandardKernel)m_module.Kernel).Inner.Bind(m_service).To(typeof(TImplementation));
+                var inner = ((StandardKernel)m_module.Kernel).Inner;
+                // A [Singleton] class is made once per kernel: a service bound to it is handed the
+                // instance that the class's own (singleton) binding makes, also to Get<TImplementation>().
+                if (typeof(TImplementation) != m_service && typeof(TImplementation).IsDefined(typeof(SingletonAttribute), true))
+                    return Keep(inner.Bind(m_service).ToMethod(context => N3.ResolutionExtensions.Get(context.Kernel, typeof(TImplementation))).BindingConfiguration);
+                var syntax = inner.Bind(m_service).To(typeof(TImplementation));
                 if (typeof(TImplementation).IsDefined(typeof(SingletonAttribute), true))
                     syntax.InSingletonScope();
                 return Keep(syntax.BindingConfiguration);
