@@ -1,5 +1,14 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Data.DesktopServices.Module;
+using Calbelia.Harmony.Web.Data.RestPlatform;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager;
@@ -64,6 +73,67 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.ThrowsAny<Exception>(() => kernel.Get<IAccountManagerClient>());
             var images = Assert.IsType<AmazonS3Client>(kernel.Get<IAmazonS3ImageManagerClient>());
             Assert.Equal("https://s3.amazonaws.com/soap", images.Endpoint.Address.Uri.AbsoluteUri);
+        }
+
+        // The discovery client keeps the first address it is made with, so the one server address.
+        static readonly string server = FreeAddress();
+
+        static string FreeAddress()
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            return "http://127.0.0.1:" + port + "/";
+        }
+
+        /// <summary>Without hpmock: the modules MartiniCoreApp loads, with the addresses that discovery
+        /// gave; the discovery service's runtime configuration is asked for over HTTP on 127.0.0.1,
+        /// which answers with the given status and body.</summary>
+        static (string config, Exception error, string path) RunTimeConfig(HttpStatusCode status, string body)
+        {
+            using var listener = new HttpListener();
+            listener.Prefixes.Add(server);
+            listener.Start();
+            string path = null;
+            listener.BeginGetContext(r =>
+            {
+                var context = listener.EndGetContext(r);
+                path = context.Request.Url.PathAndQuery;
+                context.Response.StatusCode = (int)status;
+                byte[] b = Encoding.UTF8.GetBytes(body);
+                context.Response.OutputStream.Write(b, 0, b.Length);
+                context.Response.Close();
+            }, null);
+
+            var services = Discovered(Identifiers);
+            services["Discovery"] = new ServiceDescription { Identifier = "Discovery", Name = "Discovery", Address = server + "Discovery.svc" };
+            HarmonyPlatformServices.Instance.LoadServices(services);
+            var kernel = new StandardKernel(new HarmonyPlatformModule(), new DesktopServicesModule(), new HarmonyWebModule(), new RemoteCommunicatorModel(), new RestPlatformModule());
+
+            string config = null;
+            Exception error = null;
+            using var done = new ManualResetEventSlim();
+            kernel.Get<IDiscoveryManager>().GetRunTimeConfig((c, e) => { config = c; error = e; done.Set(); });
+            Assert.True(done.Wait(TimeSpan.FromSeconds(10)));
+            return (config, error, path);
+        }
+
+        [Fact]
+        public void TheLiveModulesFetchTheRunTimeConfigFromTheDiscoveredPlatform()
+        {
+            var (config, error, path) = RunTimeConfig(HttpStatusCode.OK, "{\"TlsDeprecationDate\":\"2027-01-01\"}");
+            Assert.Null(error);
+            Assert.Equal("{\"TlsDeprecationDate\":\"2027-01-01\"}", config);
+            Assert.StartsWith("/Discovery.svc/json/GetRunTimeConfig?component=HarmonyWeb&guid=", path);
+        }
+
+        [Fact]
+        public void AServerErrorReachesTheCallerAsTheWebError()
+        {
+            var (config, error, _) = RunTimeConfig(HttpStatusCode.InternalServerError, "down");
+            Assert.Null(config);
+            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)Assert.IsType<WebException>(error).Response).StatusCode);
         }
     }
 }

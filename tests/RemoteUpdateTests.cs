@@ -139,6 +139,17 @@ namespace Calbelia.Harmony.Web.Tests
             return result;
         }
 
+        /// <summary>The core (MartiniCoreApp asks for RemoteCommunicator itself, to cancel on exit) and
+        /// the tasks (injected IRemoteCommunicator) hold the one communicator, which sees the remote.</summary>
+        [Fact]
+        public void TheCoreAndTheTasksHoldTheOneCommunicatorOfThePluggedRemote()
+        {
+            var kernel = PluggedHub(new List<JObject>(), "");
+            var core = kernel.Get<RemoteCommunicator>();
+            Assert.Same(core, kernel.Get<DSController>().RemoteCommunicator);
+            Assert.NotNull(core.ActiveUnit);
+        }
+
         [Fact]
         public void DSControllerSyncsTheRemoteThroughTheDesktopService()
         {
