@@ -87,6 +87,26 @@ namespace Calbelia.Harmony.Web.Tests
             return "http://127.0.0.1:" + port + "/";
         }
 
+        /// <summary>Without hpmock and dsmock: the modules that MartiniCoreApp loads, once discovery has
+        /// given the platform's addresses.</summary>
+        static StandardKernel LiveKernel()
+        {
+            var services = Discovered(Identifiers);
+            services["Discovery"] = new ServiceDescription { Identifier = "Discovery", Name = "Discovery", Address = server + "Discovery.svc" };
+            HarmonyPlatformServices.Instance.LoadServices(services);
+            return new StandardKernel(new HarmonyPlatformModule(), new DesktopServicesModule(), new HarmonyWebModule(), new RemoteCommunicatorModel(), new RestPlatformModule());
+        }
+
+        /// <summary>The live desktop service client goes to the page's script, which on this page has
+        /// no desktop service: the communicator that the core checks at start holds that error.</summary>
+        [Fact]
+        public void WithoutDsMockTheCoresCommunicatorHoldsThePagesMissingDesktopService()
+        {
+            var communicator = LiveKernel().Get<RemoteCommunicator>();
+            Assert.False(communicator.Monitoring);
+            Assert.IsType<InvalidOperationException>(communicator.Exception);
+        }
+
         /// <summary>Without hpmock: the modules MartiniCoreApp loads, with the addresses that discovery
         /// gave; the discovery service's runtime configuration is asked for over HTTP on 127.0.0.1,
         /// which answers with the given status and body.</summary>
@@ -106,11 +126,7 @@ namespace Calbelia.Harmony.Web.Tests
                 context.Response.Close();
             }, null);
 
-            var services = Discovered(Identifiers);
-            services["Discovery"] = new ServiceDescription { Identifier = "Discovery", Name = "Discovery", Address = server + "Discovery.svc" };
-            HarmonyPlatformServices.Instance.LoadServices(services);
-            var kernel = new StandardKernel(new HarmonyPlatformModule(), new DesktopServicesModule(), new HarmonyWebModule(), new RemoteCommunicatorModel(), new RestPlatformModule());
-
+            var kernel = LiveKernel();
             string config = null;
             Exception error = null;
             using var done = new ManualResetEventSlim();

@@ -133,5 +133,15 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(null, new ResponseData(true, null, null)));
             Assert.Equal(before, GlobalState.Account.Activities);
         }
+
+        /// <summary>A web enum value whose name the platform's contract lacks (the device search's
+        /// ScanAndName) goes to the platform by its number.</summary>
+        [Fact]
+        public void AnEnumValueThePlatformDoesNotNameGoesByItsNumber()
+        {
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule(), new HarmonyMockWebModule());
+            Assert.Equal(Data.HarmonyPlatform.DeviceManager.PrivateAddType.DidYouMean,
+                ConversionHelper.Convert<PrivateAddType, Data.HarmonyPlatform.DeviceManager.PrivateAddType>(PrivateAddType.ScanAndName));
+        }
     }
 }
