@@ -14,6 +14,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Core.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Core.Views;
 using Xunit;
+using MediaPreview = Calbelia.Harmony.Web.Library.Common.Controls.UserControls.MediaPreview.MediaPreview;
 using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -144,6 +145,26 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(Visibility.Collapsed, control.Visibility);
             Assert.Equal(1, confirmed);
             Assert.Equal(1, aborted);
+        }
+
+        /// <summary>A video opened from a media preview floats in its own window, which the cancel
+        /// confirmation hides while it is up and shows again after; closing it drops it.</summary>
+        [Fact]
+        public void AMediaWindowStepsAsideWhileTheConfirmationIsUp()
+        {
+            if (Application.Current == null)
+                new Application();
+            var preview = new MediaPreview { VideoSource = "http://127.0.0.1/v.mp4", WindowWidth = 320, WindowHeight = 240 };
+            preview.HyperlinkButton_Click(null, null);
+            var window = MediaPreview.MediaWindowInstance;
+            var control = new CancelConfirmationControl();
+
+            control.OpenConfirmationDialog();
+            Assert.Equal(Visibility.Collapsed, window.Visibility);
+            control.AbortCancel();
+            Assert.Equal(Visibility.Visible, window.Visibility);
+            window.Close();
+            Assert.Null(MediaPreview.MediaWindowInstance);
         }
     }
 }
