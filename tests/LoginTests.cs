@@ -17,20 +17,9 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class LoginTests
     {
-        /// <summary>The rest platform communicator, which the mock data access module leaves unbound
-        /// (see HarmonyMockWebModule) and the sign-in's account-site calls use.</summary>
-        class RestCommunicatorModule : StandardModule
-        {
-            public override void Load()
-            {
-                Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
-            }
-        }
-
         static LoginController Controller(bool expectedLogin)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new HarmonyMockWebModule(),
-                new Data.RestPlatform.RestPlatformModule(), new RestCommunicatorModule());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new HarmonyMockWebModule());
             return kernel.Get<LoginController>();
         }
 

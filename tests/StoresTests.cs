@@ -24,22 +24,11 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class StoresTests
     {
-        /// <summary>The REST communicator the login controller also takes; the mock web module
-        /// leaves it out.</summary>
-        class RestModule : StandardModule
-        {
-            public override void Load()
-            {
-                Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
-                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
-            }
-        }
-
         /// <summary>hpmock=true: the modules MartiniCoreApp sets on the service locator, and the
         /// mock account signed in through the login controller.</summary>
         static ServiceLocator SignIn()
         {
-            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule());
             GlobalState.Account = null;
             var locator = ServiceLocator.GetInstance();
             var controller = locator.Get<LoginController>();

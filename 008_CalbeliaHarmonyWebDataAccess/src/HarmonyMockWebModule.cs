@@ -42,6 +42,10 @@ namespace Calbelia.Harmony.Web.Data.Access
             Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
             // the remote communicator's helper, as HarmonyWebModule binds it
             Bind<IRemoteServiceHelper>().To<WebRemoteManager>();
+            // the rest platform communicator that the sign-in and dashboard view models inject, as
+            // HarmonyWebModule binds it; its rest service is the live module's (RestPlatformModule)
+            Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
+            Bind<RestPlatform.IRestService>().To<RestPlatform.RestService>();
         }
     }
 }
