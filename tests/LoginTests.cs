@@ -6,7 +6,9 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels;
 using Ninject.Core;
 using Xunit;
 using Account = Calbelia.Harmony.Web.Data.Web.Account;
@@ -92,6 +94,55 @@ namespace Calbelia.Harmony.Web.Tests
             controller.LoginWithResponse(new Data.Web.SecurityDirector.LoginResponse { IsLockedOut = true }, new ResponseData(false, null, null));
             Assert.False(result.Success);
             Assert.True(result.IsLockedOut);
+        }
+        /// <summary>The security question view's model, as the forgotten-password view hands it the
+        /// email and question, over the mock platform.</summary>
+        static QuestionAndPasswordViewModel QuestionAndPassword(List<string> navigated)
+        {
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new HarmonyMockWebModule());
+            var model = kernel.Get<QuestionAndPasswordViewModel>();
+            var interaction = new StateBase();
+            interaction.SetState("ForgottenPasswordEmailAddress", "Pat.Rivers@mail.example");
+            interaction.SetState("ForgottenPasswordSecurityQuestion", "First pet?");
+            var states = new StateList();
+            states[StateType.InteractionState] = interaction;
+            model.State = states;
+            model.NavigateRequested += (s, e) => navigated.Add(e.Condition);
+            return model;
+        }
+
+        [Fact]
+        public void TheSecurityAnswerUpdatesThePasswordAndSignsInWithIt()
+        {
+            var navigated = new List<string>();
+            var model = QuestionAndPassword(navigated);
+            Assert.Equal("First pet?", model.SecurityQuestion);
+            model.SecurityAnswer = "Rex";
+            model.NewPassword = "newpass";
+            model.NewPasswordRetyped = "newpass";
+            model.UpdatePasswordBySecurityAnswer(null);
+
+            Assert.Equal(UpdatePasswordStatus.Success, model.Status);
+            Assert.Equal(new[] { "next" }, navigated);
+            string email, password;
+            Assert.True(Data.Web.UserAccountParameter.GetCredentials(
+                model.State[StateType.GlobalState].GetState<string>("/martiniWeb/userParameters"), out email, out password));
+            Assert.Equal(("Pat.Rivers@mail.example", "newpass"), (email, password));
+        }
+
+        [Fact]
+        public void AnEmptyAnswerAShortPasswordAndAMismatchedRetypeAreRefused()
+        {
+            var navigated = new List<string>();
+            var model = QuestionAndPassword(navigated);
+            Assert.Throws<System.ArgumentException>(() => model.SecurityAnswer = "");
+            Assert.Throws<System.ArgumentException>(() => model.NewPassword = "abc");
+            model.NewPassword = "abcd";
+            Assert.Throws<System.ArgumentException>(() => model.NewPasswordRetyped = "abce");
+
+            model.UpdatePasswordBySecurityAnswer(null);
+            Assert.NotEqual(UpdatePasswordStatus.Success, model.Status);
+            Assert.Empty(navigated);
         }
     }
 }
