@@ -21,7 +21,8 @@ namespace Calbelia.Harmony.Web.Tests
     {
         static LoginController Controller(bool expectedLogin)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new HarmonyMockWebModule());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule { ExpectedLogin = expectedLogin }, new HarmonyMockWebModule(),
+                new Data.RestPlatform.RestPlatformModule());
             return kernel.Get<LoginController>();
         }
 
@@ -99,7 +100,7 @@ namespace Calbelia.Harmony.Web.Tests
         /// email and question, over the mock platform.</summary>
         static QuestionAndPasswordViewModel QuestionAndPassword(List<string> navigated)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new HarmonyMockWebModule());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new HarmonyMockWebModule(), new Data.RestPlatform.RestPlatformModule());
             var model = kernel.Get<QuestionAndPasswordViewModel>();
             var interaction = new StateBase();
             interaction.SetState("ForgottenPasswordEmailAddress", "Pat.Rivers@mail.example");

@@ -24,11 +24,21 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class StoresTests
     {
+        /// <summary>The REST service under the REST communicator that the login controller also
+        /// takes, as the core adds it beside the mock web module.</summary>
+        class RestModule : StandardModule
+        {
+            public override void Load()
+            {
+                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
+            }
+        }
+
         /// <summary>hpmock=true: the modules MartiniCoreApp sets on the service locator, and the
         /// mock account signed in through the login controller.</summary>
         static ServiceLocator SignIn()
         {
-            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule());
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
             GlobalState.Account = null;
             var locator = ServiceLocator.GetInstance();
             var controller = locator.Get<LoginController>();
@@ -111,6 +121,17 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Success", answer);
             Assert.True(System.Convert.ToInt64(device.Id.Value) > 0);
             Assert.Contains(device, GlobalState.Devices);
+        }
+
+        [Fact]
+        public void AFailedActivityReadRaisesItsErrorAndLeavesTheAccountsList()
+        {
+            var store = SignIn().Get<ActivityStore>();
+            var before = GlobalState.Account.Activities.ToList();
+            var error = new System.Exception("platform down");
+            Assert.Same(error, Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(new ObservableCollection<Activity>(), new ResponseData(false, error, null))));
+            Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(null, new ResponseData(true, null, null)));
+            Assert.Equal(before, GlobalState.Account.Activities);
         }
     }
 }
