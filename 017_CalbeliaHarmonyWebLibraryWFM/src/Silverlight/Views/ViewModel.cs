@@ -172,13 +172,21 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
 
         internal void CoreActivated()
         {
+            IsViewOpen = true;
             Activated();
         }
 
         internal void CoreDeactivated()
         {
+            IsViewOpen = false;
             Deactivated();
         }
+
+        /// <summary>
+        /// Whether the view of this view model is shown (activated and not yet deactivated), so
+        /// that work finishing later can tell whether the user is still there.
+        /// </summary>
+        public bool IsViewOpen { get; private set; }
 
         private void Subscribe(StateList stateList, bool subscribe)
         {
