@@ -1,0 +1,132 @@
+using System.Linq;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
+using Ninject.Core;
+using Xunit;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    // GlobalState and the service locator are one per process, so these run one at a time.
+    [Collection("GlobalState")]
+    public class AddDeviceTests
+    {
+        class RestModule : StandardModule
+        {
+            public override void Load()
+            {
+                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
+            }
+        }
+
+        /// <summary>hpmock=true: the mock platform's modules, the mock account signed in.</summary>
+        static ServiceLocator SignIn()
+        {
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
+            GlobalState.Account = null;
+            var locator = ServiceLocator.GetInstance();
+            var controller = locator.Get<LoginController>();
+            LoginCompletedResult result = null;
+            controller.LoginCompleted += (s, e) => result = e.Value;
+            controller.Login("Pat.Rivers@mail.example", "secret", false);
+            Pump(() => result != null);
+            Assert.True(result.Success);
+            return locator;
+        }
+
+        static void Pump(System.Func<bool> done)
+        {
+            for (int i = 0; i < 100 && !done(); i++)
+                Dispatcher.Main.RunPending();
+        }
+
+        /// <summary>The rename page as the task opens it: the device's store handed on in the
+        /// interaction state, the account's devices to check the name against.</summary>
+        static RenameDeviceNameViewModel RenamePage(ServiceLocator locator, Device device)
+        {
+            var store = locator.Get<DeviceStore>();
+            store.Device = device;
+            var state = new StateList();
+            state.Interaction.SetState("temp/deviceStore", store);
+            var page = locator.Get<RenameDeviceNameViewModel>();
+            page.State = state;
+            page.ExistingDevices = GlobalState.Account.Devices;
+            page.SelectedDevice = device;
+            return page;
+        }
+
+        static bool Type(RenameDeviceNameViewModel page, string name)
+        {
+            page.DeviceNameTextBox_TextChanged(new TextBox { Text = name }, null);
+            return page.IsNextButtonEnabled;
+        }
+
+        [Fact]
+        public void RenamingADeviceSavesTheNewNameToTheAccount()
+        {
+            var locator = SignIn();
+            var device = GlobalState.Account.Devices.First();
+            var page = RenamePage(locator, device);
+            ResponseData saved = null;
+            page.callback = r => saved = r;
+
+            Assert.True(Type(page, "  Den Receiver "));
+            page.HandleNextButtonClick();
+            Pump(() => saved != null);
+
+            Assert.NotNull(saved);
+            Assert.Null(saved.Error);
+            Assert.Equal("Den Receiver", GlobalState.Account.Devices.First(d => d.Id.Equals(device.Id)).Name);
+        }
+
+        [Fact]
+        public void ARenameToAnotherDevicesOrAnActivitysNameOrAnEmptyOrForbiddenNameIsRefused()
+        {
+            SignIn();
+            var devices = GlobalState.Account.Devices;
+            Assert.True(devices.Count > 1);
+            var page = RenamePage(ServiceLocator.GetInstance(), devices[0]);
+
+            Assert.False(Type(page, devices[1].Name.ToUpper()));
+            Assert.True(Type(page, devices[0].Name));
+            Assert.False(Type(page, "   "));
+            Assert.True(Type(page, "Kitchen TV"));
+            Assert.False(Type(page, "Kitchen_TV"));
+            if (GlobalState.Account.Activities.Count > 0)
+            {
+                Assert.True(Type(page, "Kitchen TV"));
+                Assert.False(Type(page, GlobalState.Account.Activities[0].Name));
+            }
+        }
+
+        [Fact]
+        public void TheDvdResolverOffersRadioOnlyWithDvdOrVideoAndResolvesTheType()
+        {
+            var resolver = new DvdVcrResolver();
+            var radio = resolver.Items.Single(i => i.Criterion == DvdVcrResolver.PlaysRadio);
+            var dvd = resolver.Items.Single(i => i.Criterion == DvdVcrResolver.PlaysDvd);
+            Assert.False(radio.IsEnabled);
+
+            dvd.IsSelected = true;
+            Assert.True(radio.IsEnabled);
+            Assert.Equal(DeviceType.DVD, resolver.ResolvedValue);
+            radio.IsSelected = true;
+            Assert.Equal(DeviceType.DvdReceiver, resolver.ResolvedValue);
+
+            dvd.IsSelected = false;
+            Assert.False(radio.IsEnabled);
+            Assert.False(radio.IsSelected);
+        }
+    }
+}
