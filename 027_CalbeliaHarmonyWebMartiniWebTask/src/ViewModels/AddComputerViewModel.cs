@@ -27,6 +27,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
     using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using DeviceCapabilityType = Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType;
+    using DeviceType = Calbelia.Harmony.Web.Data.Web.DeviceType;
+    using GlobalDeviceSearchType = Calbelia.Harmony.Web.Data.Web.GlobalDeviceSearchType;
+    using GlobalDevicesSearchStatus = Calbelia.Harmony.Web.Data.Web.GlobalDevicesSearchStatus;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
     /// <summary>
     /// Adds a computer as a device: it looks up the model by exact and fuzzy search, fetches the
     /// match's capabilities, then submits an add-device operation.

@@ -19,6 +19,11 @@ using System.ServiceModel;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+    using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+    using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+    using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+    using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
     public class ConfirmationRemoteCarouselViewModel : ViewModel
     {
         #region Dependencies

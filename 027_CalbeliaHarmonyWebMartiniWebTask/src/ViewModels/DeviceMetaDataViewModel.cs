@@ -74,7 +74,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             get 
             {
-                if (Common.State.GlobalState.GetValue<bool>("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber"))
+                if (MartiniWeb.Common.State.GlobalState.GetValue<bool>("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber"))
                     return Resources.Tasks_Device_AddDevice_DeviceMetaDataView.FixDeviceTitle;
                 else
                     return Resources.Tasks_Device_AddDevice_DeviceMetaDataView.Title;

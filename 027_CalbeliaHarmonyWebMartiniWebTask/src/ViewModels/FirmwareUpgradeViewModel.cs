@@ -19,6 +19,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
     using Ninject.Core;
+    using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
     /// <summary>
     /// A classes that models the FirmwareUpgradeView
     /// </summary>

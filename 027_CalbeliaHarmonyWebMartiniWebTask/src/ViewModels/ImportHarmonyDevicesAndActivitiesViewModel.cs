@@ -22,6 +22,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
     using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+    using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+    using MigrateHarmonyPlatformDevicesAndActivitiesRequest = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.MigrateHarmonyPlatformDevicesAndActivitiesRequest;
+    using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+    using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+    using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
     /// <summary>
     /// View model for importing devices and activities from another account into the signed-in
     /// account.

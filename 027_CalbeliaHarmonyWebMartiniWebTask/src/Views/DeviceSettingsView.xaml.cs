@@ -33,7 +33,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             {
                 // The leave-powered-on step is offered only when a product is set and it reports
                 // that capability; a null product falls back to the power method step.
-                if (Common.State.GlobalState.Product != null && Common.State.GlobalState.Product.HasCapability(SupportedCapability.LeavePoweredOn, false) == true)
+                if (MartiniWeb.Common.State.GlobalState.Product != null && MartiniWeb.Common.State.GlobalState.Product.HasCapability(SupportedCapability.LeavePoweredOn, false) == true)
                 {
                     Navigate("NextToLeaveDevicesPoweredOnSettings");
                 }

@@ -99,7 +99,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             {
                 // The device being added is held in shared state, not in this view model, so every
                 // read reflects whatever another screen last stored there.
-                return State.GlobalState.GetValue<Device>("/temp/addDevice");
+                return GlobalState.GetValue<Device>("/temp/addDevice");
             }
         }
 
@@ -126,7 +126,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         /// </summary>
         public void HandleNextClick()
         {
-            if (State.GlobalState.GetValue<bool>("/temp/hcRelogin"))
+            if (GlobalState.GetValue<bool>("/temp/hcRelogin"))
             {
                 this.RefreshDevice();
             }
@@ -328,14 +328,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             // shows the error flag rather than polling again.
             _timedOut = true;
             //trigger Remove device
-            if (CurrentDevice != null && State.GlobalState.GetValue<List<Device>>("martiniweb/scannedHCOAuthDevices") != null
-                    && State.GlobalState.GetValue<List<Device>>("martiniweb/scannedHCOAuthDevices").Count > 0)
+            if (CurrentDevice != null && GlobalState.GetValue<List<Device>>("martiniweb/scannedHCOAuthDevices") != null
+                    && GlobalState.GetValue<List<Device>>("martiniweb/scannedHCOAuthDevices").Count > 0)
             {
-                State.GlobalState.GetValue<List<Device>>("martiniweb/scannedHCOAuthDevices").Remove(CurrentDevice);
+                GlobalState.GetValue<List<Device>>("martiniweb/scannedHCOAuthDevices").Remove(CurrentDevice);
             }
             // Tells the screen reached through "addnest_cancel" that it was entered from this
             // flow.
-            State.GlobalState.SetValue<bool>("/temp/IsNavigatedFromNestMessage", true);
+            GlobalState.SetValue<bool>("/temp/IsNavigatedFromNestMessage", true);
             this.NestHouseListPopUp = false;
             this.Navigate("addnest_cancel");
         }
@@ -346,7 +346,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             {
                 // Shown only when the page runs outside the host application, where a browser may
                 // block the window opened for login.
-                return !State.GlobalState.GetValue<bool>("/martiniWeb/hostAppMode");
+                return !GlobalState.GetValue<bool>("/martiniWeb/hostAppMode");
             }
         }
 
@@ -540,13 +540,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             {
                 // A relogin shows the refresh wording, formatted with the product name instead of
                 // the manufacturer.
-                if (State.GlobalState.GetValue<bool>("/temp/hcRelogin"))
+                if (GlobalState.GetValue<bool>("/temp/hcRelogin"))
                 {
-                    return string.Format(AddNestThermostatView.RefreshLoginInfo, State.GlobalState.Product.DisplayName);
+                    return string.Format(AddNestThermostatView.RefreshLoginInfo, GlobalState.Product.DisplayName);
                 }
                 else
                 {
-                    return string.Format(AddNestThermostatView.NestInfoText_1, State.GlobalState.Product.DisplayName);
+                    return string.Format(AddNestThermostatView.NestInfoText_1, GlobalState.Product.DisplayName);
                 }
             }
         }
@@ -555,9 +555,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             get
             {
-                if (State.GlobalState.GetValue<bool>("/temp/hcRelogin"))
+                if (GlobalState.GetValue<bool>("/temp/hcRelogin"))
                 {
-                    return string.Format(AddNestThermostatView.RefreshLoginInfo, State.GlobalState.Product.DisplayName);
+                    return string.Format(AddNestThermostatView.RefreshLoginInfo, GlobalState.Product.DisplayName);
                 }
                 else
                 {
@@ -643,7 +643,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 }
                 else
                 {
-                    return string.Format(AddNestThermostatView.NoDeviceInfo, State.GlobalState.Product.DisplayName, this.CurrentDevice == null ? string.Empty : CurrentDevice.Manufacturer);
+                    return string.Format(AddNestThermostatView.NoDeviceInfo, GlobalState.Product.DisplayName, this.CurrentDevice == null ? string.Empty : CurrentDevice.Manufacturer);
                 }
             }
         }
@@ -914,7 +914,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         /// </summary>
         private void InitializeOAuthSetup()
         {
-            if (State.GlobalState.IsQiviconDevice(CurrentDevice))
+            if (GlobalState.IsQiviconDevice(CurrentDevice))
             {
                 SetDeviceManufacturerName();
             }
@@ -1002,7 +1002,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                             // On a Mac outside the host application the page opens through the
                             // hosting page's OpenAuthPage script function. Everywhere else it
                             // opens in a new window.
-                            if (new OsPlatformResolver().IsMac && !State.GlobalState.GetValue<bool>("/martiniWeb/hostAppMode"))
+                            if (new OsPlatformResolver().IsMac && !GlobalState.GetValue<bool>("/martiniWeb/hostAppMode"))
                             {
                                 HtmlPage.Window.Invoke("OpenAuthPage", new object[] { details.webPage });
                             }
@@ -1033,39 +1033,39 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             if (this.CurrentDevice != null && !string.IsNullOrEmpty(CurrentDevice.Manufacturer))
             {
-                if (State.GlobalState.IsSmartThingsDevice(this.CurrentDevice))
+                if (GlobalState.IsSmartThingsDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.zigbee;
                 }
-                else if (State.GlobalState.IsHoneyWellDevice(this.CurrentDevice))
+                else if (GlobalState.IsHoneyWellDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.zwave;
                 }
-                else if (State.GlobalState.IsRheemDevice(this.CurrentDevice))
+                else if (GlobalState.IsRheemDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.NuHeat;
                 }
-                else if (State.GlobalState.IsPEQDevice(this.CurrentDevice))
+                else if (GlobalState.IsPEQDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.PEQ;
                 }
-                else if (State.GlobalState.IsAugustDevice(this.CurrentDevice))
+                else if (GlobalState.IsAugustDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.august;
                 }
-                else if (State.GlobalState.IsInsteonDevice(this.CurrentDevice))
+                else if (GlobalState.IsInsteonDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.insteon;
                 }
-                else if (State.GlobalState.IsQiviconDevice(this.CurrentDevice))
+                else if (GlobalState.IsQiviconDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.qivicon;
                 }
-                else if (State.GlobalState.IsEcobeeDevice(this.CurrentDevice))
+                else if (GlobalState.IsEcobeeDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.ecobee;
                 }
-                else if (State.GlobalState.IsLutronDevice(this.CurrentDevice))
+                else if (GlobalState.IsLutronDevice(this.CurrentDevice))
                 {
                     return ContentManager.OpenAuthHCDeviceType.lutron;
                 }
@@ -1082,39 +1082,39 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             if (this.CurrentDevice != null && !string.IsNullOrEmpty(CurrentDevice.Manufacturer))
             {
-                if (State.GlobalState.IsSmartThingsDevice(this.CurrentDevice))
+                if (GlobalState.IsSmartThingsDevice(this.CurrentDevice))
                 {
                     return GatewayType.zigbee.ToString();
                 }
-                else if (State.GlobalState.IsHoneyWellDevice(this.CurrentDevice))
+                else if (GlobalState.IsHoneyWellDevice(this.CurrentDevice))
                 {
                     return GatewayType.zwave.ToString();
                 }
-                else if (State.GlobalState.IsRheemDevice(this.CurrentDevice))
+                else if (GlobalState.IsRheemDevice(this.CurrentDevice))
                 {
                     return GatewayType.nuheat.ToString();
                 }
-                else if (State.GlobalState.IsPEQDevice(this.CurrentDevice))
+                else if (GlobalState.IsPEQDevice(this.CurrentDevice))
                 {
                     return GatewayType.pickawatt.ToString();
                 }
-                else if (State.GlobalState.IsAugustDevice(this.CurrentDevice))
+                else if (GlobalState.IsAugustDevice(this.CurrentDevice))
                 {
                     return GatewayType.august.ToString();
                 }
-                else if (State.GlobalState.IsInsteonDevice(this.CurrentDevice))
+                else if (GlobalState.IsInsteonDevice(this.CurrentDevice))
                 {
                     return GatewayType.insteon.ToString();
                 }
-                else if (State.GlobalState.IsQiviconDevice(this.CurrentDevice))
+                else if (GlobalState.IsQiviconDevice(this.CurrentDevice))
                 {
                     return GatewayType.qivicon.ToString();
                 }
-                else if (State.GlobalState.IsEcobeeDevice(this.CurrentDevice))
+                else if (GlobalState.IsEcobeeDevice(this.CurrentDevice))
                 {
                     return GatewayType.ecobee.ToString();
                 }
-                else if (State.GlobalState.IsLutronDevice(this.CurrentDevice))
+                else if (GlobalState.IsLutronDevice(this.CurrentDevice))
                 {
                     return GatewayType.lutron.ToString();
                 }
@@ -1345,7 +1345,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                     HBusCommunicator.OnAddAutomationDeviceCompleted += HBusCommunicator_OnAddAutomationDeviceCompleted;
                     // Hot mode is on when the product lacks RF configuration capability. It is set
                     // before every hub call in this class.
-                    HBusCommunicator.IsRFHotMode = !State.GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
+                    HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
                     HBusCommunicator.AddAutomationDevice(addDeviceInfoRequest);
                 }
                 else
@@ -1387,7 +1387,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 if (pairRequest != null)
                 {
                     HBusCommunicator.OnPairAutomationDeviceCompleted += HBusCommunicator_OnPairAutomationDeviceCompleted;
-                    HBusCommunicator.IsRFHotMode = !State.GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
+                    HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
                     HBusCommunicator.PairAutomationDevice(pairRequest);
                 }
                 else
@@ -1459,11 +1459,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             SmartDispatcher.BeginInvoke(() =>
             {
-                if (State.GlobalState.CurrentAutomationConfigData.AutomationConfig != null && State.GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways != null)
+                if (GlobalState.CurrentAutomationConfigData.AutomationConfig != null && GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways != null)
                 {
                     // The first gateway whose type matches wins. When none matches, FirstOrDefault
                     // returns a default pair whose Key is null.
-                    var selectedGateway = State.GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GetOpenAuthGatewayType());
+                    var selectedGateway = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GetOpenAuthGatewayType());
                     if (selectedGateway.Key == null)
                     {
                         TriggerErrorRetrieving();
@@ -1484,7 +1484,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         // handler after a successful refresh.
                         UIStateHelper.ShowBusy();
                         HBusCommunicator.OnRefreshAutomationDeviceCompleted += HBusCommunicator_OnRefreshAutomationDeviceCompleted;
-                        HBusCommunicator.IsRFHotMode = !State.GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
+                        HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
                         HBusCommunicator.RefreshAutomationDevice(hcDeviceRefreshRequest);
                     }
                     else
@@ -1538,11 +1538,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 }
                 else
                 {
-                    if (State.GlobalState.GetValue<bool>("/temp/hcRelogin"))
+                    if (GlobalState.GetValue<bool>("/temp/hcRelogin"))
                     {
                         SmartDispatcher.BeginInvoke(() =>
                         {
-                            State.GlobalState.SetValue<bool>("/temp/hcRelogin", false);
+                            GlobalState.SetValue<bool>("/temp/hcRelogin", false);
                             InitializeOAuthSetup();
                             UIStateHelper.HideBusy();
                             this.HandleNextClick();
@@ -1569,7 +1569,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             }
 
             HBusCommunicator.OnProxyResourceGetCompleted += HBusCommunicator_OnProxyResourceGetCompleted;
-            HBusCommunicator.IsRFHotMode = !State.GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
+            HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
             HBusCommunicator.GetAutomationConfig();
         }
 
@@ -1596,7 +1596,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 if (e != null && e.ErrorCode == APICodes.OK)
                 {
                     HBusCommunicator.OnProxyResourceGetCompleted += HBusCommunicator_OnProxyResourceGetCompleted_WithAddDevice;
-                    HBusCommunicator.IsRFHotMode = !State.GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
+                    HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
                     HBusCommunicator.GetAutomationConfig();
                 }
                 else
@@ -1754,7 +1754,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         /// </summary>
         private void OnGetAutomationConfigCompleted(Library.Models.RemoteUpdate.JsonPostResponseEventArgs<AutomationConfig> e)
         {
-            State.GlobalState.UpdateCurrentAutomationConfig(e.Data);
+            GlobalState.UpdateCurrentAutomationConfig(e.Data);
             if (e.Data == null || e.Data.devices == null)
             {
                 TriggerErrorRetrieving();
@@ -1762,10 +1762,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             else
             {
                 var device = GetOpenAuthHCDeviceType().ToString();
-                if (State.GlobalState.Account != null && State.GlobalState.Account.Id != null && State.GlobalState.Account.Id.Value != null)
+                if (GlobalState.Account != null && GlobalState.Account.Id != null && GlobalState.Account.Id.Value != null)
                 {
                     ClientSideLogger.Log(TargetOperation.common_refresh, UserEventType.MainAppLaunchStarted,
-                         TargetType.VirtualDevice, SubType.HCdevice, new NameValuePair { Name = "AccountId", Value = State.GlobalState.Account.Id.Value.ToString(), IsPiiData = true},
+                         TargetType.VirtualDevice, SubType.HCdevice, new NameValuePair { Name = "AccountId", Value = GlobalState.Account.Id.Value.ToString(), IsPiiData = true},
                          new NameValuePair
                          {
                              Name = "comment",
@@ -1774,66 +1774,66 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                     // The Google Analytics event carries the account id only with data consent.
                     // Without it the label is an empty string.
                     string gaAccount = "";
-                    if (State.GlobalState.DataConsent)
+                    if (GlobalState.DataConsent)
                     {
-                        gaAccount = State.GlobalState.Account.Id.Value.ToString();
+                        gaAccount = GlobalState.Account.Id.Value.ToString();
                     }
                     GoogleAnalyticsTracker.TrackEvent("AccountId", gaAccount, string.Format("{0} Added from MH", device));
-                    RestPlatformCommunicator.SubmitSetupEvent("automation gateway config", "config", State.GlobalState.GetHomeControlDeviceInfo(device, string.Empty, "create"));
+                    RestPlatformCommunicator.SubmitSetupEvent("automation gateway config", "config", GlobalState.GetHomeControlDeviceInfo(device, string.Empty, "create"));
                 }
-                GoogleAnalyticsTracker.TrackEvent("Product", State.GlobalState.Product.HarmonyModelName, string.Format("{0} Added from MH", device));
+                GoogleAnalyticsTracker.TrackEvent("Product", GlobalState.Product.HarmonyModelName, string.Format("{0} Added from MH", device));
                 // Counts down outstanding gateway imports and never goes below zero.
-                if (State.GlobalState.GetValue<int>("martiniWeb/gatewaysImported") > 0)
+                if (GlobalState.GetValue<int>("martiniWeb/gatewaysImported") > 0)
                 {
-                    State.GlobalState.SetValue<int>("martiniWeb/gatewaysImported", State.GlobalState.GetValue<int>("martiniWeb/gatewaysImported") - 1);
+                    GlobalState.SetValue<int>("martiniWeb/gatewaysImported", GlobalState.GetValue<int>("martiniWeb/gatewaysImported") - 1);
                 }
 
                 // Exactly one authorised flag is set, chosen by the same type mapping. Nest is the
                 // default.
                 if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.zwave)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/HoneywellAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/HoneywellAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.zigbee)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/SmartThingsAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/SmartThingsAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.NuHeat)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/RheemAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/RheemAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.PEQ)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/PEQAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/PEQAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.august)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/AugustAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/AugustAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.insteon)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/InsteonAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/InsteonAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.qivicon)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/QiviconAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/QiviconAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.ecobee)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/EcobeeAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/EcobeeAuthorized", true);
                 }
                 else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.lutron)
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/LutronAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/LutronAuthorized", true);
                 }
                 else
                 {
-                    State.GlobalState.SetValue<bool>("/martiniWeb/NestAuthorized", true);
+                    GlobalState.SetValue<bool>("/martiniWeb/NestAuthorized", true);
                 }
 
                 // Outside the guided setup, the account is marked as needing a sync so the new
                 // devices are picked up.
-                if (!State.GlobalState.GetValue<bool>("/martiniWeb/isGuided"))
+                if (!GlobalState.GetValue<bool>("/martiniWeb/isGuided"))
                 {
                     Account.SetAccountSyncRequired(true);
                 }

@@ -36,6 +36,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
     using PublicGlobalDeviceId = Calbelia.Harmony.Web.Data.Web.PublicGlobalDeviceId;
     using ScannedDevice = Calbelia.Harmony.Web.Library.Models.HBus.Dtos.ScannedDevice;
+    using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+    using UpdateDeviceNameOperation = Calbelia.Harmony.Web.Data.Web.UpdateDeviceNameOperation;
 
     public class AddRemoveDeviceZonesUserControlModel : ViewModel
     {

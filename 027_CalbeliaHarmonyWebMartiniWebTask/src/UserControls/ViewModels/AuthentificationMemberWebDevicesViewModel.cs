@@ -25,6 +25,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+    using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+    using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
     public class AuthentificationMemberWebDevicesViewModel : ViewModel
     {
         private string m_Email = string.Empty;

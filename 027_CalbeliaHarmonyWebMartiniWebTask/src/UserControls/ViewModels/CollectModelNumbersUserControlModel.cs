@@ -136,8 +136,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 
 			// Product may be null here, so the text is set only when a product exists, and any
 			// earlier text otherwise stays shown.
-			if (Common.State.GlobalState.Product != null) { 
-				MemberwebText = string.Format(Tasks.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.memberwebText, Common.State.GlobalState.Product.DisplayName);
+			if (MartiniWeb.Common.State.GlobalState.Product != null) { 
+				MemberwebText = string.Format(Tasks.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.memberwebText, MartiniWeb.Common.State.GlobalState.Product.DisplayName);
 			}
 
 			// UpdateProperties reads Product without a null check, so this step assumes a product
@@ -152,18 +152,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 			OldRemoteMargin = "90,40,0,0";
 			// The family is looked up again for each comparison; any family not listed falls
 			// through to the same margin as receivers and phones.
-			if (Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.TV) ||
-				Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Projector))
+			if (MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.TV) ||
+				MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Projector))
 			{
 				NewRemoteMargin = "-10,10,0,0";
 			}
-			else if(Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Receiver) ||
-				Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Tablet) ||
-				Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Settop) ||
-				Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Phone)){
+			else if(MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Receiver) ||
+				MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Tablet) ||
+				MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Settop) ||
+				MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Phone)){
 				NewRemoteMargin = "-60,10,0,0";
 			}
-			else if(Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.BluRay))
+			else if(MartiniWeb.Common.State.GlobalState.ProductIdentifierToProductFamily(ActiveUnitProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.BluRay))
 			{
 				// Blu-ray is the only family that also sets right and bottom margins, pushing the
 				// picture lower than the others.
@@ -177,27 +177,27 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 
 		private void UpdateProperties()
 		{
-			var harmonyModelName = Common.State.GlobalState.Product.HarmonyModelName;
+			var harmonyModelName = MartiniWeb.Common.State.GlobalState.Product.HarmonyModelName;
 			var pids = new string[] { "81", "80", "79", "78" };
 			// These four product identifiers use the region-qualified model name for the picture;
 			// any other identifier, including "0", keeps the plain name.
 			if (pids.Any(x => x == ActiveUnitProductIdentifier))
 			{
-				harmonyModelName = Common.State.GlobalState.Product.HarmonyModelNameWithRegion;
+				harmonyModelName = MartiniWeb.Common.State.GlobalState.Product.HarmonyModelNameWithRegion;
 			}
 
-			RemoteImagePath = string.Format(Tasks.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.RemoteImagePath, Common.State.GlobalState.GetValue<string>("/martiniWeb/assetPath"), harmonyModelName + (Common.State.GlobalState.ProImageString(Common.State.GlobalState.Account.ActiveRemote)));
+			RemoteImagePath = string.Format(Tasks.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.RemoteImagePath, MartiniWeb.Common.State.GlobalState.GetValue<string>("/martiniWeb/assetPath"), harmonyModelName + (MartiniWeb.Common.State.GlobalState.ProImageString(MartiniWeb.Common.State.GlobalState.Account.ActiveRemote)));
 		}
 
 		public string ActiveUnitProductIdentifier
 		{
 			get
 			{
-				if (Common.State.GlobalState.Product != null)
+				if (MartiniWeb.Common.State.GlobalState.Product != null)
 				{
 					// A recommended identifier, when present, wins over the identifier of the
 					// selected product.
-					return Common.State.GlobalState.RecommendedProductIdentifier ?? Common.State.GlobalState.Product.ProductIdentifier;
+					return MartiniWeb.Common.State.GlobalState.RecommendedProductIdentifier ?? MartiniWeb.Common.State.GlobalState.Product.ProductIdentifier;
 				}
 				// With no product selected, "0" is returned so callers still get a non-null
 				// identifier.

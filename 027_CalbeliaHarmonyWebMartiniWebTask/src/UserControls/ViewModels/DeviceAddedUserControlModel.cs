@@ -35,6 +35,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using ActivityId = Calbelia.Harmony.Web.Data.Web.ActivityId;
+    using DeviceCapabilityType = Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType;
+    using Icon = Calbelia.Harmony.Web.Data.Web.Icon;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
+    using RenameDevice = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages.RenameDevice;
 
     public class DeviceAddedUserControlModel : Calbelia.Harmony.Web.Library.WFM.Silverlight.Views.ViewModel, IGuidableViewModel, INotifyPropertyChanged, IGuidableOperation
     {
