@@ -78,7 +78,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                     // Created once, when first used. The Houston2 flag is read at that moment, so
                     // a later change to GlobalState.Product does not reach an instance that
                     // already exists.
-                    m_HBusCommunicator = new HBusCommunicator(RemoteCommunicator, (GlobalState.Product != null && GlobalState.Product.HasCapability((SupportedCapability)Capabilities.Houston2)));
+                    m_HBusCommunicator = new HBusCommunicator(RemoteCommunicator, (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.Houston2)));
 				}
 
 				return m_HBusCommunicator;
@@ -311,8 +311,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 // Houston2 on either the hub product or the remote product sends the flow to the
                 // combined remote-and-hub screen instead of provisioning here. This line throws if
                 // GlobalState.Product is null.
-                if ((GlobalState.Product.HasCapability((SupportedCapability)Capabilities.Houston2) ||
-                    GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2)))
+                if ((GlobalState.Product.HasCapability(SupportedCapability.Houston2) ||
+                    GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2)))
                 {
                     this.Navigate("connectRemoteAndHub");
                 }
@@ -473,17 +473,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 // The order of these checks matters: an HC system comes first, then AV activities,
                 // then Houston2. This matches the order of the navigation checks in
                 // GetMyHouseholdCompleted.
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.AutomatedHousehold) &&
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.AutomatedHousehold) &&
                     GlobalState.GetHCDevicesAndGroups(false) != null && GlobalState.GetHCDevicesAndGroups(false).Count > 0)
                 {
                     UpdateHouseHold();
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.MultipleActivities) &&
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.MultipleActivities) &&
                     GlobalState.Account.Activities != null && GlobalState.Account.Activities.Count > 0)
                 {
                     UpdateHouseHold();
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     UpdateHouseHold();   //Allow User to look at SmartActivity Tab
                 }
@@ -559,19 +559,19 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 }
                 catch { }
 
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.AutomatedHousehold) &&
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.AutomatedHousehold) &&
                     GlobalState.GetHCDevicesAndGroups(false) != null && GlobalState.GetHCDevicesAndGroups(false).Count > 0 &&
                     GlobalState.GetValue<SurfaceId>("/martiniWeb/surfaceId") != null)
                 {
                     this.Navigate("hcMapView");
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.MultipleActivities) &&
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.MultipleActivities) &&
                     GlobalState.Account.Activities != null && GlobalState.Account.Activities.Count > 0 &&
                     GlobalState.GetValue<SurfaceId>("/martiniWeb/surfaceId") != null)
                 {
                     this.Navigate("activityMapping");
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     GetRemoteSettings();   //Get Settings & Move forward
                 }
@@ -961,7 +961,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                      new NameValuePair { Name = "Comment", Value = "PairRemoteViewModel : No New Pairing found" });
                 // When no new remote is found, this throws if CurrentRemoteProduct has not been
                 // set earlier in the session.
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     GetRemoteSettings();   //Get Settings & Move forward
                 }
@@ -1013,7 +1013,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                      TargetType.Remote,
                                      SubType.View,
                                      new NameValuePair { Name = "Comment", Value = "PairRemoteViewModel : No New Pairing found" });
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     GetRemoteSettings();   //Get Settings & Move forward
                 }

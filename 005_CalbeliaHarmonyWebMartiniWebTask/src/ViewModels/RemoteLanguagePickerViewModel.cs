@@ -11,6 +11,8 @@ using Ninject.Core;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using AccountId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.AccountId;
+using HouseholdId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.HouseholdId;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
@@ -214,7 +216,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 // Account Info and Sequences syncs after this required
                 if (m_RemoteLanguageChanged)
                 {
-                    Account.SetAccountSyncRequired(true, true);
+                    Web.Data.Web.Account.SetAccountSyncRequired(true, true);
                 }
                 GlobalState.SetValue<RemoteLanguagePickerState>("martiniWeb/NavigatedFromLanguagePicker", RemoteLanguagePickerState.NotFromLanguagePicker);
             }

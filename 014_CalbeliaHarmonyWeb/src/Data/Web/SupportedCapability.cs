@@ -340,6 +340,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         IsActivityGroupSupported,
         HasMuxer,
         USB,
-        O5MobileSetup
+        O5MobileSetup,
+        AutomatedHousehold,
+        MultipleActivities
     }
 }

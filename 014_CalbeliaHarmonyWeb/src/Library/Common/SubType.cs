@@ -183,6 +183,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         ActionSubtype_Load,
         ActionSubtype_Error,
         ActionSubtype_Success,
-        Load
+        Load,
+        AssetDownloadFailed
     }
 }

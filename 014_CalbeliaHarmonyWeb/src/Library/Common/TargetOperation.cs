@@ -713,6 +713,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         RemoteUpdateStart,
         AutomationConfigRetrieve,
         AutomationPairing,
-        Click_WorkFlow
+        Click_WorkFlow,
+        OnDemandSyncProgressPath
     }
 }

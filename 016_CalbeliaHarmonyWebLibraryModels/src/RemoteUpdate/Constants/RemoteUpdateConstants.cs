@@ -58,6 +58,14 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         FwBatteryOrUsb,
         FwInProgress,
         Complete,
-        DS2Pushed
+        DS2Pushed,
+        STARTED_ON_DEVICE_PENDING_ASSOCIATION,
+        DOWNLOADED_ALL_FILES,
+        IN_TRANSIT,
+        HUB_REBOOT_WILL_FOLLOW,
+        HUB_REBOOT_COMPLETE,
+        HUB_NETWORK_CONFIG,
+        DEVICE_DISCONNECTED,
+        COMPLETED
     }
 }
