@@ -241,7 +241,8 @@ namespace Calbelia.Harmony.Web.Data.Web
             SwitchRemoteSameAccount,
             RemoteWithHubUpgrade,
             WithoutHubUpgrade,
-            ToBeUpgradedFrom350Team
+            ToBeUpgradedFrom350Team,
+            SwitchRemote
         }
 
         /// <summary>

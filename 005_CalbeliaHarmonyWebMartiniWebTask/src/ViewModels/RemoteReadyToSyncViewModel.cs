@@ -637,7 +637,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
         private static bool IsWiFiConnected(GetWifiStatusCompletedEventArgs e)
         {
-            return e.WifiNetwork != null && e.WifiNetwork.ConnectionStatus == ConnectionStatus.Connected;
+            return e.WifiNetwork != null && e.WifiNetwork.ConnectionStatus == ConnectionStatus.connected;
         }
 
         private bool IsSelectedNetworkOpen(GetWifiStatusCompletedEventArgs e)
@@ -648,8 +648,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 return false;
             }
 
-            if(e.WifiNetwork.ConnectionStatus == ConnectionStatus.Disconnected && 
-                        e.WifiNetwork.SecurityType == SecurityType.OPEN)
+            if(e.WifiNetwork.ConnectionStatus == ConnectionStatus.disconnected && 
+                        e.WifiNetwork.SecurityType == SecurityType.Open)
             {
                 return true;
             }

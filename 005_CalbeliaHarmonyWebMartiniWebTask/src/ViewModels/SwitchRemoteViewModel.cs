@@ -18,6 +18,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models;
+using Household = Calbelia.Harmony.Web.Data.Web.DeviceManager.Household;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
@@ -258,7 +259,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 // before it is registered by mode.
                 thisRemote.Mode = 4;
 
-                WebRemoteManager.AddRemoteByMode(thisRemote, AddRemoteByModeCompleted);
+                WebRemoteManager.AddRemoteByMode(thisRemote, AddRemoteByModeCompleted, null);
             }
             else if (args.ErrorCode != 20008)
             {
@@ -309,7 +310,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                     UserAccountDirector.GetProductCapabilitiesAsync(new ProductCapabilitiesRequest
                     {
                         accountId = Convert.ToInt64(GlobalState.Account.Id.Value)
-                    }, GetProductCapabilitiesCompleted);
+                    }, GetProductCapabilitiesCompleted, null);
                 }
             });
         }
@@ -365,7 +366,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
         public void UpdateHouseHold()
         {
             UIStateHelper.ShowBusy();
-            AccountManager.GetMyHousehold(GetMyHouseholdCompleted);
+            AccountManager.GetMyHousehold(GetMyHouseholdCompleted, null);
         }
         protected void GetMyHouseholdCompleted(Household household, ResponseData response)
         {
@@ -442,7 +443,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             ClientSideLogger.Log(TargetOperation.Refresh_Remote_Settings, UserEventType.Start, TargetType.Setting, SubType.Retrieve,
                                    new NameValuePair { Name = "comment", Value = "SwtichRemoteViewModel: GetRemoteSettings" });
             UserAccountDirector.GetRemoteSettingsAsync(GlobalState.Account.Id, GlobalState.ActiveRemote.Id,
-                                                            GetRemoteSettingsCompleted);
+                                                            GetRemoteSettingsCompleted, null);
         }
         protected void GetRemoteSettingsCompleted(RemoteSettings remoteSettings, ResponseData result)
         {
@@ -522,7 +523,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             ClientSideLogger.Log(TargetOperation.Remote_Setting, UserEventType.Start, TargetType.Setting, SubType.Retrieve,
                                    new NameValuePair { Name = "comment", Value = "SwtichRemoteViewModel: SaveRemoteSettings" });
             UserAccountDirector.SaveRemoteSettingsAsync(GlobalState.Account.Id, GlobalState.ActiveRemote.Id,
-                                                        _remoteSettings, SaveRemoteSettingsCompleted);
+                                                        _remoteSettings, SaveRemoteSettingsCompleted, null);
         }
         /// <summary>
         /// The sync starts even if the save failed, because the response is not inspected.

@@ -37,6 +37,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Utils
         SetupWifi,
         SmartControl,
         SyncRemote,
-        TVSeriesProvider
+        TVSeriesProvider,
+        RemoteSyncTask
     }
 }
