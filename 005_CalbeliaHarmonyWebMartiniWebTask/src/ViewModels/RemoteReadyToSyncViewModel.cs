@@ -1276,9 +1276,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             }
         }
 
+        /// <summary>
+        /// Whether this page is shown: set when it is activated and cleared when it is left, so
+        /// that callbacks arriving later return early.
+        /// </summary>
+        public bool IsViewOpen { get; set; }
+
         protected override void Activated() 
         { 
             base.Activated();
+            IsViewOpen = true;
 
             // Each activation resolves the next step again from the current task state.
             ResolveSyncNavigation();
