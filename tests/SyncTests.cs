@@ -1,0 +1,118 @@
+using System;
+using System.Threading;
+using System.Windows.Threading;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Converters;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels;
+using Ninject.Core;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>Remote sync and teach IR on the mock desktop service (dsmock=true): the remote is
+    /// plugged into and out of the stand-in PC service, and the task's view models follow it through
+    /// the remote communicator.</summary>
+    [Collection("GlobalState")]
+    public class SyncTests
+    {
+        /// <summary>The program's mock modules (hpmock, dsmock) and the remote communicator, with
+        /// the desktop service watching for units.</summary>
+        static StandardKernel Kernel(out MockDesktopServiceClient mock)
+        {
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel());
+            kernel.Get<IRemoteCommunicator>();
+            mock = kernel.Get<MockDesktopServiceClient>();
+            return kernel;
+        }
+
+        static void Pump(Func<bool> done)
+        {
+            DateTime until = DateTime.UtcNow.AddSeconds(10);
+            while (!done() && DateTime.UtcNow < until)
+            {
+                Dispatcher.Main.RunPending();
+                Thread.Sleep(10);
+            }
+        }
+
+        [Fact]
+        public void TeachingWaitsForTheRemoteToBePluggedIn()
+        {
+            MockDesktopServiceClient mock;
+            var kernel = Kernel(out mock);
+            var model = kernel.Get<GetReadyToTeachFlowUserControlModel>();
+            int changes = 0;
+            model.OnConnectivityChanged += (s, e) => changes++;
+
+            model.RemoteInitialize();
+            Assert.False(model.IsRemoteConnected);
+
+            mock.RemoteConnected();
+            Pump(() => model.IsRemoteConnected);
+            Assert.True(model.IsRemoteConnected);
+
+            mock.RemoteDisconnected();
+            Pump(() => !model.IsRemoteConnected);
+            Assert.False(model.IsRemoteConnected);
+            Assert.True(changes >= 3);
+
+            // once deinitialized, plugging the remote in no longer reaches the step
+            model.RemoteDeInitialize();
+            mock.RemoteConnected();
+            Pump(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
+            Assert.False(model.IsRemoteConnected);
+        }
+
+        [Fact]
+        public void HelpTopicKeepsItsIdWithoutAPluggedRemoteOfAKindWithItsOwnTopics()
+        {
+            GlobalState.Product = new Product();
+            var model = new GetReadyToTeachFlowUserControlModel();
+            Assert.Equal("QuickTipsHelpDocConfirmID", model.AddSuffixByRemote("QuickTipsHelpDocConfirmID"));
+            model.IsRemoteConnected = true;
+            Assert.Equal("QuickTipsHelpDocConfirmID", model.AddSuffixByRemote("QuickTipsHelpDocConfirmID"));
+        }
+
+        [Fact]
+        public void WaitingForTheHarmonyLinkSyncOpensTheReconnectionAlertWhenTheRemoteIsUnplugged()
+        {
+            MockDesktopServiceClient mock;
+            var kernel = Kernel(out mock);
+            mock.RemoteConnected();
+            Pump(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
+            var model = kernel.Get<RemoteWaitingForSyncHarmonyLinkViewModel>();
+            bool open = false;
+            model.OpenAlertDialog = () => open = true;
+            model.CloseAlertDialog = () => open = false;
+            // the page is shown: the view model's activation, as the view's Activate runs it
+            typeof(RemoteWaitingForSyncHarmonyLinkViewModel).GetMethod("Activated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(model, null);
+
+            mock.RemoteDisconnected();
+            Pump(() => open);
+            Assert.True(open);
+
+            mock.RemoteConnected();
+            Pump(() => !open);
+            Assert.False(open);
+        }
+
+        [Fact]
+        public void SyncProgressNamesEachStepAndShowsTheStateOfIt()
+        {
+            GlobalState.Product = new Product();
+            var text = new ContentTypeToDisplayTextConverter();
+            Assert.Equal("HubFirmware", text.Convert(ContentType.HubFirmware, typeof(string), null, null));
+            var image = new DownloadContentStatusToImageConverter();
+            Assert.NotEqual(image.Convert(DownloadContentStatus.Completed, typeof(object), null, null),
+                            image.Convert(DownloadContentStatus.Error, typeof(object), null, null));
+        }
+    }
+}
