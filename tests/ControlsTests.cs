@@ -17,6 +17,10 @@ using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox;
 using MediaViewer = Calbelia.Harmony.Web.Library.Core.Controls.UserControls.MediaViewerPanel.MediaViewerPanel;
 using Xunit;
 
+// The program keeps its state in statics (GlobalState, the service locator's kernel, the channel
+// validator's command list), as the plug-in's one page did: the test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Calbelia.Harmony.Web.Tests
 {
     public class ControlsTests

@@ -31,6 +31,15 @@ namespace C1.Silverlight.DataGrid
         public C1DataGrid()
         {
             Columns = new ObservableCollection<DataGridColumn>();
+            Columns.CollectionChanged += OnColumnsChanged;
+        }
+
+        void OnColumnsChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            for (var i = 0; i < Columns.Count; i++)
+            {
+                Columns[i].Index = i;
+            }
         }
 
         public IEnumerable ItemsSource
@@ -194,6 +203,9 @@ namespace C1.Silverlight.DataGrid
     {
         public object Header { get; set; }
 
+        /// <summary>The column's place in its grid's Columns.</summary>
+        public int Index { get; internal set; }
+
         public Visibility Visibility { get; set; }
     }
 
@@ -271,6 +283,7 @@ namespace C1.Silverlight.DataGrid
 
     public partial class DataGridRowHeaderPresenter : ContentControl
     {
+        public DataGridRow Row { get; internal set; }
     }
 
     public partial class DataGridCellsRange

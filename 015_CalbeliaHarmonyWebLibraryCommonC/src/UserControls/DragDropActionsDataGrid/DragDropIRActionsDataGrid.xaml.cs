@@ -11,6 +11,8 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActionsDataGrid.ViewModel;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using C1.Silverlight.DataGrid;
+using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
+using DataGridRowEventArgs = C1.Silverlight.DataGrid.DataGridRowEventArgs;
 using System.ComponentModel;
 
 namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActionsDataGrid

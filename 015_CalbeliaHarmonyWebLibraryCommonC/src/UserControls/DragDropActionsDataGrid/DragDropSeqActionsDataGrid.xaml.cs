@@ -5,6 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using C1.Silverlight;
 using C1.Silverlight.DataGrid;
+using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
+using DataGridRowEventArgs = C1.Silverlight.DataGrid.DataGridRowEventArgs;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActionsDataGrid.ViewModel;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Resources;
