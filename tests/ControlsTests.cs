@@ -154,5 +154,24 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Power Off", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOff }, typeof(string), null, null));
             Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, null));
         }
+
+        [Fact]
+        public void DevicesShowTheIconOfTheirType()
+        {
+            var tv = new Device { DeviceType = DeviceType.Television, Id = new DeviceId { Value = 5L } };
+            var stick = new Device { DeviceType = DeviceType.Roku, ModelNumber = "Streaming Stick", Id = new DeviceId { Value = 6L } };
+            MartiniWeb.Common.State.GlobalState.Account = new Account { Devices = new ObservableCollection<Device> { tv, stick } };
+            try
+            {
+                var converter = new WebDeviceToDeviceImageConverter();
+                Assert.Equal("DeviceIcon_01_TV.png", converter.Convert(tv, typeof(string), null, null));
+                Assert.Equal("DeviceIcon_RokuStick.png", converter.Convert(stick, typeof(string), null, null));
+                Assert.Equal(string.Empty, converter.Convert("not a device", typeof(string), null, null));
+            }
+            finally
+            {
+                MartiniWeb.Common.State.GlobalState.Account = null;
+            }
+        }
     }
 }
