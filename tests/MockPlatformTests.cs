@@ -95,5 +95,29 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Mute", ((ButtonCommandAction)read.Buttons[0].ButtonAction).CommandName);
             Assert.Equal("Movie", Assert.Single(read.Sequences).Name);
         }
+
+        [Fact]
+        public void ASaveMakesASyncRequiredUntilTheSyncIsRegistered()
+        {
+            var locator = SignIn();
+            var compile = locator.Get<IWebCompileManager>();
+            var remote = GlobalState.Account.Remotes.First().Id;
+            System.Func<bool?> syncRequired = () =>
+            {
+                bool? required = null;
+                compile.IsRemoteSyncRequiredAsync(remote, (r, d) => required = r.IsRemoteSyncRequired, null);
+                Pump(() => required != null);
+                return required;
+            };
+            ResponseData done = null;
+            locator.Get<IWebUserAccountDirector>().RegisterSuccessfulSyncAsync(GlobalState.Account.Id.Value.ToString(), remote.Value.ToString(), (d, t) => done = d, null);
+            Pump(() => done != null);
+            Assert.False(syncRequired());
+
+            done = null;
+            locator.Get<ActivityStore>().SaveActivities(GlobalState.Account.Activities, d => done = d);
+            Pump(() => done != null);
+            Assert.True(syncRequired());
+        }
     }
 }

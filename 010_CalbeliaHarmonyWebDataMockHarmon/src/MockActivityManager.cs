@@ -56,6 +56,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void SaveActivitiesAsync(AccountId accountId, ObservableCollection<Activity> activities, object userState)
         {
             MockDataModel.ManagedActivities[Convert.ToInt64(accountId.Value)] = new ObservableCollection<Activity>(activities ?? new ObservableCollection<Activity>());
+            MockDataModel.ConfigurationChanged = true;
             this.SaveActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
         }
 

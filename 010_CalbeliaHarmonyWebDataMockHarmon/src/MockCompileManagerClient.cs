@@ -63,21 +63,27 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public event EventHandler<IsUserConfigChangedCompletedEventArgs> IsUserConfigChangedCompleted;
 
         /// <summary>
-        /// Never raises IsUserConfigChangedCompleted, so callers awaiting this answer never get a
-        /// reply.
+        /// Filled by Ninject field injection after construction.
+        /// </summary>
+        [Ninject.Core.Inject]
+        public MockDataModel MockDataModel;
+
+        /// <summary>
+        /// Answers whether the configuration changed since the last registered sync.
         /// </summary>
         public void IsUserConfigChangedAsync(RemoteId remoteId, object userState)
         {
+            this.IsUserConfigChangedCompleted(this, new IsUserConfigChangedCompletedEventArgs(new object[] { MockDataModel.ConfigurationChanged }, null, false, userState));
         }
 
         public event EventHandler<IsRemoteSyncRequiredCompletedEventArgs> IsRemoteSyncRequiredCompleted;
 
         /// <summary>
-        /// Never raises IsRemoteSyncRequiredCompleted either, so a sync check through this client
-        /// never finishes.
+        /// A sync is required while the configuration changed since the last registered sync.
         /// </summary>
         public void IsRemoteSyncRequiredAsync(RemoteId remoteId, object userState)
         {
+            this.IsRemoteSyncRequiredCompleted(this, new IsRemoteSyncRequiredCompletedEventArgs(new object[] { MockDataModel.ConfigurationChanged }, null, false, userState));
         }
 
         #endregion

@@ -118,6 +118,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 }
                 m_ButtonMaps.Add(map);
             }
+            ConfigurationChanged = true;
         }
 
         /// <summary>
@@ -127,6 +128,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             var ids = (buttonMapIds ?? Enumerable.Empty<AbstractId>()).ToList();
             m_ButtonMaps.RemoveAll(m => ids.Any(id => SameId(IdOf(m), id)));
+            ConfigurationChanged = true;
         }
 
         /// <summary>
@@ -137,6 +139,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             var devices = (deviceIds ?? Enumerable.Empty<AbstractId>()).ToList();
             var activities = (activityIds ?? Enumerable.Empty<AbstractId>()).ToList();
             m_ButtonMaps.RemoveAll(m => (m is ActivityButtonMap ? activities : devices).Any(id => SameId(OwnerOf(m), id)));
+            ConfigurationChanged = true;
         }
 
         /// <summary>
@@ -163,6 +166,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 map.Sequences.Remove(old);
             }
             map.Sequences.Add(sequence);
+            ConfigurationChanged = true;
             return sequence;
         }
 
@@ -173,6 +177,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             AbstractButtonMap map = m_ButtonMaps.FirstOrDefault(m => SameId(IdOf(m), buttonMapId));
             Sequence sequence = map == null || map.Sequences == null ? null : map.Sequences.FirstOrDefault(s => s.SequenceId == sequenceId);
+            ConfigurationChanged |= sequence != null;
             return sequence != null && map.Sequences.Remove(sequence);
         }
     }

@@ -111,6 +111,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             // The result array carries the id map as its only element, with no error and not
             // cancelled.
+            MockDataModel.ConfigurationChanged = true;
             UpdateMyDataCompleted(this, new UpdateMyDataCompletedEventArgs(new object[] { ids2 }, null, false, userState));
         }
 
@@ -698,8 +699,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
 
         /// <summary>
-        /// This member and the ones below throw NotSupportedException synchronously, so their
-        /// completed events are never raised.
+        /// This member and the ones below, but GetGlobalDevicesAsync, throw NotSupportedException
+        /// synchronously, so their completed events are never raised.
         /// </summary>
         public void GetGlobalLanguageCommandsAsync(GlobalLanguageVersionId globalLanguageVersionId)
         {
@@ -759,12 +760,29 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void GetGlobalDevicesAsync(ObservableCollection<long> globalDeviceIds)
         {
-            throw new NotSupportedException();
+            GetGlobalDevicesAsync(globalDeviceIds, null);
         }
 
+        /// <summary>
+        /// Answers the catalogue's device for each id it holds; an id not in the catalogue is left out.
+        /// </summary>
         public void GetGlobalDevicesAsync(ObservableCollection<long> globalDeviceIds, object userState)
         {
-            throw new NotSupportedException();
+            var globalDevices = new ObservableCollection<GlobalDevice>(
+                from id in globalDeviceIds ?? new ObservableCollection<long>()
+                join dev in MockDataModel.PublicDevices on id equals Convert.ToInt64(dev.Id.Value)
+                select new GlobalDevice
+                {
+                    Id = id,
+                    Manufacturer = dev.Manufacturer,
+                    Model = dev.DeviceModel,
+                    Name = dev.DisplayText,
+                    DeviceType = dev.DeviceType,
+                    PrimaryManufacturerAlias = dev.Manufacturer,
+                    PrimaryModelAlias = dev.DeviceModel,
+                    DeviceCapabilitiesWithPriority = new ObservableCollection<PrioritizedDeviceCapability>()
+                });
+            GetGlobalDevicesCompleted(this, new GetGlobalDevicesCompletedEventArgs(new object[] { globalDevices }, null, false, userState));
         }
         #endregion
     }

@@ -39,6 +39,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void SaveActivitiesAsync(AccountId accountId, ObservableCollection<Activity> activities, object userState)
         {
             MockDataModel.SaveActivities(Convert.ToInt64(accountId.Value), activities);
+            MockDataModel.ConfigurationChanged = true;
             if (SaveActivitiesCompleted != null)
             {
                 SaveActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
@@ -193,6 +194,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void SaveRemoteSettingsAsync(AccountId accountId, RemoteId remoteId, ObservableCollection<RemoteSetting> remoteSettings, object userState)
         {
             MockDataModel.RemoteSettings[Convert.ToInt64(remoteId.Value)] = new RemoteSettings { Settings = new ObservableCollection<RemoteSetting>(remoteSettings ?? new ObservableCollection<RemoteSetting>()) };
+            MockDataModel.ConfigurationChanged = true;
             if (SaveRemoteSettingsCompleted != null)
             {
                 SaveRemoteSettingsCompleted(this, new SaveRemoteSettingsCompletedEventArgs(new object[] { new SaveRemoteSettingsResult() }, null, false, userState));
@@ -222,6 +224,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void RegisterSuccessfulSyncAsync(string accountId, string remoteId, object userState)
         {
+            MockDataModel.ConfigurationChanged = false;
             if (RegisterSuccessfulSyncCompleted != null)
             {
                 RegisterSuccessfulSyncCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
