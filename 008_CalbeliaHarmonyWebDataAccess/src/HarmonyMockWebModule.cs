@@ -40,8 +40,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             // MockHarmonyPlatformModule binds.
             Bind<IWebProductManager>().To<WebProductManager>();
             Bind<IWebSecurityDirector>().To<WebSecurityDirector>();
-            // the remote communicator's helper, as HarmonyWebModule binds it
+            // the remote communicator's helper and the managers the dashboard and button mapping use, as HarmonyWebModule binds them
             Bind<IRemoteServiceHelper>().To<WebRemoteManager>();
+            Bind<IDiscoveryManager>().To<DiscoveryManager>();
+            Bind<IPushServerCommunicator>().To<PushServerCommunicator>();
+            Bind<IWebFavoriteChannelImageManager>().To<WebFavoriteChannelImageManager>();
             // the platform's REST calls, which every task's view models make, as HarmonyWebModule
             // binds them (the core adds the REST service's module)
             Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
