@@ -180,5 +180,47 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             ConfigurationChanged |= sequence != null;
             return sequence != null && map.Sequences.Remove(sequence);
         }
+
+        /// <summary>
+        /// The user mode mappings saved for each account.
+        /// </summary>
+        public Dictionary<long, ObservableCollection<UserModeMappingInfo>> UserModeMappings { get; } = new Dictionary<long, ObservableCollection<UserModeMappingInfo>>();
+
+        /// <summary>
+        /// The activity mode mappings saved for each account.
+        /// </summary>
+        public Dictionary<long, ObservableCollection<UserActivityModeMappingInfo>> UserActivityModeMappings { get; } = new Dictionary<long, ObservableCollection<UserActivityModeMappingInfo>>();
+
+        /// <summary>
+        /// The root map of the surface, made empty when first asked for.
+        /// </summary>
+        public AbstractButtonMap RootButtonMapOf(SurfaceId surfaceId)
+        {
+            AbstractButtonMap map = m_ButtonMaps.FirstOrDefault(m => m is RootButtonMap && SameId(m.SurfaceId, surfaceId));
+            if (map == null)
+            {
+                map = new RootButtonMap { ButtonMapId = new ButtonMapId { Value = ++m_LastButtonMapId }, SurfaceId = surfaceId, ButtonMapSurfaceId = surfaceId, Buttons = new ObservableCollection<AbstractRemoteButton>(), Sequences = new ObservableCollection<Sequence>() };
+                m_ButtonMaps.Add(map);
+            }
+            return map;
+        }
+
+        /// <summary>
+        /// Takes the buttons calling any of the taught commands off the maps of those devices and
+        /// activities.
+        /// </summary>
+        public void DeleteTaughtCommandButtons(IEnumerable<AbstractId> deviceIds, IEnumerable<AbstractId> activityIds, IEnumerable<string> taughtCommandNames)
+        {
+            var names = (taughtCommandNames ?? Enumerable.Empty<string>()).ToList();
+            foreach (AbstractButtonMap map in ButtonMapsOf(deviceIds, activityIds))
+            {
+                ObservableCollection<AbstractRemoteButton> buttons = map is DeviceButtonMap ? ((DeviceButtonMap)map).Buttons : map.Buttons;
+                foreach (AbstractRemoteButton button in (buttons ?? new ObservableCollection<AbstractRemoteButton>()).Where(b => b.ButtonAction is ButtonCommandAction && names.Contains(((ButtonCommandAction)b.ButtonAction).CommandName)).ToList())
+                {
+                    buttons.Remove(button);
+                    ConfigurationChanged = true;
+                }
+            }
+        }
     }
 }

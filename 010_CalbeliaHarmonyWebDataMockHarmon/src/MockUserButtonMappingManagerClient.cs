@@ -498,6 +498,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void GetActivityUserModeMappingByAccountIdAsync(AccountId accountId, object userState)
         {
+            ObservableCollection<UserActivityModeMappingInfo> saved;
+            if (!MockDataModel.UserActivityModeMappings.TryGetValue(Convert.ToInt64(accountId.Value), out saved))
+            {
+                saved = new ObservableCollection<UserActivityModeMappingInfo>();
+            }
+            if (GetActivityUserModeMappingByAccountIdCompleted != null)
+            {
+                GetActivityUserModeMappingByAccountIdCompleted(this, new GetActivityUserModeMappingByAccountIdCompletedEventArgs(new object[] { new ObservableCollection<UserActivityModeMappingInfo>(saved) }, null, false, userState));
+            }
         }
 
         /// <remarks/>
@@ -506,6 +515,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void SaveUserActivityModeMappingsAsync(AccountId accountId, ObservableCollection<UserActivityModeMappingInfo> modeMapInfos, object userState)
         {
+            MockDataModel.UserActivityModeMappings[Convert.ToInt64(accountId.Value)] = new ObservableCollection<UserActivityModeMappingInfo>(modeMapInfos ?? new ObservableCollection<UserActivityModeMappingInfo>());
+            MockDataModel.ConfigurationChanged = true;
+            if (SaveUserActivityModeMappingsCompleted != null)
+            {
+                SaveUserActivityModeMappingsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(null, false, userState));
+            }
         }
 
         /// <remarks/>
@@ -513,7 +528,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <remarks/>
         public void GetRootButtonMapForSurfaceAsync(AccountId accountId, long remoteSkinId, SurfaceId surfaceId, object userState)
-        { }
+        {
+            if (GetRootButtonMapForSurfaceCompleted != null)
+            {
+                GetRootButtonMapForSurfaceCompleted(this, new GetRootButtonMapForSurfaceCompletedEventArgs(new object[] { MockDataModel.RootButtonMapOf(surfaceId) }, null, false, userState));
+            }
+        }
 
         /// <remarks/>
         public event System.EventHandler<GetNamedActivityTypesCompletedEventArgs> GetNamedActivityTypesCompleted;
@@ -528,6 +548,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void DeleteTaughtCommandButtonMapsAsync(ObservableCollection<AbstractId> deviceIds, ObservableCollection<AbstractId> activityIds, ObservableCollection<string> taughtCommandNames, object userState)
         {
+            MockDataModel.DeleteTaughtCommandButtons(deviceIds, activityIds, taughtCommandNames);
+            if (DeleteTaughtCommandButtonMapsCompleted != null)
+            {
+                DeleteTaughtCommandButtonMapsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(null, false, userState));
+            }
         }
 
         /// <remarks/>
@@ -568,11 +593,27 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void GetUserModeMappingsAsync(long accountId, object userState)
         {
+            ObservableCollection<UserModeMappingInfo> saved;
+            if (!MockDataModel.UserModeMappings.TryGetValue(accountId, out saved))
+            {
+                saved = new ObservableCollection<UserModeMappingInfo>();
+            }
+            if (GetUserModeMappingsCompleted != null)
+            {
+                GetUserModeMappingsCompleted(this, new GetUserModeMappingsCompletedEventArgs(new object[] { new ObservableCollection<UserModeMappingInfo>(saved) }, null, false, userState));
+            }
         }
 
         /// <remarks/>
         public void SaveUserModeMappingsAsync(AccountId accountId, ObservableCollection<UserModeMappingInfo> modeMapInfos, object userState)
         {
+            var saved = new ObservableCollection<UserModeMappingInfo>(modeMapInfos ?? new ObservableCollection<UserModeMappingInfo>());
+            MockDataModel.UserModeMappings[Convert.ToInt64(accountId.Value)] = saved;
+            MockDataModel.ConfigurationChanged = true;
+            if (SaveUserModeMappingsCompleted != null)
+            {
+                SaveUserModeMappingsCompleted(this, new SaveUserModeMappingsCompletedEventArgs(new object[] { new ObservableCollection<UserModeMappingInfo>(saved) }, null, false, userState));
+            }
         }
 
         /// <remarks/>
