@@ -7,6 +7,7 @@ using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Activity;
+using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Ninject.Core;
@@ -118,6 +119,26 @@ namespace Calbelia.Harmony.Web.Tests
             locator.Get<ActivityStore>().SaveActivities(GlobalState.Account.Activities, d => done = d);
             Pump(() => done != null);
             Assert.True(syncRequired());
+        }
+
+        [Fact]
+        public void ACommandTaughtIsSavedToTheDeviceAndListedAfter()
+        {
+            var store = SignIn().Get<CommandStore>();
+            var device = GlobalState.Devices.First().Id;
+            bool loaded = false;
+            store.LoadStore(device, () => loaded = true);
+            Pump(() => loaded);
+            store.AddLearnedCommands(new LearnedCommand { Name = "Netflix", RawIr = "0000 006D 0022", KeyCode = new KeyCode { Code = "K1" }, Status = LearnedCommandStatus.InProgress });
+            ResponseData saved = null;
+            store.Save(d => saved = d);
+            Pump(() => saved != null);
+            loaded = false;
+            store.RefreshStore(device, () => loaded = true);
+            Pump(() => loaded);
+
+            Assert.Null(saved.Error);
+            Assert.Contains(store.GetCommands(), c => c.Name == "Netflix");
         }
     }
 }

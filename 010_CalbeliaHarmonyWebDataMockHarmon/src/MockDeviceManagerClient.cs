@@ -122,8 +122,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void UpdateMultipleAsync(Operation operation, object userState)
         {
-            // Always replies with an empty id map and leaves the mock data unchanged, whatever the
-            // operation.
+            // Replies with an empty id map; of the operations (alone or in a bag) only deleting
+            // taught commands changes the mock data.
+            var bag = operation as OperationBag;
+            foreach (DeleteCommandOperation delete in (bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation }).OfType<DeleteCommandOperation>())
+            {
+                if (delete.DeviceId != null)
+                {
+                    MockDataModel.DeleteTaughtCommands(Convert.ToInt64(delete.DeviceId.Value), delete.LanguageElementIds);
+                }
+            }
             UpdateMultipleCompleted(this, new UpdateMultipleCompletedEventArgs(new object[] {new Dictionary<object, AbstractId>()}, null, false, userState));
         }
 
@@ -225,7 +233,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             // Only the first id chooses the command list, and First throws
             // InvalidOperationException when deviceIds is empty. Every id in the request is then
-            // mapped to that same collection instance.
+            // mapped to that list followed by the commands taught to it.
             DeviceId deviceId = deviceIds.First();
             ObservableCollection<Command> commands;
 
@@ -317,7 +325,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 // Dictionary.Add throws ArgumentException if two ids in the request compare equal,
                 // so callers must not repeat an id.
-                commandsById.Add(id, commands);
+                commandsById.Add(id, new ObservableCollection<Command>(commands.Concat(MockDataModel.TaughtCommandsOf(Convert.ToInt64(id.Value)))));
             }
 
             GetCommandsCompleted(this, new GetCommandsCompletedEventArgs(new object[] { commandsById }, null, false, userState));

@@ -4,6 +4,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
+    using System.Linq;
     using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
     using Ninject.Core;
 
@@ -143,8 +144,19 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// Keeps each command taught in the operation (alone or in a bag) on its device.
+        /// </summary>
         public void UpdateDeviceCommandsAsync(Operation operation, object userState)
         {
+            var bag = operation as OperationBag;
+            foreach (AddCommandOperation add in (bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation }).OfType<AddCommandOperation>())
+            {
+                if (add.DeviceId != null)
+                {
+                    MockDataModel.AddTaughtCommand(Convert.ToInt64(add.DeviceId.Value), add.Name);
+                }
+            }
             if (UpdateDeviceCommandsCompleted != null)
             {
                 UpdateDeviceCommandsCompleted(this, new UpdateDeviceCommandsCompletedEventArgs(new object[] { new UpdateCommandResult() }, null, false, userState));

@@ -88,6 +88,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             foreach (var device in (userfeatures ?? new ObservableCollection<DeviceFeature>()).Where(f => f.DeviceId != null).GroupBy(f => Convert.ToInt64(f.DeviceId.Value)))
             {
                 MockDataModel.UserFeatures[device.Key] = new ObservableCollection<DeviceFeature>(device);
+                MockDataModel.ConfigurationChanged = true;
             }
             if (SaveUserFeaturesCompleted != null)
             {
