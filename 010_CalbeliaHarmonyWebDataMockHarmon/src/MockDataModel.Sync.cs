@@ -1,7 +1,11 @@
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
+    using System;
+    using System.Linq;
+
     /// <summary>
-    /// Whether the user's configuration changed since the remote was last synced.
+    /// Whether the user's configuration changed since the remote was last synced, and the
+    /// changes to the user's devices.
     /// </summary>
     public partial class MockDataModel
     {
@@ -10,5 +14,22 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// mocks; cleared when a sync is registered.
         /// </summary>
         public bool ConfigurationChanged { get; set; }
+
+        /// <summary>
+        /// Writes the name, manufacturer and model given (where not null) to every held user device
+        /// with that id.
+        /// </summary>
+        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model)
+        {
+            var devices = UserDevices.Values.Concat(Accounts.Where(a => a.Devices != null).SelectMany(a => a.Devices))
+                .Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == deviceId).Distinct().ToList();
+            foreach (var device in devices)
+            {
+                device.Name = name ?? device.Name;
+                device.Manufacturer = manufacturer ?? device.Manufacturer;
+                device.Model = model ?? device.Model;
+            }
+            ConfigurationChanged = true;
+        }
     }
 }

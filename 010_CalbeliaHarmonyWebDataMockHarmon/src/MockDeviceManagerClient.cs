@@ -72,7 +72,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             long nextId = ids.Count() > 0 ? ids.Max() + 1 : 1;
 
             // Maps each operation's ReturnIdAsKey to the id it produced. It stays empty when the
-            // operation is neither add type or the search result is not found.
+            // operation is neither add type or the search result is not found; an update of a user
+            // device is written to the model's devices.
             Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
 
             if (operation is AddNewDeviceOperation)
@@ -107,6 +108,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     });
                     ids2.Add((Guid)(operation as AddDeviceBySearchResultOperation).ReturnIdAsKey, new AbstractId() { Value = matches[0].Id.Value, IsPersisted = false});
                 }
+            }
+
+            else if (operation is UpdateUserDeviceOperation && (operation as UpdateUserDeviceOperation).Device != null && (operation as UpdateUserDeviceOperation).Device.Id != null)
+            {
+                Device device = (operation as UpdateUserDeviceOperation).Device;
+                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model);
             }
 
             // The result array carries the id map as its only element, with no error and not
@@ -707,7 +714,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
 
         /// <summary>
-        /// This member and the ones below, but GetGlobalDevicesAsync, throw NotSupportedException
+        /// This member and the ones below, but GetKeyboardLocalesAsync and GetGlobalDevicesAsync, throw NotSupportedException
         /// synchronously, so their completed events are never raised.
         /// </summary>
         public void GetGlobalLanguageCommandsAsync(GlobalLanguageVersionId globalLanguageVersionId)
@@ -722,9 +729,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// The catalogue holds no keyboard locales, so every device has none.
+        /// </summary>
         public void GetKeyboardLocalesAsync(DeviceId deviceId, object userState)
         {
-            throw new NotSupportedException();
+            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale>() }, null, false, userState));
         }
 
         public void UpdateForUserAsync(AccountId accountId, Operation operation)

@@ -224,15 +224,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void GetImageStoreInfoAsync()
         {
-            // The overload with userState does nothing and raises no event, so
-            // GetImageStoreInfoCompleted never fires from this client.
             this.GetImageStoreInfoAsync(null);
         }
     
         /// <remarks/>
         public void GetImageStoreInfoAsync(object userState)
         {
-          // Do nothing
+            // The mock platform has no image store, so the info carries nothing.
+            if (GetImageStoreInfoCompleted != null)
+            {
+                GetImageStoreInfoCompleted(this, new GetImageStoreInfoCompletedEventArgs(new object[] { new ImageStoreInfo() }, null, false, userState));
+            }
         }
     
         /// <remarks/>
