@@ -140,5 +140,17 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Null(saved.Error);
             Assert.Contains(store.GetCommands(), c => c.Name == "Netflix");
         }
+
+        [Fact]
+        public void AModelIsFoundInTheMockCatalogue()
+        {
+            var manager = SignIn().Get<IWebDeviceManager>();
+            GlobalDevicesSearchResult found = null;
+            manager.SearchGlobalDevicesAsync("sony", "KDL-45DC23", DeviceType.Television, GlobalDeviceSearchType.Auto, 1, (r, e, d) => found = r);
+            Pump(() => found != null);
+
+            Assert.Equal(GlobalDevicesSearchStatus.Success, found.Status);
+            Assert.Equal("KdL-45DC23", Assert.Single(found.Matches).DeviceModel);
+        }
     }
 }

@@ -610,8 +610,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // always sets it through the out parameter.
             GlobalDevicesSearchStatus searchStatusFromDidYouMeanSearch = GlobalDevicesSearchStatus.NoMatchFound; // this is just something, value doesn't matter we won't use it if we don't hit the correct block in the case statement below
 
-            // Only the three listed search types are handled. Any other type leaves both results
-            // null and yields NoMatchFound.
+            // Exact and close matches answer only the fixed firmware test pair; every other search
+            // type searches the catalogue by manufacturer and model.
             switch (searchType)
             {
                 //We are going to serach for Firmware Match to Prevent New Device Id
@@ -635,6 +635,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
                 case GlobalDeviceSearchType.DidYouMeanMatch:
                     resultsSimulatedFromDidYouMeanWebMethod = SimulateDidYouMeanSearch(manufacturer, modelNumber, maxResults, out searchStatusFromDidYouMeanSearch);
+                    break;
+
+                // The other search types look the model up in the catalogue the same way.
+                default:
+                    resultsSimulatedFromDidYouMeanWebMethod = SimulateDidYouMeanSearch(manufacturer ?? string.Empty, modelNumber ?? string.Empty, maxResults, out searchStatusFromDidYouMeanSearch);
                     break;
             }
 

@@ -69,5 +69,21 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        private string m_Description;
+
+        [DataMember]
+        public string Description
+        {
+            get { return this.m_Description; }
+            set
+            {
+                if (!object.Equals(this.m_Description, value))
+                {
+                    this.m_Description = value;
+                    this.OnPropertyChanged("Description");
+                }
+            }
+        }
     }
 }
