@@ -35,5 +35,24 @@ namespace Calbelia.Harmony.Web.Data.Web.DeviceManager
                 this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
             }
         }
+
+        private System.Collections.ObjectModel.ObservableCollection<CommandToLearn> m_DetectLanguageCommands;
+
+        /// <summary>
+        /// The commands to teach next when more are needed to tell the language.
+        /// </summary>
+        [DataMember]
+        public System.Collections.ObjectModel.ObservableCollection<CommandToLearn> DetectLanguageCommands
+        {
+            get { return this.m_DetectLanguageCommands; }
+            set
+            {
+                if (!object.Equals(this.m_DetectLanguageCommands, value))
+                {
+                    this.m_DetectLanguageCommands = value;
+                    this.OnPropertyChanged("DetectLanguageCommands");
+                }
+            }
+        }
     }
 }
