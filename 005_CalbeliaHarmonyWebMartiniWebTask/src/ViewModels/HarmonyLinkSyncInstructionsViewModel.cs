@@ -74,7 +74,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                                                         // mark the thread wait event as done
                                                                         resetEvent.Set();
 
-                                                                    });
+                                                                    }, null);
                 resetEvent.WaitOne();
             }
 
@@ -88,7 +88,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                                             {
                                                                 IsSyncRequired = response.IsRemoteSyncRequired;
                                                                 syncRequiredResetEvent.Set();
-                                                            });
+                                                            }, null);
                 syncRequiredResetEvent.WaitOne();
             }
 
@@ -103,7 +103,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                            syncRequiredResetEvent.Set();
 
                                        }
-                                       );
+                                       , null);
                 syncRequiredResetEvent.WaitOne();
             }
 
