@@ -22,7 +22,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Converters
             Activity activityRoles = value as Activity;
 
             List<Device> devices = new List<Device>();
-            activityRoles.ParticipatingDeviceIds.ForEach(id =>
+            activityRoles.ParticipatingDeviceIds.ToList().ForEach(id =>
             {
                 // Every participating device id must exist in the account, since the role filter
                 // below reads the Id of each device returned.

@@ -25,7 +25,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Converters
             var devices = new List<Device>();
             // Devices are listed in the order of ParticipatingDeviceIds, so the "first device"
             // below means first in that order.
-            activity.ParticipatingDeviceIds.ForEach(id => { devices.Add(GlobalState.Account.GetDeviceById(id)); });
+            activity.ParticipatingDeviceIds.ToList().ForEach(id => { devices.Add(GlobalState.Account.GetDeviceById(id)); });
 
             // An unknown parameter falls through every branch and yields an empty string.
             if (parameter.Equals("devicelist"))
@@ -92,7 +92,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Converters
                 
                 // Only tuner inputs get a channel suffix, e.g. "TV" plus the select-channel
                 // suffix, a space and "7" when ChannelNumber is "7".
-                if (Input.IsTunerInput(inputText, device) == true)
+                if (UserInput.IsTunerInput(inputText, device) == true)
                 {
                     if (!string.IsNullOrEmpty(activityInputState.ChannelNumber))
                     {
