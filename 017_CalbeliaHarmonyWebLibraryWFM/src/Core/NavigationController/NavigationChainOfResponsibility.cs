@@ -54,5 +54,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.NavigationController
         {
             return viewName + "|" + navigateString;
         }
+
+        /// <summary>
+        /// Whether an override is registered for that view's outcome.
+        /// </summary>
+        protected bool HasOverride(string viewName, string navigateString)
+        {
+            return m_Overrides.ContainsKey(Key(viewName, navigateString));
+        }
     }
 }
