@@ -21,6 +21,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources;
 using Ninject.Core;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
+using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 {
@@ -652,21 +655,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                   });
             // Error codes are checked before the account list, so a response carrying one of these
             // codes shows a popup even if it also lists accounts.
-            if (s != null && s.ErrorCode == 5003)
+            if (s != null && s.ErrorCode == "5003")
             {
                 UIStateHelper.HideBusy();
                 InvokeEmailNotFoundPoup();
                 return;
             }
 
-            if (s != null && (s.ErrorCode == 5002 || s.ErrorCode == 5005))
+            if (s != null && (s.ErrorCode == "5002" || s.ErrorCode == "5005"))
             {
                 UIStateHelper.HideBusy();
                 InvokeHubFoundPoup();
                 return;
             }
 
-            if (s != null && s.ErrorCode == 1002)
+            if (s != null && s.ErrorCode == "1002")
             {
                 UIStateHelper.HideBusy();
                 InvokeEmailNotFoundPoup();
