@@ -172,11 +172,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
 
         internal void CoreActivated()
         {
+            IsViewOpen = true;
             Activated();
         }
 
         internal void CoreDeactivated()
         {
+            IsViewOpen = false;
             Deactivated();
         }
 
@@ -218,5 +220,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
         {
             State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
         }
+
+        /// <summary>
+        /// Whether the model's view is shown: set when it is activated, cleared when deactivated.
+        /// </summary>
+        public bool IsViewOpen { get; private set; }
     }
 }
