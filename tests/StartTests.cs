@@ -122,6 +122,7 @@ namespace Calbelia.Harmony.Web.Tests
     public class AppStartTests
     {
         const string FirstView = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views.InitialView";
+        const string LoginViews = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views.";
 
         class Run
         {
@@ -182,10 +183,12 @@ namespace Calbelia.Harmony.Web.Tests
                 Collect(VisualTreeHelper.GetChild(element, i), shown);
         }
 
-        /// <summary>The login task's first view is shown, or asked for while the login task's views are not in the build yet.</summary>
+        /// <summary>The login task's first view is shown, or the view of the login task that its automatic
+        /// sign-in leads to (the mock platform answers at once, so InitialView can be gone before the tree is
+        /// looked at), or asked for while the login task's views are not in the build yet.</summary>
         static bool ReachedFirstView(Run run)
         {
-            return run.Shown.Contains(FirstView) || run.Errors.Any(e => e.Message.Contains(FirstView));
+            return run.Shown.Any(v => v.StartsWith(LoginViews)) || run.Errors.Any(e => e.Message.Contains(FirstView));
         }
 
         [Fact]
