@@ -637,7 +637,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
         private static bool IsWiFiConnected(GetWifiStatusCompletedEventArgs e)
         {
-            return e.WifiNetwork != null && e.WifiNetwork.ConnectionStatus == ConnectionStatus.Connected;
+            return e.WifiNetwork != null && e.WifiNetwork.ConnectionStatus == ConnectionStatus.connected;
         }
 
         private bool IsSelectedNetworkOpen(GetWifiStatusCompletedEventArgs e)
@@ -648,8 +648,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 return false;
             }
 
-            if(e.WifiNetwork.ConnectionStatus == ConnectionStatus.Disconnected && 
-                        e.WifiNetwork.SecurityType == SecurityType.OPEN)
+            if(e.WifiNetwork.ConnectionStatus == ConnectionStatus.disconnected && 
+                        e.WifiNetwork.SecurityType == SecurityType.Open)
             {
                 return true;
             }
@@ -1276,9 +1276,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             }
         }
 
+        /// <summary>
+        /// Whether this page is shown: set when it is activated and cleared when it is left, so
+        /// that callbacks arriving later return early.
+        /// </summary>
+        public bool IsViewOpen { get; set; }
+
         protected override void Activated() 
         { 
             base.Activated();
+            IsViewOpen = true;
 
             // Each activation resolves the next step again from the current task state.
             ResolveSyncNavigation();

@@ -182,6 +182,12 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
             Deactivated();
         }
 
+        /// <summary>
+        /// Whether the view of this view model is shown (activated and not yet deactivated), so
+        /// that work finishing later can tell whether the user is still there.
+        /// </summary>
+        public bool IsViewOpen { get; private set; }
+
         private void Subscribe(StateList stateList, bool subscribe)
         {
             foreach (StateType stateType in Enum.GetValues(typeof(StateType)))
@@ -220,10 +226,5 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
         {
             State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
         }
-
-        /// <summary>
-        /// Whether the model's view is shown: set when it is activated, cleared when deactivated.
-        /// </summary>
-        public bool IsViewOpen { get; private set; }
     }
 }
