@@ -93,7 +93,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 m_PrivateDevice = value;
                 // The setter dereferences the value to build the title, so it expects a device.
                 // StateListChanged assigns it from "/temp/addDevice" unchecked.
-                TellUsMoreText = string.Format(Resources.Tasks_Device_AddDevice_UserControls_DeviceMetaData.SecondaryTitle, m_PrivateDevice.Name);
+                TellUsMoreText = string.Format(Resources.Tasks_Device_AddDevice_DeviceMetaDataView.SecondaryTitle, m_PrivateDevice.Name);
                 RaisePropertyChanged("PrivateDevice");
             }
         }
