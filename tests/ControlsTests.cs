@@ -17,6 +17,10 @@ using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox;
 using MediaViewer = Calbelia.Harmony.Web.Library.Core.Controls.UserControls.MediaViewerPanel.MediaViewerPanel;
 using Xunit;
 
+// The program keeps its state in statics (GlobalState, the service locator's kernel, the channel
+// validator's command list), as the plug-in's one page did: the test classes take turns.
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
 namespace Calbelia.Harmony.Web.Tests
 {
     public class ControlsTests
@@ -149,6 +153,25 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Power On", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOn }, typeof(string), null, null));
             Assert.Equal("Power Off", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOff }, typeof(string), null, null));
             Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, null));
+        }
+
+        [Fact]
+        public void DevicesShowTheIconOfTheirType()
+        {
+            var tv = new Device { DeviceType = DeviceType.Television, Id = new DeviceId { Value = 5L } };
+            var stick = new Device { DeviceType = DeviceType.Roku, ModelNumber = "Streaming Stick", Id = new DeviceId { Value = 6L } };
+            MartiniWeb.Common.State.GlobalState.Account = new Account { Devices = new ObservableCollection<Device> { tv, stick } };
+            try
+            {
+                var converter = new WebDeviceToDeviceImageConverter();
+                Assert.Equal("DeviceIcon_01_TV.png", converter.Convert(tv, typeof(string), null, null));
+                Assert.Equal("DeviceIcon_RokuStick.png", converter.Convert(stick, typeof(string), null, null));
+                Assert.Equal(string.Empty, converter.Convert("not a device", typeof(string), null, null));
+            }
+            finally
+            {
+                MartiniWeb.Common.State.GlobalState.Account = null;
+            }
         }
     }
 }
