@@ -249,7 +249,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.SetValue<Data.Web.Device>("/temp/selectedDevice", device);
             // Marks the account and the remote as needing a sync so the new repeat count reaches
             // the remote.
-            Web.Data.Web.Account.SetAccountSyncRequired(isAccountSyncRequired: true, includeRemoteAccount: true);
+            Web.Data.Web.Account.SetAccountSyncRequired(true, true);
             GlobalState.SetValue<Data.Web.Device>(device.Id.Value.ToString(), deviceInAccount);
             UIStateHelper.HideBusy();
         }

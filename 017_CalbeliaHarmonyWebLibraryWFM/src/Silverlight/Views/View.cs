@@ -37,6 +37,19 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
 
         public bool IsActivated { get; private set; }
 
+        /// <summary>
+        /// Whether the view is shown in the guided setup flow ("/martiniWeb/isGuided" in the
+        /// global state of its view model).
+        /// </summary>
+        protected bool IsGuided
+        {
+            get
+            {
+                return ViewModel != null && ViewModel.State != null && ViewModel.State[Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState] != null
+                    && ViewModel.State[Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState].GetState<bool>("/martiniWeb/isGuided");
+            }
+        }
+
         #region ViewModel DP
         /// <summary>
         /// The view model is the view's DataContext, and its navigation requests are the view's.

@@ -188,6 +188,33 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
         /// </summary>
         public bool IsViewOpen { get; private set; }
 
+        /// <summary>
+        /// Raised when the view model starts work the user must wait for; its view suspends the
+        /// UI until ReleaseUI.
+        /// </summary>
+        public event EventHandler BlockUI;
+
+        /// <summary>
+        /// Raised when the work the view model started is done; its view resumes the UI.
+        /// </summary>
+        public event EventHandler ReleaseUI;
+
+        protected void RaiseBlockUI()
+        {
+            if (BlockUI != null)
+            {
+                BlockUI(this, EventArgs.Empty);
+            }
+        }
+
+        protected void RaiseReleaseUI()
+        {
+            if (ReleaseUI != null)
+            {
+                ReleaseUI(this, EventArgs.Empty);
+            }
+        }
+
         private void Subscribe(StateList stateList, bool subscribe)
         {
             foreach (StateType stateType in Enum.GetValues(typeof(StateType)))
