@@ -714,6 +714,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         AutomationConfigRetrieve,
         AutomationPairing,
         Click_WorkFlow,
-        OnDemandSyncProgressPath
+        OnDemandSyncProgressPath,
+        CheckingRemoteConnectivity
     }
 }
