@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
@@ -127,6 +128,29 @@ namespace Calbelia.Harmony.Web.Tests
             dvd.IsSelected = false;
             Assert.False(radio.IsEnabled);
             Assert.False(radio.IsSelected);
+        }
+
+        [Fact]
+        public void TheHomeControlPageOffersTheVendorsNotYetSetUpAndWaitsForAChoice()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product();
+            var page = locator.Get<HomeControlAddViewModel>();
+            page.State = new StateList();
+            string navigated = null;
+            page.NavigateRequested += (s, e) => navigated = e.Condition;
+            new View { ViewModel = page }.Activate(true);
+
+            var names = page.HCDevices.Select(d => d.Name).ToList();
+            Assert.Contains("SmartThings", names);
+            Assert.Contains("Nest", names);
+            Assert.All(page.HCDevices.Where(d => d.Name == "Nest"), d => Assert.Equal(
+                !GlobalState.HomeAutomationDevices.Any(h => h.Icon == Icon.NestSLP), d.IsSelected));
+
+            page.HCSelectedDevice = null;
+            page.AddButtonClicked(null, null);
+            Pump(() => navigated != null);
+            Assert.Null(navigated);
         }
     }
 }
