@@ -149,6 +149,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Res
             }
         }
         
+        public static string SequenceNameExistsText {
+            get {
+                return ResourceManager.GetString("SequenceNameExistsText", _resourceCulture);
+            }
+        }
+        
         public static string ToolTipCommandAssignedText {
             get {
                 return ResourceManager.GetString("ToolTipCommandAssignedText", _resourceCulture);

@@ -1,9 +1,9 @@
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
-using Web.Library.Common.Controls;
-using Web.Data.Access;
-using Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.Controls;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Web;
 using C1.Silverlight;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.UserControls

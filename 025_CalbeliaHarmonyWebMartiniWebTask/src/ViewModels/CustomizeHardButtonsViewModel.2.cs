@@ -102,12 +102,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             }
             switch (buttonPressAction)
             {
-                case ButtonCommandPressActionMessage.ButtonPressAction.Short:
-                case ButtonCommandPressActionMessage.ButtonPressAction.Both:
+                case ButtonCommandPressActionMessage.ButtonPressAction.CommandShortPress:
+                case ButtonCommandPressActionMessage.ButtonPressAction.CommandBoth:
                     // An existing action counts as an AV command only if it is neither a
                     // home-control nor a program action.
                     return uiButton.ButtonMap.ButtonAction != null && !(uiButton.ButtonMap.ButtonAction is ButtonHomeControlAction) && !(uiButton.ButtonMap.ButtonAction is ButtonProgramAction);
-                case ButtonCommandPressActionMessage.ButtonPressAction.Long:
+                case ButtonCommandPressActionMessage.ButtonPressAction.CommandLongPress:
                     // For a long press, the long-press text must also equal the short-press text.
                     return uiButton.ButtonMap.ButtonAction != null && !(uiButton.ButtonMap.ButtonAction is ButtonHomeControlAction) && !(uiButton.ButtonMap.ButtonAction is ButtonProgramAction) && ButtonLongPressDisplayText == ButtonShortPressDisplayText ;
             }

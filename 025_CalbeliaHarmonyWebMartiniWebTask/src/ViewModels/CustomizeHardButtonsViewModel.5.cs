@@ -352,7 +352,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
                 switch (buttonCommandPressAction)
                 {
-                    case ButtonCommandPressActionMessage.ButtonPressAction.ShortPress:
+                    case ButtonCommandPressActionMessage.ButtonPressAction.CommandShortPress:
                         if (modifiedButton.ButtonMap.ButtonLongPressAction == null)
                         {
                             // When the long press is empty, the button's current single action is
@@ -369,7 +369,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         ButtonShortPressDisplayText = modifiedButton.ButtonMap.ButtonAction.Value + deviceName;
                         break;
 
-                    case ButtonCommandPressActionMessage.ButtonPressAction.LongPress:
+                    case ButtonCommandPressActionMessage.ButtonPressAction.CommandLongPress:
                         if (modifiedButton.ButtonMap.ButtonAction == null)
                         {
                             // Mirror of the short-press case: an empty short press first takes
@@ -383,7 +383,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         ButtonLongPressDisplayText = modifiedButton.ButtonMap.ButtonLongPressAction.Value + deviceName;
                         break;
 
-                    case ButtonCommandPressActionMessage.ButtonPressAction.BothPress:
+                    case ButtonCommandPressActionMessage.ButtonPressAction.CommandBoth:
                         // "Both" is stored as a short-press action with the long press left null,
                         // so the display-text fallback after the switch shows the same text for
                         // both presses.
@@ -394,7 +394,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         IsAssignNoneButtonEnable = true;
                         break;
 
-                    case ButtonCommandPressActionMessage.ButtonPressAction.ShortPressSequence:
+                    case ButtonCommandPressActionMessage.ButtonPressAction.SequenceShortPress:
                         if (modifiedButton.ButtonMap.ButtonLongPressAction == null)
                         {
                             modifiedButton.ButtonMap.ButtonLongPressAction = modifiedButton.ButtonMap.ButtonAction;
@@ -405,7 +405,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         ButtonShortPressDisplayText = (modifiedButton.ButtonMap.ButtonAction as ButtonSequenceAction).SequenceName;
                         break;
 
-                    case ButtonCommandPressActionMessage.ButtonPressAction.LongPressSequence:
+                    case ButtonCommandPressActionMessage.ButtonPressAction.SequenceLongPress:
                         if (modifiedButton.ButtonMap.ButtonAction == null)
                         {
                             modifiedButton.ButtonMap.ButtonAction = modifiedButton.ButtonMap.ButtonLongPressAction;
@@ -416,7 +416,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         ButtonLongPressDisplayText = (modifiedButton.ButtonMap.ButtonLongPressAction as ButtonSequenceAction).SequenceName;
                         break;
 
-                    case ButtonCommandPressActionMessage.ButtonPressAction.BothPressSequence:
+                    case ButtonCommandPressActionMessage.ButtonPressAction.SequenceBoth:
                         UnMapCommandOrSequenceAssignmentForShortPress(modifiedButton);
                         UnMapCommandOrSequenceAssignmentForLongPress(modifiedButton);
                         modifiedButton.ButtonMap.ButtonAction = ConstructSequenceAction(mappedItem as Sequence);

@@ -2,6 +2,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using ActivityManager = Calbelia.Harmony.Web.Data.Web.ActivityManager;
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Windows;
@@ -12,7 +13,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.ButtonMappingUtils;
     using Calbelia.Harmony.Web.Library.Common;
-    using Calbelia.Harmony.Web.Library.Models.Commands;
     using Calbelia.Harmony.Web.Library.Models.Device;
     using Calbelia.Harmony.Web.Library.WFM.Core.State;
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

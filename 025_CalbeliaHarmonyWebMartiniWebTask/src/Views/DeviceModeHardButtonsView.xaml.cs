@@ -5,6 +5,7 @@ using System.Windows;
 using System.Windows.Controls;
 using C1.Silverlight;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Interfaces;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using Calbelia.Harmony.Web.Library.Common;
@@ -193,7 +194,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 			return controlModel;
 		}
 
-		private void HardButtonsView_ButtonActionAssigned(object sender, Common.EventArgs<Data.UIButton, object> e)
+		private void HardButtonsView_ButtonActionAssigned(object sender, Library.Common.EventArgs<Data.UIButton, object> e)
 		{
 		}	
 

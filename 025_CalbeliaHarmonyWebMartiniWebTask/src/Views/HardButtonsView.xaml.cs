@@ -12,7 +12,6 @@ using C1.Silverlight;
 using System.Windows.Interactivity;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Interfaces;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Emulators;
-using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Assets;
 using Calbelia.Harmony.Web.Library.Common;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views
