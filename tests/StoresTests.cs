@@ -24,13 +24,12 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class StoresTests
     {
-        /// <summary>The REST communicator the login controller also takes; the mock web module
-        /// leaves it out.</summary>
+        /// <summary>The REST service under the REST communicator that the login controller also
+        /// takes, as the core adds it beside the mock web module.</summary>
         class RestModule : StandardModule
         {
             public override void Load()
             {
-                Bind<IRestPlatformCommunicator>().To<RestPlatformCommunicator>();
                 Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
             }
         }
@@ -122,6 +121,27 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Success", answer);
             Assert.True(System.Convert.ToInt64(device.Id.Value) > 0);
             Assert.Contains(device, GlobalState.Devices);
+        }
+
+        [Fact]
+        public void AFailedActivityReadRaisesItsErrorAndLeavesTheAccountsList()
+        {
+            var store = SignIn().Get<ActivityStore>();
+            var before = GlobalState.Account.Activities.ToList();
+            var error = new System.Exception("platform down");
+            Assert.Same(error, Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(new ObservableCollection<Activity>(), new ResponseData(false, error, null))));
+            Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(null, new ResponseData(true, null, null)));
+            Assert.Equal(before, GlobalState.Account.Activities);
+        }
+
+        /// <summary>A web enum value whose name the platform's contract lacks (the device search's
+        /// ScanAndName) goes to the platform by its number.</summary>
+        [Fact]
+        public void AnEnumValueThePlatformDoesNotNameGoesByItsNumber()
+        {
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule(), new HarmonyMockWebModule());
+            Assert.Equal(Data.HarmonyPlatform.DeviceManager.PrivateAddType.DidYouMean,
+                ConversionHelper.Convert<PrivateAddType, Data.HarmonyPlatform.DeviceManager.PrivateAddType>(PrivateAddType.ScanAndName));
         }
     }
 }

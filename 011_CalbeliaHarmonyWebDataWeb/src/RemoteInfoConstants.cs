@@ -237,7 +237,12 @@ namespace Calbelia.Harmony.Web.Data.Web
             BuyFullPriceDevice,
             FreeDevice,
             Regular,
-            RxAssistedReset
+            RxAssistedReset,
+            SwitchRemoteSameAccount,
+            RemoteWithHubUpgrade,
+            WithoutHubUpgrade,
+            ToBeUpgradedFrom350Team,
+            SwitchRemote
         }
 
         /// <summary>

@@ -78,7 +78,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                     // Created once, when first used. The Houston2 flag is read at that moment, so
                     // a later change to GlobalState.Product does not reach an instance that
                     // already exists.
-                    m_HBusCommunicator = new HBusCommunicator(RemoteCommunicator, (GlobalState.Product != null && GlobalState.Product.HasCapability((SupportedCapability)Capabilities.Houston2)));
+                    m_HBusCommunicator = new HBusCommunicator(RemoteCommunicator, (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.Houston2)));
 				}
 
 				return m_HBusCommunicator;
@@ -311,8 +311,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 // Houston2 on either the hub product or the remote product sends the flow to the
                 // combined remote-and-hub screen instead of provisioning here. This line throws if
                 // GlobalState.Product is null.
-                if ((GlobalState.Product.HasCapability((SupportedCapability)Capabilities.Houston2) ||
-                    GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2)))
+                if ((GlobalState.Product.HasCapability(SupportedCapability.Houston2) ||
+                    GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2)))
                 {
                     this.Navigate("connectRemoteAndHub");
                 }
@@ -378,7 +378,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 remoteInfo.RFEquadID = args.Data.EquadID;
                 // Mode 4 registers the remote as hot-paired.
                 remoteInfo.Mode = 4; // Considering it as Hot pair Remote                
-                WebRemoteManager.AddRemoteByMode(remoteInfo, AddRemoteByModeCompleted);
+                WebRemoteManager.AddRemoteByMode(remoteInfo, AddRemoteByModeCompleted, null);
             }
             else if (args.ErrorCode == 20008)
             {
@@ -443,7 +443,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 {
                     UserAccountDirector.GetProductCapabilitiesAsync(
                         new Web.Data.Web.UserAccountDirector.ProductCapabilitiesRequest { accountId = Convert.ToInt64(GlobalState.Account.Id.Value) },
-                        GetProductCapabilitiesCompleted);
+                        GetProductCapabilitiesCompleted, null);
                 }
             });
 		}
@@ -473,17 +473,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 // The order of these checks matters: an HC system comes first, then AV activities,
                 // then Houston2. This matches the order of the navigation checks in
                 // GetMyHouseholdCompleted.
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.AutomatedHousehold) &&
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.AutomatedHousehold) &&
                     GlobalState.GetHCDevicesAndGroups(false) != null && GlobalState.GetHCDevicesAndGroups(false).Count > 0)
                 {
                     UpdateHouseHold();
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.MultipleActivities) &&
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.MultipleActivities) &&
                     GlobalState.Account.Activities != null && GlobalState.Account.Activities.Count > 0)
                 {
                     UpdateHouseHold();
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     UpdateHouseHold();   //Allow User to look at SmartActivity Tab
                 }
@@ -501,7 +501,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             // Update account data blindly as this could be the first time an account has Houston 3 capabilities
             // Older accounts may not get capabilities until the household data is updated. The household data, hub capabilities and remotes data
             // are all returned by GetMyHousehold operation.
-            AccountManager.GetMyHousehold(GetMyHouseholdCompleted);
+            AccountManager.GetMyHousehold(GetMyHouseholdCompleted, null);
         }
 
         protected void GetMyHouseholdCompleted(Calbelia.Harmony.Web.Data.Web.DeviceManager.Household household, Calbelia.Harmony.Web.Data.Access.ResponseData response)
@@ -559,19 +559,19 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 }
                 catch { }
 
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.AutomatedHousehold) &&
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.AutomatedHousehold) &&
                     GlobalState.GetHCDevicesAndGroups(false) != null && GlobalState.GetHCDevicesAndGroups(false).Count > 0 &&
                     GlobalState.GetValue<SurfaceId>("/martiniWeb/surfaceId") != null)
                 {
                     this.Navigate("hcMapView");
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.MultipleActivities) &&
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.MultipleActivities) &&
                     GlobalState.Account.Activities != null && GlobalState.Account.Activities.Count > 0 &&
                     GlobalState.GetValue<SurfaceId>("/martiniWeb/surfaceId") != null)
                 {
                     this.Navigate("activityMapping");
                 }
-                else if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     GetRemoteSettings();   //Get Settings & Move forward
                 }
@@ -589,7 +589,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
             UserAccountDirector.GetRemoteSettingsAsync(GlobalState.Account.Id,
                                                        GlobalState.ActiveRemote.Id,
-                                                       GetRemoteSettingsCompleted);
+                                                       GetRemoteSettingsCompleted, null);
         }
 
         protected void GetRemoteSettingsCompleted(Calbelia.Harmony.Web.Data.Web.RemoteSettings remoteSettings,
@@ -679,7 +679,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             UserAccountDirector.SaveRemoteSettingsAsync(GlobalState.Account.Id,
                                                         GlobalState.ActiveRemote.Id,
                                                         _remoteSettings,
-                                                        SaveRemoteSettingsCompleted);
+                                                        SaveRemoteSettingsCompleted, null);
         }
         private void SaveRemoteSettingsCompleted(Web.Data.Access.ResponseData responseData)
         {
@@ -732,7 +732,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                     {                        
                         UserAccountDirector.GetProductCapabilitiesAsync(
                             new Web.Data.Web.UserAccountDirector.ProductCapabilitiesRequest { accountId = Convert.ToInt64(GlobalState.Account.Id.Value) },
-                            GetProductCapabilitiesCompleted);
+                            GetProductCapabilitiesCompleted, null);
                     }
                 });
 			}
@@ -961,7 +961,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                      new NameValuePair { Name = "Comment", Value = "PairRemoteViewModel : No New Pairing found" });
                 // When no new remote is found, this throws if CurrentRemoteProduct has not been
                 // set earlier in the session.
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     GetRemoteSettings();   //Get Settings & Move forward
                 }
@@ -1013,7 +1013,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                                      TargetType.Remote,
                                      SubType.View,
                                      new NameValuePair { Name = "Comment", Value = "PairRemoteViewModel : No New Pairing found" });
-                if (GlobalState.CurrentRemoteProduct.HasCapability((SupportedCapability)Capabilities.Houston2))
+                if (GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.Houston2))
                 {
                     GetRemoteSettings();   //Get Settings & Move forward
                 }

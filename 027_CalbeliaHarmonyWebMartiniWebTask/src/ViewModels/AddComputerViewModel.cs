@@ -27,6 +27,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
     using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using DeviceCapabilityType = Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType;
+    using DeviceType = Calbelia.Harmony.Web.Data.Web.DeviceType;
+    using GlobalDeviceSearchType = Calbelia.Harmony.Web.Data.Web.GlobalDeviceSearchType;
+    using GlobalDevicesSearchStatus = Calbelia.Harmony.Web.Data.Web.GlobalDevicesSearchStatus;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
     /// <summary>
     /// Adds a computer as a device: it looks up the model by exact and fuzzy search, fetches the
     /// match's capabilities, then submits an add-device operation.
@@ -272,7 +277,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// </summary>
         private void HandleExactMatch(GlobalDevicesSearchResult searchResult, TransportType type = TransportType.Bidirectional)
         {
-            Account activeAccount = GetStateValue<Account>(StateType.Navigation, "/martiniWeb/account");
+            Account activeAccount = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             // A missing account or account id maps to 0.
             m_AccountId = new AccountId { Value = activeAccount == null || activeAccount.Id == null ? 0 : activeAccount.Id.Value };
         

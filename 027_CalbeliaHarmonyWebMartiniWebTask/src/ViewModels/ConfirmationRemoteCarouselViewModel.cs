@@ -19,6 +19,11 @@ using System.ServiceModel;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
+    using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+    using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+    using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+    using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+    using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
     public class ConfirmationRemoteCarouselViewModel : ViewModel
     {
         #region Dependencies
@@ -315,7 +320,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             IsDeviceLimitReachedForMolson = false;
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.DisplayAccountInfo = null;
-            SetStateValue(StateType.Memory, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             GlobalState.SetValue("martiniWeb/IsImportDoneorBackinIPScan", true);
             Navigate("cancel");
         }
@@ -589,7 +594,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         private void LoginController_LoginCompleted(object sender, EventArgs<LoginCompletedResult> e)
         {
             UIStateHelper.HideBusy();
-            SetStateValue(StateType.Memory, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             GlobalState.SetValue("martiniWeb/IsImportDoneorBackinIPScan", true);
             Navigate("cancel");
         }
@@ -628,7 +633,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.AssistMigrationType = false;
             GlobalState.DisplayAccountInfo = null;
-            SetStateValue(StateType.Memory, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
             GlobalState.SetValue("martiniWeb/IsImportDoneorBackinIPScan", true);
             Navigate("cancel");
         }

@@ -22,6 +22,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
     using Data = Calbelia.Harmony.Web.Data;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using AccountId = Calbelia.Harmony.Web.Data.Web.AccountId;
+    using DeviceId = Calbelia.Harmony.Web.Data.Web.DeviceId;
+    using MigrateHarmonyPlatformDevicesAndActivitiesRequest = Calbelia.Harmony.Web.Data.Web.UserAccountDirector.MigrateHarmonyPlatformDevicesAndActivitiesRequest;
+    using SubType = Calbelia.Harmony.Web.Library.Common.SubType;
+    using TargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
+    using UserEventType = Calbelia.Harmony.Web.Library.Common.UserEventType;
     /// <summary>
     /// View model for importing devices and activities from another account into the signed-in
     /// account.
@@ -181,7 +187,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 new NameValuePair { Name = "comment", Value = "ImportHarmonyDevicesAndActivitiesViewModel : New Assist Activated" });
             // If an import already finished in this session, listeners are told at once so the
             // page can move on.
-            if (GetStateValue<bool>(StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone") && OnMigrateCompleted != null)
+            if (GetStateValue<bool>(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone") && OnMigrateCompleted != null)
             {
                 OnMigrateCompleted(this, null);
             }
@@ -263,7 +269,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             UIStateHelper.HideBusy();
             // This flag makes a later activation raise OnMigrateCompleted.
-            SetStateValue(StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
                     Navigate("cancel");
           
         }
@@ -283,7 +289,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.IsNavigationToDevicePageSet = true;
             GlobalState.DisplayAccountInfo = null;
             // Closing the device limit dialog also marks the import as done and leaves the page.
-            SetStateValue(StateType.Temporary, "temp/IsHarmonyDevicesAndActivitiesDone", true);
+            SetStateValue(StateType.GlobalState, "temp/IsHarmonyDevicesAndActivitiesDone", true);
                     Navigate("cancel");
         }
 

@@ -19,7 +19,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         Downloading,
         Completed,
         Error,
-        UpdatePending
+        UpdatePending,
+        JRFRemoteDownloadStarted,
+        JRFRemoteDownloadCompleted,
+        JRFRemoteDownloadFailed
     }
     /// <summary>
     /// Connection and update state of the remote during sync.
@@ -36,6 +39,33 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         FirmwareUpdateBeforeSync,
         FirmwareUpdateOnly,
         Completed,
-        Ready
+        Ready,
+        RemoteDownloadFailed,
+        RemoteDownloadCompleted,
+        RemoteRebooted,
+        RemoteWiFiBoosted,
+        SoftwareChangeSuccess,
+        RemoteDownlodStarted,
+        SoftwareChangeInitiated,
+        RemoteUpgradeInitiated,
+        RemoteDownloadCompleteProgressBarCompleted,
+        RemoteUpgradeScheduled,
+        FwIdle,
+        FwComplete,
+        FwFailed,
+        FwQueued,
+        FwResultsReady,
+        FwBatteryOrUsb,
+        FwInProgress,
+        Complete,
+        DS2Pushed,
+        STARTED_ON_DEVICE_PENDING_ASSOCIATION,
+        DOWNLOADED_ALL_FILES,
+        IN_TRANSIT,
+        HUB_REBOOT_WILL_FOLLOW,
+        HUB_REBOOT_COMPLETE,
+        HUB_NETWORK_CONFIG,
+        DEVICE_DISCONNECTED,
+        COMPLETED
     }
 }

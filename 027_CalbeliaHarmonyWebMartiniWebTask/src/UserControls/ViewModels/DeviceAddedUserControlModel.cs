@@ -35,6 +35,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using ActivityId = Calbelia.Harmony.Web.Data.Web.ActivityId;
+    using DeviceCapabilityType = Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType;
+    using Icon = Calbelia.Harmony.Web.Data.Web.Icon;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
+    using RenameDevice = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages.RenameDevice;
 
     public class DeviceAddedUserControlModel : Calbelia.Harmony.Web.Library.WFM.Silverlight.Views.ViewModel, IGuidableViewModel, INotifyPropertyChanged, IGuidableOperation
     {
@@ -1460,8 +1465,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             NextButtonState = GuidedFlowCommandState.Enabled;
             EmptyHomeControlDescriptionText = HarmonyWebResources.EmptyHomeControlMessage;
-            string assetPath = GetStateValue<string>(StateType.Session, "/martiniWeb/ImageAssetPath");
-            Account account = GetStateValue<Account>(StateType.Session, "/martiniWeb/account");
+            string assetPath = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
+            Account account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
 
             //Reset selectedtabIndex on add
             if (IsAddOperation)
@@ -1873,7 +1878,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             }
 
             //Create the state object and set the controllable speaker
-            IState state = StateFactory.GetStateInstance(StateType.Task, null);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             // The chosen speaker and the remove-input flag go to the add-device view through task
             // state.
             state.SetState<Device>("ControllableSpeaker", SelectedControllableSpeaker);
