@@ -2,6 +2,7 @@ using System;
 using System.Windows;
 using System.Windows.Data;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Converters
 {

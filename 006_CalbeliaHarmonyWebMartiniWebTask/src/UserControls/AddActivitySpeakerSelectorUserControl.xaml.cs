@@ -3,6 +3,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using C1.Silverlight.DataGrid;
+using DataGridRowEventArgs = C1.Silverlight.DataGrid.DataGridRowEventArgs;
+using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Common.Controls;

@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using C1.Silverlight.DataGrid;
+using DataGridRowEventArgs = C1.Silverlight.DataGrid.DataGridRowEventArgs;
+using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;

@@ -4,11 +4,14 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using C1.Silverlight.DataGrid;
+using DataGridRowEventArgs = C1.Silverlight.DataGrid.DataGridRowEventArgs;
+using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
+using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
 {

@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
     using Data = Calbelia.Harmony.Web.Data;
+    using Calbelia.Harmony.Web.Library.Models;
     /// <summary>
     /// Wizard step that picks the activity's starting channel. Its store and texts are rebuilt on
     /// every StateListChanged, and the chosen channel is written to the activity before any

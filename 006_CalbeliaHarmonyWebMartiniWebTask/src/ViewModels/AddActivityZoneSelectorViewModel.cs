@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {

@@ -16,6 +16,7 @@ using Calbelia.Harmony.Web.Data.Web;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Calbelia.Harmony.Web.Library.Models;
     public class AddActivityZoneSelectorUserControlModel : ViewModel, IGuidableViewModel
     {
         [Ninject.Core.Inject]

@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Calbelia.Harmony.Web.Library.Models;
     /// <summary>
     /// View model for the device-selection step of activity setup. It builds the device grid and
     /// the preselection, keeps the store's selected ids in step, and controls Next and its

@@ -1,0 +1,56 @@
+#pragma warning disable 1591
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
+    /// <summary>
+    /// Localised texts of the device selection for the volume role.
+    /// </summary>
+    [global::System.CodeDom.Compiler.GeneratedCodeAttribute("DMKSoftware.CodeGenerators.Tools.StronglyTypedResourceBuilderEx", "2.4.0.0")]
+    [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+    public class Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlVolume : Calbelia.Harmony.Web.Library.WFM.Silverlight.Localization.ResourceObject {
+        private static global::System.Resources.ResourceManager _resourceManager;
+        
+        private static object _internalSyncObject;
+
+        private static global::System.Globalization.CultureInfo _resourceCulture;
+
+        public Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlVolume() {
+        }
+
+        public static object InternalSyncObject {
+            get {
+                if (_internalSyncObject == null) {
+                    global::System.Threading.Interlocked.CompareExchange(ref _internalSyncObject, new object(), null);
+                }
+                return _internalSyncObject;
+            }
+        }
+
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Resources.ResourceManager ResourceManager {
+            get {
+                if (object.ReferenceEquals(_resourceManager, null)) {
+                    global::System.Threading.Monitor.Enter(InternalSyncObject);
+                    try {
+                        if ((_resourceManager == null)) {
+                            global::System.Threading.Interlocked.Exchange(ref _resourceManager, new global::System.Resources.ResourceManager("Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources.Tasks.Activity.Setup.DeviceSelectorForActivityRoleView.ControlVolume", typeof(Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlVolume).Assembly));
+                        }
+                    }
+                    finally {
+                        global::System.Threading.Monitor.Exit(InternalSyncObject);
+                    }
+                }
+                return _resourceManager;
+            }
+        }
+        
+        [global::System.ComponentModel.EditorBrowsableAttribute(global::System.ComponentModel.EditorBrowsableState.Advanced)]
+        public static global::System.Globalization.CultureInfo Culture {
+            get {
+                return _resourceCulture;
+            }
+            set {
+                _resourceCulture = value;
+            }
+        }
+    }
+}

@@ -1,0 +1,66 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.Messages;
+using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    // GlobalState is one per process, so these run one at a time with the other tests that set it.
+    [Collection("GlobalState")]
+    public class ActivityTests
+    {
+        static LanguageCommand Command(string name, long device, bool learned = false)
+        {
+            return new LanguageCommand { Name = name, DeviceId = new DeviceId { Value = device }, IsLearned = learned };
+        }
+
+        [Fact]
+        public void MapAButtonTheDevicesCommandsComeToTheListWithoutTheLibraryCopyOfALearnedOne()
+        {
+            GlobalState.Product = new Product();
+            var model = new ButtonCommandsUserControlModel();
+            int populated = 0;
+            model.ListBoxPopulatedEvent += (s, e) => populated++;
+            var tv = new Device { Id = new DeviceId { Value = 7L }, Name = "TV" };
+            var commands = new ObservableCollection<LanguageCommand> { Command("Mute", 7), Command("Mute", 7, learned: true), Command("Guide", 7) };
+
+            Messenger.Publish(new LanguageCommandsRetrievedMessage(commands, tv));
+
+            Assert.Same(tv, model.SelectedDevice);
+            Assert.Equal(new[] { "Mute", "Guide" }, model.Commands.Select(c => c.Name));
+            Assert.True(model.Commands.Single(c => c.Name == "Mute").IsLearned);
+            Assert.True(populated > 0);
+        }
+
+        [Fact]
+        public void MappingACommandTellsTheCommandList()
+        {
+            GlobalState.Product = new Product();
+            var model = new ButtonCommandsUserControlModel();
+            model.ListBoxPopulatedEvent += (s, e) => { };
+            var mute = Command("Mute", 8);
+            Messenger.Publish(new LanguageCommandsRetrievedMessage(new ObservableCollection<LanguageCommand> { mute }, new Device { Id = new DeviceId { Value = 8L } }));
+            object changed = null;
+            model.LanguageCommandMappingChanged += (s, e) => changed = s;
+
+            mute.IsMapped = true;
+
+            Assert.Same(mute, changed);
+        }
+
+        [Fact]
+        public void NoCommandsLeavesTheListAsItWas()
+        {
+            GlobalState.Product = new Product();
+            var model = new ButtonCommandsUserControlModel();
+            model.ListBoxPopulatedEvent += (s, e) => { };
+            Messenger.Publish(new LanguageCommandsRetrievedMessage(null, new Device { Id = new DeviceId { Value = 9L } }));
+            Assert.Null(model.SelectedDevice);
+            Assert.Empty(model.Commands);
+        }
+    }
+}
