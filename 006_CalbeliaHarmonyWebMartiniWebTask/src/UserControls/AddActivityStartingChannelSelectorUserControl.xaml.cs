@@ -69,7 +69,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
         private void SetNextButton(ObservableCollection<DeviceStation> zones)
         {
             ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).NextButtonState
-                = ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).DoesSelectedchannelsMeetActivityRequirments() ? Web.Library.WFM.Core.Views.GuidedFlowCommandState.Available :
+                = ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).DoesSelectedchannelsMeetActivityRequirments() ? Web.Library.WFM.Core.Views.GuidedFlowCommandState.Enabled :
                                                                                             Web.Library.WFM.Core.Views.GuidedFlowCommandState.Unavailable;
         }
 

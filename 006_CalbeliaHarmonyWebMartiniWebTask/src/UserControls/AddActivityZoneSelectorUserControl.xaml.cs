@@ -123,7 +123,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
         private void SetNextButton(ObservableCollection<Zone> zones)
         {
             ((AddActivityZoneSelectorUserControlModel)ViewModel).NextButtonState
-                = ((AddActivityZoneSelectorUserControlModel)ViewModel).DoesSelectedZonesMeetActivityRequirments() ? Web.Library.WFM.Core.Views.GuidedFlowCommandState.Available :
+                = ((AddActivityZoneSelectorUserControlModel)ViewModel).DoesSelectedZonesMeetActivityRequirments() ? Web.Library.WFM.Core.Views.GuidedFlowCommandState.Enabled :
                                                                                             Web.Library.WFM.Core.Views.GuidedFlowCommandState.Unavailable;
         }
 

@@ -117,7 +117,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             }
 
             SetText();
-            BackButtonState = GuidedFlowCommandState.Visible;
+            BackButtonState = GuidedFlowCommandState.Enabled;
 
             // Cleared on every state change. It is set to true only when the user confirms the
             // cancel dialog.

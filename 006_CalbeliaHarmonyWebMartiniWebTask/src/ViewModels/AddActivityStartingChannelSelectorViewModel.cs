@@ -229,7 +229,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             SetText();
 
             // The back button is hidden on every entry to this step.
-            BackButtonState = GuidedFlowCommandState.Hidden;
+            BackButtonState = GuidedFlowCommandState.Unavailable;
 
             // Reset on every entry; only CancelConfirmControl_CancelConfirmed sets it to true.
             GlobalState.SetValue<bool>("CancelledActivity", false);

@@ -228,7 +228,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
             // Hidden on every entry, although "Previous" is still handled in
             // GuidedControl_OperationComplete.
-            BackButtonState = GuidedFlowCommandState.Hidden;
+            BackButtonState = GuidedFlowCommandState.Unavailable;
 
             // Reset on every entry; only CancelConfirmControl_CancelConfirmed sets it to true.
             GlobalState.SetValue<bool>("CancelledActivity", false);

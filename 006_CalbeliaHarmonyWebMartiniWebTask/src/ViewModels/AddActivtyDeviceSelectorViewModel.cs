@@ -234,11 +234,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             if (State.Task.GetState<ChangeActivityNameViewModel>("temp/previousview") != null &&
                 State.Task.GetState<ChangeActivityNameViewModel>("temp/previousview").GetType() == typeof(ChangeActivityNameViewModel))
             {
-                BackButtonState = GuidedFlowCommandState.Hidden;
+                BackButtonState = GuidedFlowCommandState.Unavailable;
             }
             else
             {
-                BackButtonState = GuidedFlowCommandState.Normal;
+                BackButtonState = GuidedFlowCommandState.Enabled;
             }
 
             // The marker is cleared on every entry, so it only affects the first entry after it

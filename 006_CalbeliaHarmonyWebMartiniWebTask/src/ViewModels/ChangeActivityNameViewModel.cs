@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             if (GlobalState.Product.HasCapability(SupportedCapability.HarmonyTouch))
             {
                 PreviousButtonEnabledDisabled();
-                if (!GetStateValue<Boolean>(StateType.LocalState, "/martiniWeb/isGuided"))
+                if (!GetStateValue<Boolean>(StateType.GlobalState, "/martiniWeb/isGuided"))
                 {
                     IsHarmonyTouchSupported = true;
                     // SelectedActivity must be set first, because the image name is built from its

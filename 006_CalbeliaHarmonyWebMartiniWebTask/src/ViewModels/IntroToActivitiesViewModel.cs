@@ -105,7 +105,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             ObservableCollection<RecommendedActivity> recommendedAvailableActivityTypes = GlobalState.GetValue<ObservableCollection<RecommendedActivity>>("/temp/recommendedAvailableActivityTypes");
             // A fresh working state is handed to the next step, so it carries only the flag set
             // below.
-            IState workingStateNew = StateFactory.GetStateInstance(StateType.Working, null);
+            IState workingStateNew = StateFactory.GetStateInstance(StateType.InteractionState, null);
             if (recommendedAvailableActivityTypes != null)
             {
                 if (recommendedAvailableActivityTypes.Any(x => x.Type == ActivityType.WatchTv))
@@ -259,7 +259,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         {
             base.StateListChanged();
 
-            Account account = GetStateValue<Account>(StateType.ViewModel, "/martiniWeb/account");
+            Account account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             string activeProductIdentifier = string.Empty;
 
             if (GlobalState.Product != null && !string.IsNullOrEmpty(GlobalState.Product.ProductIdentifier))

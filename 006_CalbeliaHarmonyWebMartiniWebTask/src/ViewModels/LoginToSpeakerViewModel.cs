@@ -350,12 +350,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         private void ReplaceActivityStoreFromInteractionState()
         {
 
-            currentSpeaker = GetStateValue<string>(StateType.Interaction, Nav_SpeakerName);
+            currentSpeaker = GetStateValue<string>(StateType.InteractionState, Nav_SpeakerName);
             // This uid identifies the speaker in both the pair-status request and the pairing
             // request.
-            speakerUid = GetStateValue<string>(StateType.Interaction, Nav_SpeakerUUID);
-            speakerDeviceCapability = GetStateValue<DeviceCapabilityType>(StateType.Interaction, Nav_SpeakerType);
-            IsFromChannelRefresh = GetStateValue<bool>(StateType.Interaction, Nav_IsFromChannelRefresh);
+            speakerUid = GetStateValue<string>(StateType.InteractionState, Nav_SpeakerUUID);
+            speakerDeviceCapability = GetStateValue<DeviceCapabilityType>(StateType.InteractionState, Nav_SpeakerType);
+            IsFromChannelRefresh = GetStateValue<bool>(StateType.InteractionState, Nav_IsFromChannelRefresh);
         }
 
         private void SetText()
@@ -639,7 +639,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         {
             // If the view is already closed, no state is written and no navigation happens.
             if (!IsViewOpen) {return;}
-            var state = StateFactory.GetStateInstance(StateType.Interaction);
+            var state = StateFactory.GetStateInstance(StateType.InteractionState);
             state.SetState<bool>(Nav_NavigatedToSpeakerLogin, true);
             state.SetState<bool>(Nav_IsPairSuccessful, IsPairSuccessful);
             state.SetState<bool>(Nav_IsExistingPair, IsExistingPair);

@@ -290,7 +290,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             ActivitiesCache.ReloadAvailableActivityTypes(() =>
             {               
                 // Session flag that asks for a Watch TV activity on valid devices.
-                bool anyWatchTV = State[StateType.Session].GetState<bool>("AddWatchTvOnValidDevices");
+                bool anyWatchTV = State[StateType.GlobalState].GetState<bool>("AddWatchTvOnValidDevices");
 
                 GlobalState.GetValue<bool>("CancelledActivity");
 
@@ -436,7 +436,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 BackgroudImageMargin = "0,40,0,0";
                 HelpText = Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources.Tasks_Activity_Setup_SummaryOfActivitiesView.HelpLabel;
             }
-            Account account = GetStateValue<Account>(StateType.Task, "/martiniWeb/account");
+            Account account = GetStateValue<Account>(StateType.TaskState, "/martiniWeb/account");
             string productIdentifier = string.Empty;
             if (GlobalState.Product != null && !string.IsNullOrEmpty(GlobalState.Product.ProductIdentifier))
             {

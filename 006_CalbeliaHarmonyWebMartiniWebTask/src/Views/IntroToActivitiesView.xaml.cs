@@ -84,7 +84,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
 		{
 			// On this screen cancelling logs out. "DoNotLogin" is set first, so the flag is
 			// already in place when logout runs.
-			StateFactory.GetStateInstance(StateType.Global).SetState("DoNotLogin", true);
+			StateFactory.GetStateInstance(StateType.GlobalState).SetState("DoNotLogin", true);
 			new SharedEvents().logout();	
 		}
 

@@ -156,7 +156,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
 
 		private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
 		{
-			StateFactory.GetStateInstance(StateType.Global).SetState("DoNotLogin",true);
+			StateFactory.GetStateInstance(StateType.GlobalState).SetState("DoNotLogin",true);
 			new SharedEvents().logout();
 		}
 

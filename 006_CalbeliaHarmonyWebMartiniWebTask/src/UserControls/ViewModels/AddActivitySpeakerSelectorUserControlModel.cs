@@ -440,20 +440,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                 IsNoteSectionVisible = false;
                 if (activityStore.isListenToNonSonosActivity())
                 {
-                    PreviousButtonState = GuidedFlowCommandState.Hidden;
+                    PreviousButtonState = GuidedFlowCommandState.Unavailable;
                 }
                 else if (activityStore.isListenToNonSonosCustomActivity())
                 {
-                    CancelButtonState = GuidedFlowCommandState.Hidden;
+                    CancelButtonState = GuidedFlowCommandState.Unavailable;
                 }
 
                 if (activityStore.isListenToNonSpeakerActivity(currentSelectedDeviceCapability))
                 {
-                    PreviousButtonState = GuidedFlowCommandState.Hidden;
+                    PreviousButtonState = GuidedFlowCommandState.Unavailable;
                 }
                 else if (activityStore.isListenToNonSpeakerCustomActivity(currentSelectedDeviceCapability))
                 {
-                    CancelButtonState = GuidedFlowCommandState.Hidden;
+                    CancelButtonState = GuidedFlowCommandState.Unavailable;
                 }
             }
             else
@@ -695,7 +695,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                             // sync runs first. The metadata request then moves to
                             // hbusCommunicator_OnInitiateHubSyncCompleted, and the early return
                             // keeps it from being sent twice.
-                            if (GlobalState.Account.SyncRequired || GetStateValue<bool>(StateType.Task, "/martiniWeb/isGuided"))
+                            if (GlobalState.Account.SyncRequired || GetStateValue<bool>(StateType.TaskState, "/martiniWeb/isGuided"))
                             {
                                 if (GlobalState.IsGetAllMetaDataRequestRequired)
                                 {

@@ -110,9 +110,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         protected override void StateListChanged()
         {
             
-            this.isNavigatedFromConnectRemoteAndHub = GetStateValue<bool>(StateType.Temporary, "isNavigateToConnectRemoteAndHub");
+            this.isNavigatedFromConnectRemoteAndHub = GetStateValue<bool>(StateType.InteractionState, "isNavigateToConnectRemoteAndHub");
 
-            var isCancelled = GetStateValue<bool>(StateType.Temporary, "isCancelled"); 
+            var isCancelled = GetStateValue<bool>(StateType.InteractionState, "isCancelled"); 
             // The connect view sets isNavigateToConnectRemoteAndHub. If the user cancelled there,
             // the existing list stays and Next is re-enabled only when a channel is selected from
             // a non-empty list. Otherwise the refresh is retried.
@@ -131,12 +131,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             }
 
 
-            this.fromLoginToSpeakerView = GetStateValue<bool>(StateType.Temporary, "NavigatedToSpeakerLoginView");
+            this.fromLoginToSpeakerView = GetStateValue<bool>(StateType.InteractionState, "NavigatedToSpeakerLoginView");
             if(this.fromLoginToSpeakerView)
             {
-                bool isPairSuccessful = GetStateValue<bool>(StateType.Temporary, "IsPairSuccessful");
-                DeviceCapabilityType spkrDeviceCapability = GetStateValue<DeviceCapabilityType>(StateType.Temporary, "SpeakerDeviceCapability");
-                bool isSkip = GetStateValue<bool>(StateType.Temporary, "IsSkip");
+                bool isPairSuccessful = GetStateValue<bool>(StateType.InteractionState, "IsPairSuccessful");
+                DeviceCapabilityType spkrDeviceCapability = GetStateValue<DeviceCapabilityType>(StateType.InteractionState, "SpeakerDeviceCapability");
+                bool isSkip = GetStateValue<bool>(StateType.InteractionState, "IsSkip");
 
                 // Marking HEOS as done after a successful pair or a skip means a later
                 // login-required reply will not send the user to the login view again.
@@ -390,7 +390,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                 if(nestSupported)
                 {
                     GlobalState.SetValue("/temp/IsNavigatedFromNestMessage", true);
-                    var navigationState = StateFactory.GetStateInstance(StateType.Temporary, null);
+                    var navigationState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                     navigationState.SetState<bool>("isNavigateToConnectRemoteAndHub", true);
                     this.Navigate("hubResetView", navigationState);
                 }
@@ -423,7 +423,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                                                 
                 UIStateHelper.HideBusy();
 
-                var navigationState = StateFactory.GetStateInstance(StateType.Temporary, null);
+                var navigationState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                 navigationState.SetState<bool>("isNavigateToConnectRemoteAndHub", true);
                 this.Navigate("connectRemoteAndHubInfoView", navigationState);
             });
@@ -572,7 +572,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                     var device = mainDevice;
                     if (device != null)
                     {
-                        var navigationState = StateFactory.GetStateInstance(StateType.Temporary, null);
+                        var navigationState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                         navigationState.SetState<string>("DefaultSpeakerName", "HEOS");
                         navigationState.SetState<string>("SpeakerUUID", device.AutoDetectedDevice.Id);
                         navigationState.SetState<bool>("IsFromChannelRefresh", true);

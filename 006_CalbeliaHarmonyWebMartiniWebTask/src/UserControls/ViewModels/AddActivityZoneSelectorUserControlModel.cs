@@ -259,7 +259,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             this.ShowNoteText = (!this.activityStore.IsSavedActivity && this.currentActivity.IsNonCustomActivity) ? true : false;
             // This replaces the state set by OnSelectedZonesChanged. Here Next is enabled whenever
             // any zone is included, without checking role coverage.
-            this.NextButtonState = (SelectedZones.Count > 0) ? GuidedFlowCommandState.Enabled : GuidedFlowCommandState.RequirementPending;
+            this.NextButtonState = (SelectedZones.Count > 0) ? GuidedFlowCommandState.Enabled : GuidedFlowCommandState.Disabled;
             this.NextButtonConditionText = this.ResolveNextButtonConditionText();
         }
 
@@ -338,7 +338,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             // The "all zones" entry (DeviceId 0) is dropped, so the store only ever holds real
             // device ids.
             this.activityStore.SelectedZonesInActivity = this.SelectedZones.Where(zone => zone.DeviceId != 0).Select(zone => zone.DeviceId).ToList();
-            NextButtonState = this.DoesSelectedZonesMeetActivityRequirments() ? GuidedFlowCommandState.Enabled : GuidedFlowCommandState.RequirementPending;
+            NextButtonState = this.DoesSelectedZonesMeetActivityRequirments() ? GuidedFlowCommandState.Enabled : GuidedFlowCommandState.Disabled;
             this.NextButtonConditionText = this.ResolveNextButtonConditionText();
         }
 
@@ -405,7 +405,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             RaiseOperationComplete(new EventArgs<string>("Cancel"));
         }
 
-        private GuidedFlowCommandState m_NextButtonState = GuidedFlowCommandState.RequirementPending;
+        private GuidedFlowCommandState m_NextButtonState = GuidedFlowCommandState.Disabled;
         public GuidedFlowCommandState NextButtonState
         {
             get

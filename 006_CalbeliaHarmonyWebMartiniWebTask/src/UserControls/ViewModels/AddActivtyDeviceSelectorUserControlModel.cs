@@ -1279,7 +1279,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         /// <summary>
         /// Previous is always hidden and Cancel always enabled. Their setters ignore assignments.
         /// </summary>
-        public GuidedFlowCommandState PreviousButtonState { get { return GuidedFlowCommandState.Hidden; } set { } }
+        public GuidedFlowCommandState PreviousButtonState { get { return GuidedFlowCommandState.Unavailable; } set { } }
 
         public GuidedFlowCommandState CancelButtonState { get { return GuidedFlowCommandState.Enabled; } set { } }
 
@@ -1462,7 +1462,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
             }
 
-            var state = StateFactory.GetStateInstance(StateType.Forward, null);
+            var state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             state.SetState("isNavigateFromDeviceSelector", true);
             state.SetState("activityType", activityStore.ActivityType);
             Navigate("selectSpecificSpeakers", state);
@@ -1493,7 +1493,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
             }
 
-            var state = StateFactory.GetStateInstance(StateType.Forward, null);
+            var state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             state.SetState("isNavigateFromDeviceSelector", true);
             state.SetState("activityType", activityStore.ActivityType);
             Navigate("selectSpecificSpeakers", state);

@@ -1627,7 +1627,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         {
             get
             {
-                return GuidedFlowCommandState.ENABLED;
+                return GuidedFlowCommandState.Enabled;
             }
             set
             {
@@ -1639,7 +1639,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         {
             get
             {
-                return GuidedFlowCommandState.ENABLED;
+                return GuidedFlowCommandState.Enabled;
             }
             set
             {
@@ -1651,7 +1651,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         {
             get
             {
-                return GuidedFlowCommandState.ENABLED;
+                return GuidedFlowCommandState.Enabled;
             }
             set
             {
