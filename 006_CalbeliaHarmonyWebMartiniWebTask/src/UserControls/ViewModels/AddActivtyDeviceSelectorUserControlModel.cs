@@ -21,6 +21,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Calbelia.Harmony.Web.Library.Models;
     /// <summary>
     /// View model for the device-selection step of activity setup. It builds the device grid and
     /// the preselection, keeps the store's selected ids in step, and controls Next and its
@@ -1278,7 +1279,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         /// <summary>
         /// Previous is always hidden and Cancel always enabled. Their setters ignore assignments.
         /// </summary>
-        public GuidedFlowCommandState PreviousButtonState { get { return GuidedFlowCommandState.Hidden; } set { } }
+        public GuidedFlowCommandState PreviousButtonState { get { return GuidedFlowCommandState.Unavailable; } set { } }
 
         public GuidedFlowCommandState CancelButtonState { get { return GuidedFlowCommandState.Enabled; } set { } }
 
@@ -1461,7 +1462,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
             }
 
-            var state = StateFactory.GetStateInstance(StateType.Forward, null);
+            var state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             state.SetState("isNavigateFromDeviceSelector", true);
             state.SetState("activityType", activityStore.ActivityType);
             Navigate("selectSpecificSpeakers", state);
@@ -1492,7 +1493,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
             }
 
-            var state = StateFactory.GetStateInstance(StateType.Forward, null);
+            var state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             state.SetState("isNavigateFromDeviceSelector", true);
             state.SetState("activityType", activityStore.ActivityType);
             Navigate("selectSpecificSpeakers", state);
