@@ -2,10 +2,12 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Activity;
+using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Ninject.Core;
@@ -64,6 +66,79 @@ namespace Calbelia.Harmony.Web.Tests
             // the account's TV and receiver fill every role of watching TV
             store.SelectedDevicesInActivity = GlobalState.Devices.Select(d => d.DeviceId).ToList();
             Assert.Equal(ActivityRole.None, store.GetFirstUnSatisfiedRole());
+        }
+
+        [Fact]
+        public void AButtonMappedIsSavedAndReadBack()
+        {
+            var manager = SignIn().Get<IWebUserButtonMappingManager>();
+            var device = new ObservableCollection<AbstractId> { GlobalState.Devices.First().Id };
+            var none = new ObservableCollection<AbstractId>();
+            ObservableCollection<AbstractButtonMap> maps = null;
+            manager.GetButtonMapsAsync(device, none, 78, GlobalState.Account.Id, new SurfaceId { Value = 1L }, (m, d) => maps = m, null);
+            Pump(() => maps != null);
+            var map = Assert.IsType<DeviceButtonMap>(Assert.Single(maps));
+            ((ButtonCommandAction)map.Buttons[0].ButtonAction).CommandName = "Mute";
+
+            ResponseData saved = null;
+            manager.SaveButtonMapsAsync(new ObservableCollection<AbstractButtonMap> { map }, d => saved = d);
+            Pump(() => saved != null);
+            Sequence sequence = null;
+            manager.SaveSequenceAsync(GlobalState.Account.Id, map.ButtonMapId, new Sequence { Name = "Movie", Actions = new ObservableCollection<AbstractButtonAction>() }, (q, d) => sequence = q, null);
+            Pump(() => sequence != null);
+            maps = null;
+            manager.GetButtonMapsAsync(device, none, 78, GlobalState.Account.Id, new SurfaceId { Value = 1L }, (m, d) => maps = m, null);
+            Pump(() => maps != null);
+
+            Assert.Null(saved.Error);
+            var read = Assert.Single(maps);
+            Assert.Equal(map.ButtonMapId.Value, read.ButtonMapId.Value);
+            Assert.Equal("Mute", ((ButtonCommandAction)read.Buttons[0].ButtonAction).CommandName);
+            Assert.Equal("Movie", Assert.Single(read.Sequences).Name);
+        }
+
+        [Fact]
+        public void ASaveMakesASyncRequiredUntilTheSyncIsRegistered()
+        {
+            var locator = SignIn();
+            var compile = locator.Get<IWebCompileManager>();
+            var remote = GlobalState.Account.Remotes.First().Id;
+            System.Func<bool?> syncRequired = () =>
+            {
+                bool? required = null;
+                compile.IsRemoteSyncRequiredAsync(remote, (r, d) => required = r.IsRemoteSyncRequired, null);
+                Pump(() => required != null);
+                return required;
+            };
+            ResponseData done = null;
+            locator.Get<IWebUserAccountDirector>().RegisterSuccessfulSyncAsync(GlobalState.Account.Id.Value.ToString(), remote.Value.ToString(), (d, t) => done = d, null);
+            Pump(() => done != null);
+            Assert.False(syncRequired());
+
+            done = null;
+            locator.Get<ActivityStore>().SaveActivities(GlobalState.Account.Activities, d => done = d);
+            Pump(() => done != null);
+            Assert.True(syncRequired());
+        }
+
+        [Fact]
+        public void ACommandTaughtIsSavedToTheDeviceAndListedAfter()
+        {
+            var store = SignIn().Get<CommandStore>();
+            var device = GlobalState.Devices.First().Id;
+            bool loaded = false;
+            store.LoadStore(device, () => loaded = true);
+            Pump(() => loaded);
+            store.AddLearnedCommands(new LearnedCommand { Name = "Netflix", RawIr = "0000 006D 0022", KeyCode = new KeyCode { Code = "K1" }, Status = LearnedCommandStatus.InProgress });
+            ResponseData saved = null;
+            store.Save(d => saved = d);
+            Pump(() => saved != null);
+            loaded = false;
+            store.RefreshStore(device, () => loaded = true);
+            Pump(() => loaded);
+
+            Assert.Null(saved.Error);
+            Assert.Contains(store.GetCommands(), c => c.Name == "Netflix");
         }
     }
 }
