@@ -4,6 +4,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using C1.Silverlight.DataGrid;
+using DataGridRowEventArgs = C1.Silverlight.DataGrid.DataGridRowEventArgs;
+using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
@@ -67,7 +69,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
         private void SetNextButton(ObservableCollection<DeviceStation> zones)
         {
             ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).NextButtonState
-                = ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).DoesSelectedchannelsMeetActivityRequirments() ? Web.Library.WFM.Core.Views.GuidedFlowCommandState.Available :
+                = ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).DoesSelectedchannelsMeetActivityRequirments() ? Web.Library.WFM.Core.Views.GuidedFlowCommandState.Enabled :
                                                                                             Web.Library.WFM.Core.Views.GuidedFlowCommandState.Unavailable;
         }
 

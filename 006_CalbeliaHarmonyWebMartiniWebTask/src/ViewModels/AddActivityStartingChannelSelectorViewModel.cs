@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.Library.Models.Device;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
     using Data = Calbelia.Harmony.Web.Data;
+    using Calbelia.Harmony.Web.Library.Models;
     /// <summary>
     /// Wizard step that picks the activity's starting channel. Its store and texts are rebuilt on
     /// every StateListChanged, and the chosen channel is written to the activity before any
@@ -228,7 +229,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             SetText();
 
             // The back button is hidden on every entry to this step.
-            BackButtonState = GuidedFlowCommandState.Hidden;
+            BackButtonState = GuidedFlowCommandState.Unavailable;
 
             // Reset on every entry; only CancelConfirmControl_CancelConfirmed sets it to true.
             GlobalState.SetValue<bool>("CancelledActivity", false);

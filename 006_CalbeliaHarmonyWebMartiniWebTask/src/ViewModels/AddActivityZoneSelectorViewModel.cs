@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.Library.Models;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 {
@@ -227,7 +228,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
             // Hidden on every entry, although "Previous" is still handled in
             // GuidedControl_OperationComplete.
-            BackButtonState = GuidedFlowCommandState.Hidden;
+            BackButtonState = GuidedFlowCommandState.Unavailable;
 
             // Reset on every entry; only CancelConfirmControl_CancelConfirmed sets it to true.
             GlobalState.SetValue<bool>("CancelledActivity", false);
