@@ -52,6 +52,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 {
                     account.Devices.Remove(device);
                 }
+                MockDataModel.ConfigurationChanged = true;
             }
 
             if (DeleteDevicesCompleted != null)

@@ -13,6 +13,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public class MockRemoteManagerClient : IRemoteManagerClient
     {
+        /// <summary>
+        /// Filled by Ninject field injection after construction.
+        /// </summary>
+        [Ninject.Core.Inject]
+        public MockDataModel MockDataModel;
+
 
         /// <summary>
         /// Maps device ids to button-map modes. It is filled once, in the constructor.
@@ -99,11 +105,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
 
         /// <summary>
-        /// Never raises GetSyncStatusCompleted, so only the empty handler is attached to it.
+        /// Answers with a sync status result, which carries nothing.
         /// </summary>
         public void GetSyncStatusAsync(RemoteId remoteId, object userState)
         {
-
+            GetSyncStatusCompleted(this, new GetSyncStatusCompletedEventArgs(new object[] { new GetSyncStatusResult() }, null, false, userState));
         }
 
         #endregion
@@ -130,11 +136,19 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public event EventHandler<NotifySyncStatusCompletedEventArgs> NotifySyncStatusCompleted;
 
         /// <summary>
-        /// Sync-status notification throws for any status.
+        /// Takes note of a successful sync and answers with a result that carries nothing.
         /// </summary>
         public void NotifySyncStatusAsync(RemoteId remoteId, SyncStatus syncStatus, object userState)
         {
-            throw new NotImplementedException();
+            // A successful sync leaves nothing to sync.
+            if (syncStatus == SyncStatus.Successful)
+            {
+                MockDataModel.ConfigurationChanged = false;
+            }
+            if (NotifySyncStatusCompleted != null)
+            {
+                NotifySyncStatusCompleted(this, new NotifySyncStatusCompletedEventArgs(new object[] { new NotifySyncStatusResult() }, null, false, userState));
+            }
         }
         #endregion
 
