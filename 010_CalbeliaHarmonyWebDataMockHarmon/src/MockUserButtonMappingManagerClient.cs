@@ -563,6 +563,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void DeleteTaughtDeviceModeCommandButtonMapsAsync(ObservableCollection<DeviceId> deviceIds, ObservableCollection<long> taughtCommandIds, object userState)
         {
+            // Device mode maps are not kept by the mock, so there is nothing to take off.
+            if (DeleteTaughtDeviceModeCommandButtonMapsCompleted != null)
+            {
+                DeleteTaughtDeviceModeCommandButtonMapsCompleted(this, new System.ComponentModel.AsyncCompletedEventArgs(null, false, userState));
+            }
         }
 
         /// <remarks/>
@@ -579,13 +584,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <remarks/>
         public void RegenerateButtonMapsAsync(RegenerateButtonMapsRequest request, object userState)
         {
+            // The request names no maps, so the held maps stay as they are.
+            if (RegenerateButtonMapsCompleted != null)
+            {
+                RegenerateButtonMapsCompleted(this, new RegenerateButtonMapsCompletedEventArgs(new object[] { new RegenerateButtonMapsResponse() }, null, false, userState));
+            }
         }
 
         /// <remarks/>
         public void RegenerateButtonMapsAsync(RegenerateButtonMapsRequest request)
         {
-            // This forwards to the overload with userState, which has an empty body, so no
-            // completion event follows.
             this.RegenerateButtonMapsAsync(request, default(object));
         }
         #endregion
