@@ -54,6 +54,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         VideoConfig,
         VideoDisplay,
         VideoSwitch,
-        Watch
+        Watch,
+        OpenSoftKeyboard
     }    
 }
