@@ -226,5 +226,14 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
         {
             State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
         }
+
+        /// <summary>
+        /// Raises PropertyChanged for the property that the expression reads:
+        /// RaisePropertyChanged(() => Name) announces "Name".
+        /// </summary>
+        protected void RaisePropertyChanged<T>(System.Linq.Expressions.Expression<Func<T>> property)
+        {
+            RaisePropertyChanged(((System.Linq.Expressions.MemberExpression)property.Body).Member.Name);
+        }
     }
 }
