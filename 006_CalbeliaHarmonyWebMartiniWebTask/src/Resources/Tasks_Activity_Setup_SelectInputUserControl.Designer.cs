@@ -71,6 +71,24 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
             }
         }
         
+        public static string TunerInput_DefaultChannelSuffix {
+            get {
+                return ResourceManager.GetString("TunerInput_DefaultChannelSuffix", _resourceCulture);
+            }
+        }
+        
+        public static string TunerInput_LastChannelSuffix {
+            get {
+                return ResourceManager.GetString("TunerInput_LastChannelSuffix", _resourceCulture);
+            }
+        }
+        
+        public static string TunerInput_SelectChannelSuffix {
+            get {
+                return ResourceManager.GetString("TunerInput_SelectChannelSuffix", _resourceCulture);
+            }
+        }
+        
         public static string TitleTextFormat(object arg0, object arg1) {
             return string.Format(_resourceCulture, ResourceManager.GetString("TitleTextFormat", _resourceCulture), arg0, arg1);
         }
