@@ -72,7 +72,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             long nextId = ids.Count() > 0 ? ids.Max() + 1 : 1;
 
             // Maps each operation's ReturnIdAsKey to the id it produced. It stays empty when the
-            // operation is neither add type or the search result is not found.
+            // operation is neither add type or the search result is not found; an update of a user
+            // device is written to the model's devices.
             Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
 
             if (operation is AddNewDeviceOperation)
@@ -109,8 +110,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 }
             }
 
+            else if (operation is UpdateUserDeviceOperation && (operation as UpdateUserDeviceOperation).Device != null && (operation as UpdateUserDeviceOperation).Device.Id != null)
+            {
+                Device device = (operation as UpdateUserDeviceOperation).Device;
+                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model);
+            }
+
             // The result array carries the id map as its only element, with no error and not
             // cancelled.
+            MockDataModel.ConfigurationChanged = true;
             UpdateMyDataCompleted(this, new UpdateMyDataCompletedEventArgs(new object[] { ids2 }, null, false, userState));
         }
 
@@ -121,8 +129,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void UpdateMultipleAsync(Operation operation, object userState)
         {
-            // Always replies with an empty id map and leaves the mock data unchanged, whatever the
-            // operation.
+            // Replies with an empty id map; of the operations (alone or in a bag) only deleting
+            // taught commands changes the mock data.
+            var bag = operation as OperationBag;
+            foreach (DeleteCommandOperation delete in (bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation }).OfType<DeleteCommandOperation>())
+            {
+                if (delete.DeviceId != null)
+                {
+                    MockDataModel.DeleteTaughtCommands(Convert.ToInt64(delete.DeviceId.Value), delete.LanguageElementIds);
+                }
+            }
             UpdateMultipleCompleted(this, new UpdateMultipleCompletedEventArgs(new object[] {new Dictionary<object, AbstractId>()}, null, false, userState));
         }
 
@@ -224,7 +240,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             // Only the first id chooses the command list, and First throws
             // InvalidOperationException when deviceIds is empty. Every id in the request is then
-            // mapped to that same collection instance.
+            // mapped to that list followed by the commands taught to it.
             DeviceId deviceId = deviceIds.First();
             ObservableCollection<Command> commands;
 
@@ -316,7 +332,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 // Dictionary.Add throws ArgumentException if two ids in the request compare equal,
                 // so callers must not repeat an id.
-                commandsById.Add(id, commands);
+                commandsById.Add(id, new ObservableCollection<Command>(commands.Concat(MockDataModel.TaughtCommandsOf(Convert.ToInt64(id.Value)))));
             }
 
             GetCommandsCompleted(this, new GetCommandsCompletedEventArgs(new object[] { commandsById }, null, false, userState));
@@ -698,8 +714,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
 
         /// <summary>
-        /// This member and the ones below throw NotSupportedException synchronously, so their
-        /// completed events are never raised.
+        /// This member and the ones below, but GetKeyboardLocalesAsync and GetGlobalDevicesAsync, throw NotSupportedException
+        /// synchronously, so their completed events are never raised.
         /// </summary>
         public void GetGlobalLanguageCommandsAsync(GlobalLanguageVersionId globalLanguageVersionId)
         {
@@ -713,9 +729,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// The catalogue holds no keyboard locales, so every device has none.
+        /// </summary>
         public void GetKeyboardLocalesAsync(DeviceId deviceId, object userState)
         {
-            throw new NotSupportedException();
+            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale>() }, null, false, userState));
         }
 
         public void UpdateForUserAsync(AccountId accountId, Operation operation)
@@ -759,12 +778,29 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void GetGlobalDevicesAsync(ObservableCollection<long> globalDeviceIds)
         {
-            throw new NotSupportedException();
+            GetGlobalDevicesAsync(globalDeviceIds, null);
         }
 
+        /// <summary>
+        /// Answers the catalogue's device for each id it holds; an id not in the catalogue is left out.
+        /// </summary>
         public void GetGlobalDevicesAsync(ObservableCollection<long> globalDeviceIds, object userState)
         {
-            throw new NotSupportedException();
+            var globalDevices = new ObservableCollection<GlobalDevice>(
+                from id in globalDeviceIds ?? new ObservableCollection<long>()
+                join dev in MockDataModel.PublicDevices on id equals Convert.ToInt64(dev.Id.Value)
+                select new GlobalDevice
+                {
+                    Id = id,
+                    Manufacturer = dev.Manufacturer,
+                    Model = dev.DeviceModel,
+                    Name = dev.DisplayText,
+                    DeviceType = dev.DeviceType,
+                    PrimaryManufacturerAlias = dev.Manufacturer,
+                    PrimaryModelAlias = dev.DeviceModel,
+                    DeviceCapabilitiesWithPriority = new ObservableCollection<PrioritizedDeviceCapability>()
+                });
+            GetGlobalDevicesCompleted(this, new GetGlobalDevicesCompletedEventArgs(new object[] { globalDevices }, null, false, userState));
         }
         #endregion
     }

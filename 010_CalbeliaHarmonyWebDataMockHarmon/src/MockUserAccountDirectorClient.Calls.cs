@@ -4,6 +4,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.ComponentModel;
+    using System.Linq;
     using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
     using Ninject.Core;
 
@@ -39,6 +40,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void SaveActivitiesAsync(AccountId accountId, ObservableCollection<Activity> activities, object userState)
         {
             MockDataModel.SaveActivities(Convert.ToInt64(accountId.Value), activities);
+            MockDataModel.ConfigurationChanged = true;
             if (SaveActivitiesCompleted != null)
             {
                 SaveActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
@@ -142,8 +144,19 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// Keeps each command taught in the operation (alone or in a bag) on its device.
+        /// </summary>
         public void UpdateDeviceCommandsAsync(Operation operation, object userState)
         {
+            var bag = operation as OperationBag;
+            foreach (AddCommandOperation add in (bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation }).OfType<AddCommandOperation>())
+            {
+                if (add.DeviceId != null)
+                {
+                    MockDataModel.AddTaughtCommand(Convert.ToInt64(add.DeviceId.Value), add.Name);
+                }
+            }
             if (UpdateDeviceCommandsCompleted != null)
             {
                 UpdateDeviceCommandsCompleted(this, new UpdateDeviceCommandsCompletedEventArgs(new object[] { new UpdateCommandResult() }, null, false, userState));
@@ -193,6 +206,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void SaveRemoteSettingsAsync(AccountId accountId, RemoteId remoteId, ObservableCollection<RemoteSetting> remoteSettings, object userState)
         {
             MockDataModel.RemoteSettings[Convert.ToInt64(remoteId.Value)] = new RemoteSettings { Settings = new ObservableCollection<RemoteSetting>(remoteSettings ?? new ObservableCollection<RemoteSetting>()) };
+            MockDataModel.ConfigurationChanged = true;
             if (SaveRemoteSettingsCompleted != null)
             {
                 SaveRemoteSettingsCompleted(this, new SaveRemoteSettingsCompletedEventArgs(new object[] { new SaveRemoteSettingsResult() }, null, false, userState));
@@ -222,6 +236,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void RegisterSuccessfulSyncAsync(string accountId, string remoteId, object userState)
         {
+            MockDataModel.ConfigurationChanged = false;
             if (RegisterSuccessfulSyncCompleted != null)
             {
                 RegisterSuccessfulSyncCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
