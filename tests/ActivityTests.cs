@@ -4,6 +4,9 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.Messages;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models.Activity;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Xunit;
 
@@ -61,6 +64,26 @@ namespace Calbelia.Harmony.Web.Tests
             Messenger.Publish(new LanguageCommandsRetrievedMessage(null, new Device { Id = new DeviceId { Value = 9L } }));
             Assert.Null(model.SelectedDevice);
             Assert.Empty(model.Commands);
+        }
+
+        [Fact]
+        public void ChangingAnInputMovesOnOnlyOnceAnInputIsChosen()
+        {
+            var model = new SelectInputUserControlModel();
+            var hdmi = new SelectableItem<InputWithOptionalChannel>(new InputWithOptionalChannel());
+            var tuner = new SelectableItem<InputWithOptionalChannel>(new InputWithOptionalChannel());
+
+            model.SelectedInput = null;
+            Assert.Equal(GuidedFlowCommandState.Disabled, model.NextButtonState);
+
+            model.SelectedInput = hdmi;
+            Assert.Equal(GuidedFlowCommandState.Enabled, model.NextButtonState);
+            Assert.True(hdmi.IsSelected);
+
+            // one input at a time: choosing another clears the first
+            model.SelectedInput = tuner;
+            Assert.False(hdmi.IsSelected);
+            Assert.True(tuner.IsSelected);
         }
     }
 }
