@@ -70,9 +70,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
         /// </summary>
         private void AddStartStepButton_Click(object sender, RoutedEventArgs e) {
             if (GlobalState.ProductSupportsPowerActivity) {
-                this.customGrid.AddStepOrDelay();
+                this.customGrid.AddStepOrDelay(false);
             } else {
-                this.customStartStepsGrid.AddStepOrDelay();
+                this.customStartStepsGrid.AddStepOrDelay(false);
 
                 // Layout is updated first so that ExtentHeight includes the new row. For example,
                 // an extent of 600 and a viewport of 400 scroll to offset 200, which shows the
@@ -84,9 +84,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
 
         private void AddStartDelayButton_Click(object sender, RoutedEventArgs e) {
             if (GlobalState.ProductSupportsPowerActivity) {
-                this.customGrid.AddStepOrDelay(addDelay: true);
+                this.customGrid.AddStepOrDelay(true);
             } else {
-                this.customStartStepsGrid.AddStepOrDelay(addDelay: true);
+                this.customStartStepsGrid.AddStepOrDelay(true);
 
                 this.ScrollStartView.UpdateLayout();
                 this.ScrollStartView.ScrollToVerticalOffset(this.ScrollStartView.ExtentHeight - this.ScrollStartView.ActualHeight);
@@ -94,7 +94,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
         }
 
         private void AddLeaveStepButton_Click(object sender, RoutedEventArgs e) {
-            this.customLeaveStepsGrid.AddStepOrDelay();
+            this.customLeaveStepsGrid.AddStepOrDelay(false);
 
             // Scrolls only when the content is taller than the viewport. The comparison reads the
             // extent before UpdateLayout, so it measures the rows as they were before the new one
@@ -106,7 +106,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
         }
 
         private void AddLeaveDelayButton_Click(object sender, RoutedEventArgs e) {
-            this.customLeaveStepsGrid.AddStepOrDelay(addDelay: true);
+            this.customLeaveStepsGrid.AddStepOrDelay(true);
 
             if (this.ScrollLeaveView.ExtentHeight > this.ScrollLeaveView.ActualHeight) {
                 this.ScrollLeaveView.UpdateLayout();
