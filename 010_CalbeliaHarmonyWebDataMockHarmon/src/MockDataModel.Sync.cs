@@ -31,5 +31,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
             ConfigurationChanged = true;
         }
+
+        /// <summary>
+        /// The account of the user signed in, as the account manager answers GetMyAccount: the
+        /// one with that email, else the first.
+        /// </summary>
+        public HarmonyPlatform.AccountManager.Account SignedInAccount
+        {
+            get
+            {
+                return Accounts.FirstOrDefault(a => a.Properties != null && Equals(a.Properties.Email, LoggedInUserName)) ?? Accounts[0];
+            }
+        }
     }
 }

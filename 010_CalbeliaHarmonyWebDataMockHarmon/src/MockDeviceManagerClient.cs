@@ -13,7 +13,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
     /// <summary>
     /// Answers each service call at once from MockDataModel and raises the matching completed event
-    /// before the call returns. Only Accounts[0] is read or changed, so the model must hold at
+    /// before the call returns. Only the signed-in account is read or changed, so the model must hold at
     /// least one account.
     /// </summary>
     public class MockDeviceManagerClient : IDeviceManagerClient
@@ -66,7 +66,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void UpdateMyDataAsync(Operation operation, object userState)
         {
             // Figure out the largest Id value, for new Ids
-            IEnumerable<long> ids = from d in MockDataModel.Accounts[0].Devices select Convert.ToInt64(d.Id.Value);
+            var account = MockDataModel.SignedInAccount;
+            if (account.Devices == null)
+            {
+                account.Devices = new ObservableCollection<UserDevice>();
+            }
+            IEnumerable<long> ids = from d in account.Devices select Convert.ToInt64(d.Id.Value);
             // New ids are one above the current largest. For existing ids 3, 7 and 15 the next is
             // 16, and an account with no devices starts at 1.
             long nextId = ids.Count() > 0 ? ids.Max() + 1 : 1;
@@ -79,7 +84,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             if (operation is AddNewDeviceOperation)
             {
 
-                MockDataModel.Accounts[0].Devices.Add(new UserDevice
+                account.Devices.Add(new UserDevice
                 {
                     Manufacturer = (operation as AddNewDeviceOperation).Manufacturer,
                     Model = (operation as AddNewDeviceOperation).ModelName,
@@ -99,7 +104,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 // empty map.
                 if (matches.Count > 0)
                 {
-                    MockDataModel.Accounts[0].Devices.Add(new UserDevice
+                    account.Devices.Add(new UserDevice
                     {
                         Manufacturer = matches[0].Manufacturer,
                         Model = matches[0].DeviceModel,
@@ -153,7 +158,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             UserDevice userDevice = null;
 
             // Devices in UserDevices, keyed by long, take precedence. Only if the id is absent
-            // there is the first account searched, and First throws if it is in neither.
+            // there is the signed-in account searched, and First throws if it is in neither.
             if (MockDataModel.UserDevices.Where(d => d.Key.Equals((long)deviceId.Value)).Count() > 0)
             {
                 userDevice = MockDataModel.UserDevices[(long)deviceId.Value];
@@ -161,7 +166,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             if (userDevice == null)
             {
-                userDevice = MockDataModel.Accounts[0].Devices.Where(d => d.Id.Value.Equals(deviceId.Value)).First();
+                userDevice = MockDataModel.SignedInAccount.Devices.Where(d => d.Id.Value.Equals(deviceId.Value)).First();
             }
 
             // Same mapping as ConvertToDeviceManagerDevice.
@@ -196,7 +201,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             ObservableCollection<Device> deviceList = new ObservableCollection<Device>();
 
             // If none of the requested ids is a key of UserDevices, the reply is every device of
-            // the first account, whatever was asked for, and an empty request gets that full list
+            // the signed-in account, whatever was asked for, and an empty request gets that full list
             // too. If some ids match, only those are returned and the rest are dropped.
             if (devices.Count() > 0)
             {
@@ -209,9 +214,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
             else
             {
-                // The Select is an identity projection, so this walks the first account's devices
+                // The Select is an identity projection, so this walks the signed-in account's devices
                 // in their stored order.
-                foreach (UserDevice userDevice in MockDataModel.Accounts[0].Devices.Select(d => d))
+                foreach (UserDevice userDevice in (MockDataModel.SignedInAccount.Devices ?? new ObservableCollection<UserDevice>()).Select(d => d))
                 {
                     deviceList.Add(ConvertToDeviceManagerDevice(userDevice));
                 }
