@@ -189,19 +189,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// </summary>
         public void SimpleGetActivitiesAsync(AccountId accountId, object userState)
         {
-            ObservableCollection<Activity> saved;
-            if (MockDataModel.ManagedActivities.TryGetValue(Convert.ToInt64(accountId.Value), out saved))
-            {
-                this.SimpleGetActivitiesCompleted(this, new SimpleGetActivitiesCompletedEventArgs(new Object[] { new ObservableCollection<Activity>(saved) }, null, false, userState));
-                return;
-            }
-
-            ObservableCollection<Activity> activityList = new ObservableCollection<Activity>();
-
-            Activity watchTvActivity = new Activity() { AccountId = accountId, Id = new ActivityId() { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<AbstractActivityRole>(), Type = ActivityType.WatchTV };
-            activityList.Add(watchTvActivity);
-
-            this.SimpleGetActivitiesCompleted(this, new SimpleGetActivitiesCompletedEventArgs(new Object[] { activityList }, null, false, userState));
+            this.SimpleGetActivitiesCompleted(this, new SimpleGetActivitiesCompletedEventArgs(new Object[] { MockDataModel.GetManagedActivities(accountId) }, null, false, userState));
         }
 
         public event EventHandler<GetActivityTypesAndRolesCompletedEventArgs> GetActivityTypesAndRolesCompleted;

@@ -313,7 +313,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// The activities saved through the user account director, by account id; an account with
-        /// none saved has an empty list.
+        /// none saved has those the activity manager holds.
         /// </summary>
         private readonly Dictionary<long, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>> m_Activities =
             new Dictionary<long, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>();
@@ -321,7 +321,30 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> GetActivities(long accountId)
         {
             ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> activities;
-            return m_Activities.TryGetValue(accountId, out activities) ? activities : new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>();
+            if (m_Activities.TryGetValue(accountId, out activities))
+            {
+                return activities;
+            }
+            // none saved through the user account director: those the activity manager holds
+            return Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.ActivityManager.Activity>, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>(
+                GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = accountId }));
+        }
+
+        /// <summary>
+        /// A new list of the activities last saved for the account through the activity manager;
+        /// an account with none saved has the Watch Tv activity.
+        /// </summary>
+        public ObservableCollection<HarmonyPlatform.ActivityManager.Activity> GetManagedActivities(HarmonyPlatform.ActivityManager.AccountId accountId)
+        {
+            ObservableCollection<HarmonyPlatform.ActivityManager.Activity> saved;
+            if (ManagedActivities.TryGetValue(Convert.ToInt64(accountId.Value), out saved))
+            {
+                return new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>(saved);
+            }
+            return new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>
+            {
+                new HarmonyPlatform.ActivityManager.Activity { AccountId = accountId, Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<HarmonyPlatform.ActivityManager.AbstractActivityRole>(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchTV }
+            };
         }
 
         public void SaveActivities(long accountId, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> activities)
