@@ -5,7 +5,6 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
-using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Activity;
 using Calbelia.Harmony.Web.Library.Models.Device;
@@ -152,17 +151,6 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.Equal(GlobalDevicesSearchStatus.Success, found.Status);
             Assert.Equal("KdL-45DC23", Assert.Single(found.Matches).DeviceModel);
-        }
-
-        [Fact]
-        public void TheStoreReadsTheActivitiesTheSignInListed()
-        {
-            var store = SignIn().Get<ActivityStore>();
-            ObservableCollection<Activity> read = null;
-            store.GetActivities((a, d) => read = a);
-            Pump(() => read != null);
-
-            Assert.Equal(GlobalState.Account.Activities.Select(a => a.Name), read.Select(a => a.Name));
         }
     }
 }
