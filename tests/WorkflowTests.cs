@@ -66,6 +66,48 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void EveryTasksConfigurationLoadsAndEachInteractionLeadsToAConfiguredView()
+        {
+            string dir = System.AppContext.BaseDirectory;
+            while (!Directory.Exists(Path.Combine(dir, "024_CalbeliaHarmonyWebMartiniWebTask")))
+                dir = Path.GetDirectoryName(dir);
+            var tasks = new Dictionary<string, TaskInfo>();
+            foreach (string file in Directory.GetFiles(dir, "WFMTaskConfig.xml", SearchOption.AllDirectories))
+            {
+                if (!file.Contains("_CalbeliaHarmonyWebMartiniWebTask")) continue;
+                var info = new TaskInfo(XDocument.Load(file).Root.Element("task"));
+                tasks.Add(info.Name, info);
+            }
+            WFMConfig config = ShippedConfig();
+            Assert.Equal(7, tasks.Count);
+            var wrong = new List<string>();
+            int count = 0;
+            foreach (TaskInfo task in tasks.Values)
+            {
+                config.GetXapUri(task.Name);
+                if (task.ViewInfos[task.StartView] == null) wrong.Add(task.Name + " start " + task.StartView);
+                foreach (InteractionInfoCollection fromView in task.InteractionInfos)
+                    foreach (InteractionInfo interaction in fromView)
+                    {
+                        count++;
+                        string where = task.Name + " " + interaction.From + ":" + interaction.Condition;
+                        if (task.ViewInfos[interaction.From] == null) wrong.Add(where + " from no view");
+                        if (interaction.To.ToTypes == InteractionInfo.ToTypes.View && task.ViewInfos[interaction.To.ViewName] == null)
+                            wrong.Add(where + " to " + interaction.To.ViewName);
+                        if (interaction.To.ToTypes == InteractionInfo.ToTypes.Task)
+                        {
+                            string taskName, viewName;
+                            ToTask.ParseToTask(interaction.To.ToLocation, out taskName, out viewName);
+                            if (!tasks.ContainsKey(taskName)) wrong.Add(where + " to task " + taskName);
+                            else if (viewName != "" && tasks[taskName].ViewInfos[viewName] == null) wrong.Add(where + " to " + taskName + ";" + viewName);
+                        }
+                    }
+            }
+            Assert.Empty(wrong);
+            Assert.True(count > 500, count + " interactions");
+        }
+
+        [Fact]
         public void TheShippedConfigurationStartsWithTheLoginTask()
         {
             WFMConfig config = ShippedConfig();
