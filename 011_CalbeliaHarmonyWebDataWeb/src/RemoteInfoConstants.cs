@@ -188,7 +188,23 @@ namespace Calbelia.Harmony.Web.Data.Web
             H46x,
             H29x,
             H8x,
-            HarmonyWithTeachIR
+            HarmonyWithTeachIR,
+            Harmony650,
+            Harmony550,
+            Harmony300i,
+            Harmony350i,
+            Harmony700,
+            Harmony900,
+            Harmony950,
+            Harmony665,
+            Harmony525,
+            Harmony360,
+            Harmony900SoftKey,
+            Harmony885,
+            Harmony1100,
+            Harmony915E,
+            Ultimate,
+            Ultimate2
         }
 
         public enum ActiveRemoteMode
