@@ -60,7 +60,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.UserControls
             // The terms document is loaded only for a known product that has either
             // enhanced-display capability or identifier "104". Otherwise nothing is downloaded,
             // and this control neither shows busy nor touches the Next button.
-            if (GlobalState.Product != null && (GlobalState.Product.HasCapability(Data.Web.SupportedCapability.EnhancedRemoteDisplay, false) || GlobalState.Product.HasCapability(Data.Web.SupportedCapability.EnhancedRemoteDisplayBulkRetrieval, false) ||
+            if (GlobalState.Product != null && (GlobalState.Product.HasCapability(Harmony.Web.Data.Web.SupportedCapability.EnhancedRemoteDisplay, false) || GlobalState.Product.HasCapability(Harmony.Web.Data.Web.SupportedCapability.EnhancedRemoteDisplayBulkRetrieval, false) ||
              GlobalState.Product.ProductIdentifier.Equals("104")))
             {
                 this.ShowDocument();

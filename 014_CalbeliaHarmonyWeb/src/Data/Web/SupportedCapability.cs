@@ -342,6 +342,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         USB,
         O5MobileSetup,
         AutomatedHousehold,
-        MultipleActivities
+        MultipleActivities,
+        EnhancedRemoteDisplay,
+        EnhancedRemoteDisplayBulkRetrieval
     }
 }
