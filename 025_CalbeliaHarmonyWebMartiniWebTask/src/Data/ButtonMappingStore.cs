@@ -41,7 +41,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
 
         public void GetRemoteCanvas(Action<System.Collections.ObjectModel.ObservableCollection<AbstractRemoteButton>, ResponseData> completed)
         {
-            WebUserButtonMappingManager.GetRemoteCanvasAsync(GlobalState.CurrentRemote.GlobalRemoteSkinId, completed);
+            WebUserButtonMappingManager.GetRemoteCanvasAsync(GlobalState.CurrentRemote.GlobalRemoteSkinId, completed, null);
         }
 
         public void GetDefaultButtonMappings(System.Collections.ObjectModel.ObservableCollection<DeviceId> devices,
@@ -51,14 +51,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
             var accountId = GlobalState.Account.Id;
 
             // Default maps are requested without a surface id, unlike user maps.
-            WebUserButtonMappingManager.GetDefaultButtonMapsAsync(devices, activities, GlobalState.CurrentRemote.GlobalRemoteSkinId, accountId, completed);
+            WebUserButtonMappingManager.GetDefaultButtonMapsAsync(devices, activities, GlobalState.CurrentRemote.GlobalRemoteSkinId, accountId, completed, null);
         }
 
         public void GetUserButtonMappings(System.Collections.ObjectModel.ObservableCollection<AbstractId> devices,
             System.Collections.ObjectModel.ObservableCollection<AbstractId> activities,
             Action<System.Collections.ObjectModel.ObservableCollection<AbstractButtonMap>, ResponseData> completed)
         {
-            WebUserButtonMappingManager.GetButtonMapsAsync(devices, activities, GlobalState.CurrentRemote.GlobalRemoteSkinId, GlobalState.Account.Id, GlobalState.ActiveSurfaceId, completed);
+            WebUserButtonMappingManager.GetButtonMapsAsync(devices, activities, GlobalState.CurrentRemote.GlobalRemoteSkinId, GlobalState.Account.Id, GlobalState.ActiveSurfaceId, completed, null);
         }
 
         public void GetUserButtonMappings(System.Collections.ObjectModel.ObservableCollection<AbstractId> devices,
@@ -283,14 +283,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
         public void CreateButtonMapsAsync(System.Collections.ObjectModel.ObservableCollection<AbstractId> deviceIds, System.Collections.ObjectModel.ObservableCollection<AbstractId> activityIds, long remoteSkinId,
             AccountId accountId, long surfaceId, Action<System.Collections.ObjectModel.ObservableCollection<AbstractButtonMap>, ResponseData> callback)
         {
-            WebUserButtonMappingManager.CreateButtonMapsAsync(deviceIds, activityIds, remoteSkinId, accountId, surfaceId, callback);
+            WebUserButtonMappingManager.CreateButtonMapsAsync(deviceIds, activityIds, remoteSkinId, accountId, surfaceId, callback, null);
         }
 
         public void SaveSequenceAsync(AccountId accountId, Sequence sequence, Action<Sequence, ResponseData> callback)
         {
             // The sequence is saved against CurrentButtonMap's id, so CurrentButtonMap must be
             // set.
-            WebUserButtonMappingManager.SaveSequenceAsync(accountId, CurrentButtonMap.ButtonMapId, sequence, callback);
+            WebUserButtonMappingManager.SaveSequenceAsync(accountId, CurrentButtonMap.ButtonMapId, sequence, callback, null);
         }
 
         public void DeleteSequenceAsync(AccountId accountId, long sequenceId, Action<ResponseData> callback, Sequence sequence)
@@ -544,12 +544,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
 
         public void GetActivityUserModeMappingByAccountId(Action<System.Collections.ObjectModel.ObservableCollection<UserButtonMappingManager.UserActivityModeMappingInfo>,ResponseData> completed)
         {
-            WebUserButtonMappingManager.GetActivityUserModeMappingByAccountIdAsync(GlobalState.Account.Id, completed);
+            WebUserButtonMappingManager.GetActivityUserModeMappingByAccountIdAsync(GlobalState.Account.Id, completed, null);
         }
 
         public void SaveUserActivityModeMappingsAsync(System.Collections.ObjectModel.ObservableCollection<UserButtonMappingManager.UserActivityModeMappingInfo> modeMapInfos, Action<ResponseData> completed)
         {
-            WebUserButtonMappingManager.SaveUserActivityModeMappingsAsync(GlobalState.Account.Id, modeMapInfos, completed);
+            WebUserButtonMappingManager.SaveUserActivityModeMappingsAsync(GlobalState.Account.Id, modeMapInfos, completed, null);
         }
 
         public void GetRootButtonMapForCurrentSurface(SurfaceId surfaceId, Action<RootButtonMap, ResponseData> callback)
@@ -570,24 +570,24 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
             {
                 RemoteSkinId = GlobalState.CurrentRemote.GlobalRemoteSkinId;
             }
-            WebUserButtonMappingManager.GetRootButtonMapForSurfaceAsync(GlobalState.Account.Id, RemoteSkinId, surfaceId, callback);
+            WebUserButtonMappingManager.GetRootButtonMapForSurfaceAsync(GlobalState.Account.Id, RemoteSkinId, surfaceId, callback, null);
         }
 
         public void GetRootButtonMapForSurface(Action<RootButtonMap, ResponseData> callback)
         {
-            WebUserButtonMappingManager.GetRootButtonMapForSurfaceAsync(GlobalState.Account.Id, GlobalState.CurrentRemote.GlobalRemoteSkinId, GlobalState.ActiveSurfaceId, callback);
+            WebUserButtonMappingManager.GetRootButtonMapForSurfaceAsync(GlobalState.Account.Id, GlobalState.CurrentRemote.GlobalRemoteSkinId, GlobalState.ActiveSurfaceId, callback, null);
         }
 
         public void GetUserModeMappings(Action<System.Collections.ObjectModel.ObservableCollection<UserButtonMappingManager.UserModeMappingInfo>, ResponseData> callback)
         {
             // This call takes the account id converted to a long, unlike the others, which pass
             // the AccountId itself.
-            WebUserButtonMappingManager.GetUserModeMappingsAsync(Convert.ToInt64(GlobalState.Account.Id.Value), callback);
+            WebUserButtonMappingManager.GetUserModeMappingsAsync(Convert.ToInt64(GlobalState.Account.Id.Value), callback, null);
         }
 
         public void SaveUserModeMappingsAsync(System.Collections.ObjectModel.ObservableCollection<UserButtonMappingManager.UserModeMappingInfo> modeMapInfos, Action<System.Collections.ObjectModel.ObservableCollection<UserButtonMappingManager.UserModeMappingInfo>, ResponseData> callback)
         {
-            WebUserButtonMappingManager.SaveUserModeMappingsAsync(GlobalState.Account.Id, modeMapInfos, callback);
+            WebUserButtonMappingManager.SaveUserModeMappingsAsync(GlobalState.Account.Id, modeMapInfos, callback, null);
         }
 
         public void DeleteTaughtCommandButtonMaps(System.Collections.ObjectModel.ObservableCollection<string> taughtCommandNames, Action<ResponseData> completed)
@@ -596,7 +596,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
 
             // A taught command is removed from the selected device's map and from every activity
             // map that uses that device.
-            WebUserButtonMappingManager.DeleteTaughtCommandButtonMapsAsync(new System.Collections.ObjectModel.ObservableCollection<AbstractId> { currentDevice.Id }, GetActivitiesWithParticipatingDevices(new System.Collections.ObjectModel.ObservableCollection<Device> { currentDevice }), taughtCommandNames, completed);
+            WebUserButtonMappingManager.DeleteTaughtCommandButtonMapsAsync(new System.Collections.ObjectModel.ObservableCollection<AbstractId> { currentDevice.Id }, GetActivitiesWithParticipatingDevices(new System.Collections.ObjectModel.ObservableCollection<Device> { currentDevice }), taughtCommandNames, completed, null);
         }
 
         public void DeleteTaughtDeviceModeCommandButtonMaps(System.Collections.ObjectModel.ObservableCollection<long> taughtCommandIds, Action<ResponseData> completed)
@@ -604,7 +604,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
             Device currentDevice = GlobalState.GetValue<Device>("/temp/selectedDevice");
 
             // Only the selected device's map is touched here, not its activities.
-            WebUserButtonMappingManager.DeleteTaughtDeviceModeCommandButtonMapsAsync(new System.Collections.ObjectModel.ObservableCollection<DeviceId> { currentDevice.Id }, taughtCommandIds, completed);
+            WebUserButtonMappingManager.DeleteTaughtDeviceModeCommandButtonMapsAsync(new System.Collections.ObjectModel.ObservableCollection<DeviceId> { currentDevice.Id }, taughtCommandIds, completed, null);
         }
 
     }
