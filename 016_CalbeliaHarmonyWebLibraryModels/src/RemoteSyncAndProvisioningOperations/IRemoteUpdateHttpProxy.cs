@@ -53,7 +53,14 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         ProvisionTask,
         ConfigDownload,
         DownloadSignal,
-        AccountInfo
+        AccountInfo,
+        UA,
+        AD,
+        AOD,
+        RemoteFirmwareDownload,
+        Provisioning,
+        Mapping,
+        HubClient
     }
     /// <summary>
     /// The kind of background task an IHttpProxy is running.

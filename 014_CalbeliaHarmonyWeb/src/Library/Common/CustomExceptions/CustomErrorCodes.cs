@@ -142,6 +142,11 @@ namespace Calbelia.Harmony.Web.Library.Common.CustomExceptions
         WebSilverlightFileStoreNotRegFileNotFound,
         WebSilverlightFileStoreOpenFileFailure,
         WebUnknownError,
-        WebUserAccountDirector_ConvertionFailure
+        WebUserAccountDirector_ConvertionFailure,
+        HubSyncFailed,
+        FWDLDownLoadFailed,
+        FWDLProvisioningFailed,
+        FWMappingFailed,
+        HubClientDownloadTimeout
     }
 }
