@@ -283,7 +283,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 }               
             }
 
-            if (!base.GetStateValue<bool>(StateType.Global, "/martiniWeb/isGuided"))
+            if (!base.GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided"))
             {
                 // The support policy is fetched only for discontinued skins, only outside the
                 // guided flow, and only until the expanded alert has been acknowledged.

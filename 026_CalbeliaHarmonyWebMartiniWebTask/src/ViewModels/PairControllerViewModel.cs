@@ -210,7 +210,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             get
             {
-                return GetStateValue<bool>(Library.WFM.Core.State.StateType.Global, "/martiniWeb/isGuided");
+                return GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/isGuided");
             }
 
             set
@@ -956,7 +956,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
         public void UpdateLog()
         {
-            Account account = GetStateValue<Account>(Library.WFM.Core.State.StateType.Global, "/martiniWeb/account");
+            Account account = GetStateValue<Account>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
             // A missing account or account Id is sent as account 0.
             AccountId accountId = new AccountId { Value = (account == null || account.Id == null) ? 0 : account.Id.Value };
 

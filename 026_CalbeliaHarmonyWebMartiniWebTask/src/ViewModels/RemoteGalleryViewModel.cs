@@ -546,7 +546,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         public void HandleAddRemoteClick()
         {
             GlobalState.SetValue("/temp/hcRelogin", false);
-            base.SetStateValue<UserWirelessInfo>(StateType.Global, "/martiniWeb/userWirelessInfo", null);
+            base.SetStateValue<UserWirelessInfo>(StateType.GlobalState, "/martiniWeb/userWirelessInfo", null);
             GlobalState.SetValue<bool>("/martiniWeb/account/IsReturningUserAddingRemote", true);
             GlobalState.SetValue("/martiniweb/syncProgressCompleted", false);
             GlobalState.SetValue<bool>("martiniWeb/WifiConnected", false);
@@ -700,7 +700,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 GlobalState.ActiveRemoteStateInfo.SyncConflictCancelled = false;
             }
 
-            base.SetStateValue<UserWirelessInfo>(StateType.Global, "/martiniWeb/userWirelessInfo", null);
+            base.SetStateValue<UserWirelessInfo>(StateType.GlobalState, "/martiniWeb/userWirelessInfo", null);
             GlobalState.SetValue("martiniWeb/PreviewDiscoveryFlow", false);
             GlobalState.SetValue("martiniWeb/PreviewDiscoveryConnectStatus", string.Empty);
             this.UnSubscribeEvents();
@@ -1030,7 +1030,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
             GlobalState.SetValue("/temp/hcRelogin", false);
             GlobalState.SetValue("temp/replacespriteflow", false);
-            base.SetStateValue<UserWirelessInfo>(StateType.Global, "/martiniWeb/userWirelessInfo", null);
+            base.SetStateValue<UserWirelessInfo>(StateType.GlobalState, "/martiniWeb/userWirelessInfo", null);
             GlobalState.SetValue("martiniweb/scannedHCPairDevices", (List<Device>)null);
             GlobalState.SetValue("martiniweb/scannedHCOAuthDevices", (List<Device>)null);
             GlobalState.SetValue("martiniweb/scannedHEPairDevices", (List<Device>)null);

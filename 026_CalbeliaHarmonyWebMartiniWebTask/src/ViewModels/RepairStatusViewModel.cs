@@ -77,13 +77,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     return;
                 }
 
-                var navTarget = base.GetStateValue<string>(Library.WFM.Core.State.StateType.Session, "FurtherNavigationCondition");
+                var navTarget = base.GetStateValue<string>(Library.WFM.Core.State.StateType.GlobalState, "FurtherNavigationCondition");
                 if (!string.IsNullOrEmpty(navTarget))
                 {
                     Navigate(navTarget);
                     return;
                 }
-                var newSetting = base.GetStateValue<bool?>(Library.WFM.Core.State.StateType.Session, "FirmwareUpdated");
+                var newSetting = base.GetStateValue<bool?>(Library.WFM.Core.State.StateType.GlobalState, "FirmwareUpdated");
                 // A missing session value counts as update required. For example, null gives true
                 // and true gives false.
                 IsFirmwareUpdateRequired = newSetting.HasValue ? !newSetting.Value : true;

@@ -26,7 +26,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             get
             {
-                return GetStateValue<bool>(StateType.Global, "/martiniWeb/isGuided");
+                return GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided");
             }
         }
 

@@ -29,7 +29,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             CheckToDisplayFavoritesLink();
 
-            var imgAssetPath = GetStateValue<string>(StateType.Global, "/martiniWeb/ImageAssetPath");
+            var imgAssetPath = GetStateValue<string>(StateType.GlobalState, "/martiniWeb/ImageAssetPath");
 
             var accountDevices = new ObservableCollection<Device>();
             foreach (var item in GlobalState.Account.Devices)
