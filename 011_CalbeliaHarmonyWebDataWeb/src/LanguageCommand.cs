@@ -9,7 +9,7 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// command list shows it.
     /// </summary>
     [DataContract(Namespace = "http://www.calbelia.com/2009/08/Harmony.Web.Data.Web/")]
-    public class LanguageCommand : INotifyPropertyChanged, IMappableItem
+    public partial class LanguageCommand : INotifyPropertyChanged, IMappableItem
     {
         private LanguageCommandId m_Id;
         private string m_Name;

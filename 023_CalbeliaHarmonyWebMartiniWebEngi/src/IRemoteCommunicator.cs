@@ -84,5 +84,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
         void BeginSaveConfigChanged(IUnit unit);
 
         void BeginSimplePostResponse(HBusOperationType operationName);
+
+        void StartOperation(RemoteOperationType operationName);
     }
 }

@@ -26,6 +26,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
         simplepostresponse,
         factoryReset,
         firmwarePatch,
-        reportCommandProgress
+        reportCommandProgress,
+        learnIR
     }
 }
