@@ -28,6 +28,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.UserControls
         public WelcomeUserControl()
         {
             InitializeComponent();
+            this.ViewModel = Tasks.Account.Login.Data.TaskServiceLocator.Get<WelcomeUserControlViewModel>();
 
             // Animation and remote events are hooked only when the ViewModel is a
             // WelcomeUserControlViewModel. Otherwise this control never opens the discrepancy

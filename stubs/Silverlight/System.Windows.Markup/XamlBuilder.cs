@@ -4,7 +4,8 @@
 // (strings, numbers, enums, bool, Thickness, brushes from colours, Uri, ...); property elements (Foo.Bar) are set
 // or filled; children go through the content property; x:Name is registered for FindName on the root; event
 // attributes are joined to the code-behind's method of that name; keyed resources are stored; {StaticResource}
-// is looked up, {x:Null} is null, other markup extensions ({Binding}...) are skipped; templates keep their XAML.
+// is looked up, {x:Null} is null, {Binding X, Source={StaticResource k}} is read once after the element's
+// resources and children; other markup extensions and data context bindings are skipped; templates keep their XAML.
 // What can't be mapped is skipped silently.
 using System;
 using System.Collections;
@@ -118,7 +119,8 @@ namespace System.Windows.Markup
                 if (o is Style)
                     FillStyle(ctx, (Style)o, e);
                 foreach (XAttribute a in e.Attributes())
-                    ApplyAttribute(ctx, o, e, a);
+                    if (!IsBinding(a.Value))
+                        ApplyAttribute(ctx, o, e, a);
                 if (o is Style)
                     return;
                 foreach (XElement c in e.Elements())
@@ -140,6 +142,10 @@ namespace System.Windows.Markup
                     if (p != null && p.CanWrite)
                         SetClr(o, p, e.Value.Trim(), e);
                 }
+                // bindings are read once the element's resources and children are in
+                foreach (XAttribute a in e.Attributes())
+                    if (IsBinding(a.Value))
+                        ApplyAttribute(ctx, o, e, a);
             }
             finally
             {
@@ -469,9 +475,36 @@ namespace System.Windows.Markup
                     object r = FindResource(ctx, arg);
                     return r != null && (type.IsInstanceOfType(r) || type == typeof(object)) ? r : Skip;
                 }
+                if (ext == "Binding" && ctx != null)
+                {
+                    // {Binding Path, Source={StaticResource key}}: the path's value on that resource when
+                    // the tree is built; a binding to the data context is skipped
+                    const string source = "Source={StaticResource ";
+                    int at = arg.IndexOf(source, StringComparison.Ordinal);
+                    if (at < 0)
+                        return Skip;
+                    int end = arg.IndexOf('}', at);
+                    object r = FindResource(ctx, arg.Substring(at + source.Length, end - at - source.Length).Trim());
+                    string path = arg.Split(',')[0].Trim();
+                    if (path.StartsWith("Path=", StringComparison.Ordinal))
+                        path = path.Substring(5);
+                    if (path.StartsWith("Source=", StringComparison.Ordinal))
+                        path = "";
+                    foreach (string part in path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
+                    {
+                        PropertyInfo pi = r == null ? null : r.GetType().GetProperty(part);
+                        r = pi == null ? null : pi.GetValue(r);
+                    }
+                    return r != null && type.IsInstanceOfType(r) ? r : Skip;
+                }
                 return Skip;
             }
             return Convert(text, type, e);
+        }
+
+        static bool IsBinding(string value)
+        {
+            return value.TrimStart().StartsWith("{Binding", StringComparison.Ordinal);
         }
 
         static object FindResource(Context ctx, string key)
