@@ -1,0 +1,100 @@
+using System;
+using System.Collections.Generic;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Ninject.Core;
+
+namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels
+{
+    /// <summary>
+    /// Teaching one command: the first command of "temp/privateadddevice/commandToLearn" is taught
+    /// to the device being set up ("/temp/selectedDevice", else "/temp/addDevice") once the remote
+    /// events are subscribed; a learned command moves on with "next".
+    /// </summary>
+    public class TeachIrSingleCommandUserControlModel : ViewModel
+    {
+        private LearnIrUserControlModel m_LearnIrViewModel;
+
+        public event EventHandler<EventArgs<string>> CommandLearningStarted;
+        public event EventHandler CommandLearntFailed;
+
+        [Inject]
+        public IRemoteCommunicator RemoteCommunicator { get; set; }
+
+        public LearnIrUserControlModel LearnIrViewModel
+        {
+            get { return m_LearnIrViewModel; }
+            set
+            {
+                m_LearnIrViewModel = value;
+                RaisePropertyChanged("LearnIrViewModel");
+            }
+        }
+
+        public void SubscribeToRemoteEvents()
+        {
+            RemoteCommunicator.UnitPlugged += RemoteCommunicator_UnitPlugged;
+            LearnIrViewModel.CommandLearned += LearnIrViewModel_CommandLearned;
+            LearnIrViewModel.AnalyseIrFailed += LearnIrViewModel_AnalyseIrFailed;
+            StartTeaching();
+        }
+
+        public void UnsubscribeFromRemoteEvents()
+        {
+            RemoteCommunicator.UnitPlugged -= RemoteCommunicator_UnitPlugged;
+            LearnIrViewModel.CommandLearned -= LearnIrViewModel_CommandLearned;
+            LearnIrViewModel.AnalyseIrFailed -= LearnIrViewModel_AnalyseIrFailed;
+            LearnIrViewModel.CancelLearnLanguage();
+        }
+
+        public void ExecuteCancelCommand()
+        {
+            LearnIrViewModel.CancelLearnLanguage();
+            Navigate("cancel");
+        }
+
+        /// <summary>
+        /// A remote plugged in again takes up the command that was being taught.
+        /// </summary>
+        private void RemoteCommunicator_UnitPlugged(object sender, RemotePluggedEventArgs e)
+        {
+            if (LearnIrViewModel.SelectedLanguageCommand == null)
+            {
+                LearnIrViewModel.ResetLanguageCommandsToIntialState();
+            }
+        }
+
+        private void StartTeaching()
+        {
+            var commands = GlobalState.GetValue<List<CommandToLearn>>("temp/privateadddevice/commandToLearn");
+            if (commands == null || commands.Count == 0)
+            {
+                return;
+            }
+
+            var device = GlobalState.GetValue<Calbelia.Harmony.Web.Data.Web.Device>("/temp/selectedDevice") ?? GlobalState.GetValue<Calbelia.Harmony.Web.Data.Web.Device>("/temp/addDevice");
+            var command = new LanguageCommand { Name = commands[0].Name, DeviceId = device != null ? device.Id : null };
+            if (CommandLearningStarted != null)
+            {
+                CommandLearningStarted(this, new EventArgs<string>(command.Name));
+            }
+            LearnIrViewModel.AddLanguageCommand(command);
+        }
+
+        private void LearnIrViewModel_CommandLearned(object sender, EventArgs<LanguageCommand, AddCommandOperation> e)
+        {
+            Navigate("next");
+        }
+
+        private void LearnIrViewModel_AnalyseIrFailed(object sender, EventArgs<LanguageCommand> e)
+        {
+            if (CommandLearntFailed != null)
+            {
+                CommandLearntFailed(this, System.EventArgs.Empty);
+            }
+        }
+    }
+}
