@@ -6,6 +6,8 @@ using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.ViewModels;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -23,11 +25,19 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class SyncTests
     {
+        class RestModule : StandardModule
+        {
+            public override void Load()
+            {
+                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
+            }
+        }
+
         /// <summary>The program's mock modules (hpmock, dsmock) and the remote communicator, with
         /// the desktop service watching for units.</summary>
         static StandardKernel Kernel(out MockDesktopServiceClient mock)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel(), new RestModule());
             kernel.Get<IRemoteCommunicator>();
             mock = kernel.Get<MockDesktopServiceClient>();
             return kernel;
@@ -113,6 +123,41 @@ namespace Calbelia.Harmony.Web.Tests
             var image = new DownloadContentStatusToImageConverter();
             Assert.NotEqual(image.Convert(DownloadContentStatus.Completed, typeof(object), null, null),
                             image.Convert(DownloadContentStatus.Error, typeof(object), null, null));
+        }
+
+        [Fact]
+        public void TeachSavesTheCommandThatTheRemoteGivesToTheDevice()
+        {
+            MockDesktopServiceClient mock;
+            var kernel = Kernel(out mock);
+            GlobalState.Product = new Product();
+            GlobalState.Account = new Account { Id = new AccountId { Value = 1 } };
+            mock.RemoteConnected();
+            Pump(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
+
+            var guide = kernel.Get<TeachCommandGuideViewModel>();
+            var learn = new LearnIrUserControlModel();
+            learn.Initialize(guide);
+            AddCommandOperation saved = null;
+            int failed = 0;
+            learn.CommandLearned += (s, e) => saved = e.Value2;
+            learn.AnalyseIrFailed += (s, e) => failed++;
+            var command = new LanguageCommand { Name = "PowerToggle", DeviceId = new DeviceId { Value = 42 } };
+            learn.AddLanguageCommand(command);
+            Assert.Equal(UILanguageCommandState.Teaching, guide.ActiveLanguageCommand.State);
+
+            // no signal reaches the remote: the guide says so and learns again
+            mock.IRRecieved(null);
+            Pump(() => failed > 0);
+            Assert.Equal(1, failed);
+            Assert.Null(saved);
+
+            mock.IRRecieved("0000 006D 0022");
+            Pump(() => saved != null);
+            Assert.Equal("0000 006D 0022", saved.RawInfrared);
+            Assert.True(command.IsLearned);
+            Assert.Contains(kernel.Get<MockDataModel>().TaughtCommandsOf(42), c => c.Name == "PowerToggle");
+            Assert.Null(learn.SelectedLanguageCommand);
         }
     }
 }

@@ -40,6 +40,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
 
             // The control binds to its own view model. The casts below assume that view model is a
             // TeachCommandGuideViewModel.
+            ViewModel = new TeachCommandGuideViewModel();
             DataContext = ViewModel;
             ViewModel.PropertyChanged += ViewModel_PropertyChanged;
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -118,11 +119,28 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
                 ActiveLanguageCommand.LanguageCommand.LearnLanguageCompleted -= LanguageCommand_LearnLanguageCompleted;
             }
 
+            ResolveServices();
             ActiveLanguageCommand = command;
             command.State = UILanguageCommandState.Teaching;
             command.LanguageCommand.RemoteCommunicator = RemoteCommunicator;
             command.LanguageCommand.LearnLanguageCompleted += LanguageCommand_LearnLanguageCompleted;
             command.LanguageCommand.LearnLanguage();
+        }
+
+        /// <summary>
+        /// A guide that its control made (not the locator) takes its services from the locator
+        /// when it first teaches.
+        /// </summary>
+        private void ResolveServices()
+        {
+            if (RemoteCommunicator == null)
+            {
+                RemoteCommunicator = ServiceLocator.GetInstance().Get<IRemoteCommunicator>();
+            }
+            if (UserAccountDirector == null)
+            {
+                UserAccountDirector = ServiceLocator.GetInstance().Get<IWebUserAccountDirector>();
+            }
         }
 
         private void LanguageCommand_LearnLanguageCompleted(object sender, LearnLanguageCompletedEventArgs e)
