@@ -4,6 +4,7 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Models;
@@ -16,7 +17,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
     /// learns it, and the learned signal is submitted to the detection (DeviceSearchStarted), which
     /// either names the next command or ends with the outcome that the flow navigates on.
     /// </summary>
-    public class ConfirmIrUserControlModel : ViewModel
+    public class ConfirmIrUserControlModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         private LearnIrUserControlModel m_LearnIrViewModel;
         private IDetectLanguage m_DetectLanguage;
@@ -92,7 +93,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
         public void ExecuteCancelCommand()
         {
             CancelConfirmIr();
-            Navigate("cancel");
+            RaiseOperationComplete("Cancel");
         }
 
         public void LastChance()
@@ -108,7 +109,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
 
         private void DetectLanguage_OnDetectLanguageCompleted(object sender, EventArgs<string> e)
         {
-            Navigate(e.Value);
+            RaiseOperationComplete(e.Value);
         }
 
         private void LearnIrViewModel_CommandLearned(object sender, EventArgs<LanguageCommand, AddCommandOperation> e)
@@ -130,6 +131,40 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
                 DeviceSearchStarted(this, System.EventArgs.Empty);
             }
             m_DetectLanguage.SubmitDetectedCommands(m_LearnedCommands);
+        }
+
+        public event EventHandler<EventArgs<string>> OperationComplete;
+
+        public GuidedFlowCommandState NextButtonState { get; set; }
+
+        public GuidedFlowCommandState PreviousButtonState { get; set; }
+
+        public GuidedFlowCommandState CancelButtonState { get; set; }
+
+        public void Next()
+        {
+            RaiseOperationComplete("Next");
+        }
+
+        public void Previous()
+        {
+            RaiseOperationComplete("Back");
+        }
+
+        public void Cancel()
+        {
+            RaiseOperationComplete("Cancel");
+        }
+
+        /// <summary>
+        /// The view that holds this control navigates on the outcome key.
+        /// </summary>
+        protected void RaiseOperationComplete(string outcome)
+        {
+            if (OperationComplete != null)
+            {
+                OperationComplete(this, new EventArgs<string>(outcome));
+            }
         }
     }
 }

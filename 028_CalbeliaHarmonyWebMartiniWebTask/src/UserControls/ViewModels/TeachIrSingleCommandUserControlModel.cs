@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -14,7 +15,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
     /// to the device being set up ("/temp/selectedDevice", else "/temp/addDevice") once the remote
     /// events are subscribed; a learned command moves on with "next".
     /// </summary>
-    public class TeachIrSingleCommandUserControlModel : ViewModel
+    public class TeachIrSingleCommandUserControlModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         private LearnIrUserControlModel m_LearnIrViewModel;
 
@@ -53,7 +54,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
         public void ExecuteCancelCommand()
         {
             LearnIrViewModel.CancelLearnLanguage();
-            Navigate("cancel");
+            RaiseOperationComplete("Cancel");
         }
 
         /// <summary>
@@ -86,7 +87,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
 
         private void LearnIrViewModel_CommandLearned(object sender, EventArgs<LanguageCommand, AddCommandOperation> e)
         {
-            Navigate("next");
+            RaiseOperationComplete("Next");
         }
 
         private void LearnIrViewModel_AnalyseIrFailed(object sender, EventArgs<LanguageCommand> e)
@@ -94,6 +95,40 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             if (CommandLearntFailed != null)
             {
                 CommandLearntFailed(this, System.EventArgs.Empty);
+            }
+        }
+
+        public event EventHandler<EventArgs<string>> OperationComplete;
+
+        public GuidedFlowCommandState NextButtonState { get; set; }
+
+        public GuidedFlowCommandState PreviousButtonState { get; set; }
+
+        public GuidedFlowCommandState CancelButtonState { get; set; }
+
+        public void Next()
+        {
+            RaiseOperationComplete("Next");
+        }
+
+        public void Previous()
+        {
+            RaiseOperationComplete("Back");
+        }
+
+        public void Cancel()
+        {
+            RaiseOperationComplete("Cancel");
+        }
+
+        /// <summary>
+        /// The view that holds this control navigates on the outcome key.
+        /// </summary>
+        protected void RaiseOperationComplete(string outcome)
+        {
+            if (OperationComplete != null)
+            {
+                OperationComplete(this, new EventArgs<string>(outcome));
             }
         }
     }

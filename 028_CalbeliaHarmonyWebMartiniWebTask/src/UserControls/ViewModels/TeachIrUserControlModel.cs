@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 
@@ -11,7 +12,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
     /// Teaching many commands: each command of "temp/privateadddevice/commandToLearn" is taught in
     /// turn to the device being set up; when none is left, the flow moves on with "next".
     /// </summary>
-    public class TeachIrUserControlModel : ViewModel
+    public class TeachIrUserControlModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         private LearnIrUserControlModel m_LearnIrViewModel;
         private int m_Processed;
@@ -62,18 +63,46 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             m_LearnIrViewModel.CancelLearnLanguage();
         }
 
-        public void Previous()
-        {
-            LearnIrViewModel.CancelLearnLanguage();
-            Navigate("previous");
-        }
-
         private void LearnIrViewModel_CommandProcessed(object sender, System.EventArgs e)
         {
             m_Processed++;
             if (m_Processed >= LearnIrViewModel.LanguageCommands.Count)
             {
-                Navigate("next");
+                RaiseOperationComplete("Next");
+            }
+        }
+
+        public event EventHandler<EventArgs<string>> OperationComplete;
+
+        public GuidedFlowCommandState NextButtonState { get; set; }
+
+        public GuidedFlowCommandState PreviousButtonState { get; set; }
+
+        public GuidedFlowCommandState CancelButtonState { get; set; }
+
+        public void Next()
+        {
+            RaiseOperationComplete("Next");
+        }
+
+        public void Previous()
+        {
+            RaiseOperationComplete("Back");
+        }
+
+        public void Cancel()
+        {
+            RaiseOperationComplete("Cancel");
+        }
+
+        /// <summary>
+        /// The view that holds this control navigates on the outcome key.
+        /// </summary>
+        protected void RaiseOperationComplete(string outcome)
+        {
+            if (OperationComplete != null)
+            {
+                OperationComplete(this, new EventArgs<string>(outcome));
             }
         }
     }
