@@ -159,5 +159,25 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Contains(kernel.Get<MockDataModel>().TaughtCommandsOf(42), c => c.Name == "PowerToggle");
             Assert.Null(learn.SelectedLanguageCommand);
         }
+
+        [Fact]
+        public void TeachWithNoRemotePluggedInSavesNothing()
+        {
+            MockDesktopServiceClient mock;
+            var kernel = Kernel(out mock);
+            GlobalState.Account = new Account { Id = new AccountId { Value = 1 } };
+            var guide = kernel.Get<TeachCommandGuideViewModel>();
+            int failed = 0, learned = 0;
+            guide.AnalyseIrFailed += (s, e) => failed++;
+            guide.CommandLearned += (s, e) => learned++;
+            var command = new LanguageCommand { Name = "Mute", DeviceId = new DeviceId { Value = 43 } };
+
+            guide.LearnLanguage(new UILanguageCommand { LanguageCommand = command });
+
+            Assert.Equal(1, failed);
+            Assert.Equal(0, learned);
+            Assert.Equal(UILanguageCommandState.Error, guide.ActiveLanguageCommand.State);
+            Assert.Empty(kernel.Get<MockDataModel>().TaughtCommandsOf(43));
+        }
     }
 }

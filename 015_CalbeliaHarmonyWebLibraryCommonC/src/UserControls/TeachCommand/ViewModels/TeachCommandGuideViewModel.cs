@@ -161,9 +161,17 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
                 return;
             }
 
-            if (e.Error != null || string.IsNullOrEmpty(e.Result))
+            if (e.Error != null)
             {
-                // No signal, or one the remote could not read: the command is learnt again.
+                // The remote could not learn (not plugged in, or it failed): nothing is saved.
+                uiCommand.State = UILanguageCommandState.Error;
+                RaiseEvent(AnalyseIrFailed, new EventArgs<LanguageCommand>(command));
+                return;
+            }
+
+            if (string.IsNullOrEmpty(e.Result))
+            {
+                // The remote received no signal it could read: the command is learnt again.
                 uiCommand.State = UILanguageCommandState.Error;
                 RaiseEvent(AnalyseIrFailed, new EventArgs<LanguageCommand>(command));
                 command.LearnLanguage();
