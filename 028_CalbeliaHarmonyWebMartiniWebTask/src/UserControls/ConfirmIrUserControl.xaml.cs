@@ -12,6 +12,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
 		public ConfirmIrUserControl()
 		{
 			InitializeComponent();
+			ViewModel = Data.TaskServiceLocator.Get<ConfirmIrUserControlModel>();
 
 			Setup();
 		}

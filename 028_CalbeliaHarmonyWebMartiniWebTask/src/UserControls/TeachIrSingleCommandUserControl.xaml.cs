@@ -12,6 +12,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
         public TeachIrSingleCommandUserControl()
         {
             InitializeComponent();
+            this.ViewModel = Data.TaskServiceLocator.Get<TeachIrSingleCommandUserControlModel>();
             this.LearnIrUserControl.LearningEnabled = true;
             this.Loaded += OnControlLoaded;
             this.Unloaded += OnControlUnloaded;

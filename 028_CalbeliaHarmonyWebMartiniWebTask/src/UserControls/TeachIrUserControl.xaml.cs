@@ -15,6 +15,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
         public TeachIrUserControl()
         {
             InitializeComponent();
+            this.ViewModel = Data.TaskServiceLocator.Get<TeachIrUserControlModel>();
             ((TeachIrUserControlModel)this.ViewModel).LearnIrViewModel = this.LearnIrUserControl.ViewModel;
             this.LearnIrUserControl.ViewModel.IsAcceptRawIR = true;
         }
