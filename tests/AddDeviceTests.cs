@@ -12,6 +12,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using Ninject.Core;
 using Xunit;
@@ -151,6 +152,109 @@ namespace Calbelia.Harmony.Web.Tests
             page.AddButtonClicked(null, null);
             Pump(() => navigated != null);
             Assert.Null(navigated);
+        }
+
+        /// <summary>The model search as the add-device page starts it: the program's global state,
+        /// the manufacturer and model typed, Next pressed; returns the outcome it reports.</summary>
+        static string Search(ModelSearchUserControlModel search, string manufacturer, string model)
+        {
+            string outcome = null;
+            search.OperationComplete += (s, e) => outcome = e.Value;
+            search.SelectedManufacturer = manufacturer;
+            search.SelectedDeviceModel = model;
+            search.Next();
+            Pump(() => outcome != null);
+            return outcome;
+        }
+
+        static StateList ProgramState()
+        {
+            var state = new StateList();
+            state[StateType.GlobalState] = GlobalState.State;
+            return state;
+        }
+
+        [Fact]
+        public void SearchingTheCatalogueAndPickingASuggestionSavesTheDeviceToTheAccount()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
+            var search = locator.Get<ModelSearchUserControlModel>();
+            search.State = ProgramState();
+            Assert.Equal("CloseMatchesFound", Search(search, "Sony", "KLV542"));
+
+            var typo = locator.Get<ModelTypoUserControlModel>();
+            typo.State = ProgramState();
+            Assert.Contains(typo.Matches, d => d.ModelNumber == "KLV542SG3");
+            typo.SelectedDevice = typo.Matches.First(d => d.ModelNumber == "KLV542SG3");
+            GlobalState.Account.Remotes[0].IsActiveRemote = true;
+            GlobalState.SetValue("/martiniWeb/DocumentServiceUrl", "http://127.0.0.1/faq?m={0}&n={1}&p={2}");
+            int before = GlobalState.Account.Devices.Count;
+            bool added = false;
+            typo.SuggestedDeviceAdded += (s, e) => added = true;
+            typo.VerifyDevice();
+            // The device is read back with its FAQ, asked for over the network (no server here).
+            for (int i = 0; i < 500 && !added; i++)
+            {
+                Dispatcher.Main.RunPending();
+                System.Threading.Thread.Sleep(10);
+            }
+
+            Assert.True(added);
+            Assert.Equal(before + 1, GlobalState.Account.Devices.Count);
+            var device = GlobalState.Account.Devices.Last();
+            Assert.Equal("Sony", device.Manufacturer);
+            Assert.Equal("KLV542SG3", device.ModelNumber);
+        }
+
+        [Fact]
+        public void AnExactMatchIsReadiedForAddingAndAnUnknownModelGoesToThePrivateDevicePath()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
+            var search = locator.Get<ModelSearchUserControlModel>();
+            search.State = ProgramState();
+            Assert.Equal("ExactMatchFound", Search(search, "sony", "klv542sg2"));
+            var device = GlobalState.GetValue<Device>("/temp/addDevice");
+            Assert.Equal("KLV542SG2", device.ModelNumber);
+            Assert.Equal(DeviceType.Television, device.DeviceType);
+            var operation = (AddDeviceBySearchResultOperation)GlobalState.GetValue<AddDeviceOperation>("/temp/addDeviceOperation");
+            Assert.Equal("KLV542SG2", operation.Match.DeviceModel);
+
+            search = locator.Get<ModelSearchUserControlModel>();
+            search.State = ProgramState();
+            Assert.Equal("MatchNotFound", Search(search, "Nobody", "ZZ9"));
+            Assert.Equal("Nobody ZZ9", GlobalState.GetValue<Device>("/temp/addDevice").Name);
+        }
+
+        [Fact]
+        public void AnEmptyEntryIsNotSearchedAndCancelTellsWhetherAnythingWasTyped()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
+            var search = locator.Get<ModelSearchUserControlModel>();
+            search.State = ProgramState();
+            Assert.Null(Search(search, "Sony", "  "));
+
+            string outcome = null;
+            search.OperationComplete += (s, e) => outcome = e.Value;
+            search.Cancel();
+            Assert.Equal("CancelWithInputData", outcome);
+            search.SelectedManufacturer = "";
+            search.SelectedDeviceModel = "";
+            search.Cancel();
+            Assert.Equal("CancelWithNoInputData", outcome);
+        }
+
+        [Fact]
+        public void AFullAccountGetsTheDeviceLimitAlertInsteadOfASearch()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 0 };
+            var search = locator.Get<ModelSearchUserControlModel>();
+            search.State = ProgramState();
+            Assert.Null(Search(search, "Sony", "KLV542SG2"));
+            Assert.True(search.IsMaxDeviceLimitReachedAlertPopupOpen);
         }
     }
 }

@@ -176,7 +176,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                          Manufacturer = userDevice.Manufacturer,
                          Model = userDevice.Model,
                          DeviceType = userDevice.DeviceType != null ? (DeviceType)Enum.Parse(typeof(DeviceType), userDevice.DeviceType, false) : DeviceType.Unknown,
-                         Name = userDevice.Name
+                         Name = userDevice.Name,
+                         // The platform answers every device with its setup state; the mock's are set up.
+                         SetupState = 1
                      };
 
             GetDeviceCompleted(this, new GetDeviceCompletedEventArgs(new object[] { device }, null, false, userState));

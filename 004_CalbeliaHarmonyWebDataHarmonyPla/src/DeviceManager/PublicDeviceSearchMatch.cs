@@ -135,6 +135,66 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
             }
         }
         
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.GlobalLanguageVersionId GlobalLanguageVersionIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.GlobalLanguageVersionId GlobalLanguageVersionId {
+            get {
+                return this.GlobalLanguageVersionIdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.GlobalLanguageVersionIdField, value) != true)) {
+                    this.GlobalLanguageVersionIdField = value;
+                    this.RaisePropertyChanged("GlobalLanguageVersionId");
+                }
+            }
+        }
+        
+        private string TypedDeviceModelField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string TypedDeviceModel {
+            get {
+                return this.TypedDeviceModelField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TypedDeviceModelField, value) != true)) {
+                    this.TypedDeviceModelField = value;
+                    this.RaisePropertyChanged("TypedDeviceModel");
+                }
+            }
+        }
+        
+        private string TypedManufacturerField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string TypedManufacturer {
+            get {
+                return this.TypedManufacturerField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.TypedManufacturerField, value) != true)) {
+                    this.TypedManufacturerField = value;
+                    this.RaisePropertyChanged("TypedManufacturer");
+                }
+            }
+        }
+        
+        private string SelectedTextField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string SelectedText {
+            get {
+                return this.SelectedTextField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.SelectedTextField, value) != true)) {
+                    this.SelectedTextField = value;
+                    this.RaisePropertyChanged("SelectedText");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
