@@ -204,7 +204,11 @@ namespace Calbelia.Harmony.Web.Data.Web
             Harmony1100,
             Harmony915E,
             Ultimate,
-            Ultimate2
+            Ultimate2,
+            Defy,
+            Contour2,
+            // No product family known yet: the same as Unsupported.
+            None = Unsupported
         }
 
         public enum ActiveRemoteMode

@@ -97,7 +97,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // Deferred actions left over from an earlier visit are cancelled before anything new
             // is queued.
             DeferredExecutionManager.CancelAllDeferredActions();
-            this.TaskName = Library.Common.Utils.TaskNames.Task_AddDevice;
+            this.TaskName = Library.Common.Utils.TaskNames.AddDevice;
 
             // Check if the view is invoked from Device harmony and activity page
             // and device is done. 

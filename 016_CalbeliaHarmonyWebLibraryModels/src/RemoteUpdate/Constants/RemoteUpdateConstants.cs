@@ -4,7 +4,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
     {
         None,
         Processing,
-        Completed
+        Completed,
+        // The names the hub's scan status is read under.
+        in_progress = Processing,
+        success = Completed
     }
     /// <summary>
     /// Tells whether a hub firmware update is needed during the remote sync or after it.
