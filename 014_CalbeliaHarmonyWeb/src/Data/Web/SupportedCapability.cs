@@ -344,6 +344,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         AutomatedHousehold,
         MultipleActivities,
         EnhancedRemoteDisplay,
-        EnhancedRemoteDisplayBulkRetrieval
+        EnhancedRemoteDisplayBulkRetrieval,
+        GetFavoriteColor,
+        IPControl
     }
 }

@@ -295,8 +295,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             }
             this.SetStackVisibility(false, true, false, false);
             MemberWebDevicesInitialize();
-            var migrateReq = new Data.Web.UserAccountDirector.MigrateEasyZapperAccountRequest() { SourceAccountUserName = this.Email, SourceAccountPassword = this.Password, TargetAccountId = MartiniWeb.Common.State.GlobalState.Account.Id.Value };
-            this.WebUserAccountDirector.MigrateEasyZapperAccountAsync(migrateReq, MemberWebMigrateCallBack);
+            var migrateReq = new Data.Web.UserAccountDirector.MigrateEasyZapperAccountRequest() { SourceAccountUserName = this.Email, SourceAccountPassword = this.Password, TargetAccountId = Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value) };
+            this.WebUserAccountDirector.MigrateEasyZapperAccountAsync(migrateReq, MemberWebMigrateCallBack, null);
         }
 
         public void HandleLogout()
@@ -362,7 +362,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 {
                     // When the copy is not a success, the typed credentials are checked with an
                     // auth-token request to decide which message or stack to show next.
-                    this.SecurityDirector.GetUserAuthTokenAsync(Email, Password, SecurityDirector_GetUserAuthTokenCompleted);
+                    this.SecurityDirector.GetUserAuthTokenAsync(Email, Password, SecurityDirector_GetUserAuthTokenCompleted, null);
                 }
             }
         }
@@ -401,7 +401,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 
                     // Errors raised while starting the request are caught below. Errors reported
                     // later come back through AccountAuthorizationCompleted.
-                    SecurityDirector.AuthorizeOnHouseholdAsync(householdRequest, AccountAuthorizationCompleted);
+                    SecurityDirector.AuthorizeOnHouseholdAsync(householdRequest, AccountAuthorizationCompleted, null);
                 }
                 catch (Exception)
                 {
@@ -465,7 +465,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                                       TargetType.Account,
                                       SubType.Click,
                                       new NameValuePair { Name = "comment", Value = "MyharmonyAuthenticationUserControlViewModel : GetHouseholdAsync" });
-                        WebAccountManager.GetHouseHoldAsync(householdRequest, GetHouseHoldCompleted);
+                        WebAccountManager.GetHouseHoldAsync(householdRequest, GetHouseHoldCompleted, null);
                     }
                 }
             }
@@ -518,7 +518,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         {
                             // An exception raised while starting this request is swallowed, and
                             // the loop moves on to the next account.
-                            this.WebUserAccountDirector.SimpleGetActivitiesAsync(account.Id, GetActivitiesCompleted);
+                            this.WebUserAccountDirector.SimpleGetActivitiesAsync(account.Id, GetActivitiesCompleted, null);
                         }
                         catch (Exception)
                         {
