@@ -12,6 +12,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             public const int REMOTE_MODE_NETWORK_MASTERED = 3;
             public const int REMOTE_MODE_SPRITE_PAIRED_REMOTE = 4;
             public const int REMOTE_MODE_MOBILE_ACCESS_POINT = 5;
+            // The dashboard's names: a hub, and a remote paired to a hub.
+            public const int HubMode = REMOTE_MODE_NETWORK_MASTERED;
+            public const int HubPlusMode = REMOTE_MODE_SPRITE_PAIRED_REMOTE;
         }
     }
 }

@@ -208,7 +208,10 @@ namespace Calbelia.Harmony.Web.Data.Web
             Defy,
             Contour2,
             // No product family known yet: the same as Unsupported.
-            None = Unsupported
+            None = Unsupported,
+            // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).
+            ULTIMATE_ONE = HarmonyElitePlus,
+            ULTIMATE_ONE_PLUS = HarmonyElite
         }
 
         public enum ActiveRemoteMode
@@ -262,7 +265,10 @@ namespace Calbelia.Harmony.Web.Data.Web
             RemoteWithHubUpgrade,
             WithoutHubUpgrade,
             ToBeUpgradedFrom350Team,
-            SwitchRemote
+            SwitchRemote,
+            IncFirmwareUpgradeMode,
+            BrokenRemoteUpgradeMode,
+            HubUpgradeMode
         }
 
         /// <summary>

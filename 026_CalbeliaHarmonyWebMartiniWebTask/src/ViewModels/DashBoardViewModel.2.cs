@@ -215,7 +215,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             if (GlobalState.ActiveRemoteStateInfo != null && GlobalState.ActiveRemoteStateInfo.RollbackToGalleryAfterSync)
             {
                 GlobalState.ActiveRemoteStateInfo.RollbackToGalleryAfterSync = false;
-                base.NavigateToRemoteGallery();
+                this.NavigateToRemoteGallery();
                 base.Activated();
                 return;
             }
@@ -290,7 +290,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 if (GlobalState.DiscontinuedProducts.Any(product => product.SkinId == GlobalState.ActiveRemote.SkinId) && !GlobalState.IsDiscontinuedProductExpandedShown)
                 {
                     m_discontinuedProduct = GlobalState.DiscontinuedProducts.Where(x => x.SkinId == GlobalState.CurrentRemote.SkinId).FirstOrDefault();
-                    UserAccountDirector.GetCustomerSupportPolicyByAccountIdAsync(GlobalState.Account.Id, GetCustomerSupportPolicyCompleted);
+                    UserAccountDirector.GetCustomerSupportPolicyByAccountIdAsync(GlobalState.Account.Id, GetCustomerSupportPolicyCompleted, null);
                 }
             }
 

@@ -227,7 +227,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 			}
 
 			// Clear the user wireless info the in state.
-			SetStateValue<UserWirelessInfo>(StateType.Transient, "/martiniWeb/userWirelessInfo", null);
+			SetStateValue<UserWirelessInfo>(StateType.InteractionState, "/martiniWeb/userWirelessInfo", null);
 
 			GlobalState.SetValue("martiniWeb/PreviewDiscoveryFlow", false);
 			GlobalState.SetValue("martiniWeb/PreviewDiscoveryConnectStatus", string.Empty);

@@ -468,7 +468,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 // A non-null result means a hub update exists; the flag is set before navigating
                 // so the update view can read it.
                 GlobalState.SetValue("martiniWeb/HubFirmwareUpdateRequired", true);
-                NavigateTo(ApplicationName.Dashboard, "HubModePreFirmwareUpdateAvailableView");
+                base.Navigate(this.NavigationController.ResolveNavigation(this, "HubModePreFirmwareUpdateAvailableView"));
             });
         }
 

@@ -346,6 +346,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         EnhancedRemoteDisplay,
         EnhancedRemoteDisplayBulkRetrieval,
         GetFavoriteColor,
-        IPControl
+        IPControl,
+        HarmonyRemote,
+        Wireless
     }
 }

@@ -7,6 +7,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Constants
     {
         None,
         Normal,
-        Wait
+        Wait,
+        Busy = Wait
     }
 }

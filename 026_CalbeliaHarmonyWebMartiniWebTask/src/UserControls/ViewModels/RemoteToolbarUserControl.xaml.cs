@@ -548,7 +548,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         /// </summary>
         public bool GetGlobalSync()
         {
-            var account = GetStateValue<Account>(StateType.ClientMemory, "/martiniWeb/account");
+            var account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             var syncStatus = account.SyncRequired;
             return syncStatus;
         }
@@ -561,7 +561,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         {
             base.StateListChanged();
 
-            CurrentAccount = GetStateValue<Account>(StateType.ClientMemory, "/martiniWeb/account");
+            CurrentAccount = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             RetrieveLastSyncDate(GlobalState.ActiveRemote);
             SetSyncButtonState();
 
