@@ -199,7 +199,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     {
                         DeviceConfirmationPopupControl.OpenDialog();
                     }
-                    else if (selectedModelDevice != null && selectedDevicePriorityCapabilities != null && selectedDevicePriorityCapabilities.Any(cap => cap.DeviceCapability == DeviceCapabilityType.MultiZone))
+                    else if (selectedModelDevice != null && selectedDevicePriorityCapabilities != null && selectedDevicePriorityCapabilities.Any(cap => cap.DeviceCapability == Data.Web.DeviceCapabilityType.MultiZone))
                     {
                         // The zone flow mode travels in a temporary state passed only with this
                         // navigation, not in global state.
@@ -342,7 +342,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 {
                     // A multi-zone device goes to the zone flow only when the product enables home
                     // zones. The return skips the home-control and confirm paths.
-                    if (selectedDevicePriorityCapabilities.Any(cap => cap.DeviceCapability == DeviceCapabilityType.MultiZone) && GlobalState.Product.HasCapability(SupportedCapability.INTERNAL_ENABLE_HOME_ZONE, false))
+                    if (selectedDevicePriorityCapabilities.Any(cap => cap.DeviceCapability == Data.Web.DeviceCapabilityType.MultiZone) && GlobalState.Product.HasCapability(SupportedCapability.INTERNAL_ENABLE_HOME_ZONE, false))
                     {
                         DeviceConfirmationPopupControl.CloseDialog();
                         var tempState = new Library.WFM.Core.State.StateBase();

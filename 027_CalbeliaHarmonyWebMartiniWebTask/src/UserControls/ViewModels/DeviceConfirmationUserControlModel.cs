@@ -514,7 +514,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 PublicDeviceSearchMatch match = ((AddDeviceBySearchResultOperation)m_AddDeviceOperation).Match;
                 // A new DeviceId copied from the match id, keeping its persisted flag.
                 DeviceId id = new DeviceId { Value = match.Id.Value, IsPersisted = match.Id.IsPersisted };
-                GlobalDeviceManager.GetDeviceInputTypeAsync(id, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted);
+                GlobalDeviceManager.GetDeviceInputTypeAsync(id, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted, null);
             }
         }
 
