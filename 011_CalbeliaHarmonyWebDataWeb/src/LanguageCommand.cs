@@ -200,5 +200,13 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        /// <summary>
+        /// The name a command is shown and sorted by: its Name.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return this.Name; }
+        }
     }
 }

@@ -218,7 +218,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             Calbelia.Harmony.Web.Data.Web.Activity mediaControl = GlobalState.Account.Activities.FirstOrDefault(a => a.State == ActivityState.ConfiguredGood && a.Type == ActivityType.Cmd && a.IsTuningDefault);
             ChannelChangingActivityRole channelChangeDevice = mediaControl.Roles.OfType<ChannelChangingActivityRole>().FirstOrDefault();
 
-            Device = GlobalState.Devices.Where(a => a.DeviceId == channelChangeDevice.DeviceId.Value).FirstOrDefault();
+            Device = GlobalState.Devices.Where(a => a.DeviceId == Convert.ToInt64(channelChangeDevice.DeviceId.Value)).FirstOrDefault();
             if (Device != null)
             {
                 // The header is built from the resource format string filled with the device's
@@ -233,7 +233,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             ObservableCollection<long> devIds = new ObservableCollection<long>();
             // Features are requested with the device's long id value, while commands are requested
             // with the DeviceId itself.
-            devIds.Add(this.Device.Id.Value);
+            devIds.Add(Convert.ToInt64(this.Device.Id.Value));
             FeatureManager.GetUserFeaturesAsync(devIds, GetUserFeaturesCompleted, State);
         }
 
