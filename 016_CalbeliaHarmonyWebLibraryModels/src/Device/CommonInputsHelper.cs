@@ -188,6 +188,15 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
             }
             return languageCommands.Where(command => command.Name.StartsWith("Input Next") || command.Name.StartsWith("InputNext")).Any();
         }
+
+        /// <summary>
+        /// The commands in a new collection, in the order of their names, for the lists the user
+        /// picks commands from.
+        /// </summary>
+        public static ObservableCollection<LanguageCommand> SortCommands(ObservableCollection<LanguageCommand> languageCommands, StateList state)
+        {
+            return new ObservableCollection<LanguageCommand>(languageCommands.OrderBy(command => command.Name));
+        }
     }
 
     #endregion

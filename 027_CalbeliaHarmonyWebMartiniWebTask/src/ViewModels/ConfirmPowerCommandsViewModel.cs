@@ -278,7 +278,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
             // The UI stays suspended until PowerFeatureUpdateCompleted resumes it; that callback
             // is the only place that navigates on after a save.
-            Messenger.Publish(new UpdateDeviceRequestMessage()
+            Messenger.Publish(new Calbelia.Harmony.Web.Library.Models.Messages.UpdateDeviceRequestMessage()
             {
                 State = State,
                 UpdateAction = "Power",
