@@ -200,5 +200,24 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        private FunctionId m_FunctionId;
+
+        /// <summary>
+        /// The device function this command carries out; mapped button actions keep it.
+        /// </summary>
+        [DataMember]
+        public FunctionId FunctionId
+        {
+            get { return this.m_FunctionId; }
+            set
+            {
+                if (!object.Equals(this.m_FunctionId, value))
+                {
+                    this.m_FunctionId = value;
+                    this.OnPropertyChanged("FunctionId");
+                }
+            }
+        }
     }
 }

@@ -7,8 +7,10 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
     public partial class CustomizeHardButtonsViewModel : ViewModel
     {
         public void HandleButtonCommandPressAction(ButtonCommandPressActionMessage message)
@@ -23,6 +25,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                     // without asking.
                     if (RockersHavingHEMapping().Count > 0)
                     {
+                        buttonCommandPressActionMessage = message;
                         ProceedWithRockerButtonsChanges();
                     }
                     else

@@ -323,7 +323,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             if (message.UIButtonMap.ButtonAction != null && message.UIButtonMap.ButtonAction is ButtonCommandAction)
             {
                 DeviceId deviceId = (message.UIButtonMap.ButtonAction as ButtonCommandAction).DeviceId;
-                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(deviceId.Value);
+                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(Convert.ToInt64(deviceId.Value));
                 string deviceName = " (" + device.Name + ")";
                 ButtonShortPressDisplayText =
                     (message.UIButtonMap.ButtonAction as ButtonCommandAction).Value + deviceName;
@@ -333,7 +333,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 message.UIButtonMap.ButtonLongPressAction is ButtonCommandAction)
             {
                 DeviceId deviceId = (message.UIButtonMap.ButtonLongPressAction as ButtonCommandAction).DeviceId;
-                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(deviceId.Value);
+                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(Convert.ToInt64(deviceId.Value));
                 string deviceName = " (" + device.Name + ")";
                 ButtonLongPressDisplayText =
                     (message.UIButtonMap.ButtonLongPressAction as ButtonCommandAction).Value + deviceName;
