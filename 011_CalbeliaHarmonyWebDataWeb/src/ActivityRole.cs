@@ -55,6 +55,21 @@ namespace Calbelia.Harmony.Web.Data.Web
         VideoDisplay,
         VideoSwitch,
         Watch,
-        OpenSoftKeyboard
+        OpenSoftKeyboard,
+        Undefined,
+        UseDevDisplay,
+        UseDevBoardPlayback,
+        UseDevAudio,
+        UseDevBoardKeyboard,
+        UseDevTvAudio,
+        UseDevHdr,
+        UseDevVcr,
+        UseDevCamera,
+        UseDevVideoConference,
+        UseDevGoogleTv,
+        UseDevRoku,
+        UseDevAppleTv,
+        UseDevSmartTv,
+        RunCalbeliaGoogleTvActivity
     }    
 }

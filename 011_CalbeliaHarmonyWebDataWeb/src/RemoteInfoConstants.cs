@@ -207,6 +207,13 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            Link101General,
+            Link103General,
+            Link300General,
+            Link300RemoteCustom1,
+            Link300RemoteCustom2,
+            Link600,
+            Link600RemoteCustom1,
             // No product family known yet: the same as Unsupported.
             None = Unsupported
         }

@@ -220,7 +220,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         IsOkButtonEnabled = false;
                     }
                 }
-                else if (CommonFavouriteChannelNumberValidator.Validate(m_ChannelNumber).Status == CommonFavouriteChannelNumberValidatorStatus.Success)
+                else if (CommonFavouriteChannelNumberValidator.Validate(m_ChannelNumber).Status == CommonFavouriteChannelNumberValidatorStatus.Valid)
                 {
                     IsAddButtonEnabled = true;
                     IsOkButtonEnabled = true;
@@ -331,7 +331,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 var validationResult = CommonFavouriteChannelNumberValidator.Validate(ChannelNumber);
 
                 // Add needs both a picture and a valid channel number.
-                if (m_IconSource == null || validationResult.Status != CommonFavouriteChannelNumberValidatorStatus.Success)
+                if (m_IconSource == null || validationResult.Status != CommonFavouriteChannelNumberValidatorStatus.Valid)
                 {
                     IsAddButtonEnabled = false;
                 }
@@ -602,7 +602,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         {
             MagicTextBox control = sender as MagicTextBox;
             var validationResult = CommonFavouriteChannelNumberValidator.Validate(ChannelNumber);
-            bool isChannelNumValid = validationResult.Status == CommonFavouriteChannelNumberValidatorStatus.Success ? true : false;
+            bool isChannelNumValid = validationResult.Status == CommonFavouriteChannelNumberValidatorStatus.Valid ? true : false;
 
             // A duplicate name disables both buttons and shows the error. Otherwise OK is enabled
             // and Add follows the number's validity.
@@ -687,7 +687,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             // if room remains.
             if (!string.IsNullOrEmpty(ChannelNumber)
                     && (Convert.ToInt32(MaxChannelNumber) - FavoriteChannelList.Count) > 0
-                    && validationResult.Status == CommonFavouriteChannelNumberValidatorStatus.Success)
+                    && validationResult.Status == CommonFavouriteChannelNumberValidatorStatus.Valid)
             {
                 try
                 {
@@ -704,7 +704,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
             // An invalid but non-empty number keeps the user here. Focus is pulsed true then false
             // so the view reacts even if the value was already set.
-            if (validationResult.Status != CommonFavouriteChannelNumberValidatorStatus.Success)
+            if (validationResult.Status != CommonFavouriteChannelNumberValidatorStatus.Valid)
             {
                 if (!string.IsNullOrEmpty(ChannelNumber))
                 {

@@ -18,15 +18,15 @@ namespace C1.Silverlight
 
         public DragDropEventArgs(UIElement dragSource, UIElement dropTarget, MouseEventArgs mouse, DragDropEffect effect)
         {
-            DragSource = dragSource;
-            DropTarget = dropTarget;
+            DragSource = dragSource as FrameworkElement;
+            DropTarget = dropTarget as FrameworkElement;
             _mouse = mouse;
             Effect = effect;
         }
 
-        public UIElement DragSource { get; private set; }
+        public FrameworkElement DragSource { get; private set; }
 
-        public UIElement DropTarget { get; private set; }
+        public FrameworkElement DropTarget { get; private set; }
 
         /// <summary>What is dragged: set by a DragStart handler, handed on to the drop.</summary>
         public object Data { get; set; }

@@ -23,7 +23,8 @@ namespace System.Windows
         internal virtual void RaiseMouseEnter(MouseEventArgs e) { if (MouseEnter != null) MouseEnter(this, e); }
         internal virtual void RaiseMouseLeave(MouseEventArgs e) { if (MouseLeave != null) MouseLeave(this, e); }
         internal virtual void RaiseMouseMove(MouseEventArgs e) { if (MouseMove != null) MouseMove(this, e); }
-        internal virtual void RaiseMouseLeftButtonDown(MouseButtonEventArgs e) { if (MouseLeftButtonDown != null) MouseLeftButtonDown(this, e); }
+        internal virtual void RaiseMouseLeftButtonDown(MouseButtonEventArgs e) { if (MouseLeftButtonDown != null) MouseLeftButtonDown(this, e); RaiseEvent(MouseLeftButtonDownEvent, e); }
+        public static readonly RoutedEvent MouseLeftButtonDownEvent = new RoutedEvent("MouseLeftButtonDown");
         internal virtual void RaiseMouseLeftButtonUp(MouseButtonEventArgs e) { if (MouseLeftButtonUp != null) MouseLeftButtonUp(this, e); }
         internal virtual void RaiseMouseRightButtonDown(MouseButtonEventArgs e) { if (MouseRightButtonDown != null) MouseRightButtonDown(this, e); }
         internal virtual void RaiseMouseWheel(MouseWheelEventArgs e) { if (MouseWheel != null) MouseWheel(this, e); }
