@@ -214,6 +214,11 @@ namespace Calbelia.Harmony.Web.Data.Web
             Link300RemoteCustom2,
             Link600,
             Link600RemoteCustom1,
+            Ravenswood,
+            Classic,
+            Gin,
+            RAVENSWOOD,
+            OPUS,
             // No product family known yet: the same as Unsupported.
             None = Unsupported
         }

@@ -7,6 +7,7 @@ using System.Windows.Data;
 using System.Globalization;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {

@@ -5,6 +5,7 @@ using System.Windows.Media.Animation;
 using System.Windows.Data;
 using System.Globalization;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {

@@ -1,5 +1,6 @@
 using System.Resources;
 using Calbelia.Harmony.Web.Library.Common.Controls.Converters;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {

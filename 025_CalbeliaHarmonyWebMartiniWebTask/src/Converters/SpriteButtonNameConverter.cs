@@ -1,6 +1,7 @@
 using System.Resources;
 using Calbelia.Harmony.Web.Library.Common.Controls.Converters;
 
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters
 {

@@ -248,7 +248,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Emu
             {
 
 
-                ButtonAction action = button.ButtonMap.ButtonAction;
+                AbstractButtonAction action = button.ButtonMap.ButtonAction;
 
                 if (e.DragSource.DataContext is LanguageCommand)
                 {

@@ -385,14 +385,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                     }
                     else
                     {
-                        ButtonShortPressDisplayText = HardButtonsView.HCRockersCommandText;
-                        ButtonLongPressDisplayText = HardButtonsView.HCRockersCommandText;
+                        ButtonShortPressDisplayText = Resources.HardButtonsView.HCRockersCommandText;
+                        ButtonLongPressDisplayText = Resources.HardButtonsView.HCRockersCommandText;
                     }
                 }
                 else
                 {
-                    ButtonShortPressDisplayText = HardButtonsView.NoCommandText;
-                    ButtonLongPressDisplayText = HardButtonsView.NoCommandText;
+                    ButtonShortPressDisplayText = Resources.HardButtonsView.NoCommandText;
+                    ButtonLongPressDisplayText = Resources.HardButtonsView.NoCommandText;
                     IsAssignNoneButtonVisible = true;
                     IsAssignNoneButtonEnable = false;
                 }

@@ -4,6 +4,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using UserButtonMappingManager = Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
     using Calbelia.Harmony.Web.Data.Access;
     using Calbelia.Harmony.Web.Data.Web;
     using Calbelia.Harmony.Web.Library.Common;
