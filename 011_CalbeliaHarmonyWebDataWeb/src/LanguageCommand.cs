@@ -208,5 +208,43 @@ namespace Calbelia.Harmony.Web.Data.Web
         {
             get { return this.Name; }
         }
+
+        private FunctionId m_FunctionId;
+
+        /// <summary>
+        /// The device function this command carries out; mapped button actions keep it.
+        /// </summary>
+        [DataMember]
+        public FunctionId FunctionId
+        {
+            get { return this.m_FunctionId; }
+            set
+            {
+                if (!object.Equals(this.m_FunctionId, value))
+                {
+                    this.m_FunctionId = value;
+                    this.OnPropertyChanged("FunctionId");
+                }
+            }
+        }
+
+        private string m_DisplayName;
+
+        /// <summary>
+        /// The label the command lists show; taught commands carry only Name.
+        /// </summary>
+        [DataMember]
+        public string DisplayName
+        {
+            get { return this.m_DisplayName; }
+            set
+            {
+                if (!object.Equals(this.m_DisplayName, value))
+                {
+                    this.m_DisplayName = value;
+                    this.OnPropertyChanged("DisplayName");
+                }
+            }
+        }
     }
 }

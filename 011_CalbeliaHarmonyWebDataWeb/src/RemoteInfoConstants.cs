@@ -207,6 +207,18 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            Link101General,
+            Link103General,
+            Link300General,
+            Link300RemoteCustom1,
+            Link300RemoteCustom2,
+            Link600,
+            Link600RemoteCustom1,
+            Ravenswood,
+            Classic,
+            Gin,
+            RAVENSWOOD,
+            OPUS,
             // No product family known yet: the same as Unsupported.
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).
