@@ -55,6 +55,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         VideoDisplay,
         VideoSwitch,
         Watch,
-        OpenSoftKeyboard
+        OpenSoftKeyboard,
+        Activity_Role_Pause,
+        DisplayAVR
     }    
 }

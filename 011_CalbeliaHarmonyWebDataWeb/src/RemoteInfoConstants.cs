@@ -207,6 +207,7 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            Enchilada,
             // No product family known yet: the same as Unsupported.
             None = Unsupported
         }

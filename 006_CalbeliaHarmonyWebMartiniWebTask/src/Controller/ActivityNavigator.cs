@@ -63,7 +63,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
             var activity = m_activityStore.GetActivity();
             if (ActivityUtilities.IsNetflixActivity(activity))
             {
-                if ((role == ActivityRole.Activity_Role_Pause) || (role == ActivityRole.Activity_Role_Power))
+                if ((role == ActivityRole.Activity_Role_Pause) || (role == ActivityRole.NotSet))
                 {
                     if ((GlobalState.AccountAppDevicesWithFeatures != null) && (GlobalState.AccountAppDevicesWithFeatures.Count > 0))
                     {
@@ -92,7 +92,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
 
             // Only the power role, custom activities and the Smart TV role lead into the input
             // steps. Every other role goes to the next role screen.
-            if ((role == ActivityRole.Activity_Role_Power) || (activity.Type == ActivityType.Custom) || (role == ActivityRole.Activity_Role_Smart_TV))
+            if ((role == ActivityRole.NotSet) || (activity.Type == ActivityType.Custom) || (role == ActivityRole.SmartTV))
             {
                 // With no device that has more than one input, there is nothing to choose, so the
                 // wizard goes straight to the summary.
@@ -104,14 +104,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
 
                         // In Watch TV, a TV-role device that supports HDMI-CEC is also placed in
                         // the Smart TV role.
-                        var displayRole = activity.Roles.FirstOrDefault(rol => rol.GetRoleType() == ActivityRole.Activity_Role_TV);
+                        var displayRole = activity.Roles.FirstOrDefault(rol => rol.GetRoleType() == ActivityRole.DisplayPicture);
 
                         if (displayRole != null)
                         {
-                            Device TVdevice = GlobalState.Account.GetDeviceById(displayRole.DeviceId.Value);
+                            Device TVdevice = GlobalState.Account.GetDeviceById(Convert.ToInt64(displayRole.DeviceId.Value));
                             if (TVdevice != null && TVdevice.DeviceCapabilitiesWithPriority != null && TVdevice.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.HdmiCec))
                             {
-                                m_activityStore.PopulateRoleWithDevice(ActivityRole.Activity_Role_Smart_TV, TVdevice);
+                                m_activityStore.PopulateRoleWithDevice(ActivityRole.SmartTV, TVdevice);
                             }
                         }
                         
@@ -120,7 +120,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                         // ends and flow falls through to NextActivityRole.
                         foreach (long device in m_activityStore.SelectedDevicesInActivity)
                         {
-                            var associatedRoles = activity.Roles.Where(activtyRole => activtyRole.GetRoleType() == ActivityRole.Activity_Role_Smart_TV);
+                            var associatedRoles = activity.Roles.Where(activtyRole => activtyRole.GetRoleType() == ActivityRole.SmartTV);
 
                             // Smartdevice is a shared field that IsMultiZoneDevice also
                             // overwrites. Treat its value as valid only until the next such call.
@@ -379,7 +379,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
             {
                 // Going back from the power role leaves the role screens and returns to the zone
                 // selector when there is more than one sub-zone, otherwise to the device selector.
-                strActivityDeviceSelectorView = (myRole == ActivityRole.Activity_Role_Power) ? (hasMultiZone ? ActivitySetupNavigationConstants.AddActivityZoneSelector : ActivitySetupNavigationConstants.AddActivtyDeviceSelector) : ActivitySetupNavigationConstants.PreviousActivityRole;
+                strActivityDeviceSelectorView = (myRole == ActivityRole.NotSet) ? (hasMultiZone ? ActivitySetupNavigationConstants.AddActivityZoneSelector : ActivitySetupNavigationConstants.AddActivtyDeviceSelector) : ActivitySetupNavigationConstants.PreviousActivityRole;
             }
 
             return strActivityDeviceSelectorView;
@@ -510,7 +510,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                 return ActivitySetupNavigationConstants.PreviousInput;
             }
 
-            if (m_activityStore.GetPreviousRoleWithDeviceConflict() == ActivityRole.Activity_Role_Power)
+            if (m_activityStore.GetPreviousRoleWithDeviceConflict() == ActivityRole.NotSet)
             {
                 return NavigationConstants.Previous;
             }

@@ -88,105 +88,103 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             Dictionary<ActivityRole, Func<AbstractActivityRole, AbstractActivityRole, bool>> ActivityRolesMatcher
                 = new Dictionary<ActivityRole, Func<AbstractActivityRole, AbstractActivityRole, bool>>();
 
-            // Each key is paired with the role class named in its lambda, and some names differ.
-            // For example, ControlsAppTVActivityRoleType checks ControlsAppleTVActivityRole, and
-            // PlayMovieTVActivityRoleType checks PlayMovieActivityRole.
-            ActivityRolesMatcher.Add(ActivityRole.AccessInternetActivityRoleType,
+            // Each key is the role type that the role class named in its lambda returns.
+            ActivityRolesMatcher.Add(ActivityRole.AccessInternet,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as AccessInternetActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ChangeChannelActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ChangeChannel,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ChannelChangingActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsAppTVActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsAppleTV,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsAppleTVActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsAppActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsApp,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsAppActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsComputerActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsComputer,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsComputerActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsNetflixActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsNetflix,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsNetflixActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsRokuActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsRoku,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsRokuActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsVideoCallActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsVideoCall,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsVideoCallActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.VolumeActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlVolume,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as VolumeActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.DisplayActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.DisplayPicture,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as DisplayActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.PassThroughActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.PassThrough,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as PassThroughActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.PlayGameActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.PlayGame,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as PlayGameActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.PlayMediaActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.PlayMedia,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as PlayMediaActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.PlayMovieTVActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.PlayMovie,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as PlayMovieActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.RunCalbeliaGoogleTVActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.RunCalbeliaGoogleTV,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as RunCalbeliaGoogleTVActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.KeyboardTextEntryActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.KeyboardTextEntry,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as KeyboardTextEntryActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsMediaPlayerActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsMediaPlayer,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsMediaPlayerActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.SmartTVActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.SmartTV,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as SmartTVActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsSonosActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsSonos,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsSonosActivityRole != null));
 
-            ActivityRolesMatcher.Add(ActivityRole.ControlsSpeakerActivityRoleType,
+            ActivityRolesMatcher.Add(ActivityRole.ControlsSpeaker,
                 (AbstractActivityRole role1, AbstractActivityRole role2) =>
                     DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) &&
                         (role2 as ControlsSpeakerActivityRole != null));

@@ -739,7 +739,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 return;
             }
 
-            if (GlobalState.GetValue<ActivitySetupFlow>("temp/ActivitySetupFlow") == ActivitySetupFlow.NewActivity)
+            if (GlobalState.GetValue<ActivitySetupFlow>("temp/ActivitySetupFlow") == ActivitySetupFlow.New)
             {
                 if (CurrentActivity.Type == ActivityType.Network_Streaming_Media_Player
                     || CurrentActivity.Type == ActivityType.Satellite
@@ -979,7 +979,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             // Unsubscribe first so a later profile fetch on the same controller does not run this
             // handler again.
             profileController.OnUserProfileGetCompleted -= profileController_OnUserProfileGetCompleted;
-            var favoriteProfileRole = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ControlsSetTopBox, CurrentActivity);
+            var favoriteProfileRole = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ChangeChannel, CurrentActivity);
             // A conflict exists when the favorites profile points at a different device than the
             // activity's set-top box. The save then waits for the user's choice in the popup.
             if (favoriteProfileRole != null && profileController.m_SelectedDevice != null
@@ -1087,7 +1087,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 return false;
             }
 
-            var device = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ControlsSoftKeyboard, this.CurrentActivity);
+            var device = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.KeyboardTextEntry, this.CurrentActivity);
 
             if (device != null && GlobalState.Product.HasCapability(SupportedCapability.TextEntryDevice))
             {
@@ -1200,8 +1200,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             private static Dictionary<ActivityRole, Func<AbstractActivityRole, AbstractActivityRole, bool>> CreateNewActivityRolesMatcherCollection()
             {
                 var activityRolesMatcher = new Dictionary<ActivityRole, Func<AbstractActivityRole, AbstractActivityRole, bool>>();
-                activityRolesMatcher.Add(ActivityRole.ControlsAccessInternet, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is AccessInternetActivityRole);
-                activityRolesMatcher.Add(ActivityRole.ControlsSetTopBox, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ChannelChangingActivityRole);
+                activityRolesMatcher.Add(ActivityRole.AccessInternet, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is AccessInternetActivityRole);
+                activityRolesMatcher.Add(ActivityRole.ChangeChannel, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ChannelChangingActivityRole);
                 activityRolesMatcher.Add(ActivityRole.ControlsAppleTV, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ControlsAppleTVActivityRole);
                 activityRolesMatcher.Add(ActivityRole.ControlsApp, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ControlsAppActivityRole);
                 activityRolesMatcher.Add(ActivityRole.ControlsComputer, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ControlsComputerActivityRole);
@@ -1211,19 +1211,19 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 {
                     return DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && (role2 is ControlsVideoCallActivityRole);
                 });
-                activityRolesMatcher.Add(ActivityRole.ControlsVolume, (role1, role2) =>
+                activityRolesMatcher.Add(ActivityRole.ControlVolume, (role1, role2) =>
                 {
                     return DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && (role2 is VolumeActivityRole);
                 });
-                activityRolesMatcher.Add(ActivityRole.DisplayswDeviceCapabilities, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is DisplayActivityRole);
-                activityRolesMatcher.Add(ActivityRole.GenericDevice, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PassThroughActivityRole);
-                activityRolesMatcher.Add(ActivityRole.PlaysGames, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PlayGameActivityRole);
-                activityRolesMatcher.Add(ActivityRole.PlaysMedia, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PlayMediaActivityRole);
-                activityRolesMatcher.Add(ActivityRole.PlaysMovies, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PlayMovieActivityRole);
-                activityRolesMatcher.Add(ActivityRole.RunsCalbeliaGoogleTV, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is RunCalbeliaGoogleTVActivityRole);
-                activityRolesMatcher.Add(ActivityRole.ControlsSoftKeyboard, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is KeyboardTextEntryActivityRole);
+                activityRolesMatcher.Add(ActivityRole.DisplayPicture, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is DisplayActivityRole);
+                activityRolesMatcher.Add(ActivityRole.PassThrough, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PassThroughActivityRole);
+                activityRolesMatcher.Add(ActivityRole.PlayGame, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PlayGameActivityRole);
+                activityRolesMatcher.Add(ActivityRole.PlayMedia, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PlayMediaActivityRole);
+                activityRolesMatcher.Add(ActivityRole.PlayMovie, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is PlayMovieActivityRole);
+                activityRolesMatcher.Add(ActivityRole.RunCalbeliaGoogleTV, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is RunCalbeliaGoogleTVActivityRole);
+                activityRolesMatcher.Add(ActivityRole.KeyboardTextEntry, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is KeyboardTextEntryActivityRole);
                 activityRolesMatcher.Add(ActivityRole.ControlsMediaPlayer, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ControlsMediaPlayerActivityRole);
-                activityRolesMatcher.Add(ActivityRole.DisplaysSmartTVContent, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is SmartTVActivityRole);
+                activityRolesMatcher.Add(ActivityRole.SmartTV, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is SmartTVActivityRole);
                 activityRolesMatcher.Add(ActivityRole.ControlsSonos, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ControlsSonosActivityRole);
                 activityRolesMatcher.Add(ActivityRole.ControlsSpeaker, (role1, role2) => DoesRolesMatchInSelectedInputAndDeviceId(role1, role2) && role2 is ControlsSpeakerActivityRole);
                 return activityRolesMatcher;

@@ -1344,13 +1344,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         {
             var commandAction = action as CommandActivityAction;
             if (commandAction != null && commandAction.DeviceId != null &&
-                GlobalState.Account.GetDeviceById(commandAction.DeviceId.Value) == null)
+                GlobalState.Account.GetDeviceById(Convert.ToInt64(commandAction.DeviceId.Value)) == null)
             {
                 return false;
             }
             var channelAction = action as ChannelActivityAction;
             if (channelAction != null && channelAction.DeviceId != null &&
-                GlobalState.Account.GetDeviceById(channelAction.DeviceId.Value) == null)
+                GlobalState.Account.GetDeviceById(Convert.ToInt64(channelAction.DeviceId.Value)) == null)
             {
                 return false;
             }

@@ -339,7 +339,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 foreach (AbstractActivityRole role in matchingActivity.Roles)
                 {
                     // Check if the activity has google TV activity role
-                    if (role.GetRoleType() == ActivityRole.GoogleTV)
+                    if (role.GetRoleType() == ActivityRole.RunCalbeliaGoogleTV)
                     {
                         hasCalbeliaGoogleTVActivityRole = true;
                         break;

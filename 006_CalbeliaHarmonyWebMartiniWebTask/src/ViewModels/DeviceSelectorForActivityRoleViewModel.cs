@@ -221,14 +221,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 CurrentActivityRole = m_ActivityStore.CurrentActivityRoleCursor;
                 if (CurrentActivity.Type.Equals(ActivityType.Chromecast))
                 {
-                    if (CurrentActivityRole.Equals(ActivityRole.ControlStreamingDeviceApp))
+                    if (CurrentActivityRole.Equals(ActivityRole.ControlsApp))
                     {
                         IsWatchNetFlixActivity = false;
                     }
                 }
                 // This global flag is set for every role, so a value from an earlier role step
                 // never carries over.
-                if (CurrentActivityRole.Equals(ActivityRole.TextEntry))
+                if (CurrentActivityRole.Equals(ActivityRole.KeyboardTextEntry))
                 {
                     GlobalState.SetValue("/martiniWeb/isKeyboardTextEntryDevices", true);
                 }
@@ -237,10 +237,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     GlobalState.SetValue("/martiniWeb/isKeyboardTextEntryDevices", false);
                 }
                 CurrentActivityType = CurrentActivity.Type;
-                // Only channel change in a custom activity that also has a ControlGoogleTV role
+                // Only channel change in a custom activity that also has a RunCalbeliaGoogleTV role
                 // counts here. For that case IsSavedActivity is forced true for the view only; the
                 // store keeps its own value.
-                if (CurrentActivityRole == ActivityRole.ChannelChange && CurrentActivityType == ActivityType.Custom && HasRunCalbeliaGoogleTVActivityRole(CurrentActivity.Roles))
+                if (CurrentActivityRole == ActivityRole.ChangeChannel && CurrentActivityType == ActivityType.Custom && HasRunCalbeliaGoogleTVActivityRole(CurrentActivity.Roles))
                 {
                     IsChannelChangeRole = true;
                     IsSavedActivity = true;
@@ -348,14 +348,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         }
 
         /// <summary>
-        /// Returns false for an empty role list and stops at the first ControlGoogleTV role.
+        /// Returns false for an empty role list and stops at the first RunCalbeliaGoogleTV role.
         /// </summary>
         private bool HasRunCalbeliaGoogleTVActivityRole(ObservableCollection<AbstractActivityRole> roles)
         {
             bool hasRunCalbeliaGoogleTVRole = false;
             foreach (var role in roles)
             {
-                if (role.GetRoleType() == ActivityRole.ControlGoogleTV)
+                if (role.GetRoleType() == ActivityRole.RunCalbeliaGoogleTV)
                 {
                     hasRunCalbeliaGoogleTVRole = true;
                     break;
@@ -489,10 +489,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
             switch (activityRole)
             {
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.DisplayVideo:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.DisplayPicture:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_DisplayVideo();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ChannelChange:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ChangeChannel:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ChangeChannel();
                     break;
                 case Calbelia.Harmony.Web.Data.Web.ActivityRole.PlayMovie:
@@ -504,37 +504,37 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 case Calbelia.Harmony.Web.Data.Web.ActivityRole.PlayGame:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_PlayGame();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.CustomRole:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlVolume:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlVolume();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlStreamingDevice:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsNetflix:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsNetflix();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.AccessDevice:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.AccessInternet:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_AccessInternet();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlVideoCamera:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsVideoCall:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsVideoCall();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlAppleTV:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsAppleTV:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsAppleTV();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlStreamingDeviceApp:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsApp:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsApp();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlRoku:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsRoku:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsRoku();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlComputer:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsComputer:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsComputer();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlSmartTV:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.SmartTV:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_SmartTV();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.TextEntry:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.KeyboardTextEntry:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_KeyboardTextEntry();
                     break;
-                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlMediaPlayer:
+                case Calbelia.Harmony.Web.Data.Web.ActivityRole.ControlsMediaPlayer:
                     resoucrceObject = new Tasks_Activity_Setup_DeviceSelectorForActivityRoleView_ControlsMediaPlayer();
                     break;
             }

@@ -310,7 +310,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             // The checks run in order and the first match wins. Identifier "102" gets the Ultimate
             // image whatever its family, and a DialogManager-capable product gets the Smart
             // Control image before the Enchilada family is tested.
-            if (GlobalState.ProductIdentifierToProductFamily(activeProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.Touch))
+            if (GlobalState.ProductIdentifierToProductFamily(activeProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.HarmonyTouch))
             {
                 activityBackgroundImagePath = activityBackgroundImagePath + "learnactivity_bg_HarmonyTouch.png";
             }

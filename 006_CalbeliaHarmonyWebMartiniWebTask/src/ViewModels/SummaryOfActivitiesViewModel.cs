@@ -478,7 +478,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 // Component-relative resource path inside the Web.MartiniWeb.Tasks.Activity.Setup
                 // assembly. The file name is appended below.
                 string baseUri = "/Web.MartiniWeb.Tasks.Activity.Setup;Component/Assets/Images/";
-                if (GlobalState.ProductIdentifierToProductFamily(pi).Equals(RemoteInfoConstants.ProductFamily.NomadSeries))
+                if (GlobalState.ProductIdentifierToProductFamily(pi).Equals(RemoteInfoConstants.ProductFamily.HarmonyTouch))
                 {
                     baseUri = baseUri + "learnactivity_bg_HarmonyTouch.png";
                 }                
@@ -489,7 +489,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     // gives learnactivity_bg_HarmonyEliteS.png.
                     baseUri = baseUri + "learnactivity_bg_HarmonyElite" + imageStr + ".png";
                 }
-                else if (GlobalState.ProductIdentifierToProductFamily(pi).Equals(RemoteInfoConstants.ProductFamily.UltimateSeries))
+                else if (GlobalState.ProductIdentifierToProductFamily(pi).Equals(RemoteInfoConstants.ProductFamily.HarmonyUltimate))
                 {
                     baseUri = baseUri + "learnactivity_bg_HarmonyUltimate.png";
                 }
@@ -497,7 +497,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 {
                     baseUri = baseUri + "learnactivity_bg_HarmonySmartControl.png";
                 }
-                else if (GlobalState.ProductIdentifierToProductFamily(pi).Equals(RemoteInfoConstants.ProductFamily.Ulysses))
+                else if (GlobalState.ProductIdentifierToProductFamily(pi).Equals(RemoteInfoConstants.ProductFamily.Enchilada))
                 {
                     baseUri = baseUri + "learn_activity_templeton.png";
                 }

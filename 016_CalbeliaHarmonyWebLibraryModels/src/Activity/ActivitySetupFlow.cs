@@ -8,6 +8,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
     public enum ActivitySetupFlow
     {
         New,
-        Edit
+        Edit,
+        Interaction
     }
 }

@@ -34,6 +34,26 @@ namespace System.Windows
         public double Top { get; set; }
         public double Right { get; set; }
         public double Bottom { get; set; }
+
+        public static bool operator ==(Thickness t1, Thickness t2)
+        {
+            return t1.Left == t2.Left && t1.Top == t2.Top && t1.Right == t2.Right && t1.Bottom == t2.Bottom;
+        }
+
+        public static bool operator !=(Thickness t1, Thickness t2)
+        {
+            return !(t1 == t2);
+        }
+
+        public override bool Equals(object obj)
+        {
+            return obj is Thickness && this == (Thickness)obj;
+        }
+
+        public override int GetHashCode()
+        {
+            return Left.GetHashCode() ^ Top.GetHashCode() ^ Right.GetHashCode() ^ Bottom.GetHashCode();
+        }
     }
 
     public partial struct CornerRadius

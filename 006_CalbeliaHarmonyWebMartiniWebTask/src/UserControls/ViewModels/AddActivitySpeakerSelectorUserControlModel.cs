@@ -836,8 +836,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                 if (!GlobalState.IsHCCapabilitySupported(SupportedCapability.ContentSharing) || (device.DeviceType != DeviceType.Tablet &&
                     device.DeviceType != DeviceType.TabletOrSlate))
                 {
-                    if (device.State != (int)DeviceState.IRRequired &&
-                    device.State != (int)DeviceState.Missing)
+                    if (device.State != (int)Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceState.Unknown &&
+                    device.State != (int)Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceState.Archived)
                     {
                         validDevices.Add(device);
                     }

@@ -518,7 +518,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             if (GlobalState.IsActiveRemoteHarmony800() && activity != null && activity.Roles != null && activity.Roles.Count > 0)
             {
                 ObservableCollection<AbstractActivityRole> roles = GlobalState.GetValue<Calbelia.Harmony.Web.Data.Web.Activity>("/temp/selectedActivity").Roles;
-                DeviceId silentRoleDeviceId = roles.Where(role => role.GetRoleType().Equals(ActivityRole.PowerOff)).Select(role => role.DeviceId).FirstOrDefault();
+                DeviceId silentRoleDeviceId = roles.Where(role => role.GetRoleType().Equals(ActivityRole.Silent)).Select(role => role.DeviceId).FirstOrDefault();
                 // FirstOrDefault yields null when the activity has no PowerOff role.
                 if (silentRoleDeviceId != null)
                 {
@@ -1221,7 +1221,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             }
 
             ActivityRole cRole = activityStore.GetFirstUnSatisfiedRole();
-            if (cRole == ActivityRole.Radio)
+            if (cRole == ActivityRole.ControlsSpeaker)
             {
                 return string.Format(Tasks_Activity_Setup_AddActivtyDeviceSelectorUserControl.NextButtonConditionTextForMissingControlsSpeaker,
                                     Tasks_Activity_Setup_AddActivtyDeviceSelectorUserControl.ResourceManager.GetString(activityStore.RecommendedActivityType.SuggestedDisplay));

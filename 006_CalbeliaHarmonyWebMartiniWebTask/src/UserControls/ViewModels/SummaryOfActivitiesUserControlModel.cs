@@ -508,7 +508,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                             ? Resources.Tasks_Activity_Setup_SummaryOfActivitiesUserControl.StatusTipSomeActivities
                             : string.Empty;
                     }
-                    else if (GlobalState.IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.Harmony_Ultimate))
+                    else if (GlobalState.IsActiveRemoteFamily(RemoteInfoConstants.ProductFamily.HarmonyUltimate))
                     {
                         NextTipText = string.Empty;
                     }
@@ -740,7 +740,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             {
                 ActivityInputState input = activity.GetSelectedInput(device);
                 string inputName = input.Name;
-                if (Input.IsTunerInput(inputName, device))
+                if (UserInput.IsTunerInput(inputName, device))
                 {
                     if (!string.IsNullOrEmpty(input.ChannelNumber))
                     {
@@ -1462,7 +1462,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             if (SelectedActivity != null)
             {
                 GlobalState.SetValue("/temp/selectedActivity", SelectedActivity);
-                GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.EditActivity);
+                GlobalState.SetValue("temp/ActivitySetupFlow", ActivitySetupFlow.Edit);
 
                 UIStateHelper.ShowBusy();
                 // The busy indicator stays up until the store has initialised. Navigation happens

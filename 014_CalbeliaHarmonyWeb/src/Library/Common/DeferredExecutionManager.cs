@@ -79,5 +79,43 @@ namespace Calbelia.Harmony.Web.Library.Common
             bool waited = false;
             Execute(action, () => { bool due = waited; waited = true; return due; }, delayInSeconds);
         }
+
+        /// <summary>
+        /// As Execute with a condition, but the condition is checked again at most maxRetryAttempts
+        /// times after the first check; when it still doesn't hold the action is dropped.
+        /// </summary>
+        public static void Execute(Action action, Func<bool> canExecute, int retryInterval = DefaultRetryInterval, int maxRetryAttempts = 0)
+        {
+            DispatcherTimer timer = null;
+            int attempts = 0;
+            int pendingBefore;
+            lock (syncLock)
+            {
+                pendingBefore = pendingActions.Count;
+            }
+            Execute(action, () =>
+            {
+                if (canExecute())
+                {
+                    return true;
+                }
+                if (timer != null && ++attempts >= maxRetryAttempts)
+                {
+                    timer.Stop();
+                    lock (syncLock)
+                    {
+                        pendingActions.Remove(timer);
+                    }
+                }
+                return false;
+            }, retryInterval);
+            lock (syncLock)
+            {
+                if (pendingActions.Count > pendingBefore)
+                {
+                    timer = pendingActions[pendingActions.Count - 1];
+                }
+            }
+        }
     }
 }

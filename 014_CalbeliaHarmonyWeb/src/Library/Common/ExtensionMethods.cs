@@ -192,5 +192,16 @@ namespace Calbelia.Harmony.Web.Library.Common
                 exp.UpdateSource();
             }
         }
+
+        /// <summary>
+        /// Runs the action on each item, in order.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> col, Action<T> action)
+        {
+            foreach (T item in col)
+            {
+                action(item);
+            }
+        }
     }
 }
