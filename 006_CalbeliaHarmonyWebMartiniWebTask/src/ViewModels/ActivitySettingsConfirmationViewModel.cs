@@ -1095,7 +1095,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 // the stored Wi-Fi flag decides.
                 if (!GlobalState.GetValue<bool>("/martiniWeb/isGuided"))
                 {
-                    return GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Mode == RemoteMode.Bluetooth;
+                    return GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Mode == (int)RemoteMode.Bluetooth;
                 }
 
                 return GlobalState.GetValue<bool>("martiniWeb/WifiConnected");

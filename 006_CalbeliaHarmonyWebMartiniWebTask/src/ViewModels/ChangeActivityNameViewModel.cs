@@ -722,7 +722,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     Library.Common.TargetOperation.HarmonyTouch_ActivitySetup,
                     Library.Common.UserEventType.Info,
                     Library.Common.TargetType.AreaOfScreen,
-                    Library.Common.SubType.Page,
+                    Library.Common.SubType.PAGE,
                     new Library.Common.NameValuePair { Name = "comment", Value = "ChangeActivityNameViewModel:Image has been uploaded successfully." }
                 );
             }

@@ -346,6 +346,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         EnhancedRemoteDisplay,
         EnhancedRemoteDisplayBulkRetrieval,
         GetFavoriteColor,
-        IPControl
+        IPControl,
+        SmallActivityIcon
     }
 }

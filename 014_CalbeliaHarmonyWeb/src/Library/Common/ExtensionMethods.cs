@@ -203,5 +203,13 @@ namespace Calbelia.Harmony.Web.Library.Common
                 action(item);
             }
         }
+
+        /// <summary>
+        /// The format string with its placeholders filled, as string.Format does.
+        /// </summary>
+        public static string StringFormat(this string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
     }
 }

@@ -715,6 +715,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         AutomationPairing,
         Click_WorkFlow,
         OnDemandSyncProgressPath,
-        CheckingRemoteConnectivity
+        CheckingRemoteConnectivity,
+        HarmonyTouch_ActivitySetup
     }
 }

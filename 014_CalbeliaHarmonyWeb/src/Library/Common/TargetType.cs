@@ -197,6 +197,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         ErrorDialogBox,
         RemoteUpdateFailure,
         RemoteUpdateStart,
-        Label
+        Label,
+        AreaOfScreen
     }
 }
