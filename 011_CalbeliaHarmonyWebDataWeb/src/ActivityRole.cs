@@ -70,6 +70,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         UseDevRoku,
         UseDevAppleTv,
         UseDevSmartTv,
-        RunCalbeliaGoogleTvActivity
+        RunCalbeliaGoogleTvActivity,
+        Activity_Role_Pause,
+        DisplayAVR
     }    
 }

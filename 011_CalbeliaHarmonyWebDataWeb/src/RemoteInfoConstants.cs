@@ -219,6 +219,7 @@ namespace Calbelia.Harmony.Web.Data.Web
             Gin,
             RAVENSWOOD,
             OPUS,
+            Enchilada,
             // No product family known yet: the same as Unsupported.
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).
