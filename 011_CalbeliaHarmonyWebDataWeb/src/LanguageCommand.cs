@@ -227,24 +227,5 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
-
-        private string m_DisplayName;
-
-        /// <summary>
-        /// The label the command lists show; taught commands carry only Name.
-        /// </summary>
-        [DataMember]
-        public string DisplayName
-        {
-            get { return this.m_DisplayName; }
-            set
-            {
-                if (!object.Equals(this.m_DisplayName, value))
-                {
-                    this.m_DisplayName = value;
-                    this.OnPropertyChanged("DisplayName");
-                }
-            }
-        }
     }
 }
