@@ -245,7 +245,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 // removed, then the DeviceManager path appended; the address is assumed to end
                 // where the platform path begins.
                 string url = GlobalState.GetValue<string>("/martiniWeb/discoveryServiceAddress").Replace("Discovery", "") + @"HarmonyPlatform/DeviceManager.svc/json2/GetManufacturers?excludeMasterList=true";
-                RestPlatformCommunicator.Post(url, null, null, ServiceType.RemoteUpdate, GetZigBeeZWaveManufacturersCompleted);
+                RestPlatformCommunicator.Post(url, null, null, ServiceType.RemoteUpdate, GetZigBeeZWaveManufacturersCompleted, null);
             }
             else
             {

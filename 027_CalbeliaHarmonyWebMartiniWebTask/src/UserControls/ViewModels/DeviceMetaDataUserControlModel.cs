@@ -311,7 +311,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 // picture always agree. The device is written back to global state before
                 // branching, so every path after this reads the updated copy.
                 PrivateDevice.DeviceType = SelectedResolver.ResolvedValue;
-                PrivateDevice.Icon = SelectedResolver.ResolvedValue;
+                PrivateDevice.Icon = (Icon)SelectedResolver.ResolvedValue;
                 SetStateValue(StateType.GlobalState, "/temp/addDevice", PrivateDevice);
                 // Computers never go through the catalogue search. A device that already has an id
                 // skips the save request and goes straight to the thank-you result.
