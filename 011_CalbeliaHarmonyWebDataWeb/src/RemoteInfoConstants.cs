@@ -220,6 +220,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             RAVENSWOOD,
             OPUS,
             Enchilada,
+            DietLorvivelLED,
+            LorvivelLED,
+            Harmony,
             // No product family known yet: the same as Unsupported.
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).

@@ -220,7 +220,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             {
                 SourceAccountUserName = Account.Email,
                 SourceAccountPassword = Account.Password,
-                TargetAccountId = GlobalState.Account.Id.Value
+                TargetAccountId = Convert.ToInt64(GlobalState.Account.Id.Value)
             };
             UIStateHelper.ShowBusy();
 
