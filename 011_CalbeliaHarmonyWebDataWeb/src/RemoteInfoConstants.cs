@@ -219,6 +219,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             Gin,
             RAVENSWOOD,
             OPUS,
+            GIN,
+            Ultra,
+            UltraWifi,
             // No product family known yet: the same as Unsupported.
             None = Unsupported
         }
