@@ -201,6 +201,14 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        /// <summary>
+        /// The name a command is shown and sorted by: its Name.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return this.Name; }
+        }
+
         private FunctionId m_FunctionId;
 
         /// <summary>
@@ -216,25 +224,6 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_FunctionId = value;
                     this.OnPropertyChanged("FunctionId");
-                }
-            }
-        }
-
-        private string m_DisplayName;
-
-        /// <summary>
-        /// The label the command lists show; taught commands carry only Name.
-        /// </summary>
-        [DataMember]
-        public string DisplayName
-        {
-            get { return this.m_DisplayName; }
-            set
-            {
-                if (!object.Equals(this.m_DisplayName, value))
-                {
-                    this.m_DisplayName = value;
-                    this.OnPropertyChanged("DisplayName");
                 }
             }
         }

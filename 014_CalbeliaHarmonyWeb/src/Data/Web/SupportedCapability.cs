@@ -346,6 +346,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         EnhancedRemoteDisplay,
         EnhancedRemoteDisplayBulkRetrieval,
         GetFavoriteColor,
-        IPControl
+        IPControl,
+        HarmonyRemote,
+        Wireless,
+        SmallActivityIcon
     }
 }
