@@ -207,9 +207,24 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            Link101General,
+            Link103General,
+            Link300General,
+            Link300RemoteCustom1,
+            Link300RemoteCustom2,
+            Link600,
+            Link600RemoteCustom1,
+            Ravenswood,
+            Classic,
+            Gin,
+            RAVENSWOOD,
+            OPUS,
             Enchilada,
             // No product family known yet: the same as Unsupported.
-            None = Unsupported
+            None = Unsupported,
+            // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).
+            ULTIMATE_ONE = HarmonyElitePlus,
+            ULTIMATE_ONE_PLUS = HarmonyElite
         }
 
         public enum ActiveRemoteMode
@@ -263,7 +278,10 @@ namespace Calbelia.Harmony.Web.Data.Web
             RemoteWithHubUpgrade,
             WithoutHubUpgrade,
             ToBeUpgradedFrom350Team,
-            SwitchRemote
+            SwitchRemote,
+            IncFirmwareUpgradeMode,
+            BrokenRemoteUpgradeMode,
+            HubUpgradeMode
         }
 
         /// <summary>

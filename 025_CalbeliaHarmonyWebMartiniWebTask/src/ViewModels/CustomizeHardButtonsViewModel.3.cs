@@ -323,7 +323,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             if (message.UIButtonMap.ButtonAction != null && message.UIButtonMap.ButtonAction is ButtonCommandAction)
             {
                 DeviceId deviceId = (message.UIButtonMap.ButtonAction as ButtonCommandAction).DeviceId;
-                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(deviceId.Value);
+                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(Convert.ToInt64(deviceId.Value));
                 string deviceName = " (" + device.Name + ")";
                 ButtonShortPressDisplayText =
                     (message.UIButtonMap.ButtonAction as ButtonCommandAction).Value + deviceName;
@@ -333,7 +333,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 message.UIButtonMap.ButtonLongPressAction is ButtonCommandAction)
             {
                 DeviceId deviceId = (message.UIButtonMap.ButtonLongPressAction as ButtonCommandAction).DeviceId;
-                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(deviceId.Value);
+                Calbelia.Harmony.Web.Data.Web.Device device = GlobalState.Account.GetDeviceById(Convert.ToInt64(deviceId.Value));
                 string deviceName = " (" + device.Name + ")";
                 ButtonLongPressDisplayText =
                     (message.UIButtonMap.ButtonLongPressAction as ButtonCommandAction).Value + deviceName;
@@ -385,14 +385,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                     }
                     else
                     {
-                        ButtonShortPressDisplayText = HardButtonsView.HCRockersCommandText;
-                        ButtonLongPressDisplayText = HardButtonsView.HCRockersCommandText;
+                        ButtonShortPressDisplayText = Resources.HardButtonsView.HCRockersCommandText;
+                        ButtonLongPressDisplayText = Resources.HardButtonsView.HCRockersCommandText;
                     }
                 }
                 else
                 {
-                    ButtonShortPressDisplayText = HardButtonsView.NoCommandText;
-                    ButtonLongPressDisplayText = HardButtonsView.NoCommandText;
+                    ButtonShortPressDisplayText = Resources.HardButtonsView.NoCommandText;
+                    ButtonLongPressDisplayText = Resources.HardButtonsView.NoCommandText;
                     IsAssignNoneButtonVisible = true;
                     IsAssignNoneButtonEnable = false;
                 }

@@ -347,6 +347,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         EnhancedRemoteDisplayBulkRetrieval,
         GetFavoriteColor,
         IPControl,
+        HarmonyRemote,
+        Wireless,
         SmallActivityIcon
     }
 }
