@@ -207,6 +207,8 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            RF34,
+            KY1000,
             // No product family known yet: the same as Unsupported.
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).

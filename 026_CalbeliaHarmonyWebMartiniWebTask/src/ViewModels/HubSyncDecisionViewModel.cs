@@ -125,14 +125,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 }
                 else
                 {
-                    var syncDirectState = StateFactory.GetStateInstance(StateType.UserSession, null);
+                    var syncDirectState = StateFactory.GetStateInstance(StateType.GlobalState, null);
                     syncDirectState.SetState<bool>("TLSDeprecatedAndHenceFirmwareUpgrade", m_IsTlsDeprecatedAndHenceFirmwareUpgrade);
                     Navigate("syncDirect", syncDirectState);
                 }
             }
             else
             {
-                var syncDirectState = StateFactory.GetStateInstance(StateType.UserSession, null);
+                var syncDirectState = StateFactory.GetStateInstance(StateType.GlobalState, null);
                 syncDirectState.SetState<bool>("TLSDeprecatedAndHenceFirmwareUpgrade", m_IsTlsDeprecatedAndHenceFirmwareUpgrade);
                 Navigate("syncDirect", syncDirectState);
             }

@@ -216,7 +216,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                         });
                     // Set before logout() so the flag is already in account state when logout
                     // runs; keep this order.
-                    StateFactory.GetStateInstance(StateType.Account).SetState("DoNotLogin", true);
+                    StateFactory.GetStateInstance(StateType.GlobalState).SetState("DoNotLogin", true);
                     var sharedEvents = new SharedEvents();
                     sharedEvents.logout();
                 });

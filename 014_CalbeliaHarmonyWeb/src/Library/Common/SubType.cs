@@ -184,6 +184,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         ActionSubtype_Error,
         ActionSubtype_Success,
         Load,
-        AssetDownloadFailed
+        AssetDownloadFailed,
+        Warning
     }
 }

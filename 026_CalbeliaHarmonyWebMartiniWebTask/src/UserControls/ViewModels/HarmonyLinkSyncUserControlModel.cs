@@ -181,7 +181,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 
             // The account read from runtime state must be non-null, because the next steps read
             // its SyncRequired.
-            CurrentAccount = GetStateValue<Account>(StateType.Runtime, "/martiniWeb/account");
+            CurrentAccount = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             RetrieveLastSyncDate();
             SetSyncButtonState();
             SyncRequire = CurrentAccount.SyncRequired;
