@@ -55,6 +55,23 @@ namespace Calbelia.Harmony.Web.Data.Web
         VideoDisplay,
         VideoSwitch,
         Watch,
-        OpenSoftKeyboard
+        OpenSoftKeyboard,
+        Undefined,
+        UseDevDisplay,
+        UseDevBoardPlayback,
+        UseDevAudio,
+        UseDevBoardKeyboard,
+        UseDevTvAudio,
+        UseDevHdr,
+        UseDevVcr,
+        UseDevCamera,
+        UseDevVideoConference,
+        UseDevGoogleTv,
+        UseDevRoku,
+        UseDevAppleTv,
+        UseDevSmartTv,
+        RunCalbeliaGoogleTvActivity,
+        Activity_Role_Pause,
+        DisplayAVR
     }    
 }

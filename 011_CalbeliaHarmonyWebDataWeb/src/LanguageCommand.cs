@@ -200,5 +200,32 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        /// <summary>
+        /// The name a command is shown and sorted by: its Name.
+        /// </summary>
+        public string DisplayName
+        {
+            get { return this.Name; }
+        }
+
+        private FunctionId m_FunctionId;
+
+        /// <summary>
+        /// The device function this command carries out; mapped button actions keep it.
+        /// </summary>
+        [DataMember]
+        public FunctionId FunctionId
+        {
+            get { return this.m_FunctionId; }
+            set
+            {
+                if (!object.Equals(this.m_FunctionId, value))
+                {
+                    this.m_FunctionId = value;
+                    this.OnPropertyChanged("FunctionId");
+                }
+            }
+        }
     }
 }

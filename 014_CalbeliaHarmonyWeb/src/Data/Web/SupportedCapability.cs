@@ -348,6 +348,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         GetFavoriteColor,
         IPControl,
         HarmonyRemote,
-        Wireless
+        Wireless,
+        SmallActivityIcon
     }
 }

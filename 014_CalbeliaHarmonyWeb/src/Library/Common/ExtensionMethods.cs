@@ -192,5 +192,24 @@ namespace Calbelia.Harmony.Web.Library.Common
                 exp.UpdateSource();
             }
         }
+
+        /// <summary>
+        /// Runs the action on each item, in order.
+        /// </summary>
+        public static void ForEach<T>(this IEnumerable<T> col, Action<T> action)
+        {
+            foreach (T item in col)
+            {
+                action(item);
+            }
+        }
+
+        /// <summary>
+        /// The format string with its placeholders filled, as string.Format does.
+        /// </summary>
+        public static string StringFormat(this string format, params object[] args)
+        {
+            return string.Format(format, args);
+        }
     }
 }
