@@ -207,6 +207,8 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            RF34,
+            KY1000,
             Link101General,
             Link103General,
             Link300General,

@@ -185,6 +185,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         ActionSubtype_Success,
         Load,
         AssetDownloadFailed,
+        Warning,
         Recognized
     }
 }
