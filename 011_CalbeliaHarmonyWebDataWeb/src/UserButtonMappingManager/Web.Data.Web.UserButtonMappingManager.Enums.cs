@@ -37,6 +37,9 @@ namespace Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager
         [EnumMember] KeyboardSpecialModifiers = 1007,
         [EnumMember] KeyboardNumeric = 1008,
         [EnumMember] HTTPProtocol = 1009,
+        // The soft-button groups that the LCD customization keeps (favourite channels, misc).
+        [EnumMember] FavoriteChannels = 1010,
+        [EnumMember] Misc = 1011,
     }
 
     /// <summary>
