@@ -283,7 +283,13 @@ namespace Calbelia.Harmony.Web.Data.Web
             SwitchRemote,
             IncFirmwareUpgradeMode,
             BrokenRemoteUpgradeMode,
-            HubUpgradeMode
+            HubUpgradeMode,
+            ForceFirmwareUpgrade,
+            AddHubFlow,
+            STANDALONE_HUB,
+            STANDALONE_FIRMWARE_REMOTE,
+            MOOSEHEAD_CONFIGURED_FIRMWARE_REMOTE,
+            NotSet
         }
 
         /// <summary>

@@ -59,7 +59,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
             if (GlobalState.ActiveRemote != null)
             {
                 //10a. Sync button should be hidden when there is a syn needed and any non H300 active remote, except the BRARANIX V4 remote[VIA)
-                if (GlobalState.ActiveRemote.Mode != ActivityPageMode.ADTV4VIA || GlobalState.Product.HasCapability(Data.Web.SupportedCapability.HarmonyRemote))
+                if (GlobalState.ActiveRemote.Mode != ActivityPageMode.ADTV4VIA || GlobalState.Product.HasCapability(Calbelia.Harmony.Web.Data.Web.SupportedCapability.HarmonyRemote))
                 {
                     // There is nothing to sync here. The plain background is shown, with a tooltip
                     // that depends on whether the profile has any devices.
@@ -75,7 +75,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
             }
 
             //< !--11a. Sync button should not be hidden when there is a syn needed and an active remote BRARANIX V4 remote[VIA) without VIA remote- ->
-            if (GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Mode == ActivityPageMode.ADTV4VIA && !GlobalState.Product.HasCapability(Data.Web.SupportedCapability.HarmonyRemote))
+            if (GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Mode == ActivityPageMode.ADTV4VIA && !GlobalState.Product.HasCapability(Calbelia.Harmony.Web.Data.Web.SupportedCapability.HarmonyRemote))
             {
                 //< !--11b. Sync button should show say "select a remote" tool-tip when there is a syn needed and an active remote is BRARANIX V4 remote[VIA) without VIA remote- ->
                 if (hasRemotesInProfile)
@@ -101,7 +101,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
             // We should show the disabled overlay if we are in the case where the user has made a change
             // and we are editing the currently connected remote.
             if ((syncRequired && model.IsRemoteConnected && hasRemotesInProfile) || 
-                (!GlobalState.Product.HasCapability(Data.Web.SupportedCapability.HarmonyRemote) && GlobalState.Product.HasCapability(Data.Web.SupportedCapability.Wireless)))
+                (!GlobalState.Product.HasCapability(Calbelia.Harmony.Web.Data.Web.SupportedCapability.HarmonyRemote) && GlobalState.Product.HasCapability(Calbelia.Harmony.Web.Data.Web.SupportedCapability.Wireless)))
             {
                 // A wireless product without HarmonyRemote reaches this overlay even when no sync
                 // is required.

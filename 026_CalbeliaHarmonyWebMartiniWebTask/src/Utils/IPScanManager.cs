@@ -329,7 +329,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                 {
                     // Set State to indicate that We got here from IPScanManager
                     // Also Raise NavigatetoScreen event for Shell to determine what parent layout to use.
-                    IState navigationState = StateFactory.GetStateInstance(StateType.Temporary, null);
+                    IState navigationState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                     // Marks the temporary state so the target screen knows it was reached from
                     // this flow.
                     navigationState.SetState("temp/NavigatedFromIpScanManager", true);
@@ -2135,7 +2135,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
         {
             if (GlobalState.Product.HasCapability(SupportedCapability.OverlayIntercept, false))
             {
-                IState navigationState = StateFactory.GetStateInstance(StateType.Temporary, null);
+                IState navigationState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                 navigationState.SetState("temp/NavigatedFromIpScanManager", true);
                 if (Navigate != null)
                 {
@@ -2162,7 +2162,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                 UIStateHelper.HideBusy();
                 if (Navigate != null)
                 {
-                    IState navigationState = StateFactory.GetStateInstance(StateType.Temporary, null);
+                    IState navigationState = StateFactory.GetStateInstance(StateType.InteractionState, null);
                     navigationState.SetState("temp/NavigatedFromIpScanManager", true);
                     Navigate(new object(), new NavigateEventArgs(string.Empty, "connectHubAndRemote", navigationState));
                 }

@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
             if (Engine.RemoteCommunicator.RemoteCommunicator.IsOOH)
             {
-                Data.Web.Remote RemoteToCheck;
+                Calbelia.Harmony.Web.Data.Web.Remote RemoteToCheck;
                 // In the Ultimate configuration the OOH unit is bound to the account's surface
                 // remote. Otherwise it is bound to the active remote. The unit then gets that
                 // remote's serial number and skin.
@@ -483,7 +483,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
             foreach (Calbelia.Harmony.Web.Data.Web.Account account in GlobalState.Accounts)
             {
-                foreach (Data.Web.Remote remote in account.Remotes)
+                foreach (Calbelia.Harmony.Web.Data.Web.Remote remote in account.Remotes)
                 {
                     if (!remotesStateInfo.Contains(remote.Id))
                     {

@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 MainComponentDisplayName = ModelNameUtil.RetrieveCurrentProductDisplayName(GlobalState.Account);
             }
             // Reading Status also sets IsLastStep for any value other than NewUser.
-            Status = GetStateValue<NewReplaceAddUser>(StateType.UserSession, "Status");
+            Status = GetStateValue<NewReplaceAddUser>(StateType.GlobalState, "Status");
             // Replacing a surface ends the flow, so the button reads Finish. Every other status
             // reads Next.
             NextorFinishButtonText = Status.Equals(NewReplaceAddUser.ReplaceSurface) ? Tasks_Dashboard_Main_PairControllerSuccess.FinishButton : Tasks_Dashboard_Main_PairControllerSuccess.NextButton;
@@ -46,7 +46,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             {
                 // Always re-read from session state, so the backing field only mirrors it.
                 // IsLastStep is set here but never cleared.
-                m_Status = GetStateValue<NewReplaceAddUser>(StateType.UserSession, "Status");
+                m_Status = GetStateValue<NewReplaceAddUser>(StateType.GlobalState, "Status");
                 if (!m_Status.Equals(NewReplaceAddUser.NewUser))
                 {
                     IsLastStep = true;
@@ -183,7 +183,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             // "ReplacementNext" is used only when both application flags are set. The hub sync
             // screen's replacement path sets isGuided to false.
-            if (State[StateType.Application].GetState<bool>("/martiniWeb/isGuided") && State[StateType.Application].GetState<bool>("/martiniWeb/isReplacementFlow"))
+            if (State[StateType.GlobalState].GetState<bool>("/martiniWeb/isGuided") && State[StateType.GlobalState].GetState<bool>("/martiniWeb/isReplacementFlow"))
             {
                 Navigate("ReplacementNext");
             }

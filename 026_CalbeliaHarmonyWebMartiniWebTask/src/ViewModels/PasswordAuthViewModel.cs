@@ -66,7 +66,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             get
             {
-                Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.Application, "/martiniWeb/account");
+                Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
                 // Throws if no account is stored under "/martiniWeb/account".
                 return string.Format(Tasks_Dashboard_Main_RemoteGalleryView.PasswordResetLink, account.Properties.Email);
             }
@@ -113,14 +113,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             LoginFailText = string.Empty;
             IsEmailSent = false;
             UIStateHelper.ShowBusy();
-            Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.Application, "/martiniWeb/account");
+            Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
             LoginController.Login(account.Properties.Email, Password, false);
         }
 
         public void SendPasswordResetMail(System.Action callback)
         {
             IsEmailSent = false;
-            Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.Application, "/martiniWeb/account");
+            Calbelia.Harmony.Web.Data.Web.Account account = GetStateValue<Calbelia.Harmony.Web.Data.Web.Account>(StateType.GlobalState, "/martiniWeb/account");
             // With no address nothing is sent. The busy indicator is hidden and the callback runs
             // at once, so the caller is not left waiting.
             if (!string.IsNullOrEmpty(account.Properties.Email))

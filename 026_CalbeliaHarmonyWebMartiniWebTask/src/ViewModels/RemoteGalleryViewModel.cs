@@ -603,7 +603,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         public void HandleContinueRemoteSetup()
         {
             GlobalState.SetValue("temp/HasOneAccountInNewUserState", false);
-            IState state = StateFactory.GetStateInstance(StateType.Temporary);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState);
             state.SetState("temp/FromRemoteGallery", true);
             Navigate("continueSetup", state);
         }
@@ -1461,7 +1461,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             // upgrade started it.
             bool isRmaEligible = GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.IR_Blaster_RF_v1);
 
-            IState state = StateFactory.GetStateInstance(StateType.Temporary);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState);
             state.SetState("TLSDeprecatedAndHenceFirmwareUpgrade", true);
 
             if (isRmaEligible)

@@ -367,18 +367,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         public void HandleCancelAction()
         {
             Navigate( "cancel" );
-            State[StateType.ApplicationScope].SetState<bool>("/martiniWeb/isGuided", false);
-            State[StateType.ApplicationScope].SetState<bool>( "/martiniWeb/isReplacementFlow", false );
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isGuided", false);
+            State[StateType.GlobalState].SetState<bool>( "/martiniWeb/isReplacementFlow", false );
         }
         public void HandleNextButtonClicked()
         {
-            State[StateType.ApplicationScope].SetState<bool>( "/martiniWeb/isGuided", false );
-            State[StateType.ApplicationScope].SetState<bool>("/martiniWeb/isReplacementFlow", true);
+            State[StateType.GlobalState].SetState<bool>( "/martiniWeb/isGuided", false );
+            State[StateType.GlobalState].SetState<bool>("/martiniWeb/isReplacementFlow", true);
             Navigate("ReplacementNext");
         }
         public void NavigateReplaceRemote()
         {
-            State[StateType.ApplicationScope].SetState<bool>( "/martiniWeb/isReplacementFlow", true );
+            State[StateType.GlobalState].SetState<bool>( "/martiniWeb/isReplacementFlow", true );
             GlobalState.SetValue<bool>( "temp/replacespriteflow", true );
             Navigate( "next_ReplaceHubView" );
         }
@@ -396,7 +396,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         }
         public void NavigateReplacehub()
         {
-            State[StateType.ApplicationScope].SetState<bool>( "/martiniWeb/isReplacementFlow", true );
+            State[StateType.GlobalState].SetState<bool>( "/martiniWeb/isReplacementFlow", true );
             UIStateHelper.ShowBusy();
             // A controller device with no unit connected goes to RepairStatus. A non-controller
             // product is sent back with "cancel".
@@ -511,7 +511,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
            } );
             // Any non-null firmware entry in application state routes to the firmware update step.
             // A null entry goes straight to the provisioning check.
-            if( GetStateValue<RemoteFirmware>( StateType.ApplicationScope, "/martiniWeb/firmwareVersionOnServer" ) != null )
+            if( GetStateValue<RemoteFirmware>( StateType.GlobalState, "/martiniWeb/firmwareVersionOnServer" ) != null )
             {
                 NavigateToFirmwareUpdate();
             }

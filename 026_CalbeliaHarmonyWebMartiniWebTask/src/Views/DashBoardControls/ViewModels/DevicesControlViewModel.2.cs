@@ -81,7 +81,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // Without a selected speaker, the click does nothing.
             if (SelectedControllableSpeaker == null)
                 return;
-            IState state = StateFactory.GetStateInstance(StateType.Interaction, null);
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState, null);
             state.SetState<Device>("ControllableSpeaker", SelectedControllableSpeaker);
             // The add-device view receives the speaker and a RemoveInput flag set to true.
             state.SetState<bool>("RemoveInput", true);
@@ -165,7 +165,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                             UIStateHelper.HideBusy();
                             // During guided setup the account is not marked for sync after the
                             // activities are deleted.
-                            if (!GetStateValue<bool>(StateType.Account, "/martiniWeb/isGuided"))
+                            if (!GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided"))
                             {
                                 Account.SetAccountSyncRequired(true, false);
                             }

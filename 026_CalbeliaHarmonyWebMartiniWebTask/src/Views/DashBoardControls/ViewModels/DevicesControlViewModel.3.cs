@@ -94,7 +94,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             DeferredExecutionManager.CancelAllDeferredActions();
             GlobalState.SetValue("martiniWeb/IsWifiListToIpMapOrIpScanView", true);
             Messenger.Unsubscribe<IpScanNavigationRequest>(HandleIpScanNavigationRequest);
-            IState state = StateFactory.GetStateInstance(StateType.Memory);
+            IState state = StateFactory.GetStateInstance(StateType.GlobalState);
             // The scan-only flag is passed on so the next view keeps the same mode.
             state.SetState("isNavigateToIpScanOnlyMode", isNavigateToIpScanOnlyMode);
             Navigate("wifiNetworksListView", state);
@@ -115,7 +115,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             GlobalState.SetValue("martiniWeb/IsIpDeviceScanFlowFromScanNowPopup", true);
             Messenger.Unsubscribe<IpScanNavigationRequest>(HandleIpScanNavigationRequest);
 
-            IState state = StateFactory.GetStateInstance(StateType.Memory);
+            IState state = StateFactory.GetStateInstance(StateType.GlobalState);
             state.SetState("isNavigateToIpScanOnlyMode", isNavigateToIpScanOnlyMode);
             Navigate("connectRemoteAndHubInfoView", state);
         }
@@ -132,7 +132,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             GlobalState.SetValue("martiniWeb/IsIpDeviceScanFlowFromScanNowPopup", true);
             Messenger.Unsubscribe<IpScanNavigationRequest>(HandleIpScanNavigationRequest);
 
-            IState state = StateFactory.GetStateInstance(StateType.Memory);
+            IState state = StateFactory.GetStateInstance(StateType.GlobalState);
             state.SetState("isNavigateToIpScanOnlyMode", isNavigateToIpScanOnlyMode);
             Navigate("hubResetView", state);
         }
@@ -191,7 +191,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // Scan-only mode always skips the IP map, even when mappable devices exist.
             if (objDeviceEx.Count > 0 && !isNavigateToIpScanOnlyMode)
             {
-                IState state = StateFactory.GetStateInstance(StateType.Memory);
+                IState state = StateFactory.GetStateInstance(StateType.GlobalState);
 
                 state.SetState("IPMapDeviceList", objDeviceEx);
 
@@ -320,7 +320,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                TargetType.Remote, SubType.Stop,
                new NameValuePair { Name = "Comment", Value = "DevicesControlViewModel:" + "OnInitateHubFirmwareUpdateCompleted" });
 
-            IState state = StateFactory.GetStateInstance(StateType.Memory);
+            IState state = StateFactory.GetStateInstance(StateType.GlobalState);
             // The device list is published both in the memory state and in GlobalState, so the map
             // screen can find it after an upgrade detour.
             state.SetState("IPMapDeviceList", objDeviceEx);
