@@ -207,6 +207,8 @@ namespace Calbelia.Harmony.Web.Data.Web
             Ultimate2,
             Defy,
             Contour2,
+            RF34,
+            KY1000,
             Link101General,
             Link103General,
             Link300General,
@@ -220,6 +222,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             RAVENSWOOD,
             OPUS,
             Enchilada,
+            GIN,
+            Ultra,
+            UltraWifi,
             DietLorvivelLED,
             LorvivelLED,
             Harmony,
@@ -284,7 +289,13 @@ namespace Calbelia.Harmony.Web.Data.Web
             SwitchRemote,
             IncFirmwareUpgradeMode,
             BrokenRemoteUpgradeMode,
-            HubUpgradeMode
+            HubUpgradeMode,
+            ForceFirmwareUpgrade,
+            AddHubFlow,
+            STANDALONE_HUB,
+            STANDALONE_FIRMWARE_REMOTE,
+            MOOSEHEAD_CONFIGURED_FIRMWARE_REMOTE,
+            NotSet
         }
 
         /// <summary>
