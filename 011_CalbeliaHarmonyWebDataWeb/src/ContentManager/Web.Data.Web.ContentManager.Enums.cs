@@ -17,5 +17,6 @@ namespace Calbelia.Harmony.Web.Data.Web.ContentManager
         Ecobee,
         Hue,
         Lutron,
+        PHILIPS,
     };
 }

@@ -718,7 +718,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
 			if (!GlobalState.GetValue<bool>("/martiniWeb/isGuided"))
 			{
-				Account.SetAccountSyncRequired(true, false);
+				Calbelia.Harmony.Web.Data.Web.Account.SetAccountSyncRequired(true, false);
 			}
 
             GlobalState.SetValue("/temp/IsNavigatedFromNestMessage", true);
