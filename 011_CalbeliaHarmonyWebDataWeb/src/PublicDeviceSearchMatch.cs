@@ -85,5 +85,20 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+        private System.Nullable<long> m_ParentDeviceId;
+
+        [DataMember]
+        public System.Nullable<long> ParentDeviceId
+        {
+            get { return this.m_ParentDeviceId; }
+            set
+            {
+                if (!object.Equals(this.m_ParentDeviceId, value))
+                {
+                    this.m_ParentDeviceId = value;
+                    this.OnPropertyChanged("ParentDeviceId");
+                }
+            }
+        }
     }
 }

@@ -383,6 +383,12 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         SoundBar = 70,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        Blu_ray = 71,
+        
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FireTV = 72,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

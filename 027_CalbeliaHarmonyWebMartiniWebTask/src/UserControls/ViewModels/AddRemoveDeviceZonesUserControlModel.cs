@@ -848,7 +848,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                     ClientSideLogger.Log(TargetOperation.Tasks_Device_AddDevice_AddRemoveDeviceZones_AddMainZoneCompleted, UserEventType.Error, TargetType.ValidationFailure, SubType.Invalid, new NameValuePair { Name = "comment", Value = "AddRemoveDeviceZonesUserControlModel: - GetDevicesAsyncCompleted" });
                     // Devices are merged into the account only on HTTP 200; on any other status
                     // only the failure is logged, and the flow still closes.
-                    if (result != null && result.StatusCode == 200)
+                    if (result != null && (int)result.StatusCode == 200)
                     {
                         if (devicesList != null)
                         {
