@@ -54,7 +54,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     // model.
                     if (m_DeviceAddedUserControlModel != null)
                     {
-                        m_DeviceAddedUserControlModel.OperationComplete -= DeviceAddedUserControlModel_OperationComplete;
+                        ((Library.WFM.Core.Views.IGuidableOperation)m_DeviceAddedUserControlModel).OperationComplete -= DeviceAddedUserControlModel_OperationComplete;
                         m_DeviceAddedUserControlModel.PropertyChanged -= DeviceAddedUserControlModel_PropertyChanged;
                     }
 
@@ -62,7 +62,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
                     // Assumes a non-null value; setting null throws here after detaching from the
                     // old model.
-                    m_DeviceAddedUserControlModel.OperationComplete += DeviceAddedUserControlModel_OperationComplete;
+                    ((Library.WFM.Core.Views.IGuidableOperation)m_DeviceAddedUserControlModel).OperationComplete += DeviceAddedUserControlModel_OperationComplete;
                     m_DeviceAddedUserControlModel.PropertyChanged += DeviceAddedUserControlModel_PropertyChanged;
 
                     RaisePropertyChanged("DeviceAddedUserControlModel");
