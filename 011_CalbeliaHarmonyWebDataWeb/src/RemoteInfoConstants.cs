@@ -228,6 +228,13 @@ namespace Calbelia.Harmony.Web.Data.Web
             DietLorvivelLED,
             LorvivelLED,
             Harmony,
+            TV,
+            Projector,
+            Receiver,
+            Tablet,
+            Settop,
+            Phone,
+            BluRay,
             // No product family known yet: the same as Unsupported.
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).

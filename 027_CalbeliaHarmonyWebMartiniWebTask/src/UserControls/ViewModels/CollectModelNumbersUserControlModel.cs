@@ -137,7 +137,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 			// Product may be null here, so the text is set only when a product exists, and any
 			// earlier text otherwise stays shown.
 			if (MartiniWeb.Common.State.GlobalState.Product != null) { 
-				MemberwebText = string.Format(Tasks.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.memberwebText, MartiniWeb.Common.State.GlobalState.Product.DisplayName);
+				MemberwebText = string.Format(Tasks.Device.AddDevice.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.memberwebText, MartiniWeb.Common.State.GlobalState.Product.DisplayName);
 			}
 
 			// UpdateProperties reads Product without a null check, so this step assumes a product
@@ -186,7 +186,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 				harmonyModelName = MartiniWeb.Common.State.GlobalState.Product.HarmonyModelNameWithRegion;
 			}
 
-			RemoteImagePath = string.Format(Tasks.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.RemoteImagePath, MartiniWeb.Common.State.GlobalState.GetValue<string>("/martiniWeb/assetPath"), harmonyModelName + (MartiniWeb.Common.State.GlobalState.ProImageString(MartiniWeb.Common.State.GlobalState.Account.ActiveRemote)));
+			RemoteImagePath = string.Format(Tasks.Device.AddDevice.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.RemoteImagePath, MartiniWeb.Common.State.GlobalState.GetValue<string>("/martiniWeb/assetPath"), harmonyModelName + (MartiniWeb.Common.State.GlobalState.ProImageString(MartiniWeb.Common.State.GlobalState.Account.ActiveRemote)));
 		}
 
 		public string ActiveUnitProductIdentifier
