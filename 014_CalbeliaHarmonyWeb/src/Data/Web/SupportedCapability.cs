@@ -349,6 +349,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         IPControl,
         HarmonyRemote,
         Wireless,
-        SmallActivityIcon
+        SmallActivityIcon,
+        Raven,
+        DeviceModes
     }
 }

@@ -186,6 +186,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         Load,
         AssetDownloadFailed,
         Warning,
-        Recognized
+        Recognized,
+        COMPONENT_LIFECYCLE
     }
 }

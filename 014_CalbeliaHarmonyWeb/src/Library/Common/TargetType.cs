@@ -198,6 +198,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         RemoteUpdateFailure,
         RemoteUpdateStart,
         Label,
-        AreaOfScreen
+        AreaOfScreen,
+        HUB
     }
 }

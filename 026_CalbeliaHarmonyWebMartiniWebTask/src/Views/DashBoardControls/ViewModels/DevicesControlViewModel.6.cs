@@ -321,7 +321,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
             // A stored temp flag triggers a refresh on activation; the handler is called with a
             // null request, so it must accept null.
-            if (GetStateValue<bool>(State.StateType.Temp, "temp/DoRefreshInDashboard"))
+            if (GetStateValue<bool>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.InteractionState, "temp/DoRefreshInDashboard"))
             {
                 HandleSonosRefreshNavigationRequest(null);
             }
