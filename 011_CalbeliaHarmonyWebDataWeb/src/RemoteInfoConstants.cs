@@ -302,7 +302,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             STANDALONE_HUB,
             STANDALONE_FIRMWARE_REMOTE,
             MOOSEHEAD_CONFIGURED_FIRMWARE_REMOTE,
-            NotSet
+            NotSet,
+            pairRemote,
+            sync
         }
 
         /// <summary>
