@@ -195,6 +195,21 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
             }
         }
         
+        private System.Nullable<long> ParentDeviceIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<long> ParentDeviceId {
+            get {
+                return this.ParentDeviceIdField;
+            }
+            set {
+                if ((this.ParentDeviceIdField.Equals(value) != true)) {
+                    this.ParentDeviceIdField = value;
+                    this.RaisePropertyChanged("ParentDeviceId");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
