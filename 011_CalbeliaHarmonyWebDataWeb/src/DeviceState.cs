@@ -1,0 +1,11 @@
+namespace Calbelia.Harmony.Web.Data.Web
+{
+    /// <summary>
+    /// A device's State as an add or update device operation stores it: configured is the platform's
+    /// set-up state (DeviceManager.DeviceState.Setup).
+    /// </summary>
+    public enum DeviceState
+    {
+        Configured = 1
+    }
+}
