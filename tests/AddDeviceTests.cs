@@ -24,35 +24,6 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class AddDeviceTests
     {
-        class RestModule : StandardModule
-        {
-            public override void Load()
-            {
-                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
-            }
-        }
-
-        /// <summary>hpmock=true: the mock platform's modules, the mock account signed in.</summary>
-        static ServiceLocator SignIn()
-        {
-            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
-            GlobalState.Account = null;
-            var locator = ServiceLocator.GetInstance();
-            var controller = locator.Get<LoginController>();
-            LoginCompletedResult result = null;
-            controller.LoginCompleted += (s, e) => result = e.Value;
-            controller.Login("Pat.Rivers@mail.example", "secret", false);
-            Pump(() => result != null);
-            Assert.True(result.Success);
-            return locator;
-        }
-
-        static void Pump(System.Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                Dispatcher.Main.RunPending();
-        }
-
         /// <summary>The rename page as the task opens it: the device's store handed on in the
         /// interaction state, the account's devices to check the name against.</summary>
         static RenameDeviceNameViewModel RenamePage(ServiceLocator locator, Device device)
@@ -77,7 +48,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void RenamingADeviceSavesTheNewNameToTheAccount()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             var device = GlobalState.Account.Devices.First();
             var page = RenamePage(locator, device);
             ResponseData saved = null;
@@ -85,7 +56,7 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.True(Type(page, "  Den Receiver "));
             page.HandleNextButtonClick();
-            Pump(() => saved != null);
+            MockProgram.Pump(() => saved != null);
 
             Assert.NotNull(saved);
             Assert.Null(saved.Error);
@@ -95,7 +66,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ARenameToAnotherDevicesOrAnActivitysNameOrAnEmptyOrForbiddenNameIsRefused()
         {
-            SignIn();
+            MockProgram.SignIn();
             var devices = GlobalState.Account.Devices;
             Assert.True(devices.Count > 1);
             var page = RenamePage(ServiceLocator.GetInstance(), devices[0]);
@@ -134,7 +105,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheHomeControlPageOffersTheVendorsNotYetSetUpAndWaitsForAChoice()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             GlobalState.Product = new Product();
             var page = locator.Get<HomeControlAddViewModel>();
             page.State = new StateList();
@@ -150,7 +121,7 @@ namespace Calbelia.Harmony.Web.Tests
 
             page.HCSelectedDevice = null;
             page.AddButtonClicked(null, null);
-            Pump(() => navigated != null);
+            MockProgram.Pump(() => navigated != null);
             Assert.Null(navigated);
         }
 
@@ -163,7 +134,7 @@ namespace Calbelia.Harmony.Web.Tests
             search.SelectedManufacturer = manufacturer;
             search.SelectedDeviceModel = model;
             search.Next();
-            Pump(() => outcome != null);
+            MockProgram.Pump(() => outcome != null);
             return outcome;
         }
 
@@ -177,7 +148,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void SearchingTheCatalogueAndPickingASuggestionSavesTheDeviceToTheAccount()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
             var search = locator.Get<ModelSearchUserControlModel>();
             search.State = ProgramState();
@@ -210,7 +181,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AnExactMatchIsReadiedForAddingAndAnUnknownModelGoesToThePrivateDevicePath()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
             var search = locator.Get<ModelSearchUserControlModel>();
             search.State = ProgramState();
@@ -230,7 +201,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AnEmptyEntryIsNotSearchedAndCancelTellsWhetherAnythingWasTyped()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
             var search = locator.Get<ModelSearchUserControlModel>();
             search.State = ProgramState();
@@ -249,7 +220,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AFullAccountGetsTheDeviceLimitAlertInsteadOfASearch()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             GlobalState.Product = new Product { MaxDevicesPerAccount = 0 };
             var search = locator.Get<ModelSearchUserControlModel>();
             search.State = ProgramState();

@@ -19,38 +19,10 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class MockPlatformTests
     {
-        class RestModule : StandardModule
-        {
-            public override void Load()
-            {
-                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
-            }
-        }
-
-        static ServiceLocator SignIn()
-        {
-            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
-            GlobalState.Account = null;
-            var locator = ServiceLocator.GetInstance();
-            var controller = locator.Get<LoginController>();
-            LoginCompletedResult result = null;
-            controller.LoginCompleted += (s, e) => result = e.Value;
-            controller.Login("Pat.Rivers@mail.example", "secret", false);
-            Pump(() => result != null);
-            Assert.True(result.Success);
-            return locator;
-        }
-
-        static void Pump(System.Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                Dispatcher.Main.RunPending();
-        }
-
         [Fact]
         public void ANewActivityIsSetUpWithThePlatformsRolesForItsType()
         {
-            var store = SignIn().Get<ActivityStore>();
+            var store = MockProgram.SignIn().Get<ActivityStore>();
             GlobalState.Product = new Product();
             // the start's discovery on the mock platform lists no services
             Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance.LoadServices(null);
@@ -58,7 +30,7 @@ namespace Calbelia.Harmony.Web.Tests
             GlobalState.SetValue("/temp/recommendedAvailableActivityTypes", new ObservableCollection<RecommendedActivity> { new RecommendedActivity { Type = ActivityType.WatchTV, SuggestedDisplay = "" } });
             bool ready = false;
             store.Initialize(ActivityType.WatchTV, () => ready = true);
-            Pump(() => ready);
+            MockProgram.Pump(() => ready);
 
             Assert.True(ready);
             // no device chosen: the watch TV roles are missing, the picture first
@@ -71,24 +43,24 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AButtonMappedIsSavedAndReadBack()
         {
-            var manager = SignIn().Get<IWebUserButtonMappingManager>();
+            var manager = MockProgram.SignIn().Get<IWebUserButtonMappingManager>();
             var device = new ObservableCollection<AbstractId> { GlobalState.Devices.First().Id };
             var none = new ObservableCollection<AbstractId>();
             ObservableCollection<AbstractButtonMap> maps = null;
             manager.GetButtonMapsAsync(device, none, 78, GlobalState.Account.Id, new SurfaceId { Value = 1L }, (m, d) => maps = m, null);
-            Pump(() => maps != null);
+            MockProgram.Pump(() => maps != null);
             var map = Assert.IsType<DeviceButtonMap>(Assert.Single(maps));
             ((ButtonCommandAction)map.Buttons[0].ButtonAction).CommandName = "Mute";
 
             ResponseData saved = null;
             manager.SaveButtonMapsAsync(new ObservableCollection<AbstractButtonMap> { map }, d => saved = d);
-            Pump(() => saved != null);
+            MockProgram.Pump(() => saved != null);
             Sequence sequence = null;
             manager.SaveSequenceAsync(GlobalState.Account.Id, map.ButtonMapId, new Sequence { Name = "Movie", Actions = new ObservableCollection<AbstractButtonAction>() }, (q, d) => sequence = q, null);
-            Pump(() => sequence != null);
+            MockProgram.Pump(() => sequence != null);
             maps = null;
             manager.GetButtonMapsAsync(device, none, 78, GlobalState.Account.Id, new SurfaceId { Value = 1L }, (m, d) => maps = m, null);
-            Pump(() => maps != null);
+            MockProgram.Pump(() => maps != null);
 
             Assert.Null(saved.Error);
             var read = Assert.Single(maps);
@@ -100,42 +72,42 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ASaveMakesASyncRequiredUntilTheSyncIsRegistered()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             var compile = locator.Get<IWebCompileManager>();
             var remote = GlobalState.Account.Remotes.First().Id;
             System.Func<bool?> syncRequired = () =>
             {
                 bool? required = null;
                 compile.IsRemoteSyncRequiredAsync(remote, (r, d) => required = r.IsRemoteSyncRequired, null);
-                Pump(() => required != null);
+                MockProgram.Pump(() => required != null);
                 return required;
             };
             ResponseData done = null;
             locator.Get<IWebUserAccountDirector>().RegisterSuccessfulSyncAsync(GlobalState.Account.Id.Value.ToString(), remote.Value.ToString(), (d, t) => done = d, null);
-            Pump(() => done != null);
+            MockProgram.Pump(() => done != null);
             Assert.False(syncRequired());
 
             done = null;
             locator.Get<ActivityStore>().SaveActivities(GlobalState.Account.Activities, d => done = d);
-            Pump(() => done != null);
+            MockProgram.Pump(() => done != null);
             Assert.True(syncRequired());
         }
 
         [Fact]
         public void ACommandTaughtIsSavedToTheDeviceAndListedAfter()
         {
-            var store = SignIn().Get<CommandStore>();
+            var store = MockProgram.SignIn().Get<CommandStore>();
             var device = GlobalState.Devices.First().Id;
             bool loaded = false;
             store.LoadStore(device, () => loaded = true);
-            Pump(() => loaded);
+            MockProgram.Pump(() => loaded);
             store.AddLearnedCommands(new LearnedCommand { Name = "Netflix", RawIr = "0000 006D 0022", KeyCode = new KeyCode { Code = "K1" }, Status = LearnedCommandStatus.InProgress });
             ResponseData saved = null;
             store.Save(d => saved = d);
-            Pump(() => saved != null);
+            MockProgram.Pump(() => saved != null);
             loaded = false;
             store.RefreshStore(device, () => loaded = true);
-            Pump(() => loaded);
+            MockProgram.Pump(() => loaded);
 
             Assert.Null(saved.Error);
             Assert.Contains(store.GetCommands(), c => c.Name == "Netflix");
@@ -144,10 +116,10 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AModelIsFoundInTheMockCatalogue()
         {
-            var manager = SignIn().Get<IWebDeviceManager>();
+            var manager = MockProgram.SignIn().Get<IWebDeviceManager>();
             GlobalDevicesSearchResult found = null;
             manager.SearchGlobalDevicesAsync("sony", "KDL-45DC23", DeviceType.Television, GlobalDeviceSearchType.Auto, 1, (r, e, d) => found = r);
-            Pump(() => found != null);
+            MockProgram.Pump(() => found != null);
 
             Assert.Equal(GlobalDevicesSearchStatus.Success, found.Status);
             Assert.Equal("KdL-45DC23", Assert.Single(found.Matches).DeviceModel);

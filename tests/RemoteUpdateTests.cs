@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.Tests
             var remoteCommunicator = (RemoteCommunicator)kernel.Get<IRemoteCommunicator>();
             var mock = kernel.Get<MockDesktopServiceClient>();
             mock.RemoteConnected();
-            Pump(() => remoteCommunicator.ActiveUnit != null);
+            MockProgram.WaitUntil(() => remoteCommunicator.ActiveUnit != null);
             var answers = new Queue<string>(replies);
             mock.OperationStarted += (s, e) =>
             {
@@ -47,16 +47,6 @@ namespace Calbelia.Harmony.Web.Tests
             return kernel;
         }
 
-        static void Pump(Func<bool> done)
-        {
-            DateTime until = DateTime.UtcNow.AddSeconds(10);
-            while (!done() && DateTime.UtcNow < until)
-            {
-                Dispatcher.Main.RunPending();
-                Thread.Sleep(10);
-            }
-        }
-
         static JsonAbstractPostResponseEventArgs HubSync(string reply, string dsError = "")
         {
             var sent = new List<JObject>();
@@ -66,7 +56,7 @@ namespace Calbelia.Harmony.Web.Tests
             hbus.OnInitiateHubSyncCompleted += (s, e) => result = e;
 
             hbus.InitiateHubSync();
-            Pump(() => result != null);
+            MockProgram.WaitUntil(() => result != null);
 
             Assert.Equal("hot.1.setup.sync", (string)sent.Single()["cmd"]);
             Assert.Equal(180000, (int)sent.Single()["timeout"]);
@@ -89,11 +79,11 @@ namespace Calbelia.Harmony.Web.Tests
             manager.OnFirmwareUpgradeCompleted += (s, e) => upgraded = e;
 
             manager.CheckHubFirmwareUpdate();
-            Pump(() => checkedFirmware != null);
+            MockProgram.WaitUntil(() => checkedFirmware != null);
             Assert.True(checkedFirmware.FirmwareUpdateRequired);
 
             manager.UpgradeRemoteFirmware();
-            Pump(() => upgraded != null);
+            MockProgram.WaitUntil(() => upgraded != null);
             Assert.True(upgraded.FirmwareUpdateSuccess);
             Assert.Equal(RemoteStatus.Ready, manager.RemoteStatus);
             Assert.Equal(new[] { "/rf/hot/1/setup.firmware?check", "hot.1.setup.firmware?update" }, sent.Select(r => (string)r["cmd"]));
@@ -134,7 +124,7 @@ namespace Calbelia.Harmony.Web.Tests
             dsController.OnDSSyncCompleted += (s, e) => result = e;
 
             dsController.InitiateRemoteSync();
-            Pump(() => result != null);
+            MockProgram.WaitUntil(() => result != null);
             Assert.Equal("vnd.calbelia.setup/vnd.calbelia.sync", remoteCommunicator.ActiveUnit.Properties["sync_info"]);
             return result;
         }
@@ -175,7 +165,7 @@ namespace Calbelia.Harmony.Web.Tests
             hbus.OnProxyResourcePutCompleted += (s, e) => result = e;
 
             hbus.PutAutomationConfig(new ProxyPutRequest { Uri = "dynamite://HomeAutomationService/Config/", Resource = new JObject() });
-            Pump(() => result != null);
+            MockProgram.WaitUntil(() => result != null);
 
             Assert.Equal("hot.1.proxy.resource?put", (string)sent.Single()["cmd"]);
             Assert.Equal("dynamite://HomeAutomationService/Config/", (string)sent.Single()["data"]["uri"]);

@@ -24,48 +24,16 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class StoresTests
     {
-        /// <summary>The REST service under the REST communicator that the login controller also
-        /// takes, as the core adds it beside the mock web module.</summary>
-        class RestModule : StandardModule
-        {
-            public override void Load()
-            {
-                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
-            }
-        }
-
-        /// <summary>hpmock=true: the modules MartiniCoreApp sets on the service locator, and the
-        /// mock account signed in through the login controller.</summary>
-        static ServiceLocator SignIn()
-        {
-            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new RestModule());
-            GlobalState.Account = null;
-            var locator = ServiceLocator.GetInstance();
-            var controller = locator.Get<LoginController>();
-            LoginCompletedResult result = null;
-            controller.LoginCompleted += (s, e) => result = e.Value;
-            controller.Login("Pat.Rivers@mail.example", "secret", false);
-            Pump(() => result != null);
-            Assert.True(result.Success);
-            return locator;
-        }
-
-        static void Pump(System.Func<bool> done)
-        {
-            for (int i = 0; i < 100 && !done(); i++)
-                Dispatcher.Main.RunPending();
-        }
-
         [Fact]
         public void ActivityStoreSavesTheActivitiesAndReadsTheAccountsListBack()
         {
-            var store = SignIn().Get<ActivityStore>();
+            var store = MockProgram.SignIn().Get<ActivityStore>();
             var reordered = new ObservableCollection<Activity>(GlobalState.Account.Activities.Reverse());
             reordered[0].Name = "Movie Night";
 
             ResponseData saved = null;
             store.SaveActivities(reordered, d => saved = d);
-            Pump(() => saved != null);
+            MockProgram.Pump(() => saved != null);
 
             Assert.Null(saved.Error);
             Assert.Equal(reordered.Select(a => a.ActivityId), GlobalState.Account.Activities.Select(a => a.ActivityId));
@@ -75,13 +43,13 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void DeletingAnActivityDropsItFromTheAccountOnceThePlatformConfirms()
         {
-            var store = SignIn().Get<ActivityStore>();
+            var store = MockProgram.SignIn().Get<ActivityStore>();
             var activity = GlobalState.Account.Activities.First();
             int before = GlobalState.Account.Activities.Count;
 
             ResponseData deleted = null;
             store.DeleteActivity(activity.Id, d => deleted = d);
-            Pump(() => deleted != null);
+            MockProgram.Pump(() => deleted != null);
 
             Assert.Null(deleted.Error);
             Assert.Equal(before - 1, GlobalState.Account.Activities.Count);
@@ -96,7 +64,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void SavingANewDeviceGivesItThePlatformsIdAndAddsItToTheDevices()
         {
-            var locator = SignIn();
+            var locator = MockProgram.SignIn();
             GlobalState.Product = new Product();
             var orchestrator = locator.Get<DeviceSaveOrchestrator>();
             var device = new Device { Name = "Hall TV", Manufacturer = "Vendor", ModelNumber = "T-100" };
@@ -111,7 +79,7 @@ namespace Calbelia.Harmony.Web.Tests
             try
             {
                 Messenger.Publish(new SaveDeviceRequestMessage { State = state, CallBack = s => answer = s });
-                Pump(() => answer != null);
+                MockProgram.Pump(() => answer != null);
             }
             finally
             {
@@ -126,7 +94,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AFailedActivityReadRaisesItsErrorAndLeavesTheAccountsList()
         {
-            var store = SignIn().Get<ActivityStore>();
+            var store = MockProgram.SignIn().Get<ActivityStore>();
             var before = GlobalState.Account.Activities.ToList();
             var error = new System.Exception("platform down");
             Assert.Same(error, Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(new ObservableCollection<Activity>(), new ResponseData(false, error, null))));

@@ -25,32 +25,14 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class SyncTests
     {
-        class RestModule : StandardModule
-        {
-            public override void Load()
-            {
-                Bind<Data.RestPlatform.IRestService>().To<Data.RestPlatform.RestService>();
-            }
-        }
-
         /// <summary>The program's mock modules (hpmock, dsmock) and the remote communicator, with
         /// the desktop service watching for units.</summary>
         static StandardKernel Kernel(out MockDesktopServiceClient mock)
         {
-            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel(), new RestModule());
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel(), new Data.RestPlatform.RestPlatformModule());
             kernel.Get<IRemoteCommunicator>();
             mock = kernel.Get<MockDesktopServiceClient>();
             return kernel;
-        }
-
-        static void Pump(Func<bool> done)
-        {
-            DateTime until = DateTime.UtcNow.AddSeconds(10);
-            while (!done() && DateTime.UtcNow < until)
-            {
-                Dispatcher.Main.RunPending();
-                Thread.Sleep(10);
-            }
         }
 
         [Fact]
@@ -66,18 +48,18 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.False(model.IsRemoteConnected);
 
             mock.RemoteConnected();
-            Pump(() => model.IsRemoteConnected);
+            MockProgram.WaitUntil(() => model.IsRemoteConnected);
             Assert.True(model.IsRemoteConnected);
 
             mock.RemoteDisconnected();
-            Pump(() => !model.IsRemoteConnected);
+            MockProgram.WaitUntil(() => !model.IsRemoteConnected);
             Assert.False(model.IsRemoteConnected);
             Assert.True(changes >= 3);
 
             // once deinitialized, plugging the remote in no longer reaches the step
             model.RemoteDeInitialize();
             mock.RemoteConnected();
-            Pump(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
+            MockProgram.WaitUntil(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
             Assert.False(model.IsRemoteConnected);
         }
 
@@ -97,7 +79,7 @@ namespace Calbelia.Harmony.Web.Tests
             MockDesktopServiceClient mock;
             var kernel = Kernel(out mock);
             mock.RemoteConnected();
-            Pump(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
+            MockProgram.WaitUntil(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
             var model = kernel.Get<RemoteWaitingForSyncHarmonyLinkViewModel>();
             bool open = false;
             model.OpenAlertDialog = () => open = true;
@@ -106,11 +88,11 @@ namespace Calbelia.Harmony.Web.Tests
             typeof(RemoteWaitingForSyncHarmonyLinkViewModel).GetMethod("Activated", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(model, null);
 
             mock.RemoteDisconnected();
-            Pump(() => open);
+            MockProgram.WaitUntil(() => open);
             Assert.True(open);
 
             mock.RemoteConnected();
-            Pump(() => !open);
+            MockProgram.WaitUntil(() => !open);
             Assert.False(open);
         }
 
@@ -133,7 +115,7 @@ namespace Calbelia.Harmony.Web.Tests
             GlobalState.Product = new Product();
             GlobalState.Account = new Account { Id = new AccountId { Value = 1 } };
             mock.RemoteConnected();
-            Pump(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
+            MockProgram.WaitUntil(() => kernel.Get<IRemoteCommunicator>().ActiveUnit != null);
 
             var guide = kernel.Get<TeachCommandGuideViewModel>();
             var learn = new LearnIrUserControlModel();
@@ -148,12 +130,12 @@ namespace Calbelia.Harmony.Web.Tests
 
             // no signal reaches the remote: the guide says so and learns again
             mock.IRRecieved(null);
-            Pump(() => failed > 0);
+            MockProgram.WaitUntil(() => failed > 0);
             Assert.Equal(1, failed);
             Assert.Null(saved);
 
             mock.IRRecieved("0000 006D 0022");
-            Pump(() => saved != null);
+            MockProgram.WaitUntil(() => saved != null);
             Assert.Equal("0000 006D 0022", saved.RawInfrared);
             Assert.True(command.IsLearned);
             Assert.Contains(kernel.Get<MockDataModel>().TaughtCommandsOf(42), c => c.Name == "PowerToggle");
