@@ -1,6 +1,9 @@
 // Stand-in for the ComponentOne rich text document elements (C1.Silverlight.RichTextBox.Documents): blocks,
 // inlines, runs, spans, hyperlinks, UI containers, paragraphs, sections, lists and the document.
 using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 
 namespace C1.Silverlight.RichTextBox.Documents
@@ -34,6 +37,11 @@ namespace C1.Silverlight.RichTextBox.Documents
         }
 
         internal override int ContentLength { get { return _text.Length; } }
+
+        public void Insert(int offset, string text)
+        {
+            Text = _text.Insert(offset, text);
+        }
     }
 
     public partial class C1Span : C1Inline
@@ -61,8 +69,23 @@ namespace C1.Silverlight.RichTextBox.Documents
         public DataTemplate ContentTemplate { get; set; }
     }
 
-    public partial class C1Paragraph : C1Block
+    /// <summary>A paragraph lists its inlines, and takes them in a collection initializer.</summary>
+    public partial class C1Paragraph : C1Block, IEnumerable<C1Inline>
     {
+        public void Add(C1Inline inline)
+        {
+            Children.Add(inline);
+        }
+
+        public IEnumerator<C1Inline> GetEnumerator()
+        {
+            return Children.OfType<C1Inline>().GetEnumerator();
+        }
+
+        IEnumerator IEnumerable.GetEnumerator()
+        {
+            return GetEnumerator();
+        }
     }
 
     public partial class C1Section : C1Block
@@ -78,6 +101,12 @@ namespace C1.Silverlight.RichTextBox.Documents
         public static readonly StyleProperty StartIndexProperty = new StyleProperty(1, false);
         public static readonly StyleProperty MarkerStyleProperty = new StyleProperty(TextMarkerStyle.Disc);
         public static readonly StyleProperty MarkerImageProperty = new StyleProperty(null);
+
+        public TextMarkerStyle MarkerStyle
+        {
+            get { return GetValue<TextMarkerStyle>(MarkerStyleProperty); }
+            set { SetValue(MarkerStyleProperty, value); }
+        }
     }
 
     public partial class C1ListItem : C1Block

@@ -16,6 +16,12 @@ namespace C1.Silverlight.RichTextBox.Documents
         }
 
         public List<C1TableColumn> Columns { get; private set; }
+
+        public bool BorderCollapse
+        {
+            get { return GetValue<bool>(BorderCollapseProperty); }
+            set { SetValue(BorderCollapseProperty, value); }
+        }
     }
 
     public partial class C1TableColumn
@@ -43,8 +49,19 @@ namespace C1.Silverlight.RichTextBox.Documents
         public static readonly StyleProperty ColumnSpanProperty = new StyleProperty(1, false);
         public static readonly StyleProperty RowSpanProperty = new StyleProperty(1, false);
 
-        public int ColumnSpan { get { return GetValue<int>(ColumnSpanProperty); } }
+        public int ColumnSpan
+        {
+            get { return GetValue<int>(ColumnSpanProperty); }
+            set { SetValue(ColumnSpanProperty, value); }
+        }
 
-        public int RowSpan { get { return GetValue<int>(RowSpanProperty); } }
+        public int RowSpan
+        {
+            get { return GetValue<int>(RowSpanProperty); }
+            set { SetValue(RowSpanProperty, value); }
+        }
+
+        /// <summary>The next cell of the row (null after the last one).</summary>
+        public new C1TableCell NextSibling { get { return base.NextSibling as C1TableCell; } }
     }
 }

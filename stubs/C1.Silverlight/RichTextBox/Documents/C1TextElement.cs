@@ -1,7 +1,9 @@
 // Stand-in for C1.Silverlight.RichTextBox.Documents.C1TextElement (ComponentOne rich text): an element of the
 // document tree with its children and its style values (inherited style values are read from the parents).
+using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Windows;
 using System.Windows.Input;
 using System.Windows.Media;
@@ -36,7 +38,7 @@ namespace C1.Silverlight.RichTextBox.Documents
         protected C1TextElement()
         {
             _children = new C1TextElementCollection(this);
-            Style = new Dictionary<StyleProperty, object>();
+            Style = new C1TextElementStyle();
         }
 
         public C1TextElement Parent { get; internal set; }
@@ -52,7 +54,7 @@ namespace C1.Silverlight.RichTextBox.Documents
         public string Id { get; set; }
 
         /// <summary>The style values set on this element itself.</summary>
-        public Dictionary<StyleProperty, object> Style { get; private set; }
+        public C1TextElementStyle Style { get; set; }
 
         public bool PreventCollectionChanged { get; set; }
 
@@ -101,8 +103,15 @@ namespace C1.Silverlight.RichTextBox.Documents
             }
         }
 
+        /// <summary>Removes count children from index on (count characters, in a run).</summary>
         public void Remove(int index, int count)
         {
+            var run = this as C1Run;
+            if (run != null)
+            {
+                run.Text = run.Text.Remove(index, count);
+                return;
+            }
             _children.RemoveRange(index, count);
         }
 
@@ -227,6 +236,182 @@ namespace C1.Silverlight.RichTextBox.Documents
             get { return GetValue<bool>(IsEditableProperty); }
             set { SetValue(IsEditableProperty, value); }
         }
+
+        /// <summary>The topmost element above this one (this one when it has no parent).</summary>
+        public C1TextElement Root { get { return Parent == null ? this : Parent.Root; } }
+
+        public bool IsRoot { get { return Parent == null; } }
+
+        public bool IsLeaf { get { return Children.Count == 0; } }
+
+        /// <summary>Whether any character lies in the element.</summary>
+        public bool HasContent { get { return !ContentRange.IsContentEmpty; } }
+
+        public C1TextRange ContentRange { get { return new C1TextRange(ContentStart, ContentEnd); } }
+
+        /// <summary>The elements above this one, the root first.</summary>
+        public List<C1TextElement> GetParents()
+        {
+            var parents = Parent == null ? new List<C1TextElement>() : Parent.GetParents();
+            if (Parent != null)
+            {
+                parents.Add(Parent);
+            }
+            return parents;
+        }
+
+        /// <summary>This element and all below it, parents before children.</summary>
+        public IEnumerable<C1TextElement> EnumerateSubtree()
+        {
+            return new[] { this }.Concat(Children.ToList().SelectMany(c => c.EnumerateSubtree()));
+        }
+
+        /// <summary>An empty element of the same type.</summary>
+        public C1TextElement CreateNewElement()
+        {
+            return (C1TextElement)Activator.CreateInstance(GetType());
+        }
+
+        /// <summary>An element of the same type and style (and link), without content.</summary>
+        public C1TextElement ShallowClone()
+        {
+            var clone = CreateNewElement();
+            clone.Style = new C1TextElementStyle(Style);
+            var link = this as C1Hyperlink;
+            if (link != null)
+            {
+                ((C1Hyperlink)clone).NavigateUri = link.NavigateUri;
+                ((C1Hyperlink)clone).TargetName = link.TargetName;
+            }
+            return clone;
+        }
+
+        /// <summary>A copy with copies of the content.</summary>
+        public C1TextElement Clone()
+        {
+            var clone = ShallowClone();
+            if (this is C1Run)
+            {
+                ((C1Run)clone).Text = ((C1Run)this).Text;
+            }
+            foreach (var child in Children)
+            {
+                clone.Children.Add(child.Clone());
+            }
+            return clone;
+        }
+
+        public C1TextPointer Split(int offset)
+        {
+            return Split(offset, false);
+        }
+
+        /// <summary>
+        /// Moves the content from offset on into a shallow clone put after this element, and returns the position
+        /// between the two in the parent. At either end of the content nothing is split unless force is set.
+        /// </summary>
+        public C1TextPointer Split(int offset, bool force)
+        {
+            if (!force && (offset == 0 || offset == ContentLength))
+            {
+                return new C1TextPointer(Parent, offset == 0 ? Index : Index + 1);
+            }
+            var tail = ShallowClone();
+            var run = this as C1Run;
+            if (run != null)
+            {
+                ((C1Run)tail).Text = run.Text.Substring(offset);
+                run.Text = run.Text.Substring(0, offset);
+            }
+            while (Children.Count > offset)
+            {
+                var child = Children[offset];
+                Children.RemoveAt(offset);
+                tail.Children.Add(child);
+            }
+            Parent.Children.Insert(Index + 1, tail);
+            return new C1TextPointer(Parent, tail.Index);
+        }
+
+        /// <summary>Moves count children from index on into the container, which takes their place (none: nothing done).</summary>
+        public void Group(C1TextElement container, int index, int count)
+        {
+            if (count == 0)
+            {
+                return;
+            }
+            for (var i = 0; i < count; i++)
+            {
+                var child = Children[index];
+                Children.RemoveAt(index);
+                container.Children.Add(child);
+            }
+            Children.Insert(index, container);
+        }
+
+        /// <summary>Puts the children in this element's place in its parent.</summary>
+        public void UnGroup()
+        {
+            var parent = Parent;
+            if (parent == null)
+            {
+                return;
+            }
+            var index = Index;
+            Remove();
+            while (Children.Count > 0)
+            {
+                var child = Children[Children.Count - 1];
+                Children.RemoveAt(Children.Count - 1);
+                parent.Children.Insert(index, child);
+            }
+        }
+
+        /// <summary>Moves the next sibling's content to the end of this element and removes the sibling.</summary>
+        public void JoinSibling()
+        {
+            var next = NextSibling;
+            if (next == null)
+            {
+                return;
+            }
+            next.Remove();
+            if (this is C1Run)
+            {
+                ((C1Run)this).Text += ((C1Run)next).Text;
+            }
+            while (next.Children.Count > 0)
+            {
+                var child = next.Children[0];
+                next.Children.RemoveAt(0);
+                Children.Add(child);
+            }
+        }
+
+        /// <summary>
+        /// Whether an element of the type may be a child: inlines in inlines and paragraphs, items in lists, rows
+        /// and cells in tables and rows, anything in other blocks, nothing in runs.
+        /// </summary>
+        public bool IsValidChild(Type type)
+        {
+            if (this is C1Run)
+            {
+                return false;
+            }
+            if (this is C1Inline || this is C1Paragraph)
+            {
+                return typeof(C1Inline).IsAssignableFrom(type);
+            }
+            if (this is C1List)
+            {
+                return type == typeof(C1ListItem);
+            }
+            if (this is C1Table || this is C1TableRowGroup || this is C1TableRow)
+            {
+                return type == typeof(C1TableRowGroup) || type == typeof(C1TableRow) || type == typeof(C1TableCell);
+            }
+            return true;
+        }
     }
 
     /// <summary>The children of an element: keeps each child's Parent, Index and sibling links.</summary>
@@ -297,5 +482,27 @@ namespace C1.Silverlight.RichTextBox.Documents
                 this[i].NextSibling = i + 1 < Count ? this[i + 1] : null;
             }
         }
+    }
+
+    /// <summary>The style values set on an element; equal to another style holding the same values.</summary>
+    public partial class C1TextElementStyle : Dictionary<StyleProperty, object>
+    {
+        public C1TextElementStyle()
+        {
+        }
+
+        public C1TextElementStyle(IDictionary<StyleProperty, object> values) : base(values)
+        {
+        }
+
+        public static bool operator ==(C1TextElementStyle a, C1TextElementStyle b) =>
+            ReferenceEquals(a, b) || !ReferenceEquals(a, null) && !ReferenceEquals(b, null) && a.Count == b.Count
+            && a.All(v => b.TryGetValue(v.Key, out var value) && Equals(v.Value, value));
+
+        public static bool operator !=(C1TextElementStyle a, C1TextElementStyle b) => !(a == b);
+
+        public override bool Equals(object obj) => this == obj as C1TextElementStyle;
+
+        public override int GetHashCode() => Count;
     }
 }

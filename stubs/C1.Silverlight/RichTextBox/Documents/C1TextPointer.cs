@@ -1,7 +1,9 @@
 // Stand-in for C1.Silverlight.RichTextBox.Documents.C1TextPointer: a position in the document's symbol
 // sequence, where each element stands as its start tag, its content (a run's characters, another element's
 // children) and its end tag.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Documents;
 
 namespace C1.Silverlight.RichTextBox.Documents
@@ -150,5 +152,121 @@ namespace C1.Silverlight.RichTextBox.Documents
                 }
             }
         }
+
+        public C1TextPointer(C1TextPointer other) : this(other.Element, other.Offset, other.Symbol)
+        {
+            InsertBefore = other.InsertBefore;
+        }
+
+        /// <summary>Whether text inserted at this position goes after it (the pointer stays before the text).</summary>
+        public bool InsertBefore { get; set; }
+
+        /// <summary>The position n symbols on (back for a negative n); null past the document's ends.</summary>
+        public C1TextPointer GetPositionAtOffset(int n)
+        {
+            if (n == 0)
+            {
+                return this;
+            }
+            var p = Enumerate(n > 0 ? LogicalDirection.Forward : LogicalDirection.Backward).Skip(Math.Abs(n) - 1).FirstOrDefault();
+            return p == null || p.Element == null ? null : p;
+        }
+
+        /// <summary>The nearest position in a run reached over tags only (fewer tags first, backward on a tie); else this one.</summary>
+        public C1TextPointer ClosestCaret
+        {
+            get
+            {
+                if (Element is C1Run)
+                {
+                    return this;
+                }
+                var backward = CaretOver(LogicalDirection.Backward);
+                var forward = CaretOver(LogicalDirection.Forward);
+                var best = backward == null || forward != null && forward.Item1 < backward.Item1 ? forward : backward;
+                return best == null ? this : best.Item2;
+            }
+        }
+
+        Tuple<int, C1TextPointer> CaretOver(LogicalDirection direction)
+        {
+            var tags = 0;
+            foreach (var p in Enumerate(direction).TakeWhile(p => p.Symbol is Tag && p.Element != null))
+            {
+                tags++;
+                if (p.Element is C1Run)
+                {
+                    return Tuple.Create(tags, p);
+                }
+            }
+            return null;
+        }
+
+        /// <summary>The number of characters between the two positions (tags don't count).</summary>
+        public int DistanceTo(C1TextPointer other)
+        {
+            var range = this <= other ? new C1TextRange(this, other) : new C1TextRange(other, this);
+            return range.Symbols.Count(s => !(s is Tag));
+        }
+
+        /// <summary>This position if it passes the test, else the nearer (by the distance) of the first met each way.</summary>
+        public C1TextPointer Closest(Func<C1TextPointer, bool> test, Func<C1TextPointer, C1TextPointer, int> distance)
+        {
+            if (test(this))
+            {
+                return this;
+            }
+            return new[] { LogicalDirection.Backward, LogicalDirection.Forward }
+                .Select(d => Enumerate(d).TakeWhile(p => p.Element != null).FirstOrDefault(test))
+                .Where(p => p != null).OrderBy(p => distance(this, p)).FirstOrDefault() ?? this;
+        }
+
+        public C1TextPointer Split()
+        {
+            return Element.Split(Offset);
+        }
+
+        public C1TextPointer Split(bool force)
+        {
+            return Element.Split(Offset, force);
+        }
+
+        /// <summary>Document order: each step down to child i counts 2i+1, the offset at the end 2k.</summary>
+        List<int> Path()
+        {
+            var path = new List<int> { 2 * Offset };
+            for (var e = Element; e.Parent != null; e = e.Parent)
+            {
+                path.Insert(0, 2 * e.Index + 1);
+            }
+            return path;
+        }
+
+        public int CompareTo(C1TextPointer other)
+        {
+            List<int> a = Path(), b = other.Path();
+            for (var i = 0; i < a.Count && i < b.Count; i++)
+            {
+                if (a[i] != b[i])
+                {
+                    return a[i].CompareTo(b[i]);
+                }
+            }
+            return a.Count.CompareTo(b.Count);
+        }
+
+        public static bool operator <(C1TextPointer a, C1TextPointer b) => a.CompareTo(b) < 0;
+        public static bool operator >(C1TextPointer a, C1TextPointer b) => a.CompareTo(b) > 0;
+        public static bool operator <=(C1TextPointer a, C1TextPointer b) => a.CompareTo(b) <= 0;
+        public static bool operator >=(C1TextPointer a, C1TextPointer b) => a.CompareTo(b) >= 0;
+
+        public static bool operator ==(C1TextPointer a, C1TextPointer b) =>
+            ReferenceEquals(a, b) || !ReferenceEquals(a, null) && !ReferenceEquals(b, null) && a.Element == b.Element && a.Offset == b.Offset;
+
+        public static bool operator !=(C1TextPointer a, C1TextPointer b) => !(a == b);
+
+        public override bool Equals(object obj) => this == obj as C1TextPointer;
+
+        public override int GetHashCode() => Offset;
     }
 }

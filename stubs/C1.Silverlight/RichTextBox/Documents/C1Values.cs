@@ -21,6 +21,8 @@ namespace C1.Silverlight.RichTextBox.Documents
         public double Value { get; private set; }
 
         public C1LengthUnitType UnitType { get; private set; }
+
+        public bool IsPercent { get { return UnitType == C1LengthUnitType.Percent; } }
     }
 
     public enum C1Visibility { Visible, Hidden, Collapsed }
@@ -47,5 +49,13 @@ namespace C1.Silverlight.RichTextBox.Documents
 
     public partial class C1TextDecorationCollection : List<C1TextDecoration>
     {
+    }
+
+    public static class C1TextDecorations
+    {
+        public static C1TextDecorationCollection Underline
+        {
+            get { return new C1TextDecorationCollection { new C1TextDecoration(C1TextDecorationLocation.Underline) }; }
+        }
     }
 }
