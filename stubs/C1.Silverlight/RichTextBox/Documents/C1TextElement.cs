@@ -1,5 +1,6 @@
 // Stand-in for C1.Silverlight.RichTextBox.Documents.C1TextElement (ComponentOne rich text): an element of the
-// document tree with its children and its style values (inherited style values are read from the parents).
+// document tree with its children and its style values (inherited style values are read from the parents),
+// and the editing steps on it (split, group, ungroup, join).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -412,6 +413,10 @@ namespace C1.Silverlight.RichTextBox.Documents
             }
             return true;
         }
+
+        /// <summary>The parent and index this element was last removed from (text pointers into it follow there).</summary>
+        internal C1TextElement FormerParent;
+        internal int FormerIndex;
     }
 
     /// <summary>The children of an element: keeps each child's Parent, Index and sibling links.</summary>
@@ -448,6 +453,8 @@ namespace C1.Silverlight.RichTextBox.Documents
             var item = this[index];
             base.RemoveItem(index);
             item.Parent = null;
+            item.FormerParent = _owner;
+            item.FormerIndex = index;
             item.PreviousSibling = item.NextSibling = null;
             if (!_owner.UnsafeCollectionChange)
             {

@@ -1,6 +1,6 @@
 // Stand-in for C1.Silverlight.RichTextBox.Documents.C1TextPointer: a position in the document's symbol
 // sequence, where each element stands as its start tag, its content (a run's characters, another element's
-// children) and its end tag.
+// children) and its end tag; pointers compare in document order and move by symbols.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,9 +37,22 @@ namespace C1.Silverlight.RichTextBox.Documents
             Symbol = symbol;
         }
 
-        public C1TextElement Element { get; private set; }
+        C1TextElement _element;
+        int _offset;
 
-        public int Offset { get; private set; }
+        /// <summary>The element holding the position; once that element is taken out of the document, the slot it left.</summary>
+        public C1TextElement Element { get { Follow(); return _element; } private set { _element = value; } }
+
+        public int Offset { get { Follow(); return _offset; } private set { _offset = value; } }
+
+        void Follow()
+        {
+            while (_element != null && _element.Parent == null && _element.FormerParent != null)
+            {
+                _offset = Math.Min(_element.FormerIndex, _element.FormerParent.ContentLength);
+                _element = _element.FormerParent;
+            }
+        }
 
         /// <summary>The symbol passed over to reach this position (a char or a <see cref="Tag"/>).</summary>
         public object Symbol { get; private set; }
