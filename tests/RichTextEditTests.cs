@@ -84,6 +84,18 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void RowInsertedUnderASpanningCellTakesTheLayoutBelow()
+        {
+            var box = new C1RichTextBox { Html = "<table><tr><td colspan=2>a</td></tr><tr><td>b</td><td>c</td></tr></table>" };
+            var table = box.Document.Children.OfType<C1Table>().Single();
+            new C1TextRange(Run(table, "a").ContentStart).InsertRowsBelow();
+
+            var rows = table.EnumerateSubtree().OfType<C1TableRow>().ToList();
+            Assert.Equal(new[] { 1, 2, 2 }, rows.Select(r => r.Children.Count).ToArray());
+            Assert.Equal("", Text(rows[1]));
+        }
+
+        [Fact]
         public void ParagraphsBecomeAListAndBack()
         {
             var box = new C1RichTextBox { Html = "<p>one</p><p>two</p>" };

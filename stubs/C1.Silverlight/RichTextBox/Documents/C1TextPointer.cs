@@ -185,12 +185,15 @@ namespace C1.Silverlight.RichTextBox.Documents
             return p == null || p.Element == null ? null : p;
         }
 
-        /// <summary>The nearest position in a run reached over tags only (fewer tags first, backward on a tie); else this one.</summary>
+        /// <summary>
+        /// The nearest position in an element without children (a run, an empty paragraph) reached over tags only (fewer
+        /// tags first, backward on a tie); else this one.
+        /// </summary>
         public C1TextPointer ClosestCaret
         {
             get
             {
-                if (Element is C1Run)
+                if (Element.IsLeaf)
                 {
                     return this;
                 }
@@ -207,7 +210,7 @@ namespace C1.Silverlight.RichTextBox.Documents
             foreach (var p in Enumerate(direction).TakeWhile(p => p.Symbol is Tag && p.Element != null))
             {
                 tags++;
-                if (p.Element is C1Run)
+                if (p.Element.IsLeaf)
                 {
                     return Tuple.Create(tags, p);
                 }
@@ -215,11 +218,11 @@ namespace C1.Silverlight.RichTextBox.Documents
             return null;
         }
 
-        /// <summary>The number of characters between the two positions (tags don't count).</summary>
+        /// <summary>The caret steps between the two positions: characters and blocks' tags (inlines' tags don't count).</summary>
         public int DistanceTo(C1TextPointer other)
         {
             var range = this <= other ? new C1TextRange(this, other) : new C1TextRange(other, this);
-            return range.Symbols.Count(s => !(s is Tag));
+            return range.Symbols.Count(s => !(s is Tag && ((Tag)s).Element is C1Inline));
         }
 
         /// <summary>This position if it passes the test, else the nearer (by the distance) of the first met each way.</summary>
