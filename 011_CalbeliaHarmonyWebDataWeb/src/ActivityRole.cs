@@ -72,6 +72,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         UseDevSmartTv,
         RunCalbeliaGoogleTvActivity,
         Activity_Role_Pause,
-        DisplayAVR
+        DisplayAVR,
+        UserMacro
     }    
 }

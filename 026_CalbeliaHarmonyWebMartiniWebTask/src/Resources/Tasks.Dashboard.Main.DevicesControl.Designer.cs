@@ -1029,5 +1029,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources {
                 return ResourceManager.GetString("ZWaveDeletePopupTitle", resourceCulture);
             }
         }
+        
+        public static string Sonos {
+            get {
+                return ResourceManager.GetString("Sonos", resourceCulture);
+            }
+        }
+        
+        public static string HEOSProduct {
+            get {
+                return ResourceManager.GetString("HEOSProduct", resourceCulture);
+            }
+        }
     }
 }

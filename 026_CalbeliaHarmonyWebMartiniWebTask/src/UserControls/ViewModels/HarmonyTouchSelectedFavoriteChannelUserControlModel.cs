@@ -290,7 +290,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             get
             {
                 Activity channelTuningActivity = GlobalState.Account.Activities.Where(a => a.Type == ActivityType.sequenced).FirstOrDefault();
-                return ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.Channel_Tuning, channelTuningActivity);
+                return ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ChangeChannel, channelTuningActivity);
             }
         }
 
@@ -413,7 +413,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             if (GlobalState.Account.Activities.Any(activity => activity.IsTuningDefault && activity.Type == ActivityType.sequenced))
             {
                 Activity channelTuningActivity = GlobalState.Account.Activities.Where(activity => activity.IsTuningDefault && activity.Type == ActivityType.sequenced).FirstOrDefault();
-                device = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.Channel_Tuning, channelTuningActivity);
+                device = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ChangeChannel, channelTuningActivity);
             }
             return device;
         }

@@ -1486,12 +1486,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         {
             bool attached = false;
 
-            if (activeActivity.Roles.Where(role => ((long)role.DeviceId.Value).Equals(deviceID) && (role.GetRoleType() != ActivityRole.PassThru)).Count() > 0)
+            if (activeActivity.Roles.Where(role => ((long)role.DeviceId.Value).Equals(deviceID) && (role.GetRoleType() != ActivityRole.PassThrough)).Count() > 0)
             {
                 return false;
             }
 
-            if (activeActivity.Roles.Where(rol => rol.GetRoleType().Equals(ActivityRole.PassThru) && ((long)rol.DeviceId.Value) == deviceID).FirstOrDefault() != null)
+            if (activeActivity.Roles.Where(rol => rol.GetRoleType().Equals(ActivityRole.PassThrough) && ((long)rol.DeviceId.Value) == deviceID).FirstOrDefault() != null)
             {
                 attached = true;
             }
@@ -1549,7 +1549,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                         
                         // D805
                         // When pass-through activities for the device are deleted, TurnTVOn and onOffFlag for application activity is set false.
-                        if (activityInAccount.Roles.Where(rol => rol.GetRoleType().Equals(ActivityRole.FavoriteChannel) && (long)((DeviceId)rol.DeviceId).Value == deletedDevice.DeviceId).FirstOrDefault() != null)
+                        if (activityInAccount.Roles.Where(rol => rol.GetRoleType().Equals(ActivityRole.ChangeChannel) && (long)((DeviceId)rol.DeviceId).Value == deletedDevice.DeviceId).FirstOrDefault() != null)
                         {
                             activityInAccount.IsTuningDefault = false;
                         }
