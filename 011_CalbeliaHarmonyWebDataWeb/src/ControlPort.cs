@@ -32,6 +32,11 @@ namespace Calbelia.Harmony.Web.Data.Web
 		HubBlaster5=64,
 		[EnumMember]
 		HubBlaster6=128,
-		[EnumMember] Ir
+		[EnumMember] Ir,
+		/// <summary>
+		/// An IP device that the hub found on the network is controlled by the hub itself.
+		/// </summary>
+		[EnumMember]
+		HarmonyDiscovery = HubInternal
 	}
 }

@@ -147,5 +147,23 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+
+        private bool m_ContentNoFavoriteSelected;
+
+        /// <summary>
+        /// Whether the remote's favorites are set up with no channel selected.
+        /// </summary>
+        public bool ContentNoFavoriteSelected
+        {
+            get { return this.m_ContentNoFavoriteSelected; }
+            set
+            {
+                if (!object.Equals(this.m_ContentNoFavoriteSelected, value))
+                {
+                    this.m_ContentNoFavoriteSelected = value;
+                    this.OnPropertyChanged("ContentNoFavoriteSelected");
+                }
+            }
+        }
     }
 }

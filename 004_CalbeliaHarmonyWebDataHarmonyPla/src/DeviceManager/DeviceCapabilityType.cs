@@ -250,5 +250,14 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         PROD_113_TrackpadHID_Yes = 504,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ControlViaIr,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ControlViaSonosHTTPAPI,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ControlViaHeos,
     }
 }

@@ -23,6 +23,11 @@ namespace Calbelia.Harmony.Web.Driver.Unit
         /// <summary>
         /// Firmware type is unknown
         /// </summary>
-        Unknown   
+        Unknown,
+
+        /// <summary>
+        /// Firmware of a hub that guides its own firmware update
+        /// </summary>
+        CIL
     }
 }

@@ -69,7 +69,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
     {
         Provisioning,
         Sync,
-        SyncConflict
+        SyncConflict,
+        ProvisionVerified
     }
 
     /// <summary>

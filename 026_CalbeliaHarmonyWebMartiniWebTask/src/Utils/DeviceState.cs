@@ -13,6 +13,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main
         NotSetup = 2,
         InUse = NotSetup,
         NoGood = 4,
-        Issue = 5
+        Issue = 5,
+        Unknown = 0
     }
 }

@@ -1754,7 +1754,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             // auto-detected field.
             t.DeviceName = (null != scannedDevice && !String.IsNullOrEmpty(scannedDevice.FriendlyName)) ? scannedDevice.FriendlyName : "";
             t.Transport = (int)GetTransport(irOnlyMode, globalDeviceWithCapabilities, publicMatch.DeviceType);
-            t.ControlPort = (int)ControlPorts.HarmonyDiscovery;
+            t.ControlPort = (int)ControlPort.HarmonyDiscovery;
             t.AutoDetectedDeviceClass = null != scannedDevice ? scannedDevice.DeviceClass : null;
             t.AutoDetectedDeviceId = null != scannedDevice ? scannedDevice.DeviceKey : null;
             t.AutoDetectedDeviceName = null != scannedDevice ? scannedDevice.FriendlyName : null;
@@ -1874,9 +1874,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
         private AddDeviceBySearchResultOperation CreateGenericIpDevice(UIScannedDevice device, PublicDeviceSearchMatch match)
         {
-            // Reads the account from persistent state, unlike
+            // Reads the account from the global state, unlike
             // CreateAddDeviceBySearchResultOperation, which reads GlobalState.Account.
-            var my_Account = GetStateValue<Account>(StateType.Persistent, "/martiniWeb/account");
+            var my_Account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             var account = my_Account;
             m_AccountId = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value };
             var t = new AddDeviceBySearchResultOperation() { Match = match };
@@ -1884,7 +1884,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             // Named from manufacturer and model, not from the friendly name.
             t.DeviceName = device.Manufacturer + " " + device.ModelName;
             t.Transport = (int)DeviceTransports.IP;
-            t.ControlPort = (int)ControlPorts.HarmonyDiscovery;
+            t.ControlPort = (int)ControlPort.HarmonyDiscovery;
             t.AutoDetectedDeviceClass = device.DeviceClass;
             t.AutoDetectedDeviceId = device.DeviceKey;
             t.AutoDetectedDeviceName = device.FriendlyName;

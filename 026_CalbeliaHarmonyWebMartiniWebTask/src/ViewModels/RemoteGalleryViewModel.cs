@@ -597,7 +597,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             UIStateHelper.ShowBusy();
             GlobalState.Account.Properties.LatestSLAAcceptedDate = DateTime.UtcNow;
-            this.AccountManager.UpdateAccountPropertiesAsync(GlobalState.Account.Id, GlobalState.Account.Properties, this.UpdateAccountPropertiesCompleted);
+            this.AccountManager.UpdateAccountPropertiesAsync(GlobalState.Account.Id, GlobalState.Account.Properties, this.UpdateAccountPropertiesCompleted, null);
         }
 
         public void HandleContinueRemoteSetup()
@@ -1113,7 +1113,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 // Customizable background is supported by HTP or Molson..
                 if (GlobalState.IsHarmonyTouchPlus() || GlobalState.IsActiveRemoteMolson())
                 {
-                    UserAccountDirector.GetRemoteSettingsAsync(GlobalState.Account.Id, GlobalState.ActiveRemote.Id, this.GetRemoteSettingsCompleted);
+                    UserAccountDirector.GetRemoteSettingsAsync(GlobalState.Account.Id, GlobalState.ActiveRemote.Id, this.GetRemoteSettingsCompleted, null);
                 }
             });
 
@@ -1587,7 +1587,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         /// </summary>
         public void GetModeMappings()
         {
-            UserButtonMappingManager.GetUserModeMappingsAsync(Convert.ToInt64(GlobalState.Account.Id.Value), GetUserModeMappingsCompleted);
+            UserButtonMappingManager.GetUserModeMappingsAsync(Convert.ToInt64(GlobalState.Account.Id.Value), GetUserModeMappingsCompleted, null);
         }
 
         /// <summary>
@@ -1720,7 +1720,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
         public void GetAuthenticatedUserAuthToken()
         {
-            this.SecurityDirector.GetAuthenticatedUserAuthTokenAsync((long)GlobalState.Account.Id.Value, GetAuthenticatedUserAuthTokenCompleted);
+            this.SecurityDirector.GetAuthenticatedUserAuthTokenAsync((long)GlobalState.Account.Id.Value, GetAuthenticatedUserAuthTokenCompleted, null);
         }
 
         /// <summary>

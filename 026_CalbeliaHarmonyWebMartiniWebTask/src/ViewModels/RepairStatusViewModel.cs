@@ -457,7 +457,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     CheckForHubWithPairing();
                 }
                 
-                if(GetStateValue<bool>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/isReplacementFlow"))
+                if(GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/isReplacementFlow"))
                 {
                     CheckAlreadyProvisioned();
                 }
@@ -705,14 +705,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         #region HandleConnectivityChanges
 
         /// <summary>
-        /// Clearing firmwareVersionOnServer in Url state means a later pass queries the version
+        /// Clearing firmwareVersionOnServer in global state means a later pass queries the version
         /// again instead of reusing it.
         /// </summary>
         private void CleanupFirmware()
         {
             RemoteUpdateManager.LatestFirmwareVersionChecked -= new EventHandler<Calbelia.Harmony.Web.Library.Common.EventArgs<RemoteFirmware>>(RemoteUpdateManager_LatestFirmwareVersionChecked);
             // Clean-up after firmware update import
-            SetStateValue<RemoteFirmware>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/firmwareVersionOnServer", null);
+            SetStateValue<RemoteFirmware>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/firmwareVersionOnServer", null);
         }
 
         /// <summary>
@@ -769,7 +769,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 IsRemoteConnected = true;
 
                 RemoteFirmware remoteFirmware = GlobalState.GetValue<RemoteFirmware>("/martiniWeb/firmwareVersionOnServer");
-                if (GetStateValue<bool>(Library.WFM.Core.State.StateType.Url, "martiniWeb/IsCosmoUpgradeFlow"))
+                if (GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "martiniWeb/IsCosmoUpgradeFlow"))
                 {
                     // IsRemoteConnected stays false until the version-check handler sets it again.
                     IsRemoteConnected = false;
@@ -777,14 +777,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     RemoteUpdateManager.GetLatestRemoteFirmwareVersion(false, true);
                 }
                 else if (GlobalState.Product.HasCapability(SupportedCapability.HailFrequency,false)
-                    && GetStateValue<bool>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/isReplacementFlow"))
+                    && GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/isReplacementFlow"))
                 {
                     IsRemoteConnected = false;
                     // Do the firmware CHECK and if required then do the firmware UPGRADE
                     RemoteUpdateManager.LatestFirmwareVersionChecked += new EventHandler<Library.Common.EventArgs<RemoteFirmware>>(RemoteUpdateManager_LatestFirmwareVersionChecked);
                     RemoteUpdateManager.GetLatestRemoteFirmwareVersion(false, true);
                 }
-                else if (RemoteCommunicator.ActiveUnit.FirmwareType == Unit.FirmwareType.Bootloader)
+                else if (RemoteCommunicator.ActiveUnit.FirmwareType == Driver.Unit.FirmwareType.BootLoader)
                 {
                     // A bootloader remote with firmware data already stored goes straight to the
                     // update without querying the version.
@@ -817,14 +817,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         protected void RemoteUpdateManager_LatestFirmwareVersionChecked(object sender, Library.Common.EventArgs<RemoteFirmware> e)
         {
             RemoteUpdateManager.LatestFirmwareVersionChecked -= new EventHandler<Library.Common.EventArgs<RemoteFirmware>>(RemoteUpdateManager_LatestFirmwareVersionChecked);
-            if (GetStateValue<bool>(Library.WFM.Core.State.StateType.Url, "martiniWeb/IsCosmoUpgradeFlow"))
+            if (GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "martiniWeb/IsCosmoUpgradeFlow"))
             {
                 IsRemoteConnected = false;
                 StartFirmwareUpdateForCosmo();
                 return;
             }
             if (GlobalState.Product.HasCapability(SupportedCapability.HailFrequency,false)
-                && GetStateValue<bool>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/isReplacementFlow"))
+                && GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/isReplacementFlow"))
             {
             
                 StartFirmwareUpdate();
@@ -847,7 +847,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         protected void StartFirmwareUpdateForCosmo()
         {
             // Do the FirmwareGathering, since the remote needs Firmware Update.
-            RemoteFirmware remoteFirmware = GetStateValue<RemoteFirmware>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/firmwareVersionOnServer");
+            RemoteFirmware remoteFirmware = GetStateValue<RemoteFirmware>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/firmwareVersionOnServer");
 
 
             // Pending deferred actions are cancelled, and the done flag is reset, before the
@@ -913,10 +913,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         protected void StartFirmwareUpdate()
         {
             if (GlobalState.Product.HasCapability(SupportedCapability.HailFrequency,false)
-                && GetStateValue<bool>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/isReplacementFlow"))
+                && GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/isReplacementFlow"))
             {
                 
-                RemoteFirmware remoteFirmware = GetStateValue<RemoteFirmware>(Library.WFM.Core.State.StateType.Url, "/martiniWeb/firmwareVersionOnServer");
+                RemoteFirmware remoteFirmware = GetStateValue<RemoteFirmware>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/firmwareVersionOnServer");
                 DeferredExecutionManager.CancelAllDeferredActions();
                 m_firmwareUpgradeDone = false;
                 if (remoteFirmware != null)

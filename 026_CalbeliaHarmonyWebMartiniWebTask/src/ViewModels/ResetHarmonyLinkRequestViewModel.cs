@@ -32,10 +32,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             base.Activated();
             
-            // A pending condition in local state forwards straight on. The flag is cleared first
+            // A pending condition in global state forwards straight on. The flag is cleared first
             // so the instructions start hidden if this screen is shown again. There is no return
             // here, so the firmware check below still runs.
-            string conditionValue = GetStateValue<string>(StateType.Local, "FurtherNavigationCondition");
+            string conditionValue = GetStateValue<string>(StateType.GlobalState, "FurtherNavigationCondition");
             if (!string.IsNullOrEmpty(conditionValue))
             {
                 IsInstructedAlready = false;
@@ -43,14 +43,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             }
 
             // Coming back from firmware update
-            bool? firmwareUpdated = GetStateValue<bool?>(StateType.Local, "FirmwareUpdated");
+            bool? firmwareUpdated = GetStateValue<bool?>(StateType.InteractionState, "FirmwareUpdated");
             if (firmwareUpdated.HasValue && firmwareUpdated.Value)
             {
                 // Reset the FirmwareVersionOnSever since the firmware can now have been updated!
-                SetStateValue<RemoteFirmware>(StateType.Persistent, "/martiniWeb/firmwareVersionOnServer", null);
+                SetStateValue<RemoteFirmware>(StateType.GlobalState, "/martiniWeb/firmwareVersionOnServer", null);
 
                 // A fresh local state carries FirmwareUpdated to the "updated" target.
-                IState localState = StateFactory.GetStateInstance(StateType.Local, (PersistenceInfo)null);
+                IState localState = StateFactory.GetStateInstance(StateType.InteractionState, (PersistenceInfo)null);
                 localState.SetState<bool?>("FirmwareUpdated", true);
                 Navigate("updated", localState);
             }
@@ -91,7 +91,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         private void NavigateAway(string condition)
         {
             // Reset the FirmwareVersionOnSever since we giving up on updating firmware.
-            SetStateValue<RemoteFirmware>(StateType.Persistent, "/martiniWeb/firmwareVersionOnServer", null);
+            SetStateValue<RemoteFirmware>(StateType.GlobalState, "/martiniWeb/firmwareVersionOnServer", null);
 
             Navigate(condition);
             IsInstructedAlready = false;

@@ -306,12 +306,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             // are reset.
             devices.Add(CurrentDongleDevice);
             devices.Add(SelectedDevice);
-            WebUserAccountDirector.OnTextingDeviceChangedAsync(GlobalState.Account.Id, deviceOperations, UpdateMyDataCompleted);
+            WebUserAccountDirector.OnTextingDeviceChangedAsync(GlobalState.Account.Id, deviceOperations, UpdateMyDataCompleted, null);
          }
          else
          {
             devices.Add(SelectedDevice);
-            WebUserAccountDirector.OnTextingDeviceChangedAsync(GlobalState.Account.Id, deviceOperations, UpdateMyDataCompleted);
+            WebUserAccountDirector.OnTextingDeviceChangedAsync(GlobalState.Account.Id, deviceOperations, UpdateMyDataCompleted, null);
          }
 
       }
@@ -323,7 +323,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
       {
          // The locale request uses the account's first device, so the account must hold at least
          // one device.
-         WebDeviceManager.GetKeyboardLocalesAsync(GlobalState.Account.Devices[0].Id, GetKeyboardLocalesCompleted);
+         WebDeviceManager.GetKeyboardLocalesAsync(GlobalState.Account.Devices[0].Id, GetKeyboardLocalesCompleted, null);
       }
 
       protected void GetKeyboardLocalesCompleted(ObservableCollection<DeviceManager.KeyboardLocale> keyboardLocales, ResponseData responseData)
@@ -469,7 +469,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
          WebUserButtonMappingManager.GetButtonMapsAsync(deviceIds, activityIds,
             (long)GlobalState.CurrentRemote.GlobalRemoteSkinId, GlobalState.Account.Id, GlobalState.ActiveSurfaceId,
-            GetButtonMapsCompleted);
+            GetButtonMapsCompleted, null);
 
       }
 

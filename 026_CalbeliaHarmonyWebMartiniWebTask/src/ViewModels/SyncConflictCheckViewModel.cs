@@ -602,7 +602,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                         isSameUnitAdded = account.Remotes.Any(r => r.ComputedProductSerial.Equals(RemoteCommunicator.ActiveUnit.Guid) && r.Mode == (int)Data.Web.REMOTE_MODE.PORTABLE);
                         break;
                     case (int)Data.Web.REMOTE_MODE.BROADCASTER:
-                        isSameUnitAdded = account.Remotes.Any(r => r.ComputedProductSerial.Equals(RemoteCommunicator.ActiveUnit.Guid) && r.HubRemoteId == connected.Id.Value && r.Mode == (int)Data.Web.REMOTE_MODE.CLIENT);
+                        isSameUnitAdded = account.Remotes.Any(r => r.ComputedProductSerial.Equals(RemoteCommunicator.ActiveUnit.Guid) && r.HubRemoteId == Convert.ToInt64(connected.Id.Value) && r.Mode == (int)Data.Web.REMOTE_MODE.CLIENT);
                         break;
                 }
 

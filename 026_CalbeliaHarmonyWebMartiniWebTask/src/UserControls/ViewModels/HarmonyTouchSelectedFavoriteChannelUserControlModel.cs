@@ -408,7 +408,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         {
             Device device = null;
             // Uses the first sequenced activity marked tuning default, whatever its state. The
-            // device is the one holding the Channel_Tuning role in it, and null when no such
+            // device is the one holding the ChangeChannel role in it, and null when no such
             // activity exists.
             if (GlobalState.Account.Activities.Any(activity => activity.IsTuningDefault && activity.Type == ActivityType.sequenced))
             {

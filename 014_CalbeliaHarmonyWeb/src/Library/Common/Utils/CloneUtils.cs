@@ -12,7 +12,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Utils
         /// so derived items of a list stay of their own type. Throws when the graph can't be
         /// serialized.
         /// </summary>
-        public static T DeepCopy<T>(T source)
+        public static T DeepCopy<T>(this T source)
         {
             if (source == null)
             {
