@@ -26,18 +26,26 @@ namespace Calbelia.Harmony.Web.Tests
         {
             var locator = MockProgram.SignIn();
             ServiceLocator.LoadModules(new MockDesktopServicesModule(), new RemoteCommunicatorModel());
-            GlobalState.Product = new Product { DisplayName = "Harmony" };
+            GlobalState.Product = new Product { DisplayName = "Harmony", ProductIdentifier = "1" };
+            GlobalState.Account.Remotes.First().IsActiveRemote = true;
             return locator;
         }
 
-        static string Opened(ViewModel page)
+        /// <summary>A page of the task as the task shows it: its states (the program's global state
+        /// and the interaction state handed over), its navigations recorded in order.</summary>
+        static System.Collections.Generic.List<string> Show(ViewModel page, IState interaction = null)
         {
-            string navigated = null;
-            page.NavigateRequested += (s, e) => navigated = e.Condition;
+            var navigated = new System.Collections.Generic.List<string>();
+            page.NavigateRequested += (s, e) => { navigated.Add(e.Condition); lastState = e.State; };
             page.State = new StateList();
+            page.State[StateType.GlobalState] = GlobalState.State;
+            if (interaction != null)
+                page.State[StateType.InteractionState] = interaction;
             new View { ViewModel = page }.Activate(true);
             return navigated;
         }
+
+        static IState lastState;
 
         [Fact]
         public void RemovingADeviceDeletesItFromTheAccount()
@@ -57,6 +65,105 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.True(removed);
             Assert.Equal(before - 1, GlobalState.Account.Devices.Count);
             Assert.DoesNotContain(GlobalState.Account.Devices, d => d.DeviceId == device.DeviceId);
+        }
+
+        [Fact]
+        public void TheSyncConflictCheckWaitsForTheRemoteAndSyncNowClosesItForTheSync()
+        {
+            var locator = SignIn();
+            var check = locator.Get<SyncConflictCheckViewModel>();
+            SyncConflictCheckViewCloseRequest closed = null;
+            System.Action<SyncConflictCheckViewCloseRequest> onClose = m => closed = m;
+            Messenger.Subscribe(onClose);
+            try
+            {
+                GlobalState.Account.SyncRequired = true;
+                Messenger.Publish(new InitiateSyncConflictCheckRequest { BlockerMode = true });
+
+                Assert.True(check.BlockerMode);
+                Assert.False(check.IsRemoteConnected);
+                Assert.True(check.IsSyncRequired);
+
+                check.HandleSyncClick();
+                Assert.Equal(SyncConflictUserDecision.SyncNow, closed.SyncConflictUserDecision);
+                Assert.True(GlobalState.GetValue<bool>("/martiniWeb/IsDeviceFlowFromSync"));
+                check.HandleConflictLaterClick();
+                Assert.Equal(SyncConflictUserDecision.IgnoreChanges, closed.SyncConflictUserDecision);
+                Assert.False(GlobalState.GetValue<bool>("/martiniWeb/IsDeviceFlowFromSync"));
+            }
+            finally
+            {
+                Messenger.Unsubscribe(onClose);
+            }
+        }
+
+        [Fact]
+        public void ResettingALinkShowsTheInstructionsFirstAndASecondNextGivesUpOnTheFirmware()
+        {
+            var locator = SignIn();
+            GlobalState.SetValue("/martiniWeb/firmwareVersionOnServer", new RemoteFirmware());
+            var reset = locator.Get<ResetHarmonyLinkRequestViewModel>();
+            var navigated = Show(reset);
+
+            reset.NavigateNext();
+            Assert.True(reset.IsInstructedAlready);
+            Assert.Empty(navigated);
+
+            reset.NavigateNext();
+            Assert.Equal(new[] { "failure" }, navigated);
+            Assert.False(reset.IsInstructedAlready);
+            Assert.Null(GlobalState.GetValue<RemoteFirmware>("/martiniWeb/firmwareVersionOnServer"));
+        }
+
+        [Fact]
+        public void BackFromAFirmwareUpdateTheResetGoesOnToTheGalleryWithTheNews()
+        {
+            var locator = SignIn();
+            var interaction = new StateBase();
+            interaction.SetState<bool?>("FirmwareUpdated", true);
+
+            var navigated = Show(locator.Get<ResetHarmonyLinkRequestViewModel>(), interaction);
+
+            Assert.Equal(new[] { "updated" }, navigated);
+            Assert.True(lastState.GetState<bool?>("FirmwareUpdated"));
+        }
+
+        [Fact]
+        public void RepairGoesOnToPairingAControllerUnlessTheHubIsAlreadyProvisioned()
+        {
+            var locator = SignIn();
+            GlobalState.Account.Remotes.First().OriginalProductIdentifier = "1";
+            var repair = locator.Get<RepairStatusViewModel>();
+            var navigated = Show(repair);
+            navigated.Clear();
+
+            GlobalState.SetValue("/martiniWeb/isprovisionedhub", false);
+            repair.NavigateFurther(false);
+            Assert.Equal(new[] { "next_PairControllerView" }, navigated);
+
+            GlobalState.SetValue("/martiniWeb/isprovisionedhub", true);
+            repair.NavigateFurther(false);
+            Assert.True(repair.ShowBlockMessageForPairedHub);
+            repair.HandleBlockRMAFlowClick();
+            Assert.Equal("cancel", navigated.Last());
+            Assert.False(repair.ShowBlockMessageForPairedHub);
+        }
+
+        [Fact]
+        public void SwitchingToMobileSetupOutsideTheGuidedSetupReturnsToTheGallery()
+        {
+            var locator = SignIn();
+            GlobalState.SetValue("/martiniWeb/isGuided", false);
+            GlobalState.SetValue("/martiniWeb/harmonyappandroidlink", "https://play.example/harmony");
+            GlobalState.SetValue("/martiniWeb/harmonyappituneslink", "https://apps.example/harmony");
+            var page = locator.Get<SwitchToMobileSetupViewModel>();
+            var navigated = Show(page);
+            navigated.Clear();
+
+            page.HandleNextButtonClicked();
+            page.HandleBackButtonClicked();
+
+            Assert.Equal(new[] { "remoteGallery", "nameView" }, navigated);
         }
     }
 }
