@@ -165,5 +165,42 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.Equal(new[] { "remoteGallery", "nameView" }, navigated);
         }
+
+        [Fact]
+        public void PairingAControllerWaitsForTheHubAndFinishingEndsTheGuidedFlow()
+        {
+            var locator = SignIn();
+            GlobalState.SetValue("/martiniWeb/isGuided", true);
+            var pair = locator.Get<PairControllerViewModel>();
+            var navigated = Show(pair);
+
+            Assert.True(pair.IsRemoteDisconnected);
+            Assert.False(pair.IsNextButtonEnabled);
+            pair.FinishAction();
+
+            Assert.Equal("finish", navigated.Last());
+            Assert.False(GlobalState.GetValue<bool>("/martiniWeb/isGuided"));
+        }
+
+        [Fact]
+        public void ReplacingAHubWithoutItPluggedInGoesToTheRepairStatusForAControllerOnly()
+        {
+            var locator = SignIn();
+            GlobalState.Product.SupportedCapabilities = new System.Collections.ObjectModel.ObservableCollection<ProductCapability>
+            {
+                new ProductCapability { Name = SupportedCapability.IsControllerDevice.ToString() }
+            };
+            var replace = locator.Get<ReplaceHubOverviewViewModel>();
+            var navigated = Show(replace);
+
+            Assert.False(replace.NextButtonState);
+            replace.NavigateReplacehub();
+            Assert.Equal("RepairStatus", navigated.Last());
+            Assert.True(GlobalState.GetValue<bool>("/martiniWeb/isReplacementFlow"));
+
+            GlobalState.Product.SupportedCapabilities.Clear();
+            replace.NavigateReplacehub();
+            Assert.Equal("cancel", navigated.Last());
+        }
     }
 }
