@@ -202,5 +202,35 @@ namespace Calbelia.Harmony.Web.Tests
             replace.NavigateReplacehub();
             Assert.Equal("cancel", navigated.Last());
         }
+
+        static Activity ActivityWith(long id, string name, ActivityState state, Device device)
+        {
+            return new Activity
+            {
+                Id = new ActivityId { Value = id },
+                Name = name,
+                State = state,
+                ParticipatingDeviceIds = new System.Collections.ObjectModel.ObservableCollection<long> { device.DeviceId },
+                Roles = new System.Collections.ObjectModel.ObservableCollection<AbstractActivityRole> { new DisplayActivityRole { DeviceId = device.Id } }
+            };
+        }
+
+        [Fact]
+        public void TheRemoveConfirmationNamesTheEnabledActivitiesInWhichTheDeviceHasARole()
+        {
+            var locator = SignIn();
+            var device = GlobalState.Account.Devices.First();
+            GlobalState.Account.Activities.Clear();
+            GlobalState.Account.Activities.Add(ActivityWith(901, "Watch a Film", ActivityState.Enabled, device));
+            GlobalState.Account.Activities.Add(ActivityWith(902, "Old Games", ActivityState.Disabled, device));
+            var popup = locator.Get<RemoveDevicePopupUserControlModel>();
+
+            popup.SelectedDevice = device;
+            popup.RefreshDeleteConfirmationProperties();
+
+            Assert.True(popup.SelectedDeviceHasActivities);
+            Assert.Equal("Watch a Film", popup.ActivitiesListString);
+            Assert.False(popup.IsMultiZoneDevice);
+        }
     }
 }
