@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
@@ -231,6 +232,19 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.True(popup.SelectedDeviceHasActivities);
             Assert.Equal("Watch a Film", popup.ActivitiesListString);
             Assert.False(popup.IsMultiZoneDevice);
+        }
+
+        [Fact]
+        public void TheGalleryShowsTheSyncStatusOfASyncedRemoteButNotWhileItsSetupIsUnfinished()
+        {
+            SignIn();
+            var account = GlobalState.Account;
+            account.Remotes.First().LastSyncDate = "2026-12-01";
+            var converter = new SyncStatusToVisibilityConverter();
+
+            Assert.Equal(System.Windows.Visibility.Visible, converter.Convert(account, typeof(System.Windows.Visibility), null, null));
+            account.SetupSession = new SetupSession { Type = 1, Client = "mobile" };
+            Assert.Equal(System.Windows.Visibility.Collapsed, converter.Convert(account, typeof(System.Windows.Visibility), null, null));
         }
     }
 }
