@@ -413,7 +413,8 @@ namespace Calbelia.Harmony.Web.Data.Web
         [EnumMember] YesOrNoPairableIPDevice,
         [EnumMember] ZigbeeAndInfraredSupport,
         [EnumMember] ZonePromotion,
-        [EnumMember] sonosGroupingComplete
+        [EnumMember] sonosGroupingComplete,
+        [EnumMember] ControlViaIr
     }
 
     [DataContract(Namespace = "http://www.vendor.example/2009/08/Harmony.Web.Data.Web/")]
