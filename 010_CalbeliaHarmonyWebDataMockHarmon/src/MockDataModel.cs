@@ -196,7 +196,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Manufacturer = manufacturer,
                 Model = model,
                 Name = name,
-                DeviceType = deviceType
+                DeviceType = deviceType,
+                // the mock account's devices are set up, as the platform answers a set-up device
+                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup
             };
         }
 

@@ -89,7 +89,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     Manufacturer = (operation as AddNewDeviceOperation).Manufacturer,
                     Model = (operation as AddNewDeviceOperation).ModelName,
                     Name = (operation as AddNewDeviceOperation).DeviceName,
-                    Id = new UserDeviceId() { Value = nextId }
+                    Id = new UserDeviceId() { Value = nextId },
+                    State = (int)DeviceState.Setup
                 });
                 // ReturnIdAsKey must hold a boxed Guid, because the unboxing cast throws for null
                 // or any other type. IsPersisted is false on the returned id.
@@ -109,7 +110,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         Manufacturer = matches[0].Manufacturer,
                         Model = matches[0].DeviceModel,
                         Name = (operation as AddDeviceBySearchResultOperation).DeviceName,
-                        Id = new UserDeviceId() { Value = matches[0].Id.Value }
+                        Id = new UserDeviceId() { Value = matches[0].Id.Value },
+                        State = (int)DeviceState.Setup
                     });
                     ids2.Add((Guid)(operation as AddDeviceBySearchResultOperation).ReturnIdAsKey, new AbstractId() { Value = matches[0].Id.Value, IsPersisted = false});
                 }

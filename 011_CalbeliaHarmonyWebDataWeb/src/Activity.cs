@@ -504,5 +504,12 @@ namespace Calbelia.Harmony.Web.Data.Web
         {
             get { return (this.Id == null || this.Id.Value == null) ? 0 : Convert.ToInt64(this.Id.Value); }
         }
+
+        /// <summary>
+        /// What the activity does instead of what the web can set up (set up from the mobile
+        /// app); the dashboard alerts the user before changing an activity that has any.
+        /// </summary>
+        [DataMember]
+        public string Alternatives { get; set; }
     }
 }

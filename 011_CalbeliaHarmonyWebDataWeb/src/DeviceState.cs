@@ -6,6 +6,14 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// </summary>
     public enum DeviceState
     {
-        Configured = 1
+        Configured = 1,
+
+        /// <summary>
+        /// The states of the devices the dashboard lists: set up (the platform's Setup, 1) and
+        /// not set up (NotSetup, 2), which stays on the account and the remote until the user
+        /// removes it or finishes its setup; unknown (0) and archived (3) devices are left out.
+        /// </summary>
+        DeviceStateValid = Configured,
+        DeviceStatePendingRemove = 2
     }
 }

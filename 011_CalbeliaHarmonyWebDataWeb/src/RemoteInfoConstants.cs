@@ -239,7 +239,9 @@ namespace Calbelia.Harmony.Web.Data.Web
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).
             ULTIMATE_ONE = HarmonyElitePlus,
-            ULTIMATE_ONE_PLUS = HarmonyElite
+            ULTIMATE_ONE_PLUS = HarmonyElite,
+            // The simple set (a remote sold with its own devices), after the last numbered family.
+            Simpleset = BluRay + 1
         }
 
         public enum ActiveRemoteMode

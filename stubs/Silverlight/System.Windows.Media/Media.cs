@@ -65,6 +65,8 @@ namespace System.Windows.Media
             PropertyInfo p = typeof(Colors).GetProperty(text, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
             return p != null ? (Color?)p.GetValue(null) : null;
         }
+
+        public static Color Cyan { get { return Color.FromArgb(255, 0, 255, 255); } }
     }
 
     public abstract partial class Brush : DependencyObject

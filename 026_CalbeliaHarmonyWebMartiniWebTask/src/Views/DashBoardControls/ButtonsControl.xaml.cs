@@ -134,7 +134,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
       // Only device entries lead to button mapping. Any other kind of object is ignored.
       if (SelectedItem.ItemObject is Web.Data.Web.Device)
       {
-        IState interactionState = new StateBase();
+        StateBase interactionState = new StateBase();
 
         // Products with the new mapping screen first require the device to take part in the mode
         // map. Otherwise the prompt text is set and the flag raised, and nothing is stored and no

@@ -265,7 +265,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             get 
             {
                 return (SelectedActivity != null && GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.HCRemote) 
-                                && SelectedActivity.State == ActivityState.Valid && (SelectedActivity.ParticipatingDeviceIds == null || SelectedActivity.ParticipatingDeviceIds.Count <= 0));
+                                && SelectedActivity.State == Calbelia.Harmony.Web.Data.Web.ActivityState.Valid && (SelectedActivity.ParticipatingDeviceIds == null || SelectedActivity.ParticipatingDeviceIds.Count <= 0));
             }
         }
 
@@ -799,7 +799,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     InputTextVisibility = true;
                 }
 
-                if (SelectedActivity != null && SelectedActivity.State == ActivityState.Valid && GlobalState.IsActiveRemoteHarmony350())
+                if (SelectedActivity != null && SelectedActivity.State == Calbelia.Harmony.Web.Data.Web.ActivityState.Valid && GlobalState.IsActiveRemoteHarmony350())
                 {
                     IsTempletonRemote = true;
                 }
@@ -813,11 +813,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     // On this remote a device that holds only the silent role is dropped from the
                     // list, so it neither appears nor counts in EntertainmentHeader. A device that
                     // also holds another role stays.
-                    var silentRole = SelectedActivity.Roles.Where(role => role.GetRoleType() == ActivityRole.SilentRole).FirstOrDefault();
+                    var silentRole = SelectedActivity.Roles.Where(role => role.GetRoleType() == ActivityRole.Silent).FirstOrDefault();
                     if (silentRole != null)
                     {
                         var silentRoleDevice = (long)silentRole.DeviceId.Value;
-                        var rolesAssignedToDevice = SelectedActivity.Roles.Where(role => role.GetRoleType() != ActivityRole.SilentRole && (long)role.DeviceId.Value == silentRoleDevice).ToList();
+                        var rolesAssignedToDevice = SelectedActivity.Roles.Where(role => role.GetRoleType() != ActivityRole.Silent && (long)role.DeviceId.Value == silentRoleDevice).ToList();
                         if (rolesAssignedToDevice != null && rolesAssignedToDevice.Count == 0)
                         {
                             devicesDictionary.Remove(GlobalState.Account.GetDeviceById((long)silentRole.DeviceId.Value));
@@ -1079,7 +1079,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 {
                     // The busy indicator stays on until GetFeaturesComplete hides it.
                     UIStateHelper.ShowBusy();
-                    UserFeatureManager.GetUserFeaturesAsync(deviceIds, GetFeaturesComplete);
+                    UserFeatureManager.GetUserFeaturesAsync(deviceIds, GetFeaturesComplete, null);
                 }
                 else
                 {
@@ -1110,7 +1110,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                             df =>
                             df.Value.OfType<InputFeature>().FirstOrDefault() != null &&
                             df.Value.OfType<InputFeature>().FirstOrDefault().AllInputs.Any(
-                                i => (i.IsOnline && i.InputName.ToLower().Contains(SurfInputType.Netflix.ToLower()))));
+                                i => (i.IsOnline && i.InputName.ToLower().Contains(ActivityUtilities.NextflixOnlineInputName.ToLower()))));
 
                     var surfDeviceIds =
                         deviceFeatures.Where(
@@ -1247,7 +1247,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             UIStateHelper.HideBusy();
             var recommendedActivities = GlobalState.GetValue<ObservableCollection<RecommendedActivity>>("/temp/recommendedAvailableActivityTypes");
-            StateFactory.GetStateInstance(StateType.Level3, null);
+            StateFactory.GetStateInstance(StateType.InteractionState, null);
 
             // The flow goes straight to watch TV only when a Watch activity is recommended.
             // Otherwise, including when nothing was loaded, the only-HA dialog shows.
@@ -1317,7 +1317,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
             // This runs right after the delete has been started, without waiting for any of the
             // callbacks above.
-            if(!GetStateValue<bool>(StateType.Level1, "/martiniWeb/isGuided"))
+            if(!GetStateValue<bool>(StateType.GlobalState, "/martiniWeb/isGuided"))
             {
                 Account.SetAccountSyncRequired(true);
             }
@@ -1351,7 +1351,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // full-screen role and the controller has a selected device. Otherwise the activity is
             // deleted straight away. Both paths end in DeleteActivity, which hides the busy
             // indicator.
-            if (ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.FullScreenRole, SelectedActivity) != null && profileController.m_SelectedDevice != null)
+            if (ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.DisplayPicture, SelectedActivity) != null && profileController.m_SelectedDevice != null)
             {
                 profileController.OnProfileUpdateCompleted += profileController_OnProfileUpdateCompleted;
                 profileController.UpdateUserProfile();
@@ -1467,7 +1467,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             {
                 // Adding steps stays enabled unless the activity is marked NeedsStepsAdded. A null
                 // selection leaves the flag as it was.
-                if(SelectedActivity.State != ActivityState.NeedsStepsAdded)
+                if(SelectedActivity.State != Calbelia.Harmony.Web.Data.Web.ActivityState.NeedsStepsAdded)
                 {
                     AddActivitiesStepsEnabled = true;
                 }
@@ -1499,7 +1499,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // FirstOrDefault cannot return null here.
                 SelectedActivity = AccountActivities.FirstOrDefault();
                 
-                if (SelectedActivity.State == ActivityState.NeedsStepsAdded)
+                if (SelectedActivity.State == Calbelia.Harmony.Web.Data.Web.ActivityState.NeedsStepsAdded)
                 {
                     TempletonButtonPressInfoMargin = "0, -10, 0, 0 ";
                 }

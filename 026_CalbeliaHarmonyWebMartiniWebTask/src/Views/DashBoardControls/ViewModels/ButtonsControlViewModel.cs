@@ -312,7 +312,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                if (GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct") != null && GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct").DefaultMode == HarmonyMode.None)
+                if (GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct") != null && GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct").DefaultMode == (int)RemoteInfoConstants.ActiveRemoteMode.Controller)
                 {
                     return "-5,10,0,10";
                 }
@@ -329,7 +329,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                if (GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct") != null && GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct").DefaultMode == HarmonyMode.None)
+                if (GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct") != null && GlobalState.GetValue<Product>("/martiniWeb/currentRemoteProduct").DefaultMode == (int)RemoteInfoConstants.ActiveRemoteMode.Controller)
                 {
                     return "-210, 287, 0, 0";
                 }
@@ -489,7 +489,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                return GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.CanMapHEXawayControls, false) && GlobalState.ActiveRemote.Mode == HarmonyMode.Kingston;
+                return GlobalState.CurrentRemoteProduct.HasCapability(SupportedCapability.CanMapHEXawayControls, false) && GlobalState.ActiveRemote.Mode == (int)RemoteInfoConstants.ActiveRemoteMode.Hub;
             }
         }
 
@@ -519,7 +519,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                return GlobalState.OnlyTouchTypeRemoteAvailable && GlobalState.ActiveRemote.Mode == HarmonyMode.Kingston;
+                return GlobalState.OnlyTouchTypeRemoteAvailable && GlobalState.ActiveRemote.Mode == (int)RemoteInfoConstants.ActiveRemoteMode.Hub;
             }
         }
 

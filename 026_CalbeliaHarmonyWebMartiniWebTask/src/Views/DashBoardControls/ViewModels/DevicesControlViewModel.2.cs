@@ -347,7 +347,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                                                 where device.DeviceCapabilitiesWithPriority != null &&
                                                     (GlobalState.HasIPControlCapability(device.DeviceCapabilitiesWithPriority) ||
                                                     GlobalState.HasTCPControlCapability(device.DeviceCapabilitiesWithPriority))
-                                                    &&( device.Transport).Equals(Transport.Ip)
+                                                    &&( device.Transport).Equals((int)DeviceTransports.IP)
                                                     select device).ToList();
                 // On appliance-capable products, self-appliances with a positive ParentDeviceId
                 // are left out of the popup list.

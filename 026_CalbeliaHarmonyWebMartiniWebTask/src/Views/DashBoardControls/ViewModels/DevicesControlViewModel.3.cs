@@ -172,7 +172,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                            where (GlobalState.HasIPControlCapability(device.DeviceCapabilitiesWithPriority) ||
                                  GlobalState.HasTCPControlCapability(device.DeviceCapabilitiesWithPriority)) &&
                                 (device.AutoDetectedDevice == null ||
-                                device.IsIPMapRequired())
+                                GlobalState.IsIPMapRequired(device))
                            select device).ToList();
 
             if (GlobalState.Product.HasCapability(SupportedCapability.CrestronZBrokeredDevice))
@@ -181,7 +181,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // ToList copies the matches so that objDeviceEx can be changed while looping over
                 // them. Only CrestronZ devices that have a parent are removed.
                 foreach (var device in (from d in objDeviceEx
-                                        where d.HasDeviceCapability(DeviceCapabilityType.CrestronZ) && d.ParentDeviceId > 0 && d.ParentDeviceId != null
+                                        where GlobalState.HasDeviceCapability(d, DeviceCapabilityType.CrestronZ) && d.ParentDeviceId > 0 && d.ParentDeviceId != null
                                         select d).ToList())
                 {
                     objDeviceEx.Remove(device);

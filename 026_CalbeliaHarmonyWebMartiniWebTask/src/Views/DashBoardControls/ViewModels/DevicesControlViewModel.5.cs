@@ -30,6 +30,7 @@ using Newtonsoft.Json.Linq;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using DeviceState = Calbelia.Harmony.Web.Data.Web.DeviceState;
 
     /// <summary>
     /// Abstract view model for the dashboard devices control.

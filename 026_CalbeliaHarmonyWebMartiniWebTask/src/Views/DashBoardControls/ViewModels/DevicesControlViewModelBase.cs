@@ -76,7 +76,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     ds = ServiceLocator.GetInstance().Get<DeviceStore>();
                 ds.Device = currDevice;
                 State.Task.SetState<DeviceStore>("temp/deviceStore", ds);
-                DeviceManager.UpdateDeviceNameOperation updateDeviceName = new DeviceManager.UpdateDeviceNameOperation() { DeviceId = currDevice.Id, DeviceName = currDevice.Name, ParentAccount = GlobalState.Account.Id };                
+                UpdateDeviceNameOperation updateDeviceName = new UpdateDeviceNameOperation() { DeviceId = currDevice.Id, DeviceName = currDevice.Name, ParentAccount = GlobalState.Account.Id };                
                 ds.UpdateDevice(updateDeviceName, null);
             }
             Account.SetAccountSyncRequired(true);
@@ -249,9 +249,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
             if (device != null && GlobalState.Account != null && GlobalState.Account.Activities != null)
             {
-                foreach (Activity account_Activity in GlobalState.Account.Activities.Where(act => !act.IsDefaultActivity()))
+                foreach (Activity account_Activity in GlobalState.Account.Activities.Where(act => !act.IsDefault))
                 {
-                    foreach (AbstractActivityRole activityRole in account_Activity.Roles.Where(r => r.Device != null))
+                    foreach (AbstractActivityRole activityRole in account_Activity.Roles.Where(r => r.DeviceId != null))
                     {
                         if ((long)activityRole.DeviceId.Value == device.DeviceId)
                         {
@@ -264,7 +264,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 if (activities != null)
                 {
                     activitiesNamesList =
-                        activities.OrderBy(a => a.ActivityType)
+                        activities.OrderBy(a => a.Type)
                             .ThenBy(a => a.Name)
                             .Select(a => a.Name).ToList();
                 }

@@ -134,7 +134,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             // Computed from global state with no change notification; bindings only see a new
             // value when they re-read it.
-            get { return GlobalState.OnlyTouchTypeRemoteAvailable && GlobalState.ActiveRemote.Mode == (int)HarmonyRemoteMode.Media; }
+            get { return GlobalState.OnlyTouchTypeRemoteAvailable && GlobalState.ActiveRemote.Mode == (int)RemoteInfoConstants.ActiveRemoteMode.Hub; }
         }
 
         /// <summary>
@@ -411,7 +411,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             if (GlobalState.Account.Activities.Any(activity => activity.IsTuningDefault && activity.Type == ActivityType.PowerOff))
             {
                 Activity activityInContext = GlobalState.Account.Activities.FirstOrDefault(activity => activity.IsTuningDefault && activity.Type == ActivityType.PowerOff);
-                device = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ChannelChanging, activityInContext);
+                device = ActivityRolesHelper.GetDeviceAssignedToRole(ActivityRole.ChangeChannel, activityInContext);
             }
 
             return device;
@@ -585,7 +585,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                   GlobalState.CurrentRemote.GlobalRemoteSkinId,
                   GlobalState.Account.Id,
                   GlobalState.ActiveSurfaceId,
-                   this.GetButtonMapsCompleted);
+                   this.GetButtonMapsCompleted, null);
             }
         }
 

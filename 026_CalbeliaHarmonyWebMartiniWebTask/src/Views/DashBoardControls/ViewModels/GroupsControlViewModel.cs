@@ -281,7 +281,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                return GlobalState.OnlyTouchTypeRemoteAvailable && GlobalState.ActiveRemote.Mode == RemoteMode.SFOnlyMode;
+                return GlobalState.OnlyTouchTypeRemoteAvailable && GlobalState.ActiveRemote.Mode == (int)Calbelia.Harmony.Web.Data.Web.RemoteInfoConstants.ActiveRemoteMode.Hub;
             }
         }
 

@@ -32,6 +32,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     using Ninject.Core;
     using Account = Calbelia.Harmony.Web.Data.Web.Account;
     using Data = Calbelia.Harmony.Web.Data;
+    using ApplicationException = Calbelia.Harmony.Web.Library.Common.CustomExceptions.ApplicationException;
 
     /// <summary>
     /// View model of the settings panel. Visibility, texts and margins come from GlobalState, and
@@ -1039,8 +1040,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         /// </summary>
         public void ReplaceHub()
         {
-            State[StateType.UI].SetState("/martiniWeb/isGuided", false); //Replace hub flow cant be a guided flow
-            State[StateType.UI].SetState("/martiniWeb/isReplacementFlow", true); // Setting Replace Flow to true
+            State[StateType.GlobalState].SetState("/martiniWeb/isGuided", false); //Replace hub flow cant be a guided flow
+            State[StateType.GlobalState].SetState("/martiniWeb/isReplacementFlow", true); // Setting Replace Flow to true
 
 
             if (GlobalState.Product != null)
@@ -1196,7 +1197,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         /// </summary>
         public void PairHub()
         {
-            State[StateType.UI].SetState("/martiniWeb/isGuided", false);
+            State[StateType.GlobalState].SetState("/martiniWeb/isGuided", false);
             Navigate("PairRemote");
         }
 
@@ -1366,7 +1367,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         /// </summary>
         public void UpdateLog()
         {
-            var account = GetStateValue<Account>(StateType.UI, "/martiniWeb/account");
+            var account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             var accountId = new AccountId { Value = (account == null || account.Id == null) ? 0 : account.Id.Value };
 
 
