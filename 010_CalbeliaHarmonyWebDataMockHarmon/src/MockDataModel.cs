@@ -181,7 +181,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 // remotes apart by serial.
                                 Id = new RemoteId {Value = remoteId},
                                 SkinId = skinId,
-                                SerialNumber = "1234"
+                                SerialNumber = "1234",
+                                // the account's one remote is its active remote, as the platform answers it
+                                IsActiveRemote = true
                             }
                     }
                 });

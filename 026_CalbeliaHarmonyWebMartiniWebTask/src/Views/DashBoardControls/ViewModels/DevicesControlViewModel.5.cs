@@ -108,8 +108,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             foreach (var device in AccountDevices)
             {
-                // Devices that are neither valid nor pending removal go to UpdateView here.
-                // GetValidDevices handles the other two states.
+                // Devices that are neither valid nor pending removal go to UpdateView here, as
+                // in GetValidDevices.
                 if (device.State != (int)DeviceState.DeviceStateValid && device.State != (int)DeviceState.DeviceStatePendingRemove)
                 {
                     UpdateView(device);
@@ -120,10 +120,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         private void GetValidDevices()
         {
             AccountDevices = GlobalState.Account.Devices;
-            var validDevices = new ObservableCollection<Device>(GlobalState.Account.Devices.Where(d => d.State == (int)DeviceState.DeviceStateValid || d.State == (int)DeviceState.DeviceStatePendingRemove));
-            if (validDevices.Count() > 0)
+            // Only the valid and pending-removal devices stay listed; the others leave the view.
+            var invalidDevices = new ObservableCollection<Device>(GlobalState.Account.Devices.Where(d => d.State != (int)DeviceState.DeviceStateValid && d.State != (int)DeviceState.DeviceStatePendingRemove));
+            if (invalidDevices.Count() > 0)
             {
-                foreach (Device dev in validDevices)
+                foreach (Device dev in invalidDevices)
                 {
                     UpdateView(dev);
                 }
