@@ -793,8 +793,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     SelectedActivity);
 
                 // InputTextVisibility is only ever set to true here: a browse activity with
-                // exactly one participating device turns it on.
-                if ((SelectedActivity.ParticipatingDeviceIds.Count == 1 && SelectedActivity.Type == ActivityType.Browse))
+                // exactly one participating device turns it on. An activity as the platform
+                // answers it has no participating device ids (none counted).
+                if ((SelectedActivity.ParticipatingDeviceIds != null && SelectedActivity.ParticipatingDeviceIds.Count == 1 && SelectedActivity.Type == ActivityType.Browse))
                 {
                     InputTextVisibility = true;
                 }

@@ -1,0 +1,140 @@
+using System.Linq;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The dashboard's controls (026 Views/DashBoardControls) on the mock platform after sign-in.</summary>
+    [Collection("GlobalState")]
+    public class DashboardControlsTests : System.IDisposable
+    {
+        readonly System.Collections.Generic.List<object> m_Shown = new System.Collections.Generic.List<object>();
+
+        /// <summary>The view models shown stop listening to the program's messages (the dashboard's
+        /// lists read the signed-in account, which the next sign-in clears).</summary>
+        public void Dispose()
+        {
+            var handlers = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Type, System.Delegate>>)typeof(Messenger)
+                .GetField("m_handlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            lock (handlers)
+                handlers.RemoveAll(h => m_Shown.Contains(h.Value.Target));
+        }
+        /// <summary>The mock account signed in, with the desktop service modules that the program loads
+        /// beside the platform's (dsmock), and a product.</summary>
+        static ServiceLocator SignIn()
+        {
+            var locator = MockProgram.SignIn();
+            ServiceLocator.LoadModules(new MockDesktopServicesModule(), new RemoteCommunicatorModel());
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 15, ProductIdentifier = RemoteInfoConstants.SKIN_HARMONY300_AMR };
+            return locator;
+        }
+
+        /// <summary>The control's view model with the program's states, activated as its view shows it;
+        /// collects the outcomes it navigates by.</summary>
+        T Show<T>(T viewModel, System.Collections.Generic.List<string> outcomes = null) where T : ViewModel
+        {
+            m_Shown.Add(viewModel);
+            viewModel.State = new StateList { [StateType.GlobalState] = GlobalState.State };
+            if (outcomes != null)
+                viewModel.NavigateRequested += (s, e) => outcomes.Add(e.Condition);
+            new View { ViewModel = viewModel }.Activate(true);
+            return viewModel;
+        }
+
+        static string[] MockAccountDevices()
+        {
+            return new[] { "Sony KdL-45DC23", "Sharp LCD46D64P5" };
+        }
+
+        [Fact]
+        public void AfterSignInTheHomeControlListsTheAccountsDevicesAndActivitiesOfItsActiveRemote()
+        {
+            var home = Show(SignIn().Get<HomeControlViewModel>());
+
+            Assert.Equal(MockAccountDevices(), home.AccountDevices.Select(d => d.Name));
+            Assert.Contains(home.AccountActivities, a => a.Name == "Watch Tv");
+            Assert.True(home.HasDevices);
+            Assert.Same(GlobalState.Account.Remotes.Single(), GlobalState.ActiveRemote);
+        }
+
+        [Fact]
+        public void TheHomeControlLeavesOutADeviceThePlatformHasArchived()
+        {
+            SignIn();
+            GlobalState.Account.Devices.First().State = (int)Data.HarmonyPlatform.DeviceManager.DeviceState.Archived;
+
+            var home = Show(ServiceLocator.GetInstance().Get<HomeControlViewModel>());
+
+            Assert.Equal(MockAccountDevices().Skip(1), home.AccountDevices.Select(d => d.Name));
+        }
+
+        [Fact]
+        public void PairingFromTheSettingsLeavesTheGuidedFlowAndGoesToPairing()
+        {
+            var outcomes = new System.Collections.Generic.List<string>();
+            var settings = Show(SignIn().Get<SettingsControlViewModel>(), outcomes);
+            GlobalState.SetValue("/martiniWeb/isGuided", true);
+
+            settings.PairHub();
+
+            Assert.False(GlobalState.GetValue<bool>("/martiniWeb/isGuided"));
+            Assert.Equal("PairRemote", outcomes.Last());
+        }
+
+#if DASHBOARD_TASK_LOCATOR
+        [Fact]
+        public void AfterSignInTheDevicesControlListsTheMockAccountsDevices()
+        {
+            SignIn();
+            var devices = Show(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.TaskServiceLocator().DevicesControlViewModel);
+
+            Assert.Equal(MockAccountDevices(), devices.AccountDevices.Select(d => d.Name));
+            Assert.Equal(MockAccountDevices(), GlobalState.Account.Devices.Select(d => d.Name));
+        }
+
+        [Fact]
+        public void TheDevicesControlTakesADeviceNeitherSetUpNorNotYetSetUpOutOfTheAccount()
+        {
+            SignIn();
+            GlobalState.Account.Devices.First().State = (int)Data.HarmonyPlatform.DeviceManager.DeviceState.Unknown;
+            GlobalState.Account.Devices.Last().State = (int)DeviceState.DeviceStatePendingRemove;
+
+            var devices = Show(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.TaskServiceLocator().DevicesControlViewModel);
+
+            Assert.Equal(MockAccountDevices().Skip(1), devices.AccountDevices.Select(d => d.Name));
+            Assert.Equal(MockAccountDevices().Skip(1), GlobalState.Account.Devices.Select(d => d.Name));
+        }
+
+        [Fact]
+        public void AfterSignInTheActivityControlListsTheAccountsActivities()
+        {
+            SignIn();
+            var activities = Show(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.TaskServiceLocator().ActivityControlViewModel);
+
+            Assert.Equal(new[] { "Watch Tv" }, activities.AccountActivities.Select(a => a.Name));
+        }
+
+        [Fact]
+        public void ChangingAnActivitySetUpWithAlternativesAlertsTheUserFirst()
+        {
+            SignIn();
+            var outcomes = new System.Collections.Generic.List<string>();
+            var activities = Show(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.TaskServiceLocator().ActivityControlViewModel, outcomes);
+            activities.SelectedActivity = activities.AccountActivities.Single();
+            activities.SelectedActivity.Alternatives = "mobile";
+
+            activities.HandleChangeActivityClick();
+
+            Assert.Equal("mobileActivityAlert", outcomes.Last());
+        }
+#endif
+    }
+}
