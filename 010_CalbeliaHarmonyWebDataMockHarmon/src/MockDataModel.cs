@@ -181,7 +181,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 // remotes apart by serial.
                                 Id = new RemoteId {Value = remoteId},
                                 SkinId = skinId,
-                                SerialNumber = "1234"
+                                SerialNumber = "1234",
+                                // the account's one remote is its active remote, as the platform answers it
+                                IsActiveRemote = true
                             }
                     }
                 });
@@ -196,7 +198,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Manufacturer = manufacturer,
                 Model = model,
                 Name = name,
-                DeviceType = deviceType
+                DeviceType = deviceType,
+                // the mock account's devices are set up, as the platform answers a set-up device
+                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup
             };
         }
 
