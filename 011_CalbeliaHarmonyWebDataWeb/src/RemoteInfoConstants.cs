@@ -239,7 +239,14 @@ namespace Calbelia.Harmony.Web.Data.Web
             None = Unsupported,
             // The dashboard's names of the seven-inch touch families (Elite Plus and Elite overlays).
             ULTIMATE_ONE = HarmonyElitePlus,
-            ULTIMATE_ONE_PLUS = HarmonyElite
+            ULTIMATE_ONE_PLUS = HarmonyElite,
+            // The families whose soft button lists take their own styles (button mapping).
+            Grid,
+            Maestro,
+            Colorado,
+            WA3,
+            IK5_EU,
+            IK7_NA
         }
 
         public enum ActiveRemoteMode

@@ -33,6 +33,7 @@ using SupportedCapability = Calbelia.Harmony.Web.Data.Web.SupportedCapability;
 using SystemException = System.SystemException;
 using C1Bitmap = C1.Silverlight.Imaging.C1Bitmap;  
 using ImageFormat = C1.Silverlight.Imaging.ImageFormat;
+using MenuItem = Calbelia.Harmony.Web.Data.Web.MenuItem;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {

@@ -63,7 +63,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
             // The scenes entry is recognised by its display name, compared case-insensitively
             // under the current culture.
-            if (deviceSelection != null && deviceSelection.SelectedItem is Device && (deviceSelection.SelectedItem as Device).Name.Equals(ActivityModeMapView.ScenesText, StringComparison.CurrentCultureIgnoreCase))
+            if (deviceSelection != null && deviceSelection.SelectedItem is Device && (deviceSelection.SelectedItem as Device).Name.Equals(ButtonMapping.Resources.ActivityModeMapView.ScenesText, StringComparison.CurrentCultureIgnoreCase))
             {
                 HardRemoteButton round2Button = null;
 

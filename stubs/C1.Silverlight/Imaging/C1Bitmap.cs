@@ -72,6 +72,12 @@ namespace C1.Silverlight.Imaging
             stream.Position = 0;
             return stream;
         }
+
+        /// <summary>The width in pixels.</summary>
+        public int Width { get { return _image.Width; } }
+
+        /// <summary>The height in pixels.</summary>
+        public int Height { get { return _image.Height; } }
     }
 
     public partial class C1GifImage : ImageSource

@@ -199,6 +199,7 @@ namespace Calbelia.Harmony.Web.Library.Common
         RemoteUpdateStart,
         Label,
         AreaOfScreen,
-        HUB
+        HUB,
+        Other
     }
 }
