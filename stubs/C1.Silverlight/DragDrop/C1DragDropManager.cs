@@ -1,6 +1,7 @@
 // Stand-in for C1.Silverlight.C1DragDropManager (ComponentOne): drag sources and drop targets registered; a drag
 // started (DoDragDrop, or the left button pressed on a source) raises DragStart. No pointer moves here, so no
-// target is ever entered: a drag that is not cancelled ends with nothing dropped.
+// target is ever entered: a drag that is not cancelled ends with nothing dropped. The markers sit on a canvas
+// in a popup, as C1 places them (nothing is shown).
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -54,6 +55,11 @@ namespace C1.Silverlight
         {
             TargetMarker = new Border();
             SourceMarker = new Border();
+            // as in C1, the markers sit on a canvas in a popup of their own
+            var markers = new Canvas();
+            markers.Children.Add(TargetMarker);
+            markers.Children.Add(SourceMarker);
+            new System.Windows.Controls.Primitives.Popup { Child = markers };
         }
 
         /// <summary>The mark shown over the target under the pointer (nothing is shown here).</summary>

@@ -1,4 +1,5 @@
-// Stand-in for Silverlight's Popup: holds its child and offsets; opening and closing raise Opened and Closed.
+// Stand-in for Silverlight's Popup: holds its child (the popup is the child's parent) and offsets; opening and
+// closing raise Opened and Closed.
 namespace System.Windows.Controls.Primitives
 {
     public sealed partial class Popup : FrameworkElement
@@ -7,7 +8,7 @@ namespace System.Windows.Controls.Primitives
             DependencyProperty.Register("IsOpen", typeof(bool), typeof(Popup), new PropertyMetadata(false, OnIsOpenChanged));
 
         public static readonly DependencyProperty ChildProperty =
-            DependencyProperty.Register("Child", typeof(UIElement), typeof(Popup), null);
+            DependencyProperty.Register("Child", typeof(UIElement), typeof(Popup), new PropertyMetadata(null, OnChildChanged));
 
         public static readonly DependencyProperty HorizontalOffsetProperty =
             DependencyProperty.Register("HorizontalOffset", typeof(double), typeof(Popup), new PropertyMetadata(0.0));
@@ -45,6 +46,13 @@ namespace System.Windows.Controls.Primitives
 
         /// <summary>The popups open now, in the order they opened (VisualTreeHelper.GetOpenPopups).</summary>
         internal static readonly System.Collections.Generic.List<Popup> Open = new System.Collections.Generic.List<Popup>();
+
+        static void OnChildChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var popup = (Popup)d;
+            popup.RemoveLogicalChild(e.OldValue);
+            popup.AddLogicalChild(e.NewValue);
+        }
 
         static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
