@@ -1,27 +1,89 @@
-using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Shapes;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels;
 using Xunit;
-using Xunit.Abstractions;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
 namespace Calbelia.Harmony.Web.Tests
 {
+    // GlobalState and the service locator are one per process, so these run one at a time.
     [Collection("GlobalState")]
     public class ButtonMappingViewsTests
     {
-        readonly ITestOutputHelper output;
-        public ButtonMappingViewsTests(ITestOutputHelper output) { this.output = output; }
+        /// <summary>The mock account signed in, a remote product, the device or activity chosen for
+        /// customization as the dashboard leaves it.</summary>
+        static ServiceLocator Customize(System.Func<object> item)
+        {
+            if (System.Windows.Application.Current == null)
+                new System.Windows.Application();
+            var locator = MockProgram.SignIn();
+            // the web button mapping manager attaches its handlers to the platform's client once a
+            // process; each test's container has a client of its own
+            typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            GlobalState.Product = new Product { HarmonyModelName = "Harmony700" };
+            GlobalState.Account.Remotes[0].IsActiveRemote = true;
+            // the remote's one surface, whose buttons are mapped
+            GlobalState.Account.Remotes[0].Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = 1L } } };
+            GlobalState.SetValue("temp/buttoncustomizationselecteditem", item());
+            return locator;
+        }
+
+        /// <summary>The page shown: its state, its outcome caught, activated as the task's view manager
+        /// activates it (about to show, then shown).</summary>
+        static T Show<T>(ServiceLocator locator, System.Action<string> navigated) where T : ViewModel
+        {
+            var page = locator.Get<T>();
+            page.State = new StateList();
+            page.NavigateRequested += (s, e) => navigated(e.Condition);
+            // the button views listen for the page's activation once loaded
+            if (page is CustomizeHardButtonsViewModel)
+                ((CustomizeHardButtonsViewModel)(object)page).OnActivated += (s, e) => { };
+            typeof(ViewModel).GetMethod("CoreActivating", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(page, null);
+            new View { ViewModel = page }.Activate(true);
+            return page;
+        }
+
+        /// <summary>The button map of the device or activity as the platform holds it now.</summary>
+        static AbstractButtonMap ReadBack(ServiceLocator locator, AbstractId device, AbstractId activity)
+        {
+            ObservableCollection<AbstractButtonMap> maps = null;
+            var ids = new ObservableCollection<AbstractId>();
+            var activityIds = new ObservableCollection<AbstractId>();
+            if (device != null) ids.Add(device); else activityIds.Add(activity);
+            locator.Get<ButtonMappingStore>().GetUserButtonMappings(ids, activityIds, (m, r) => maps = m);
+            MockProgram.Pump(() => maps != null);
+            return maps.Single();
+        }
 
         [Fact]
-        public void Probe()
+        public void AHardButtonMappedToAnotherCommandIsSavedAndReadBack()
         {
-            MockProgram.SignIn();
-            Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.Product = new Calbelia.Harmony.Web.Data.Web.Product { HarmonyModelName = "Harmony700" };
-            var asm = typeof(Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data.TaskServiceLocator).Assembly;
-            foreach (var t in asm.GetTypes().Where(t => t.Namespace != null && t.Namespace.StartsWith("Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping") && typeof(System.Windows.FrameworkElement).IsAssignableFrom(t) && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null))
-            {
-                try { Activator.CreateInstance(t); output.WriteLine("ok " + t.Name); }
-                catch (Exception e) { output.WriteLine("FAIL " + t.Name + ": " + (e.InnerException ?? e).GetType().Name + " " + (e.InnerException ?? e).Message + "\n" + (e.InnerException ?? e).StackTrace?.Split('\n').FirstOrDefault()); }
-            }
+            var locator = Customize(() => GlobalState.Account.Devices.First());
+            var device = GlobalState.Account.Devices.First();
+            string navigated = null;
+            var page = Show<HardButtonsViewModel>(locator, c => navigated = c);
+            page.AvailableNamedPaths = new Dictionary<string, Shape> { { "Play", new Path() } };
+            page.Initialize();
+            MockProgram.Pump(() => page.UIButtons != null && page.UIButtons.Count > 0 && device.LanguageCommands != null && device.LanguageCommands.Count > 0);
+
+            page.SelectedDevice = device;
+            var command = device.LanguageCommands.First(c => c.Name != "Play");
+            page.ModifyHardButtonAssignment(page.UIButtons.Single(b => b.PathKey == "Play"), command);
+            page.HandleSaveClick();
+            MockProgram.Pump(() => navigated != null);
+
+            Assert.Equal("save", navigated);
+            var play = ReadBack(locator, device.Id, null).Buttons.OfType<HardRemoteButton>().Single(b => b.ButtonKey == "Play");
+            Assert.Equal(command.Name, ((ButtonCommandAction)play.ButtonAction).CommandName);
         }
     }
 }

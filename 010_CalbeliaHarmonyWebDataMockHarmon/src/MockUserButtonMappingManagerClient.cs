@@ -16,7 +16,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     
     /// <summary>
     /// This was not generated!  This is a mock implementation so that I can use the DataContract classes in app.
+    /// One client, as the live platform's: the web manager attaches its GetButtonMaps handlers once.
     /// </summary>
+    [Ninject.Core.Singleton]
     public class MockUserButtonMappingManagerClient : IUserButtonMappingManagerClient
     {
         /// <summary>
