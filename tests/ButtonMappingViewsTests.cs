@@ -85,5 +85,31 @@ namespace Calbelia.Harmony.Web.Tests
             var play = ReadBack(locator, device.Id, null).Buttons.OfType<HardRemoteButton>().Single(b => b.ButtonKey == "Play");
             Assert.Equal(command.Name, ((ButtonCommandAction)play.ButtonAction).CommandName);
         }
+
+        [Fact]
+        public void CommandsDroppedOnAnActivitysSoftButtonsAreListedOnceAndADeleteSelectsTheNext()
+        {
+            var locator = Customize(() => GlobalState.Account.Activities.First());
+            var activity = GlobalState.Account.Activities.First();
+            // the live platform lists the devices taking part; the mock leaves it to the test
+            activity.ParticipatingDeviceIds = new ObservableCollection<long> { System.Convert.ToInt64(GlobalState.Account.Devices.First().Id.Value) };
+            var page = Show<InlineLCDButtonCustomizationViewModel>(locator, c => { });
+            bool read = false;
+            page.OnRefreshSoftButtonsRequired += (s, e) => read = true;
+            page.Initialize();
+            MockProgram.Pump(() => read);
+
+            var commands = page.Devices.First().LanguageCommands.Take(2).ToList();
+            Assert.False(page.CheckForDuplicateCommandAddition(commands[0]));
+            foreach (var command in commands)
+                page.LCDButtonMapList.Add(page.ConvertLanguageCommandToSoftRemoteButton(command));
+            Assert.True(page.CheckForDuplicateCommandAddition(commands[0]));
+            Assert.Equal("Activity." + activity.Id.Value, page.LCDButtonMapList[1].MenuItem.MenuName);
+
+            page.UpdateSelectedIndex(page.LCDButtonMapList[0]);
+            page.HandleDeleteSoftButton();
+            Assert.Equal(commands[1].Name, page.LCDButtonMapList[page.SelectedIndex].TextOnRemote);
+            Assert.False(page.CheckForDuplicateCommandAddition(commands[0]));
+        }
     }
 }
