@@ -39,10 +39,10 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>The page shown: its state, its outcome caught, activated as the task's view manager
         /// activates it (about to show, then shown).</summary>
-        static T Show<T>(ServiceLocator locator, System.Action<string> navigated) where T : ViewModel
+        static T Show<T>(ServiceLocator locator, System.Action<string> navigated, StateList state = null) where T : ViewModel
         {
             var page = locator.Get<T>();
-            page.State = new StateList();
+            page.State = state ?? new StateList();
             page.NavigateRequested += (s, e) => navigated(e.Condition);
             // the button views listen for the page's activation once loaded
             if (page is CustomizeHardButtonsViewModel)
@@ -110,6 +110,37 @@ namespace Calbelia.Harmony.Web.Tests
             page.HandleDeleteSoftButton();
             Assert.Equal(commands[1].Name, page.LCDButtonMapList[page.SelectedIndex].TextOnRemote);
             Assert.False(page.CheckForDuplicateCommandAddition(commands[0]));
+        }
+
+        [Fact]
+        public void ASequenceAddedToAnActivitysButtonsIsSavedOnItsMapAndItsNameIsThenTaken()
+        {
+            var locator = Customize(() => GlobalState.Account.Activities.First());
+            var activity = GlobalState.Account.Activities.First();
+            activity.ParticipatingDeviceIds = new ObservableCollection<long> { System.Convert.ToInt64(GlobalState.Account.Devices.First().Id.Value) };
+            var task = new StateList();
+            string navigated = null;
+            var buttons = Show<HardButtonsViewModel>(locator, c => navigated = c, task);
+            buttons.AvailableNamedPaths = new Dictionary<string, Shape>();
+            buttons.Initialize();
+            MockProgram.Pump(() => buttons.CurrentButtonMap != null);
+
+            buttons.HandleEditSequenceAction(new Sequence { Name = string.Empty, Actions = new ObservableCollection<AbstractButtonAction>() });
+            Assert.Equal("editsequence", navigated);
+            string added = null;
+            var page = Show<AddSequencesViewModel>(locator, c => added = c, task);
+            page.SeqActionsDataGridViewModel.SequenceActions.Add(new ButtonCommandAction { CommandName = "Play", DeviceId = GlobalState.Account.Devices.First().Id });
+            page.HandleSequenceNameChanged(new System.Windows.Controls.TextBox { Text = "Movie night" }, null);
+            page.SaveSequence();
+            MockProgram.Pump(() => added != null);
+
+            Assert.Equal("ok", added);
+            Assert.Single(ReadBack(locator, null, activity.Id).Sequences.Single(q => q.Name == "Movie night").Actions);
+            buttons.HandleEditSequenceAction(new Sequence { Name = string.Empty, Actions = new ObservableCollection<AbstractButtonAction>() });
+            var another = Show<AddSequencesViewModel>(locator, c => { }, task);
+            another.SeqActionsDataGridViewModel.SequenceActions.Add(new ButtonCommandAction { CommandName = "Stop", DeviceId = GlobalState.Account.Devices.First().Id });
+            another.HandleSequenceNameChanged(new System.Windows.Controls.TextBox { Text = "MOVIE NIGHT" }, null);
+            Assert.False(another.IsSaveEnabled);
         }
     }
 }

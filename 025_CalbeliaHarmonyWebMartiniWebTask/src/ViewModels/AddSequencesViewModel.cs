@@ -81,6 +81,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             base.Activated();
             Sequence edited = GetStateValue<Sequence>(StateType.TaskState, SequenceActions.SequenceToEditKey);
             RemoveStateValue(StateType.TaskState, SequenceActions.SequenceToEditKey);
+            ButtonMappingStore.CurrentButtonMap = GetStateValue<AbstractButtonMap>(StateType.TaskState, SequenceActions.SequenceButtonMapKey);
             Sequence = edited ?? new Sequence { Name = string.Empty, Actions = new ObservableCollection<AbstractButtonAction>() };
             SequenceName = Sequence.Name;
             SeqActionsDataGridViewModel = new DragDropActionsDataGridViewModel(SequenceMode.ButtonSequence)

@@ -19,8 +19,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         /// <summary>The task state key under which the sequence to edit is handed to AddSequencesView.</summary>
         public const string SequenceToEditKey = "temp/sequenceToEdit";
 
+        /// <summary>The task state key under which the button map holding the sequence is handed to AddSequencesView.</summary>
+        public const string SequenceButtonMapKey = "temp/sequenceButtonMap";
+
         /// <summary>
-        /// Hands the sequence to AddSequencesView and goes there.
+        /// Hands the sequence and the button map holding it to AddSequencesView and goes there.
         /// </summary>
         public static void EditSequence(CustomizeHardButtonsViewModel viewModel, Sequence sequence)
         {
@@ -29,6 +32,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 return;
             }
             viewModel.SetStateValue(StateType.TaskState, SequenceToEditKey, sequence);
+            viewModel.SetStateValue(StateType.TaskState, SequenceButtonMapKey, viewModel.CurrentButtonMap);
             viewModel.Navigate("editsequence");
         }
 
@@ -43,6 +47,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 return;
             }
             UIStateHelper.ShowBusy();
+            viewModel.ButtonMappingStore.CurrentButtonMap = viewModel.CurrentButtonMap;
             viewModel.ButtonMappingStore.DeleteSequenceAsync(GlobalState.Account.Id, sequence.SequenceId, responseData =>
             {
                 UIStateHelper.HideBusy();
