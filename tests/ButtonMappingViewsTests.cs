@@ -4,12 +4,15 @@ using System.Linq;
 using System.Windows.Shapes;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views;
 using Xunit;
 using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
@@ -141,6 +144,39 @@ namespace Calbelia.Harmony.Web.Tests
             another.SeqActionsDataGridViewModel.SequenceActions.Add(new ButtonCommandAction { CommandName = "Stop", DeviceId = GlobalState.Account.Devices.First().Id });
             another.HandleSequenceNameChanged(new System.Windows.Controls.TextBox { Text = "MOVIE NIGHT" }, null);
             Assert.False(another.IsSaveEnabled);
+        }
+
+        [Fact]
+        public void FavouriteChannelsAddedOnTheirViewGoBackWithTheCommandsEntryFirstAndALabelIsNotTakenTwice()
+        {
+            var locator = Customize(() => GlobalState.Account.Devices.First());
+            GlobalState.SetValue("/temp/selectedDevice", GlobalState.Account.Devices.First());
+            GlobalState.Product.MaxFavoriteChannels = 10;
+            var view = new AddFavoriteChannelsView();
+            var page = (AddFavoriteChannelsViewModel)view.ViewModel;
+            NavigateEventArgs navigated = null;
+            page.NavigateRequested += (s, e) => navigated = e;
+            page.State = new StateList();
+            MockProgram.Pump(() => page.CommandsList != null);
+            // the mock's devices name their digits "Number 1"...; the channel numbers are checked
+            // against digit commands named as the live platform names them
+            page.CommandsList = new ObservableCollection<LanguageCommand> { new LanguageCommand { Name = "1" }, new LanguageCommand { Name = "2" } };
+            var add = typeof(AddFavoriteChannelsView).GetMethod("AddButton_Click", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+
+            page.ChannelNumber = "12";
+            Assert.True(page.IsAddButtonEnabled);
+            add.Invoke(view, new object[] { null, null });
+            page.ChannelNumber = "12";
+            add.Invoke(view, new object[] { null, null });
+            Assert.False(page.IsAddButtonEnabled);
+            Assert.Equal("ChannelNameExist", ((EditFavChannelControl)view.FindName("editFavChannel")).ChannelLabelError);
+
+            page.ChannelNumber = string.Empty;
+            page.OkButton_Click();
+            Assert.Equal("ok", navigated.Condition);
+            var channels = navigated.State.GetState<ObservableCollection<SoftRemoteButton>>("FavStore");
+            Assert.Equal(new[] { "CommandsTextOnRemote", "12" }, channels.Select(c => c.TextOnRemote));
+            Assert.Equal("12", ((ButtonChannelAction)channels[1].ButtonAction).ChannelNumber);
         }
     }
 }
