@@ -14,6 +14,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views;
 using Xunit;
+using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
 using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -177,6 +178,32 @@ namespace Calbelia.Harmony.Web.Tests
             var channels = navigated.State.GetState<ObservableCollection<SoftRemoteButton>>("FavStore");
             Assert.Equal(new[] { "CommandsTextOnRemote", "12" }, channels.Select(c => c.TextOnRemote));
             Assert.Equal("12", ((ButtonChannelAction)channels[1].ButtonAction).ChannelNumber);
+        }
+
+        [Fact]
+        public void ActivitiesReorderedAreSavedInTheirNewOrder()
+        {
+            var locator = Customize(() => GlobalState.Account.Activities.First());
+            // a second activity set up beside the mock account's Watch Tv
+            var music = Activity.Clone(GlobalState.Account.Activities.First());
+            music.Id = new ActivityId { Value = 6L };
+            music.Name = "Listen to Music";
+            music.ActivityOrder = 1;
+            GlobalState.Account.Activities.Add(music);
+            foreach (var activity in GlobalState.Account.Activities)
+                activity.State = ActivityState.Complete;
+            string navigated = null;
+            var page = Show<ActivitiesReorderingViewModel>(locator, c => navigated = c);
+            Assert.Equal(2, page.AccountActivities.Count);
+            var moved = page.AccountActivities.Last();
+            page.AccountActivities.Move(page.AccountActivities.Count - 1, 0);
+            page.HandleSaveClicked();
+            MockProgram.Pump(() => navigated != null);
+
+            Assert.Equal("ok", navigated);
+            var saved = locator.Get<Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service.MockDataModel>().GetActivities(System.Convert.ToInt64(GlobalState.Account.Id.Value));
+            Assert.Equal(0, saved.Single(a => a.Id.Value.Equals(moved.Id.Value)).ActivityOrder);
+            Assert.Equal(0, GlobalState.Account.Activities.Single(a => a.Id.Equals(moved.Id)).ActivityOrder);
         }
     }
 }
