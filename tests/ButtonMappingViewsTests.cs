@@ -205,5 +205,31 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(0, saved.Single(a => a.Id.Value.Equals(moved.Id.Value)).ActivityOrder);
             Assert.Equal(0, GlobalState.Account.Activities.Single(a => a.Id.Equals(moved.Id)).ActivityOrder);
         }
+
+        [Fact]
+        public void ATaughtCommandRemovedIsDeletedFromTheDevice()
+        {
+            var locator = Customize(() => GlobalState.Account.Devices.First());
+            var device = GlobalState.Account.Devices.First();
+            long deviceId = System.Convert.ToInt64(device.Id.Value);
+            var platform = locator.Get<Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service.MockDataModel>();
+            platform.AddTaughtCommand(deviceId, "Lights");
+            GlobalState.SetValue("/temp/selectedDevice", device);
+            string navigated = null;
+            var page = Show<TeachCommandViewModel>(locator, c => navigated = c);
+            var store = Calbelia.Harmony.Web.Library.Models.Device.StoreFactory<Calbelia.Harmony.Web.Library.Models.Device.CommandStore>.GetStore(device.Id, page.State);
+            MockProgram.Pump(() => page.Commands != null);
+
+            // the page lists commands by their transport, which the mock platform's commands do
+            // not carry: the taught command is picked from the device's commands the page read
+            page.SelectedCommand = store.GetCommands().Single(c => c.Name == "Lights");
+            page.IsTeachAgain = false;
+            page.IsRemove = true;
+            page.NextButton_Click();
+            MockProgram.Pump(() => navigated != null);
+
+            Assert.Equal("deletenext", navigated);
+            Assert.Empty(platform.TaughtCommandsOf(deviceId));
+        }
     }
 }
