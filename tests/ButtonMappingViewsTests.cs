@@ -231,5 +231,35 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("deletenext", navigated);
             Assert.Empty(platform.TaughtCommandsOf(deviceId));
         }
+
+        [Fact]
+        public void AHomeControlButtonTakesThePickedSceneOrDeviceAndACancelledPickKeepsItsScene()
+        {
+            var locator = Customize(() => GlobalState.Account.Devices.First());
+            var page = Show<HCButtonMapViewModel>(locator, c => { });
+            MockProgram.Pump(() => page.UIHCButtons != null);
+            var button = new HardRemoteButton { ButtonKey = "HomeControl1" };
+            page.UIHCButtons.Add(button);
+            page.HCScenes = new ObservableCollection<Device> { new Device { Name = "Movie", Udn = "scene-movie" }, new Device { Name = "Dinner", Udn = "scene-dinner" } };
+            var view = new HCButtonMapView { ViewModel = page };
+            System.Action<string, object> raise = (handler, sender) => typeof(HCButtonMapView).GetMethod(handler, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(view, new[] { sender, null });
+
+            page.SelectedButton = button;
+            page.HCScenes[1].IsSelected = true;
+            raise("SceneSelected", null);
+            Assert.Equal("scene-dinner", ((ButtonProgramAction)page.UIHCButtons.Single().ButtonAction).ProgramId);
+
+            page.HCScenes[1].IsSelected = false;
+            page.HCScenes[0].IsSelected = true;
+            raise("SceneSelectCancelled", null);
+            Assert.Equal(new[] { false, true }, page.HCScenes.Select(d => d.IsSelected));
+            Assert.Equal("scene-dinner", ((ButtonProgramAction)button.ButtonAction).ProgramId);
+
+            var lamp = new Device { Name = "Lamp", Udn = "lamp-1" };
+            var deviceSelection = new System.Windows.Controls.ComboBox { DataContext = button, ItemsSource = new[] { lamp } };
+            deviceSelection.SelectedItem = lamp;
+            raise("ComboBox_DropDownClosed", deviceSelection);
+            Assert.Equal("lamp-1", ((ButtonHomeControlAction)button.ButtonAction).DeviceId);
+        }
     }
 }
