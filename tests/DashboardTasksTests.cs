@@ -1,5 +1,6 @@
 using System.Linq;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
@@ -245,6 +246,26 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(System.Windows.Visibility.Visible, converter.Convert(account, typeof(System.Windows.Visibility), null, null));
             account.SetupSession = new SetupSession { Type = 1, Client = "mobile" };
             Assert.Equal(System.Windows.Visibility.Collapsed, converter.Convert(account, typeof(System.Windows.Visibility), null, null));
+        }
+
+        [Fact]
+        public void TheSyncConflictCheckRefusesAPluggedRemoteThatIsAlreadyThePortableOfTheHousehold()
+        {
+            var locator = SignIn();
+            var hub = GlobalState.Account.ActiveRemote;
+            hub.Mode = (int)REMOTE_MODE.HUB;
+            hub.SkinId = 78;
+            hub.ComputedProductSerial = "hub-serial";
+            GlobalState.Account.Remotes.Add(new Remote { Mode = (int)REMOTE_MODE.PORTABLE, ComputedProductSerial = "00000000-0000-0000-0000-000000001234" });
+            var remoteCommunicator = locator.Get<IRemoteCommunicator>();
+            locator.Get<MockDesktopServiceClient>().RemoteConnected();
+            MockProgram.WaitUntil(() => remoteCommunicator.ActiveUnit != null);
+            var check = locator.Get<SyncConflictCheckViewModel>();
+
+            Messenger.Publish(new InitiateSyncConflictCheckRequest());
+
+            Assert.False(check.IsRemoteConnected);
+            Assert.True(check.IsExistingRemoteInAccountConnected);
         }
     }
 }
