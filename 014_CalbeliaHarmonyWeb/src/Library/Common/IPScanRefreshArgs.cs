@@ -5,9 +5,8 @@ using Calbelia.Harmony.Web.Data.Web;
 namespace Calbelia.Harmony.Web.Library.Common
 {
     /// <summary>
-    /// The outcome of a refresh of the network (IP) devices that the IP scan hands to whoever
-    /// started it: the Sonos flow mode, whether the refresh succeeded, the devices it added to
-    /// the account and the account devices it renamed from the names the scan found.
+    /// The outcome of one IP scan-and-add run, as the scan manager reports it when the run ends:
+    /// whether it succeeded, the devices it added and the account devices it renamed.
     /// </summary>
     public class IPScanRefreshArgs : EventArgs
     {
