@@ -135,6 +135,20 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.Equal("mobileActivityAlert", outcomes.Last());
         }
+
+        [Fact]
+        public void RenamingTheSelectedDeviceGoesToTheRenamePageWithThatDevice()
+        {
+            SignIn();
+            var outcomes = new System.Collections.Generic.List<string>();
+            var devices = Show(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.TaskServiceLocator().DevicesControlViewModel, outcomes);
+            devices.SelectedDevice = devices.AccountDevices.Last();
+
+            Messenger.Publish(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Messages.RenameDevice());
+
+            Assert.Equal("renameDevice", outcomes.Last());
+            Assert.Equal("Sharp LCD46D64P5", GlobalState.GetValue<Device>("/temp/selectedDevice").Name);
+        }
 #endif
     }
 }
