@@ -89,6 +89,22 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("PairRemote", outcomes.Last());
         }
 
+        [Fact]
+        public void TheButtonsControlOffersTheAccountsDevicesAndActivitiesAndAssignsModesInTheButtonMappingTask()
+        {
+            var locator = SignIn();
+            GlobalState.CurrentRemoteProduct = GlobalState.Product;
+            var outcomes = new System.Collections.Generic.List<string>();
+            var buttons = Show(locator.Get<ButtonsControlViewModel>(), outcomes);
+
+            buttons.ReloadActivitiesAndDevicesList();
+
+            Assert.Equal(MockAccountDevices(), buttons.AccountDevices.Select(d => d.Name));
+            Assert.Equal(new[] { "Watch Tv" }, buttons.AccountActivities.Select(a => a.Name));
+            buttons.HandleDeviceAssignmentClick();
+            Assert.Equal("devicemodemap", outcomes.Last());
+        }
+
 #if DASHBOARD_TASK_LOCATOR
         [Fact]
         public void AfterSignInTheDevicesControlListsTheMockAccountsDevices()
