@@ -25,7 +25,7 @@ namespace Calbelia.Harmony.Web.Tests
     {
         /// <summary>The mock account signed in, a remote product, the device or activity chosen for
         /// customization as the dashboard leaves it.</summary>
-        static ServiceLocator Customize(System.Func<object> item)
+        internal static ServiceLocator Customize(System.Func<object> item)
         {
             if (System.Windows.Application.Current == null)
                 new System.Windows.Application();
@@ -43,7 +43,7 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>The page shown: its state, its outcome caught, activated as the task's view manager
         /// activates it (about to show, then shown).</summary>
-        static T Show<T>(ServiceLocator locator, System.Action<string> navigated, StateList state = null) where T : ViewModel
+        internal static T Show<T>(ServiceLocator locator, System.Action<string> navigated, StateList state = null) where T : ViewModel
         {
             var page = locator.Get<T>();
             page.State = state ?? new StateList();
@@ -57,7 +57,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The button map of the device or activity as the platform holds it now.</summary>
-        static AbstractButtonMap ReadBack(ServiceLocator locator, AbstractId device, AbstractId activity)
+        internal static AbstractButtonMap ReadBack(ServiceLocator locator, AbstractId device, AbstractId activity)
         {
             ObservableCollection<AbstractButtonMap> maps = null;
             var ids = new ObservableCollection<AbstractId>();
