@@ -105,7 +105,7 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("devicemodemap", outcomes.Last());
         }
 
-#if DASHBOARD_TASK_LOCATOR
+
         [Fact]
         public void AfterSignInTheDevicesControlListsTheMockAccountsDevices()
         {
@@ -165,6 +165,6 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("renameDevice", outcomes.Last());
             Assert.Equal("Sharp LCD46D64P5", GlobalState.GetValue<Device>("/temp/selectedDevice").Name);
         }
-#endif
+
     }
 }

@@ -19,6 +19,11 @@ namespace Calbelia.Harmony.Web.Tests
         {
             ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new Data.RestPlatform.RestPlatformModule());
             GlobalState.Account = null;
+            // A new program: what an earlier one's view models subscribed to the messages goes with it.
+            var handlers = (System.Collections.IList)typeof(Library.Common.Messenger)
+                .GetField("m_handlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
+            lock (handlers)
+                handlers.Clear();
             // a new program each sign-in: the web button mapping manager attaches its handlers to the
             // platform's client once a process, and each container has a client of its own
             typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);

@@ -127,7 +127,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                             SkinId = 78,
                                             SerialNumber = "1234",
                                             FirstSyncDate = "12/12/2008",
-                                            LastSyncDate = "12/12/2008"
+                                            LastSyncDate = "12/12/2008",
+                                            IsActiveRemote = true
                                         });
             }
             // Raised without a null check, so callers must subscribe to GetMyAccountCompleted

@@ -68,5 +68,13 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HelpLinkContro
             window.Tag = DocumentId;
             window.Show();
         }
+
+        /// <summary>
+        /// Opens the help window as a click on the link does, for a caller that shows no link of its own.
+        /// </summary>
+        public void LaunchHelpLink(object sender, RoutedEventArgs e)
+        {
+            OnClick();
+        }
     }
 }
