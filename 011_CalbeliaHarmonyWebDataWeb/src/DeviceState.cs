@@ -6,6 +6,11 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// </summary>
     public enum DeviceState
     {
-        Configured = 1
+        Configured = 1,
+        /// <summary>
+        /// The platform's not-set-up state (DeviceManager.DeviceState.NotSetup): the device is kept
+        /// off the lists until its setup runs again.
+        /// </summary>
+        Hidden = 2
     }
 }

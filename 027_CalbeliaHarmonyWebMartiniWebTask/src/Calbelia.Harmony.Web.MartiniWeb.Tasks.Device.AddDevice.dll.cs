@@ -243,7 +243,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
                             {
                                 // Home-automation devices are forced to hub-only. Their rows are
                                 // disabled in DataGridRowLoading, so the user cannot change this.
-                                account.ControlPort = (Int32)ControlPortEnum.CP_HUB_ONLY;
+                                account.ControlPort = (Int32)ControlPort.HubInternal;
                             }
 
                             AccountDevicesForEntertainmentandHomeControl.Add(account);
@@ -279,8 +279,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
             /// </summary>
             private void SetAdvanceSettingSelection()
             {
-                this.AdvanceSettingSelected = this.AccountDevices.Any(device => device.Transport.Equals((int)TransportEnum.IR) &&
-                    (device.ControlPort.Equals((int)ControlPortEnum.CP_HUB_ONLY) || device.ControlPort.Equals((int)ControlPortEnum.CP_MB_PORT_A) || device.ControlPort.Equals((int)ControlPortEnum.CP_MB_PORT_B)));
+                this.AdvanceSettingSelected = this.AccountDevices.Any(device => device.Transport.Equals((int)TransportType.Infrared) &&
+                    (device.ControlPort.Equals((int)ControlPort.HubInternal) || device.ControlPort.Equals((int)ControlPort.HubBlaster1) || device.ControlPort.Equals((int)ControlPort.HubBlaster2)));
 
                 if (IsHarmonyHub)
                 {
@@ -302,7 +302,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
                     {
                         Id = new DeviceId() { Value = devices.Id == null && GlobalState.IsHomeAutomationDevice(devices) ? -1 : devices.Id.Value },
                         Name = devices.Name,
-                        ControlPort = GlobalState.IsHomeAutomationDevice(devices) ? (int)ControlPortEnum.CP_HUB_ONLY : devices.ControlPort,
+                        ControlPort = GlobalState.IsHomeAutomationDevice(devices) ? (int)ControlPort.HubInternal : devices.ControlPort,
                         Transport = devices.Transport,
                         ParentDeviceManufacturer = devices.ParentDeviceManufacturer,
                         ParentDeviceModel = devices.ParentDeviceModel

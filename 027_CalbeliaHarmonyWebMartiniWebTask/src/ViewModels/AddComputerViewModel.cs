@@ -252,7 +252,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 if (GlobalState.Product.HasCapability(SupportedCapability.IDQuantumSupport, false))
                 {
                     if (searchResultResponse.Any(dev => dev.DeviceCapabilitiesWithPriority != null &&
-                            dev.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.IdQuantumCommands)))
+                            dev.DeviceCapabilitiesWithPriority.Any(capability => (DeviceCapabilityType)capability.DeviceCapability == DeviceCapabilityType.IdQuantumCommands)))
                     {
                         HandleExactMatch(SearchResult, TransportType.BidirectionalToAllNetwork);
                         return;
@@ -362,8 +362,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         private void SetControlPortType(AddDeviceBySearchResultOperation operation)
         {
-            if (GlobalState.ActiveRemote.Mode == (int)ActiveRemoteMode.CalbeliaIr ||
-                GlobalState.ActiveRemote.Mode == (int)ActiveRemoteMode.UniversalIr)
+            if (GlobalState.ActiveRemote.Mode == (int)RemoteInfoConstants.ActiveRemoteMode.CalbeliaIr ||
+                GlobalState.ActiveRemote.Mode == (int)RemoteInfoConstants.ActiveRemoteMode.UniversalIr)
             {
                 operation.ControlPort = (int)ControlPort.Ir;
             }
@@ -371,8 +371,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         private void SetDeviceStateVariables(AddDeviceBySearchResultOperation operation)
         {
-            operation.State = (int)DeviceState.Complete;
-            operation.SetupState = (int)SetupState.Complete;
+            operation.State = (int)Data.Web.DeviceState.Configured;
+            operation.SetupState = (int)Data.Web.DeviceSetupState.Setup;
         }
 
 

@@ -20,6 +20,7 @@ using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearch
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using GlobalDeviceId = Calbelia.Harmony.Web.Data.Web.GlobalDeviceId;
     using Data = Calbelia.Harmony.Web.Data;
     public partial class IpDeviceScanningViewModel : ViewModel
     {

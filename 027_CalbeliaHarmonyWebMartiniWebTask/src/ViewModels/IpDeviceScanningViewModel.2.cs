@@ -30,6 +30,8 @@ using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearch
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using DeviceSearchResponse = Calbelia.Harmony.Web.Data.Web.DeviceSearchResponse;
+    using OperationBag = Calbelia.Harmony.Web.Data.Web.OperationBag;
     /// <summary>
     /// Represents the IpDeviceScanningView view.
     /// </summary>
@@ -225,7 +227,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         // On a failed HEOS login, unchecks the first grouped HEOS device so it is
                         // not added. Raising ScannedDevices makes the grid refresh its check
                         // boxes.
-                        var errorDevice = SelectedScannedDevicesList.Where(x => x.DeviceCapability == Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType.HeosSpeakerGrouping && x.IsGrouped).FirstOrDefault();
+                        var errorDevice = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)Web.Data.Web.DeviceCapabilityType.HeosSpeakerGrouping && x.IsGrouped).FirstOrDefault();
                         if (errorDevice != null)
                         {
                             errorDevice.IsItemChecked = false;

@@ -27,6 +27,10 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using DeviceType = Calbelia.Harmony.Web.Data.Web.DeviceType;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
+    using DeviceSearchResponse = Calbelia.Harmony.Web.Data.Web.DeviceSearchResponse;
+    using GlobalDevicesSearchResult = Calbelia.Harmony.Web.Data.Web.GlobalDevicesSearchResult;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using DeviceCapabilityType = Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType;
 
@@ -81,7 +85,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
             if (GlobalState.ProductSupportsHEOS && ScannedDevices_Heos != null && ScannedDevices_Heos.Count > 0)
             {
-                UIScannedDevice scannedHEOSDeviceToCompareTo = SelectedScannedDevicesList.Where(x => x.DeviceCapability == Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType.SpeakerHEOS && x.IsGrouped).FirstOrDefault();
+                UIScannedDevice scannedHEOSDeviceToCompareTo = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)DeviceCapabilityType.SpeakerHEOS && x.IsGrouped).FirstOrDefault();
                 if (scannedHEOSDeviceToCompareTo != null)
                 {
                     // The HEOS group cannot be expanded until the speaker login has completed; the

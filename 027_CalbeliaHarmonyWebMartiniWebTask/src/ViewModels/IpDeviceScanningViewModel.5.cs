@@ -20,6 +20,9 @@ using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using DeviceType = Calbelia.Harmony.Web.Data.Web.DeviceType;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
     public partial class IpDeviceScanningViewModel : ViewModel
     {
         #region Methods

@@ -19,6 +19,8 @@ using IPScanDeviceSearchRequest = Calbelia.Harmony.Web.Data.Web.IPScanDeviceSear
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using GlobalDevicesSearchStatus = Calbelia.Harmony.Web.Data.Web.GlobalDevicesSearchStatus;
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
     using Data = Calbelia.Harmony.Web.Data;
     public partial class IpDeviceScanningViewModel : ViewModel
     {

@@ -21,6 +21,8 @@ using DeviceSearchResponse = Calbelia.Harmony.Web.Data.Web.DeviceSearchResponse;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 {
+    using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.Web.PublicDeviceSearchMatch;
+    using DeviceType = Calbelia.Harmony.Web.Data.Web.DeviceType;
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
     using DeviceCapabilityType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType;
 
@@ -149,7 +151,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         RestPlatformCommunicator.SubmitSetupEvent("IP device not found - manual addition", "device", JData);
                     }
                     //[IR]
-                    if (globalDeviceFromAPI != null && globalDeviceFromAPI.DeviceCapabilitiesWithPriority != null && globalDeviceFromAPI.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.IrCode) && _filteredScannedDevice != null && _filteredScannedDevice.Count() == 0)
+                    if (globalDeviceFromAPI != null && globalDeviceFromAPI.DeviceCapabilitiesWithPriority != null && globalDeviceFromAPI.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.IrCode) && _filteredScannedDevice != null && _filteredScannedDevice.Count() == 0)
                     {
                         // If the selected device was not found but can be driven by IR codes, the
                         // user may continue without picking anything from the scan.
@@ -285,7 +287,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     {
                         // A device joins the HEOS group only if its catalog entry has the
                         // MultiRoomGroup capability.
-                        if (globalDevice.DeviceCapabilitiesWithPriority.Any(x => x.DeviceCapability == DeviceCapabilityType.MultiRoomGroup))
+                        if (globalDevice.DeviceCapabilitiesWithPriority.Any(x => x.DeviceCapability == (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.MultiRoomGroup))
                         {
                             ScannedDevices_Heos.Add(d);
                         }
@@ -301,7 +303,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     Manufacturer = "Sonos",
                     ModelName = "Sonos",
                     ModelNumber = "Sonos",
-                    DeviceCapability = DeviceCapabilityType.SetSpeakers,
+                    DeviceCapability = (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.SetSpeakers,
                     IsGrouped = true
                 };
                 SwitchesSpeakerInstantList.Add(Sonos);
@@ -319,7 +321,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     Manufacturer = "Denon",
                     ModelName = "HEOS",
                     ModelNumber = "HEOS",
-                    DeviceCapability = DeviceCapabilityType.MultiRoomGroup,
+                    DeviceCapability = (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.MultiRoomGroup,
 
                     IsGrouped = true
                 };

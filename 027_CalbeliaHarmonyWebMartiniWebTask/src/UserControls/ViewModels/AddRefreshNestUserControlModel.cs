@@ -194,7 +194,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 // Reset only here, after the timer has started, so a late "pending" result from an
                 // earlier attempt cannot restart polling before this attempt begins.
                 _timedOut = false;
-                this.WebContentManager.GetOAuthTypeAuthorizationURLDetails(string.Empty, null, GetOpenAuthHCDeviceType(), GetOAuthTypeAuthURLDetailsCompleted);
+                this.WebContentManager.GetOAuthTypeAuthorizationURLDetails(string.Empty, null, GetOpenAuthHCDeviceType(), GetOAuthTypeAuthURLDetailsCompleted, string.Empty);
             }
             else //user submitted credentials through UI
             {
@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 credentials.password = Password;
                 // The credential answer goes straight to the poll-result handler. The request
                 // itself carries the authorisation state, so no separate poll URI is involved.
-                this.WebContentManager.GetOAuthTypeAuthorizationURLDetails(string.Empty, credentials, GetOpenAuthHCDeviceType(), GetNestAuthPollDetailsCompleted);
+                this.WebContentManager.GetOAuthTypeAuthorizationURLDetails(string.Empty, credentials, GetOpenAuthHCDeviceType(), GetNestAuthPollDetailsCompleted, string.Empty);
             }
         }
 
@@ -231,7 +231,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 // Unsubscribed before the result is inspected, so it is removed on both the
                 // success and the failure path.
                 HBusCommunicator.OnDiscoverAutomationDeviceCompleted -= HBusCommunicator_OnDiscoverAutomationDeviceCompleted;
-                if (e != null && e.ErrorCode == APICodes.OK && e.Data != null)
+                if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess && e.Data != null)
                 {
                     AutomationGateway GetManufactuerName = e.Data.FirstOrDefault();
                     string CurManufacture = GetManufactuerName.product;
@@ -888,7 +888,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         }
 
         /// <summary>
-        /// PEQ and NuHeat sign in with credentials typed into this screen. Every other type uses
+        /// PEQ and Rheem sign in with credentials typed into this screen. Every other type uses
         /// the browser flow.
         /// </summary>
         public bool IsCustomOAuthMode
@@ -896,7 +896,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             get
             {
                 return (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.PEQ
-                    || GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.NuHeat);
+                    || GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Rheem);
             }
         }
 
@@ -1035,15 +1035,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             {
                 if (GlobalState.IsSmartThingsDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.zigbee;
+                    return ContentManager.OpenAuthHCDeviceType.SmartThings;
                 }
                 else if (GlobalState.IsHoneyWellDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.zwave;
+                    return ContentManager.OpenAuthHCDeviceType.Honeywell;
                 }
                 else if (GlobalState.IsRheemDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.NuHeat;
+                    return ContentManager.OpenAuthHCDeviceType.Rheem;
                 }
                 else if (GlobalState.IsPEQDevice(this.CurrentDevice))
                 {
@@ -1051,23 +1051,23 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 }
                 else if (GlobalState.IsAugustDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.august;
+                    return ContentManager.OpenAuthHCDeviceType.August;
                 }
                 else if (GlobalState.IsInsteonDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.insteon;
+                    return ContentManager.OpenAuthHCDeviceType.Insteon;
                 }
                 else if (GlobalState.IsQiviconDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.qivicon;
+                    return ContentManager.OpenAuthHCDeviceType.Qivicon;
                 }
                 else if (GlobalState.IsEcobeeDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.ecobee;
+                    return ContentManager.OpenAuthHCDeviceType.Ecobee;
                 }
                 else if (GlobalState.IsLutronDevice(this.CurrentDevice))
                 {
-                    return ContentManager.OpenAuthHCDeviceType.lutron;
+                    return ContentManager.OpenAuthHCDeviceType.Lutron;
                 }
             }
             return ContentManager.OpenAuthHCDeviceType.Nest;
@@ -1429,13 +1429,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                            Name = "e.ErrorCode",
                            Value = e != null ? e.ErrorCode.ToString() : "000"
                        });
-                if (e != null && e.ErrorCode == APICodes.OK)
+                if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
                 {
                     GetAutomationConfig();
                 }
                 else if (e != null)
                 {
-                    if (e.ErrorCode == APICodes.HBUSError || e.ErrorCode == APICodes.RFLinkError)
+                    if (e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_ERROR || e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_TIMEOUT)
                     {
                         TriggerErrorRetrieving(true);
                     }
@@ -1527,11 +1527,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                           Name = "e.ErrorCode",
                           Value = e != null ? e.ErrorCode.ToString() : "000"
                       });
-                if (e != null && e.ErrorCode == APICodes.OK)
+                if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
                 {
                     GetAutomationConfig();
                 }
-                else if (e != null && (e.ErrorCode == APICodes.HBUSError || e.ErrorCode == APICodes.RFLinkError))
+                else if (e != null && (e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_ERROR || e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_TIMEOUT))
                 {
                     UIStateHelper.HideBusy();
                     TriggerErrorRetrieving(true);
@@ -1593,7 +1593,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                               Name = "e.ErrorCode",
                               Value = e != null ? e.ErrorCode.ToString() : "000"
                           });
-                if (e != null && e.ErrorCode == APICodes.OK)
+                if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
                 {
                     HBusCommunicator.OnProxyResourceGetCompleted += HBusCommunicator_OnProxyResourceGetCompleted_WithAddDevice;
                     HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.hasRFConfiguration, false);
@@ -1607,7 +1607,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                     }
                     if (e != null)
                     {
-                        if (e.ErrorCode == APICodes.HBUSError || e.ErrorCode == APICodes.RFLinkError)
+                        if (e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_ERROR || e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_TIMEOUT)
                         {
                             TriggerErrorRetrieving(true);
                         }
@@ -1642,13 +1642,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                               Name = "e.ErrorCode",
                               Value = e != null ? e.ErrorCode.ToString() : "000"
                           });
-                if (e != null && e.ErrorCode == APICodes.OK)
+                if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
                 {
                     OnGetAutomationConfigCompleted(e);
                 }
                 else if (e != null)
                 {
-                    if (e.ErrorCode == APICodes.HBUSError || e.ErrorCode == APICodes.RFLinkError)
+                    if (e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_ERROR || e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_TIMEOUT)
                     {
                         TriggerErrorRetrieving(true);
                     }
@@ -1686,7 +1686,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                               Name = "e.ErrorCode",
                               Value = e != null ? e.ErrorCode.ToString() : "000"
                           });
-                if (e != null && e.ErrorCode == APICodes.OK && _nestAuthDetails != null)
+                if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess && _nestAuthDetails != null)
                 {
                     if (_nestAuthDetails.gateway.type.ToLower().Equals(GatewayType.august.ToString()))
                     {
@@ -1726,13 +1726,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         OnGetAutomationConfigCompleted(e);
                     }
                 }
-                else if (e != null && e.ErrorCode == APICodes.OK)
+                else if (e != null && e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
                 {
                     OnGetAutomationConfigCompleted(e);
                 }
                 else if (e != null)
                 {
-                    if (e.ErrorCode == APICodes.HBUSError || e.ErrorCode == APICodes.RFLinkError)
+                    if (e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_ERROR || e.ErrorCode == Web.Library.Models.HBus.HBusErrorCodes.HBUS_TIMEOUT)
                     {
                         TriggerErrorRetrieving(true);
                     }
@@ -1790,15 +1790,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 
                 // Exactly one authorised flag is set, chosen by the same type mapping. Nest is the
                 // default.
-                if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.zwave)
+                if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Honeywell)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/HoneywellAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.zigbee)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.SmartThings)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/SmartThingsAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.NuHeat)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Rheem)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/RheemAuthorized", true);
                 }
@@ -1806,23 +1806,23 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/PEQAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.august)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.August)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/AugustAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.insteon)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Insteon)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/InsteonAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.qivicon)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Qivicon)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/QiviconAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.ecobee)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Ecobee)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/EcobeeAuthorized", true);
                 }
-                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.lutron)
+                else if (GetOpenAuthHCDeviceType() == ContentManager.OpenAuthHCDeviceType.Lutron)
                 {
                     GlobalState.SetValue<bool>("/martiniWeb/LutronAuthorized", true);
                 }

@@ -973,7 +973,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 // ignored so the screen still builds.
                 UserStorageSettings.ApplicationSettings["temp/SignoutInProgress"] = false;
                 UserStorageSettings.Save();
-                UIHelper.UpdateUIRootBusyStatus(LoadStatusLevel.overallStatus);
+                UIHelper.UpdateUIRootBusyStatus(LoadStatusLevel.None);
             }
             catch
             {
@@ -1202,7 +1202,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         public void HandleQiviconAuth()
         {
             ShowAuthGatewaysPopup = false;
-            GlobalState.SetValue("/temp/addDevice", GlobalState.CreateDeviceForNewSupportedGateway(new AutomationGateway(), Icon.Honeywell, "Qivicon"));
+            GlobalState.SetValue("/temp/addDevice", GlobalState.CreateDeviceForNewSupportedGateway(new AutomationGateway(), Icon.Honeywell, "Qivicon", ""));
             Navigate(MartiniWebViewNames.addNest);
         }
 
@@ -2304,7 +2304,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             get
             {
-                return GuidedFlowCommandState.NotApplicable;
+                return GuidedFlowCommandState.Unavailable;
             }
 
             set
@@ -2317,7 +2317,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             get
             {
-                return GuidedFlowCommandState.NotApplicable;
+                return GuidedFlowCommandState.Unavailable;
             }
 
             set

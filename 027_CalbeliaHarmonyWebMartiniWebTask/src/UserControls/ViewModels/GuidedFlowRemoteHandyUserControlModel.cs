@@ -233,7 +233,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             // Published before the update call, so "/temp/addDevice" holds the selected device
             // even while the update is still running.
             GlobalState.SetValue("/temp/addDevice", device);
-            device.SetupState = (int)SetupState.NotConfigured;
+            device.SetupState = (int)DeviceSetupState.Initial;
             device.State = (int)DeviceState.Hidden;
 
             var updateUserDeviceOperation = new UpdateUserDeviceOperation
@@ -276,8 +276,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 if (existingDevice != null)
                 {
                     existingDevice.State = (int)DeviceState.Hidden;
-                    existingDevice.SetupState = (int)SetupState.NotConfigured;
-                    existingDevice.HealedSetupState = (int)SetupErrorHealedState.Unknown;
+                    existingDevice.SetupState = (int)DeviceSetupState.Initial;
+                    existingDevice.HealedSetupState = (int)Data.HarmonyPlatform.DeviceManager.UserDeviceSetupState.Unknown;
 
                     GlobalState.Account.Devices.Add(existingDevice);
                     Navigate("thankyounext");
@@ -453,7 +453,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             GlobalState.SetValue("temp/globalLanguageVersionId", deviceMatch.GlobalLanguageVersionId);
             var deviceId = new DeviceId { Value = deviceMatch.Id.Value, IsPersisted = deviceMatch.Id.IsPersisted };
-            GlobalDeviceManager.GetDeviceInputTypeAsync(deviceId, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted);
+            GlobalDeviceManager.GetDeviceInputTypeAsync(deviceId, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted, null);
         }
 
         protected void GetDeviceInputTypeCompleted(Data.Web.InputType inputType, ResponseData responseData)
@@ -513,7 +513,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 var deviceMatch = operation.Match;
                 GlobalState.SetValue("temp/globalLanguageVersionId", deviceMatch.GlobalLanguageVersionId);
                 var deviceId = new DeviceId { Value = deviceMatch.Id.Value, IsPersisted = deviceMatch.Id.IsPersisted };
-                GlobalDeviceManager.GetDeviceInputTypeAsync(deviceId, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted);
+                GlobalDeviceManager.GetDeviceInputTypeAsync(deviceId, GlobalState.Account.Properties.CountryType, GetDeviceInputTypeCompleted, null);
             }
         }
     }
