@@ -355,7 +355,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
 
             // Continues as an IP device search whether or not anything was removed.
-            HandleNextClickInternal(isUserLookingForIpDevice: true);
+            HandleNextClickInternal(isFromFixingDuplicateIRDeviceFlow: true);
         }
 
         /// <summary>

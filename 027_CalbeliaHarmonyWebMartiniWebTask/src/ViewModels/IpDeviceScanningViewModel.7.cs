@@ -396,7 +396,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     // Every response is scanned in order, and the first one with a candidate whose
                     // Manufacturer and DeviceModel both equal the scanned device wins. Both
                     // comparisons are ordinal and case-sensitive.
-                    match = dsr.GlobalDeviceSearchResult.Matches.FirstOrDefault(candidate => candidate.Manufacturer.Equals(ScannedDevice.Manufacturer) && candidate.DeviceModel.Equals(ScannedDevice.ModelName)).DeepCopy<PublicDeviceSearchMatch>();
+                    match = CloneUtils.DeepCopy(dsr.GlobalDeviceSearchResult.Matches.FirstOrDefault(candidate => candidate.Manufacturer.Equals(ScannedDevice.Manufacturer) && candidate.DeviceModel.Equals(ScannedDevice.ModelName)));
 
                     if (match != null)
                     {

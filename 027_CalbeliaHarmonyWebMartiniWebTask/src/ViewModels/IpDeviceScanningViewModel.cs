@@ -16,6 +16,7 @@ using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -1014,5 +1015,557 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         
         #endregion Private Member Variables
+
+        #region Hub scan, addition and favourites
+
+        /// <summary>
+        /// Clears the lists of the last scan and its loaded and no-devices flags, so a new scan
+        /// fills them from scratch.
+        /// </summary>
+        private void ResetDevicesListAndFlags()
+        {
+            HasScannedDevicesLoaded = false;
+            NoDevices = false;
+            if (SelectedScannedDevicesList != null && SelectedScannedDevicesList.Count > 0)
+            {
+                SelectedScannedDevicesList.Clear();
+            }
+            if (ScannedDevices != null && ScannedDevices.Count > 0)
+            {
+                ScannedDevices.Clear();
+            }
+            if (ScannedDevicesForNetrics != null && ScannedDevicesForNetrics.Count > 0)
+            {
+                ScannedDevicesForNetrics.Clear();
+            }
+            if (m_scannedDevicesWithMatches != null && m_scannedDevicesWithMatches.Count > 0)
+            {
+                m_scannedDevicesWithMatches.Clear();
+            }
+        }
+
+        /// <summary>
+        /// Asks the hub for the devices on its network, once the right remote is connected and
+        /// idle; without a remote (or with the wrong one) the user is told to connect it.
+        /// </summary>
+        private void InitiateHubIPScan()
+        {
+            if (RemoteCommunicator == null || RemoteCommunicator.ActiveUnit == null || GlobalState.IsWrongRemotePlugged(RemoteCommunicator.ActiveUnit))
+            {
+                NoRemoteConnectedAction();
+                return;
+            }
+
+            // RF hot mode stays off while the hub scans; the result turns it back on.
+            if (GlobalState.Product.HasCapability(SupportedCapability.Hub, false))
+            {
+                HBusCommunicator.IsRFHotMode = false;
+            }
+
+            if (!RemoteCommunicator.Operating)
+            {
+                ClientSideLogger.Log(TargetOperation.IPScanActivity, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Request,
+                    new NameValuePair { Name = "comment", Value = "IpDeviceScanningViewModel: GetHubIPScanResults" });
+                HBusCommunicator.OnGetHubIPScanResultsCompleted += HBusCommunicator_OnGetHubIPScanResultsCompleted;
+                HBusCommunicator.GetHubIPScanResults();
+            }
+            else
+            {
+                // The handler is attached inside the deferred action, so a cancelled deferral
+                // leaves nothing attached.
+                DeferredExecutionManager.Execute(() =>
+                    {
+                        HBusCommunicator.OnGetHubIPScanResultsCompleted += HBusCommunicator_OnGetHubIPScanResultsCompleted;
+                        HBusCommunicator.GetHubIPScanResults();
+                    },
+                    CanExecuteDeferredAction, 2);
+            }
+        }
+
+        void HBusCommunicator_OnGetHubIPScanResultsCompleted(object sender, JsonPostResponseEventArgs<HubIPScannedResult> e)
+        {
+            // One-shot: detached on every reply, so a later scan does not run it twice.
+            HBusCommunicator.OnGetHubIPScanResultsCompleted -= HBusCommunicator_OnGetHubIPScanResultsCompleted;
+            HBusCommunicator.IsRFHotMode = true;
+
+            ClientSideLogger.Log(TargetOperation.IPScanActivity, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Response,
+                new NameValuePair { Name = "comment", Value = "IpDeviceScanningViewModel: HBusCommunicator_OnGetHubIPScanResultsCompleted" },
+                new NameValuePair { Name = "ErrorCode", Value = e.ErrorCode.ToString() });
+
+            SmartDispatcher.BeginInvoke(() =>
+            {
+                m_HueUDN = string.Empty;
+                if (e.ErrorCode == 200 && e.Data != null)
+                {
+                    var scannedList = ConvertType(e.Data);
+                    if (scannedList.Count > 0)
+                    {
+                        GlobalState.SetValue("martiniWeb/IPList", scannedList);
+                        FilterScannedDevice(scannedList);
+                    }
+
+                    if (ScannedDevicesForNetrics != null && ScannedDevicesForNetrics.Count > 0)
+                    {
+                        GetGlobalExactMatchForModelName(ScannedDevicesForNetrics);
+                        return;
+                    }
+                }
+                else if (e.ErrorCode == 503 || e.ErrorCode == 20004 || e.ErrorCode == 20001 || e.ErrorCode == 20003)
+                {
+                    // Link loss between remote and hub, hub unreachable, or no pairing.
+                    HasScannedDevicesLoaded = false;
+                    NavigateToConnectRemoteAndHubInfoView();
+                    return;
+                }
+                else if (e.ErrorCode != 588)
+                {
+                    // Any other failure offers retry or cancel; 588 is a scan that found nothing.
+                    HasScannedDevicesLoaded = false;
+                    UIStateHelper.HideBusy();
+                    IsIPScanIssueAlertPopupOpen = true;
+                    return;
+                }
+
+                // Nothing new on the network: only rescan is offered.
+                UIStateHelper.HideBusy();
+                HasScannedDevicesLoaded = true;
+                IsRescanButtonEnabled = true;
+                IsNextButtonEnabled = false;
+                NoDevices = true;
+            });
+        }
+
+        /// <summary>
+        /// Keeps in ScannedDevicesForNetrics the scanned devices that are not in the account yet:
+        /// a device whose USN equals the auto-detected USN of an account device, or the UDN of a
+        /// home-automation device, is left out.
+        /// </summary>
+        private void FilterScannedDevice(ObservableCollection<UIScannedDevice> ipDevicesfromHub)
+        {
+            ScannedDevicesForNetrics = new ObservableCollection<UIScannedDevice>();
+            if (ipDevicesfromHub == null)
+            {
+                return;
+            }
+
+            List<Device> ipDevicesfromAccount = GlobalState.Account.Devices.Where(dev => dev.AutoDetectedDevice != null && !string.IsNullOrEmpty(dev.AutoDetectedDevice.USN)).ToList();
+            List<Device> hubDevicesFromAccount = GlobalState.HomeAutomationDevices.Where(dev => !string.IsNullOrEmpty(dev.Udn)).ToList();
+
+            foreach (UIScannedDevice deviceFromHub in ipDevicesfromHub)
+            {
+                deviceFromHub.IsItemChecked = false;
+                // Lifx and Belkin have no more information to show.
+                deviceFromHub.IsShowMoreInfoRequired = deviceFromHub.Manufacturer == null || !_devicesWithoutMoreInfo.Contains(deviceFromHub.Manufacturer.ToLower());
+
+                _foundinHubandAccount = deviceFromHub.Usn != null &&
+                    (ipDevicesfromAccount.Any(dev => deviceFromHub.Usn.Equals(dev.AutoDetectedDevice.USN)) ||
+                     hubDevicesFromAccount.Any(dev => deviceFromHub.Usn.Equals(dev.Udn)));
+                if (!_foundinHubandAccount)
+                {
+                    ScannedDevicesForNetrics.Add(deviceFromHub);
+                }
+            }
+            _foundinHubandAccount = false;
+        }
+
+        /// <summary>
+        /// The scanned device as the platform stores it on an added device.
+        /// </summary>
+        private Web.Data.Web.AutoDetectedDevice GetAutoDetectedDeviceProperties(UIScannedDevice scannedDevice)
+        {
+            if (scannedDevice == null)
+            {
+                return null;
+            }
+
+            return new Web.Data.Web.AutoDetectedDevice
+            {
+                Class = scannedDevice.DeviceClass,
+                Id = scannedDevice.DeviceKey,
+                Name = scannedDevice.FriendlyName,
+                USN = scannedDevice.Usn,
+                Manufacturer = scannedDevice.Manufacturer,
+                Model = scannedDevice.ModelName
+            };
+        }
+
+        /// <summary>
+        /// Adds the selected scanned devices that have a catalogue match (and, on the IR-only path,
+        /// the device the user searched for) to the account in one batch. Multi-zone devices are
+        /// kept for the zone set-up instead; home-control pairing devices are handed on through
+        /// global state.
+        /// </summary>
+        private void HandleExactMatch()
+        {
+            m_HueUDN = string.Empty;
+            m_MultiZoneDevices.Clear();
+            m_FailedDeviceList.Clear();
+            m_OperationBag = new OperationBag { Items = new ObservableCollection<Web.Data.Web.DeviceManagerOperation>(), ParentAccount = GlobalState.Account.Id };
+            var hCPairingDevices = new List<Device>();
+            UIScannedDevice lastScannedDevice = null;
+
+            foreach (UIScannedDevice scannedDevice in SelectedScannedDevicesList)
+            {
+                var probe = new Device { Manufacturer = scannedDevice.Manufacturer.ToLower(), ModelNumber = scannedDevice.ModelName.ToLower() };
+                if (GlobalState.IsHCPairingDevice(probe) || GlobalState.IsHCOpenAuthDevice(probe))
+                {
+                    continue;
+                }
+
+                lastScannedDevice = scannedDevice;
+                DeviceSearchResponse response = GetDeviceSearchResponse(scannedDevice, matchedDevicesFromNetrics);
+                if (response == null || response.GlobalDeviceSearchResult == null || response.GlobalDeviceSearchResult.Matches == null || response.GlobalDeviceSearchResult.Matches.Count == 0)
+                {
+                    m_FailedDeviceList.Add(Guid.NewGuid(), scannedDevice.Manufacturer + "-" + scannedDevice.ModelName);
+                    continue;
+                }
+
+                GlobalDevice globalDevice = FindGlobalDevice(response.GlobalDeviceSearchResult.Matches[0]);
+                if (GlobalState.IsProductSupportsMultiZone && globalDevice != null && globalDevice.DeviceCapabilitiesWithPriority != null &&
+                    globalDevice.DeviceCapabilitiesWithPriority.Any(cap => cap.DeviceCapability == Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType.MultiZone))
+                {
+                    // Added later through the zone set-up.
+                    m_MultiZoneDevices.Add(globalDevice);
+                    continue;
+                }
+
+                m_SearchResult = response.GlobalDeviceSearchResult;
+                m_AddDeviceBySearchResultOperation = CreateAddDeviceOperation(response, scannedDevice, false);
+                m_OperationBag.Items.Add(m_AddDeviceBySearchResultOperation);
+
+                var device = new Device { Manufacturer = scannedDevice.Manufacturer, ModelNumber = scannedDevice.ModelName };
+                if (GlobalState.IsDishHopper(device) || GlobalState.IsDishJoey(device))
+                {
+                    hCPairingDevices.Add(new Device { Manufacturer = scannedDevice.Manufacturer, ModelNumber = scannedDevice.ModelName, AutoDetectedDevice = GetAutoDetectedDeviceProperties(scannedDevice) });
+                }
+            }
+
+            // IR-only path: the catalogue device the user searched for is added even though no
+            // scanned device matched it.
+            var selectedMatch = GlobalState.GetValue<PublicDeviceSearchMatch>("/martiniWeb/SelectedDeviceMatch");
+            if (_isUserAddedDeviceIRCapable && selectedMatch != null)
+            {
+                var response = new DeviceSearchResponse
+                {
+                    GlobalDeviceSearchResult = new GlobalDevicesSearchResult { Matches = new ObservableCollection<PublicDeviceSearchMatch> { selectedMatch } },
+                    Manufacturer = selectedMatch.Manufacturer,
+                    ModelNumber = selectedMatch.DeviceModel
+                };
+                m_AddDeviceBySearchResultOperation = CreateAddDeviceOperation(response, lastScannedDevice, true);
+                m_OperationBag.Items.Add(m_AddDeviceBySearchResultOperation);
+            }
+            _isUserAddedDeviceIRCapable = false;
+
+            if (hCPairingDevices.Count > 0)
+            {
+                GlobalState.SetValue("martiniweb/scannedHEPairDevices", hCPairingDevices);
+                GlobalState.SetValue("/temp/addDevice", hCPairingDevices.FirstOrDefault());
+            }
+
+            if (m_OperationBag.Items.Count == 0)
+            {
+                UIStateHelper.HideBusy();
+                if (m_FailedDeviceList.Count > 0)
+                {
+                    RaisePropertyChanged("FailedDeviceList");
+                    IsFailedDeviceListAlertPopupOpen = true;
+                    return;
+                }
+                NavigateNext();
+                return;
+            }
+
+            ClientSideLogger.Log(TargetOperation.DeviceAdd, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Info,
+                new NameValuePair { Name = "comment", Value = "IpDeviceScanningViewModel: HandleExactMatch: UpdateMultipleAsync" });
+            WebDeviceManager.UpdateMultipleAsync(m_OperationBag, AddMultipleDeviceCompleted, null);
+        }
+
+        private GlobalDevice FindGlobalDevice(PublicDeviceSearchMatch match)
+        {
+            if (globalDevicesFormatchedDevices == null || match == null || match.Id == null || match.Id.Value == null)
+            {
+                return null;
+            }
+            long id = Convert.ToInt64(match.Id.Value);
+            return globalDevicesFormatchedDevices.FirstOrDefault(dev => dev.Id == id);
+        }
+
+        /// <summary>
+        /// The add operation of a scanned device for its first catalogue match: named after the
+        /// scanned device, controlled over the network when the catalogue device can be (IP, TCP),
+        /// by IR otherwise or on the IR-only path, with the scanned device as its auto-detected
+        /// device. It is recorded as failed until the platform returns its key.
+        /// </summary>
+        private AddDeviceBySearchResultOperation CreateAddDeviceOperation(DeviceSearchResponse response, UIScannedDevice scannedDevice, bool irOnlyMode)
+        {
+            var publicMatch = response.GlobalDeviceSearchResult.Matches[0];
+            publicMatch.TypedDeviceModel = response.ModelNumber;
+            publicMatch.TypedManufacturer = response.Manufacturer;
+            publicMatch.GlobalDeviceSearchType = Web.Data.Web.GlobalDeviceSearchType.Specific;
+
+            var account = GlobalState.Account;
+            m_AccountId = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value };
+
+            GlobalDevice globalDevice = FindGlobalDevice(publicMatch);
+            var key = Guid.NewGuid();
+            Web.Data.Web.TransportType transport = Web.Data.Web.TransportType.Infrared;
+            if (!irOnlyMode && globalDevice != null && globalDevice.DeviceCapabilitiesWithPriority != null)
+            {
+                if (HasIpControl(globalDevice))
+                {
+                    transport = Web.Data.Web.TransportType.IPControl;
+                }
+                else if (HasTCPControl(globalDevice))
+                {
+                    transport = Web.Data.Web.TransportType.TCPControl;
+                }
+            }
+
+            var operation = new AddDeviceBySearchResultOperation
+            {
+                Match = publicMatch,
+                ParentAccount = m_AccountId,
+                DeviceName = scannedDevice != null && !string.IsNullOrEmpty(scannedDevice.FriendlyName) ? scannedDevice.FriendlyName : Common.DeviceNameUtil.GetFriendlyDeviceName(publicMatch),
+                Transport = (int)transport,
+                AutoDetectedDeviceClass = scannedDevice != null ? scannedDevice.DeviceClass : null,
+                AutoDetectedDeviceId = scannedDevice != null ? scannedDevice.DeviceKey : null,
+                AutoDetectedDeviceName = scannedDevice != null ? scannedDevice.FriendlyName : null,
+                AutoDetectedDeviceUSN = scannedDevice != null ? scannedDevice.Usn : null,
+                AutoDetectedDeviceManufacturer = response.Manufacturer,
+                AutoDetectedDeviceModel = response.ModelNumber,
+                SetupState = (int)Web.Data.Web.DeviceSetupState.Initial,
+                ReturnIdAsKey = key
+            };
+
+            m_FailedDeviceList.Add(key, publicMatch.TypedManufacturer + "-" + publicMatch.TypedDeviceModel);
+            return operation;
+        }
+
+        /// <summary>
+        /// The keys the platform returns are the operations that succeeded; the rest stay in the
+        /// failed list. The added devices are then read back into the account.
+        /// </summary>
+        protected void AddMultipleDeviceCompleted(Dictionary<Guid, Web.Data.Web.AbstractId> results, ResponseData response)
+        {
+            if (response != null && response.Error != null)
+            {
+                ClientSideLogger.Log(TargetOperation.DeviceAdd, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Error,
+                    new NameValuePair { Name = "comment", Value = "IpDeviceScanningViewModel: AddMultipleDeviceCompleted - Error occurred" });
+                SmartDispatcher.BeginInvoke(() =>
+                {
+                    UIStateHelper.HideBusy();
+                    RaisePropertyChanged("FailedDeviceList");
+                    IsFailedDeviceListAlertPopupOpen = true;
+                });
+                return;
+            }
+
+            var deviceIds = new ObservableCollection<DeviceId>();
+            if (results != null)
+            {
+                foreach (var result in results)
+                {
+                    var id = result.Value as DeviceId;
+                    if (id != null)
+                    {
+                        deviceIds.Add(id);
+                    }
+                    m_FailedDeviceList.Remove(result.Key);
+                }
+            }
+
+            DeviceManager.GetDevicesAsync(deviceIds, GetAddedDevicesCompleted, null);
+        }
+
+        /// <summary>
+        /// Puts the added devices into the account; favourites are then copied from those that
+        /// are controlled over the network and were detected by the scan.
+        /// </summary>
+        protected void GetAddedDevicesCompleted(ObservableCollection<Device> devicesList, JsonResponseData result, Exception ex)
+        {
+            SmartDispatcher.BeginInvoke(() =>
+            {
+                if (devicesList != null)
+                {
+                    foreach (Device device in devicesList)
+                    {
+                        if (GlobalState.Account.Devices.FirstOrDefault(d => d.Id != null && d.Id.Equals(device.Id)) == null)
+                        {
+                            GlobalState.Account.Devices.Add(device);
+                        }
+                    }
+                }
+
+                if (m_FailedDeviceList.Count > 0)
+                {
+                    UIStateHelper.HideBusy();
+                    RaisePropertyChanged("FailedDeviceList");
+                    IsFailedDeviceListAlertPopupOpen = true;
+                    return;
+                }
+
+                _ipDevicesList = devicesList == null ? new List<Device>() :
+                    devicesList.Where(d => (d.Transport & (int)(Web.Data.Web.TransportType.IPControl | Web.Data.Web.TransportType.TCPControl)) != 0 && d.AutoDetectedDevice != null && d.AutoDetectedDevice.Class != null && d.DeviceProfileUri != null).ToList();
+                _rokuDeviceCounter = 0;
+                CheckForIPDevicesAndAddChannels();
+            });
+        }
+
+        /// <summary>
+        /// Walks _ipDevicesList one device at a time: the counter is advanced before the device's
+        /// channels are asked for, so the device in flight is _rokuDeviceCounter - 1, and every
+        /// completion path calls back here. After the last device the group confirmations, if any,
+        /// are shown, else the flow goes on (a failed favourites addition is shown first).
+        /// </summary>
+        private void CheckForIPDevicesAndAddChannels()
+        {
+            if (_ipDevicesList != null && _rokuDeviceCounter < _ipDevicesList.Count)
+            {
+                _rokuDeviceCounter += 1;
+                var device = _ipDevicesList[_rokuDeviceCounter - 1];
+                SmartDispatcher.BeginInvoke(() =>
+                {
+                    ClientSideLogger.Log(TargetOperation.AddDeviceGetRokuChannels, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Request,
+                        new NameValuePair { Name = "comment", Value = "IpDeviceScanningViewModel: GetChannels" },
+                        new NameValuePair { Name = "log", Value = "AutoDetectedDevice.Id : " + device.AutoDetectedDevice.Id });
+                    HBusCommunicator.OnGetRokuChannelsCompleted += HBusCommunicator_OnGetRokuChannelsCompleted;
+                    HBusCommunicator.GetRokuChannels(device.AutoDetectedDevice.Id);
+                });
+                return;
+            }
+
+            SmartDispatcher.BeginInvoke(() =>
+            {
+                if ((ScannedDevices_Sonos != null && ScannedDevices_Sonos.Count > 0) || PopupConfirmationCompleted.Any(p => !p.Value))
+                {
+                    ShowConfirmationPopupForSpeakerAddition();
+                    return;
+                }
+
+                UIStateHelper.HideBusy();
+                if (AppsAdditionFailedList != null && AppsAdditionFailedList.Count > 0)
+                {
+                    FavoriteAdditionFailedPopup();
+                    return;
+                }
+                NavigateNext();
+            });
+        }
+
+        /// <summary>
+        /// The hub's channel list of the device in flight goes, as user state, to its device
+        /// profile (OnGetDeviceProfileCompleted); without channels the walk moves on.
+        /// </summary>
+        void HBusCommunicator_OnGetRokuChannelsCompleted(object sender, JsonPostResponseEventArgs<RokuFavoriteChannelResult> e)
+        {
+            HBusCommunicator.OnGetRokuChannelsCompleted -= HBusCommunicator_OnGetRokuChannelsCompleted;
+            var scannedDevice = _ipDevicesList[_rokuDeviceCounter - 1];
+
+            if (e.ErrorCode == 200 && e.Data != null && e.Data.ChannelList != null)
+            {
+                var device = GlobalState.Devices.FirstOrDefault(item => item.Id != null && item.Id.Value.ToString().Equals(scannedDevice.Id.Value.ToString()));
+                if (device != null)
+                {
+                    WebContentManager.GetDeviceProfile(HttpUtility.UrlEncode(device.DeviceProfileUri.OriginalString), OnGetDeviceProfileCompleted, e.Data.ChannelList);
+                    return;
+                }
+
+                AppsAdditionFailedList.Add(scannedDevice.Manufacturer + " - " + scannedDevice.ModelNumber + " - " + scannedDevice.AutoDetectedDevice.Name);
+            }
+
+            CheckForIPDevicesAndAddChannels();
+        }
+
+        /// <summary>
+        /// Asks the user to confirm the next speaker group still pending: the Sonos group first,
+        /// then each speaker group whose confirmation is open; with none left the flow goes on.
+        /// </summary>
+        private void ShowConfirmationPopupForSpeakerAddition()
+        {
+            if (ScannedDevices_Sonos != null && ScannedDevices_Sonos.Count > 0)
+            {
+                SonosGroupAdditionConfirmationPopup();
+                return;
+            }
+
+            var pending = PopupConfirmationCompleted.Where(p => !p.Value).Select(p => p.Key).ToList();
+            if (pending.Count > 0)
+            {
+                SpeakerGroupAdditionDevicesList = ScannedDevices_Heos != null ? ScannedDevices_Heos.Select(x => x.FriendlyName).ToObservableCollection() : new ObservableCollection<string>();
+                SpeakerGroupAdditionConfirmationPopup("HEOS", pending[0]);
+                return;
+            }
+
+            UIStateHelper.HideBusy();
+            if (AppsAdditionFailedList != null && AppsAdditionFailedList.Count > 0)
+            {
+                FavoriteAdditionFailedPopup();
+                return;
+            }
+            NavigateNext();
+        }
+
+        /// <summary>
+        /// The hub's firmware check: a pending update is shown in the firmware popup and polled
+        /// (at most maxRetryAttempt times, maxFWUpgradeTimeOut seconds apart) until the hub is
+        /// done; an up-to-date hub is scanned at once. Link errors send the user to the connect
+        /// screen, other errors offer retry or cancel.
+        /// </summary>
+        void HBusCommunicator_OnInitateHubFirmwareUpdateCompleted(object sender, JsonPostResponseEventArgs<FirmwareUpdateDetail> e)
+        {
+            HBusCommunicator.OnInitateHubFirmwareUpdateCompleted -= HBusCommunicator_OnInitateHubFirmwareUpdateCompleted;
+            HBusCommunicator.IsRFHotMode = true;
+
+            SmartDispatcher.BeginInvoke(() =>
+            {
+                if (e.ErrorCode == 200 && e.Data != null && e.Data.Status == FirmwareUpdateStatus.Available && m_RetryFWStatusPollingCounter < maxRetryAttempt)
+                {
+                    if (!IsHubFirmwareAlertPopupOpen)
+                    {
+                        IsHubFirmwareAlertPopupOpen = true;
+                        BeginHubFirmwareUpdate = true;
+                    }
+                    m_RetryFWStatusPollingCounter++;
+                    HubFirmwareUpgradeTimer.Stop();
+                    HubFirmwareUpgradeTimer.Interval = TimeSpan.FromSeconds(maxFWUpgradeTimeOut);
+                    HubFirmwareUpgradeTimer.Tick -= HubFirmwareUpgradeTimer_Tick;
+                    HubFirmwareUpgradeTimer.Tick += HubFirmwareUpgradeTimer_Tick;
+                    HubFirmwareUpgradeTimer.Start();
+                    return;
+                }
+
+                bool wasUpdating = IsHubFirmwareAlertPopupOpen;
+                m_RetryFWStatusPollingCounter = 0;
+                if (wasUpdating)
+                {
+                    EndHubFirmwareUpdate = true;
+                    IsHubFirmwareAlertPopupOpen = false;
+                }
+
+                if (e.ErrorCode == 200 && (e.Data == null || e.Data.Status != FirmwareUpdateStatus.Available))
+                {
+                    GlobalState.SetValue<bool>("martiniWeb/IsScanNowEnabled", true);
+                    InitiateHubIPScan();
+                }
+                else if (e.ErrorCode == 503 || e.ErrorCode == 20004 || e.ErrorCode == 20001 || e.ErrorCode == 20003)
+                {
+                    NavigateToConnectRemoteAndHubInfoView();
+                }
+                else
+                {
+                    UIStateHelper.HideBusy();
+                    IsIPScanIssueAlertPopupOpen = true;
+                }
+            });
+        }
+
+        void HubFirmwareUpgradeTimer_Tick(object sender, EventArgs e)
+        {
+            HubFirmwareUpgradeTimer.Stop();
+            HBusCommunicator.OnInitateHubFirmwareUpdateCompleted += HBusCommunicator_OnInitateHubFirmwareUpdateCompleted;
+            HBusCommunicator.InitiateHubFirmwareUpdate(true);
+        }
+
+        #endregion Hub scan, addition and favourites
     }
 }
