@@ -1249,6 +1249,11 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         private short? m_CopiedDeviceSource;
 
+        /// <summary>
+        /// Read from the account manager's device; the device manager's device has no such field,
+        /// so it is not written back when a device is saved.
+        /// </summary>
+        [NonWebConvertable]
         public short? CopiedDeviceSource
         {
             get { return m_CopiedDeviceSource; }

@@ -1,0 +1,201 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
+using Xunit;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The add-device task's flows past the model search: home control and IP devices, the
+    /// computer and the "is your remote handy" steps.</summary>
+    [Collection("GlobalState")]
+    public class AddDeviceFlowsTests
+    {
+        class Column : DataGridColumn { }
+
+        /// <summary>The mock account signed in, then the modules the core loads with the mock desktop
+        /// service (dsmock=true): the pages get their remote communicator from them.</summary>
+        static ServiceLocator SignIn()
+        {
+            MockProgram.SignIn();
+            ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new MockDesktopServicesModule(), new HarmonyMockWebModule(),
+                new Data.RestPlatform.RestPlatformModule(), new RemoteCommunicatorModel());
+            return ServiceLocator.GetInstance();
+        }
+
+        static StateList ProgramState()
+        {
+            var state = new StateList();
+            state[StateType.GlobalState] = GlobalState.State;
+            return state;
+        }
+
+        /// <summary>A page of the task with the program's state, recording where it navigates.</summary>
+        static T Page<T>(ServiceLocator locator, System.Collections.Generic.List<string> navigated) where T : ViewModel
+        {
+            var page = locator.Get<T>();
+            page.State = ProgramState();
+            page.NavigateRequested += (s, e) => navigated.Add(e.Condition);
+            return page;
+        }
+
+        [Fact]
+        public void AddingAHomeControlDeviceAfterADeviceReadiesItsGatewayAndOpensItsSignInOrPairing()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 15 };
+            var navigated = new System.Collections.Generic.List<string>();
+            var page = Page<DeviceAddedUserControlModel>(locator, navigated);
+
+            page.HandlePairHue();
+            Assert.Equal("addHue", navigated.Last());
+            Assert.Equal("Philips", GlobalState.GetValue<Device>("/temp/addDevice").Manufacturer);
+
+            page.HandleQiviconAuth();
+            Assert.Equal("addNest", navigated.Last());
+            var qivicon = GlobalState.GetValue<Device>("/temp/addDevice");
+            Assert.Equal("Qivicon", qivicon.Manufacturer);
+            Assert.Equal("", qivicon.ModelNumber);
+            Assert.False(page.ShowAuthGatewaysPopup);
+        }
+
+        [Fact]
+        public void ThermostatsOfPEQAndRheemSignInOnThePageAndTheOthersInTheBrowser()
+        {
+            var locator = SignIn();
+            var nest = locator.Get<AddRefreshNestUserControlModel>();
+
+            GlobalState.SetValue("/temp/addDevice", new Device { Manufacturer = "Rheem", DeviceType = DeviceType.HC_Lighting });
+            Assert.True(nest.IsCustomOAuthMode);
+            GlobalState.SetValue("/temp/addDevice", new Device { Manufacturer = "PEQ", DeviceType = DeviceType.HC_Lighting });
+            Assert.True(nest.IsCustomOAuthMode);
+            GlobalState.SetValue("/temp/addDevice", new Device { Manufacturer = "SmartThings", DeviceType = DeviceType.HC_Lighting });
+            Assert.False(nest.IsCustomOAuthMode);
+            GlobalState.SetValue("/temp/addDevice", new Device { Manufacturer = "Nest", DeviceType = DeviceType.NestTStat });
+            Assert.False(nest.IsCustomOAuthMode);
+        }
+
+        [Fact]
+        public void NewSonosSpeakersOfASuccessfulScanAreListedAndAFailedScanShowsTheInstructionInstead()
+        {
+            var locator = SignIn();
+            var navigated = new System.Collections.Generic.List<string>();
+            var page = Page<SonosDevicesViewModel>(locator, navigated);
+            page.State.Interaction.SetState("martiniWeb/SonosFlowMode", SonosMode.AddSonosSpeaker);
+            page.State.Interaction.SetState("IPScanRefreshArgs", new IPScanRefreshArgs
+            {
+                IsSonosRefreshSuccess = true,
+                NewlyAddedDevices = new ObservableCollection<Device> { new Device { Name = "Kitchen", Manufacturer = "Sonos", ModelNumber = "Play:1" } }
+            });
+            new View { ViewModel = page }.Activate(true);
+            Assert.Single(page.SonosDevices);
+            Assert.False(page.HideDevices);
+            Assert.True(page.HideInstruction);
+
+            page.State.Interaction.SetState("IPScanRefreshArgs", new IPScanRefreshArgs { IsSonosRefreshSuccess = false });
+            page.Refresh();
+            Assert.True(page.HideDevices);
+            Assert.False(page.HideInstruction);
+            Assert.Equal("cancel", navigated.Last());
+        }
+
+        [Fact]
+        public void ARemoteThatIsHandyForASingleCodeDeviceGoesOnToTheTest()
+        {
+            var locator = SignIn();
+            var device = GlobalState.Account.Devices.First();
+            device.IsMultiCode = false;
+            GlobalState.SetValue("/temp/addDevice", device);
+            var page = locator.Get<GuidedFlowRemoteHandyUserControlModel>();
+            page.State = ProgramState();
+            string outcome = null;
+            page.OperationComplete += (s, e) => outcome = e.Value;
+
+            page.IsAnswerPositive = true;
+            page.Next();
+            Assert.Equal("Yes", outcome);
+        }
+
+        [Fact]
+        public void FixingAWrongModelNumberWithoutTheRemoteSavesTheDeviceHiddenAndNotSetUp()
+        {
+            var locator = SignIn();
+            var device = GlobalState.Account.Devices.First();
+            device.IsMultiCode = false;
+            GlobalState.SetValue("/temp/addDevice", device);
+            GlobalState.SetValue("/temp/selectedDevice", device);
+            GlobalState.SetValue("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber", true);
+            var navigated = new System.Collections.Generic.List<string>();
+            var page = Page<GuidedFlowRemoteHandyUserControlModel>(locator, navigated);
+            try
+            {
+                page.IsAnswerPositive = false;
+                page.Next();
+                MockProgram.WaitUntil(() => navigated.Count > 0);
+
+                Assert.Equal("thankyounext", navigated.Single());
+                var saved = GlobalState.Account.Devices.Last();
+                Assert.Equal(device.DeviceId, saved.DeviceId);
+                Assert.Equal((int)DeviceState.Hidden, saved.State);
+                Assert.Equal((int)DeviceSetupState.Initial, saved.SetupState);
+                Assert.False(GlobalState.GetValue<bool>("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber"));
+                Assert.True(GlobalState.GetValue<bool>("/martiniWeb/isDeviceFixFlowIncorrectModelNoAndNoRemote"));
+            }
+            finally
+            {
+                GlobalState.SetValue("/martiniWeb/isDeviceFixFlowIncorrrectModelNumber", false);
+                GlobalState.SetValue("/martiniWeb/isDeviceFixFlowIncorrectModelNoAndNoRemote", false);
+            }
+        }
+
+        [Fact]
+        public void CancellingTheComputerPageReturnsToTheFlowThatOpenedIt()
+        {
+            var locator = SignIn();
+            var navigated = new System.Collections.Generic.List<string>();
+            var page = Page<AddComputerViewModel>(locator, navigated);
+
+            GlobalState.SetValue("/martiniWeb/isAddDeviceAddComputerFlow", true);
+            page.HandleCancelClick();
+            Assert.Equal("addcomputer_cancel", navigated.Last());
+            Assert.False(GlobalState.GetValue<bool>("/martiniWeb/isAddDeviceAddComputerFlow"));
+
+            page.HandleCancelClick();
+            Assert.Equal("cancel", navigated.Last());
+        }
+
+        [Fact]
+        public void TheColumnChosenInTheAssignmentsGridSetsTheDevicesPort()
+        {
+            MockProgram.SignIn();
+            GlobalState.Product = new Product();
+            var page = new RemoteAndHubAssignmentsViewModel();
+            var grid = new DataGrid();
+            grid.Columns.Add(new Column());
+            grid.Columns.Add(new Column());
+            grid.Columns.Add(new Column());
+            var device = new Device { ControlPort = 1 };
+            grid.SelectedItem = device;
+
+            grid.CurrentColumn = grid.Columns[2];
+            page.DataGridCurrentCellChanged(grid, null);
+            Assert.Equal((int)ControlPort.HubAndMiniBlasters, device.ControlPort);
+
+            grid.CurrentColumn = grid.Columns[1];
+            page.DataGridCurrentCellChanged(grid, null);
+            Assert.Equal((int)ControlPort.Remote, device.ControlPort);
+        }
+    }
+}
