@@ -88,6 +88,29 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheThermostatPageOffersTheSignInUnlessAddingNestIsBlocked()
+        {
+            var locator = SignIn();
+            GlobalState.Product = new Product();
+            GlobalState.SetValue("/temp/addDevice", GlobalState.CreateDeviceForGateway_Nest(new AutomationGateway(), ""));
+            var page = locator.Get<AddNestThermostatViewModel>();
+            Assert.IsType<Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.AddRefreshNestUserControl>(page.SelectedNestUserControl);
+            Assert.Equal("760", page.ViewWidth);
+
+            GlobalState.SetValue("/martiniWeb/blockNestAdd", true);
+            try
+            {
+                page = locator.Get<AddNestThermostatViewModel>();
+                Assert.IsType<Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.BlockNestHueUserControl>(page.SelectedNestUserControl);
+                Assert.Equal("860", page.ViewWidth);
+            }
+            finally
+            {
+                GlobalState.SetValue("/martiniWeb/blockNestAdd", false);
+            }
+        }
+
+        [Fact]
         public void NewSonosSpeakersOfASuccessfulScanAreListedAndAFailedScanShowsTheInstructionInstead()
         {
             var locator = SignIn();
@@ -196,6 +219,59 @@ namespace Calbelia.Harmony.Web.Tests
             grid.CurrentColumn = grid.Columns[1];
             page.DataGridCurrentCellChanged(grid, null);
             Assert.Equal((int)ControlPort.Remote, device.ControlPort);
+        }
+        /// <summary>The scanning page as the task opens it, with the account's product.</summary>
+        static IpDeviceScanningViewModel ScanPage(ServiceLocator locator, System.Collections.Generic.List<string> navigated, params SupportedCapability[] capabilities)
+        {
+            GlobalState.Product = new Product { MaxDevicesPerAccount = 15, SupportedCapabilities = new ObservableCollection<ProductCapability>(capabilities.Select(c => new ProductCapability { Name = c.ToString() })) };
+            var page = Page<IpDeviceScanningViewModel>(locator, navigated);
+            new View { ViewModel = page }.Activate(true);
+            return page;
+        }
+
+        [Fact]
+        public void ScanningForIPDevicesWithoutTheHubConnectedAsksForItOrShowsTheHubAsDisconnected()
+        {
+            var locator = SignIn();
+            GlobalState.SetValue("martiniWeb/IPList", (ObservableCollection<Library.Models.UIScannedDevice>)null);
+            var navigated = new System.Collections.Generic.List<string>();
+            var page = ScanPage(locator, navigated);
+            MockProgram.Pump(() => navigated.Count > 0);
+            Assert.Equal("connectRemoteAndHubInfoView", navigated.Single());
+            Assert.True(GlobalState.GetValue<bool>("martiniWeb/IsIpDevicesScanFlow"));
+
+            navigated.Clear();
+            page = ScanPage(locator, navigated, SupportedCapability.Scanning_Hub);
+            Assert.True(page.IsHubDisconnectedAlertPopupOpen);
+            Assert.Empty(navigated);
+        }
+
+        [Fact]
+        public void ScannedDevicesAlreadyInTheAccountAreNotOfferedAgain()
+        {
+            var locator = SignIn();
+            var known = GlobalState.Account.Devices.First();
+            known.AutoDetectedDevice = new AutoDetectedDevice { USN = "uuid:roku-1" };
+            GlobalState.SetValue("martiniWeb/IPList", new ObservableCollection<Library.Models.UIScannedDevice>
+            {
+                new Library.Models.UIScannedDevice { Manufacturer = "Roku", ModelName = "Ultra", Usn = "uuid:roku-1", FriendlyName = "Den Roku" }
+            });
+            try
+            {
+                var navigated = new System.Collections.Generic.List<string>();
+                var page = ScanPage(locator, navigated);
+
+                Assert.Empty(page.ScannedDevicesForNetrics);
+                Assert.True(page.NoDevices);
+                Assert.True(page.HasScannedDevicesLoaded);
+                Assert.True(page.IsRescanButtonEnabled);
+                Assert.False(page.IsNextButtonEnabled);
+            }
+            finally
+            {
+                known.AutoDetectedDevice = null;
+                GlobalState.SetValue("martiniWeb/IPList", (ObservableCollection<Library.Models.UIScannedDevice>)null);
+            }
         }
     }
 }
