@@ -3,6 +3,7 @@ using System.Linq;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
@@ -247,30 +248,40 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void ScannedDevicesAlreadyInTheAccountAreNotOfferedAgain()
+        public void TheHubIsScannedAfterItsFirmwareCheckAndDevicesAlreadyInTheAccountAreLeftOut()
         {
             var locator = SignIn();
             var known = GlobalState.Account.Devices.First();
             known.AutoDetectedDevice = new AutoDetectedDevice { USN = "uuid:roku-1" };
-            GlobalState.SetValue("martiniWeb/IPList", new ObservableCollection<Library.Models.UIScannedDevice>
+            GlobalState.SetValue("martiniWeb/IPList", (ObservableCollection<Library.Models.UIScannedDevice>)null);
+            var remote = (RemoteCommunicator)locator.Get<IRemoteCommunicator>();
+            var hub = locator.Get<MockDesktopServiceClient>();
+            hub.RemoteConnected();
+            MockProgram.WaitUntil(() => remote.ActiveUnit != null);
+            var replies = new System.Collections.Generic.Queue<string>(new[]
             {
-                new Library.Models.UIScannedDevice { Manufacturer = "Roku", ModelName = "Ultra", Usn = "uuid:roku-1", FriendlyName = "Den Roku" }
+                "{\"id\":1,\"code\":200,\"data\":{\"currentVersion\":\"4.15.2\",\"status\":1}}",
+                "{\"id\":2,\"code\":200,\"data\":{\"scanResults\":{\"roku-1\":{\"manufacturer\":\"Roku\",\"modelName\":\"Ultra\",\"friendlyName\":\"Den Roku\",\"usn\":\"uuid:roku-1\"}}}}"
             });
+            hub.OperationStarted += (s, e) => remote.ActiveUnit.Properties["Response"] = replies.Count > 0 ? replies.Dequeue() : null;
             try
             {
                 var navigated = new System.Collections.Generic.List<string>();
                 var page = ScanPage(locator, navigated);
+                MockProgram.WaitUntil(() => page.HasScannedDevicesLoaded);
 
+                Assert.Empty(replies);
+                Assert.Equal("uuid:roku-1", GlobalState.GetValue<ObservableCollection<Library.Models.UIScannedDevice>>("martiniWeb/IPList").Single().Usn);
                 Assert.Empty(page.ScannedDevicesForNetrics);
                 Assert.True(page.NoDevices);
-                Assert.True(page.HasScannedDevicesLoaded);
                 Assert.True(page.IsRescanButtonEnabled);
-                Assert.False(page.IsNextButtonEnabled);
+                Assert.Empty(navigated);
             }
             finally
             {
                 known.AutoDetectedDevice = null;
                 GlobalState.SetValue("martiniWeb/IPList", (ObservableCollection<Library.Models.UIScannedDevice>)null);
+                hub.RemoteDisconnected();
             }
         }
     }

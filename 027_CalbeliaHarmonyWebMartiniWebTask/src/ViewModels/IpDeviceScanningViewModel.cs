@@ -1126,11 +1126,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     return;
                 }
 
-                // Nothing new on the network: only rescan is offered.
+                // Nothing new on the network: rescan is offered, and Next only when the device
+                // the user searched for can still be added by IR (GetScannedResultFromHub).
                 UIStateHelper.HideBusy();
+                IsNextButtonEnabled = false;
+                if (GlobalState.GetValue<PublicDeviceSearchMatch>("/martiniWeb/SelectedDeviceMatch") != null)
+                {
+                    GetScannedResultFromHub();
+                }
                 HasScannedDevicesLoaded = true;
                 IsRescanButtonEnabled = true;
-                IsNextButtonEnabled = false;
                 NoDevices = true;
             });
         }
