@@ -254,10 +254,11 @@ namespace Calbelia.Harmony.Web.Tests
             var known = GlobalState.Account.Devices.First();
             known.AutoDetectedDevice = new AutoDetectedDevice { USN = "uuid:roku-1" };
             GlobalState.SetValue("martiniWeb/IPList", (ObservableCollection<Library.Models.UIScannedDevice>)null);
-            var remote = (RemoteCommunicator)locator.Get<IRemoteCommunicator>();
             var hub = locator.Get<MockDesktopServiceClient>();
+            var remote = (RemoteCommunicator)locator.Get<IRemoteCommunicator>();
             hub.RemoteConnected();
             MockProgram.WaitUntil(() => remote.ActiveUnit != null);
+            // The hub answers the firmware check (up to date), then the scan (a Roku the account has).
             var replies = new System.Collections.Generic.Queue<string>(new[]
             {
                 "{\"id\":1,\"code\":200,\"data\":{\"currentVersion\":\"4.15.2\",\"status\":1}}",
