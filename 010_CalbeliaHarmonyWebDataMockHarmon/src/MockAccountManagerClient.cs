@@ -128,7 +128,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                             SerialNumber = "1234",
                                             FirstSyncDate = "12/12/2008",
                                             LastSyncDate = "12/12/2008",
-                                            IsActiveRemote = true
+                                            IsActiveRemote = true,
+                                            OriginalProductIdentifier = "78"
                                         });
             }
             // Raised without a null check, so callers must subscribe to GetMyAccountCompleted

@@ -183,7 +183,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 SkinId = skinId,
                                 SerialNumber = "1234",
                                 // the account's one remote is its active remote, as the platform answers it
-                                IsActiveRemote = true
+                                IsActiveRemote = true,
+                                OriginalProductIdentifier = skinId.ToString()
                             }
                     }
                 });
@@ -390,7 +391,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 account.Remotes = new ObservableCollection<Remote>();
             }
-            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber });
+            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber, OriginalProductIdentifier = skinId.ToString() });
             return nextId;
         }
 

@@ -124,7 +124,18 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             if (GetHouseholdProductsCompleted != null)
             {
-                GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { new Dictionary<long, Product>() }, null, false, userState));
+                // Each account's product is its remote's: the remote's skin names the product.
+                var products = new Dictionary<long, Product>();
+                foreach (AccountId accountId in accountIds)
+                {
+                    var account = MockDataModel.Accounts.FirstOrDefault(a => Convert.ToInt64(a.Id.Value) == Convert.ToInt64(accountId.Value));
+                    var remote = account == null || account.Remotes == null ? null : account.Remotes.OrderByDescending(r => r.IsActiveRemote).FirstOrDefault();
+                    if (remote != null)
+                    {
+                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = "Harmony 300", DisplayName = "Harmony 300", MaxDevicesPerAccount = 15, IsEnabled = true };
+                    }
+                }
+                GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));
             }
         }
 

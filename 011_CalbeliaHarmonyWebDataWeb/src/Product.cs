@@ -466,5 +466,20 @@ namespace Calbelia.Harmony.Web.Data.Web
                 }
             }
         }
+    
+
+        /// <summary>
+        /// The platform's product also names how its remote compiles a configuration, its maker and
+        /// which devices fill which roles; the client reads none of them, but converting the
+        /// platform's product needs a place for each.
+        /// </summary>
+        [DataMember]
+        public CompilerArchitecture CompilerArchitecture { get; set; }
+
+        [DataMember]
+        public Manufacturer Manufacturer { get; set; }
+
+        [DataMember]
+        public Dictionary<AbstractActivityRole, ObservableCollection<DeviceId>> Mapping { get; set; }
     }
 }

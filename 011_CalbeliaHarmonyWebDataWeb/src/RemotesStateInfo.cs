@@ -21,9 +21,8 @@ namespace Calbelia.Harmony.Web.Data.Web
                 // returns null.
                 if (remoteId != null && remoteId.Value != null)
                 {
-                    // Looks up by RemoteId.Value, while Contains(RemoteId) uses Equals, so the two
-                    // can disagree for the same id.
-                    return m_RemoteStateInfoCollection.FirstOrDefault(r => r.RemoteId.Value == remoteId.Value);
+                    // Looks up by the id's number, while Contains(RemoteId) uses Equals.
+                    return m_RemoteStateInfoCollection.FirstOrDefault(r => Convert.ToInt64(r.RemoteId.Value) == Convert.ToInt64(remoteId.Value));
                 }
 
                 throw new KeyNotFoundException("Remote Id cannot be null");

@@ -41,6 +41,9 @@ namespace Calbelia.Harmony.Web.Library.Models
         [Inject]
         public IRestPlatformCommunicator RestPlatformCommunicator { get; set; }
 
+        [Inject]
+        public IWebUserAccountDirector UserAccountDirector { get; set; }
+
         /// <summary>
         /// Set once LoginCompleted has been raised for the current sign-in.
         /// </summary>
@@ -234,10 +237,27 @@ namespace Calbelia.Harmony.Web.Library.Models
 
                     if (--pending == 0)
                     {
-                        SetAccounts(accounts, current);
+                        LoadProducts(accounts, current);
                     }
                 }, null);
             }
+        }
+
+        /// <summary>
+        /// The household's products (each account's remote) into GlobalState.AccountProducts, which
+        /// GlobalState.Product reads for the signed-in account, when the platform names its product.
+        /// </summary>
+        private void LoadProducts(List<Account> accounts, Account current)
+        {
+            var accountIds = new ObservableCollection<AccountId>(accounts.Where(a => a.Id != null).Select(a => a.Id));
+            UserAccountDirector.GetHouseholdProductsAsync(accountIds, (products, data) =>
+            {
+                if (products != null && current.Id != null && products.ContainsKey(Convert.ToInt64(current.Id.Value)))
+                {
+                    GlobalState.AccountProducts = products;
+                }
+                SetAccounts(accounts, current);
+            }, null);
         }
 
         private void SetAccounts(List<Account> accounts, Account current)

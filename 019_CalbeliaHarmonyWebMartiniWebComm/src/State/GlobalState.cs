@@ -509,7 +509,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
         private static int m_SupportedCapabilityInPairing;
 
-        private static List<DiscontinuedProduct> discontinuedProducts;
+        private static List<DiscontinuedProduct> discontinuedProducts = new List<DiscontinuedProduct>();
 
         private static bool isDiscontinuedProductExpandedShown = false;
 

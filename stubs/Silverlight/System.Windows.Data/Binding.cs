@@ -97,6 +97,16 @@ namespace System.Windows.Data
             {
                 value = ParentBinding.Converter.Convert(value, _property.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
             }
+            Type type = _property.PropertyType;
+            if (value == null ? type.IsValueType && Nullable.GetUnderlyingType(type) == null : !type.IsInstanceOfType(value))
+            {
+                // a value the property can't take is a binding error: the plug-in leaves the property as it is,
+                // after the default conversions of one simple type to another
+                try { value = value is IConvertible && (type.IsPrimitive || type == typeof(string)) ? System.Convert.ChangeType(value, type, CultureInfo.CurrentCulture) : DependencyProperty.UnsetValue; }
+                catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { value = DependencyProperty.UnsetValue; }
+                if (value == DependencyProperty.UnsetValue)
+                    return;
+            }
             _target.SetValue(_property, value);
         }
 

@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Media;
 using System.Windows.Media.Animation;
 using System.Xml.Linq;
@@ -232,6 +233,15 @@ namespace System.Windows.Markup
             if (ev != null)
             {
                 Attach(ctx, o, ev, a.Value);
+                return;
+            }
+            if (IsBinding(a.Value) && a.Value.IndexOf("Source=", StringComparison.Ordinal) < 0 && o is FrameworkElement fe
+                && DependencyProperty.Find(o.GetType(), local) is DependencyProperty bound)
+            {
+                // {Binding Path}: a binding to the element's data context, as FrameworkElement.SetBinding makes it,
+                // once the page is built (the plug-in resolves bindings after the load, in its layout pass)
+                Binding binding = DataContextBinding(ctx, a.Value);
+                fe.Dispatcher.BeginInvoke(() => fe.SetBinding(bound, binding));
                 return;
             }
             PropertyInfo p = ClrProperty(o.GetType(), local);
@@ -500,6 +510,30 @@ namespace System.Windows.Markup
                 return Skip;
             }
             return Convert(text, type, e);
+        }
+
+        /// <summary>The path, mode, converter and converter parameter of a {Binding ...} to the data context.</summary>
+        static Binding DataContextBinding(Context ctx, string text)
+        {
+            string body = text.Trim().TrimStart('{').Substring("Binding".Length).Trim();
+            body = body.EndsWith("}", StringComparison.Ordinal) ? body.Substring(0, body.Length - 1) : body;
+            var binding = new Binding();
+            foreach (string part in System.Text.RegularExpressions.Regex.Split(body, @",(?![^{]*\})"))
+            {
+                string item = part.Trim();
+                int eq = item.IndexOf('=');
+                string key = eq < 0 ? "Path" : item.Substring(0, eq).Trim();
+                string value = eq < 0 ? item : item.Substring(eq + 1).Trim();
+                if (key == "Path")
+                    binding.Path = new PropertyPath(value);
+                else if (key == "Mode")
+                    binding.Mode = (BindingMode)Enum.Parse(typeof(BindingMode), value);
+                else if (key == "Converter" && value.StartsWith("{StaticResource ", StringComparison.Ordinal))
+                    binding.Converter = FindResource(ctx, value.Substring(16).TrimEnd('}').Trim()) as IValueConverter;
+                else if (key == "ConverterParameter")
+                    binding.ConverterParameter = value;
+            }
+            return binding;
         }
 
         static bool IsBinding(string value)
