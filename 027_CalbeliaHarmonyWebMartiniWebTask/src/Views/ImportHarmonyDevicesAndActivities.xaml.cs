@@ -554,11 +554,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                                                                                                         ModelNameUtil.RetrieveCurrentProductDisplayName(GlobalState.Account),
                                                                                                         GlobalState.Product.MaxDevicesPerAccount);
 
-            // Only the Netherlands product family is checked against the device limit. For every
+            // Only the Molson product family is checked against the device limit. For every
             // pair of skin ids below, a count strictly above MaxDevicesPerAccount raises the limit
             // popup, while an equal count proceeds. A skin id in that family that is not listed
             // neither navigates nor raises the flag.
-            if (GlobalState.ProductIdentifierToProductFamily(GlobalState.Account.OriginalProductIdentifier) == RemoteInfoConstants.ProductFamily.Netherlands)
+            if (GlobalState.ProductIdentifierToProductFamily(GlobalState.Account.OriginalProductIdentifier) == RemoteInfoConstants.ProductFamily.Molson)
             {
                 if (GlobalState.Account.ActiveRemote.SkinId.ToString().Equals("71") || GlobalState.Account.ActiveRemote.SkinId.ToString().Equals("73"))
                 {

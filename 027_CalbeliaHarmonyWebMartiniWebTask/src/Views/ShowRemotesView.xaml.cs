@@ -79,7 +79,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             // text is already set if the flag is raised.
             ClientSideLogger.Log(TargetOperation.ShowRemotes, UserEventType.Browse, TargetType.MartiniWeb, SubType.None, 
                 new NameValuePair { Name = "comment", Value = "ShowRemotesViewModel : Molson Family Device Limit Reached" });
-            ((ShowRemotesViewModel)ViewModel).ContainsDeviceText = string.Format(ImportHarmonyDevicesAndActivities.ContainsDeviceText, acc.EntertainmentDevices.Count.ToString(), ModelNameUtil.RetrieveCurrentProductDisplayName(GlobalState.Account), GlobalState.Product.MaxDevicesPerAccount);
+            ((ShowRemotesViewModel)ViewModel).ContainsDeviceText = string.Format(AddDevice.Resources.ImportHarmonyDevicesAndActivities.ContainsDeviceText, acc.EntertainmentDevices.Count.ToString(), ModelNameUtil.RetrieveCurrentProductDisplayName(GlobalState.Account), GlobalState.Product.MaxDevicesPerAccount);
             // The family comes from the signed-in account's original product identifier, not from
             // the selected account. Every other family goes straight to Confirmation.
             if (GlobalState.ProductIdentifierToProductFamily(GlobalState.Account.OriginalProductIdentifier) == RemoteInfoConstants.ProductFamily.Molson)
