@@ -351,6 +351,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         Wireless,
         SmallActivityIcon,
         Raven,
-        DeviceModes
+        DeviceModes,
+        Bluetooth,
+        MooseHeadCECOffAvailable,
+        DeviceGroups
     }
 }
