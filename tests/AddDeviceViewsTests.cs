@@ -1,0 +1,172 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Windows;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Core.Controls;
+using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views;
+using Xunit;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The add-device task's views as its view manager opens them: the view, the view model that
+    /// the task's configuration names, the user controls' view models from the task's locator; on the
+    /// mock platform and the mock desktop service (hpmock, dsmock).</summary>
+    [Collection("GlobalState")]
+    public class AddDeviceViewsTests : IDisposable
+    {
+        /// <summary>The task's controls shown here stop listening to the program's messages.</summary>
+        public void Dispose()
+        {
+            var handlers = (List<KeyValuePair<Type, Delegate>>)typeof(Messenger)
+                .GetField("m_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            lock (handlers)
+                handlers.RemoveAll(h => h.Value.Target is FrameworkElement && h.Value.Target.GetType().Namespace.StartsWith("Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice"));
+        }
+
+        /// <summary>The mock account signed in with its remote active, the desktop service modules the
+        /// program loads beside the platform's, and a product.</summary>
+        static ServiceLocator SignIn()
+        {
+            var locator = MockProgram.SignIn();
+            ServiceLocator.LoadModules(new MockDesktopServicesModule(), new RemoteCommunicatorModel());
+            GlobalState.Product = new Product { HarmonyModelName = "Harmony700" };
+            GlobalState.Account.Remotes[0].IsActiveRemote = true;
+            return locator;
+        }
+
+        /// <summary>Opens the view as the task's view manager does (its view model, the task's state) and
+        /// shows it (Loaded, which the plug-in raises); returns the outcomes the view navigates by.</summary>
+        static List<string> Open(View view, ViewModel model)
+        {
+            view.ViewModel = model;
+            model.State = new StateList { [StateType.GlobalState] = GlobalState.State };
+            var outcomes = new List<string>();
+            view.Navigated += (s, e) => outcomes.Add(e.Condition);
+            view.Initialize();
+            typeof(FrameworkElement).GetMethod("RaiseLoaded", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, null);
+            MockProgram.Pump(() => false);
+            return outcomes;
+        }
+
+        static T Named<T>(FrameworkElement root, string name) where T : class
+        {
+            return root.FindName(name) as T;
+        }
+
+        [Fact]
+        public void ThePrivateDevicesTypeMustBeToldBeforeNext()
+        {
+            var control = SignIn().Get<DeviceMetaDataUserControlModel>();
+            control.Initialize();
+            Assert.Equal(GuidedFlowCommandState.Disabled, control.NextButtonState);
+
+            var player = control.DeviceTypeResolvers.OfType<DvdVcrResolver>().Single();
+            control.SelectedResolver = player;
+            Assert.Equal(GuidedFlowCommandState.Disabled, control.NextButtonState);
+            player.Items.Single(i => i.Criterion == DvdVcrResolver.PlaysDvd).IsSelected = true;
+            Assert.Equal(GuidedFlowCommandState.Enabled, control.NextButtonState);
+        }
+
+#if ADD_DEVICE_TASK_LOCATOR
+        [Fact]
+        public void TellingAPrivateDevicesTypeSavesItToTheAccountAndThanksTheUser()
+        {
+            var locator = SignIn();
+            locator.Get<DeviceSaveOrchestrator>();
+            GlobalState.SetValue("/temp/addDevice", new Device { Name = "Den PC", Manufacturer = "Acme", ModelNumber = "PC-1" });
+            var view = new DeviceMetaDataView();
+            var outcomes = Open(view, locator.Get<DeviceMetaDataViewModel>());
+            view.Activate(true);
+            var page = (DeviceMetaDataViewModel)view.ViewModel;
+            var control = (DeviceMetaDataUserControlModel)page.ControlModel;
+            Assert.Equal("Den PC", control.PrivateDevice.Name);
+
+            control.SelectedResolver = control.DeviceTypeResolvers.OfType<DesktopResolver>().Single();
+            page.NextCommand.Execute(null);
+            MockProgram.WaitUntil(() => outcomes.Count > 0);
+
+            Assert.Equal(new[] { "thankyounext" }, outcomes);
+            Assert.Contains(GlobalState.Account.Devices, d => d.Name == "Den PC" && d.DeviceType == DeviceType.Desktop);
+        }
+
+        [Fact]
+        public void TheFirmwarePageUpdatesThePluggedRemoteAndHubAndShowsItDone()
+        {
+            var locator = SignIn();
+            var mock = locator.Get<MockDesktopServiceClient>();
+            var communicator = locator.Get<IRemoteCommunicator>();
+            mock.RemoteConnected();
+            MockProgram.WaitUntil(() => communicator.ActiveUnit != null);
+            var sent = new List<string>();
+            mock.OperationStarted += (s, e) =>
+            {
+                sent.Add(communicator.ActiveUnit.Properties["property"]);
+                communicator.ActiveUnit.Properties["Response"] = "{\"id\":1,\"code\":200,\"data\":{\"currentVersion\":\"4.15.2\",\"status\":0}}";
+            };
+
+            var view = new FirmwareUpgradeView();
+            var outcomes = Open(view, (FirmwareUpgradeViewModel)view.ViewModel);
+            view.Activate(true);
+            MockProgram.WaitUntil(() => outcomes.Count > 0);
+
+            Assert.Contains(sent, r => r.Contains("setup.firmware?update"));
+            Assert.Equal("100%", Named<TextBlock>(view, "HubFWProgressPercentage").Text);
+            Assert.Equal(new[] { "skip" }, outcomes);
+        }
+
+        [Fact]
+        public void WithoutAPluggedRemoteTheFirmwarePageSendsTheUserToConnectIt()
+        {
+            SignIn();
+            var view = new FirmwareUpgradeView();
+            var outcomes = Open(view, (FirmwareUpgradeViewModel)view.ViewModel);
+            view.Activate(true);
+            MockProgram.Pump(() => outcomes.Count > 0);
+
+            Assert.Equal(new[] { "connectRemoteAndHubInfoView" }, outcomes);
+            Assert.True(GlobalState.GetValue<bool>("martiniWeb/IsUnitUnpluggedInFirmwareUpgrade"));
+        }
+
+        [Fact]
+        public void ClosingTheImportSummaryOfTheModelNumbersPageMarksTheImportDoneAndMovesOnWhileAnInfoCloseStays()
+        {
+            var locator = SignIn();
+            var view = new CollectModelNumbersView();
+            var outcomes = Open(view, locator.Get<CollectModelNumbersViewModel>());
+            var control = Named<CollectModelNumbersUserControl>(view, "collectModelNumbersUserControl");
+            Assert.Same(control.ViewModel, ((CollectModelNumbersViewModel)view.ViewModel).ControlModel);
+            var popup = Named<MemberWebPopup>(control, "MemberWebAssist");
+
+            Messenger.Publish(new ClosePopup { CloseOnlyInfoMode = true });
+            MockProgram.Pump(() => false);
+            Assert.Empty(outcomes);
+            Assert.Equal(481, popup.Width);
+            Assert.IsType<AuthentificationMemberWebDevicesView>(popup.Content);
+
+            Messenger.Publish(new ClosePopup());
+            MockProgram.Pump(() => outcomes.Count > 0);
+            Assert.Equal(new[] { "next" }, outcomes);
+            Assert.True(GlobalState.GetValue<bool>("temp/IsHarmonyDevicesAndActivitiesDone"));
+        }
+#endif
+    }
+}
