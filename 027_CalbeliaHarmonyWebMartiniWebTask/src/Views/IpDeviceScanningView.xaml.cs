@@ -30,7 +30,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
     using DataGridCell = C1.Silverlight.DataGrid.DataGridCell;
     using DataGridRow = C1.Silverlight.DataGrid.DataGridRow;
-    using Resources = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.IpDeviceScanningView;
+    using ScanningStrings = Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Resources.IpDeviceScanningView;
 
     /// <summary>
     /// The IP device scanning view.
@@ -629,16 +629,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 {
                     if (GlobalState.Product.HasCapability(SupportedCapability.ApiHueNativeConfig))
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = Resources.AlreadyAddedPhilipsHueDeviceText2;
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = ScanningStrings.AlreadyAddedPhilipsHueDeviceText2;
                     }
                     else
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(Resources.AlreadyAddedPhilipsHueDeviceText1, GlobalState.Product.DisplayName);
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(ScanningStrings.AlreadyAddedPhilipsHueDeviceText1, GlobalState.Product.DisplayName);
                     }
                 }
                 else
                 {
-                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = Resources.PhilipsHueSelectionWarningMessage;
+                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = ScanningStrings.PhilipsHueSelectionWarningMessage;
                 }
 
                 ((IpDeviceScanningViewModel)this.ViewModel).IsHCDevicesSelectedTwice = true;
@@ -673,16 +673,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     // Lutron message.
                     if (GlobalState.Product.HasCapability(SupportedCapability.ApiHueNativeConfig))
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = Resources.AlreadyAddedLutronDeviceText2;
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = ScanningStrings.AlreadyAddedLutronDeviceText2;
                     }
                     else
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(Resources.AlreadyAddedLutronDeviceText1, GlobalState.Product.DisplayName);
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(ScanningStrings.AlreadyAddedLutronDeviceText1, GlobalState.Product.DisplayName);
                     }
                 }
                 else
                 {
-                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = Resources.LutronSelectionWarningMessage;
+                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = ScanningStrings.LutronSelectionWarningMessage;
                 }
 
                 ((IpDeviceScanningViewModel)this.ViewModel).IsHCDevicesSelectedTwice = true;
@@ -715,16 +715,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 {
                     if (GlobalState.Product.HasCapability(SupportedCapability.ApiHueNativeConfig))
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = Resources.AlreadyAddedLifxDeviceText2;
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = ScanningStrings.AlreadyAddedLifxDeviceText2;
                     }
                     else
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(Resources.AlreadyAddedLifxDeviceText1, GlobalState.Product.DisplayName);
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(ScanningStrings.AlreadyAddedLifxDeviceText1, GlobalState.Product.DisplayName);
                     }
                 }
                 else
                 {
-                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = Resources.LifxSelectionWarningMessage;
+                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = ScanningStrings.LifxSelectionWarningMessage;
                 }
 
                 ((IpDeviceScanningViewModel)this.ViewModel).IsHCDevicesSelectedTwice = true;
@@ -748,14 +748,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             bool isGatewayConfigued = false;
             if (GlobalState.HomeAutomationDevices != null)
             {
-                isGatewayConfigued = GlobalState.HomeAutomationDevices.Any(a => (device.Icon == DeviceIcon.com_qivicon && GlobalState.IsQiviconDevice(a)) || (device.Icon == DeviceIcon.HunterDouglas_NC && GlobalState.IsHunterDouglasDevice(a)));
+                isGatewayConfigued = GlobalState.HomeAutomationDevices.Any(a => (device.Icon == Icon.QiviconHomeBase && GlobalState.IsQiviconDevice(a)) || (device.Icon == Icon.PowerViewHub && GlobalState.IsHunterDouglasDevice(a)));
             }
 
             int allDuplicateDeviceSelected =
                 checkedScannedDeviceList.Where(
                     a =>
-                    (device.Icon == DeviceIcon.com_qivicon && GlobalState.IsQiviconDevice(new Device { Manufacturer = a.Manufacturer, ModelNumber = a.ModelName, DeviceType = DeviceType.RemoteControl })) ||
-                    (device.Icon == DeviceIcon.HunterDouglas_NC && GlobalState.IsHunterDouglasDevice(new Device { Manufacturer = a.Manufacturer, ModelNumber = a.ModelName, DeviceType = DeviceType.RemoteControl }))).Count();
+                    (device.Icon == Icon.QiviconHomeBase && GlobalState.IsQiviconDevice(new Device { Manufacturer = a.Manufacturer, ModelNumber = a.ModelName, DeviceType = DeviceType.RemoteControl })) ||
+                    (device.Icon == Icon.PowerViewHub && GlobalState.IsHunterDouglasDevice(new Device { Manufacturer = a.Manufacturer, ModelNumber = a.ModelName, DeviceType = DeviceType.RemoteControl }))).Count();
 
             // This reads as (configured AND one or more selected) OR more than one selected,
             // because && binds tighter than ||.
@@ -767,16 +767,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 {
                     if (GlobalState.Product.HasCapability(SupportedCapability.ApiHueNativeConfig))
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(Resources.AlreadyAddedHCDeviceText1, device.Manufacturer + " " + device.ModelNumber);
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(ScanningStrings.AlreadyAddedHCDeviceText1, device.Manufacturer + " " + device.ModelNumber);
                     }
                     else
                     {
-                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(Resources.AlreadyAddedHCDeviceText2, device.Manufacturer + " " + device.ModelNumber, GlobalState.Product.DisplayName);
+                        ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(ScanningStrings.AlreadyAddedHCDeviceText2, device.Manufacturer + " " + device.ModelNumber, GlobalState.Product.DisplayName);
                     }
                 }
                 else
                 {
-                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(Resources.HCMultiSelectionWarning, device.Manufacturer + " " + device.ModelNumber);
+                    ((IpDeviceScanningViewModel)this.ViewModel).HCPairDeviceMaximumSelectionAlertPopupContentText = string.Format(ScanningStrings.HCMultiSelectionWarning, device.Manufacturer + " " + device.ModelNumber);
                 }
 
                 ((IpDeviceScanningViewModel)this.ViewModel).IsHCDevicesSelectedTwice = true;
