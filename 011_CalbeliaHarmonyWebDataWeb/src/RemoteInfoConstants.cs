@@ -241,7 +241,14 @@ namespace Calbelia.Harmony.Web.Data.Web
             ULTIMATE_ONE = HarmonyElitePlus,
             ULTIMATE_ONE_PLUS = HarmonyElite,
             // The simple set (a remote sold with its own devices), after the last numbered family.
-            Simpleset = BluRay + 1
+            Simpleset = BluRay + 1,
+            // The families whose soft button lists take their own styles (button mapping).
+            Grid,
+            Maestro,
+            Colorado,
+            WA3,
+            IK5_EU,
+            IK7_NA
         }
 
         public enum ActiveRemoteMode
