@@ -197,6 +197,12 @@ namespace C1.Silverlight.DataGrid
         {
             Refresh();
         }
+
+        /// <summary>The cell at the row and column (null outside the grid), as GetCell.</summary>
+        public DataGridCell this[int row, int column]
+        {
+            get { return GetCell(row, column); }
+        }
     }
 
     public abstract partial class DataGridColumn : DependencyObject
