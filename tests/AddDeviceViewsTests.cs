@@ -86,7 +86,6 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(GuidedFlowCommandState.Enabled, control.NextButtonState);
         }
 
-#if ADD_DEVICE_TASK_LOCATOR
         [Fact]
         public void TellingAPrivateDevicesTypeSavesItToTheAccountAndThanksTheUser()
         {
@@ -167,6 +166,5 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(new[] { "next" }, outcomes);
             Assert.True(GlobalState.GetValue<bool>("temp/IsHarmonyDevicesAndActivitiesDone"));
         }
-#endif
     }
 }
