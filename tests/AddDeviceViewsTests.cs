@@ -55,10 +55,13 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>Opens the view as the task's view manager does (its view model, the task's state) and
         /// shows it (Loaded, which the plug-in raises); returns the outcomes the view navigates by.</summary>
-        static List<string> Open(View view, ViewModel model)
+        static List<string> Open(View view, ViewModel model, Action<IState> interaction = null)
         {
             view.ViewModel = model;
-            model.State = new StateList { [StateType.GlobalState] = GlobalState.State };
+            var state = new StateList { [StateType.GlobalState] = GlobalState.State };
+            if (interaction != null)
+                interaction(state.Interaction);
+            model.State = state;
             var outcomes = new List<string>();
             view.Navigated += (s, e) => outcomes.Add(e.Condition);
             view.Initialize();
@@ -165,6 +168,33 @@ namespace Calbelia.Harmony.Web.Tests
             MockProgram.Pump(() => outcomes.Count > 0);
             Assert.Equal(new[] { "next" }, outcomes);
             Assert.True(GlobalState.GetValue<bool>("temp/IsHarmonyDevicesAndActivitiesDone"));
+        }
+
+        [Fact]
+        public void RenamingTheZonesOfAMultiZoneReceiverSavesTheirNamesAndCloses()
+        {
+            var locator = SignIn();
+            var receiver = GlobalState.Devices[0];
+            var zone = GlobalState.Devices[1];
+            zone.ParentDeviceId = receiver.DeviceId;
+            var store = locator.Get<DeviceStore>();
+            store.Device = receiver;
+            var view = new AddRemoveDeviceZonesView();
+            var outcomes = Open(view, locator.Get<AddRemoveDeviceZonesViewModel>(), interaction =>
+            {
+                interaction.SetState("martiniWeb/ZonesFlowMode", ZoneMode.ManageSelect);
+                interaction.SetState("temp/deviceStore", store);
+            });
+            var zones = (AddRemoveDeviceZonesUserControlModel)Named<AddRemoveDeviceZonesUserControl>(view, "AddRemoveDeviceZonesUserControl").ViewModel;
+            Assert.Equal(new[] { receiver.DeviceId, zone.DeviceId }, zones.AvailableZones.Select(z => z.Id));
+            Assert.True(zones.NextButtonState);
+
+            zones.AvailableZones.Single(z => z.Id == zone.DeviceId).Name = "Kitchen";
+            zones.HandleNextClick();
+            MockProgram.WaitUntil(() => outcomes.Count > 0);
+
+            Assert.Equal(new[] { "cancel" }, outcomes);
+            Assert.Equal("Kitchen", zone.Name);
         }
     }
 }
