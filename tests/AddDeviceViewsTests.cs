@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
 using System.Reflection;
 using System.Windows;
@@ -196,5 +197,42 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(new[] { "cancel" }, outcomes);
             Assert.Equal("Kitchen", zone.Name);
         }
+
+#if MYHARMONY_SIGN_IN
+        [Fact]
+        public void RemotesOfOneKindAreNumberedInTurnAndALoneRemoteLosesItsNumber()
+        {
+            SignIn();
+            var first = new Remote { Id = new RemoteId { Value = 9001 }, SkinId = 71 };
+            var second = new Remote { Id = new RemoteId { Value = 9002 }, SkinId = 71 };
+            var alone = new Remote { Id = new RemoteId { Value = 9003 }, SkinId = 80, DisplayIndex = 2 };
+
+            ImportHarmonyDevicesAndActivities.GenerateRemoteIndices(new List<Remote> { first, alone, second });
+
+            Assert.Equal(1, first.DisplayIndex);
+            Assert.Equal(2, second.DisplayIndex);
+            Assert.Equal(0, alone.DisplayIndex);
+        }
+
+        [Fact]
+        public void PickingTheAccountToImportFromGoesToConfirmationButARemoteToDeactivateIsStopped()
+        {
+            SignIn();
+            var view = new ImportHarmonyDevicesAndActivities();
+            var page = (ImportHarmonyDevicesAndActivitiesViewModel)view.ViewModel;
+            var outcomes = Open(view, page);
+            var remote = new Remote { Id = new RemoteId { Value = 9004 }, SkinId = 113, IsActiveRemote = true };
+            var other = new Account { Id = new AccountId { Value = 78 }, OriginalProductIdentifier = "0", Remotes = new ObservableCollection<Remote> { remote } };
+
+            view.Remote_Selected(new Button { DataContext = other }, null);
+            Assert.True(page.IsRemoteDeactivatePopup);
+            Assert.Empty(outcomes);
+
+            remote.SkinId = 80;
+            view.Remote_Selected(new Button { DataContext = other }, null);
+            Assert.Same(other, GlobalState.DisplayAccountInfo);
+            Assert.Equal(new[] { "Confirmation" }, outcomes);
+        }
+#endif
     }
 }
