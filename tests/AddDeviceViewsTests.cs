@@ -32,25 +32,15 @@ namespace Calbelia.Harmony.Web.Tests
     /// the task's configuration names, the user controls' view models from the task's locator; on the
     /// mock platform and the mock desktop service (hpmock, dsmock).</summary>
     [Collection("GlobalState")]
-    public class AddDeviceViewsTests : IDisposable
+    public class AddDeviceViewsTests
     {
-        /// <summary>The task's controls shown here stop listening to the program's messages.</summary>
-        public void Dispose()
-        {
-            var handlers = (List<KeyValuePair<Type, Delegate>>)typeof(Messenger)
-                .GetField("m_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
-            lock (handlers)
-                handlers.RemoveAll(h => h.Value.Target is FrameworkElement && h.Value.Target.GetType().Namespace.StartsWith("Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice"));
-        }
-
-        /// <summary>The mock account signed in with its remote active, the desktop service modules the
+        /// <summary>The mock account signed in, the desktop service modules the
         /// program loads beside the platform's, and a product.</summary>
         static ServiceLocator SignIn()
         {
             var locator = MockProgram.SignIn();
             ServiceLocator.LoadModules(new MockDesktopServicesModule(), new RemoteCommunicatorModel());
             GlobalState.Product = new Product { HarmonyModelName = "Harmony700" };
-            GlobalState.Account.Remotes[0].IsActiveRemote = true;
             return locator;
         }
 
