@@ -188,6 +188,22 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Kitchen", zone.Name);
         }
 
+        [Fact]
+        public void TheDeviceAddedPageSendsAUserLeftWithoutDevicesBackToAddOne()
+        {
+            SignIn();
+            GlobalState.IsNavigationToDevicePageSet = true;
+            var view = new GuidedFlowDoYouWantMoreDeviceView();
+            var outcomes = Open(view, (GuidedFlowDoYouWantMoreDeviceViewModel)view.ViewModel);
+            view.Activate(true);
+            Assert.Empty(outcomes);
+
+            GlobalState.Account.Devices.Clear();
+            view.Activate(true);
+            Assert.Equal(new[] { "addMoreDevices" }, outcomes);
+            Assert.False(GlobalState.IsNavigationToDevicePageSet);
+        }
+
 #if MYHARMONY_SIGN_IN
         [Fact]
         public void RemotesOfOneKindAreNumberedInTurnAndALoneRemoteLosesItsNumber()
