@@ -55,6 +55,21 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void ChoosingTheAccountsRemoteInTheGalleryOpensTheDashboardWithItsTabs()
+        {
+            var locator = SignIn();
+            var outcomes = new System.Collections.Generic.List<string>();
+            var gallery = Show(locator.Get<MartiniWeb.Tasks.Dashboard.Main.ViewModels.RemoteGalleryViewModel>(), outcomes);
+
+            gallery.Remote_Selected(GlobalState.Account);
+            MockProgram.Pump(() => outcomes.Contains("Dashboard"));
+
+            Assert.Contains("Dashboard", outcomes);
+            var dashboard = Show(locator.Get<MartiniWeb.Tasks.Dashboard.Main.ViewModels.DashBoardViewModel>());
+            Assert.Contains(dashboard.MenuItems, m => m.Name == MartiniWeb.Tasks.Dashboard.Main.Utils.DashboardTabName.Home);
+        }
+
+        [Fact]
         public void AfterSignInTheHomeControlListsTheAccountsDevicesAndActivitiesOfItsActiveRemote()
         {
             var home = Show(SignIn().Get<HomeControlViewModel>());

@@ -128,6 +128,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             public readonly List<string> Shown = new List<string>();
             public readonly List<Exception> Errors = new List<Exception>();
+            public App App;
         }
 
         static Run Start(Action<Dictionary<string, string>> change, Func<Run, bool> done, int seconds = 30)
@@ -154,6 +155,7 @@ namespace Calbelia.Harmony.Web.Tests
                 SynchronizationContext runner = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(null);
                 var app = new App();
+                run.App = app;
                 // Reported as the plug-in reports them, without ending the run.
                 app.UnhandledException += (s, e) => { run.Errors.Add(e.ExceptionObject); e.Handled = true; };
                 try { app.RaiseStartup(init); }
@@ -198,6 +200,40 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.BootStrapper.SplashPage", run.Shown);
             Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.Core.Page", run.Shown);
             Assert.True(ReachedFirstView(run), string.Join("\n", run.Errors.Select(e => e.Message)));
+        }
+
+        static T Find<T>(DependencyObject element) where T : class
+        {
+            if (element == null || element is T)
+                return element as T;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(element); i++)
+            {
+                T found = Find<T>(VisualTreeHelper.GetChild(element, i));
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void TheMockSignInOpensTheRemoteGalleryAndChoosingTheRemoteOpensItsDashboard()
+        {
+            const string dashboard = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.";
+            bool chosen = false;
+            Run run = Start(init => { }, r =>
+            {
+                var gallery = Find<MartiniWeb.Tasks.Dashboard.Main.Views.RemoteGalleryView>(r.App.RootVisual);
+                if (gallery != null && !chosen)
+                {
+                    chosen = true;
+                    ((MartiniWeb.Tasks.Dashboard.Main.ViewModels.RemoteGalleryViewModel)gallery.ViewModel).Remote_Selected(MartiniWeb.Common.State.GlobalState.Account);
+                }
+                return r.Shown.Contains(dashboard + "Views.DashBoardControls.HomeControl");
+            });
+            Assert.Contains(dashboard + "Views.RemoteGalleryView", run.Shown);
+            Assert.Contains(dashboard + "Views.DashBoardView", run.Shown);
+            Assert.Contains(dashboard + "Views.DashBoardControls.HomeControl", run.Shown);
+            Assert.Empty(run.Errors);
         }
 
         [Fact]

@@ -5,8 +5,8 @@ using System.ComponentModel;
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
     /// <summary>
-    /// No security operation works in this client. Every method throws NotImplementedException, and
-    /// no completion event is ever raised.
+    /// The security operations of the mock platform: the signed-in user's token for an account is
+    /// answered; every other method throws NotImplementedException.
     /// </summary>
     public class MockSecurityDirectorClient : ISecurityDirectorClient
     {
@@ -41,11 +41,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Token lookup by account id throws for any accountId.
+        /// The signed-in user's token for the account: one made of the account id.
         /// </summary>
         public void GetAuthenticatedUserAuthTokenAsync(long accountId, object userState)
         {
-            throw new System.NotImplementedException();
+            if (GetAuthenticatedUserAuthTokenCompleted != null)
+            {
+                var token = new UserAuthTokenResponse { AccountId = accountId, UserAuthToken = "mock-token-" + accountId };
+                GetAuthenticatedUserAuthTokenCompleted(this, new GetAuthenticatedUserAuthTokenCompletedEventArgs(new object[] { token }, null, false, userState));
+            }
         }
 
         /// <summary>

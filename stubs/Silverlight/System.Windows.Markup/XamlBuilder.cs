@@ -55,6 +55,7 @@ namespace System.Windows.Markup
             public object Component;
             public FrameworkElement NameRoot;
             public readonly List<object> Scopes = new List<object>();
+            public readonly List<Action> Bindings = new List<Action>();
         }
 
         public static void Load(object component, Stream xaml)
@@ -62,6 +63,8 @@ namespace System.Windows.Markup
             XElement root = XDocument.Load(xaml).Root;
             var ctx = new Context { Component = component, NameRoot = component as FrameworkElement };
             Fill(ctx, component, root);
+            foreach (Action bind in ctx.Bindings)
+                bind();
         }
 
         public static object BuildDetached(XElement element)
@@ -74,6 +77,8 @@ namespace System.Windows.Markup
                 return null;
             var ctx = new Context { NameRoot = o as FrameworkElement };
             Fill(ctx, o, element);
+            foreach (Action bind in ctx.Bindings)
+                bind();
             return o;
         }
 
@@ -239,9 +244,9 @@ namespace System.Windows.Markup
                 && DependencyProperty.Find(o.GetType(), local) is DependencyProperty bound)
             {
                 // {Binding Path}: a binding to the element's data context, as FrameworkElement.SetBinding makes it,
-                // once the page is built (the plug-in resolves bindings after the load, in its layout pass)
+                // once the page is built
                 Binding binding = DataContextBinding(ctx, a.Value);
-                fe.Dispatcher.BeginInvoke(() => fe.SetBinding(bound, binding));
+                ctx.Bindings.Add(() => fe.SetBinding(bound, binding));
                 return;
             }
             PropertyInfo p = ClrProperty(o.GetType(), local);
