@@ -154,6 +154,8 @@ namespace Calbelia.Harmony.Web.Tests
                 // the test runner's context.
                 SynchronizationContext runner = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(null);
+                // A new program: what an earlier one's views subscribed to the messages goes with it.
+                MockProgram.ClearMessageSubscribers();
                 var app = new App();
                 run.App = app;
                 // Reported as the plug-in reports them, without ending the run.
@@ -215,12 +217,15 @@ namespace Calbelia.Harmony.Web.Tests
             return null;
         }
 
-        [Fact]
-        public void TheMockSignInOpensTheRemoteGalleryAndChoosingTheRemoteOpensItsDashboard()
+        const string Dashboard = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.";
+
+        /// <summary>The start on the mock platform: the account's remote chosen in the gallery, then, once
+        /// the dashboard shows its home control, what the user does there; done when a view of
+        /// <paramref name="until"/> shows.</summary>
+        static Run OnTheDashboard(Action<MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardView> act, string until)
         {
-            const string dashboard = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.";
-            bool chosen = false;
-            Run run = Start(init => { }, r =>
+            bool chosen = false, acted = false;
+            return Start(init => { }, r =>
             {
                 var gallery = Find<MartiniWeb.Tasks.Dashboard.Main.Views.RemoteGalleryView>(r.App.RootVisual);
                 if (gallery != null && !chosen)
@@ -228,11 +233,43 @@ namespace Calbelia.Harmony.Web.Tests
                     chosen = true;
                     ((MartiniWeb.Tasks.Dashboard.Main.ViewModels.RemoteGalleryViewModel)gallery.ViewModel).Remote_Selected(MartiniWeb.Common.State.GlobalState.Account);
                 }
-                return r.Shown.Contains(dashboard + "Views.DashBoardControls.HomeControl");
+                var view = Find<MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardView>(r.App.RootVisual);
+                if (view != null && act != null && !acted && r.Shown.Contains(Dashboard + "Views.DashBoardControls.HomeControl"))
+                {
+                    acted = true;
+                    act(view);
+                }
+                return r.Shown.Any(v => v.StartsWith(until));
             });
-            Assert.Contains(dashboard + "Views.RemoteGalleryView", run.Shown);
-            Assert.Contains(dashboard + "Views.DashBoardView", run.Shown);
-            Assert.Contains(dashboard + "Views.DashBoardControls.HomeControl", run.Shown);
+        }
+
+        [Fact]
+        public void TheMockSignInOpensTheRemoteGalleryAndChoosingTheRemoteOpensItsDashboard()
+        {
+            Run run = OnTheDashboard(null, Dashboard + "Views.DashBoardControls.HomeControl");
+            Assert.Contains(Dashboard + "Views.RemoteGalleryView", run.Shown);
+            Assert.Contains(Dashboard + "Views.DashBoardView", run.Shown);
+            Assert.Contains(Dashboard + "Views.DashBoardControls.HomeControl", run.Shown);
+            Assert.Empty(run.Errors);
+        }
+
+        [Fact]
+        public void TheDashboardsSyncOpensTheRemoteSyncTask()
+        {
+            const string sync = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views.";
+            Run run = OnTheDashboard(view => ((MartiniWeb.Tasks.Dashboard.Main.ViewModels.DashBoardViewModel)view.ViewModel).HandleSyncClick(), sync);
+            Assert.Contains(run.Shown, v => v.StartsWith(sync));
+            Assert.Empty(run.Errors);
+        }
+
+        [Theory]
+        [InlineData("addDevice", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views.ModelSearchView")]
+        [InlineData("addActivity", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views.")]
+        [InlineData("mapButtons", "Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views.")]
+        public void TheDashboardsControlsOpenTheOtherTasks(string outcome, string view)
+        {
+            Run run = OnTheDashboard(v => Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest(outcome)), view);
+            Assert.Contains(run.Shown, v => v.StartsWith(view));
             Assert.Empty(run.Errors);
         }
 
