@@ -204,7 +204,6 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.False(GlobalState.IsNavigationToDevicePageSet);
         }
 
-#if MYHARMONY_SIGN_IN
         [Fact]
         public void RemotesOfOneKindAreNumberedInTurnAndALoneRemoteLosesItsNumber()
         {
@@ -239,6 +238,5 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Same(other, GlobalState.DisplayAccountInfo);
             Assert.Equal(new[] { "Confirmation" }, outcomes);
         }
-#endif
     }
 }

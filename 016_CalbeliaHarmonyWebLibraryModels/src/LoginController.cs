@@ -552,5 +552,21 @@ namespace Calbelia.Harmony.Web.Library.Models
         }
 
         #endregion
+
+        /// <summary>
+        /// Gets the LIP tokens for the code that the identity platform gave for a social sign-in
+        /// state, leaving the signed-in user as is (the sign-in of another account, to import from
+        /// it); calls back with null when they can't be had.
+        /// </summary>
+        public void GetLIPSignInResponse(string code, string provider, string stateId, Action<LIPSignInResponse> callback)
+        {
+            var body = new JObject(new JProperty("code", code), new JProperty("provider", provider), new JProperty("state", stateId),
+                new JProperty("isNewSignIn", true), new JProperty("eSgmt", false));
+            RestPlatformCommunicator.Post(AccountSiteUri("LIPSignIn"), string.Empty, body.ToString(Formatting.None), (response, error) =>
+            {
+                callback(error == null && response != null && response.StatusCode == System.Net.HttpStatusCode.OK
+                    ? Parse<LIPSignInResponse>(response) : null);
+            }, null);
+        }
     }
 }
