@@ -414,5 +414,70 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             private set { }
         }
 
+    
+
+        /// <summary>
+        /// Copies the source account's devices with the given ids (all its devices when none are
+        /// given) to the target account, leaving out those it already has, and the source's
+        /// activities whose names the target lacks, as new activities of the target. Returns the
+        /// number of devices and of activities copied, or null when either account is unknown.
+        /// </summary>
+        public int[] MigrateDevicesAndActivities(long sourceAccountId, IEnumerable<long> deviceIds, long targetAccountId)
+        {
+            Account source = Accounts.Find(a => a.Id != null && Convert.ToInt64(a.Id.Value) == sourceAccountId);
+            Account target = Accounts.Find(a => a.Id != null && Convert.ToInt64(a.Id.Value) == targetAccountId);
+            if (source == null || target == null)
+            {
+                return null;
+            }
+
+            if (target.Devices == null)
+            {
+                target.Devices = new ObservableCollection<Device>();
+            }
+            int devices = 0;
+            foreach (Device device in (source.Devices ?? new ObservableCollection<Device>()).ToList())
+            {
+                long id = Convert.ToInt64(device.Id.Value);
+                if ((deviceIds == null || deviceIds.Contains(id)) && !target.Devices.Any(d => Convert.ToInt64(d.Id.Value) == id))
+                {
+                    target.Devices.Add(device);
+                    devices++;
+                }
+            }
+
+            var targetAccountIdOfActivities = new HarmonyPlatform.ActivityManager.AccountId { Value = targetAccountId };
+            ObservableCollection<HarmonyPlatform.ActivityManager.Activity> activities = GetManagedActivities(targetAccountIdOfActivities);
+            long nextActivityId = 1 + ManagedActivities.Values.SelectMany(list => list).Concat(activities)
+                .Where(a => a.Id != null).Select(a => Convert.ToInt64(a.Id.Value)).DefaultIfEmpty(0).Max();
+            int copied = 0;
+            foreach (HarmonyPlatform.ActivityManager.Activity activity in GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = sourceAccountId }))
+            {
+                if (activities.Any(a => a.Name == activity.Name))
+                {
+                    continue;
+                }
+                activities.Add(new HarmonyPlatform.ActivityManager.Activity
+                {
+                    AccountId = targetAccountIdOfActivities,
+                    Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = nextActivityId++ },
+                    Name = activity.Name,
+                    ActivityDisplayName = activity.ActivityDisplayName,
+                    Type = activity.Type,
+                    State = activity.State,
+                    Icon = activity.Icon,
+                    IsDefault = activity.IsDefault,
+                    ActivityOrder = activity.ActivityOrder,
+                    SuggestedDisplay = activity.SuggestedDisplay,
+                    Roles = activity.Roles,
+                    DateCreated = activity.DateCreated,
+                    DateModified = activity.DateModified
+                });
+                copied++;
+            }
+            ManagedActivities[targetAccountId] = activities;
+            ConfigurationChanged = true;
+            return new[] { devices, copied };
+        }
     }
 }

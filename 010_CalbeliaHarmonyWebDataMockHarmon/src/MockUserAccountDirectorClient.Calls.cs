@@ -232,11 +232,49 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// Copies the source account's listed devices and its activities to the target account in
+        /// MockDataModel and answers Migrated with the counts; an unknown source account answers
+        /// its devices' retrieval failed, an unknown target their clone failed.
+        /// </summary>
         public void MigrateDevicesAndActivitiesAsync(MigrateHarmonyPlatformDevicesAndActivitiesRequest request, object userState)
         {
+            long sourceAccountId = Convert.ToInt64(request.sourceAccountId.Value);
+            long targetAccountId = Convert.ToInt64(request.targetAccountId.Value);
+            System.Collections.Generic.IEnumerable<long> deviceIds = null;
+            if (request.sourceAccountIdDeviceIdsCollection != null)
+            {
+                deviceIds = request.sourceAccountIdDeviceIdsCollection.Where(pair => Convert.ToInt64(pair.Key.Value) == sourceAccountId)
+                    .SelectMany(pair => pair.Value).Select(id => Convert.ToInt64(id.Value)).ToList();
+            }
+            int[] counts = MockDataModel.MigrateDevicesAndActivities(sourceAccountId, deviceIds, targetAccountId);
+
+            var response = new MigrateHarmonyPlatformDevicesAndActivitiesResponse
+            {
+                SourceAccountId = request.sourceAccountId,
+                targetAccountId = request.targetAccountId,
+                targetHouseholdId = request.targetHouseholdId,
+                Household = request.targetHouseholdId,
+                LogCloneStatus = new System.Collections.Generic.Dictionary<string, string>()
+            };
+            if (counts != null)
+            {
+                response.Status = Status.Migrated;
+                response.NoOfMigratedDevices = counts[0];
+                response.NoOfMigratedActivities = counts[1];
+            }
+            else if (!MockDataModel.Accounts.Any(a => a.Id != null && Convert.ToInt64(a.Id.Value) == sourceAccountId))
+            {
+                response.LogCloneStatus["OldDevice"] = "Retrive Failed";
+            }
+            else
+            {
+                response.LogCloneStatus["NewDevice"] = "Clone Failed";
+            }
+
             if (MigrateDevicesAndActivitiesCompleted != null)
             {
-                MigrateDevicesAndActivitiesCompleted(this, new MigrateDevicesAndActivitiesCompletedEventArgs(new object[] { new MigrateHarmonyPlatformDevicesAndActivitiesResponse() }, null, false, userState));
+                MigrateDevicesAndActivitiesCompleted(this, new MigrateDevicesAndActivitiesCompletedEventArgs(new object[] { response }, null, false, userState));
             }
         }
 
