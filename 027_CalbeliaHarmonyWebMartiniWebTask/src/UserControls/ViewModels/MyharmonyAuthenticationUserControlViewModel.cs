@@ -150,6 +150,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         return;
                     }
 
+                    if (OnImportStarted != null)
+                    {
+                        OnImportStarted();
+                    }
+
                     ImportText = Resources.Tasks_Devices_AddDevice_AuthentificationMemberWebDevices.RetrievingRemotes;
                     SecurityDirector.AuthorizeOnHouseholdAsync(new Calbelia.Harmony.Web.Data.Web.SecurityDirector.HouseholdRequest { access_token = tokens.access_token, id_token = tokens.id_token },
                         AccountAuthorizationCompleted, null);
