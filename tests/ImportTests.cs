@@ -8,6 +8,8 @@ using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Messages;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views;
 using Xunit;
@@ -82,6 +84,22 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.False(page.IsSuccess);
             Assert.True(page.IsErrorOccuredDuringGet);
             Assert.False(page.IsErrorOccuredDuringMigrate);
+        }
+
+        [Fact]
+        public void ImportFromAMemberWebAccountCopiesItsDevicesAndShowsTheSummary()
+        {
+            var locator = MockProgram.SignIn();
+            var page = locator.Get<AuthentificationMemberWebDevicesViewModel>();
+            page.Email = "amr3";
+            page.Password = "secret";
+
+            page.HandleImportClick();
+            MockProgram.Pump(() => page.IsSummary);
+
+            Assert.True(page.IsSummary);
+            Assert.Equal(new[] { "TapeDeck-123", "Laptop-123" }, MemberWebDevices.MigratedDevices.Select(d => d.ModelName));
+            Assert.Equal(new long[] { 110, 111, 112, 120 }, GlobalState.Account.Devices.Select(d => System.Convert.ToInt64(d.Id.Value)).OrderBy(id => id));
         }
     }
 }

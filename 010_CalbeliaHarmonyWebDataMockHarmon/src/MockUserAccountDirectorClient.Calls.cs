@@ -182,11 +182,36 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// Copies the devices and activities of the account whose e-mail is the source user name
+        /// to the target account in MockDataModel and answers Success with what was copied; an
+        /// unknown source or target account answers its retrieval failed.
+        /// </summary>
         public void MigrateEasyZapperAccountAsync(MigrateEasyZapperAccountRequest request, object asyncState)
         {
+            var source = MockDataModel.Accounts.FirstOrDefault(a => a.Properties != null && Equals(a.Properties.Email, request.SourceAccountUserName));
+            var target = MockDataModel.Accounts.FirstOrDefault(a => a.Id != null && Convert.ToInt64(a.Id.Value) == request.TargetAccountId);
+            var targetActivities = new HarmonyPlatform.ActivityManager.AccountId { Value = request.TargetAccountId };
+            int devicesBefore = target != null && target.Devices != null ? target.Devices.Count : 0;
+            int activitiesBefore = MockDataModel.GetManagedActivities(targetActivities).Count;
+            int[] counts = source == null ? null : MockDataModel.MigrateDevicesAndActivities(Convert.ToInt64(source.Id.Value), null, request.TargetAccountId);
+
+            var response = new MigrateEasyZapperAccountResponse { AccountMigrationStatus = AccountMigrationStatus.AccountRetrieveFailed };
+            if (counts != null)
+            {
+                response.AccountMigrationStatus = AccountMigrationStatus.Success;
+                response.MigratedDevices = new ObservableCollection<DeviceDescription>(target.Devices.Skip(devicesBefore)
+                    .Select(d => new DeviceDescription { ManufacturerName = d.Manufacturer, ModelName = d.Model }));
+                response.DiscardedDevices = new ObservableCollection<DeviceDescription>();
+                response.MigratedActivities = new ObservableCollection<ActivityDescription>(MockDataModel.GetManagedActivities(targetActivities).Skip(activitiesBefore)
+                    .Select(a => new ActivityDescription { Name = a.Name }));
+                response.DiscardedActivities = new ObservableCollection<ActivityDescription>();
+                response.Unit = new UnitDescription();
+            }
+
             if (MigrateEasyZapperAccountCompleted != null)
             {
-                MigrateEasyZapperAccountCompleted(this, new MigrateEasyZapperAccountCompletedEventArgs(new object[] { new MigrateEasyZapperAccountResponse() }, null, false, asyncState));
+                MigrateEasyZapperAccountCompleted(this, new MigrateEasyZapperAccountCompletedEventArgs(new object[] { response }, null, false, asyncState));
             }
         }
 

@@ -185,7 +185,8 @@ namespace Calbelia.Harmony.Web.Library.Models
 
         /// <summary>
         /// Loads the signed-in user's account, with its activities, into GlobalState and raises
-        /// LoginCompleted. With loadHousehold the other accounts of the household are loaded too.
+        /// LoginCompleted, then tells the views the household was retrieved. With loadHousehold the
+        /// other accounts of the household are loaded too.
         /// </summary>
         public void UpdateAccountInfo(bool loadHousehold)
         {
@@ -269,6 +270,7 @@ namespace Calbelia.Harmony.Web.Library.Models
             RaiseUpdateUILoadingStatus(LoadStatusLevel.Level4);
             RaiseUpdateGlobalStateValuesCompleted();
             RaiseLoginCompleted(new LoginCompletedResult(true, false, false, null, null));
+            Messenger.Publish(new Messages.HouseholdRetreivedMessage());
         }
 
         /// <summary>
