@@ -217,6 +217,14 @@ namespace Calbelia.Harmony.Web.Tests
             return null;
         }
 
+        [Fact]
+        public void InTheHostPagesSignInModeTheStartShowsTheSignInView()
+        {
+            Run run = Start(init => init["HostAppMode"] = "true", r => r.Shown.Contains(LoginViews + "LoginView"));
+            Assert.Contains(LoginViews + "LoginView", run.Shown);
+            Assert.Empty(run.Errors);
+        }
+
         const string Dashboard = "Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.";
 
         /// <summary>The start on the mock platform: the account's remote chosen in the gallery, then, once

@@ -89,6 +89,12 @@ namespace System.Windows.Controls
         static void OnTextChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var t = (TextBox)d;
+            if (e.NewValue == null)
+            {
+                // a text box's text is never null: null reads as no text
+                t.SetValue(TextProperty, string.Empty);
+                return;
+            }
             t.Select(Math.Min(t._selectionStart, t.Text.Length), 0);
             if (t.TextChanged != null)
             {
