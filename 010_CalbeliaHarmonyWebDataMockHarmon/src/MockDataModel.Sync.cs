@@ -17,9 +17,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// Writes the name, manufacturer and model given (where not null) to every held user device
-        /// with that id.
+        /// with that id, and its delays.
         /// </summary>
-        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model)
+        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model, int interKeyDelay, int interDeviceDelay)
         {
             var devices = UserDevices.Values.Concat(Accounts.Where(a => a.Devices != null).SelectMany(a => a.Devices))
                 .Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == deviceId).Distinct().ToList();
@@ -28,6 +28,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 device.Name = name ?? device.Name;
                 device.Manufacturer = manufacturer ?? device.Manufacturer;
                 device.Model = model ?? device.Model;
+                device.InterKeyDelay = interKeyDelay;
+                device.InterDeviceDelay = interDeviceDelay;
             }
             ConfigurationChanged = true;
         }

@@ -120,7 +120,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             else if (operation is UpdateUserDeviceOperation && (operation as UpdateUserDeviceOperation).Device != null && (operation as UpdateUserDeviceOperation).Device.Id != null)
             {
                 Device device = (operation as UpdateUserDeviceOperation).Device;
-                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model);
+                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay);
             }
 
             // The result array carries the id map as its only element, with no error and not
@@ -179,6 +179,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                          Model = userDevice.Model,
                          DeviceType = userDevice.DeviceType != null ? (DeviceType)Enum.Parse(typeof(DeviceType), userDevice.DeviceType, false) : DeviceType.Unknown,
                          Name = userDevice.Name,
+                         InterKeyDelay = userDevice.InterKeyDelay,
+                         InterDeviceDelay = userDevice.InterDeviceDelay,
                          // The platform answers every device with its setup state; the mock's are set up.
                          SetupState = 1
                      };

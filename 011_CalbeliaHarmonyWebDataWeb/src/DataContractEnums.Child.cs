@@ -66,7 +66,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         DeviceGlobalLanguageVersionSelectView,
         DeviceSearch,
         DoubleClickDevice,
-        EntertainmentSettings,
         Fix,
         FixCommandFlow,
         FullTeach,
@@ -82,7 +81,9 @@ namespace Calbelia.Harmony.Web.Data.Web
         Private_noconfirm,
         RebuildDevice,
         RemotelyUnderControl,
-        Step2
+        Step2,
+        // the dashboard's settings of an account's device: the returning user's flow
+        EntertainmentSettings = ReturningUserFlow
     }
 
     /// <summary>
