@@ -116,6 +116,7 @@ namespace Host
                 { "allowDirectLogglyPosting", "false" },
                 { "enabledProducts", "" },
                 { "faqfilelocation", new Uri(clientBin, "FAQList.zip").ToString() },
+                { "DocumentServiceURL", site + "DocumentService/Faq?manufacturer={0}&model={1}&product={2}" },
                 { "manufacturerListUrl", new Uri(clientBin, "ManufacturerList.zip").ToString() },
                 { "backspaceSuppressedBrowserListUrl", new Uri(clientBin, "BackspaceSuppressedBrowsers.zip").ToString() },
             };
