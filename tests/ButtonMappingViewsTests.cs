@@ -30,9 +30,6 @@ namespace Calbelia.Harmony.Web.Tests
             if (System.Windows.Application.Current == null)
                 new System.Windows.Application();
             var locator = MockProgram.SignIn();
-            // the web button mapping manager attaches its handlers to the platform's client once a
-            // process; each test's container has a client of its own
-            typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             GlobalState.Product = new Product { HarmonyModelName = "Harmony700" };
             GlobalState.Account.Remotes[0].IsActiveRemote = true;
             // the remote's one surface, whose buttons are mapped

@@ -16,17 +16,13 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("GlobalState")]
     public class DashboardControlsTests : System.IDisposable
     {
-        readonly System.Collections.Generic.List<object> m_Shown = new System.Collections.Generic.List<object>();
-
         /// <summary>The view models shown stop listening to the program's messages (the dashboard's
         /// lists read the signed-in account, which the next sign-in clears).</summary>
         public void Dispose()
         {
-            var handlers = (System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<System.Type, System.Delegate>>)typeof(Messenger)
-                .GetField("m_handlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            lock (handlers)
-                handlers.RemoveAll(h => m_Shown.Contains(h.Value.Target));
+            MockProgram.ClearMessageSubscribers();
         }
+
         /// <summary>The mock account signed in, with the desktop service modules that the program loads
         /// beside the platform's (dsmock), and a product.</summary>
         static ServiceLocator SignIn()
@@ -41,7 +37,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// collects the outcomes it navigates by.</summary>
         T Show<T>(T viewModel, System.Collections.Generic.List<string> outcomes = null) where T : ViewModel
         {
-            m_Shown.Add(viewModel);
             viewModel.State = new StateList { [StateType.GlobalState] = GlobalState.State };
             if (outcomes != null)
                 viewModel.NavigateRequested += (s, e) => outcomes.Add(e.Condition);
