@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media;
+using System.Windows.Threading;
+using Calbelia.Harmony.Web.MartiniWeb.BootStrapper;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The program from its start as the host runs it, used as a user uses it: the named fields typed
+    /// into, the buttons clicked, the lists picked in. Dispose ends the program and its site.</summary>
+    sealed class Screen : IDisposable
+    {
+        readonly HttpListener server;
+        readonly SynchronizationContext runner;
+        public readonly App App;
+        public readonly List<Exception> Errors = new List<Exception>();
+
+        public Screen(params string[] keyValues)
+        {
+            var probe = new TcpListener(IPAddress.Loopback, 0);
+            probe.Start();
+            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+            probe.Stop();
+            var site = new Uri("http://127.0.0.1:" + port + "/");
+            var clientBin = new Uri(site, "ClientBin/");
+            Dictionary<string, string> init = Host.Program.PageInitParams(site, clientBin);
+            init["hpmock"] = "true";
+            init["dsmock"] = "true";
+            init["martiniClientBin"] = clientBin.ToString();
+            init["martiniCurrentAppVersion"] = "1";
+            foreach (string kv in keyValues)
+                init[kv.Substring(0, kv.IndexOf('='))] = kv.Substring(kv.IndexOf('=') + 1);
+            server = Host.Program.Serve(site, clientBin, Host.Program.FindDir("artifacts", "ClientBin"), Host.Program.FindDir("stubs", "Host", "Site"));
+            runner = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+            MockProgram.ClearMessageSubscribers();
+            App = new App();
+            App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
+            App.RaiseStartup(init);
+        }
+
+        /// <summary>Runs the program until done, <paramref name="seconds"/> at most; false when the time ran out.</summary>
+        public bool Until(Func<bool> done, double seconds = 20)
+        {
+            DateTime end = DateTime.UtcNow.AddSeconds(seconds);
+            while (true)
+            {
+                Dispatcher.Main.Run(TimeSpan.FromMilliseconds(50));
+                bool ok = false;
+                try { ok = done(); } catch (Exception) { }
+                if (ok) return true;
+                if (DateTime.UtcNow > end) return false;
+            }
+        }
+
+        /// <summary>Runs the program until a view of that type name shows, and answers it.</summary>
+        public FrameworkElement View(string typeName, double seconds = 20)
+        {
+            Assert.True(Until(() => Shows(typeName), seconds), "no " + typeName + " on the screen; errors: " + string.Join("\n", Errors));
+            return All().OfType<FrameworkElement>().First(d => d.GetType().Name == typeName);
+        }
+
+        public void Wait(double seconds) { Until(() => false, seconds); }
+
+        public IEnumerable<DependencyObject> All()
+        {
+            var roots = new List<DependencyObject>();
+            if (App.RootVisual != null) roots.Add(App.RootVisual);
+            roots.AddRange(VisualTreeHelper.GetOpenPopups().Where(p => p.Child != null).Select(p => (DependencyObject)p.Child));
+            return roots.SelectMany(Walk);
+        }
+
+        static IEnumerable<DependencyObject> Walk(DependencyObject e)
+        {
+            yield return e;
+            for (int i = 0; i < VisualTreeHelper.GetChildrenCount(e); i++)
+                foreach (var d in Walk(VisualTreeHelper.GetChild(e, i))) yield return d;
+        }
+
+        public bool Shows(string typeName) => All().Any(d => d.GetType().Name == typeName);
+
+        public T Named<T>(string name, DependencyObject within = null) where T : FrameworkElement
+            => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name)
+               ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
+
+        public void Click(string name, DependencyObject within = null) => Click(Named<ButtonBase>(name, within));
+
+        public void Click(ButtonBase button)
+        {
+            typeof(ButtonBase).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, null);
+        }
+
+        public void Type(string name, string text, DependencyObject within = null)
+        {
+            var field = Named<FrameworkElement>(name, within);
+            if (field is PasswordBox p) p.Password = text; else ((TextBox)field).Text = text;
+        }
+
+        /// <summary>Picks the first item of the named list that matches.</summary>
+        public void Pick(string name, Func<object, bool> item, DependencyObject within = null)
+        {
+            var list = Named<Selector>(name, within);
+            list.SelectedItem = list.Items.Cast<object>().First(item);
+        }
+
+        public string Text(string name, DependencyObject within = null)
+        {
+            var e = Named<FrameworkElement>(name, within);
+            return e is TextBlock t ? t.Text : ((TextBox)e).Text;
+        }
+
+        public void Dispose()
+        {
+            Dispatcher.Main.Run(TimeSpan.FromSeconds(1));
+            App.RaiseExit();
+            server.Close();
+            SynchronizationContext.SetSynchronizationContext(runner);
+        }
+    }
+}
