@@ -141,9 +141,18 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty SelectionModeProperty =
             DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(ListBox), new PropertyMetadata(SelectionMode.Single));
 
+        bool _syncingItems;
+
+        /// <summary>A change of SelectedItems (by code: a multiple selection) raises SelectionChanged.</summary>
         public ListBox()
         {
-            SelectedItems = new ObservableCollection<object>();
+            var selected = new ObservableCollection<object>();
+            selected.CollectionChanged += (s, e) =>
+            {
+                if (!_syncingItems)
+                    OnSelectionChanged(new SelectionChangedEventArgs(e.OldItems ?? new List<object>(), e.NewItems ?? new List<object>()));
+            };
+            SelectedItems = selected;
         }
 
         public SelectionMode SelectionMode
@@ -157,8 +166,10 @@ namespace System.Windows.Controls
 
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
+            _syncingItems = true;
             foreach (var r in e.RemovedItems) SelectedItems.Remove(r);
             foreach (var a in e.AddedItems) if (!SelectedItems.Contains(a)) SelectedItems.Add(a);
+            _syncingItems = false;
             base.OnSelectionChanged(e);
         }
 

@@ -1,4 +1,5 @@
-// Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child.
+// Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child; content
+// that is not an element is shown through the ContentTemplate, built with the content as its data context.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -11,7 +12,9 @@ namespace System.Windows.Controls
             DependencyProperty.Register("Content", typeof(object), typeof(ContentControl), new PropertyMetadata(null, OnContentPropertyChanged));
 
         public static readonly DependencyProperty ContentTemplateProperty =
-            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentControl), null);
+            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentControl), new PropertyMetadata(null, OnContentPropertyChanged));
+
+        DependencyObject presented;
 
         public static readonly DependencyProperty HorizontalContentAlignmentProperty =
             DependencyProperty.Register("HorizontalContentAlignment", typeof(HorizontalAlignment), typeof(ContentControl), new PropertyMetadata(HorizontalAlignment.Stretch));
@@ -47,9 +50,8 @@ namespace System.Windows.Controls
         {
             get
             {
-                var d = Content as DependencyObject;
-                if (d != null)
-                    yield return d;
+                if (presented != null)
+                    yield return presented;
             }
         }
 
@@ -60,9 +62,11 @@ namespace System.Windows.Controls
         static void OnContentPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var c = (ContentControl)d;
-            c.RemoveLogicalChild(e.OldValue);
-            c.AddLogicalChild(e.NewValue);
-            c.OnContentChanged(e.OldValue, e.NewValue);
+            c.RemoveLogicalChild(c.presented);
+            c.presented = DataTemplate.Present(c.Content, c.ContentTemplate);
+            c.AddLogicalChild(c.presented);
+            if (e.Property == ContentProperty)
+                c.OnContentChanged(e.OldValue, e.NewValue);
         }
     }
 
@@ -100,7 +104,9 @@ namespace System.Windows.Controls
             DependencyProperty.Register("Content", typeof(object), typeof(ContentPresenter), new PropertyMetadata(null, OnContentPropertyChanged));
 
         public static readonly DependencyProperty ContentTemplateProperty =
-            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentPresenter), null);
+            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentPresenter), new PropertyMetadata(null, OnContentPropertyChanged));
+
+        DependencyObject presented;
 
         public object Content
         {
@@ -118,17 +124,17 @@ namespace System.Windows.Controls
         {
             get
             {
-                var d = Content as DependencyObject;
-                if (d != null)
-                    yield return d;
+                if (presented != null)
+                    yield return presented;
             }
         }
 
         static void OnContentPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var c = (ContentPresenter)d;
-            c.RemoveLogicalChild(e.OldValue);
-            c.AddLogicalChild(e.NewValue);
+            c.RemoveLogicalChild(c.presented);
+            c.presented = DataTemplate.Present(c.Content, c.ContentTemplate);
+            c.AddLogicalChild(c.presented);
         }
     }
 }

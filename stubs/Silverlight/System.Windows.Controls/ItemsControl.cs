@@ -1,6 +1,6 @@
 // Stand-in for Silverlight's ItemsControl: Items (or ItemsSource) held; each item gets its container
 // (the item itself when it is an element, else a ContentPresenter or what the subclass makes), which is
-// prepared with the item and the ItemTemplate and becomes a tree child. Templates are not built.
+// prepared with the item and the ItemTemplate (built per item, the item as its data context) and becomes a tree child.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -1,6 +1,7 @@
 // Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
 // set by code (FrameworkElement.SetBinding) reads its path from the source (Source, else the DataContext) through
-// the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource.
+// the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource
+// and whenever the target property changes other than through the binding (typed, checked, picked).
 using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
@@ -48,6 +49,9 @@ namespace System.Windows.Data
         INotifyPropertyChanged _listening;
         object _item;
         PropertyInfo _info;
+
+        /// <summary>True while the binding itself sets the target: that change is not written back.</summary>
+        internal bool SettingTarget;
 
         internal BindingExpression(FrameworkElement target, DependencyProperty property, Binding binding)
         {
@@ -107,7 +111,9 @@ namespace System.Windows.Data
                 if (value == DependencyProperty.UnsetValue)
                     return;
             }
-            _target.SetValue(_property, value);
+            SettingTarget = true;
+            try { _target.SetValue(_property, value); }
+            finally { SettingTarget = false; }
         }
 
         void OnSourceChanged(object sender, PropertyChangedEventArgs e)
@@ -131,9 +137,10 @@ namespace System.Windows.Data
             {
                 _info.SetValue(_item, value, null);
             }
-            catch (TargetInvocationException) when (ParentBinding.ValidatesOnExceptions)
+            catch (TargetInvocationException)
             {
-                // The plug-in shows the message through the control's validation states; nothing is drawn here.
+                // The plug-in keeps a source setter's exception to the binding: with ValidatesOnExceptions it is the
+                // control's validation error, shown through its validation states; nothing is drawn here.
             }
         }
     }

@@ -54,6 +54,7 @@ namespace System.Windows.Markup
         {
             public object Component;
             public FrameworkElement NameRoot;
+            public FrameworkElement Owner;
             public readonly List<object> Scopes = new List<object>();
             public readonly List<Action> Bindings = new List<Action>();
         }
@@ -69,13 +70,20 @@ namespace System.Windows.Markup
 
         public static object BuildDetached(XElement element)
         {
+            return BuildDetached(element, null, null);
+        }
+
+        /// <summary>A template's content: its events go to the code-behind of the page that holds the template,
+        /// whose resources it finds.</summary>
+        public static object BuildDetached(XElement element, object component, FrameworkElement owner)
+        {
             Type t = ResolveType(element.Name);
             if (t == null)
                 return null;
             object o = Create(t);
             if (o == null)
                 return null;
-            var ctx = new Context { NameRoot = o as FrameworkElement };
+            var ctx = new Context { Component = component, NameRoot = o as FrameworkElement, Owner = owner };
             Fill(ctx, o, element);
             foreach (Action bind in ctx.Bindings)
                 bind();
@@ -117,6 +125,8 @@ namespace System.Windows.Markup
             if (o is FrameworkTemplate)
             {
                 ((FrameworkTemplate)o).Content = e.Elements().FirstOrDefault();
+                ((FrameworkTemplate)o).Component = ctx.Component;
+                ((FrameworkTemplate)o).Owner = ctx.Owner ?? ctx.NameRoot;
                 return;
             }
             ctx.Scopes.Add(o);
@@ -517,7 +527,7 @@ namespace System.Windows.Markup
             return Convert(text, type, e);
         }
 
-        /// <summary>The path, mode, converter and converter parameter of a {Binding ...} to the data context.</summary>
+        /// <summary>The path, mode, converter, converter parameter and validation of a {Binding ...} to the data context.</summary>
         static Binding DataContextBinding(Context ctx, string text)
         {
             string body = text.Trim().TrimStart('{').Substring("Binding".Length).Trim();
@@ -537,6 +547,10 @@ namespace System.Windows.Markup
                     binding.Converter = FindResource(ctx, value.Substring(16).TrimEnd('}').Trim()) as IValueConverter;
                 else if (key == "ConverterParameter")
                     binding.ConverterParameter = value;
+                else if (key == "ValidatesOnExceptions")
+                    binding.ValidatesOnExceptions = bool.Parse(value);
+                else if (key == "NotifyOnValidationError")
+                    binding.NotifyOnValidationError = bool.Parse(value);
             }
             return binding;
         }
@@ -558,8 +572,11 @@ namespace System.Windows.Markup
                     return dict[key];
             }
             var root = ctx.NameRoot;
-            if (root != null)
-                return root.FindResource(key);
+            object found = root != null ? root.FindResource(key) : null;
+            if (found == null && ctx.Owner != null)
+                found = ctx.Owner.FindResource(key);
+            if (found != null || root != null)
+                return found;
             return Application.Current != null && Application.Current.Resources.Contains(key) ? Application.Current.Resources[key] : null;
         }
 

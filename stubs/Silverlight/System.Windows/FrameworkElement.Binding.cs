@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's FrameworkElement (continued): SetBinding and GetBindingExpression; a binding reads
-// its source again when the element's data context changes.
+// its source again when the element's data context changes; a TwoWay binding writes a changed target value back.
 using System.Collections.Generic;
 using System.Windows.Data;
 
@@ -30,6 +30,11 @@ namespace System.Windows
         internal override void OnValueChanged(DependencyPropertyChangedEventArgs e)
         {
             base.OnValueChanged(e);
+            BindingExpression own;
+            if (_bindings != null && _bindings.TryGetValue(e.Property, out own) && !own.SettingTarget)
+            {
+                own.UpdateSource();
+            }
             if (_bindings != null && e.Property == DataContextProperty)
             {
                 foreach (var b in new List<BindingExpression>(_bindings.Values))

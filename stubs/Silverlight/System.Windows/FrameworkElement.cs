@@ -271,20 +271,22 @@ namespace System.Windows
 
         bool loaded;
 
-        /// <summary>Raises Loaded once on this element and its children (the host does it when shown).</summary>
+        /// <summary>Raises Loaded once on this element and its children (the host does it when shown), deepest
+        /// first as the plug-in does: the children's Loaded before their parent's.</summary>
         internal void RaiseLoaded()
         {
-            if (!loaded)
+            bool first = !loaded;
+            if (first)
             {
                 loaded = true;
                 OnLoadedFirst();
-                RoutedEventHandler h = Loaded;
-                if (h != null)
-                    h(this, new RoutedEventArgs { OriginalSource = this });
             }
-            foreach (DependencyObject c in TreeChildren)
+            foreach (DependencyObject c in new List<DependencyObject>(TreeChildren))
                 if (c is FrameworkElement)
                     ((FrameworkElement)c).RaiseLoaded();
+            RoutedEventHandler h = Loaded;
+            if (first && h != null)
+                h(this, new RoutedEventArgs { OriginalSource = this });
         }
 
         internal void RaiseUnloaded()

@@ -98,13 +98,30 @@ namespace System.Windows
     {
         /// <summary>The XAML of the template's content, kept to build a copy on LoadContent.</summary>
         internal System.Xml.Linq.XElement Content;
+
+        /// <summary>The page whose XAML holds the template: its code-behind takes the template's events, and its
+        /// resources are found from the template.</summary>
+        internal object Component;
+        internal FrameworkElement Owner;
     }
 
     public partial class DataTemplate : FrameworkTemplate
     {
         public DependencyObject LoadContent()
         {
-            return Content == null ? null : Markup.XamlBuilder.BuildDetached(Content) as DependencyObject;
+            return Content == null ? null : Markup.XamlBuilder.BuildDetached(Content, Component, Owner) as DependencyObject;
+        }
+
+        /// <summary>What a content control or presenter shows: an element as it is, other content through the
+        /// template, built anew with the content as its data context.</summary>
+        internal static DependencyObject Present(object content, DataTemplate template)
+        {
+            if (content is UIElement || template == null)
+                return content as DependencyObject;
+            var built = template.LoadContent() as FrameworkElement;
+            if (built != null)
+                built.DataContext = content;
+            return built;
         }
     }
 }
