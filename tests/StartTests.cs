@@ -273,7 +273,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Theory]
         [InlineData("addDevice", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views.ModelSearchView")]
         [InlineData("addActivity", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views.")]
-        [InlineData("mapButtons", "Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views.")]
+        [InlineData("activityMapping", "Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views.")]
         [InlineData("teach", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views.")]
         public void TheDashboardsControlsOpenTheOtherTasks(string outcome, string view)
         {

@@ -129,7 +129,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                             FirstSyncDate = "12/12/2008",
                                             LastSyncDate = "12/12/2008",
                                             IsActiveRemote = true,
-                                            OriginalProductIdentifier = "78"
+                                            OriginalProductIdentifier = "78",
+                                            // the remote's one surface, whose buttons are mapped
+                                            Surfaces = new System.Collections.ObjectModel.ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = 123L }, RemoteId = 123L, SkinId = 78 } }
                                         });
             }
             // Raised without a null check, so callers must subscribe to GetMyAccountCompleted

@@ -184,7 +184,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 SerialNumber = "1234",
                                 // the account's one remote is its active remote, as the platform answers it
                                 IsActiveRemote = true,
-                                OriginalProductIdentifier = skinId.ToString()
+                                OriginalProductIdentifier = skinId.ToString(),
+                                // the remote's one surface, whose buttons are mapped
+                                Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = remoteId }, RemoteId = remoteId, SkinId = skinId } }
                             }
                     }
                 });
@@ -391,7 +393,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 account.Remotes = new ObservableCollection<Remote>();
             }
-            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber, OriginalProductIdentifier = skinId.ToString() });
+            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber, OriginalProductIdentifier = skinId.ToString(),
+                Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = nextId }, RemoteId = nextId, SkinId = skinId } } });
             return nextId;
         }
 

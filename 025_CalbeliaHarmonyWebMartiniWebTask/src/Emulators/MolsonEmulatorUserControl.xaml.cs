@@ -170,6 +170,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Emu
             string currentModel = GlobalState.CurrentRemoteProduct.HarmonyModelName.Replace("Harmony", "");
 
             currentModel = currentModel.Replace("White", "");// white version of model will not have its own button order. Hence removed
+            currentModel = currentModel.Replace(" ", ""); // a model named as the platform names it ("Harmony 300")
 
             // The trailing underscore keeps "HTouch_" from matching "HTouchPlus_"/"HTouchAndHub_"
             // and "HUltimate_" from matching "HUltimateHome_"/"HUltimateOne_".

@@ -65,6 +65,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
             Devices = devices;
             DeviceGroupItems = new ObservableCollection<DeviceGroupItem>(devices.Select(d => new DeviceGroupItem { ItemObject = d }));
+            if (m_CurrentMode.Equals(ButtonCustomizationMode.Device))
+            {
+                // the device chosen for customization is the one whose commands are offered
+                SelectedDeviceGroupItem = DeviceGroupItems[0];
+            }
         }
 
         /// <summary>

@@ -1030,9 +1030,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             IsSequencesAvailable = CurrentButtonMap != null && CurrentButtonMap.Sequences != null && CurrentButtonMap.Sequences.Count > 0;
             SetCurrentButtonMapAndSequencesDisplayText();
 
-            if(!IsLoadingData)
+            if(!IsLoadingData && OnActivated != null)
             {
-                // Subscribers are notified only when no data load is in progress.
+                // Subscribers are notified only when no data load is in progress; the view
+                // subscribes once it has loaded, after the first activation.
                 OnActivated(this, null);
             }
             // With no button selected, other parts are asked to check which button should be

@@ -155,6 +155,40 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             HardButtonsViewModel.HandleDeleteSequenceAction(DeletedSequence);
         }
 
+        private void Ok_Click(object sender, RoutedEventArgs e)
+        {
+            HardButtonsViewModel.HandleSaveClick();
+        }
+
+        /// <summary>
+        /// Cancel asks first; a confirmed cancel leaves the buttons unsaved.
+        /// </summary>
+        private void Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, EventArgs e)
+        {
+            HardButtonsViewModel.HandleCancelClick();
+        }
+
+        private void RestoreDefaults_Click(object sender, RoutedEventArgs e)
+        {
+            this.RestoreDefaultConfirmControl.OpenDialog();
+        }
+
+        private void RestoreDefaultConfirm_YesClicked(object sender, EventArgs e)
+        {
+            this.RestoreDefaultConfirmControl.CloseDialog();
+            HardButtonsViewModel.HandleRestoreToDefault();
+        }
+
+        private void RestoreDefaultConfirm_NoClicked(object sender, EventArgs e)
+        {
+            this.RestoreDefaultConfirmControl.CloseDialog();
+        }
+
         private void ButtonSequencesUserControlModel_DoEditSequenceEvent(object sender, SequenceEventArgs e)
         {
             HardButtonsViewModel.HandleEditSequenceAction(e.Sequence);

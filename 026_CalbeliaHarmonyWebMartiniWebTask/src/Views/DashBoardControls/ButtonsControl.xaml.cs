@@ -134,6 +134,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
       // Only device entries lead to button mapping. Any other kind of object is ignored.
       if (SelectedItem.ItemObject is Web.Data.Web.Device)
       {
+        // The button mapping task's views read the device to customize from this key.
+        GlobalState.SetValue<Web.Data.Web.Device>("temp/buttoncustomizationselecteditem", SelectedItem.ItemObject as Web.Data.Web.Device);
         StateBase interactionState = new StateBase();
 
         // Products with the new mapping screen first require the device to take part in the mode
@@ -159,6 +161,29 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
           // Older products go straight to the "mapButtons" screen with no mode-map check.
           Messenger.Publish(new WFMNavigationRequest("mapButtons", interactionState));
         }
+      }
+    }
+
+    /// <summary>
+    /// The screen options picked in ScreenOptionsModeSelector: its soft buttons, or the activities' order.
+    /// </summary>
+    private void ChangeScreenOptions_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.HandleSoftButtonCustomization();
+    }
+
+    /// <summary>
+    /// The device or activity picked for the remote's buttons (Molson, Ravenswood): its hard buttons.
+    /// </summary>
+    private void ChangeButtons_Click(object sender, RoutedEventArgs e)
+    {
+      if (GlobalState.IsActiveRemoteHarmony800())
+      {
+        this.RavenswoodButtonsControlViewModel.HandleHardButtonCustomizationClick();
+      }
+      else
+      {
+        this.ButtonsControlViewModel.HandleHardButtonCustomizationClick();
       }
     }
 
