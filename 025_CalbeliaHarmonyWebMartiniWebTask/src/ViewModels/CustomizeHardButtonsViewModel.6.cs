@@ -73,6 +73,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         }
 
         /// <summary>
+        /// Leaves the buttons as they were saved, back to where the task was opened from.
+        /// </summary>
+        public void HandleCancelClick()
+        {
+            GlobalState.RemoveValue("temp/buttoncustomizationselecteditem");
+            Navigate("cancel");
+        }
+
+        /// <summary>
         /// Loads the commands of every listed device that has an id into the command store.
         /// </summary>
         protected void GetLanguageCommands(Action<ResponseData> callback)

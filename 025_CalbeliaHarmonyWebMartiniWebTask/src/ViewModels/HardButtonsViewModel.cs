@@ -26,15 +26,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         }
 
         /// <summary>
-        /// Leaves the buttons as they were saved, back to where the task was opened from.
-        /// </summary>
-        public void HandleCancelClick()
-        {
-            GlobalState.RemoveValue("temp/buttoncustomizationselecteditem");
-            Navigate("cancel");
-        }
-
-        /// <summary>
         /// Opens the sequence for editing in AddSequencesView.
         /// </summary>
         public void HandleEditSequenceAction(Sequence sequence)

@@ -132,6 +132,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             InlineLCDButtonCustomizationViewModel.HandleDeleteSequenceAction(DeletedSequence);
         }
 
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            InlineLCDButtonCustomizationViewModel.HandleSaveClick();
+        }
+
+        private void Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            InlineLCDButtonCustomizationViewModel.HandleCancelClick();
+        }
+
         private void ButtonSequencesUserControlModel_DoEditSequenceEvent(object sender, SequenceEventArgs e)
         {
             InlineLCDButtonCustomizationViewModel.HandleEditSequenceAction(e.Sequence);
