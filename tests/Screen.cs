@@ -91,12 +91,22 @@ namespace Calbelia.Harmony.Web.Tests
             => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name)
                ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
 
-        public void Click(string name, DependencyObject within = null) => Click(Named<ButtonBase>(name, within));
+        /// <summary>Clicks a button, hyperlink or menu item.</summary>
+        public void Click(string name, DependencyObject within = null) => Click(Named<Control>(name, within));
 
-        public void Click(ButtonBase button)
+        public void Click(Control button)
         {
-            typeof(ButtonBase).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, null);
+            button.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, System.Type.EmptyTypes, null).Invoke(button, null);
         }
+
+        /// <summary>A key pressed on the element with the modifiers held.</summary>
+        public void Press(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
+            => System.Windows.Input.PluginInput.Press(element, key, modifiers);
+
+        public void RightClick(UIElement element) => System.Windows.Input.PluginInput.RightClick(element);
+
+        /// <summary>The element dragged and released over another.</summary>
+        public void Drag(UIElement source, UIElement over) => System.Windows.Input.PluginInput.Drag(source, over);
 
         public void Type(string name, string text, DependencyObject within = null)
         {

@@ -62,6 +62,8 @@ namespace Host
                 Console.WriteLine("host: the entry point " + EntryPointType.Split(',')[0] + " is not in the build yet; stopped before Startup");
                 return 1;
             }
+            if (initParams.TryGetValue("martiniCurrentAppVersion", out string version))
+                Page.AppVersion = version;
             var app = (Application)Activator.CreateInstance(appType);
             app.Host.Source = new Uri(new Uri(clientBinUrl), "Web.MartiniWeb.Core.xap");
             Console.WriteLine("host: created " + appType.FullName);
@@ -139,6 +141,7 @@ namespace Host
         /// </summary>
         public static HttpListener Serve(Uri site, Uri clientBin, string clientBinDir, string siteDir)
         {
+            Page.Load();
             var listener = new HttpListener();
             listener.Prefixes.Add(site.ToString());
             listener.Start();

@@ -1,5 +1,6 @@
 // Stand-in for the Silverlight Toolkit's ContextMenu, MenuItem and ContextMenuService (the ContextMenu attached
-// property). Nothing opens a menu here but code (IsOpen), which raises Opened and Closed.
+// property). A right click on the element that holds the menu opens it (IsOpen) in a popup over the page, which
+// raises Opened; a menu item's click closes it (Closed).
 using System.Windows.Controls.Primitives;
 
 namespace System.Windows.Controls
@@ -18,9 +19,14 @@ namespace System.Windows.Controls
         public event RoutedEventHandler Opened;
         public event RoutedEventHandler Closed;
 
+        Popup popup;
+
         static void OnIsOpenChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var m = (ContextMenu)d;
+            if (m.popup == null)
+                m.popup = new Popup { Child = m };
+            m.popup.IsOpen = (bool)e.NewValue;
             var handler = (bool)e.NewValue ? m.Opened : m.Closed;
             if (handler != null)
             {
@@ -40,6 +46,9 @@ namespace System.Windows.Controls
             {
                 Click(this, new RoutedEventArgs { OriginalSource = this });
             }
+            var menu = Parent as ContextMenu;
+            if (menu != null)
+                menu.IsOpen = false;
         }
     }
 
@@ -58,7 +67,22 @@ namespace System.Windows.Controls
     public static partial class ContextMenuService
     {
         public static readonly DependencyProperty ContextMenuProperty =
-            DependencyProperty.RegisterAttached("ContextMenu", typeof(ContextMenu), typeof(ContextMenuService), null);
+            DependencyProperty.RegisterAttached("ContextMenu", typeof(ContextMenu), typeof(ContextMenuService), new PropertyMetadata(null, OnContextMenuChanged));
+
+        static void OnContextMenuChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var owner = d as UIElement;
+            if (owner != null && e.OldValue == null)
+                owner.MouseRightButtonDown += (s, args) =>
+                {
+                    var menu = GetContextMenu(owner);
+                    if (menu != null)
+                    {
+                        args.Handled = true;
+                        menu.IsOpen = true;
+                    }
+                };
+        }
 
         public static ContextMenu GetContextMenu(DependencyObject element)
         {

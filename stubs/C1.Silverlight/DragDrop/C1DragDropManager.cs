@@ -1,7 +1,8 @@
 // Stand-in for C1.Silverlight.C1DragDropManager (ComponentOne): drag sources and drop targets registered; a drag
-// started (DoDragDrop, or the left button pressed on a source) raises DragStart. No pointer moves here, so no
-// target is ever entered: a drag that is not cancelled ends with nothing dropped. The markers sit on a canvas
-// in a popup, as C1 places them (nothing is shown).
+// started (DoDragDrop, or the left button pressed on a source) raises DragStart. A drag that is not cancelled and
+// is released over a registered target (or an element inside one: the host's PluginInput.Drag) raises DragEnter,
+// DragOver and DragDrop with the target and the data DragStart set; released elsewhere, nothing is dropped. The
+// markers sit on a canvas in a popup, as C1 places them (nothing is shown).
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -50,6 +51,19 @@ namespace C1.Silverlight
     {
         readonly Dictionary<UIElement, DragDropEffect> _sources = new Dictionary<UIElement, DragDropEffect>();
         readonly HashSet<UIElement> _targets = new HashSet<UIElement>();
+        DragDropEventArgs _drag;
+
+        static C1DragDropManager()
+        {
+            PluginInput.Released += over =>
+            {
+                foreach (C1DragDropManager m in new List<C1DragDropManager>(Dragging))
+                    m.Release(over);
+                Dragging.Clear();
+            };
+        }
+
+        static readonly List<C1DragDropManager> Dragging = new List<C1DragDropManager>();
 
         public C1DragDropManager()
         {
@@ -109,6 +123,31 @@ namespace C1.Silverlight
             {
                 DragStart(this, args);
             }
+            if (!args.Cancel)
+            {
+                _drag = args;
+                if (!Dragging.Contains(this))
+                    Dragging.Add(this);
+            }
+        }
+
+        /// <summary>The drag released over an element: dropped on the registered target at or above it.</summary>
+        void Release(UIElement over)
+        {
+            DragDropEventArgs drag = _drag;
+            _drag = null;
+            UIElement target = over;
+            while (target != null && !_targets.Contains(target))
+                target = System.Windows.Media.VisualTreeHelper.GetParent(target) as UIElement;
+            if (drag == null || target == null)
+                return;
+            var args = new DragDropEventArgs(drag.DragSource, target, null, drag.Effect) { Data = drag.Data };
+            if (DragEnter != null)
+                DragEnter(this, args);
+            if (DragOver != null)
+                DragOver(this, args);
+            if (!args.Cancel && DragDrop != null)
+                DragDrop(this, args);
         }
     }
 }

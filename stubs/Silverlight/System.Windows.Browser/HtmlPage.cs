@@ -1,6 +1,7 @@
-// Stand-in for Silverlight's System.Windows.Browser: the HTML page the plug-in sits in, here a page with no
-// script. Invoking or evaluating script throws InvalidOperationException as Silverlight does when the page
-// has no such function; properties the page doesn't have are null; attached DOM events are never raised.
+// Stand-in for Silverlight's System.Windows.Browser: the HTML page the plug-in sits in. Its window's script
+// functions are those the host's page puts on it (HtmlWindow.Script); invoking any other, or evaluating script,
+// throws InvalidOperationException as Silverlight does when the page has no such function; properties the page
+// doesn't have are null; attached DOM events are never raised.
 // The host may set HtmlPage.Document.DocumentUri (the page's address) and Cookies.
 using System;
 using System.Collections.Generic;
@@ -58,6 +59,14 @@ namespace System.Windows.Browser
 
     public sealed partial class HtmlWindow : ScriptObject
     {
+        /// <summary>The page's script functions (by name, with their arguments), which the host's page gives.</summary>
+        public Func<string, object[], object> Script;
+
+        public override object Invoke(string name, params object[] args)
+        {
+            return Script != null ? Script(name, args ?? new object[0]) : base.Invoke(name, args);
+        }
+
         public object Eval(string code)
         {
             throw new InvalidOperationException("Eval failed: the page has no script.");

@@ -1,5 +1,6 @@
 // Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item and
-// index kept in step with the items, SelectionChanged raised on each change.
+// index kept in step with the items, SelectionChanged raised on each change; a list box's items are shown in
+// ListBoxItems, a combo box's in ComboBoxItems.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -173,6 +174,16 @@ namespace System.Windows.Controls
             base.OnSelectionChanged(e);
         }
 
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new ListBoxItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is ListBoxItem;
+        }
+
         /// <summary>Nothing is laid out, so there is nothing to scroll.</summary>
         public void ScrollIntoView(object item)
         {
@@ -205,5 +216,18 @@ namespace System.Windows.Controls
 
     public partial class ComboBoxItem : ListBoxItem
     {
+    }
+
+    public partial class ComboBox
+    {
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new ComboBoxItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is ComboBoxItem;
+        }
     }
 }

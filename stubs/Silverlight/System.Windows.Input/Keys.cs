@@ -1,5 +1,5 @@
-// Stand-in for Silverlight's keyboard input: Key, ModifierKeys, Keyboard.Modifiers (the keys held, none here),
-// KeyEventArgs and KeyEventHandler.
+// Stand-in for Silverlight's keyboard input: Key, ModifierKeys, Keyboard.Modifiers (the modifier keys held while
+// the host raises a key: PluginInput.Press), KeyEventArgs and KeyEventHandler.
 namespace System.Windows.Input
 {
     public enum Key
@@ -19,8 +19,8 @@ namespace System.Windows.Input
 
     public static partial class Keyboard
     {
-        /// <summary>The modifier keys held down: none, as no keyboard is attached.</summary>
-        public static ModifierKeys Modifiers { get { return ModifierKeys.None; } }
+        /// <summary>The modifier keys held down while the host raises a key.</summary>
+        public static ModifierKeys Modifiers { get; internal set; }
     }
 
     public sealed partial class KeyEventArgs : RoutedEventArgs
@@ -33,7 +33,7 @@ namespace System.Windows.Input
             PlatformKeyCode = platformKeyCode;
         }
 
-        public Key Key { get; private set; }
+        public Key Key { get; internal set; }
 
         public int PlatformKeyCode { get; private set; }
 
