@@ -136,6 +136,7 @@ namespace Calbelia.Harmony.Web.Tests
             control.OpenConfirmationDialog();
             Assert.Equal(Visibility.Visible, control.Visibility);
             control.AbortCancel();
+            System.Windows.Threading.Dispatcher.Main.Run(TimeSpan.FromMilliseconds(100)); // the template's Closing state
             Assert.Equal(Visibility.Collapsed, control.Visibility);
             Assert.Equal(0, confirmed);
             Assert.Equal(1, aborted);
@@ -162,6 +163,7 @@ namespace Calbelia.Harmony.Web.Tests
             control.OpenConfirmationDialog();
             Assert.Equal(Visibility.Collapsed, window.Visibility);
             control.AbortCancel();
+            System.Windows.Threading.Dispatcher.Main.Run(TimeSpan.FromMilliseconds(100));
             Assert.Equal(Visibility.Visible, window.Visibility);
             window.Close();
             Assert.Null(MediaPreview.MediaWindowInstance);

@@ -1,4 +1,5 @@
-// Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child.
+// Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child (of a
+// templated control: of its template's ContentPresenter).
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -43,11 +44,12 @@ namespace System.Windows.Controls
             set { SetValue(VerticalContentAlignmentProperty, value); }
         }
 
+        /// <summary>The built template (its ContentPresenter shows the content), else the content.</summary>
         internal override IEnumerable<DependencyObject> TreeChildren
         {
             get
             {
-                var d = Content as DependencyObject;
+                var d = TemplateRoot ?? Content as DependencyObject;
                 if (d != null)
                     yield return d;
             }

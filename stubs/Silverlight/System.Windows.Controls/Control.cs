@@ -1,5 +1,10 @@
-// Stand-in for Silverlight's System.Windows.Controls.Control: template, brushes and fonts kept; nothing drawn.
+// Stand-in for Silverlight's System.Windows.Controls.Control: brushes and fonts kept; nothing drawn. ApplyTemplate
+// builds the control's Template, else its default style's (the Style keyed by DefaultStyleKey in Themes/generic.xaml
+// of that type's assembly), as the control's child in its own name scope, then calls OnApplyTemplate;
+// GetTemplateChild finds the template's named parts.
 using System;
+using System.Collections.Generic;
+using System.IO;
 using System.Windows;
 using System.Windows.Media;
 
@@ -103,12 +108,25 @@ namespace System.Windows.Controls
 
         protected object DefaultStyleKey { get; set; }
 
-        /// <summary>No template is built here: OnApplyTemplate is called once, GetTemplateChild finds nothing.</summary>
+        /// <summary>The root of the built template, a child of this control.</summary>
+        internal FrameworkElement TemplateRoot;
+
+        /// <summary>The template's {TemplateBinding} targets: each follows this control's property.</summary>
+        internal readonly List<KeyValuePair<DependencyProperty, Action<object>>> TemplateBindings = new List<KeyValuePair<DependencyProperty, Action<object>>>();
+
+        /// <summary>Builds the template (the Template set, else the default style's) once and calls OnApplyTemplate.</summary>
         public bool ApplyTemplate()
         {
             if (templateApplied)
                 return false;
             templateApplied = true;
+            ApplyDefaultStyle();
+            ControlTemplate template = Template;
+            if (template != null && template.Content != null)
+            {
+                TemplateRoot = Markup.XamlBuilder.BuildTemplate(template.Content, this);
+                AddLogicalChild(TemplateRoot);
+            }
             OnApplyTemplate();
             return true;
         }
@@ -117,9 +135,58 @@ namespace System.Windows.Controls
         {
         }
 
+        /// <summary>A named element of the built template; null when there is none.</summary>
         protected DependencyObject GetTemplateChild(string childName)
         {
-            return null;
+            object found = null;
+            if (TemplateRoot != null && TemplateRoot.NameScope != null)
+                TemplateRoot.NameScope.TryGetValue(childName, out found);
+            return found as DependencyObject;
+        }
+
+        internal override IEnumerable<DependencyObject> TreeChildren
+        {
+            get
+            {
+                if (TemplateRoot != null)
+                    yield return TemplateRoot;
+            }
+        }
+
+        internal override void OnValueChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnValueChanged(e);
+            foreach (KeyValuePair<DependencyProperty, Action<object>> b in TemplateBindings.ToArray())
+                if (b.Key == e.Property)
+                    b.Value(e.NewValue);
+        }
+
+        static readonly Dictionary<System.Reflection.Assembly, ResourceDictionary> themes = new Dictionary<System.Reflection.Assembly, ResourceDictionary>();
+
+        /// <summary>The setters of the Style that DefaultStyleKey names in its assembly's Themes/generic.xaml give
+        /// the values not set otherwise (the Template among them).</summary>
+        void ApplyDefaultStyle()
+        {
+            var key = DefaultStyleKey as Type;
+            if (key == null)
+                return;
+            ResourceDictionary theme;
+            lock (themes)
+                if (!themes.TryGetValue(key.Assembly, out theme))
+                {
+                    Resources.StreamResourceInfo info = Application.GetResourceStream(
+                        new Uri("/" + key.Assembly.GetName().Name + ";component/Themes/generic.xaml", UriKind.Relative));
+                    if (info != null)
+                        using (Stream s = info.Stream)
+                            theme = Markup.XamlBuilder.BuildDetached(System.Xml.Linq.XDocument.Load(s).Root) as ResourceDictionary;
+                    themes[key.Assembly] = theme;
+                }
+            var style = theme != null ? theme[key] as Style : null;
+            if (style == null)
+                return;
+            foreach (Setter setter in style.Setters)
+                if (setter.Property != null && ReadLocalValue(setter.Property) == DependencyProperty.UnsetValue)
+                    SetValue(setter.Property, setter.Value);
         }
 
         /// <summary>Takes the focus when enabled, a tab stop and visible.</summary>

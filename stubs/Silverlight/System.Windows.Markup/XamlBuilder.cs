@@ -5,7 +5,8 @@
 // or filled; children go through the content property; x:Name is registered for FindName on the root; event
 // attributes are joined to the code-behind's method of that name; keyed resources are stored; {StaticResource}
 // is looked up, {x:Null} is null, {Binding X, Source={StaticResource k}} is read once after the element's
-// resources and children; other markup extensions and data context bindings are skipped; templates keep their XAML.
+// resources and children; other markup extensions and data context bindings are skipped; templates keep their XAML
+// (a control's template is built by BuildTemplate, {TemplateBinding} following the control's property).
 // What can't be mapped is skipped silently.
 using System;
 using System.Collections;
@@ -56,6 +57,45 @@ namespace System.Windows.Markup
             public FrameworkElement NameRoot;
             public readonly List<object> Scopes = new List<object>();
             public readonly List<Action> Bindings = new List<Action>();
+            public Control TemplatedParent;
+        }
+
+        /// <summary>A control's template content built as a tree in its own name scope (the root's): each
+        /// {TemplateBinding P} takes the control's P and follows it.</summary>
+        public static FrameworkElement BuildTemplate(XElement content, Control owner)
+        {
+            var root = Create(ResolveType(content.Name) ?? typeof(object)) as FrameworkElement;
+            if (root == null)
+                return null;
+            var ctx = new Context { NameRoot = root, TemplatedParent = owner };
+            Fill(ctx, root, content);
+            string name = (string)content.Attribute(XName.Get("Name", XamlNs)) ?? (string)content.Attribute("Name");
+            if (name != null)
+                root.RegisterName(name, root);
+            foreach (Action bind in ctx.Bindings)
+                bind();
+            return root;
+        }
+
+        static bool TemplateBinding(Context ctx, object o, string local, string text)
+        {
+            string t = text.Trim();
+            if (ctx.TemplatedParent == null || !t.StartsWith("{TemplateBinding ", StringComparison.Ordinal) || !(o is DependencyObject target))
+                return false;
+            DependencyProperty dp = DependencyProperty.Find(o.GetType(), local);
+            DependencyProperty source = DependencyProperty.Find(ctx.TemplatedParent.GetType(), t.Substring(17).TrimEnd('}').Trim());
+            if (dp == null || source == null)
+                return true;
+            Action<object> push = v =>
+            {
+                if (v == null || dp.PropertyType.IsInstanceOfType(v))
+                    target.SetValue(dp, v);
+                else if (v is string s && Convert(s, dp.PropertyType, null) is object c && c != Skip)
+                    target.SetValue(dp, c);
+            };
+            ctx.TemplatedParent.TemplateBindings.Add(new KeyValuePair<DependencyProperty, Action<object>>(source, push));
+            push(ctx.TemplatedParent.GetValue(source));
+            return true;
         }
 
         public static void Load(object component, Stream xaml)
@@ -234,6 +274,8 @@ namespace System.Windows.Markup
                 }
                 local = prop;
             }
+            if (TemplateBinding(ctx, o, local, a.Value))
+                return;
             EventInfo ev = o.GetType().GetEvent(local);
             if (ev != null)
             {

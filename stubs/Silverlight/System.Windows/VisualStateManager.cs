@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's System.Windows.VisualStateManager, VisualStateGroup and VisualState: GoToState
-// finds the state among the groups set on the control (or on its content's root) and begins its storyboard.
+// finds the state among the groups set on the control (or on its template's or content's root) and begins its storyboard.
 using System;
 using System.Collections;
 using System.Collections.ObjectModel;
@@ -15,8 +15,7 @@ namespace System.Windows
 
         public static IList GetVisualStateGroups(FrameworkElement obj)
         {
-            // No control template is built here, so a template's root looked up by name is null:
-            // it has no groups.
+            // a template's root looked up by a name the template doesn't hold is null: it has no groups
             if (obj == null)
                 return new Collection<VisualStateGroup>();
             var list = (IList)obj.GetValue(VisualStateGroupsProperty);
