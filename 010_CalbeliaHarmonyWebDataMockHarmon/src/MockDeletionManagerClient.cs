@@ -11,8 +11,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// <summary>
     /// Completes every request synchronously: each ...Async method raises its Completed event
     /// before returning, with no error and not cancelled. Deleted devices are taken out of the
-    /// account's devices in MockDataModel, so later reads no longer return them; the model keeps
-    /// no activities, so deleting activities only reports success.
+    /// account's devices in MockDataModel, and deleted activities out of its activities, so later
+    /// reads no longer return them.
     /// </summary>
     public class MockDeletionManagerClient : IDeletionManagerClient
     {
@@ -32,6 +32,19 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void DeleteActivitiesAsync(AccountId accountId, ObservableCollection<ActivityId> activityIds, object userState)
         {
+            // The activities go from those the activity manager holds and from those saved through
+            // the user account director (a list GetActivities hands out as it is kept).
+            long account = Convert.ToInt64(accountId.Value);
+            Func<object, bool> deleted = id => id != null && activityIds.Any(a => a != null && Convert.ToInt64(a.Value) == Convert.ToInt64(id));
+            MockDataModel.ManagedActivities[account] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>(
+                MockDataModel.GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = account }).Where(a => a.Id == null || !deleted(a.Id.Value)));
+            var saved = MockDataModel.GetActivities(account);
+            foreach (var activity in saved.Where(a => a.Id != null && deleted(a.Id.Value)).ToList())
+            {
+                saved.Remove(activity);
+            }
+            MockDataModel.ConfigurationChanged = true;
+
             if (DeleteActivitiesCompleted != null)
             {
                 DeleteActivitiesCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
@@ -45,10 +58,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void DeleteDevicesAsync(AccountId accountId, ObservableCollection<DeviceId> deviceIds, object userState)
         {
-            var account = MockDataModel.Accounts.FirstOrDefault(a => a.Id.Value == accountId.Value);
+            // the ids are boxed numbers, compared by value
+            var account = MockDataModel.Accounts.FirstOrDefault(a => Convert.ToInt64(a.Id.Value) == Convert.ToInt64(accountId.Value));
             if (account != null && account.Devices != null)
             {
-                foreach (var device in account.Devices.Where(d => deviceIds.Any(id => id.Value == d.Id.Value)).ToList())
+                foreach (var device in account.Devices.Where(d => deviceIds.Any(id => Convert.ToInt64(id.Value) == Convert.ToInt64(d.Id.Value))).ToList())
                 {
                     account.Devices.Remove(device);
                 }

@@ -77,8 +77,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             long nextId = ids.Count() > 0 ? ids.Max() + 1 : 1;
 
             // Maps each operation's ReturnIdAsKey to the id it produced. It stays empty when the
-            // operation is neither add type or the search result is not found; an update of a user
-            // device is written to the model's devices.
+            // operation is neither add type or the search result is not found; an update or a rename of a
+            // user device is written to the model's devices.
             Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
 
             if (operation is AddNewDeviceOperation)
@@ -121,6 +121,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 Device device = (operation as UpdateUserDeviceOperation).Device;
                 MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay);
+            }
+            else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
+            {
+                // A rename names the account's device with that id.
+                var rename = operation as UpdateDeviceNameOperation;
+                foreach (UserDevice device in account.Devices.Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == Convert.ToInt64(rename.DeviceId.Value)))
+                {
+                    device.Name = rename.DeviceName;
+                }
             }
 
             // The result array carries the id map as its only element, with no error and not

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.RemoteManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 
@@ -126,11 +127,18 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public event EventHandler<SetRemoteSyncRequiredCompletedEventArgs> SetRemoteSyncRequiredCompleted;
 
         /// <summary>
-        /// Setting the sync-required flag throws for any input.
+        /// Sets the sync-required flag of the accounts' remote with that id and answers how many
+        /// remotes took it.
         /// </summary>
         public void SetRemoteSyncRequiredAsync(RemoteId remoteId, System.Boolean isRemoteSyncRequired, object userState)
         {
-            throw new System.NotImplementedException();
+            var remotes = MockDataModel.Accounts.Where(a => a.Remotes != null).SelectMany(a => a.Remotes)
+                .Where(r => r.Id != null && remoteId != null && Convert.ToInt64(r.Id.Value) == Convert.ToInt64(remoteId.Value)).ToList();
+            remotes.ForEach(r => r.IsSyncRequired = isRemoteSyncRequired);
+            if (SetRemoteSyncRequiredCompleted != null)
+            {
+                SetRemoteSyncRequiredCompleted(this, new SetRemoteSyncRequiredCompletedEventArgs(new object[] { remotes.Count }, null, false, userState));
+            }
         }
 
         public event EventHandler<NotifySyncStatusCompletedEventArgs> NotifySyncStatusCompleted;

@@ -115,6 +115,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// What a Harmony 300, the mock's remotes' kind, supports: activities, button mapping on
+        /// the remote, favourite channels and their labels.
+        /// </summary>
+        private static readonly string[] Harmony300Capabilities = { "IsActivitySupported", "IsButtonMappingSupportedOnRemote", "IsFavoritesSupported", "IsLabelFavoritesSupported" };
+
         public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
         {
             GetHouseholdProductsAsync(accountIds, null);
@@ -132,7 +138,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     var remote = account == null || account.Remotes == null ? null : account.Remotes.OrderByDescending(r => r.IsActiveRemote).FirstOrDefault();
                     if (remote != null)
                     {
-                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = "Harmony 300", DisplayName = "Harmony 300", MaxDevicesPerAccount = 15, IsEnabled = true };
+                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = "Harmony 300", DisplayName = "Harmony 300", ProductFamily = "Harmony300", MaxDevicesPerAccount = 15, IsEnabled = true,
+                            SupportedCapabilities = new ObservableCollection<ProductCapability>(Harmony300Capabilities.Select(name => new ProductCapability { Name = name })) };
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));

@@ -444,6 +444,9 @@ namespace Calbelia.Harmony.Web.Data.Web
                 {
                     this.m_Name = value;
                     this.OnPropertyChanged("Name");
+                    // the platform's Name is the model name too (HarmonyModelName), which the
+                    // conversion, taking the same-named property, does not fill
+                    this.HarmonyModelName = value;
                 }
             }
         }
