@@ -52,6 +52,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
         /// <summary>
         /// The re-enable request is published even if popupConfirmationControl is null.
         /// </summary>
+        private void DeleteButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            this.DeleteConfirmationPopupControl.CloseDialog();
+            ViewModelObject.HandleDeleteDeviceAndActivitiesClick();
+        }
+
+        private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            this.DeleteConfirmationPopupControl.CloseDialog();
+        }
+
         private void popupControl_Closed(object sender, EventArgs e)
         {
             if (popupConfirmationControl != null)

@@ -42,6 +42,31 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         #endregion
 
       
+        private ActivityControlViewModel ActivityControlViewModel
+        {
+            get { return ViewModel as ActivityControlViewModel; }
+        }
+
+        private void AddActivityButton_Click(object sender, RoutedEventArgs e)
+        {
+            ActivityControlViewModel.HandleAddActivityRequest();
+        }
+
+        private void ChangeActivityButton_Click(object sender, RoutedEventArgs e)
+        {
+            ActivityControlViewModel.HandleChangeActivityClick();
+        }
+
+        private void AddActivityStepsButton_Click(object sender, RoutedEventArgs e)
+        {
+            ActivityControlViewModel.HandleAddActivityStepsRequest();
+        }
+
+        private void DeleteActivityButton_Click(object sender, RoutedEventArgs e)
+        {
+            ActivityControlViewModel.HandleDeleteActivityRequest();
+        }
+
         private void HelpLink_Click(object sender, RoutedEventArgs e)
         {
             LinkLauncher.LaunchContactUsPage(true);
