@@ -307,7 +307,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // waiting for the callback.
             UIStateHelper.HideBusy();
             Data.Web.Account.SetAccountSyncRequired(true, false);
-            Navigate("finish");
+            // The guided flow goes on to its device list; a rename chosen on the dashboard (not
+            // guided) returns there.
+            Navigate(GlobalState.GetValue<bool>("/martiniWeb/isGuided") ? "finish" : "finishAndReturn");
 
             Messenger.Publish(new DeviceNameChangedMessage());
         }
