@@ -60,15 +60,21 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Always reports false as the result, whatever password or answer is given, so callers see
-        /// the update as not applied.
+        /// Keeps the signed-in user's new question and answer when the password is the user's.
         /// </summary>
         public void UpdatePasswordQuestionAndAnswerAsync(string password, string newPasswordQuestion,
                                                          string newPasswordAnswer, object userState)
         {
+            string email = MockDataModel.LoggedInUserName;
+            bool result = email != null && MockDataModel.IsPasswordOf(email, password);
+            if (result)
+            {
+                MockDataModel.PasswordQuestions[email] = newPasswordQuestion;
+                MockDataModel.PasswordAnswers[email] = newPasswordAnswer;
+            }
             UpdatePasswordQuestionAndAnswerCompleted(this,
                                                      new UpdatePasswordQuestionAndAnswerCompletedEventArgs(
-                                                         new object[] {false}, null, false, userState));
+                                                         new object[] {result}, null, false, userState));
         }
 
         #endregion
@@ -191,14 +197,20 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Returns the same fixed question for any email, including one with no account.
+        /// Answers the key of the account's security question (SecurityQuestions), the default
+        /// one where its user set none.
         /// </summary>
         public void GetPasswordQuestionAsync(string email, object userState)
         {
+            string question;
+            if (email == null || !MockDataModel.PasswordQuestions.TryGetValue(email, out question))
+            {
+                question = MockDataModel.DefaultPasswordQuestion;
+            }
             GetPasswordQuestionCompleted(this,
                                          new GetPasswordQuestionCompletedEventArgs(
                                              new object[]
-                                                 {new GetPasswordQuestionResult {PasswordQuestion = "Whats your pets name"}
+                                                 {new GetPasswordQuestionResult {PasswordQuestion = question}
                                                  },null, false, userState)
                 );
         }
@@ -215,16 +227,23 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Always reports true, so any answer is accepted. The null check makes the call a no-op
-        /// when nobody is subscribed.
+        /// Keeps the new password when the answer is the account's (any answer where none was set),
+        /// so the next sign-in takes it. The null check makes the call a no-op when nobody is
+        /// subscribed.
         /// </summary>
         public void UpdatePasswordByPasswordAnswerAsync(string email, string password, string passwordAnswer,
                                                         object userState)
         {
+            string answer;
+            bool result = email != null && (!MockDataModel.PasswordAnswers.TryGetValue(email, out answer) || answer == passwordAnswer);
+            if (result)
+            {
+                MockDataModel.Passwords[email] = password;
+            }
             if (null != UpdatePasswordByPasswordAnswerCompleted)
                 UpdatePasswordByPasswordAnswerCompleted(this,
                                                         new UpdatePasswordByPasswordAnswerCompletedEventArgs(
-                                                            new object[] {true}, null,
+                                                            new object[] {result}, null,
                                                             false, userState)
                     );
         }

@@ -48,8 +48,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service {
 
         public void LoginAsync(string username, string password, string customCredential,
                                bool isPersistent, object userState) {
-            // Sign-in succeeds only when the injected ExpectedLogin is true.
-            m_Login = ExpectedLogin;
+            // Sign-in succeeds only when the injected ExpectedLogin is true, and with the password
+            // that the account manager set for the account, where one was set.
+            m_Login = ExpectedLogin && MockDataModel.IsPasswordOf(username, password);
 
             // The name is recorded even when sign-in fails.
             MockDataModel.LoggedInUserName = username;

@@ -1739,8 +1739,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Core
             // general silverlight error. show app global error dialog
             if (exception is BaseException == false)
             {
-                GlobalState.SetValue<bool>("/martiniWeb/appErrorOpen", true);
-                m_TaskManager.LoadError(messageException, this.handledException);
+                // The global error task of the configuration is not part of this program: the
+                // core's error dialog shows the error.
+                this.ThrowApplicationException();
             }
             else if (exception is ApplicationException ||
                      exception is DSException)

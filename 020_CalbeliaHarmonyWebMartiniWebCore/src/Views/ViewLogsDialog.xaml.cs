@@ -13,6 +13,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Core.Views
         public ViewLogsDialog()
         {
             InitializeComponent();
+            // As the page's log popup: the client-side log's entries.
+            ClientSideLog.RefreshLogs(string.Empty);
         }
 
         /// <summary>

@@ -53,6 +53,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         private bool m_SLAAcceptFlow;
         private bool m_Lip401ErrorFlow;
         private bool m_TermsOfUseAccepted;
+        private bool m_SaveSettingsOnLogin;
 
 
 
@@ -849,8 +850,22 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             }
             else
             {
+                m_SaveSettingsOnLogin = true;
                 LoginController.Login(Email, Password, RememberMe);
             }
+        }
+
+        /// <summary>
+        /// Keeps the e-mail, and with remember-me the password, where InitialViewModel and
+        /// StateListChanged read them on the next start.
+        /// </summary>
+        private void SaveSettings()
+        {
+            var setting = Settings.Load();
+            setting.Email = Email;
+            setting.RememberMe = RememberMe;
+            setting.Password = RememberMe ? Password : string.Empty;
+            setting.Save();
         }
 
         private void LoginController_LoginCompleted(object sender, EventArgs<LoginCompletedResult> e)
@@ -888,7 +903,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             if (e.Value.Success && e.Value.Error == null && !e.Value.Cancelled)
             {
                 LoginSuccessful = true;
+                if (m_SaveSettingsOnLogin)
+                {
+                    SaveSettings();
+                }
             }
+            m_SaveSettingsOnLogin = false;
 
             if (!LoginSuccessful)
             {

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -12,9 +13,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
     /// <summary>
     /// The welcome control's model: watches the remote being plugged in and tells the control when
     /// the plugged remote can't be set up here or is unplugged; opens the support pages of the
-    /// discontinued-product alerts.
+    /// discontinued-product alerts. As the welcome view's guided step, it tells the guided control's
+    /// Next and Cancel to the view (OperationComplete).
     /// </summary>
-    public class WelcomeUserControlViewModel : ViewModel
+    public class WelcomeUserControlViewModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         private string m_DeviceImageURLPath;
 
@@ -26,6 +28,37 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         public event EventHandler OnRemoteDetectErrorFound;
 
         public event EventHandler OnRemoteUnplugged;
+
+        public event EventHandler<EventArgs<string>> OperationComplete;
+
+        public GuidedFlowCommandState NextButtonState { get; set; }
+
+        public GuidedFlowCommandState PreviousButtonState { get; set; }
+
+        public GuidedFlowCommandState CancelButtonState { get; set; }
+
+        public void Next()
+        {
+            RaiseOperationComplete("Next");
+        }
+
+        public void Previous()
+        {
+            RaiseOperationComplete("Back");
+        }
+
+        public void Cancel()
+        {
+            RaiseOperationComplete("Cancel");
+        }
+
+        private void RaiseOperationComplete(string outcome)
+        {
+            if (OperationComplete != null)
+            {
+                OperationComplete(this, new EventArgs<string>(outcome));
+            }
+        }
 
         public string DeviceImageURLPath
         {

@@ -43,5 +43,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views
         {
             (this.ViewModel as LoginViewModel).Authenticate();
         }
+
+        private void ForgotPasswordLink_Click(object sender, RoutedEventArgs e)
+        {
+            Navigate("forgotPassword");
+        }
     }
 }
