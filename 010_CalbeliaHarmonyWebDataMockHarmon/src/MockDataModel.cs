@@ -6,6 +6,7 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
+using Web = Calbelia.Harmony.Web.Data.Web;
 using AccountId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.AccountId;
 using RemoteId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.RemoteId;
 using DeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.DeviceId;
@@ -154,6 +155,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddDevice(14, "Sony4", "KLV542SG2", DeviceType.Television, "42 LCD TV, HD 1080p", "");
             AddDevice(15, "Sony", "KdL-45DC23", DeviceType.Television, "", "");
             AddDevice(16, "Apple", "Ipod 5G", DeviceType.DVD, "", "My Ipod");
+            // A paired lighting bridge, a signed-in thermostat and a network speaker, as the
+            // add device flows for home control and speakers look them up; the platform contract
+            // here lacks those types, so they go by their number in the web's device types.
+            AddDevice(17, "Philips", "Hue", (DeviceType)(int)Web.DeviceType.HC_Lighting, "Lighting bridge", "");
+            AddDevice(18, "Nest", "Learning Thermostat", (DeviceType)(int)Web.DeviceType.HC_TemperatureSensor, "Thermostat", "");
+            AddDevice(19, "Sonos", "PLAY:1", (DeviceType)(int)Web.DeviceType.Speaker, "Wireless speaker", "");
+            // The computers that the add computer page searches for under the maker's name.
+            AddDevice(20, "CalbeliaHarmony", "WindowsPC", DeviceType.Computer, "Windows computer", "");
+            AddDevice(21, "CalbeliaHarmony", "MacPC", DeviceType.Computer, "Mac computer", "");
+            AddDevice(22, "CalbeliaHarmony", "OtherPC", DeviceType.Computer, "Computer", "");
         }
 
 

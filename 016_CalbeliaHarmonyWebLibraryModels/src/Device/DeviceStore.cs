@@ -24,14 +24,16 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         public Data.Web.Device Device { get; set; }
 
         /// <summary>
-        /// Adds the device with the add operation that the device search left in the message's task
-        /// state under "/temp/addDeviceOperation". On success the device takes the id that the
+        /// Adds the device with the add operation that the device search left in the message's global
+        /// state under "/temp/addDeviceOperation"; a device that no search found (a private
+        /// device, told its type) is added as a new device, as the teach task adds one. On success the device takes the id that the
         /// platform gave it. The callback gets the response, whose UserState is a
         /// HarmonyWebUserState holding the message.
         /// </summary>
         public void Save(Action<ResponseData> callback, SaveDeviceRequestMessage message)
         {
-            DeviceManagerOperation operation = message.State[StateType.TaskState].GetState<DeviceManagerOperation>("/temp/addDeviceOperation");
+            DeviceManagerOperation operation = message.State[StateType.GlobalState].GetState<DeviceManagerOperation>("/temp/addDeviceOperation")
+                ?? NewDeviceOperation(message.State);
             DeviceManager.UpdateMyDataAsync(operation, (ids, result) =>
             {
                 CreateOperation createOperation = operation as CreateOperation;
@@ -43,6 +45,26 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 }
                 callback(result);
             }, new HarmonyWebUserState(message, callback));
+        }
+
+        private AddNewDeviceOperation NewDeviceOperation(StateList state)
+        {
+            if (Device == null)
+            {
+                return null;
+            }
+            Account account = state[StateType.GlobalState].GetState<Account>("/martiniWeb/account");
+            return new AddNewDeviceOperation
+            {
+                DeviceName = Device.Name,
+                Manufacturer = Device.Manufacturer,
+                ModelName = Device.ModelNumber,
+                DeviceType = Device.DeviceType,
+                CharacterizationType = DeviceCharacterizationType.Partial,
+                ParentAccount = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value },
+                ReturnIdAsKey = Guid.NewGuid(),
+                PrivateAddTypeUsed = state[StateType.GlobalState].GetState<PrivateAddType>("/temp/privateAddType")
+            };
         }
 
         /// <summary>

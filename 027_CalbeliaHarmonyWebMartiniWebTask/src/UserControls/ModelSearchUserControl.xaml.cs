@@ -179,6 +179,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
                 (this.ViewModel as ModelSearchUserControlModel).Next();
             }
         }
+        /// <summary>
+        /// A computer is added through its own page, in the add device flow.
+        /// </summary>
+        private void ButtonAddComputer_Click(object sender, RoutedEventArgs e)
+        {
+            GlobalState.SetValue("/martiniWeb/isAddDeviceAddComputerFlow", true);
+            (this.ViewModel as ModelSearchUserControlModel).Navigate("addComputer");
+        }
         private void ButtonCancel_Click(object sender, RoutedEventArgs e)
         {
             (this.ViewModel as ModelSearchUserControlModel).Cancel();

@@ -175,9 +175,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
                 GlobalDevicesSearchStatus status = searchResult.Status;
 
-                // Only ExactMatch is acted on; fuzzy or no-match results end the flow here.
+                // Only an exact match (the platform answers it as Success) is acted on; fuzzy or
+                // no-match results end the flow here.
                 switch (status)
                 {
+                    case GlobalDevicesSearchStatus.Success:
                     case GlobalDevicesSearchStatus.ExactMatch:
 
                         //Log Exact Match Device

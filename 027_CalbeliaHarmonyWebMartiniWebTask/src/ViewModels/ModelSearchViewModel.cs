@@ -52,6 +52,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         [Inject]
         public WebManufacturerCache ManafacturerCache { get; set; }
+        /// <summary>
+        /// The handler of the task's save requests (SaveDeviceRequestMessage), created with the
+        /// task's first view.
+        /// </summary>
+        [Inject]
+        public DeviceSaveOrchestrator DeviceSaveOrchestrator { get; set; }
         public RemoteCommunicator RemoteCommunicator { get; set; }
         public Library.Models.RemoteUpdate.HBusCommunicator HBusCommunicator
         {
@@ -498,8 +504,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             Device = GetStateValue<Data.Web.Device>(StateType.GlobalState, "/temp/addDevice");
             // A device counts as listed when the resource table holds a non-empty entry under
-            // "GlobalDeviceId_" plus the parent device id; ParentDevice must have a value.
-            if (!String.IsNullOrEmpty(Tasks.Device.AddDevice.Resources.NotSupportedLightingDevices.ResourceManager.GetString(CONSTGLOBALDEVICEID + Device.ParentDevice.Value.ToString())))
+            // "GlobalDeviceId_" plus the parent device id; a device without a parent (not
+            // multi-code) is not listed.
+            if (Device != null && Device.ParentDevice != null && !String.IsNullOrEmpty(Tasks.Device.AddDevice.Resources.NotSupportedLightingDevices.ResourceManager.GetString(CONSTGLOBALDEVICEID + Device.ParentDevice.Value.ToString())))
             {
                 return true;
             }

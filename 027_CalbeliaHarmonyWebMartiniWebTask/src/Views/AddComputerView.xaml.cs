@@ -27,6 +27,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             this.WindowsRadioButton.IsChecked = false;
             this.OtherRadioButton.IsChecked = false;
         }
+        void AddButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((AddComputerViewModel)base.ViewModel).HandleAddDeviceClick();
+        }
+        void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((AddComputerViewModel)base.ViewModel).HandleCancelClick();
+        }
         void groupRadioButton_checked(object sender, RoutedEventArgs e)
         {
             RadioButton currentBtn = (RadioButton)sender;
