@@ -113,6 +113,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ClearingTheCacheOnAPageWithoutItsScriptShowsNoWarning()
         {
+            System.Windows.Browser.HtmlPage.Window.Script = null;
             var page = NewPage();
             Click(page.FindName("contextMenuItemCache"));
 

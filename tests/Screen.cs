@@ -23,8 +23,21 @@ namespace Calbelia.Harmony.Web.Tests
         public readonly App App;
         public readonly List<Exception> Errors = new List<Exception>();
 
-        public Screen(params string[] keyValues)
+        /// <summary>A first start on this machine: nothing saved by an earlier one (the browser's isolated storage).</summary>
+        public Screen(params string[] keyValues) : this(true, keyValues)
         {
+        }
+
+        /// <summary>A start after an earlier one: what that one saved is read.</summary>
+        public static Screen StartAgain(params string[] keyValues) => new Screen(false, keyValues);
+
+        Screen(bool firstStart, string[] keyValues)
+        {
+            if (firstStart)
+            {
+                System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Clear();
+                System.IO.IsolatedStorage.IsolatedStorageSettings.SiteSettings.Clear();
+            }
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -131,6 +144,9 @@ namespace Calbelia.Harmony.Web.Tests
         {
             Dispatcher.Main.Run(TimeSpan.FromSeconds(1));
             App.RaiseExit();
+            // the page's popups and dialogs close with it
+            foreach (var popup in VisualTreeHelper.GetOpenPopups())
+                popup.IsOpen = false;
             server.Close();
             SynchronizationContext.SetSynchronizationContext(runner);
         }
