@@ -1,5 +1,6 @@
-// Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child; content
-// that is not an element is shown through the ContentTemplate, built with the content as its data context.
+// Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child (of a
+// templated control: of its template's ContentPresenter); content that is not an element is shown through the
+// ContentTemplate, built with the content as its data context.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -46,12 +47,14 @@ namespace System.Windows.Controls
             set { SetValue(VerticalContentAlignmentProperty, value); }
         }
 
+        /// <summary>The built template (its ContentPresenter shows the content), else the content.</summary>
         internal override IEnumerable<DependencyObject> TreeChildren
         {
             get
             {
-                if (presented != null)
-                    yield return presented;
+                var d = TemplateRoot ?? presented;
+                if (d != null)
+                    yield return d;
             }
         }
 
