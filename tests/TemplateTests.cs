@@ -2,6 +2,10 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Controls.Primitives;
+using System.Windows.Media.Animation;
+using Calbelia.Harmony.Web.Library.Common.Controls;
+using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBox;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
@@ -96,5 +100,57 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+    
+
+        /// <summary>Each templated control with the parts its code looks up, as the type it takes them as
+        /// ("part/key": a resource of the part).</summary>
+        static readonly object[][] Parts =
+        {
+            new object[] { typeof(GuidedContentControl), "PART_Content:ContentPresenter PART_Next:Button PART_Cancel:Button PART_Previous:Button" },
+            new object[] { typeof(PopupConfirmationControl), "LayoutRoot:FrameworkElement" },
+            new object[] { typeof(CancelConfirmationControl), "PART_ConfirmButton:Button PART_AbortButton:Button LayoutRoot:FrameworkElement" },
+            new object[] { typeof(MemberWebPopup), "PART_CloseButton:Button LayoutRoot:FrameworkElement" },
+            new object[] { typeof(MagicTextBlock), "PART_TextBlock:TextBlock PART_Popup:Popup PART_FullContent_TextBlock:TextBlock" },
+            new object[] { typeof(FilmstripListBox), "LayoutRoot:Grid LayoutRoot/moveContainer:Storyboard ItemsPresenter:FrameworkElement ScrollViewer:ScrollViewer leftScroll:Button rightScroll:Button filmstripContainer:Border filmstripContainerOuterBorder:Border selectionPreventer:FrameworkElement" },
+            new object[] { typeof(Library.Common.Controls.FavoriteChannelListBox.FavoriteChannelListBox), "PART_BackgroundPages:Canvas LayoutRoot:Grid LayoutRoot/moveContainer:Storyboard ItemsPresenter:FrameworkElement ScrollViewer:ScrollViewer leftScroll:Button rightScroll:Button filmstripContainer:Border filmstripContainerOuterBorder:Border selectionPreventer:FrameworkElement" },
+            new object[] { typeof(WaterFallListBox), "LayoutRoot:Grid LayoutRoot/moveContainer:Storyboard ItemsPresenter:FrameworkElement ScrollViewer:ScrollViewer topScroll:Button bottomScroll:Button selectionPreventer:FrameworkElement" },
+            new object[] { typeof(DragDropList), "ScrollViewer:ScrollViewer" },
+            new object[] { typeof(FaqDocumentViewer), "PART_RichBox:HtmlRichTextBlock" },
+            new object[] { typeof(WaterMarkTextBox), "Watermark:FrameworkElement" },
+            new object[] { typeof(WaterMarkPasswordBox), "WatermarkPassword:FrameworkElement" },
+            new object[] { typeof(SpinningControl), "SpinGrid:Grid SpinGrid/RetrievalCircleAnimation:Storyboard" },
+            new object[] { typeof(AdRotator), "PART_TextBlock:TextBlock" },
+            new object[] { typeof(CarouselContentControl), "PART_LeftScrollButton:Button PART_RightScrollButton:Button PART_Content:ContentPresenter PART_LayoutRoot:Grid PART_LayoutRoot/ContentAnimation:Storyboard" },
+        };
+
+        [Fact]
+        public void EachTemplatedControlBuiltInAViewFindsEveryPartItLooksUp()
+        {
+            using (var screen = new Screen())
+            {
+                var root = (Panel)((UserControl)screen.View("RemoteGalleryView")).Content;
+                var controls = Parts.Select(p => (Control)Activator.CreateInstance((Type)p[0])).ToList();
+                foreach (Control c in controls)
+                    root.Children.Add(c);
+                screen.Wait(1);
+                var getPart = typeof(Control).GetMethod("GetTemplateChild", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
+                for (int i = 0; i < controls.Count; i++)
+                    foreach (string part in ((string)Parts[i][1]).Split(' '))
+                    {
+                        string[] nameType = part.Split(':');
+                        string[] path = nameType[0].Split('/');
+                        object found = getPart.Invoke(controls[i], new object[] { path[0] });
+                        if (path.Length > 1 && found is FrameworkElement holder)
+                            found = holder.Resources[path[1]];
+                        Assert.True(found != null && found.GetType().Name == nameType[1] || Type(nameType[1]).IsInstanceOfType(found),
+                            Parts[i][0] + " has no " + part + " but " + found);
+                    }
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        static Type Type(string name) =>
+            new[] { typeof(FrameworkElement), typeof(Button), typeof(Grid), typeof(ScrollViewer), typeof(Popup), typeof(TextBlock), typeof(Storyboard), typeof(ContentPresenter), typeof(Border), typeof(Canvas), typeof(HtmlRichTextBlock) }
+                .First(t => t.Name == name);
     }
 }

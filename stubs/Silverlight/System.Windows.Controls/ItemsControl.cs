@@ -60,7 +60,8 @@ namespace System.Windows.Controls
             set { SetValue(DisplayMemberPathProperty, value); }
         }
 
-        internal override IEnumerable<DependencyObject> TreeChildren { get { return generator.Containers; } }
+        /// <summary>The containers; in a built template, under its ItemsPresenter.</summary>
+        internal override IEnumerable<DependencyObject> TreeChildren { get { return TemplateRoot != null ? new DependencyObject[] { TemplateRoot } : generator.Containers; } }
 
         protected virtual void OnItemsChanged(NotifyCollectionChangedEventArgs e)
         {

@@ -460,6 +460,7 @@ namespace System.Windows.Markup
             [typeof(UserControl)] = "Content",
             [typeof(ContentPresenter)] = "Content",
             [typeof(Border)] = "Child",
+            [typeof(System.Windows.Controls.Primitives.Popup)] = "Child",
             [typeof(TextBlock)] = "Text",
             [typeof(Storyboard)] = "Children",
             [typeof(TransformGroup)] = "Children",
