@@ -1,5 +1,6 @@
 // Stand-in for Silverlight's ContentControl, UserControl and ContentPresenter: the content is a tree child (of a
-// templated control: of its template's ContentPresenter).
+// templated control: of its template's ContentPresenter); content that is not an element is shown through the
+// ContentTemplate, built with the content as its data context.
 using System;
 using System.Collections.Generic;
 using System.Windows;
@@ -12,7 +13,9 @@ namespace System.Windows.Controls
             DependencyProperty.Register("Content", typeof(object), typeof(ContentControl), new PropertyMetadata(null, OnContentPropertyChanged));
 
         public static readonly DependencyProperty ContentTemplateProperty =
-            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentControl), null);
+            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentControl), new PropertyMetadata(null, OnContentPropertyChanged));
+
+        DependencyObject presented;
 
         public static readonly DependencyProperty HorizontalContentAlignmentProperty =
             DependencyProperty.Register("HorizontalContentAlignment", typeof(HorizontalAlignment), typeof(ContentControl), new PropertyMetadata(HorizontalAlignment.Stretch));
@@ -49,7 +52,7 @@ namespace System.Windows.Controls
         {
             get
             {
-                var d = TemplateRoot ?? Content as DependencyObject;
+                var d = TemplateRoot ?? presented;
                 if (d != null)
                     yield return d;
             }
@@ -62,9 +65,11 @@ namespace System.Windows.Controls
         static void OnContentPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var c = (ContentControl)d;
-            c.RemoveLogicalChild(e.OldValue);
-            c.AddLogicalChild(e.NewValue);
-            c.OnContentChanged(e.OldValue, e.NewValue);
+            c.RemoveLogicalChild(c.presented);
+            c.presented = DataTemplate.Present(c.Content, c.ContentTemplate);
+            c.AddLogicalChild(c.presented);
+            if (e.Property == ContentProperty)
+                c.OnContentChanged(e.OldValue, e.NewValue);
         }
     }
 
@@ -102,7 +107,9 @@ namespace System.Windows.Controls
             DependencyProperty.Register("Content", typeof(object), typeof(ContentPresenter), new PropertyMetadata(null, OnContentPropertyChanged));
 
         public static readonly DependencyProperty ContentTemplateProperty =
-            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentPresenter), null);
+            DependencyProperty.Register("ContentTemplate", typeof(DataTemplate), typeof(ContentPresenter), new PropertyMetadata(null, OnContentPropertyChanged));
+
+        DependencyObject presented;
 
         public object Content
         {
@@ -120,17 +127,17 @@ namespace System.Windows.Controls
         {
             get
             {
-                var d = Content as DependencyObject;
-                if (d != null)
-                    yield return d;
+                if (presented != null)
+                    yield return presented;
             }
         }
 
         static void OnContentPropertyChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var c = (ContentPresenter)d;
-            c.RemoveLogicalChild(e.OldValue);
-            c.AddLogicalChild(e.NewValue);
+            c.RemoveLogicalChild(c.presented);
+            c.presented = DataTemplate.Present(c.Content, c.ContentTemplate);
+            c.AddLogicalChild(c.presented);
         }
     }
 }
