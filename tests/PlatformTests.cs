@@ -34,6 +34,8 @@ namespace Calbelia.Harmony.Web.Tests
 
         static Dictionary<string, ServiceDescription> Discovered(IEnumerable<string> identifiers)
         {
+            // a new program: no user account director client made from an earlier start's discovery
+            typeof(HarmonyPlatformServices).GetField("m_userAccountDirector", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(HarmonyPlatformServices.Instance, null);
             var services = new Dictionary<string, ServiceDescription>();
             foreach (var id in identifiers)
                 services[id] = new ServiceDescription { Identifier = id, Name = id, Address = "http://127.0.0.1:8080/" + id + ".svc" };

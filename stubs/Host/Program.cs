@@ -30,6 +30,8 @@ namespace Host
                 int eq = arg.IndexOf('=');
                 if (arg.StartsWith("--seconds="))
                     seconds = double.Parse(arg.Substring("--seconds=".Length));
+                else if (arg.StartsWith("--outage="))
+                    Platform.Outage = arg.Substring("--outage=".Length);
                 else if (eq > 0)
                     initParams[arg.Substring(0, eq)] = arg.Substring(eq + 1);
             }
@@ -149,6 +151,8 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
+                    if (Platform.Answer(context))
+                        continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
                     string path = null;
                     if (absolute.StartsWith(clientBin.AbsolutePath, StringComparison.OrdinalIgnoreCase))
@@ -159,7 +163,11 @@ namespace Host
                     {
                         byte[] data = File.ReadAllBytes(path);
                         if (path.EndsWith(".svc", StringComparison.OrdinalIgnoreCase))
+                        {
+                            // a service's answer names the site's services at the site's own address
+                            data = System.Text.Encoding.UTF8.GetBytes(System.Text.Encoding.UTF8.GetString(data).Replace("{site}", site.ToString()));
                             context.Response.ContentType = "text/xml; charset=utf-8";
+                        }
                         context.Response.ContentLength64 = data.Length;
                         context.Response.OutputStream.Write(data, 0, data.Length);
                     }
