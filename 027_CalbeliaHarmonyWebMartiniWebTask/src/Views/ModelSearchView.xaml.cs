@@ -221,16 +221,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     }
                     else
                     {
+                        // Unsubscribing before subscribing leaves exactly one subscription when
+                        // several exact matches arrive in a row. Otherwise the handler would
+                        // navigate once per stale subscription. It is subscribed before the add
+                        // starts, as a platform that answers at once completes it within the click.
+                        Library.Common.Messenger.Unsubscribe<ExactDeviceMatchCompletedMessage>(DeviceConfirmedForExactMatch);
+                        Library.Common.Messenger.Subscribe<ExactDeviceMatchCompletedMessage>(DeviceConfirmedForExactMatch);
                         // The confirmation control gets this view's state, and a Yes click is
                         // simulated so the device is added without showing the popup. Navigation
                         // waits for ExactDeviceMatchCompletedMessage.
                         DeviceConfirmationControl.ViewModel.State = ViewModel.State;
                         this.DeviceConfirmationControl.Yes_Click(sender, new RoutedEventArgs());
-                        // Unsubscribing before subscribing leaves exactly one subscription when
-                        // several exact matches arrive in a row. Otherwise the handler would
-                        // navigate once per stale subscription.
-                        Library.Common.Messenger.Unsubscribe<ExactDeviceMatchCompletedMessage>(DeviceConfirmedForExactMatch);
-                        Library.Common.Messenger.Subscribe<ExactDeviceMatchCompletedMessage>(DeviceConfirmedForExactMatch);
                     }
                     break;               
                     
