@@ -71,6 +71,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 account.Devices = new ObservableCollection<UserDevice>();
             }
+            Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
+            // The operations of a bag are applied one by one.
+            var bag = operation as OperationBag;
+            foreach (Operation item in bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation })
+            {
+            operation = item;
             IEnumerable<long> ids = from d in account.Devices select Convert.ToInt64(d.Id.Value);
             // New ids are one above the current largest. For existing ids 3, 7 and 15 the next is
             // 16, and an account with no devices starts at 1.
@@ -79,7 +85,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // Maps each operation's ReturnIdAsKey to the id it produced. It stays empty when the
             // operation is neither add type or the search result is not found; an update or a rename of a
             // user device is written to the model's devices.
-            Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
 
             if (operation is AddNewDeviceOperation)
             {
@@ -130,6 +135,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 {
                     device.Name = rename.DeviceName;
                 }
+            }
+
             }
 
             // The result array carries the id map as its only element, with no error and not
