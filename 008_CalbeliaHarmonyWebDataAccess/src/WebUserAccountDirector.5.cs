@@ -90,6 +90,15 @@ namespace Calbelia.Harmony.Web.Data.Access
                     url = restApi.Address.ToString();
                     serviceType = ServiceType.REST;
                 }
+                else
+                {
+                    // No REST address registered (the program's own mock platform): the UserAccountDirector
+                    // client's GetRecommendedActivities answers, its types handed on as recommended activities displayed by
+                    // their names (as ActivityStore names a type's recommended activity).
+                    GetRecommendedActivitiesAsync(accountId, devicesWithCapabilities, (types, response) => callback(types == null ? null : new ObservableCollection<RecommendedActivity>(
+                        types.Convert<ObservableCollection<Data.HarmonyPlatform.UserAccountDirector.ActivityType>, ObservableCollection<ActivityType>>().Select(type => new RecommendedActivity { Type = type, SuggestedDisplay = Enum.GetName(typeof(ActivityType), type) })), response), userState);
+                    return;
+                }
 
 
                 Data.HarmonyPlatform.UserAccountDirector.AccountId accountIdToPlatform = accountId.Convert< AccountId, Data.HarmonyPlatform.UserAccountDirector.AccountId>();

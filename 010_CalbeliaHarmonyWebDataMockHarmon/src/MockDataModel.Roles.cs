@@ -76,6 +76,24 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         };
 
         /// <summary>
+        /// What a device of the type can do, in the account's form, first the most important.
+        /// </summary>
+        private static ObservableCollection<HarmonyPlatform.AccountManager.PrioritizedDeviceCapability> CapabilitiesOf(string deviceType)
+        {
+            DeviceType type;
+            DeviceCapabilityType[] capabilities;
+            if (!Enum.TryParse(deviceType, out type) || !DeviceTypeCapabilities.TryGetValue(type, out capabilities))
+            {
+                capabilities = new DeviceCapabilityType[0];
+            }
+            return new ObservableCollection<HarmonyPlatform.AccountManager.PrioritizedDeviceCapability>(capabilities.Select((capability, i) => new HarmonyPlatform.AccountManager.PrioritizedDeviceCapability
+            {
+                DeviceCapability = (HarmonyPlatform.AccountManager.DeviceCapabilityType)Enum.Parse(typeof(HarmonyPlatform.AccountManager.DeviceCapabilityType), capability.ToString()),
+                Priority = i
+            }));
+        }
+
+        /// <summary>
         /// True where the device lists the capability, or lists none and its type has it.
         /// </summary>
         private static bool Can(DeviceWithCapabilities device, DeviceCapabilityType capability)
@@ -107,6 +125,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 roles = new Type[0];
             }
             return new ObservableCollection<AbstractActivityRole>(roles.Select(r => (AbstractActivityRole)Activator.CreateInstance(r)));
+        }
+
+        /// <summary>
+        /// The activity types whose every role a device of the list can fill.
+        /// </summary>
+        public ObservableCollection<ActivityType> RecommendActivities(IEnumerable<DeviceWithCapabilities> devices)
+        {
+            return new ObservableCollection<ActivityType>(TypeRoles.Keys.Where(type => MapRolesToDevices(type, devices).Mapping.Values.All(ids => ids.Count > 0)));
         }
 
         /// <summary>

@@ -201,7 +201,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Name = name,
                 DeviceType = deviceType,
                 // the mock account's devices are set up, as the platform answers a set-up device
-                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup
+                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup,
+                DeviceCapabilitiesWithPriority = CapabilitiesOf(deviceType)
             };
         }
 

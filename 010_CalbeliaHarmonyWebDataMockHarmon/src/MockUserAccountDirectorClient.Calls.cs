@@ -321,7 +321,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             if (GetRecommendedActivitiesCompleted != null)
             {
-                GetRecommendedActivitiesCompleted(this, new GetRecommendedActivitiesCompletedEventArgs(new object[] { new GetRecommendedActivitiesResponse() }, null, false, userState));
+                GetRecommendedActivitiesCompleted(this, new GetRecommendedActivitiesCompletedEventArgs(new object[] { new GetRecommendedActivitiesResponse { Data = MockDataModel.RecommendActivities(request.DevicesWithCapabilities) } }, null, false, userState));
             }
         }
 

@@ -480,6 +480,8 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         DeviceType m_DeviceType;
 
+        // the platform's prioritized capability holds no device type: not converted to it
+        [NonWebConvertable]
         public DeviceType DeviceType
         {
             get { return m_DeviceType; }

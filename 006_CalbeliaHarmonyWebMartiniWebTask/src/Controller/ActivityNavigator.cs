@@ -49,9 +49,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
             return base.Navigate(viewName, navigateString, stateList);
         }
 
+        /// <summary>
+        /// Built with SupportedCapability.None, the navigator asks for no capability: its routing applies to every product.
+        /// </summary>
         protected override bool CanHandle(StateList stateList)
         {
-            return GlobalState.Product.HasCapability(m_supportedCapability);
+            return m_supportedCapability == SupportedCapability.None || GlobalState.Product.HasCapability(m_supportedCapability);
         }
 
         /// <summary>
@@ -98,7 +101,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                 // wizard goes straight to the summary.
                 if (m_activityStore.HasDevicesWithMultipleInputs)
                 {
-                    if (activity.Type == ActivityType.Watch_Tv)
+                    if (activity.Type == ActivityType.WatchTV)
                     {
 
 
@@ -210,13 +213,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
             // A Sonos listen activity, or a custom listen activity without Sonos, reaches the
             // speaker selector only when the product supports Sonos grouping. Otherwise it falls
             // through to the checks below.
-            if (m_activityStore.ActivityType == ActivityType.Listen_To_Sonos || (m_activityStore.ActivityType != ActivityType.Listen_To_Sonos && m_activityStore.isListenToNonSonosCustomActivity()))
+            if (m_activityStore.ActivityType == ActivityType.ListenToSonos || (m_activityStore.ActivityType != ActivityType.ListenToSonos && m_activityStore.isListenToNonSonosCustomActivity()))
             {
                 if (GlobalState.ProductSupportsSonosGrouping)
                     return ActivitySetupNavigationConstants.AddActivitySpeakerSelector;
             }
 
-            if ((m_activityStore.ActivityType == ActivityType.Listen_To_Music && m_activityStore.ProductSupportsCurrentActivityType()) ||
+            if ((m_activityStore.ActivityType == ActivityType.ListenToMusic && m_activityStore.ProductSupportsCurrentActivityType()) ||
                 (m_activityStore.ActivityType == ActivityType.Custom && m_activityStore.isListenToNonSpeakerCustomActivity(m_activityStore.GetCurrentSpeakerDeviceCapability())))
                     return ActivitySetupNavigationConstants.AddActivitySpeakerSelector;
             
@@ -271,13 +274,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
         private string ResolveSpeakerSelectorBasedNextNavigation()
         {
             // Sonos without grouping support does not return here and continues to the zone check.
-            if (m_activityStore.ActivityType == ActivityType.Listen_To_Sonos)
+            if (m_activityStore.ActivityType == ActivityType.ListenToSonos)
             {
                 if (GlobalState.ProductSupportsSonosGrouping)
                     return ActivitySetupNavigationConstants.AddActivityStartingChannel;
 
             }
-            else if (m_activityStore.ActivityType == ActivityType.Listen_To_Music && m_activityStore.ProductSupportsCurrentActivityType())
+            else if (m_activityStore.ActivityType == ActivityType.ListenToMusic && m_activityStore.ProductSupportsCurrentActivityType())
                 return ActivitySetupNavigationConstants.AddActivityStartingChannel;
 
             if (m_activityStore.IsMultiZoneIncludedInActivity() &&

@@ -56,6 +56,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         public ActivityTypeSelectorViewModel()
 		{
             this.AvailableActivityCache = TaskServiceLocator.Get<AvailableActivitiesCache>();
+            this.NextCommand = new RelayCommand(HandleNextButtonClick);
         }
 
         public AvailableActivitiesCache AvailableActivityCache { get; set; }
@@ -166,8 +167,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
         private void ProceedWithRecommendation()
         {
-            AvailableActivities = ActivityUtilities.CreateEmptyActivities(AvailableActivitiesCache.GetAvailableRecommendedActivityTypes()); 
-            UpdateActivityActivityNameInAvailableCollection();
+            // The empty activities read the image store's info, which a store loads.
+            ServiceLocator.GetInstance().Get<ActivityStore>().GetImageStoreInfo(response =>
+            {
+                AvailableActivities = ActivityUtilities.CreateEmptyActivities(AvailableActivitiesCache.GetAvailableRecommendedActivityTypes());
+                UpdateActivityActivityNameInAvailableCollection();
+            });
         }
 
         /// <summary>

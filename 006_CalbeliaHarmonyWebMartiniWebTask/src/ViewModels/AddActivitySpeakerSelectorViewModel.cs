@@ -352,7 +352,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 case "Cancel":
                     // Listen to speaker or music asks for confirmation first. Other activity types
                     // go straight back to speaker selection, and any remaining case does nothing.
-                    if (m_ActivityStore.ActivityType == ActivityType.Listen_To_Speaker || m_ActivityStore.ActivityType == ActivityType.Listen_To_Music)
+                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSpeaker || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
                     {
                         IsOpenCancelConfirmControlConfirmationDialog = true;
                     }
@@ -375,7 +375,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 case "Previous":
                     // A plain non-Sonos listen activity has no previous step here. Only the custom
                     // variants return to the custom activity page.
-                    if (m_ActivityStore.ActivityType == ActivityType.Listen_To_Speaker || m_ActivityStore.ActivityType == ActivityType.Listen_To_Music)
+                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSpeaker || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
                     {
                         Navigate("previous");
                     }
@@ -397,7 +397,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     // because the next step reads them from it.
                     SetActions();
 
-                    if (m_ActivityStore.ActivityType == ActivityType.Listen_To_Speaker || m_ActivityStore.ActivityType == ActivityType.Listen_To_Music)
+                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSpeaker || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
                     {
                         Navigate(NavigationController.ResolveNavigation(this, "next"));
                     }

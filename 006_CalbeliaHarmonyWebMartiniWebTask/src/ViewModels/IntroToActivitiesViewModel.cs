@@ -108,7 +108,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             IState workingStateNew = StateFactory.GetStateInstance(StateType.InteractionState, null);
             if (recommendedAvailableActivityTypes != null)
             {
-                if (recommendedAvailableActivityTypes.Any(x => x.Type == ActivityType.WatchTv))
+                if (recommendedAvailableActivityTypes.Any(x => x.Type == ActivityType.WatchTV))
                 {
                     // The key is written only when a Watch TV activity is recommended and is
                     // otherwise absent from the new state.

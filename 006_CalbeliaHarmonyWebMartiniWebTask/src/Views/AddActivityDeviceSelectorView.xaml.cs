@@ -16,8 +16,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
         public AddActivtyDeviceSelectorView()
         {
             InitializeComponent();
-            // Setup must come after InitializeComponent, since it reads the device selector
-            // control.
+        }
+
+        /// <summary>
+        /// Setup reads the device selector control and the view model, which the view manager has given by now.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
             this.Setup();
         }
 
@@ -31,6 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
             if (this.ViewModel != null)
             {
                 (this.ViewModel as AddActivtyDeviceSelectorViewModel).AddActivtyDeviceSelectorUserControlModel = (this.AddActivityDeviceSelectorControl as StatefulUserControl).ViewModel as AddActivtyDeviceSelectorUserControlModel;
+                this.GuidedControl.OperationComplete += (this.ViewModel as AddActivtyDeviceSelectorViewModel).GuidedControl_OperationComplete;
             }
         }
     }

@@ -183,7 +183,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     bool hasMastervolControl = device != null && device.DeviceCapabilitiesWithPriority != null && device.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.MasterVolume);                 
 
                     // default to the first device in the list
-                    if (device != null && m_CurrentActivity.Type == ActivityType.WatchTelevision && IsOfTypeTelevision(device.DeviceType))
+                    if (device != null && m_CurrentActivity.Type == ActivityType.WatchTV && IsOfTypeTelevision(device.DeviceType))
                     {
                         //if the device is TV then drop it unless it has MV capability                        
                         if (hasMastervolControl && !devicesInActivity.Contains(device))

@@ -23,7 +23,16 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             m_SelectedAllSpeakersInActivity = new Dictionary<DeviceCapabilityType, List<Speaker>>
             {
                 { DeviceCapabilityType.MAIN_ZONE_SPEAKERS, new List<Speaker>() },
-                { DeviceCapabilityType.SECOND_ZONE_SPEAKERS, new List<Speaker>() }
+                { DeviceCapabilityType.SECOND_ZONE_SPEAKERS, new List<Speaker>() },
+                // the speaker capabilities the store reads its speakers under
+                { DeviceCapabilityType.Audio, new List<Speaker>() },
+                { DeviceCapabilityType.AudioGrouping, new List<Speaker>() },
+                { DeviceCapabilityType.HeosGrouping, new List<Speaker>() },
+                { DeviceCapabilityType.Headphones, new List<Speaker>() },
+                { DeviceCapabilityType.ListenTo, new List<Speaker>() },
+                { DeviceCapabilityType.ListenToSonosWireless, new List<Speaker>() },
+                { DeviceCapabilityType.SonosPlayer, new List<Speaker>() },
+                { DeviceCapabilityType.YamahaPlayer, new List<Speaker>() }
             };
             m_RolesToSelectedDevicesMapping = new Dictionary<ActivityRole, ObservableCollection<Device>>();
             m_RolesToAccountDevicesMapping = new Dictionary<ActivityRole, ObservableCollection<Device>>();
