@@ -73,7 +73,7 @@ namespace Calbelia.Harmony.Web.Tests
                 "{\"id\":2,\"code\":200,\"data\":{\"currentVersion\":\"4.15.2\",\"status\":1}}").Get<IRemoteCommunicator>();
             var manager = new RemoteUpdateManager(remoteCommunicator, null, null);
             manager.Activate();
-            Assert.Equal(RemoteStatus.Plugged, manager.RemoteStatus);
+            Assert.Equal(RemoteStatus.Ready, manager.RemoteStatus);
             FirmwareEventArgs checkedFirmware = null, upgraded = null;
             manager.OnFirmwareVersionCheckCompleted += (s, e) => checkedFirmware = e;
             manager.OnFirmwareUpgradeCompleted += (s, e) => upgraded = e;

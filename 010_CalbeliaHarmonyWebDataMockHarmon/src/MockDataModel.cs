@@ -184,6 +184,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 SerialNumber = "1234",
                                 // the account's one remote is its active remote, as the platform answers it
                                 IsActiveRemote = true,
+                                // the mock's remotes are stand-alone remotes (Harmony 300), synced over USB
+                                Mode = Web.IRMode.StandAlone,
                                 OriginalProductIdentifier = skinId.ToString()
                             }
                     }

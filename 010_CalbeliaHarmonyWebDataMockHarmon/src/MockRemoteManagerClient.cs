@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.RemoteManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 
@@ -198,10 +199,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Ignores serialNumber and never raises GetGlobalRemoteCompleted.
+        /// Answers the global remote of a remote the mock platform holds whose serial number the
+        /// given one (the plugged unit's Guid) ends with; null for a remote it doesn't know.
         /// </summary>
         public void GetGlobalRemoteAsync(String serialNumber, Object userState)
         {
+            bool known = serialNumber != null && MockDataModel.Accounts.Where(a => a.Remotes != null).SelectMany(a => a.Remotes)
+                .Any(r => !string.IsNullOrEmpty(r.SerialNumber) && serialNumber.EndsWith(r.SerialNumber, StringComparison.OrdinalIgnoreCase));
+            if (GetGlobalRemoteCompleted != null)
+            {
+                GetGlobalRemoteCompleted(this, new GetGlobalRemoteCompletedEventArgs(new object[] { known ? new GlobalRemote() : null }, null, false, userState));
+            }
         }
 
         public event EventHandler<AddRemoteByModeCompletedEventArgs> AddRemoteByModeCompleted;

@@ -6,7 +6,7 @@ namespace Calbelia.Harmony.Web.Data.Web
     /// </summary>
     public static class IRMode
     {
-        public const int StandAlone = (int)Mode.IRRemote;
+        public const int StandAlone = 0;
         public const int ConnectedXMode = Remote.RemoteMode.REMOTE_MODE_NETWORK_MASTERED;
     }
 }

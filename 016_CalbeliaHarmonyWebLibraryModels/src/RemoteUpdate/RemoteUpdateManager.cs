@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             m_Active = true;
             m_RemoteCommunicator.UnitInitialized += RemoteCommunicator_UnitInitialized;
             m_RemoteCommunicator.UnitUnPlugged += RemoteCommunicator_UnitUnPlugged;
-            RemoteStatus = m_RemoteCommunicator.ActiveUnit != null ? RemoteStatus.Plugged : RemoteStatus.UnPlugged;
+            FollowUnit();
         }
 
         /// <summary>
@@ -162,7 +162,20 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
         private void RemoteCommunicator_UnitInitialized(object sender, RemotePluggedEventArgs e)
         {
+            FollowUnit();
+        }
+
+        /// <summary>
+        /// A remote plugged in and initialized is Plugged, then Ready for an update (the status
+        /// on which the sync starts); with none it is UnPlugged.
+        /// </summary>
+        private void FollowUnit()
+        {
             RemoteStatus = m_RemoteCommunicator.ActiveUnit != null ? RemoteStatus.Plugged : RemoteStatus.UnPlugged;
+            if (RemoteStatus == RemoteStatus.Plugged)
+            {
+                RemoteStatus = RemoteStatus.Ready;
+            }
         }
 
         private void RemoteCommunicator_UnitUnPlugged(object sender, EventArgs e)

@@ -51,6 +51,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls
                 parentView.Deactivated += parentView_Deactivated;
                 parentView.ViewActivating += parentView_ViewActivating;
                 AlreadySubscribedToParentEvents = true;
+
+                // A view shown with no transition is activated before its children load: a child
+                // loading under an already active view is activated now.
+                if (IsParentViewActivated)
+                {
+                    CoreActivate();
+                }
             }
         }
 
