@@ -274,7 +274,7 @@ namespace Calbelia.Harmony.Web.Tests
         [InlineData("addDevice", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views.ModelSearchView")]
         [InlineData("addActivity", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views.")]
         [InlineData("mapButtons", "Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views.")]
-        [InlineData("teach", "Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Views.")]
+        [InlineData("teach", "Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Views.TeachCommandView")]
         public void TheDashboardsControlsOpenTheOtherTasks(string outcome, string view)
         {
             Run run = OnTheDashboard(v => Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest(outcome)), view);

@@ -41,7 +41,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 taught.Remove(old);
             }
-            taught.Add(new Command { Id = new CommandId { Value = ++m_LastCommandId }, Name = name });
+            // a taught command is learned, its transport not yet known
+            taught.Add(new Command { Id = new CommandId { Value = ++m_LastCommandId }, Name = name, IsLearned = true, TransportType = "unknown" });
             ConfigurationChanged = true;
         }
 

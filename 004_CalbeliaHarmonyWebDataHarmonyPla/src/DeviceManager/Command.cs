@@ -39,6 +39,14 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
             }
         }
         
+        // Whether the user taught the command, and its transport as the platform names it
+        // ("ir", "mcws", "unknown"): the web LanguageCommand's members of those names.
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public bool IsLearned { get; set; }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string TransportType { get; set; }
+
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

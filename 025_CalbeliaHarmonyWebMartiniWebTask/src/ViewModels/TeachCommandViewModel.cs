@@ -683,11 +683,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
             if (DeviceInfo != null)
             {
-                // There is one command store per device id. LoadStore is asynchronous, and busy
-                // stays shown until LoadCommandsCompleted hides it.
+                // There is one command store per device id. The device's commands are read again
+                // each time the view shows, so a command taught since is listed. RefreshStore is
+                // asynchronous, and busy stays shown until LoadCommandsCompleted hides it.
                 this.m_CommandStore = StoreFactory<CommandStore>.GetStore(DeviceInfo.Id, State);
                 UIStateHelper.ShowBusy();
-                this.m_CommandStore.LoadStore(DeviceInfo.Id, LoadCommandsCompleted);
+                this.m_CommandStore.RefreshStore(DeviceInfo.Id, LoadCommandsCompleted);
             }
 
             // The fetched features fill DevicePowerFeature, DeviceInputFeature and
@@ -705,7 +706,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 // ParticipatingDeviceIds is compared as Int64. The query is deferred, so each
                 // check in IsCommandPresentInActivitySequencing re-runs it over the account's
                 // activities as they are at that moment.
-                ActivitiesWithSelectedDevice = GlobalState.Account.Activities.Where(i => i.ParticipatingDeviceIds.Contains(System.Convert.ToInt64(DeviceInfo.Id.Value)));
+                // An activity the platform gives no participating devices has none of this device.
+                ActivitiesWithSelectedDevice = GlobalState.Account.Activities.Where(i => i.ParticipatingDeviceIds != null && i.ParticipatingDeviceIds.Contains(System.Convert.ToInt64(DeviceInfo.Id.Value)));
             }
 
             // This runs at once, before the asynchronous loads finish. Loads that complete later

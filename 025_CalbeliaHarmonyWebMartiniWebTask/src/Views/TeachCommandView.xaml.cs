@@ -13,5 +13,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             CommandNameTextBox.Focus();
         }
 
+        // The view's events are handled by its view model.
+        ViewModels.TeachCommandViewModel TeachCommandViewModel { get { return (ViewModels.TeachCommandViewModel)ViewModel; } }
+
+        void CommandNameTextBox_GotFocus( object sender, System.Windows.RoutedEventArgs e ) { TeachCommandViewModel.CommandNameTextBox_GotFocus(); }
+
+        void CommandNameTextBox_KeyDown( object sender, System.Windows.Input.KeyEventArgs e ) { TeachCommandViewModel.CommandNameTextBox_KeyDown(sender, e); }
+
+        void NextButton_Click( object sender, System.Windows.RoutedEventArgs e ) { TeachCommandViewModel.NextButton_Click(); }
+
+        void CancelButton_Click( object sender, System.Windows.RoutedEventArgs e ) { TeachCommandViewModel.CancelButton_Click(); }
+
     }
 }

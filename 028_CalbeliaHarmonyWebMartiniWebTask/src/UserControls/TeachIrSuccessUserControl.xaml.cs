@@ -6,7 +6,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
     {
         public TeachIrSuccessUserControl()
         {
-            // Loads markup that only sets a 640 by 360 size, with no child elements.
+            // Loads markup that sets a 640 by 360 size and the view model from the task's
+            // locator, with no child elements.
             this.InitializeComponent();
         }
     }

@@ -52,9 +52,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
 
         public void RegEvents()
         {
-            // Call only after LearnIrViewModel is set. ActiveLanguageCommand and its
-            // LanguageCommand are not null-checked. Each call adds another copy of these handlers.
-            if ((m_TeachIrSingleCommandUserControlModel.LearnIrViewModel != null) && (m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel != null))
+            // Call only after LearnIrViewModel is set; with nothing to teach there is no active
+            // command to follow. Each call adds another copy of these handlers.
+            if ((m_TeachIrSingleCommandUserControlModel.LearnIrViewModel != null) && (m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel != null)
+                && (m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel.ActiveLanguageCommand != null))
             {
                 m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel.ActiveLanguageCommand.LanguageCommand.LearnLanguageCompleted += LanguageCommand_LearnLanguageCompleted;
                 m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel.ActiveLanguageCommand.LanguageCommand.RemoteCommunicator.UnitPlugged += RemoteCommunicator_UnitPlugged;

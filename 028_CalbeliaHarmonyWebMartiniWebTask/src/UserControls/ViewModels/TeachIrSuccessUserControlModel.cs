@@ -13,7 +13,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
     /// Final wizard step. Next decides between adding another device and updating the remote;
     /// Previous and Cancel do nothing here.
     /// </summary>
-    public class TeachIrSuccessUserControlModel : ViewModel, IGuidableViewModel
+    public class TeachIrSuccessUserControlModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         protected string m_AssetsPath;
         private DeviceEx m_PrivateDevice;
