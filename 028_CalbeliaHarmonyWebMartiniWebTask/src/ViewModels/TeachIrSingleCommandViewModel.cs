@@ -52,8 +52,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
 
         public void RegEvents()
         {
-            // Call only after LearnIrViewModel is set; with nothing to teach there is no active
-            // command to follow. Each call adds another copy of these handlers.
+            // Call only after LearnIrViewModel is set; with nothing to teach there is no ActiveLanguageCommand.
+            // Each call adds another copy of these handlers.
             if ((m_TeachIrSingleCommandUserControlModel.LearnIrViewModel != null) && (m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel != null)
                 && (m_TeachIrSingleCommandUserControlModel.LearnIrViewModel.TeachCommandGuideViewModel.ActiveLanguageCommand != null))
             {

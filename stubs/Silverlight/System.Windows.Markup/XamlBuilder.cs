@@ -5,7 +5,8 @@
 // or filled; children go through the content property; x:Name is registered for FindName on the root; event
 // attributes are joined to the code-behind's method of that name; keyed resources are stored; {StaticResource}
 // is looked up, {x:Null} is null, {Binding X, Source={StaticResource k}} is read once after the element's
-// resources and children; other markup extensions and data context bindings are skipped; templates keep their XAML.
+// resources and children; other markup extensions and data context bindings are skipped; templates keep their XAML
+// (a control's template is built by BuildTemplate, {TemplateBinding} following the control's property).
 // What can't be mapped is skipped silently.
 using System;
 using System.Collections;
@@ -54,8 +55,48 @@ namespace System.Windows.Markup
         {
             public object Component;
             public FrameworkElement NameRoot;
+            public FrameworkElement Owner;
             public readonly List<object> Scopes = new List<object>();
             public readonly List<Action> Bindings = new List<Action>();
+            public Control TemplatedParent;
+        }
+
+        /// <summary>A control's template content built as a tree in its own name scope (the root's): each
+        /// {TemplateBinding P} takes the control's P and follows it.</summary>
+        public static FrameworkElement BuildTemplate(XElement content, Control owner)
+        {
+            var root = Create(ResolveType(content.Name) ?? typeof(object)) as FrameworkElement;
+            if (root == null)
+                return null;
+            var ctx = new Context { NameRoot = root, TemplatedParent = owner };
+            Fill(ctx, root, content);
+            string name = (string)content.Attribute(XName.Get("Name", XamlNs)) ?? (string)content.Attribute("Name");
+            if (name != null)
+                root.RegisterName(name, root);
+            foreach (Action bind in ctx.Bindings)
+                bind();
+            return root;
+        }
+
+        static bool TemplateBinding(Context ctx, object o, string local, string text)
+        {
+            string t = text.Trim();
+            if (ctx.TemplatedParent == null || !t.StartsWith("{TemplateBinding ", StringComparison.Ordinal) || !(o is DependencyObject target))
+                return false;
+            DependencyProperty dp = DependencyProperty.Find(o.GetType(), local);
+            DependencyProperty source = DependencyProperty.Find(ctx.TemplatedParent.GetType(), t.Substring(17).TrimEnd('}').Trim());
+            if (dp == null || source == null)
+                return true;
+            Action<object> push = v =>
+            {
+                if (v == null || dp.PropertyType.IsInstanceOfType(v))
+                    target.SetValue(dp, v);
+                else if (v is string s && Convert(s, dp.PropertyType, null) is object c && c != Skip)
+                    target.SetValue(dp, c);
+            };
+            ctx.TemplatedParent.TemplateBindings.Add(new KeyValuePair<DependencyProperty, Action<object>>(source, push));
+            push(ctx.TemplatedParent.GetValue(source));
+            return true;
         }
 
         public static void Load(object component, Stream xaml)
@@ -69,13 +110,20 @@ namespace System.Windows.Markup
 
         public static object BuildDetached(XElement element)
         {
+            return BuildDetached(element, null, null);
+        }
+
+        /// <summary>A template's content: its events go to the code-behind of the page that holds the template,
+        /// whose resources it finds.</summary>
+        public static object BuildDetached(XElement element, object component, FrameworkElement owner)
+        {
             Type t = ResolveType(element.Name);
             if (t == null)
                 return null;
             object o = Create(t);
             if (o == null)
                 return null;
-            var ctx = new Context { NameRoot = o as FrameworkElement };
+            var ctx = new Context { Component = component, NameRoot = o as FrameworkElement, Owner = owner };
             Fill(ctx, o, element);
             foreach (Action bind in ctx.Bindings)
                 bind();
@@ -117,6 +165,8 @@ namespace System.Windows.Markup
             if (o is FrameworkTemplate)
             {
                 ((FrameworkTemplate)o).Content = e.Elements().FirstOrDefault();
+                ((FrameworkTemplate)o).Component = ctx.Component;
+                ((FrameworkTemplate)o).Owner = ctx.Owner ?? ctx.NameRoot;
                 return;
             }
             ctx.Scopes.Add(o);
@@ -234,6 +284,8 @@ namespace System.Windows.Markup
                 }
                 local = prop;
             }
+            if (TemplateBinding(ctx, o, local, a.Value))
+                return;
             EventInfo ev = o.GetType().GetEvent(local);
             if (ev != null)
             {
@@ -517,7 +569,7 @@ namespace System.Windows.Markup
             return Convert(text, type, e);
         }
 
-        /// <summary>The path, mode, converter and converter parameter of a {Binding ...} to the data context.</summary>
+        /// <summary>The path, mode, converter, converter parameter and validation of a {Binding ...} to the data context.</summary>
         static Binding DataContextBinding(Context ctx, string text)
         {
             string body = text.Trim().TrimStart('{').Substring("Binding".Length).Trim();
@@ -537,6 +589,10 @@ namespace System.Windows.Markup
                     binding.Converter = FindResource(ctx, value.Substring(16).TrimEnd('}').Trim()) as IValueConverter;
                 else if (key == "ConverterParameter")
                     binding.ConverterParameter = value;
+                else if (key == "ValidatesOnExceptions")
+                    binding.ValidatesOnExceptions = bool.Parse(value);
+                else if (key == "NotifyOnValidationError")
+                    binding.NotifyOnValidationError = bool.Parse(value);
             }
             return binding;
         }
@@ -558,8 +614,11 @@ namespace System.Windows.Markup
                     return dict[key];
             }
             var root = ctx.NameRoot;
-            if (root != null)
-                return root.FindResource(key);
+            object found = root != null ? root.FindResource(key) : null;
+            if (found == null && ctx.Owner != null)
+                found = ctx.Owner.FindResource(key);
+            if (found != null || root != null)
+                return found;
             return Application.Current != null && Application.Current.Resources.Contains(key) ? Application.Current.Resources[key] : null;
         }
 
