@@ -50,7 +50,7 @@ namespace Calbelia.Harmony.Web.Tests
             using (var screen = Dashboard())
             {
                 var tabs = screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().ToList();
-                Assert.Equal(new[] { DashboardTabName.Home, DashboardTabName.Device, DashboardTabName.Activity, DashboardTabName.Buttons, DashboardTabName.Favorites, DashboardTabName.Settings },
+                Assert.Equal(new[] { DashboardTabName.Home, DashboardTabName.Device, DashboardTabName.Activity, DashboardTabName.Buttons, DashboardTabName.Favorites, DashboardTabName.Settings, DashboardTabName.Upgrade },
                     tabs.Select(t => t.Name));
                 Assert.All(tabs, t => Assert.True(t.IsAvailable));
                 foreach (var tab in tabs.Skip(1))
