@@ -195,6 +195,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 SerialNumber = "1234",
                                 // the account's one remote is its active remote, as the platform answers it
                                 IsActiveRemote = true,
+                                // the mock's remotes are stand-alone remotes (Harmony 300), synced over USB
+                                Mode = Web.IRMode.StandAlone,
                                 OriginalProductIdentifier = skinId.ToString(),
                                 // the remote's one surface, whose buttons are mapped
                                 Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = remoteId }, RemoteId = remoteId, SkinId = skinId } }
@@ -214,7 +216,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Name = name,
                 DeviceType = deviceType,
                 // the mock account's devices are set up, as the platform answers a set-up device
-                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup
+                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup,
+                DeviceCapabilitiesWithPriority = CapabilitiesOf(deviceType)
             };
         }
 
