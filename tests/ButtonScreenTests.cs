@@ -77,5 +77,28 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        [Fact]
+        public void ACommandDroppedOnTheScreensButtonsIsSavedAsASoftButtonOfTheDevice()
+        {
+            using (var screen = ButtonsTab())
+            {
+                screen.Pick("ScreenOptionsModeSelector", i => Names(i, Tv));
+                screen.Click("ChangeScreenOptions");
+                screen.View("InlineLCDButtonCustomizationView");
+                Assert.True(screen.Until(() => screen.Named<ListBox>("Commands").Items.Count > 0));
+                screen.Wait(1);
+
+                screen.Drag(CommandItem(screen, "Guide"), screen.Named<FrameworkElement>("dragDropTarget"));
+                Assert.Equal("Guide", screen.Text("TextOnRemote", screen.Named<ListBox>("favListBox")));
+                screen.Click("Save");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("InlineLCDButtonCustomizationView")), "errors: " + string.Join("\n", screen.Errors));
+
+                var soft = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Single();
+                Assert.Equal("Guide", soft.TextOnRemote);
+                Assert.Equal("Guide", ((Map.ButtonCommandAction)soft.ButtonAction).CommandName);
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }
