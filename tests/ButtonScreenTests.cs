@@ -12,6 +12,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
 using Xunit;
 using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
 using LanguageCommand = Calbelia.Harmony.Web.Data.Web.LanguageCommand;
+using SoftRemoteButton = Calbelia.Harmony.Web.Data.Web.SoftRemoteButton;
 
 namespace Calbelia.Harmony.Web.Tests
 {
@@ -79,7 +80,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void ACommandDroppedOnTheScreensButtonsIsSavedAsASoftButtonOfTheDevice()
+        public void CommandsDroppedOnTheScreensButtonsOneDeletedAreSavedAsTheDevicesSoftButtons()
         {
             using (var screen = ButtonsTab())
             {
@@ -90,13 +91,39 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Wait(1);
 
                 screen.Drag(CommandItem(screen, "Guide"), screen.Named<FrameworkElement>("dragDropTarget"));
-                Assert.Equal("Guide", screen.Text("TextOnRemote", screen.Named<ListBox>("favListBox")));
+                screen.Drag(CommandItem(screen, "Exit"), screen.Named<FrameworkElement>("dragDropTarget"));
+                var soft = screen.Named<ListBox>("favListBox");
+                Assert.Equal(new[] { "Guide", "Exit" }, soft.Items.Cast<SoftRemoteButton>().Select(b => b.TextOnRemote));
+                screen.Click("SoftButtonDelete", soft.ItemContainerGenerator.ContainerFromIndex(0));
+                screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("DeleteButtonConfirmControl"));
+                Assert.Equal("Exit", screen.Text("TextOnRemote", soft));
                 screen.Click("Save");
                 Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("InlineLCDButtonCustomizationView")), "errors: " + string.Join("\n", screen.Errors));
 
-                var soft = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Single();
-                Assert.Equal("Guide", soft.TextOnRemote);
-                Assert.Equal("Guide", ((Map.ButtonCommandAction)soft.ButtonAction).CommandName);
+                var saved = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Single();
+                Assert.Equal("Exit", saved.TextOnRemote);
+                Assert.Equal("Exit", ((Map.ButtonCommandAction)saved.ButtonAction).CommandName);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ACancelledMappingLeavesTheDevicesMapAsItWas()
+        {
+            using (var screen = ButtonsTab())
+            {
+                screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, Tv));
+                screen.Click("ChangeButtonsHarmony300");
+                screen.View("HardButtonsView");
+                Assert.True(screen.Until(() => screen.Named<ListBox>("listBoxRemote").Items.Count > 0 && screen.Named<ListBox>("Commands").Items.Count > 0));
+                screen.Wait(1);
+
+                screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
+                screen.Click("Cancel");
+                screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("CancelConfirmControl"));
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("HardButtonsView")), "errors: " + string.Join("\n", screen.Errors));
+
+                Assert.Equal("Play", CommandOn(SavedMap(Tv), "Play"));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -93,6 +93,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             return maps;
         }
 
+        private static readonly Web.ButtonState[] DeletedStates = { Web.ButtonState.Deleted, Web.ButtonState.Delete, Web.ButtonState.Pending_Delete };
+
         /// <summary>
         /// Each map takes the place of the one held with its id, or of its device's or activity's;
         /// a map without an id gets a new one.
@@ -115,6 +117,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     {
                         map.ButtonMapId = id;
                     }
+                }
+                // the buttons the client marks as deleted (the web's Deleted, Delete, Pending_Delete) leave the map
+                ObservableCollection<AbstractRemoteButton> buttons = map is DeviceButtonMap ? ((DeviceButtonMap)map).Buttons : map.Buttons;
+                foreach (var deleted in (buttons ?? new ObservableCollection<AbstractRemoteButton>()).Where(b => DeletedStates.Contains((Web.ButtonState)(int)b.ButtonState)).ToList())
+                {
+                    buttons.Remove(deleted);
                 }
                 m_ButtonMaps.Add(map);
             }
