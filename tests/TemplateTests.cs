@@ -50,7 +50,14 @@ namespace Calbelia.Harmony.Web.Tests
                 var guided = screen.Named<GuidedContentControl>("GuidedControl", intro);
                 var outcomes = new System.Collections.Generic.List<string>();
                 guided.OperationComplete += (s, e) => outcomes.Add(e.Value);
-                screen.Click("PART_Next", intro);
+                var next = screen.Named<Button>("PART_Next", intro);
+                guided.NextButtonState = Library.WFM.Core.Views.GuidedFlowCommandState.Unavailable;
+                Assert.False(next.IsEnabled);
+                Assert.Equal(Visibility.Collapsed, next.Visibility);
+                guided.NextButtonState = Library.WFM.Core.Views.GuidedFlowCommandState.Enabled;
+                Assert.True(next.IsEnabled);
+                Assert.Equal(Visibility.Visible, next.Visibility);
+                screen.Click(next);
                 Assert.Equal(new[] { "Next" }, outcomes);
                 Assert.Empty(screen.Errors);
             }
@@ -101,6 +108,25 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
     
+
+        [Fact]
+        public void AMemberWebPopupsCloseButtonClosesIt()
+        {
+            using (var screen = new Screen())
+            {
+                var view = (UserControl)screen.View("RemoteGalleryView");
+                var popup = new MemberWebPopup();
+                ((Panel)view.Content).Children.Add(popup);
+                int closed = 0;
+                popup.Closed += (s, e) => closed++;
+                popup.OpenDialog();
+                Assert.Equal(Visibility.Visible, popup.Visibility);
+                screen.Click("PART_CloseButton", popup);
+                Assert.True(screen.Until(() => closed == 1));
+                Assert.Equal(Visibility.Collapsed, popup.Visibility);
+                Assert.Empty(screen.Errors);
+            }
+        }
 
         /// <summary>Each templated control with the parts its code looks up, as the type it takes them as
         /// ("part/key": a resource of the part).</summary>
