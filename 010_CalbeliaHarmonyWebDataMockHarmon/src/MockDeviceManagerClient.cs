@@ -71,15 +71,20 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 account.Devices = new ObservableCollection<UserDevice>();
             }
+            Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
+            // The operations of a bag are applied one by one.
+            var bag = operation as OperationBag;
+            foreach (Operation item in bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation })
+            {
+            operation = item;
             IEnumerable<long> ids = from d in account.Devices select Convert.ToInt64(d.Id.Value);
             // New ids are one above the current largest. For existing ids 3, 7 and 15 the next is
             // 16, and an account with no devices starts at 1.
             long nextId = ids.Count() > 0 ? ids.Max() + 1 : 1;
 
             // Maps each operation's ReturnIdAsKey to the id it produced. It stays empty when the
-            // operation is neither add type or the search result is not found; an update of a user
-            // device is written to the model's devices.
-            Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
+            // operation is neither add type or the search result is not found; an update or a rename of a
+            // user device is written to the model's devices.
 
             if (operation is AddNewDeviceOperation)
             {
@@ -121,6 +126,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 Device device = (operation as UpdateUserDeviceOperation).Device;
                 MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay);
+            }
+            else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
+            {
+                // A rename names the account's device with that id.
+                var rename = operation as UpdateDeviceNameOperation;
+                foreach (UserDevice device in account.Devices.Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == Convert.ToInt64(rename.DeviceId.Value)))
+                {
+                    device.Name = rename.DeviceName;
+                }
+            }
+
             }
 
             // The result array carries the id map as its only element, with no error and not

@@ -1,5 +1,6 @@
 // Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item and
-// index kept in step with the items, SelectionChanged raised on each change.
+// index kept in step with the items, SelectionChanged raised on each change; a list box's items are shown in
+// ListBoxItems, a combo box's in ComboBoxItems.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -141,9 +142,18 @@ namespace System.Windows.Controls
         public static readonly DependencyProperty SelectionModeProperty =
             DependencyProperty.Register("SelectionMode", typeof(SelectionMode), typeof(ListBox), new PropertyMetadata(SelectionMode.Single));
 
+        bool _syncingItems;
+
+        /// <summary>A change of SelectedItems (by code: a multiple selection) raises SelectionChanged.</summary>
         public ListBox()
         {
-            SelectedItems = new ObservableCollection<object>();
+            var selected = new ObservableCollection<object>();
+            selected.CollectionChanged += (s, e) =>
+            {
+                if (!_syncingItems)
+                    OnSelectionChanged(new SelectionChangedEventArgs(e.OldItems ?? new List<object>(), e.NewItems ?? new List<object>()));
+            };
+            SelectedItems = selected;
         }
 
         public SelectionMode SelectionMode
@@ -157,9 +167,21 @@ namespace System.Windows.Controls
 
         protected override void OnSelectionChanged(SelectionChangedEventArgs e)
         {
+            _syncingItems = true;
             foreach (var r in e.RemovedItems) SelectedItems.Remove(r);
             foreach (var a in e.AddedItems) if (!SelectedItems.Contains(a)) SelectedItems.Add(a);
+            _syncingItems = false;
             base.OnSelectionChanged(e);
+        }
+
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new ListBoxItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is ListBoxItem;
         }
 
         /// <summary>Nothing is laid out, so there is nothing to scroll.</summary>
@@ -194,5 +216,18 @@ namespace System.Windows.Controls
 
     public partial class ComboBoxItem : ListBoxItem
     {
+    }
+
+    public partial class ComboBox
+    {
+        protected override DependencyObject GetContainerForItemOverride()
+        {
+            return new ComboBoxItem();
+        }
+
+        protected override bool IsItemItsOwnContainerOverride(object item)
+        {
+            return item is ComboBoxItem;
+        }
     }
 }
