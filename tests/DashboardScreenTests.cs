@@ -92,6 +92,36 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void BackOnTheDashboardAfterARenameAnOutcomeIsNavigatedOnce()
+        {
+            using (var screen = Dashboard())
+            {
+                // each dashboard view shown, the one left behind by the rename among them, tells its outcomes
+                var outcomes = new System.Collections.Generic.List<string>();
+                var views = new System.Collections.Generic.HashSet<Library.WFM.Silverlight.Views.View>();
+                Action listen = () =>
+                {
+                    foreach (var view in screen.All().OfType<Library.WFM.Silverlight.Views.View>().Where(v => v.GetType().Name == "DashBoardView" && views.Add(v)))
+                        view.Navigated += (s, e) => outcomes.Add(e.Condition);
+                };
+                listen();
+                PickDevice(screen, "Sony KdL-45DC23");
+                screen.Click("RenameDeviceLink");
+                screen.View("RenameDeviceNameView");
+                screen.Type("DeviceNameTextBox", "Den TV");
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("RenameDeviceNameView")), "not back on the dashboard");
+                listen();
+                outcomes.Clear();
+
+                Tab(screen, DashboardTabName.Activity);
+                screen.Click("AddActivityButton");
+                screen.View("IntroToActivitiesView");
+                Assert.Equal(new[] { "addActivity" }, outcomes);
+            }
+        }
+
+        [Fact]
         public void ADeviceRemovedOnTheDashboardIsGoneFromThePlatformAndTheListAndCancelKeepsIt()
         {
             using (var screen = Dashboard())

@@ -112,10 +112,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             }
         }
 
+        /// <summary>
+        /// The view hears the dashboard's messages while it shows; a view left behind (each return
+        /// to the dashboard makes a new one) no longer navigates them.
+        /// </summary>
         public override void Activate(bool activate)
         {
+            Messenger.Unsubscribe<WFMNavigationRequest>(HandleWFMNavigationRequest);
+            Messenger.Unsubscribe<DashBoardTabNavigationRequest>(HandleDashboardTabNavigationRequest);
+            Messenger.Unsubscribe<SwitchButtonsControlMessage>(HandleSwitchButtonsControlMessage);
             if (activate)
             {
+                Messenger.Subscribe<WFMNavigationRequest>(HandleWFMNavigationRequest);
+                Messenger.Subscribe<DashBoardTabNavigationRequest>(HandleDashboardTabNavigationRequest);
+                Messenger.Subscribe<SwitchButtonsControlMessage>(HandleSwitchButtonsControlMessage);
                 // Refresh network success message.
                 (remoteToolbarUserControl.ViewModel as RemoteToolbarUserControlModel).InitialiseResources();
             }

@@ -312,6 +312,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             Messenger.Unsubscribe<SonosRefreshNavigationRequest>(HandleSonosRefreshNavigationRequest);
             Messenger.Subscribe<SonosRefreshNavigationRequest>(HandleSonosRefreshNavigationRequest);
 
+            Messenger.Unsubscribe<RenameDevice>(HandleRenameDevice);
+            Messenger.Subscribe<RenameDevice>(HandleRenameDevice);
+            Messenger.Unsubscribe<DeleteMultiZoneDevice>(HandleMultiZoneDeviceDelete);
+            Messenger.Subscribe<DeleteMultiZoneDevice>(HandleMultiZoneDeviceDelete);
+            Messenger.Unsubscribe<DeleteDeviceCompleted>(HandleDeleteDeviceCompleted);
+            Messenger.Subscribe<DeleteDeviceCompleted>(HandleDeleteDeviceCompleted);
+
             this.GetValidDevices();
 
             UpdateProperties();
@@ -329,10 +336,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
         protected override void Deactivated()
         {
-            // Handlers are removed so an inactive dashboard does not react to scan or refresh
-            // requests.
+            // Handlers are removed so an inactive dashboard (one left behind on a return to the
+            // dashboard among them) does not react to scan, refresh, rename or delete requests
+            // with its own selection.
             Messenger.Unsubscribe<IpScanNavigationRequest>(HandleIpScanNavigationRequest);
             Messenger.Unsubscribe<SonosRefreshNavigationRequest>(HandleSonosRefreshNavigationRequest);
+            Messenger.Unsubscribe<RenameDevice>(HandleRenameDevice);
+            Messenger.Unsubscribe<DeleteMultiZoneDevice>(HandleMultiZoneDeviceDelete);
+            Messenger.Unsubscribe<DeleteDeviceCompleted>(HandleDeleteDeviceCompleted);
             base.Deactivated();
             this.IsIPScanEnabled = false;
         }
