@@ -124,7 +124,9 @@ namespace Calbelia.Harmony.Web.Tests
         public void Type(string name, string text, DependencyObject within = null)
         {
             var field = Named<FrameworkElement>(name, within);
-            if (field is PasswordBox p) p.Password = text; else ((TextBox)field).Text = text;
+            if (field is PasswordBox p) p.Password = text;
+            else if (field is AutoCompleteBox a) a.Text = text;
+            else ((TextBox)field).Text = text;
         }
 
         /// <summary>Picks the first item of the named list that matches.</summary>

@@ -1,0 +1,140 @@
+using System.Linq;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Xunit;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>Adding devices on the screen, from the start: the dashboard's Device tab, its add link, the
+    /// model search and the pages after it, the result read back from the program and the mock platform.</summary>
+    [Collection("Start")]
+    public class AddDeviceScreenTests
+    {
+        /// <summary>The remote chosen in the gallery and the dashboard's Device tab opened.</summary>
+        static void ToDevices(Screen screen)
+        {
+            screen.View("RemoteGalleryView", 30);
+            screen.Click("RemoteButton");
+            screen.View("DashBoardView");
+            screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
+            screen.View("DevicesControl");
+            screen.Wait(0.5);
+        }
+
+        static Screen ToSearch()
+        {
+            var screen = new Screen();
+            ToDevices(screen);
+            screen.Click("AddDeviceLink");
+            screen.View("ModelSearchView");
+            screen.Wait(0.5);
+            return screen;
+        }
+
+        static void Search(Screen screen, string manufacturer, string model)
+        {
+            screen.Type("AutoCompleteManufacturer", manufacturer);
+            screen.Type("ModelTextBox", model);
+            screen.Click("ButtonAdd");
+            screen.Wait(0.5);
+        }
+
+        static string[] MockAccountDevices()
+            => ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Select(d => d.Name).ToArray();
+
+        static string[] Listed(Screen screen, string list)
+            => screen.Named<ItemsControl>(list).Items.Cast<Device>().Select(d => d.Name).ToArray();
+
+        [Fact]
+        public void TwoDevicesAddedBySearchAreListedOnTheDashboardAndInTheMockAccount()
+        {
+            using (var screen = ToSearch())
+            {
+                Search(screen, "Sharp", "LCD52D64U");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.Contains("Sharp LCD52D64U", Listed(screen, "AccountDevicesList"));
+                screen.Click("AddMoreButton");
+                screen.Wait(0.5);
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                Search(screen, "Sony", "KLV546SG4");
+                Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sony KLV546SG4")));
+                screen.Click("DoneButton");
+
+                ToDevices(screen);
+                Assert.Contains("Sharp LCD52D64U", Listed(screen, "DevicesListBox"));
+                Assert.Contains("Sony KLV546SG4", Listed(screen, "DevicesListBox"));
+                Assert.Contains("Sharp LCD52D64U", MockAccountDevices());
+                Assert.Contains("Sony KLV546SG4", MockAccountDevices());
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ACloseMatchChosenFromTheListIsAdded()
+        {
+            using (var screen = ToSearch())
+            {
+                Search(screen, "Sony", "KLV54");
+                Assert.Contains(screen.Named<ListBox>("DeviceMatches").Items.Cast<Device>(), d => d.ModelNumber == "KLV546SG4");
+                screen.Pick("DeviceMatches", d => ((Device)d).ModelNumber == "KLV542SG3");
+                screen.Click("OkButton", screen.View("ModelTypoUserControl"));
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.Contains("Sony KLV542SG3", MockAccountDevices());
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void APrivateDeviceToldItsTypeIsStored()
+        {
+            using (var screen = ToSearch())
+            {
+                Search(screen, "Acme", "ZZ-999");
+                screen.Click("OkButton", screen.View("PrivateDeviceConfirmationUserControl"));
+                screen.View("DeviceMetaDataView");
+                screen.Wait(0.5);
+                screen.Pick("DeviceTypeList", resolver => resolver.GetType().Name == "DesktopResolver");
+                screen.Click("NextButton");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.Contains("Acme ZZ-999", MockAccountDevices());
+                Device stored = GlobalState.Account.Devices.Single(d => d.Name == "Acme ZZ-999");
+                Assert.Equal(Calbelia.Harmony.Web.Data.Web.DeviceType.Desktop, stored.DeviceType);
+                Assert.NotNull(stored.Id);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AComputerIsAddedFromTheModelSearch()
+        {
+            using (var screen = ToSearch())
+            {
+                screen.Click("ButtonAddComputer");
+                screen.View("AddComputerView");
+                screen.Wait(0.5);
+                screen.Click("WindowsRadioButton");
+                screen.Click("AddButton");
+                screen.View("DashBoardView");
+                Assert.Contains(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices, d => d.Model == "WindowsPC");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AClearedManufacturerIsNotSearchedUnderTheOldOne()
+        {
+            using (var screen = ToSearch())
+            {
+                screen.Type("AutoCompleteManufacturer", "Sharp");
+                screen.Type("AutoCompleteManufacturer", "");
+                Search(screen, "", "LCD52D64U");
+                Assert.False(screen.Until(() => screen.Shows("GuidedFlowDoYouWantMoreDeviceView"), 2));
+                Assert.DoesNotContain("Sharp LCD52D64U", MockAccountDevices());
+            }
+        }
+    }
+}
