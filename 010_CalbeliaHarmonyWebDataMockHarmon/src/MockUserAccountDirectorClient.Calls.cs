@@ -318,6 +318,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public void RegisterSuccessfulSyncAsync(string accountId, string remoteId, object userState)
         {
             MockDataModel.ConfigurationChanged = false;
+            // the remote's last sync date is now, as the platform records a sync
+            foreach (var remote in MockDataModel.Accounts.Where(a => a.Remotes != null).SelectMany(a => a.Remotes)
+                         .Where(r => r.Id != null && Convert.ToString(r.Id.Value) == remoteId))
+            {
+                remote.LastSyncDate = DateTime.UtcNow.ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
             if (RegisterSuccessfulSyncCompleted != null)
             {
                 RegisterSuccessfulSyncCompleted(this, new AsyncCompletedEventArgs(null, false, userState));

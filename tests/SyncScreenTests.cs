@@ -1,0 +1,96 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>Syncing the remote from the dashboard, on the mock platform and the mock desktop service: the
+    /// remote plugged in through the mock desktop service's own panel, the sync asked for on the toolbar.</summary>
+    [Collection("Start")]
+    public class SyncScreenTests
+    {
+        /// <summary>From the start to the dashboard of the account's remote, chosen in the gallery.</summary>
+        static Screen OnTheDashboard()
+        {
+            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
+            typeof(UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            // the host page's content service addresses, which the sync's service controller reads
+            var screen = new Screen("ContentServiceURL=http://127.0.0.1/Content", "ContentServiceImageUrl=http://127.0.0.1/ContentImages");
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
+            screen.View("HomeControl");
+            return screen;
+        }
+
+        /// <summary>The mock desktop service's panel: its button of that text clicked.</summary>
+        static void OnTheMockRemote(Screen screen, string button)
+        {
+            var panel = new MockRemote();
+            screen.Click(((Panel)panel.Content).Children.OfType<Button>().First(b => (string)b.Content == button));
+        }
+
+        static RemoteToolbarUserControlModel Toolbar(Screen screen)
+            => (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
+
+        [Fact]
+        public void ARemotePluggedInOnTheDashboardIsNoticedAndItsSyncOpens()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                Assert.False(Toolbar(screen).IsRemoteConnected);
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected), "the plugged remote is not noticed");
+
+                screen.Click("SyncButton");
+                screen.View("RemoteSyncView");
+                Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                Assert.True(screen.Named<FrameworkElement>("GuidedControl").Visibility == Visibility.Visible);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void WithNoRemotePluggedTheSyncIsRefusedWithTheCodesMessage()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                screen.Click("SyncButton");
+                screen.Wait(2);
+                Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.SelectSyncRemoteFormat(Toolbar(screen).RemoteName), Toolbar(screen).ToolTipText);
+                Assert.False(screen.Shows("RemoteReadyToSyncView") || screen.Shows("RemoteSyncView"));
+            }
+        }
+
+        [Fact]
+        public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
+        {
+            GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
+            Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+            GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
+            Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+        }
+
+        [Fact]
+        public void ARegisteredSyncIsTheRemotesNewLastSyncDateOnTheMockPlatform()
+        {
+            var locator = MockProgram.SignIn();
+            var model = locator.Get<MockDataModel>();
+            var remote = model.SignedInAccount.Remotes[0];
+            string before = remote.LastSyncDate;
+            bool done = false;
+            locator.Get<IWebUserAccountDirector>().RegisterSuccessfulSyncAsync(model.SignedInAccount.Id.Value.ToString(), remote.Id.Value.ToString(), (data, date) => done = true, System.DateTime.Now);
+            MockProgram.WaitUntil(() => done);
+            Assert.NotEqual(before, remote.LastSyncDate);
+            Assert.True(System.DateTime.Parse(remote.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture) > System.DateTime.UtcNow.AddMinutes(-1));
+        }
+    }
+}
