@@ -71,6 +71,25 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheFirmwareUpdateOffersNextOnceTheRemoteIsPluggedAndNextStartsTheSync()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                // the dashboard's hub-mode firmware check found newer firmware: its flag and its outcome
+                GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", true);
+                Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest("HubModeFirmwareUpdateAvailableView"));
+                FrameworkElement available = screen.View("HubModeFirmwareUpdateAvailableView");
+                Assert.False(screen.Named<Button>("NextButton", available).IsEnabled);
+
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => screen.Named<Button>("NextButton", available).IsEnabled), "Next stays disabled with the remote plugged");
+                screen.Click("NextButton", available);
+                screen.View("RemoteSyncView");
+                Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
+            }
+        }
+
+        [Fact]
         public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
         {
             GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };

@@ -11,5 +11,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
         {
             InitializeComponent();
         }
+
+        private void NextButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            (ViewModel as ViewModels.HubModeFirmwareUpdateAvailableViewModel).NextButtonAction();
+        }
+
+        private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            (ViewModel as ViewModels.HubModeFirmwareUpdateAvailableViewModel).CancelButtonAction();
+        }
     }
 }
