@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's buttons: ButtonBase (Click and Command), Button, HyperlinkButton, ToggleButton,
-// CheckBox and RadioButton. Nothing clicks them but code (OnClick).
+// CheckBox and RadioButton (checking one unchecks the others of its group). Nothing clicks them but code (OnClick).
 using System.Windows.Input;
 
 namespace System.Windows.Controls.Primitives
@@ -126,6 +126,34 @@ namespace System.Windows.Controls
         protected internal override void OnToggle()
         {
             IsChecked = true;
+        }
+
+        public RadioButton()
+        {
+            Checked += (s, e) => UncheckGroup();
+        }
+
+        /// <summary>Checking a radio button unchecks the others of its group: those of its GroupName under the
+        /// same root, or, without a GroupName, those without one in the same parent.</summary>
+        void UncheckGroup()
+        {
+            DependencyObject parent = System.Windows.Media.VisualTreeHelper.GetParent(this), root = this;
+            while (System.Windows.Media.VisualTreeHelper.GetParent(root) != null)
+                root = System.Windows.Media.VisualTreeHelper.GetParent(root);
+            var all = new System.Collections.Generic.List<RadioButton>();
+            Collect(root, all);
+            foreach (RadioButton other in all)
+                if (other != this && other.IsChecked == true && (string.IsNullOrEmpty(GroupName)
+                        ? string.IsNullOrEmpty(other.GroupName) && System.Windows.Media.VisualTreeHelper.GetParent(other) == parent
+                        : other.GroupName == GroupName))
+                    other.IsChecked = false;
+        }
+
+        static void Collect(DependencyObject e, System.Collections.Generic.List<RadioButton> all)
+        {
+            if (e is RadioButton) all.Add((RadioButton)e);
+            for (int i = 0; i < System.Windows.Media.VisualTreeHelper.GetChildrenCount(e); i++)
+                Collect(System.Windows.Media.VisualTreeHelper.GetChild(e, i), all);
         }
     }
 }
