@@ -1,6 +1,7 @@
 using System;
 using System.Linq;
 using System.Windows.Controls;
+using C1.Silverlight.RichTextBox.Documents;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
@@ -116,6 +117,42 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("CancelButton");
                 screen.View("DashBoardView", 30);
                 Assert.False(screen.Shows("TeachCommandView"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ADevicesFaqIsShownAsRichTextWhereTheActivityPicksItsDevices()
+        {
+            using (var screen = new Screen())
+            {
+                screen.View("RemoteGalleryView", 30);
+                screen.Click("RemoteButton");
+                screen.View("DashBoardView", 30);
+                // the device as the add-device paths read it back: its FAQ downloaded from the device FAQ service
+                var device = MartiniWeb.Common.State.GlobalState.Account.Devices.First();
+                Device read = null;
+                ServiceLocator.GetInstance().Get<Data.Access.IWebDeviceManager>().GetDeviceAsync(device.Id, (d, r) => read = d, null);
+                Assert.True(screen.Until(() => read != null));
+                device.FaqContent = read.FaqContent;
+
+                screen.Pick("MenuItemsListBox", m => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)m).Name.ToString() == "Activity");
+                screen.View("ActivityControl");
+                screen.Click("AddActivityButton");
+                screen.Click("PART_Next", screen.View("IntroToActivitiesView", 30));
+                screen.View("ActivityTypeSelectorView", 30);
+                screen.Pick("AvailableActivities", a => true);
+                screen.Click("NextButton");
+                screen.View("AddActivtyDeviceSelectorUserControl", 30);
+                var selector = screen.Named<ListBox>("DeviceSelector");
+                if (!selector.SelectedItems.Contains(device))
+                    selector.SelectedItems.Add(device);
+
+                Assert.True(screen.Until(() => screen.All().OfType<Library.Core.Controls.UserControls.HtmlRichTextBox.HtmlRichTextBlock>().Any()));
+                var box = screen.All().OfType<Library.Core.Controls.UserControls.HtmlRichTextBox.HtmlRichTextBlock>().Single();
+                string text = new C1TextRange(box.Document.ContentStart, box.Document.ContentEnd).Text;
+                Assert.Contains("The device does not respond to the remote.", text);
+                Assert.NotEmpty(screen.Text("FaqTitleText"));
                 Assert.Empty(screen.Errors);
             }
         }
