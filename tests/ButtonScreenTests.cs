@@ -41,6 +41,19 @@ namespace Calbelia.Harmony.Web.Tests
             return screen;
         }
 
+        /// <summary>The device's hard buttons opened from the Buttons tab, its commands and the remote's buttons listed.</summary>
+        static void HardButtons(Screen screen)
+        {
+            screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, Tv));
+            screen.Click("ChangeButtonsHarmony300");
+            screen.View("HardButtonsView");
+            Assert.True(screen.Until(() => screen.Named<ListBox>("listBoxRemote").Items.Count > 0 && screen.Named<ListBox>("Commands").Items.Count > 0));
+            screen.Wait(1);
+        }
+
+        static bool BackOnTheDashboard(Screen screen, string from)
+            => screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows(from));
+
         static bool Names(object item, string name) => ((ButtonCustomizationSelectionItem)item).Caption == name;
 
         static FrameworkElement CommandItem(Screen screen, string name)
@@ -61,16 +74,12 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = ButtonsTab())
             {
-                screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, Tv));
-                screen.Click("ChangeButtonsHarmony300");
-                screen.View("HardButtonsView");
-                Assert.True(screen.Until(() => screen.Named<ListBox>("listBoxRemote").Items.Count > 0 && screen.Named<ListBox>("Commands").Items.Count > 0));
-                screen.Wait(1);
+                HardButtons(screen);
 
                 screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
                 screen.Drag(CommandItem(screen, "Play"), RemoteButton(screen, "Pause"));
                 screen.Click("Ok");
-                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("HardButtonsView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"), "errors: " + string.Join("\n", screen.Errors));
 
                 var map = SavedMap(Tv);
                 Assert.Equal("Stop", CommandOn(map, "Play"));
@@ -98,7 +107,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("DeleteButtonConfirmControl"));
                 Assert.Equal("Exit", screen.Text("TextOnRemote", soft));
                 screen.Click("Save");
-                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("InlineLCDButtonCustomizationView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.True(BackOnTheDashboard(screen, "InlineLCDButtonCustomizationView"), "errors: " + string.Join("\n", screen.Errors));
 
                 var saved = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Single();
                 Assert.Equal("Exit", saved.TextOnRemote);
@@ -112,16 +121,35 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = ButtonsTab())
             {
-                screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, Tv));
-                screen.Click("ChangeButtonsHarmony300");
-                screen.View("HardButtonsView");
-                Assert.True(screen.Until(() => screen.Named<ListBox>("listBoxRemote").Items.Count > 0 && screen.Named<ListBox>("Commands").Items.Count > 0));
-                screen.Wait(1);
+                HardButtons(screen);
 
                 screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
                 screen.Click("Cancel");
                 screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("CancelConfirmControl"));
-                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("HardButtonsView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"), "errors: " + string.Join("\n", screen.Errors));
+
+                Assert.Equal("Play", CommandOn(SavedMap(Tv), "Play"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void RestoringTheDefaultsPutsBackTheButtonsOfASavedMapping()
+        {
+            using (var screen = ButtonsTab())
+            {
+                HardButtons(screen);
+                screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
+                screen.Click("Ok");
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"));
+                Assert.Equal("Stop", CommandOn(SavedMap(Tv), "Play"));
+
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+                screen.View("ButtonsControl");
+                HardButtons(screen);
+                screen.Click("RestoreDefaults");
+                screen.Click("YesButton", screen.Named<FrameworkElement>("RestoreDefaultConfirmControl"));
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"), "errors: " + string.Join("\n", screen.Errors));
 
                 Assert.Equal("Play", CommandOn(SavedMap(Tv), "Play"));
                 Assert.Empty(screen.Errors);
