@@ -109,6 +109,24 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void ThePrivateDevicesPageStaysWithoutATypeAndItsCancelConfirmedStoresNothing()
+        {
+            using (var screen = ToSearch())
+            {
+                Search(screen, "Acme", "ZZ-999");
+                screen.Click("OkButton", screen.View("PrivateDeviceConfirmationUserControl"));
+                var page = screen.View("DeviceMetaDataView");
+                screen.Wait(0.5);
+                screen.Click("NextButton");
+                Assert.False(screen.Until(() => screen.Shows("GuidedFlowDoYouWantMoreDeviceView"), 1));
+                screen.Click("CancelButton");
+                screen.Click("PART_ConfirmButton", screen.Named<Control>("CancelConfirmControl", page));
+                screen.View("DashBoardView");
+                Assert.DoesNotContain("Acme ZZ-999", MockAccountDevices());
+            }
+        }
+
+        [Fact]
         public void AComputerIsAddedFromTheModelSearch()
         {
             using (var screen = ToSearch())

@@ -24,11 +24,12 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         public Data.Web.Device Device { get; set; }
 
         /// <summary>
-        /// Adds the device with the add operation that the device search left in the message's global
-        /// state under "/temp/addDeviceOperation"; a device that no search found (a private
-        /// device, told its type) is added as a new device, as the teach task adds one. On success the device takes the id that the
-        /// platform gave it. The callback gets the response, whose UserState is a
-        /// HarmonyWebUserState holding the message.
+        /// Adds the device with the add operation that the device search left in the message's
+        /// global state under "/temp/addDeviceOperation"; a device that no search found (a private
+        /// device, told its type) is added as a new device, as the teach task adds one. On success
+        /// the device takes the id that the platform gave it, in the state its operation gave it.
+        /// The callback gets the response, whose UserState is a HarmonyWebUserState holding the
+        /// message.
         /// </summary>
         public void Save(Action<ResponseData> callback, SaveDeviceRequestMessage message)
         {
@@ -42,6 +43,11 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                     && createOperation.ReturnIdAsKey is Guid && ids.TryGetValue((Guid)createOperation.ReturnIdAsKey, out id) && Device != null)
                 {
                     Device.Id = new DeviceId { Value = id.Value };
+                    // The device is in the state that its add operation gave it on the platform.
+                    if (operation is AddDeviceOperation)
+                    {
+                        Device.State = ((AddDeviceOperation)operation).State;
+                    }
                 }
                 callback(result);
             }, new HarmonyWebUserState(message, callback));
@@ -63,7 +69,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 CharacterizationType = DeviceCharacterizationType.Partial,
                 ParentAccount = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value },
                 ReturnIdAsKey = Guid.NewGuid(),
-                PrivateAddTypeUsed = state[StateType.GlobalState].GetState<PrivateAddType>("/temp/privateAddType")
+                PrivateAddTypeUsed = state[StateType.GlobalState].GetState<PrivateAddType>("/temp/privateAddType"),
+                // Added online and set up, as the teach task adds a private device.
+                State = 1,
+                SetupState = 1
             };
         }
 

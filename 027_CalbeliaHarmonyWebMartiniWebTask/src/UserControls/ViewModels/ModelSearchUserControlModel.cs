@@ -270,7 +270,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 Match = match,
                 DeviceName = m_SearchedDevice.Name,
                 ParentAccount = new AccountId { Value = account == null || account.Id == null ? (object)0 : account.Id.Value },
-                ReturnIdAsKey = Guid.NewGuid()
+                ReturnIdAsKey = Guid.NewGuid(),
+                // Added online and set up, as the device search adds a match.
+                State = 1,
+                SetupState = 1
             };
 
             GlobalState.SetValue("/martiniWeb/SelectedDeviceMatch", match);
