@@ -174,7 +174,7 @@ namespace System.Windows.Controls
             lock (themes)
                 if (!themes.TryGetValue(key.Assembly, out theme))
                 {
-                    Resources.StreamResourceInfo info = Application.GetResourceStream(
+                    System.Windows.Resources.StreamResourceInfo info = Application.GetResourceStream(
                         new Uri("/" + key.Assembly.GetName().Name + ";component/Themes/generic.xaml", UriKind.Relative));
                     if (info != null)
                         using (Stream s = info.Stream)
