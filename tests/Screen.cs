@@ -100,9 +100,16 @@ namespace Calbelia.Harmony.Web.Tests
 
         public bool Shows(string typeName) => All().Any(d => d.GetType().Name == typeName);
 
+        /// <summary>The named element; one not there yet (a template's part is built when its control is loaded) is
+        /// waited for a moment.</summary>
         public T Named<T>(string name, DependencyObject within = null) where T : FrameworkElement
-            => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name)
-               ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
+        {
+            Func<T> find = () => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name);
+            T found = find();
+            if (found == null && Until(() => find() != null, 5))
+                found = find();
+            return found ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
+        }
 
         /// <summary>Clicks a button, hyperlink or menu item.</summary>
         public void Click(string name, DependencyObject within = null) => Click(Named<Control>(name, within));

@@ -33,20 +33,12 @@ namespace Calbelia.Harmony.Web.Tests
             return screen;
         }
 
-        /// <summary>A view once its templates are in (they are built when it is loaded).</summary>
-        static FrameworkElement Templated(Screen screen, string view, string part)
-        {
-            FrameworkElement v = screen.View(view);
-            Assert.True(screen.Until(() => screen.Named<FrameworkElement>(part, v) != null), "no " + part + " in " + view);
-            return v;
-        }
-
         [Fact]
         public void AGuidedViewsNextPartRaisesTheStepsOutcome()
         {
             using (Screen screen = OnTheDashboard("addActivity"))
             {
-                FrameworkElement intro = Templated(screen, "IntroToActivitiesView", "PART_Next");
+                FrameworkElement intro = screen.View("IntroToActivitiesView");
                 var guided = screen.Named<GuidedContentControl>("GuidedControl", intro);
                 var outcomes = new System.Collections.Generic.List<string>();
                 guided.OperationComplete += (s, e) => outcomes.Add(e.Value);
@@ -68,7 +60,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (Screen screen = OnTheDashboard("addActivity"))
             {
-                FrameworkElement intro = Templated(screen, "IntroToActivitiesView", "PART_Cancel");
+                FrameworkElement intro = screen.View("IntroToActivitiesView");
                 var panel = screen.Named<CancelConfirmationControl>("CancelConfirmControl", intro);
                 int confirmed = 0, aborted = 0;
                 panel.CancelConfirmed += (s, e) => confirmed++;
