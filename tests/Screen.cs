@@ -55,6 +55,8 @@ namespace Calbelia.Harmony.Web.Tests
             runner = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             MockProgram.ClearMessageSubscribers();
+            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
+            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             App = new App();
             App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
             App.RaiseStartup(init);

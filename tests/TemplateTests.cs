@@ -22,8 +22,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>From the start on the mock platform to the dashboard, then a task opened from it.</summary>
         static Screen OnTheDashboard(string outcome, params string[] keyValues)
         {
-            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
-            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             var screen = new Screen(keyValues);
             var gallery = (RemoteGalleryView)screen.View("RemoteGalleryView");
             ((RemoteGalleryViewModel)gallery.ViewModel).Remote_Selected(GlobalState.Account);
