@@ -802,6 +802,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
 		private void BeginGetDeviceInfo_HBusCommunicator()
 		{
+			// With no remote connected there is nothing to pair with: as InitiatePairing, nothing
+			// is started, and the view tells that pairing failed.
+			if (RemoteCommunicator.ActiveUnit == null)
+			{
+				IsPairingFailed = true;
+				PairingStatusText = Resources.Tasks_Remote_RemoteSync_PairRemoteView.PairingFailureText;
+				return;
+			}
 			UIStateHelper.ShowBusy();
 
 			HBusCommunicator.OnGetHubDeviceInfoCompleted += new EventHandler<JsonPostResponseEventArgs<JsonDeviceInfo>>(HBusCommunicator_OnGetHubDeviceInfoCompleted);
