@@ -23,8 +23,21 @@ namespace Calbelia.Harmony.Web.Tests
         public readonly App App;
         public readonly List<Exception> Errors = new List<Exception>();
 
-        public Screen(params string[] keyValues)
+        /// <summary>A first start on this machine: nothing saved by an earlier one (the browser's isolated storage).</summary>
+        public Screen(params string[] keyValues) : this(true, keyValues)
         {
+        }
+
+        /// <summary>A start after an earlier one: what that one saved is read.</summary>
+        public static Screen StartAgain(params string[] keyValues) => new Screen(false, keyValues);
+
+        Screen(bool firstStart, string[] keyValues)
+        {
+            if (firstStart)
+            {
+                System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Clear();
+                System.IO.IsolatedStorage.IsolatedStorageSettings.SiteSettings.Clear();
+            }
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -91,17 +104,29 @@ namespace Calbelia.Harmony.Web.Tests
             => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name)
                ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
 
-        public void Click(string name, DependencyObject within = null) => Click(Named<ButtonBase>(name, within));
+        /// <summary>Clicks a button, hyperlink or menu item.</summary>
+        public void Click(string name, DependencyObject within = null) => Click(Named<Control>(name, within));
 
-        public void Click(ButtonBase button)
+        public void Click(Control button)
         {
-            typeof(ButtonBase).GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(button, null);
+            button.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, System.Type.EmptyTypes, null).Invoke(button, null);
         }
+
+        /// <summary>A key pressed on the element with the modifiers held.</summary>
+        public void Press(UIElement element, System.Windows.Input.Key key, System.Windows.Input.ModifierKeys modifiers = System.Windows.Input.ModifierKeys.None)
+            => System.Windows.Input.PluginInput.Press(element, key, modifiers);
+
+        public void RightClick(UIElement element) => System.Windows.Input.PluginInput.RightClick(element);
+
+        /// <summary>The element dragged and released over another.</summary>
+        public void Drag(UIElement source, UIElement over) => System.Windows.Input.PluginInput.Drag(source, over);
 
         public void Type(string name, string text, DependencyObject within = null)
         {
             var field = Named<FrameworkElement>(name, within);
-            if (field is PasswordBox p) p.Password = text; else ((TextBox)field).Text = text;
+            if (field is PasswordBox p) p.Password = text;
+            else if (field is AutoCompleteBox a) a.Text = text;
+            else ((TextBox)field).Text = text;
         }
 
         /// <summary>Picks the first item of the named list that matches.</summary>
@@ -121,6 +146,9 @@ namespace Calbelia.Harmony.Web.Tests
         {
             Dispatcher.Main.Run(TimeSpan.FromSeconds(1));
             App.RaiseExit();
+            // the page's popups and dialogs close with it
+            foreach (var popup in VisualTreeHelper.GetOpenPopups())
+                popup.IsOpen = false;
             server.Close();
             SynchronizationContext.SetSynchronizationContext(runner);
         }

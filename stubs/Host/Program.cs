@@ -30,6 +30,8 @@ namespace Host
                 int eq = arg.IndexOf('=');
                 if (arg.StartsWith("--seconds="))
                     seconds = double.Parse(arg.Substring("--seconds=".Length));
+                else if (arg.StartsWith("--outage="))
+                    Platform.Outage = arg.Substring("--outage=".Length);
                 else if (eq > 0)
                     initParams[arg.Substring(0, eq)] = arg.Substring(eq + 1);
             }
@@ -62,6 +64,8 @@ namespace Host
                 Console.WriteLine("host: the entry point " + EntryPointType.Split(',')[0] + " is not in the build yet; stopped before Startup");
                 return 1;
             }
+            if (initParams.TryGetValue("martiniCurrentAppVersion", out string version))
+                Page.AppVersion = version;
             var app = (Application)Activator.CreateInstance(appType);
             app.Host.Source = new Uri(new Uri(clientBinUrl), "Web.MartiniWeb.Core.xap");
             Console.WriteLine("host: created " + appType.FullName);
@@ -139,6 +143,7 @@ namespace Host
         /// </summary>
         public static HttpListener Serve(Uri site, Uri clientBin, string clientBinDir, string siteDir)
         {
+            Page.Load();
             var listener = new HttpListener();
             listener.Prefixes.Add(site.ToString());
             listener.Start();
@@ -149,6 +154,8 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
+                    if (Platform.Answer(context))
+                        continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
                     string path = null;
                     if (absolute.StartsWith(clientBin.AbsolutePath, StringComparison.OrdinalIgnoreCase))
@@ -159,7 +166,11 @@ namespace Host
                     {
                         byte[] data = File.ReadAllBytes(path);
                         if (path.EndsWith(".svc", StringComparison.OrdinalIgnoreCase))
+                        {
+                            // a service's answer names the site's services at the site's own address
+                            data = System.Text.Encoding.UTF8.GetBytes(System.Text.Encoding.UTF8.GetString(data).Replace("{site}", site.ToString()));
                             context.Response.ContentType = "text/xml; charset=utf-8";
+                        }
                         context.Response.ContentLength64 = data.Length;
                         context.Response.OutputStream.Write(data, 0, data.Length);
                     }
