@@ -127,16 +127,32 @@ namespace Calbelia.Harmony.Web.Tests
             using (var screen = Dashboard())
             {
                 PickDevice(screen, "Sharp LCD46D64P5");
+                var popup = screen.Named<FrameworkElement>("DeleteConfirmationPopupControl");
                 screen.Click("DeleteDeviceLink");
-                screen.Click("CancelButton", screen.Named<FrameworkElement>("DeleteConfirmationPopupControl"));
-                screen.Wait(0.5);
+                Assert.Equal(Visibility.Visible, popup.Visibility);
+                screen.Click("CancelButton", popup);
+                Assert.True(screen.Until(() => popup.Visibility == Visibility.Collapsed), "the confirmation stays open");
                 Assert.Equal(new[] { "Sony KdL-45DC23", "Sharp LCD46D64P5" }, PlatformDevices);
 
                 screen.Click("DeleteDeviceLink");
-                screen.Click("DeleteButton", screen.Named<FrameworkElement>("DeleteConfirmationPopupControl"));
-                Assert.True(screen.Until(() => PlatformDevices.Length == 1));
+                screen.Click("DeleteButton", popup);
+                Assert.True(screen.Until(() => PlatformDevices.Length == 1 && popup.Visibility == Visibility.Collapsed));
                 Assert.Equal(new[] { "Sony KdL-45DC23" }, PlatformDevices);
                 Assert.True(screen.Until(() => screen.Named<ListBox>("DevicesListBox").Items.Count == 1));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ADevicePickedInTheButtonsTabOpensItsButtonMapping()
+        {
+            using (var screen = Dashboard())
+            {
+                Tab(screen, DashboardTabName.Buttons);
+                screen.Pick("ButtonsModeSelectorHarmony300", i => ((dynamic)i).Caption == "Sharp LCD46D64P5");
+                screen.Click("ChangeButtonsHarmony300");
+                screen.View("HardButtonsView");
+                Assert.Equal("Sharp LCD46D64P5", GlobalState.GetValue<Data.Web.Device>("temp/buttoncustomizationselecteditem").Name);
                 Assert.Empty(screen.Errors);
             }
         }
