@@ -40,9 +40,9 @@ namespace Calbelia.Harmony.Web.Tests
         static void RemoteLearns(Screen screen, string signal)
         {
             screen.View("TeachIrSingleCommandView", 30);
-            screen.Wait(0.5);
-            ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved(signal);
-            screen.View("TeachIrSuccessView");
+            // the signal reaches the remote once it is learning
+            var remote = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
+            Assert.True(screen.Until(() => { remote.IRRecieved(signal); return screen.Shows("TeachIrSuccessView"); }));
             screen.Click("NextButton");
             screen.View("TeachCommandView", 30);
             screen.Wait(0.5);
@@ -139,7 +139,9 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("MenuItemsListBox", m => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)m).Name.ToString() == "Activity");
                 screen.View("ActivityControl");
                 screen.Click("AddActivityButton");
-                screen.Click("PART_Next", screen.View("IntroToActivitiesView", 30));
+                var intro = screen.View("IntroToActivitiesView", 30);
+                screen.Until(() => screen.Named<Control>("PART_Next", intro) != null);
+                screen.Click("PART_Next", intro);
                 screen.View("ActivityTypeSelectorView", 30);
                 screen.Pick("AvailableActivities", a => true);
                 screen.Click("NextButton");
