@@ -19,13 +19,18 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>From the start to the teach page of the account's first device (its Device tab, the
         /// device picked, its learn IR link), with the remote plugged into the PC; answers the device's id.</summary>
-        static long OnTheTeachPage(Screen screen)
+        static void OnTheDeviceTab(Screen screen)
         {
             screen.View("RemoteGalleryView", 30);
             screen.Click("RemoteButton");
             screen.View("DashBoardView", 30);
             screen.Pick("MenuItemsListBox", m => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)m).Name.ToString() == "Device");
             screen.View("DevicesControl");
+        }
+
+        static long OnTheTeachPage(Screen screen)
+        {
+            OnTheDeviceTab(screen);
             var device = (Device)screen.Named<ListBox>("DevicesListBox").Items[0];
             screen.Pick("DevicesListBox", d => d == device);
             screen.Until(() => screen.Shows("Harmony300DevicesUserControl"));
@@ -126,15 +131,17 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = new Screen())
             {
-                screen.View("RemoteGalleryView", 30);
-                screen.Click("RemoteButton");
+                // a computer added from the model search: the program reads it back with its FAQ
+                OnTheDeviceTab(screen);
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView", 30);
+                screen.Click("ButtonAddComputer");
+                screen.View("AddComputerView", 30);
+                screen.Wait(0.5);
+                screen.Click("WindowsRadioButton");
+                screen.Click("AddButton");
                 screen.View("DashBoardView", 30);
-                // the device as the add-device paths read it back: its FAQ downloaded from the device FAQ service
-                var device = MartiniWeb.Common.State.GlobalState.Account.Devices.First();
-                Device read = null;
-                ServiceLocator.GetInstance().Get<Data.Access.IWebDeviceManager>().GetDeviceAsync(device.Id, (d, r) => read = d, null);
-                Assert.True(screen.Until(() => read != null));
-                device.FaqContent = read.FaqContent;
+                var device = MartiniWeb.Common.State.GlobalState.Account.Devices.Last();
 
                 screen.Pick("MenuItemsListBox", m => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)m).Name.ToString() == "Activity");
                 screen.View("ActivityControl");
@@ -146,9 +153,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("AvailableActivities", a => true);
                 screen.Click("NextButton");
                 screen.View("AddActivtyDeviceSelectorUserControl", 30);
-                var selector = screen.Named<ListBox>("DeviceSelector");
-                if (!selector.SelectedItems.Contains(device))
-                    selector.SelectedItems.Add(device);
+                screen.Pick("DeviceSelector", d => d == device);
 
                 Assert.True(screen.Until(() => screen.All().OfType<Library.Core.Controls.UserControls.HtmlRichTextBox.HtmlRichTextBlock>().Any()));
                 var box = screen.All().OfType<Library.Core.Controls.UserControls.HtmlRichTextBox.HtmlRichTextBlock>().Single();
