@@ -134,6 +134,15 @@ namespace Calbelia.Harmony.Web.Tests
             list.SelectedItem = list.Items.Cast<object>().First(item);
         }
 
+        /// <summary>Adds the first matching item to the selection of the named list of multiple selection, as a
+        /// click on it does.</summary>
+        public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null)
+        {
+            var list = Named<Selector>(name, within);
+            typeof(Selector).GetMethod("OnSelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list,
+                new object[] { new SelectionChangedEventArgs(new List<object>(), new List<object> { list.Items.Cast<object>().First(item) }) });
+        }
+
         public string Text(string name, DependencyObject within = null)
         {
             var e = Named<FrameworkElement>(name, within);

@@ -128,6 +128,36 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
+        /// The inputs of the account devices that switch inputs: the television's and the receiver's.
+        /// </summary>
+        private void AddDeviceInputs()
+        {
+            AddInputs(TV_USERDEVICE_ID, "HDMI 1", "HDMI 2", "Component");
+            AddInputs(CDCHANGER_USERDEVICE_ID, "Video 1", "Video 2", "CD");
+        }
+
+        private void AddInputs(long deviceId, params string[] names)
+        {
+            var id = new HarmonyPlatform.UserFeatureManager.DeviceId { Value = deviceId };
+            UserFeatures[deviceId] = new ObservableCollection<HarmonyPlatform.UserFeatureManager.DeviceFeature>
+            {
+                new HarmonyPlatform.UserFeatureManager.InputFeature
+                {
+                    DeviceId = id,
+                    InputType = HarmonyPlatform.UserFeatureManager.InputType.Discrete,
+                    Inputs = new ObservableCollection<HarmonyPlatform.UserFeatureManager.UserInput>(names.Select((name, i) => new HarmonyPlatform.UserFeatureManager.UserInput
+                    {
+                        Id = i + 1,
+                        InputName = name,
+                        InputOrder = i,
+                        Actions = new ObservableCollection<HarmonyPlatform.UserFeatureManager.AbstractIRAction>()
+                    }))
+                },
+                new HarmonyPlatform.UserFeatureManager.PowerFeature { DeviceId = id, PowerTypeId = HarmonyPlatform.UserFeatureManager.PowerType.Toggle }
+            };
+        }
+
+        /// <summary>
         /// The activity types whose every role a device of the list can fill.
         /// </summary>
         public ObservableCollection<ActivityType> RecommendActivities(IEnumerable<DeviceWithCapabilities> devices)

@@ -80,6 +80,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             // Initialize devices
             AddDeviceData();
+
+            AddDeviceInputs();
         }
 
         [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidCallingProblematicMethodsRule",
@@ -366,7 +368,21 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void SaveActivities(long accountId, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity> activities)
         {
-            m_Activities[accountId] = new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>(activities ?? new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>());
+            // as the platform saves them: an activity with an id replaces the account's one of that id, a new one
+            // gets the next id and joins the others
+            var saved = new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>(GetActivities(accountId));
+            foreach (HarmonyPlatform.UserAccountDirector.Activity activity in activities ?? new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>())
+            {
+                var old = saved.FirstOrDefault(a => a.Id != null && activity.Id != null && Equals(Convert.ToInt64(a.Id.Value), Convert.ToInt64(activity.Id.Value)));
+                if (old != null)
+                {
+                    saved[saved.IndexOf(old)] = activity;
+                    continue;
+                }
+                activity.Id = new HarmonyPlatform.UserAccountDirector.ActivityId { Value = 1 + saved.Where(a => a.Id != null).Select(a => Convert.ToInt64(a.Id.Value)).DefaultIfEmpty(0).Max() };
+                saved.Add(activity);
+            }
+            m_Activities[accountId] = saved;
         }
 
         /// <summary>

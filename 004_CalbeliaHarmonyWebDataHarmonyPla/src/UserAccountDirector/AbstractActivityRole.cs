@@ -4,6 +4,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     
     [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    // The members of the web AbstractActivityRole, which the platform's roles carry (the role's device, its input).
     [System.Runtime.Serialization.DataContractAttribute(Name="AbstractActivityRole", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.AccessInternetActivityRole))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ChannelChangingActivityRole))]
@@ -27,6 +28,97 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.SmartTVActivityRole))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.VolumeActivityRole))]
     public partial class AbstractActivityRole : object, System.ComponentModel.INotifyPropertyChanged {
+        
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityRoleId IdField;
+        
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.DeviceId DeviceIdField;
+        
+        private Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityInputState SelectedInputField;
+        
+        private System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityInputState> InputsField;
+        
+        private System.Nullable<int> PowerOnOrderField;
+        
+        private System.Nullable<int> PowerOffOrderField;
+        
+        private System.Nullable<int> NextDevicePowerOnDelayField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityRoleId Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                this.IdField = value;
+                this.RaisePropertyChanged("Id");
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.DeviceId DeviceId {
+            get {
+                return this.DeviceIdField;
+            }
+            set {
+                this.DeviceIdField = value;
+                this.RaisePropertyChanged("DeviceId");
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityInputState SelectedInput {
+            get {
+                return this.SelectedInputField;
+            }
+            set {
+                this.SelectedInputField = value;
+                this.RaisePropertyChanged("SelectedInput");
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Collections.ObjectModel.ObservableCollection<Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.ActivityInputState> Inputs {
+            get {
+                return this.InputsField;
+            }
+            set {
+                this.InputsField = value;
+                this.RaisePropertyChanged("Inputs");
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> PowerOnOrder {
+            get {
+                return this.PowerOnOrderField;
+            }
+            set {
+                this.PowerOnOrderField = value;
+                this.RaisePropertyChanged("PowerOnOrder");
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> PowerOffOrder {
+            get {
+                return this.PowerOffOrderField;
+            }
+            set {
+                this.PowerOffOrderField = value;
+                this.RaisePropertyChanged("PowerOffOrder");
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<int> NextDevicePowerOnDelay {
+            get {
+                return this.NextDevicePowerOnDelayField;
+            }
+            set {
+                this.NextDevicePowerOnDelayField = value;
+                this.RaisePropertyChanged("NextDevicePowerOnDelay");
+            }
+        }
         
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
