@@ -197,7 +197,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 SerialNumber = "1234",
                                 // the account's one remote is its active remote, as the platform answers it
                                 IsActiveRemote = true,
-                                OriginalProductIdentifier = skinId.ToString()
+                                // the mock's remotes are stand-alone remotes (Harmony 300), synced over USB
+                                Mode = Web.IRMode.StandAlone,
+                                OriginalProductIdentifier = skinId.ToString(),
+                                // the remote's one surface, whose buttons are mapped
+                                Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = remoteId }, RemoteId = remoteId, SkinId = skinId } }
                             }
                     }
                 });
@@ -321,6 +325,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             };
             // An empty but non-null device collection, unlike accounts 500 and 550.
             AddAccount(606, "NewUser", "with no device", "newuser", 1, 79, devices);
+            // The new user's remote is not set up yet: it is not the account's active remote.
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].IsActiveRemote = false;
         }
 
 
@@ -419,7 +425,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 account.Remotes = new ObservableCollection<Remote>();
             }
-            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber, OriginalProductIdentifier = skinId.ToString() });
+            account.Remotes.Add(new Remote { Id = new RemoteId { Value = nextId }, SkinId = skinId, SerialNumber = serialNumber, OriginalProductIdentifier = skinId.ToString(),
+                Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = nextId }, RemoteId = nextId, SkinId = skinId } } });
             return nextId;
         }
 

@@ -65,6 +65,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
             Devices = devices;
             DeviceGroupItems = new ObservableCollection<DeviceGroupItem>(devices.Select(d => new DeviceGroupItem { ItemObject = d }));
+            if (m_CurrentMode.Equals(ButtonCustomizationMode.Device))
+            {
+                // the device chosen for customization is the one whose commands are offered
+                SelectedDeviceGroupItem = DeviceGroupItems[0];
+            }
+        }
+
+        /// <summary>
+        /// Leaves the buttons as they were saved, back to where the task was opened from.
+        /// </summary>
+        public void HandleCancelClick()
+        {
+            GlobalState.RemoveValue("temp/buttoncustomizationselecteditem");
+            Navigate("cancel");
         }
 
         /// <summary>
