@@ -128,6 +128,20 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
+        /// The roles of the account's Watch Tv activity: the television shows the picture and changes the channel,
+        /// the receiver the volume.
+        /// </summary>
+        private static ObservableCollection<HarmonyPlatform.ActivityManager.AbstractActivityRole> WatchTvRoles()
+        {
+            return new ObservableCollection<HarmonyPlatform.ActivityManager.AbstractActivityRole>
+            {
+                new HarmonyPlatform.ActivityManager.DisplayActivityRole { DeviceId = new HarmonyPlatform.ActivityManager.DeviceId { Value = TV_USERDEVICE_ID } },
+                new HarmonyPlatform.ActivityManager.VolumeActivityRole { DeviceId = new HarmonyPlatform.ActivityManager.DeviceId { Value = CDCHANGER_USERDEVICE_ID } },
+                new HarmonyPlatform.ActivityManager.ChannelChangingActivityRole { DeviceId = new HarmonyPlatform.ActivityManager.DeviceId { Value = TV_USERDEVICE_ID } }
+            };
+        }
+
+        /// <summary>
         /// The inputs of the account devices that switch inputs: the television's and the receiver's.
         /// </summary>
         private void AddDeviceInputs()

@@ -368,7 +368,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
             return new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>
             {
-                new HarmonyPlatform.ActivityManager.Activity { AccountId = accountId, Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 5L }, Name = "Watch Tv", Roles = new ObservableCollection<HarmonyPlatform.ActivityManager.AbstractActivityRole>(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchTV }
+                new HarmonyPlatform.ActivityManager.Activity { AccountId = accountId, Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 5L }, Name = "Watch Tv", Roles = WatchTvRoles(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchTV }
             };
         }
 

@@ -393,10 +393,18 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        /// <summary>
+        /// The ids of the devices in the activity: those set, else those of its roles (as the platform gives an
+        /// activity its roles).
+        /// </summary>
         [DataMember]
         public ObservableCollection<long> ParticipatingDeviceIds
         {
-            get { return this.m_ParticipatingDeviceIds; }
+            get
+            {
+                return this.m_ParticipatingDeviceIds ?? (this.Roles == null ? null : new ObservableCollection<long>(
+                    this.Roles.Where(role => role != null && role.DeviceId != null && role.DeviceId.Value != null).Select(role => System.Convert.ToInt64(role.DeviceId.Value)).Distinct()));
+            }
             set
             {
                 if (!object.Equals(this.m_ParticipatingDeviceIds, value))

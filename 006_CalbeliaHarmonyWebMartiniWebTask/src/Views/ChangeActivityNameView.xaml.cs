@@ -6,10 +6,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
 
     public partial class ChangeActivityNameView : View {
         /// <summary>
-        /// Only loads the XAML. This view adds no code-behind handlers.
+        /// Only loads the XAML; its buttons hand on to the view model.
         /// </summary>
         public ChangeActivityNameView() {
             InitializeComponent();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e) {
+            (ViewModel as ViewModels.ChangeActivityNameViewModel).HandleNextButtonClick();
+        }
+
+        private void PreviousButton_Click(object sender, RoutedEventArgs e) {
+            (ViewModel as ViewModels.ChangeActivityNameViewModel).HandlePreviousButtonClick();
         }
     }
 }

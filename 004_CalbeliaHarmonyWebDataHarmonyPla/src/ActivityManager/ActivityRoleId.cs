@@ -1,0 +1,11 @@
+namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager {
+    using System.Runtime.Serialization;
+    
+    
+    // The id of an activity's role, as the web ActivityRoleId.
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Runtime.Serialization.DataContractAttribute(Name="ActivityRoleId", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
+    public partial class ActivityRoleId : Calbelia.Harmony.Web.Data.HarmonyPlatform.ActivityManager.AbstractId {
+    }
+}
