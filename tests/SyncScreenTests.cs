@@ -86,16 +86,42 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", available);
                 screen.View("RemoteSyncView");
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
+                GlobalState.SetValue("martiniWeb/WifiConnected", false);
+                GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", false);
+            }
+        }
+
+        [Fact]
+        public void PairingWithARemoteThatIsNoHubFailsOnTheScreenAndCancelReturnsToTheDashboard()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                // the settings' Pair a remote
+                Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest("PairRemote"));
+                FrameworkElement pair = screen.View("PairRemoteView");
+                Assert.True(screen.Until(() => screen.Text("PairingStatusText", pair) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_PairRemoteView.PairingFailureText));
+
+                screen.Click("CancelButton", pair);
+                Assert.True(screen.Until(() => !screen.Shows("PairRemoteView") && screen.Shows("DashBoardView")), "Cancel does not leave the pairing");
             }
         }
 
         [Fact]
         public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
         {
-            GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
-            Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
-            GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
-            Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+            try
+            {
+                GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
+                Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
+                Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+            }
+            finally
+            {
+                GlobalState.Account = null;
+            }
         }
 
         [Fact]
