@@ -38,6 +38,14 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click(((Panel)panel.Content).Children.OfType<Button>().First(b => (string)b.Content == button));
         }
 
+        /// <summary>The sync view taken off the page, as the plug-in does at the program's end: unloaded, it stops
+        /// its carousel's storyboards, which would go on ticking into the next program's start here.</summary>
+        static void Unload(Screen screen)
+        {
+            var view = (FrameworkElement)screen.View("RemoteSyncView");
+            ((Panel)view.Parent).Children.Remove(view);
+        }
+
         static RemoteToolbarUserControlModel Toolbar(Screen screen)
             => (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
 
@@ -55,6 +63,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
                 Assert.True(screen.Named<FrameworkElement>("GuidedControl").Visibility == Visibility.Visible);
                 Assert.Empty(screen.Errors);
+                Unload(screen);
             }
         }
 
@@ -88,6 +97,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
                 GlobalState.SetValue("martiniWeb/WifiConnected", false);
                 GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", false);
+                Unload(screen);
             }
         }
 
