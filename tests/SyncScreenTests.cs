@@ -59,8 +59,9 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected), "the plugged remote is not noticed");
 
                 screen.Click("SyncButton");
-                screen.View("RemoteSyncView");
+                FrameworkElement sync = screen.View("RemoteSyncView");
                 Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                Assert.True(screen.Until(() => !string.IsNullOrEmpty(screen.Text("___Title", sync))), "the sync shows no title");
                 Assert.True(screen.Named<FrameworkElement>("GuidedControl").Visibility == Visibility.Visible);
                 Assert.Empty(screen.Errors);
                 Unload(screen);
