@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
@@ -22,8 +21,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>From the start to the dashboard of the account's remote, chosen in the gallery.</summary>
         static Screen OnTheDashboard()
         {
-            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
-            typeof(UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             // the host page's content service addresses, which the sync's service controller reads
             var screen = new Screen("ContentServiceURL=http://127.0.0.1/Content", "ContentServiceImageUrl=http://127.0.0.1/ContentImages");
             screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
