@@ -13,9 +13,11 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class DialogScreenTests
     {
-        /// <summary>A new program: its user account director client is made again from this start's discovery answer.</summary>
+        /// <summary>A new program: its user account director client is made again from this start's discovery
+        /// answer, and its log model reads this start's remote communicator.</summary>
         static Screen Start(params string[] keyValues)
         {
+            typeof(Library.Models.LogErrorModel).GetField("Singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             typeof(HarmonyPlatformServices).GetField("m_userAccountDirector", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(HarmonyPlatformServices.Instance, null);
             return new Screen(keyValues);
         }
@@ -40,6 +42,61 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("btnDone", dialog);
                 Assert.False(screen.Named<Button>("btnDone", dialog).IsEnabled);
                 Assert.Null(typeof(GlobalState).GetField("m_GlobalState", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null));
+            }
+        }
+
+        [Fact]
+        public void TheMenusAboutShowsTheProgramsTextsAndOkClosesIt()
+        {
+            using (var screen = Start("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                screen.RightClick(screen.Named<Grid>("LayoutRoot", screen.View("Page")));
+                screen.Click("contextMenuItemAbout");
+                var about = screen.View("AppAboutDialog");
+                Assert.Equal("Version : 1", screen.Text("VersionText", about));
+                Assert.Equal("AboutTitle", screen.Text("AboutTitleText", about));
+                Assert.Equal("CopyrightText", screen.Text("CopyrightText", about));
+                screen.Click("btnDone", about);
+                Assert.False(screen.Shows("AppAboutDialog"));
+            }
+        }
+
+        [Fact]
+        public void ClearingTheCacheWarnsAndTheNextStartForgetsTheSavedSignIn()
+        {
+            using (var screen = Start("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                screen.Type("EmailTextBox", "Pat.Rivers@mail.example");
+                screen.Type("PasswordTextBox", "secret");
+                screen.Click("SignInButton");
+                screen.View("RemoteGalleryView", 30);
+                screen.RightClick(screen.Named<Grid>("LayoutRoot", screen.View("Page")));
+                screen.Click("contextMenuItemCache");
+                var warning = screen.View("ClearCacheWarning");
+                Assert.Equal("ClearCacheWarningText", screen.Text("ClearCacheWarningText", warning));
+                screen.Click("btnDone", warning);
+                Assert.False(screen.Shows("ClearCacheWarning"));
+            }
+            using (var screen = Screen.StartAgain("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                Assert.Equal("", screen.Text("EmailTextBox"));
+            }
+        }
+
+        [Fact]
+        public void CtrlOneSubmitsTheLogsToThePlatformAndConfirms()
+        {
+            lock (Host.Platform.Logs)
+                Host.Platform.Logs.Clear();
+            using (var screen = Start("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                screen.Press(screen.Named<TextBox>("EmailTextBox"), System.Windows.Input.Key.D1, System.Windows.Input.ModifierKeys.Control);
+                screen.View("SubmitLogConfirmationView");
+                Assert.Contains("SubmitUserDataLogs", Assert.Single(Host.Platform.Logs));
             }
         }
 

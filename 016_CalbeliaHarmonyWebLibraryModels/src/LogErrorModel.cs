@@ -158,6 +158,14 @@ namespace Calbelia.Harmony.Web.Library.Models
         }
 
         /// <summary>
+        /// The platform's value, or its enum's default where the platform lacks it.
+        /// </summary>
+        private static T Known<T>(T value) where T : struct
+        {
+            return Enum.IsDefined(typeof(T), value) ? value : default(T);
+        }
+
+        /// <summary>
         /// Submits the user data logs async.
         /// </summary>
         /// <param name="accountId">The account id.</param>
@@ -199,6 +207,13 @@ namespace Calbelia.Harmony.Web.Library.Models
                             UserTargetOperation = item.UserTargetOperation.Convert<UserTargetOperation1, UserTargetOperation>(),
                             UserTargetType = item.UserTargetType.Convert<TargetType, TargetType1>(),
                         };
+                        // The conversion keeps a value's number where the platform has no such
+                        // name; a number the platform's enum lacks is not available there either.
+                        if (!Enum.IsDefined(typeof(UserTargetOperation), clientUserDataLog.UserTargetOperation) || !Enum.IsDefined(typeof(TargetType1), clientUserDataLog.UserTargetType)
+                            || !Enum.IsDefined(typeof(UserEventType), clientUserDataLog.UserEventType) || !Enum.IsDefined(typeof(SubType1), clientUserDataLog.UserSubType))
+                        {
+                            throw new ArgumentException("not available in the UAD");
+                        }
                         observableClientUserDataLog.Add(clientUserDataLog);
                     }
                     catch (ArgumentException)
@@ -208,8 +223,8 @@ namespace Calbelia.Harmony.Web.Library.Models
                         {
                             Parameters = item.Parameters,
                             UserEventDate = item.UserEventDate,
-                            UserEventType = item.UserEventType.Convert<UserEventType1, UserEventType>(),
-                            UserSubType = item.UserSubType.Convert<SubType, SubType1>(),
+                            UserEventType = Known(item.UserEventType.Convert<UserEventType1, UserEventType>()),
+                            UserSubType = Known(item.UserSubType.Convert<SubType, SubType1>()),
                             UserTargetOperation = Data.HarmonyPlatform.UserAccountDirector.UserTargetOperation.None,
                             UserTargetType = Data.HarmonyPlatform.UserAccountDirector.TargetType.Device,
                         };
