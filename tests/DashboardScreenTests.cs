@@ -50,7 +50,7 @@ namespace Calbelia.Harmony.Web.Tests
             using (var screen = Dashboard())
             {
                 var tabs = screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().ToList();
-                Assert.Equal(new[] { DashboardTabName.Home, DashboardTabName.Device, DashboardTabName.Activity, DashboardTabName.Buttons, DashboardTabName.Favorites, DashboardTabName.Settings },
+                Assert.Equal(new[] { DashboardTabName.Home, DashboardTabName.Device, DashboardTabName.Activity, DashboardTabName.Buttons, DashboardTabName.Favorites, DashboardTabName.Settings, DashboardTabName.Upgrade },
                     tabs.Select(t => t.Name));
                 Assert.All(tabs, t => Assert.True(t.IsAvailable));
                 foreach (var tab in tabs.Skip(1))
@@ -92,21 +92,67 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void BackOnTheDashboardAfterARenameAnOutcomeIsNavigatedOnce()
+        {
+            using (var screen = Dashboard())
+            {
+                // each dashboard view shown, the one left behind by the rename among them, tells its outcomes
+                var outcomes = new System.Collections.Generic.List<string>();
+                var views = new System.Collections.Generic.HashSet<Library.WFM.Silverlight.Views.View>();
+                Action listen = () =>
+                {
+                    foreach (var view in screen.All().OfType<Library.WFM.Silverlight.Views.View>().Where(v => v.GetType().Name == "DashBoardView" && views.Add(v)))
+                        view.Navigated += (s, e) => outcomes.Add(e.Condition);
+                };
+                listen();
+                PickDevice(screen, "Sony KdL-45DC23");
+                screen.Click("RenameDeviceLink");
+                screen.View("RenameDeviceNameView");
+                screen.Type("DeviceNameTextBox", "Den TV");
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("RenameDeviceNameView")), "not back on the dashboard");
+                listen();
+                outcomes.Clear();
+
+                Tab(screen, DashboardTabName.Activity);
+                screen.Click("AddActivityButton");
+                screen.View("IntroToActivitiesView");
+                Assert.Equal(new[] { "addActivity" }, outcomes);
+            }
+        }
+
+        [Fact]
         public void ADeviceRemovedOnTheDashboardIsGoneFromThePlatformAndTheListAndCancelKeepsIt()
         {
             using (var screen = Dashboard())
             {
                 PickDevice(screen, "Sharp LCD46D64P5");
+                var popup = screen.Named<FrameworkElement>("DeleteConfirmationPopupControl");
                 screen.Click("DeleteDeviceLink");
-                screen.Click("CancelButton", screen.Named<FrameworkElement>("DeleteConfirmationPopupControl"));
-                screen.Wait(0.5);
+                Assert.Equal(Visibility.Visible, popup.Visibility);
+                screen.Click("CancelButton", popup);
+                Assert.True(screen.Until(() => popup.Visibility == Visibility.Collapsed), "the confirmation stays open");
                 Assert.Equal(new[] { "Sony KdL-45DC23", "Sharp LCD46D64P5" }, PlatformDevices);
 
                 screen.Click("DeleteDeviceLink");
-                screen.Click("DeleteButton", screen.Named<FrameworkElement>("DeleteConfirmationPopupControl"));
-                Assert.True(screen.Until(() => PlatformDevices.Length == 1));
+                screen.Click("DeleteButton", popup);
+                Assert.True(screen.Until(() => PlatformDevices.Length == 1 && popup.Visibility == Visibility.Collapsed));
                 Assert.Equal(new[] { "Sony KdL-45DC23" }, PlatformDevices);
                 Assert.True(screen.Until(() => screen.Named<ListBox>("DevicesListBox").Items.Count == 1));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ADevicePickedInTheButtonsTabOpensItsButtonMapping()
+        {
+            using (var screen = Dashboard())
+            {
+                Tab(screen, DashboardTabName.Buttons);
+                screen.Pick("ButtonsModeSelectorHarmony300", i => ((dynamic)i).Caption == "Sharp LCD46D64P5");
+                screen.Click("ChangeButtonsHarmony300");
+                screen.View("HardButtonsView");
+                Assert.Equal("Sharp LCD46D64P5", GlobalState.GetValue<Data.Web.Device>("temp/buttoncustomizationselecteditem").Name);
                 Assert.Empty(screen.Errors);
             }
         }

@@ -55,6 +55,8 @@ namespace Calbelia.Harmony.Web.Tests
             runner = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             MockProgram.ClearMessageSubscribers();
+            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
+            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             App = new App();
             App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
             App.RaiseStartup(init);
@@ -100,9 +102,16 @@ namespace Calbelia.Harmony.Web.Tests
 
         public bool Shows(string typeName) => All().Any(d => d.GetType().Name == typeName);
 
+        /// <summary>The named element; one not there yet (a template's part is built when its control is loaded) is
+        /// waited for a moment.</summary>
         public T Named<T>(string name, DependencyObject within = null) where T : FrameworkElement
-            => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name)
-               ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
+        {
+            Func<T> find = () => (within == null ? All() : Walk(within)).OfType<T>().FirstOrDefault(f => f.Name == name);
+            T found = find();
+            if (found == null && Until(() => find() != null, 5))
+                found = find();
+            return found ?? throw new Xunit.Sdk.XunitException("no " + typeof(T).Name + " " + name + " on the screen");
+        }
 
         /// <summary>Clicks a button, hyperlink or menu item.</summary>
         public void Click(string name, DependencyObject within = null) => Click(Named<Control>(name, within));
@@ -124,7 +133,9 @@ namespace Calbelia.Harmony.Web.Tests
         public void Type(string name, string text, DependencyObject within = null)
         {
             var field = Named<FrameworkElement>(name, within);
-            if (field is PasswordBox p) p.Password = text; else ((TextBox)field).Text = text;
+            if (field is PasswordBox p) p.Password = text;
+            else if (field is AutoCompleteBox a) a.Text = text;
+            else ((TextBox)field).Text = text;
         }
 
         /// <summary>Picks the first item of the named list that matches.</summary>
@@ -132,6 +143,15 @@ namespace Calbelia.Harmony.Web.Tests
         {
             var list = Named<Selector>(name, within);
             list.SelectedItem = list.Items.Cast<object>().First(item);
+        }
+
+        /// <summary>Adds the first matching item to the selection of the named list of multiple selection, as a
+        /// click on it does.</summary>
+        public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null)
+        {
+            var list = Named<Selector>(name, within);
+            typeof(Selector).GetMethod("OnSelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list,
+                new object[] { new SelectionChangedEventArgs(new List<object>(), new List<object> { list.Items.Cast<object>().First(item) }) });
         }
 
         public string Text(string name, DependencyObject within = null)

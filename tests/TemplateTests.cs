@@ -22,8 +22,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>From the start on the mock platform to the dashboard, then a task opened from it.</summary>
         static Screen OnTheDashboard(string outcome, params string[] keyValues)
         {
-            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
-            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             var screen = new Screen(keyValues);
             var gallery = (RemoteGalleryView)screen.View("RemoteGalleryView");
             ((RemoteGalleryViewModel)gallery.ViewModel).Remote_Selected(GlobalState.Account);
@@ -33,24 +31,23 @@ namespace Calbelia.Harmony.Web.Tests
             return screen;
         }
 
-        /// <summary>A view once its templates are in (they are built when it is loaded).</summary>
-        static FrameworkElement Templated(Screen screen, string view, string part)
-        {
-            FrameworkElement v = screen.View(view);
-            Assert.True(screen.Until(() => screen.Named<FrameworkElement>(part, v) != null), "no " + part + " in " + view);
-            return v;
-        }
-
         [Fact]
         public void AGuidedViewsNextPartRaisesTheStepsOutcome()
         {
             using (Screen screen = OnTheDashboard("addActivity"))
             {
-                FrameworkElement intro = Templated(screen, "IntroToActivitiesView", "PART_Next");
+                FrameworkElement intro = screen.View("IntroToActivitiesView");
                 var guided = screen.Named<GuidedContentControl>("GuidedControl", intro);
                 var outcomes = new System.Collections.Generic.List<string>();
                 guided.OperationComplete += (s, e) => outcomes.Add(e.Value);
-                screen.Click("PART_Next", intro);
+                var next = screen.Named<Button>("PART_Next", intro);
+                guided.NextButtonState = Library.WFM.Core.Views.GuidedFlowCommandState.Unavailable;
+                Assert.False(next.IsEnabled);
+                Assert.Equal(Visibility.Collapsed, next.Visibility);
+                guided.NextButtonState = Library.WFM.Core.Views.GuidedFlowCommandState.Enabled;
+                Assert.True(next.IsEnabled);
+                Assert.Equal(Visibility.Visible, next.Visibility);
+                screen.Click(next);
                 Assert.Equal(new[] { "Next" }, outcomes);
                 Assert.Empty(screen.Errors);
             }
@@ -61,7 +58,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (Screen screen = OnTheDashboard("addActivity"))
             {
-                FrameworkElement intro = Templated(screen, "IntroToActivitiesView", "PART_Cancel");
+                FrameworkElement intro = screen.View("IntroToActivitiesView");
                 var panel = screen.Named<CancelConfirmationControl>("CancelConfirmControl", intro);
                 int confirmed = 0, aborted = 0;
                 panel.CancelConfirmed += (s, e) => confirmed++;
@@ -101,6 +98,25 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
     
+
+        [Fact]
+        public void AMemberWebPopupsCloseButtonClosesIt()
+        {
+            using (var screen = new Screen())
+            {
+                var view = (UserControl)screen.View("RemoteGalleryView");
+                var popup = new MemberWebPopup();
+                ((Panel)view.Content).Children.Add(popup);
+                int closed = 0;
+                popup.Closed += (s, e) => closed++;
+                popup.OpenDialog();
+                Assert.Equal(Visibility.Visible, popup.Visibility);
+                screen.Click("PART_CloseButton", popup);
+                Assert.True(screen.Until(() => closed == 1));
+                Assert.Equal(Visibility.Collapsed, popup.Visibility);
+                Assert.Empty(screen.Errors);
+            }
+        }
 
         /// <summary>Each templated control with the parts its code looks up, as the type it takes them as
         /// ("part/key": a resource of the part).</summary>

@@ -1,0 +1,159 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
+using Xunit;
+using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
+using LanguageCommand = Calbelia.Harmony.Web.Data.Web.LanguageCommand;
+using SoftRemoteButton = Calbelia.Harmony.Web.Data.Web.SoftRemoteButton;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The remote's buttons mapped from the start, on the mock platform: from the dashboard's Buttons tab,
+    /// commands dropped on the remote's buttons and its screen, sequences and favourite channels, each saved and
+    /// read back from the mock platform.</summary>
+    [Collection("Start")]
+    public class ButtonScreenTests
+    {
+        const string Tv = "Sony KdL-45DC23";
+
+        static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
+
+        /// <summary>The dashboard's Buttons tab, from the start: the gallery's remote, then the tab.</summary>
+        static Screen ButtonsTab()
+        {
+            // a new program: the web button mapping manager attaches its handlers to the platform's
+            // client once a process, and this program's container has a client of its own
+            typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
+            var screen = new Screen();
+            screen.View("RemoteGalleryView", 40);
+            screen.Click("RemoteButton");
+            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "no home control; errors: " + string.Join("\n", screen.Errors));
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+            screen.View("ButtonsControl");
+            return screen;
+        }
+
+        /// <summary>The device's hard buttons opened from the Buttons tab, its commands and the remote's buttons listed.</summary>
+        static void HardButtons(Screen screen)
+        {
+            screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, Tv));
+            screen.Click("ChangeButtonsHarmony300");
+            screen.View("HardButtonsView");
+            Assert.True(screen.Until(() => screen.Named<ListBox>("listBoxRemote").Items.Count > 0 && screen.Named<ListBox>("Commands").Items.Count > 0));
+            screen.Wait(1);
+        }
+
+        static bool BackOnTheDashboard(Screen screen, string from)
+            => screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows(from));
+
+        static bool Names(object item, string name) => ((ButtonCustomizationSelectionItem)item).Caption == name;
+
+        static FrameworkElement CommandItem(Screen screen, string name)
+            => screen.All().OfType<TextBlock>().First(t => t.DataContext is LanguageCommand && ((LanguageCommand)t.DataContext).Name == name);
+
+        static FrameworkElement RemoteButton(Screen screen, string key)
+            => screen.All().OfType<ContentControl>().First(c => !(c is ListBoxItem) && c.DataContext is UIButton && ((UIButton)c.DataContext).PathKey == key);
+
+        /// <summary>The map of the signed-in account's device of that name, as the mock platform holds it.</summary>
+        static Map.DeviceButtonMap SavedMap(string deviceName)
+            => (Map.DeviceButtonMap)Platform.ButtonMapOf(new Map.DeviceId { Value = Platform.SignedInAccount.Devices.First(d => d.Name == deviceName).Id.Value }, false);
+
+        static string CommandOn(Map.DeviceButtonMap map, string key)
+            => ((Map.ButtonCommandAction)map.Buttons.OfType<Map.HardRemoteButton>().Single(b => b.ButtonKey == key).ButtonAction).CommandName;
+
+        [Fact]
+        public void TwoHardButtonsGivenADevicesCommandsAreSavedOnTheDevicesMap()
+        {
+            using (var screen = ButtonsTab())
+            {
+                HardButtons(screen);
+
+                screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
+                screen.Drag(CommandItem(screen, "Play"), RemoteButton(screen, "Pause"));
+                screen.Click("Ok");
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"), "errors: " + string.Join("\n", screen.Errors));
+
+                var map = SavedMap(Tv);
+                Assert.Equal("Stop", CommandOn(map, "Play"));
+                Assert.Equal("Play", CommandOn(map, "Pause"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void CommandsDroppedOnTheScreensButtonsOneDeletedAreSavedAsTheDevicesSoftButtons()
+        {
+            using (var screen = ButtonsTab())
+            {
+                screen.Pick("ScreenOptionsModeSelector", i => Names(i, Tv));
+                screen.Click("ChangeScreenOptions");
+                screen.View("InlineLCDButtonCustomizationView");
+                Assert.True(screen.Until(() => screen.Named<ListBox>("Commands").Items.Count > 0));
+                screen.Wait(1);
+
+                screen.Drag(CommandItem(screen, "Guide"), screen.Named<FrameworkElement>("dragDropTarget"));
+                screen.Drag(CommandItem(screen, "Exit"), screen.Named<FrameworkElement>("dragDropTarget"));
+                var soft = screen.Named<ListBox>("favListBox");
+                Assert.Equal(new[] { "Guide", "Exit" }, soft.Items.Cast<SoftRemoteButton>().Select(b => b.TextOnRemote));
+                screen.Click("SoftButtonDelete", soft.ItemContainerGenerator.ContainerFromIndex(0));
+                screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("DeleteButtonConfirmControl"));
+                Assert.Equal("Exit", screen.Text("TextOnRemote", soft));
+                screen.Click("Save");
+                Assert.True(BackOnTheDashboard(screen, "InlineLCDButtonCustomizationView"), "errors: " + string.Join("\n", screen.Errors));
+
+                var saved = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Single();
+                Assert.Equal("Exit", saved.TextOnRemote);
+                Assert.Equal("Exit", ((Map.ButtonCommandAction)saved.ButtonAction).CommandName);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ACancelledMappingLeavesTheDevicesMapAsItWas()
+        {
+            using (var screen = ButtonsTab())
+            {
+                HardButtons(screen);
+
+                screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
+                screen.Click("Cancel");
+                screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("CancelConfirmControl"));
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"), "errors: " + string.Join("\n", screen.Errors));
+
+                Assert.Equal("Play", CommandOn(SavedMap(Tv), "Play"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void RestoringTheDefaultsPutsBackTheButtonsOfASavedMapping()
+        {
+            using (var screen = ButtonsTab())
+            {
+                HardButtons(screen);
+                screen.Drag(CommandItem(screen, "Stop"), RemoteButton(screen, "Play"));
+                screen.Click("Ok");
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"));
+                Assert.Equal("Stop", CommandOn(SavedMap(Tv), "Play"));
+
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+                screen.View("ButtonsControl");
+                HardButtons(screen);
+                screen.Click("RestoreDefaults");
+                screen.Click("YesButton", screen.Named<FrameworkElement>("RestoreDefaultConfirmControl"));
+                Assert.True(BackOnTheDashboard(screen, "HardButtonsView"), "errors: " + string.Join("\n", screen.Errors));
+
+                Assert.Equal("Play", CommandOn(SavedMap(Tv), "Play"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+    }
+}
