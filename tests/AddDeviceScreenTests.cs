@@ -1,5 +1,7 @@
 using System.Linq;
 using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -33,6 +35,27 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Wait(0.5);
             return screen;
         }
+
+        /// <summary>Signed in as the hub user, the hub plugged in through the mock desktop service's panel, the
+        /// model search opened from the Device tab.</summary>
+        static Screen ToHubSearch()
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", "hubuser");
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            ToDevices(screen);
+            ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin(MockHub.Skin);
+            screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
+            screen.Wait(0.5);
+            screen.Click("AddDeviceLink");
+            screen.View("ModelSearchView");
+            screen.Wait(0.5);
+            return screen;
+        }
+
+        static MockHub Hub => ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().Hub;
 
         static void Search(Screen screen, string manufacturer, string model)
         {
@@ -138,6 +161,22 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("AddButton");
                 screen.View("DashBoardView");
                 Assert.Contains(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices, d => d.Model == "WindowsPC");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AHueBridgeFoundByTheHubIsPairedAndInItsHomeControl()
+        {
+            using (var screen = ToHubSearch())
+            {
+                Search(screen, "Philips", "Hue");
+                screen.View("AddHueView");
+                Assert.True(screen.Until(() => screen.Named<Button>("OkButton").IsEnabled), "the bridge is not paired: " + screen.Text("FailureTextBlock"));
+                screen.Click("OkButton");
+                screen.View("DashBoardView");
+                Assert.Contains(Hub.Gateways.Values, g => (string)g["type"] == "hue" && (string)g["status"] == "paired");
+                Assert.Contains(GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.Values, g => g.type == "hue");
                 Assert.Empty(screen.Errors);
             }
         }

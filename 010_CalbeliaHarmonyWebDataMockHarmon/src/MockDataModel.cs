@@ -174,6 +174,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts.Add(new Account
                 {
                     Id = new AccountId { Value = accountId },
+                    // the account as the hub's home automation configuration names it
+                    AccountUri = new System.Uri("harmony://account/" + accountId),
                     Devices = devices,
                     CreateDate = System.DateTime.Now,
                     Properties = new AccountProperties
@@ -325,11 +327,18 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddAccount(606, "NewUser", "with no device", "newuser", 1, 79, devices);
             // The new user's remote is not set up yet: it is not the account's active remote.
             m_Accounts[m_Accounts.Count - 1].Remotes[0].IsActiveRemote = false;
+
+            // A hub user: the remote is a Harmony Hub (skin 99), set up on the home network, in hub mode.
+            AddAccount(607, "Hub", "Home", "hubuser", 7, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
         }
 
 
         [SuppressMessage("Gendarme.Rules.Naming", "UsePluralNameInPropertyRule",
             Justification = "This is an accss to myaccounts - no elegant name")]
+        /// <summary>The skin of a Harmony Hub, the hub kind of remote.</summary>
+        public const int HubSkinId = 99;
+
         public List<Account> Accounts { get { return m_Accounts; } private set { m_Accounts = value; } }
 
         public List<PublicDeviceSearchMatch> PublicDevices { get {return m_PublicDevices;  } private set { m_PublicDevices = value; } }

@@ -121,6 +121,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// </summary>
         private static readonly string[] Harmony300Capabilities = { "IsActivitySupported", "IsButtonMappingSupportedOnRemote", "IsFavoritesSupported", "IsLabelFavoritesSupported" };
 
+        /// <summary>
+        /// What a Harmony Hub adds, on the home network: home control (paired lights such as Hue, signed-in
+        /// thermostats such as Nest) and the IP devices it finds on the network (speakers such as Sonos).
+        /// </summary>
+        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku" };
+
         public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
         {
             GetHouseholdProductsAsync(accountIds, null);
@@ -138,8 +144,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     var remote = account == null || account.Remotes == null ? null : account.Remotes.OrderByDescending(r => r.IsActiveRemote).FirstOrDefault();
                     if (remote != null)
                     {
-                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = "Harmony 300", DisplayName = "Harmony 300", ProductFamily = "Harmony300", MaxDevicesPerAccount = 15, IsEnabled = true,
-                            SupportedCapabilities = new ObservableCollection<ProductCapability>(Harmony300Capabilities.Select(name => new ProductCapability { Name = name })) };
+                        bool hub = remote.SkinId == MockDataModel.HubSkinId;
+                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = hub ? "Harmony Hub" : "Harmony 300", DisplayName = hub ? "Harmony Hub" : "Harmony 300", ProductFamily = hub ? "HarmonyUltimateHub" : "Harmony300", MaxDevicesPerAccount = hub ? 50 : 15, IsEnabled = true,
+                            SupportedCapabilities = new ObservableCollection<ProductCapability>((hub ? Harmony300Capabilities.Concat(HubCapabilities) : Harmony300Capabilities).Select(name => new ProductCapability { Name = name })) };
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));

@@ -61,6 +61,21 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
             }
         }
         
+        private System.Uri AccountUriField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Uri AccountUri {
+            get {
+                return this.AccountUriField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.AccountUriField, value) != true)) {
+                    this.AccountUriField = value;
+                    this.RaisePropertyChanged("AccountUri");
+                }
+            }
+        }
+        
         [System.Runtime.Serialization.DataMemberAttribute()]
         public Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.AccountProperties Properties {
             get {

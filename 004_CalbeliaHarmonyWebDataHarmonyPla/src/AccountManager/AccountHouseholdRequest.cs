@@ -7,6 +7,21 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="AccountHouseholdRequest", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class AccountHouseholdRequest : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private long accountIdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public long accountId {
+            get {
+                return this.accountIdField;
+            }
+            set {
+                if ((this.accountIdField.Equals(value) != true)) {
+                    this.accountIdField = value;
+                    this.RaisePropertyChanged("accountId");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

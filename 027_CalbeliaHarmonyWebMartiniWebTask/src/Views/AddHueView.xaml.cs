@@ -50,5 +50,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             }
         }
         #endregion
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((AddHueViewModel)ViewModel).HandleOkSelected();
+        }
+
+        private void RescanButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((AddHueViewModel)ViewModel).HandleRescanSelected();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((AddHueViewModel)ViewModel).HandleCancelSelected();
+        }
     }
 }

@@ -26,6 +26,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         private const string SuccessCode = "DS0000";
 
         private readonly MockUnit m_Unit = new MockUnit();
+        private readonly MockHub m_Hub = new MockHub();
         private bool m_Connected;
         private bool m_Monitoring;
         private string m_PendingLearnIR;
@@ -46,6 +47,17 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         {
             m_Unit.Guid = guid;
         }
+
+        /// <summary>
+        /// The kind of remote plugged in, by its skin: MockHub.Skin for a Harmony Hub, which answers the
+        /// hub's commands (Hub).
+        /// </summary>
+        public void SetRemoteSkin(string skin)
+        {
+            m_Unit.Skin = skin;
+        }
+
+        public MockHub Hub { get { return m_Hub; } }
 
         /// <summary>
         /// Plugs the remote in.
@@ -137,6 +149,16 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 // Completed by IRRecieved once the remote has received a command.
                 m_PendingLearnIR = operationName;
                 return;
+            }
+
+            if (operationName == "simplepostresponse" && m_Unit.Skin == MockHub.Skin && unit != null && unit.Properties != null && unit.Properties.ContainsKey("property"))
+            {
+                // the hub's answer to the request written as the unit's property
+                string answer = m_Hub.Answer(unit.Properties["property"]);
+                if (answer != null)
+                {
+                    unit.Properties["Response"] = answer;
+                }
             }
 
             Complete(operationName);
@@ -431,7 +453,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             public string Guid { get; set; }
             public string HardwareRev { get { return "1"; } }
             public string Name { get { return "Mock Remote"; } }
-            public string Skin { get { return "78"; } }
+            public string Skin { get; set; } = "78";
             public FirmwareType FirmwareType { get { return FirmwareType.NormalMode; } }
             public string Architecture { get { return string.Empty; } }
             public bool IsMemberWebRemote { get { return true; } }

@@ -1,0 +1,140 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+
+namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
+{
+    /// <summary>
+    /// Stands in for a Harmony Hub (skin 99) plugged into the PC, on a home network: it answers the hub's
+    /// JSON commands (the request that the program writes as the unit's "property", the answer read back as
+    /// its "Response"). On its network are a Hue bridge and a Sonos speaker; a gateway is paired by its id
+    /// (a bridge found on the network) or by the authorization of a cloud gateway (Nest), and is then in
+    /// the hub's home automation configuration.
+    /// </summary>
+    public class MockHub
+    {
+        public const string Skin = "99";
+        private const string HotPrefix = "hot.1.";
+
+        /// <summary>The gateways on the hub's network, by their id (udn), not yet paired.</summary>
+        private readonly Dictionary<string, JObject> m_Network = new Dictionary<string, JObject>
+        {
+            { "uuid:2f402f80-da50-11e1-9b23-0017880a1b2c", Gateway("Philips hue", "hue", "http://hue-bridge.local/", "Philips hue bridge 2012") }
+        };
+
+        /// <summary>The paired gateways, by their id: the hub's home automation configuration.</summary>
+        public Dictionary<string, JObject> Gateways { get; } = new Dictionary<string, JObject>();
+
+        /// <summary>The devices on the hub's network that an IP scan finds, by their key.</summary>
+        public Dictionary<string, JObject> NetworkDevices { get; } = new Dictionary<string, JObject>
+        {
+            { "RINCON_000E58A1B2C301400", new JObject { { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "ipAddress", "sonos-living-room.local" } } }
+        };
+
+        private static JObject Gateway(string name, string type, string urlBase, string product)
+        {
+            return new JObject { { "name", name }, { "type", type }, { "status", "notPaired" }, { "urlBase", urlBase }, { "product", product } };
+        }
+
+        /// <summary>The answer to the request, as the hub gives it; null for a command it doesn't know.</summary>
+        public string Answer(string requestJson)
+        {
+            JObject request = JObject.Parse(requestJson);
+            string command = (string)request["cmd"] ?? string.Empty;
+            if (command.StartsWith(HotPrefix, StringComparison.Ordinal))
+            {
+                command = command.Substring(HotPrefix.Length);
+            }
+            JToken data = request["data"];
+            JObject answer;
+            switch (command)
+            {
+                case "sys.info":
+                    answer = new JObject { { "skin", Convert.ToInt32(Skin).ToString("X") }, { "serial_number", "1234" }, { "fw_ver", "4.15.206" }, { "usb_vendor_id", "046D" }, { "usb_product_id", "C129" }, { "status", "ok" } };
+                    break;
+                case "wifi.status":
+                    answer = new JObject { { "wlan", new JObject { { "ssid", "Home" }, { "status", "connected" }, { "gateway", "router.local" } } },
+                                           { "servers", new JObject { { "svcs", new JObject { { "address", "svcs.example" }, { "http", true }, { "https", true } } } } } };
+                    break;
+                case "setup.firmware?update":
+                case "setup.firmware?status":
+                case "setup.firmware?check":
+                    // the hub's firmware is up to date: no update available (status 0)
+                    answer = new JObject { { "currentVersion", "4.15.206" }, { "status", 0 } };
+                    break;
+                case "harmony.automation?discover":
+                    string type = data == null ? null : (string)data["type"];
+                    answer = new JObject();
+                    foreach (var gateway in m_Network.Where(g => type != null && type.IndexOf((string)g.Value["type"], StringComparison.OrdinalIgnoreCase) >= 0))
+                    {
+                        answer[gateway.Key] = gateway.Value;
+                    }
+                    break;
+                case "harmony.automation?pair":
+                    answer = Pair(data);
+                    if (answer == null)
+                    {
+                        return Error(request, 404, "gateway not found");
+                    }
+                    break;
+                case "proxy.resource?get":
+                    answer = new JObject { { "resource", Configuration() } };
+                    break;
+                case "connect.ssdp?scan":
+                    answer = new JObject { { "scannedDevices", JObject.FromObject(NetworkDevices) } };
+                    break;
+                default:
+                    return null;
+            }
+            return new JObject { { "id", request["id"] }, { "code", 200 }, { "msg", "OK" }, { "data", answer } }.ToString(Formatting.None);
+        }
+
+        /// <summary>
+        /// Pairs the gateway of that id found on the network, or the cloud gateway whose authorization is
+        /// given; answers the paired gateway, or null when there is none of that id.
+        /// </summary>
+        private JObject Pair(JToken data)
+        {
+            string id = data == null ? null : (string)data["gatewayId"];
+            JObject gateway;
+            if (id != null && m_Network.TryGetValue(id, out gateway))
+            {
+                m_Network.Remove(id);
+            }
+            else if (data != null && data["authUri"] != null && data["gateway"] is JObject cloud)
+            {
+                gateway = new JObject { { "name", cloud["name"] ?? cloud["type"] }, { "type", cloud["type"] }, { "urlBase", (string)data["authUri"] } };
+                id = (string)cloud["udn"] ?? ("uuid:" + (string)cloud["type"] + "-" + (Gateways.Count + 1));
+            }
+            else
+            {
+                return null;
+            }
+            gateway["status"] = "paired";
+            gateway["udn"] = id;
+            Gateways[id] = gateway;
+            return new JObject { { "gatewayId", id } };
+        }
+
+        private JObject Configuration()
+        {
+            return new JObject
+            {
+                { "id", "1" },
+                { "account_uri", "harmony://account/" },
+                { "gateways", JObject.FromObject(Gateways) },
+                { "devices", new JObject() },
+                { "programs", new JObject() },
+                { "groups", new JObject() },
+                { "scenes2", new JObject() }
+            };
+        }
+
+        private static string Error(JObject request, int code, string message)
+        {
+            return new JObject { { "id", request["id"] }, { "code", code }, { "msg", message } }.ToString(Formatting.None);
+        }
+    }
+}
