@@ -30,7 +30,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// <summary>The devices on the hub's network that an IP scan finds, by their key.</summary>
         public Dictionary<string, JObject> NetworkDevices { get; } = new Dictionary<string, JObject>
         {
-            { "RINCON_000E58A1B2C301400", new JObject { { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "ipAddress", "sonos-living-room.local" } } }
+            { "RINCON_000E58A1B2C301400", new JObject { { "class", "speaker" }, { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "IPaddress", "sonos-living-room.local" } } }
         };
 
         private static JObject Gateway(string name, string type, string urlBase, string product)
@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     answer = new JObject { { "resource", Configuration() } };
                     break;
                 case "connect.ssdp?scan":
-                    answer = new JObject { { "scannedDevices", JObject.FromObject(NetworkDevices) } };
+                    answer = new JObject { { "scanResults", JObject.FromObject(NetworkDevices) } };
                     break;
                 default:
                     return null;
