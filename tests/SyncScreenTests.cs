@@ -38,6 +38,14 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click(((Panel)panel.Content).Children.OfType<Button>().First(b => (string)b.Content == button));
         }
 
+        /// <summary>The sync view taken off the page, as the plug-in does at the program's end: unloaded, it stops
+        /// its carousel's storyboards, which would go on ticking into the next program's start here.</summary>
+        static void Unload(Screen screen)
+        {
+            var view = (FrameworkElement)screen.View("RemoteSyncView");
+            ((Panel)view.Parent).Children.Remove(view);
+        }
+
         static RemoteToolbarUserControlModel Toolbar(Screen screen)
             => (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
 
@@ -51,10 +59,12 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected), "the plugged remote is not noticed");
 
                 screen.Click("SyncButton");
-                screen.View("RemoteSyncView");
+                FrameworkElement sync = screen.View("RemoteSyncView");
                 Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                Assert.True(screen.Until(() => !string.IsNullOrEmpty(screen.Text("___Title", sync))), "the sync shows no title");
                 Assert.True(screen.Named<FrameworkElement>("GuidedControl").Visibility == Visibility.Visible);
                 Assert.Empty(screen.Errors);
+                Unload(screen);
             }
         }
 
@@ -86,16 +96,43 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", available);
                 screen.View("RemoteSyncView");
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
+                GlobalState.SetValue("martiniWeb/WifiConnected", false);
+                GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", false);
+                Unload(screen);
+            }
+        }
+
+        [Fact]
+        public void PairingWithARemoteThatIsNoHubFailsOnTheScreenAndCancelReturnsToTheDashboard()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                // the settings' Pair a remote
+                Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest("PairRemote"));
+                FrameworkElement pair = screen.View("PairRemoteView");
+                Assert.True(screen.Until(() => screen.Text("PairingStatusText", pair) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_PairRemoteView.PairingFailureText));
+
+                screen.Click("CancelButton", pair);
+                Assert.True(screen.Until(() => !screen.Shows("PairRemoteView") && screen.Shows("DashBoardView")), "Cancel does not leave the pairing");
             }
         }
 
         [Fact]
         public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
         {
-            GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
-            Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
-            GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
-            Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+            try
+            {
+                GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
+                Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
+                Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+            }
+            finally
+            {
+                GlobalState.Account = null;
+            }
         }
 
         [Fact]
