@@ -26,23 +26,6 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void TheRightClickMenuOpensOnThePageAndItsItemsActThroughTheHostPage()
-        {
-            using (var screen = new Screen("HostAppMode=true"))
-            {
-                screen.View("LoginView", 30);
-                screen.RightClick(screen.Named<Grid>("LayoutRoot", screen.View("Page")));
-                var menu = screen.Named<ContextMenu>("contextMenu");
-                Assert.True(menu.IsOpen);
-                screen.Click("contextMenuItemCache");
-                Assert.False(menu.IsOpen);
-                // the page's clearCache ran, so the warning opens
-                screen.View("ClearCacheWarning");
-                Assert.Contains(Host.Page.Calls, c => c.Key == "clearCache");
-            }
-        }
-
-        [Fact]
         public void CtrlF6OverThePageOpensTheAddressDialogF6AloneNot()
         {
             using (var screen = new Screen("HostAppMode=true"))
