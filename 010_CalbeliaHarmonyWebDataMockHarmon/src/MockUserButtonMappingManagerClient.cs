@@ -295,10 +295,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // A null deviceIds throws in the foreach, and a repeated device id throws
             // ArgumentException from Dictionary.Add.
             var buttonMaps = this.GetButtonMaps(deviceIds);
-            // The event args are built and then dropped: no event is raised, so
-            // GetDeviceModeButtonMapsCompleted subscribers never hear back from this call, and its
-            // default empty delegate does not change that.
-            new GetButtonMapsCompletedEventArgs(new object[] { buttonMaps }, null, false, userState);
+            GetDeviceModeButtonMapsCompleted(this, new GetDeviceModeButtonMapsCompletedEventArgs(new object[] { buttonMaps }, null, false, userState));
         }
     
         /// <remarks/>
