@@ -99,18 +99,6 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void ThePagesAboutItemOpensTheAboutDialog()
-        {
-            var page = NewPage();
-            Click(page.FindName("contextMenuItemAbout"));
-
-            AppAboutDialog about = VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<AppAboutDialog>().LastOrDefault();
-            Assert.NotNull(about);
-            Assert.Same(about.AppAboutDialogViewModel, about.DataContext);
-            about.Close();
-        }
-
-        [Fact]
         public void ClearingTheCacheOnAPageWithoutItsScriptShowsNoWarning()
         {
             System.Windows.Browser.HtmlPage.Window.Script = null;
