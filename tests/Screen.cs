@@ -136,13 +136,14 @@ namespace Calbelia.Harmony.Web.Tests
             list.SelectedItem = list.Items.Cast<object>().First(item);
         }
 
-        /// <summary>Adds the first matching item to the selection of the named list of multiple selection, as a
-        /// click on it does.</summary>
-        public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null)
+        /// <summary>Adds the first matching item to the selection of the named list of multiple selection, or takes
+        /// it out (<paramref name="picked"/> false), as a click on it does.</summary>
+        public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null, bool picked = true)
         {
             var list = Named<Selector>(name, within);
+            var changed = new List<object> { list.Items.Cast<object>().First(item) };
             typeof(Selector).GetMethod("OnSelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list,
-                new object[] { new SelectionChangedEventArgs(new List<object>(), new List<object> { list.Items.Cast<object>().First(item) }) });
+                new object[] { new SelectionChangedEventArgs(picked ? new List<object>() : changed, picked ? changed : new List<object>()) });
         }
 
         public string Text(string name, DependencyObject within = null)

@@ -204,6 +204,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
                     addActivtyDeviceSelectorUserControlModel = value;
                     addActivtyDeviceSelectorUserControlModel.PropertyChanged += AddActivtyDeviceSelectorUserControlModel_PropertyChanged;
+                    RaisePropertyChanged("NextButtonState");
                 }
             }
         }

@@ -236,22 +236,22 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                 case ActivityRole.ChangeChannel:
                     return new ChannelChangingActivityRole();
 
-                case ActivityRole.ChangeVolume:
+                case ActivityRole.ControlVolume:
                     return new VolumeActivityRole();
 
-                case ActivityRole.Display:
+                case ActivityRole.DisplayPicture:
                     return new DisplayActivityRole();
 
-                case ActivityRole.MovieActivity:
+                case ActivityRole.PlayMovie:
                     return new PlayMovieActivityRole();
 
                 case ActivityRole.PlayGame:
                     return new PlayGameActivityRole();
 
-                case ActivityRole.PlayMusic:
+                case ActivityRole.PlayMedia:
                     return new PlayMediaActivityRole();
 
-                case ActivityRole.ReplaceTV:
+                case ActivityRole.RunCalbeliaGoogleTV:
                     return new RunCalbeliaGoogleTVActivityRole();
 
                 case ActivityRole.PassThrough:
@@ -310,22 +310,22 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                 case ActivityRole.ChangeChannel:
                     return typeof(ChannelChangingActivityRole);
 
-                case ActivityRole.ChangeVolume:
+                case ActivityRole.ControlVolume:
                     return typeof(VolumeActivityRole);
 
-                case ActivityRole.Display:
+                case ActivityRole.DisplayPicture:
                     return typeof(DisplayActivityRole);
 
-                case ActivityRole.MovieActivity:
+                case ActivityRole.PlayMovie:
                     return typeof(PlayMovieActivityRole);
 
                 case ActivityRole.PlayGame:
                     return typeof(PlayGameActivityRole);
 
-                case ActivityRole.PlayMusic:
+                case ActivityRole.PlayMedia:
                     return typeof(PlayMediaActivityRole);
 
-                case ActivityRole.ReplaceTV:
+                case ActivityRole.RunCalbeliaGoogleTV:
                     return typeof(RunCalbeliaGoogleTVActivityRole);
 
                 case ActivityRole.PassThrough:
@@ -445,41 +445,41 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                 case ActivityType.WatchTV:
                     // A WatchTV activity that has a ReplaceTV role prefers it over ChangeChannel,
                     // whatever order the roles are in.
-                    if (activity.Roles.ToList().Where(role => role.GetRoleType().Equals(ActivityRole.ReplaceTV)).FirstOrDefault() != null)
-                    { preferredRoleType = ActivityRole.ReplaceTV; }
+                    if (activity.Roles.ToList().Where(role => role.GetRoleType().Equals(ActivityRole.RunCalbeliaGoogleTV)).FirstOrDefault() != null)
+                    { preferredRoleType = ActivityRole.RunCalbeliaGoogleTV; }
                     else
                     { preferredRoleType = ActivityRole.ChangeChannel; }
                     break;
 
-                case ActivityType.WatchDVDBD:
-                    preferredRoleType = ActivityRole.MovieActivity;
+                case ActivityType.WatchDvd:
+                    preferredRoleType = ActivityRole.PlayMovie;
                     break;
 
                 case ActivityType.PlayGame:
                     preferredRoleType = ActivityRole.PlayGame;
                     break;
 
-                case ActivityType.ListenMusic:
-                    preferredRoleType = ActivityRole.PlayMusic;
+                case ActivityType.ListenToMusic:
+                    preferredRoleType = ActivityRole.PlayMedia;
                     break;
 
-                case ActivityType.TVOnDemand:
+                case ActivityType.WatchNetflix:
                     preferredRoleType = ActivityRole.ControlsNetflix;
                     break;
 
-                case ActivityType.AccessInternet:
+                case ActivityType.SurfWeb:
                     preferredRoleType = ActivityRole.AccessInternet;
                     break;
 
-                case ActivityType.VideoCall:
+                case ActivityType.MakeVideoCall:
                     preferredRoleType = ActivityRole.ControlsVideoCall;
                     break;
 
-                case ActivityType.AppleTV:
+                case ActivityType.WatchAppleTV:
                     preferredRoleType = ActivityRole.ControlsAppleTV;
                     break;
 
-                case ActivityType.Roku:
+                case ActivityType.WatchRoku:
                     preferredRoleType = ActivityRole.ControlsRoku;
                     break;
 
@@ -491,11 +491,11 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     preferredRoleType = sortedRoles.FirstOrDefault().GetRoleType();
                     break;
 
-                case ActivityType.Computer:
+                case ActivityType.PCTV:
                     preferredRoleType = ActivityRole.ControlsComputer;
                     break;
 
-                case ActivityType.Smart:
+                case ActivityType.SmartTV:
                     preferredRoleType = ActivityRole.SmartTV;
                     break;
 
