@@ -6,7 +6,6 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
-using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
@@ -22,8 +21,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>From the start to the dashboard of the account's remote, chosen in the gallery.</summary>
         static Screen OnTheDashboard()
         {
-            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
-            typeof(UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
             // the host page's content service addresses, which the sync's service controller reads
             var screen = new Screen("ContentServiceURL=http://127.0.0.1/Content", "ContentServiceImageUrl=http://127.0.0.1/ContentImages");
             screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
@@ -36,6 +33,14 @@ namespace Calbelia.Harmony.Web.Tests
         {
             var panel = new MockRemote();
             screen.Click(((Panel)panel.Content).Children.OfType<Button>().First(b => (string)b.Content == button));
+        }
+
+        /// <summary>The sync view taken off the page, as the plug-in does at the program's end: unloaded, it stops
+        /// its carousel's storyboards, which would go on ticking into the next program's start here.</summary>
+        static void Unload(Screen screen)
+        {
+            var view = (FrameworkElement)screen.View("RemoteSyncView");
+            ((Panel)view.Parent).Children.Remove(view);
         }
 
         static RemoteToolbarUserControlModel Toolbar(Screen screen)
@@ -51,10 +56,12 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected), "the plugged remote is not noticed");
 
                 screen.Click("SyncButton");
-                screen.View("RemoteSyncView");
+                FrameworkElement sync = screen.View("RemoteSyncView");
                 Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                Assert.True(screen.Until(() => !string.IsNullOrEmpty(screen.Text("___Title", sync))), "the sync shows no title");
                 Assert.True(screen.Named<FrameworkElement>("GuidedControl").Visibility == Visibility.Visible);
                 Assert.Empty(screen.Errors);
+                Unload(screen);
             }
         }
 
@@ -86,16 +93,43 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", available);
                 screen.View("RemoteSyncView");
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
+                GlobalState.SetValue("martiniWeb/WifiConnected", false);
+                GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", false);
+                Unload(screen);
+            }
+        }
+
+        [Fact]
+        public void PairingWithARemoteThatIsNoHubFailsOnTheScreenAndCancelReturnsToTheDashboard()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                // the settings' Pair a remote
+                Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest("PairRemote"));
+                FrameworkElement pair = screen.View("PairRemoteView");
+                Assert.True(screen.Until(() => screen.Text("PairingStatusText", pair) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_PairRemoteView.PairingFailureText));
+
+                screen.Click("CancelButton", pair);
+                Assert.True(screen.Until(() => !screen.Shows("PairRemoteView") && screen.Shows("DashBoardView")), "Cancel does not leave the pairing");
             }
         }
 
         [Fact]
         public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
         {
-            GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
-            Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
-            GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
-            Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+            try
+            {
+                GlobalState.Account = new Account { Remotes = new System.Collections.ObjectModel.ObservableCollection<Remote> { new Remote { IsActiveRemote = true, Mode = IRMode.StandAlone } } };
+                Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
+                GlobalState.ActiveRemote.Mode = (int)Mode.IRRemote;
+                Assert.True(GlobalState.IsHarmonyExtenderConfiguration);
+            }
+            finally
+            {
+                GlobalState.Account = null;
+            }
         }
 
         [Fact]
