@@ -101,6 +101,8 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ThePagesAboutItemOpensTheAboutDialog()
         {
+            // on the host's page, whose getAppVersion the dialog's version text reads
+            Host.Page.Load();
             var page = NewPage();
             Click(page.FindName("contextMenuItemAbout"));
 
