@@ -6,6 +6,7 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
@@ -21,8 +22,7 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>From the start to the dashboard of the account's remote, chosen in the gallery.</summary>
         static Screen OnTheDashboard()
         {
-            // the host page's content service addresses, which the sync's service controller reads
-            var screen = new Screen("ContentServiceURL=http://127.0.0.1/Content", "ContentServiceImageUrl=http://127.0.0.1/ContentImages");
+            var screen = new Screen();
             screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
             screen.View("HomeControl");
             return screen;
@@ -60,6 +60,26 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.False(GlobalState.IsHarmonyExtenderConfiguration);
                 Assert.True(screen.Until(() => !string.IsNullOrEmpty(screen.Text("___Title", sync))), "the sync shows no title");
                 Assert.True(screen.Named<FrameworkElement>("GuidedControl").Visibility == Visibility.Visible);
+                Assert.Empty(screen.Errors);
+                Unload(screen);
+            }
+        }
+
+        [Fact]
+        public void APluggedRemoteIsSyncedThroughTheDesktopServicesProxyToCompletion()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+
+                screen.Click("SyncButton");
+                FrameworkElement sync = screen.View("RemoteSyncView");
+                Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+                // the remote asked through the proxy, its request was answered by the platform, and it was told Finished
+                Assert.True(desktop.Sync.Finished);
+                Assert.Equal("200", (string)desktop.Sync.Written.Single().GetValue("statusCode", System.StringComparison.OrdinalIgnoreCase));
                 Assert.Empty(screen.Errors);
                 Unload(screen);
             }

@@ -3,6 +3,9 @@
 // the submitted logs) keeps each log it is sent, GetAdminConfig (Page.checkIntermittent) answers the service outage
 // flag and message from the host's setting (--outage=message, or Outage). The discovery answer
 // (Site/Services/Discovery.svc) names it at {site}Services/UserAccountDirector.svc.
+// It also stands in for the platform's discovery of its JSON services (Discovery.svc's GetJson2Uris, which the sync's
+// HttpProxy asks) and for the JSON service the remote asks through the sync's proxy: a remote's capability list, an
+// empty one here (this stand-in keeps no remotes).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -16,6 +19,8 @@ namespace Host
     {
         const string Path = "/Services/UserAccountDirector.svc";
         const string Action = "http://tempuri.org/IUserAccountDirector/";
+        const string DiscoveryPath = "/Services/Discovery.svc";
+        const string Json2Path = "/Services/json2/";
 
         /// <summary>The service outage message GetAdminConfig answers; none: no outage.</summary>
         public static string Outage;
@@ -26,10 +31,25 @@ namespace Host
         /// <summary>Answers a call to the service and closes the response; false for any other address.</summary>
         public static bool Answer(HttpListenerContext context)
         {
-            if (!context.Request.Url.AbsolutePath.Equals(Path, StringComparison.OrdinalIgnoreCase) || context.Request.HttpMethod != "POST")
+            string path = context.Request.Url.AbsolutePath;
+            string action = (context.Request.Headers["SOAPAction"] ?? "").Trim('"');
+            if (path.StartsWith(Json2Path, StringComparison.OrdinalIgnoreCase) && path.EndsWith("/CapabilityList", StringComparison.OrdinalIgnoreCase))
+            {
+                Write(context, "application/json; charset=utf-8", "{\"Capabilities\":[]}");
+                return true;
+            }
+            if (path.Equals(DiscoveryPath, StringComparison.OrdinalIgnoreCase) && action == "http://tempuri.org/IDiscovery/GetJson2Uris")
+            {
+                string site = context.Request.Url.GetLeftPart(UriPartial.Authority) + "/";
+                Write(context, "text/xml; charset=utf-8", "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body><GetJson2UrisResponse xmlns=\"http://tempuri.org/\">"
+                    + "<GetJson2UrisResult xmlns:a=\"http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Web.Data.HarmonyPlatform.DiscoveryService\"><a:ServiceDescription>"
+                    + "<a:Address>" + site + Json2Path.TrimStart('/') + "Remote/{remoteId}/CapabilityList</a:Address><a:Identifier>CapabilityList</a:Identifier><a:Name>CapabilityList</a:Name>"
+                    + "</a:ServiceDescription></GetJson2UrisResult></GetJson2UrisResponse></s:Body></s:Envelope>");
+                return true;
+            }
+            if (!path.Equals(Path, StringComparison.OrdinalIgnoreCase) || context.Request.HttpMethod != "POST")
                 return false;
             string body = new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd();
-            string action = (context.Request.Headers["SOAPAction"] ?? "").Trim('"');
             string result;
             if (action == Action + "SubmitUserDataLogs")
             {
@@ -52,12 +72,17 @@ namespace Host
                 context.Response.Close();
                 return true;
             }
-            byte[] data = Encoding.UTF8.GetBytes("<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + result + "</s:Body></s:Envelope>");
-            context.Response.ContentType = "text/xml; charset=utf-8";
+            Write(context, "text/xml; charset=utf-8", "<s:Envelope xmlns:s=\"http://schemas.xmlsoap.org/soap/envelope/\"><s:Body>" + result + "</s:Body></s:Envelope>");
+            return true;
+        }
+
+        static void Write(HttpListenerContext context, string contentType, string text)
+        {
+            byte[] data = Encoding.UTF8.GetBytes(text);
+            context.Response.ContentType = contentType;
             context.Response.ContentLength64 = data.Length;
             context.Response.OutputStream.Write(data, 0, data.Length);
             context.Response.Close();
-            return true;
         }
     }
 }

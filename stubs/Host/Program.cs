@@ -123,6 +123,8 @@ namespace Host
                 { "DocumentServiceURL", site + "DocumentService/Faq?manufacturer={0}&model={1}&product={2}" },
                 { "manufacturerListUrl", new Uri(clientBin, "ManufacturerList.zip").ToString() },
                 { "backspaceSuppressedBrowserListUrl", new Uri(clientBin, "BackspaceSuppressedBrowsers.zip").ToString() },
+                { "ContentServiceURL", new Uri(site, "Content").ToString() },
+                { "ContentServiceImageUrl", new Uri(site, "ContentImages").ToString() },
             };
         }
 

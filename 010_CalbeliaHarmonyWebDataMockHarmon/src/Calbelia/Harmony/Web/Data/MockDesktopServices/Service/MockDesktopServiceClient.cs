@@ -17,7 +17,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
     /// MockRemote does so); while unit monitoring runs, that raises UnitDetected and
     /// UnitInitialized, or UnitDisconnected. Operations complete at once, in the order the desktop
     /// service raises their events: OperationStarted, the operation's own completion event, then
-    /// OperationCompleted. Learning IR waits until IRRecieved hands over the received command. A
+    /// OperationCompleted. The remote answers a sync's requests (Sync). Learning IR waits until IRRecieved hands over the received command. A
     /// DS error code chosen in SelectedDsError is carried by every completion until cleared.
     /// </summary>
     public class MockDesktopServiceClient : IDesktopServiceClient
@@ -27,6 +27,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
 
         private readonly MockUnit m_Unit = new MockUnit();
         private readonly MockHub m_Hub = new MockHub();
+        private readonly MockRemoteSync m_Sync = new MockRemoteSync();
         private bool m_Connected;
         private bool m_Monitoring;
         private string m_PendingLearnIR;
@@ -58,6 +59,9 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         }
 
         public MockHub Hub { get { return m_Hub; } }
+
+        /// <summary>The remote's side of a sync.</summary>
+        public MockRemoteSync Sync { get { return m_Sync; } }
 
         /// <summary>
         /// Plugs the remote in.
@@ -139,6 +143,16 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
 
         public void StartOperation(IUnit unit, string operationName)
         {
+            if (unit != null && unit.Properties != null)
+            {
+                // the remote's answer to a request of the sync written as the unit's property
+                string answer = m_Sync.Answer(operationName, m_Unit.Guid, unit.Properties);
+                if (answer != null)
+                {
+                    unit.Properties["Response"] = answer;
+                }
+            }
+
             if (OperationStarted != null)
             {
                 OperationStarted(this, new OperationEventArgs(operationName, m_Unit));
