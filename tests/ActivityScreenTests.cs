@@ -32,9 +32,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>The dashboard's Activities tab, from the start.</summary>
         static Screen ActivitiesTab()
         {
-            // a new program: the web user account director attaches its activity read handler to the platform's
-            // client once a process, and this program's container has a client of its own
-            typeof(Data.Access.WebUserAccountDirector).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             var screen = new Screen();
             screen.View("RemoteGalleryView", 40);
             screen.Click("RemoteButton");

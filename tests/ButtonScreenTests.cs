@@ -29,9 +29,6 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>The dashboard's Buttons tab, from the start: the gallery's remote, then the tab.</summary>
         static Screen ButtonsTab()
         {
-            // a new program: the web button mapping manager attaches its handlers to the platform's
-            // client once a process, and this program's container has a client of its own
-            typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             var screen = new Screen();
             screen.View("RemoteGalleryView", 40);
             screen.Click("RemoteButton");

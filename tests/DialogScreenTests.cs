@@ -13,19 +13,10 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class DialogScreenTests
     {
-        /// <summary>A new program: its user account director client is made again from this start's discovery
-        /// answer, and its log model reads this start's remote communicator.</summary>
-        static Screen Start(params string[] keyValues)
-        {
-            typeof(Library.Models.LogErrorModel).GetField("Singleton", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
-            typeof(HarmonyPlatformServices).GetField("m_userAccountDirector", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).SetValue(HarmonyPlatformServices.Instance, null);
-            return new Screen(keyValues);
-        }
-
         [Fact]
         public void AnErrorNoPartHandlesEndsInTheErrorDialogWhoseLogLinkShowsTheLogAndDoneSignsOut()
         {
-            using (var screen = Start("HostAppMode=true", "showViewLog=true"))
+            using (var screen = new Screen("HostAppMode=true", "showViewLog=true"))
             {
                 screen.View("LoginView");
                 Dispatcher.Main.BeginInvoke(new Action(() => { throw new InvalidOperationException("The remote's list broke"); }));
@@ -48,7 +39,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheMenusAboutShowsTheProgramsTextsAndOkClosesIt()
         {
-            using (var screen = Start("HostAppMode=true"))
+            using (var screen = new Screen("HostAppMode=true"))
             {
                 screen.View("LoginView", 30);
                 screen.RightClick(screen.Named<Grid>("LayoutRoot", screen.View("Page")));
@@ -65,7 +56,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ClearingTheCacheWarnsAndTheNextStartForgetsTheSavedSignIn()
         {
-            using (var screen = Start("HostAppMode=true"))
+            using (var screen = new Screen("HostAppMode=true"))
             {
                 screen.View("LoginView", 30);
                 screen.Type("EmailTextBox", "Pat.Rivers@mail.example");
@@ -91,7 +82,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             lock (Host.Platform.Logs)
                 Host.Platform.Logs.Clear();
-            using (var screen = Start("HostAppMode=true"))
+            using (var screen = new Screen("HostAppMode=true"))
             {
                 screen.View("LoginView", 30);
                 screen.Press(screen.Named<TextBox>("EmailTextBox"), System.Windows.Input.Key.D1, System.Windows.Input.ModifierKeys.Control);
@@ -108,7 +99,7 @@ namespace Calbelia.Harmony.Web.Tests
             HtmlPage.Document.Cookies = "HarmonyAuth=1; AuthToken=2";
             try
             {
-                using (var screen = Start("HostAppMode=true"))
+                using (var screen = new Screen("HostAppMode=true"))
                 {
                     var dialog = screen.View("AppIntermittentDialog", 30);
                     Assert.Equal("Down for maintenance until noon", screen.Text("intermittentMessage", dialog));

@@ -55,8 +55,16 @@ namespace Calbelia.Harmony.Web.Tests
             runner = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             MockProgram.ClearMessageSubscribers();
-            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
-            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            // a new program: what the program keeps once a process is this program's, not an earlier one's (the
+            // blocker panel that suspends the screen, the log model, the platform's user account director client,
+            // the data access handlers attached to this program's mock clients)
+            const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
+            typeof(Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
+            typeof(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices).GetField("m_userAccountDirector", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance, null);
+            typeof(Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
+            typeof(Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
             App = new App();
             App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
             App.RaiseStartup(init);
