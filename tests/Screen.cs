@@ -126,6 +126,9 @@ namespace Calbelia.Harmony.Web.Tests
 
         public void Click(Control button)
         {
+            for (DependencyObject shown = button; shown != null; shown = VisualTreeHelper.GetParent(shown))
+                if (shown is UIElement e && e.Visibility != Visibility.Visible || !button.IsEnabled)
+                    throw new Xunit.Sdk.XunitException(button.Name + " can't be clicked: it is disabled or not shown");
             button.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, System.Type.EmptyTypes, null).Invoke(button, null);
         }
 
@@ -157,10 +160,10 @@ namespace Calbelia.Harmony.Web.Tests
         /// it out (<paramref name="picked"/> false), as a click on it does.</summary>
         public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null, bool picked = true)
         {
-            var list = Named<Selector>(name, within);
-            var changed = new List<object> { list.Items.Cast<object>().First(item) };
-            typeof(Selector).GetMethod("OnSelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list,
-                new object[] { new SelectionChangedEventArgs(picked ? new List<object>() : changed, picked ? changed : new List<object>()) });
+            // a click on an item of a list that takes several picks adds it to the picks, or takes it out
+            var list = Named<ListBox>(name, within);
+            object clicked = list.Items.Cast<object>().First(item);
+            if (picked) list.SelectedItems.Add(clicked); else list.SelectedItems.Remove(clicked);
         }
 
         public string Text(string name, DependencyObject within = null)
