@@ -55,8 +55,16 @@ namespace Calbelia.Harmony.Web.Tests
             runner = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
             MockProgram.ClearMessageSubscribers();
-            // the blocker panel that suspends the screen is looked up once: this program's, not an earlier one's
-            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
+            // a new program: what the program keeps once a process is this program's, not an earlier one's (the
+            // blocker panel that suspends the screen, the log model, the platform's user account director client,
+            // the data access handlers attached to this program's mock clients)
+            const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
+            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
+            typeof(Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
+            typeof(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices).GetField("m_userAccountDirector", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .SetValue(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance, null);
+            typeof(Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
+            typeof(Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
             App = new App();
             App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
             App.RaiseStartup(init);
@@ -118,6 +126,9 @@ namespace Calbelia.Harmony.Web.Tests
 
         public void Click(Control button)
         {
+            for (DependencyObject shown = button; shown != null; shown = VisualTreeHelper.GetParent(shown))
+                if (shown is UIElement e && e.Visibility != Visibility.Visible || !button.IsEnabled)
+                    throw new Xunit.Sdk.XunitException(button.Name + " can't be clicked: it is disabled or not shown");
             button.GetType().GetMethod("OnClick", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, System.Type.EmptyTypes, null).Invoke(button, null);
         }
 
@@ -149,10 +160,10 @@ namespace Calbelia.Harmony.Web.Tests
         /// it out (<paramref name="picked"/> false), as a click on it does.</summary>
         public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null, bool picked = true)
         {
-            var list = Named<Selector>(name, within);
-            var changed = new List<object> { list.Items.Cast<object>().First(item) };
-            typeof(Selector).GetMethod("OnSelectionChanged", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(list,
-                new object[] { new SelectionChangedEventArgs(picked ? new List<object>() : changed, picked ? changed : new List<object>()) });
+            // a click on an item of a list that takes several picks adds it to the picks, or takes it out
+            var list = Named<ListBox>(name, within);
+            object clicked = list.Items.Cast<object>().First(item);
+            if (picked) list.SelectedItems.Add(clicked); else list.SelectedItems.Remove(clicked);
         }
 
         public string Text(string name, DependencyObject within = null)
