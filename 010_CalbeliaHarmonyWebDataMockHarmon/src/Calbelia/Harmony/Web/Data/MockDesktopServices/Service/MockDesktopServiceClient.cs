@@ -143,19 +143,24 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
 
         public void StartOperation(IUnit unit, string operationName)
         {
-            if (unit != null && unit.Properties != null)
+            // the remote's answer to a request of the sync written as the unit's property
+            string syncAnswer = unit != null && unit.Properties != null ? m_Sync.Answer(operationName, m_Unit.Guid, unit.Properties) : null;
+            if (syncAnswer != null)
             {
-                // the remote's answer to a request of the sync written as the unit's property
-                string answer = m_Sync.Answer(operationName, m_Unit.Guid, unit.Properties);
-                if (answer != null)
-                {
-                    unit.Properties["Response"] = answer;
-                }
+                unit.Properties["Response"] = syncAnswer;
             }
 
             if (OperationStarted != null)
             {
                 OperationStarted(this, new OperationEventArgs(operationName, m_Unit));
+            }
+
+            if (syncAnswer != null)
+            {
+                // the remote's answer comes back from the PC on the page's thread, after the request's caller has
+                // gone on (the sync's proxy posts its next step before the answer to the last one)
+                System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => Complete(operationName));
+                return;
             }
 
             if (string.Equals(operationName, LearnIROperationName, StringComparison.OrdinalIgnoreCase) && string.IsNullOrEmpty(SelectedDsError))
