@@ -182,6 +182,27 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void ANestThermostatSignedInOnItsServiceIsPairedByTheHub()
+        {
+            using (var screen = ToHubSearch())
+            {
+                Search(screen, "Nest", "Learning Thermostat");
+                screen.View("AddRefreshNestUserControl");
+                int opened = Host.SignIn.Pages.Count;
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => Host.SignIn.Pages.Count > opened), "no authorization opened");
+                using (var browser = new System.Net.Http.HttpClient())
+                    browser.GetAsync(Host.SignIn.Pages.Last()).Result.EnsureSuccessStatusCode();
+                Assert.True(screen.Until(() => screen.Named<Button>("FinishedOkButton").IsEnabled, 30), "not paired: " + screen.Text("SuccessInfoText"));
+                Assert.Contains(Hub.Gateways.Values, g => (string)g["type"] == "nest" && (string)g["status"] == "paired");
+                Assert.Contains(GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.Values, g => g.type == "nest");
+                screen.Click("FinishedOkButton");
+                screen.View("DashBoardView");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void AClearedManufacturerIsNotSearchedUnderTheOldOne()
         {
             using (var screen = ToSearch())

@@ -101,6 +101,8 @@ namespace Calbelia.Harmony.Web.Tests
         static QuestionAndPasswordViewModel QuestionAndPassword(List<string> navigated)
         {
             var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new HarmonyMockWebModule(), new Data.RestPlatform.RestPlatformModule());
+            // no sign-in service known (an earlier start's time server): the tokens' revocation is skipped
+            GlobalState.SetValue<string>("/martiniweb/TimeServerUrl", null);
             var model = kernel.Get<QuestionAndPasswordViewModel>();
             var interaction = new StateBase();
             interaction.SetState("ForgottenPasswordEmailAddress", "Pat.Rivers@mail.example");

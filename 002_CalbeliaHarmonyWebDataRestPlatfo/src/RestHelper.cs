@@ -74,7 +74,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         public static string GetNestAuthBaseURL()
         {
             var timeServerUrl = new Uri(GlobalState.GetValue<string>("/martiniweb/TimeServerUrl"));
-            return timeServerUrl.Scheme + "://" + timeServerUrl.Host;
+            return timeServerUrl.GetLeftPart(UriPartial.Authority);
         }
 
 

@@ -111,6 +111,7 @@ namespace Host
             return new Dictionary<string, string>
             {
                 { "assets", new Uri(site, "assets/").ToString() },
+                { "TimeServerUrl", new Uri(site, "time").ToString() },
                 { "discoveryServiceUrl", new Uri(site, "Services").ToString() },
                 { "firmwareVersionConfig", new Uri(clientBin, "FirmwareVersionConfig.xml").ToString() },
                 { "martiniSupportSiteUrl", new Uri(site, "support/").ToString() },
@@ -154,7 +155,7 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
-                    if (Platform.Answer(context))
+                    if (Platform.Answer(context) || SignIn.Answer(context))
                         continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
                     string path = null;

@@ -84,5 +84,35 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
             catch { }
         }
 
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddRefreshNestUserControlModel).HandleNextClick();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddRefreshNestUserControlModel).HandleCancelClick();
+        }
+
+        private void HouseNextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddRefreshNestUserControlModel).HandleHouseOkClick();
+        }
+
+        private void HouseCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddRefreshNestUserControlModel).HandleHouseCancelClick();
+        }
+
+        private void RetrieveFailOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddRefreshNestUserControlModel).HandleRetrieveFailOkClick();
+        }
+
+        private void FinishedOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddRefreshNestUserControlModel).HandleFinishedOkClick();
+        }
     }
 }
