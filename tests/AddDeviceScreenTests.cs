@@ -1,5 +1,7 @@
 using System.Linq;
+using System.Windows;
 using System.Windows.Controls;
+using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
@@ -199,6 +201,44 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("FinishedOkButton");
                 screen.View("DashBoardView");
                 Assert.Empty(screen.Errors);
+            }
+        }
+
+        static UIScannedDevice[] Rows(Screen screen, string grid, DependencyObject within = null)
+            => screen.Named<C1.Silverlight.DataGrid.C1DataGrid>(grid, within).Rows.Select(r => r.DataItem).Cast<UIScannedDevice>().ToArray();
+
+        [Fact]
+        public void ANetworkDeviceSearchedIsFoundByTheHubsScanAndOfferedToBeMapped()
+        {
+            using (var screen = ToHubSearch())
+            {
+                Search(screen, "Roku", "4200X");
+                screen.View("IpDeviceScanningView");
+                Assert.True(screen.Until(() => Rows(screen, "GrdDeviceList").Length > 0), "nothing scanned");
+                // the hub's network holds a Sonos speaker too: only the searched maker's devices are offered
+                Assert.Contains(Hub.NetworkDevices.Values, d => (string)d["manufacturer"] == "Sonos");
+                Assert.Equal(new[] { "Roku" }, Rows(screen, "GrdDeviceList").Select(d => d.Manufacturer));
+                Assert.False(screen.Named<Button>("BtnProceedForward").IsEnabled);
+                screen.PickRow("GrdDeviceList", d => ((UIScannedDevice)d).Manufacturer == "Roku");
+                screen.Click("BtnProceedForward");
+                // the searched device, in the account, is the one found on the network: it is offered to be mapped
+                var map = screen.View("IPMapView");
+                Assert.True(screen.Until(() => Rows(screen, "GrdDeviceList", map).Any(d => d.FriendlyName == "Roku 4200X")));
+                Assert.Equal((int)Calbelia.Harmony.Web.Data.Web.TransportType.IPControl,
+                    ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Single(d => d.Name == "Roku 4200X").Transport);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ADeviceNotOnTheNetworkIsNotScannedFor()
+        {
+            using (var screen = ToHubSearch())
+            {
+                Search(screen, "Sharp", "LCD52D64U");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.False(screen.Shows("IpDeviceScanningView"));
+                Assert.Contains("Sharp LCD52D64U", MockAccountDevices());
             }
         }
 

@@ -156,6 +156,13 @@ namespace Calbelia.Harmony.Web.Tests
             list.SelectedItem = list.Items.Cast<object>().First(item);
         }
 
+        /// <summary>Clicks the first row of the named data grid whose item matches: a click on a row selects it.</summary>
+        public void PickRow(string name, Func<object, bool> item, DependencyObject within = null)
+        {
+            var grid = Named<C1.Silverlight.DataGrid.C1DataGrid>(name, within);
+            grid.Select(grid.Rows.First(r => item(r.DataItem)));
+        }
+
         /// <summary>Adds the first matching item to the selection of the named list of multiple selection, or takes
         /// it out (<paramref name="picked"/> false), as a click on it does.</summary>
         public void PickAlso(string name, Func<object, bool> item, DependencyObject within = null, bool picked = true)

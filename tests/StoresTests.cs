@@ -66,6 +66,11 @@ namespace Calbelia.Harmony.Web.Tests
         {
             var locator = MockProgram.SignIn();
             GlobalState.Product = new Product();
+            // the platform's device is read back after the add, with its FAQ: a download that ends on the
+            // dispatcher, from a document service no client here can reach (it fails at once)
+            var runner = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new System.Windows.Threading.DispatcherSynchronizationContext());
+            GlobalState.SetValue("/martiniWeb/DocumentServiceUrl", "nofaq:faq?m={0}&n={1}&p={2}");
             var orchestrator = locator.Get<DeviceSaveOrchestrator>();
             var device = new Device { Name = "Hall TV", Manufacturer = "Vendor", ModelNumber = "T-100" };
             GlobalState.SetValue("/temp/addDevice", device);
@@ -84,6 +89,7 @@ namespace Calbelia.Harmony.Web.Tests
             finally
             {
                 orchestrator.Dispose();
+                System.Threading.SynchronizationContext.SetSynchronizationContext(runner);
             }
 
             Assert.Equal("Success", answer);

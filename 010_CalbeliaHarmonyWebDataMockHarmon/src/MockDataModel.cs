@@ -167,6 +167,24 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddDevice(20, "CalbeliaHarmony", "WindowsPC", DeviceType.Computer, "Windows computer", "");
             AddDevice(21, "CalbeliaHarmony", "MacPC", DeviceType.Computer, "Mac computer", "");
             AddDevice(22, "CalbeliaHarmony", "OtherPC", DeviceType.Computer, "Computer", "");
+            // A streaming player controlled over the home network (its model number; on the network it is named Roku 3).
+            AddDevice(23, "Roku", "4200X", DeviceType.DigitalSetTopBox, "Roku 3 streaming player", "");
+            // The network devices: the platform adds them controlled over IP (the speaker through its own API).
+            NetworkCapabilities[19] = new[] { "DCAP_IP_KEYPRESS", "ControlViaSonosHTTPAPI" };
+            NetworkCapabilities[23] = new[] { "DCAP_IP_KEYPRESS" };
+        }
+
+        /// <summary>
+        /// The catalogue's devices controlled over the home network, by public device id: the capabilities that
+        /// the platform gives them (with the IP transport); the others are IR devices.
+        /// </summary>
+        public Dictionary<long, string[]> NetworkCapabilities { get; } = new Dictionary<long, string[]>();
+
+        /// <summary>The catalogue device's capabilities, as the platform's device of that kind lists them.</summary>
+        public ObservableCollection<T> CatalogueCapabilities<T>(long publicDeviceId, Func<string, int, T> capability)
+        {
+            string[] names;
+            return new ObservableCollection<T>((NetworkCapabilities.TryGetValue(publicDeviceId, out names) ? names : new string[0]).Select((name, i) => capability(name, i)));
         }
 
 
@@ -333,6 +351,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // A hub user: the remote is a Harmony Hub (skin 99), set up on the home network, in hub mode.
             AddAccount(607, "Hub", "Home", "hubuser", 7, HubSkinId, new ObservableCollection<Device>());
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            // The hub is on the home network's Wi-Fi, as its remote settings tell.
+            RemoteSettings[7] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
+                { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
         }
 
 

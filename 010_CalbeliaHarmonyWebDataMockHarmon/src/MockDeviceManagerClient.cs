@@ -116,7 +116,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         Model = matches[0].DeviceModel,
                         Name = (operation as AddDeviceBySearchResultOperation).DeviceName,
                         Id = new UserDeviceId() { Value = matches[0].Id.Value },
-                        State = (int)DeviceState.Setup
+                        State = (int)DeviceState.Setup,
+                        // a network device of the catalogue is controlled over IP, with its capabilities
+                        Transport = MockDataModel.NetworkCapabilities.ContainsKey(Convert.ToInt64(matches[0].Id.Value)) ? (int)Web.TransportType.IPControl : (operation as AddDeviceBySearchResultOperation).Transport,
+                        DeviceCapabilitiesWithPriority = MockDataModel.CatalogueCapabilities(Convert.ToInt64(matches[0].Id.Value), (name, i) => new HarmonyPlatform.AccountManager.PrioritizedDeviceCapability
+                            { DeviceCapability = (HarmonyPlatform.AccountManager.DeviceCapabilityType)Enum.Parse(typeof(HarmonyPlatform.AccountManager.DeviceCapabilityType), name), Priority = i })
                     });
                     ids2.Add((Guid)(operation as AddDeviceBySearchResultOperation).ReturnIdAsKey, new AbstractId() { Value = matches[0].Id.Value, IsPersisted = false});
                 }
@@ -198,7 +202,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                          InterKeyDelay = userDevice.InterKeyDelay,
                          InterDeviceDelay = userDevice.InterDeviceDelay,
                          // The platform answers every device with its setup state; the mock's are set up.
-                         SetupState = 1
+                         SetupState = 1,
+                         Transport = userDevice.Transport,
+                         DeviceCapabilitiesWithPriority = Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.AccountManager.PrioritizedDeviceCapability>, ObservableCollection<PrioritizedDeviceCapability>>(userDevice.DeviceCapabilitiesWithPriority)
                      };
 
             GetDeviceCompleted(this, new GetDeviceCompletedEventArgs(new object[] { device }, null, false, userState));
@@ -803,9 +809,27 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             throw new NotSupportedException();
         }
 
+        /// <summary>
+        /// Answers each scanned device with the catalogue's devices of its manufacturer and model name (or
+        /// number): found when there is one, no match otherwise.
+        /// </summary>
         public void SearchIPScanDevicesAsync(ObservableCollection<IPScanDeviceSearchRequest> deviceSearchRequest, object userState)
         {
-            throw new NotSupportedException();
+            var responses = new ObservableCollection<DeviceSearchResponse>();
+            foreach (IPScanDeviceSearchRequest scanned in deviceSearchRequest ?? new ObservableCollection<IPScanDeviceSearchRequest>())
+            {
+                var matches = new ObservableCollection<PublicDeviceSearchMatch>(MockDataModel.PublicDevices.Where(d => string.Equals(d.Manufacturer, scanned.Manufacturer, StringComparison.OrdinalIgnoreCase)
+                    && (string.Equals(d.DeviceModel, scanned.ModelName, StringComparison.OrdinalIgnoreCase) || string.Equals(d.DeviceModel, scanned.ModelNumber, StringComparison.OrdinalIgnoreCase))));
+                responses.Add(new DeviceSearchResponse
+                {
+                    Id = scanned.Id,
+                    Manufacturer = scanned.Manufacturer,
+                    ModelNumber = scanned.ModelName,
+                    USN = scanned.Usn,
+                    GlobalDeviceSearchResult = new GlobalDevicesSearchResult { Matches = matches, Status = matches.Count > 0 ? GlobalDevicesSearchStatus.FoundMatch : GlobalDevicesSearchStatus.NoMatch }
+                });
+            }
+            SearchIPScanDevicesCompleted(this, new SearchIPScanDevicesCompletedEventArgs(new object[] { responses }, null, false, userState));
         }
 
         public void GetGlobalDevicesAsync(ObservableCollection<long> globalDeviceIds)
@@ -830,7 +854,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     DeviceType = dev.DeviceType,
                     PrimaryManufacturerAlias = dev.Manufacturer,
                     PrimaryModelAlias = dev.DeviceModel,
-                    DeviceCapabilitiesWithPriority = new ObservableCollection<PrioritizedDeviceCapability>()
+                    DeviceCapabilitiesWithPriority = MockDataModel.CatalogueCapabilities(id, (name, i) => new PrioritizedDeviceCapability
+                        { DeviceCapability = (DeviceCapabilityType)Enum.Parse(typeof(DeviceCapabilityType), name), Priority = i })
                 });
             GetGlobalDevicesCompleted(this, new GetGlobalDevicesCompletedEventArgs(new object[] { globalDevices }, null, false, userState));
         }

@@ -125,7 +125,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// What a Harmony Hub adds, on the home network: home control (paired lights such as Hue, signed-in
         /// thermostats such as Nest) and the IP devices it finds on the network (speakers such as Sonos).
         /// </summary>
-        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku" };
+        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT" };
 
         public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
         {

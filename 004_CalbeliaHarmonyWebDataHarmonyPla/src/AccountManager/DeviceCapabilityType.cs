@@ -249,5 +249,12 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         PROD_113_TrackpadHID_Yes = 504,
+
+        // a device controlled by key presses sent over the home network (IP)
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DCAP_IP_KEYPRESS,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        ControlViaSonosHTTPAPI,
     }
 }

@@ -259,5 +259,8 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager
 
         [System.Runtime.Serialization.EnumMemberAttribute()]
         ControlViaHeos,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        DCAP_IP_KEYPRESS,
     }
 }

@@ -83,6 +83,13 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
         
         [System.Runtime.Serialization.EnumMemberAttribute()]
         RemoteModelFound = 3,
+
+        // the IP scan search's answers: the scanned device found in the catalogue, or not
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        FoundMatch,
+
+        [System.Runtime.Serialization.EnumMemberAttribute()]
+        NoMatch,
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]

@@ -27,7 +27,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         /// Adds the device with the add operation that the device search left in the message's
         /// global state under "/temp/addDeviceOperation"; a device that no search found (a private
         /// device, told its type) is added as a new device, as the teach task adds one. On success
-        /// the device takes the id that the platform gave it, in the state its operation gave it.
+        /// the device takes the id that the platform gave it, in the state its operation gave it, and the transport
+        /// and capabilities of the platform's device.
         /// The callback gets the response, whose UserState is a HarmonyWebUserState holding the
         /// message.
         /// </summary>
@@ -48,6 +49,18 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                     {
                         Device.State = ((AddDeviceOperation)operation).State;
                     }
+                    // As the device search does after an add (SearchGlobalDevice.PublicDeviceAdded), the platform's
+                    // device is read back: it tells how the device is controlled (its transport and capabilities).
+                    DeviceManager.GetDeviceAsync(new DeviceId { IsPersisted = false, Value = id.Value }, (platformDevice, read) =>
+                    {
+                        if (platformDevice != null && read.Error == null && !read.Cancelled)
+                        {
+                            Device.Transport = platformDevice.Transport;
+                            Device.DeviceCapabilitiesWithPriority = platformDevice.DeviceCapabilitiesWithPriority;
+                        }
+                        callback(result);
+                    }, null);
+                    return;
                 }
                 callback(result);
             }, new HarmonyWebUserState(message, callback));

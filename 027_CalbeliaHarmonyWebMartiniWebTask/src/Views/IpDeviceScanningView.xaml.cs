@@ -1056,5 +1056,35 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 }
             }
         }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleCancelClick();
+        }
+
+        private void BtnBack_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleBackClick();
+        }
+
+        private void BtnProceedForward_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleNextClick();
+        }
+
+        private void IPScanIssueAlertPopupRetryButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleIPScanIssueAlertPopupRetryClicked();
+        }
+
+        private void IPScanIssueAlertPopupCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleIPScanIssueAlertPopupCancelClicked();
+        }
+
+        private void SonosGroupAdditionConfirmationPopupOpenOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleSonosGroupAdditionConfirmationPopupOkClicked();
+        }
     }
 }

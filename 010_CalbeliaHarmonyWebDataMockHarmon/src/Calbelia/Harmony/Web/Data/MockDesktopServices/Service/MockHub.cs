@@ -9,7 +9,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
     /// <summary>
     /// Stands in for a Harmony Hub (skin 99) plugged into the PC, on a home network: it answers the hub's
     /// JSON commands (the request that the program writes as the unit's "property", the answer read back as
-    /// its "Response"). On its network are a Hue bridge and a Sonos speaker; a gateway is paired by its id
+    /// its "Response"). On its network are a Hue bridge, a Sonos speaker and a Roku player; a gateway is paired by its id
     /// (a bridge found on the network) or by the authorization of a cloud gateway (Nest), and is then in
     /// the hub's home automation configuration.
     /// </summary>
@@ -30,7 +30,8 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// <summary>The devices on the hub's network that an IP scan finds, by their key.</summary>
         public Dictionary<string, JObject> NetworkDevices { get; } = new Dictionary<string, JObject>
         {
-            { "RINCON_000E58A1B2C301400", new JObject { { "class", "speaker" }, { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "IPaddress", "sonos-living-room.local" } } }
+            { "RINCON_000E58A1B2C301400", new JObject { { "class", "SonosPlayer" }, { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "IPaddress", "sonos-living-room.local" }, { "usn", "uuid:RINCON_000E58A1B2C301400" } } },
+            { "4E3C1A000001", new JObject { { "class", "RokuPlayer" }, { "manufacturer", "Roku" }, { "modelName", "Roku 3" }, { "modelNumber", "4200X" }, { "friendlyName", "Bedroom Roku" }, { "IPaddress", "roku-bedroom.local" }, { "usn", "uuid:roku:ecp:4E3C1A000001" } } }
         };
 
         private static JObject Gateway(string name, string type, string urlBase, string product)
