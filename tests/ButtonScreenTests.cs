@@ -152,5 +152,48 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
-    }
+
+        [Fact]
+        public void TwoFavouriteChannelsAddedAndOneRemovedAreSavedOnTheDevicesMapAnEmptyNumberRefused()
+        {
+            // the Harmony 650 user's remote has a screen: its favourite channels are the device's soft buttons
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                screen.Type("EmailTextBox", "h650user");
+                screen.Type("PasswordTextBox", "secret");
+                screen.Click("SignInButton");
+                screen.View("RemoteGalleryView", 40);
+                screen.Click("RemoteButton");
+                Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+                screen.View("FavoritesControl");
+                screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
+                screen.View("MolsonNotSetupNoDbFavoriteChannelUserControl");
+                screen.Click("ManageFavoriteChannelTitle");
+                screen.View("FavoriteChannelsView");
+                screen.Click("AddChannels");
+                screen.View("AddFavoriteChannelsView");
+                screen.Wait(1);
+
+                screen.Type("ChannelNumber", "12");
+                screen.Click("AddButton");
+                screen.Type("ChannelNumber", "");
+                Assert.False(screen.Named<Button>("AddButton").IsEnabled);
+                screen.Type("ChannelNumber", "34");
+                screen.Click("AddButton");
+                screen.Click("OkButton");
+                Assert.True(screen.Until(() => screen.Shows("FavoriteChannelsView") && !screen.Shows("AddFavoriteChannelsView")), "errors: " + string.Join("\n", screen.Errors));
+                var channels = screen.Named<ListBox>("favListBox");
+                Assert.Equal(new[] { "12", "34" }, channels.Items.Cast<SoftRemoteButton>().Skip(1).Select(c => c.TextOnRemote));
+                screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(1));
+                screen.Click("Save");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+
+                var saved = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Where(b => b.MenuItem.MenuName == "FavoriteChannels");
+                Assert.Equal(new[] { "34" }, saved.Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber));
+                Assert.Empty(screen.Errors);
+            }
+        }
+}
 }

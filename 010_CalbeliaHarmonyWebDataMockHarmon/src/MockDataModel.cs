@@ -333,6 +333,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // A hub user: the remote is a Harmony Hub (skin 99), set up on the home network, in hub mode.
             AddAccount(607, "Hub", "Home", "hubuser", 7, HubSkinId, new ObservableCollection<Device>());
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+
+            // A Harmony 650 user: a remote with a screen (skin 72), whose favourite channels are soft buttons.
+            AddAccount(608, "Screen", "Remote", "h650user", 8, Harmony650SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
         }
 
 
@@ -340,6 +343,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             Justification = "This is an accss to myaccounts - no elegant name")]
         /// <summary>The skin of a Harmony Hub, the hub kind of remote.</summary>
         public const int HubSkinId = 99;
+
+        /// <summary>The skin of a Harmony 650, a remote of the Molson family with a screen.</summary>
+        public const int Harmony650SkinId = 72;
 
         public List<Account> Accounts { get { return m_Accounts; } private set { m_Accounts = value; } }
 

@@ -352,6 +352,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 commands.Add(new Command() { Id = new CommandId() { Value = 142L }, Name = "Next Track" });
                 commands.Add(new Command() { Id = new CommandId() { Value = 143L }, Name = "Volume Up" });
                 commands.Add(new Command() { Id = new CommandId() { Value = 144L }, Name = "Volume Down" });
+                // the digits a channel number is keyed with, named as the channel numbers are checked against them
+                for (int digit = 0; digit <= 9; digit++)
+                {
+                    commands.Add(new Command() { Id = new CommandId() { Value = 145L + digit }, Name = digit.ToString() });
+                }
             }
 
             Dictionary<DeviceId, ObservableCollection<Command>> commandsById = new Dictionary<DeviceId, ObservableCollection<Command>>();

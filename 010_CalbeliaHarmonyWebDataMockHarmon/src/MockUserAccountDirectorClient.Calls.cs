@@ -147,6 +147,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         bool hub = remote.SkinId == MockDataModel.HubSkinId;
                         products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = hub ? "Harmony Hub" : "Harmony 300", DisplayName = hub ? "Harmony Hub" : "Harmony 300", ProductFamily = hub ? "HarmonyUltimateHub" : "Harmony300", MaxDevicesPerAccount = hub ? 50 : 15, IsEnabled = true,
                             SupportedCapabilities = new ObservableCollection<ProductCapability>((hub ? Harmony300Capabilities.Concat(HubCapabilities) : Harmony300Capabilities).Select(name => new ProductCapability { Name = name })) };
+                        if (remote.SkinId == MockDataModel.Harmony650SkinId)
+                        {
+                            // a remote with a screen: its favourite channels are soft buttons shown on it
+                            Product screenRemote = products[Convert.ToInt64(accountId.Value)];
+                            screenRemote.Name = screenRemote.DisplayName = "Harmony 650";
+                            screenRemote.ProductFamily = "Molson";
+                            screenRemote.MaxFavoriteChannels = 23;
+                            screenRemote.Displays = new ObservableCollection<Display> { new Display() };
+                        }
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));

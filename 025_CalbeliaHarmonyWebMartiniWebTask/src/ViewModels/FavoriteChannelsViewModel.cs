@@ -1,11 +1,103 @@
+using System.Collections.ObjectModel;
+using System.Linq;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Common;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data;
+using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
     /// <summary>
-    /// View model of the favourite channels list of the button mapping task. Only the task's service locator names it; nothing reads its members.
+    /// View model of FavoriteChannelsView: the selected device's favourite channels as the dashboard hands them
+    /// over ("temp/button/mappinglist"), those added on AddFavoriteChannelsView ("FavStore") after them, saved
+    /// on the device's button map.
     /// </summary>
     public class FavoriteChannelsViewModel : ViewModel
     {
+        private const string FavoriteChannelsMenu = "FavoriteChannels";
+
+        private ObservableCollection<SoftRemoteButton> m_FavoriteChannelList = new ObservableCollection<SoftRemoteButton>();
+
+        [Inject]
+        public ButtonMappingStore ButtonMappingStore { get; set; }
+
+        public ObservableCollection<SoftRemoteButton> FavoriteChannelList
+        {
+            get { return m_FavoriteChannelList; }
+            set
+            {
+                m_FavoriteChannelList = value;
+                RaisePropertyChanged("FavoriteChannelList");
+            }
+        }
+
+        protected override void Activated()
+        {
+            base.Activated();
+            ObservableCollection<SoftRemoteButton> added = State.Interaction.GetState<ObservableCollection<SoftRemoteButton>>("FavStore");
+            if (added != null)
+            {
+                // back from AddFavoriteChannelsView: its channels follow those listed
+                foreach (SoftRemoteButton channel in added)
+                {
+                    FavoriteChannelList.Add(channel);
+                }
+            }
+            else
+            {
+                ObservableCollection<SoftRemoteButton> mappings = GlobalState.GetValue<ObservableCollection<SoftRemoteButton>>("temp/button/mappinglist");
+                FavoriteChannelList = new ObservableCollection<SoftRemoteButton>((mappings ?? new ObservableCollection<SoftRemoteButton>())
+                    .Where(b => b.MenuItem != null && b.MenuItem.MenuName == FavoriteChannelsMenu));
+            }
+        }
+
+        public void HandleDeleteChannel(SoftRemoteButton channel)
+        {
+            FavoriteChannelList.Remove(channel);
+        }
+
+        /// <summary>
+        /// AddFavoriteChannelsView checks the new labels against the listed channels and counts them against
+        /// the product's limit; with channels listed, its channels come back here without a commands entry.
+        /// </summary>
+        public void HandleAddClick()
+        {
+            var existing = new StatefulObservableCollection<SoftRemoteButton>();
+            foreach (SoftRemoteButton channel in FavoriteChannelList)
+            {
+                existing.Add(channel);
+            }
+            SetStateValue(StateType.TaskState, "ExistingFavoriteChannels", existing);
+            SetStateValue(StateType.TaskState, "ItemCount", FavoriteChannelList.Count);
+            SetStateValue(StateType.TaskState, "PreviousView", FavoriteChannelList.Count > 0 ? "FavoriteChannelsView" : string.Empty);
+            Navigate("addfavorite");
+        }
+
+        /// <summary>
+        /// The list takes the place of the device's favourite channels on its button map.
+        /// </summary>
+        public void HandleSaveClick()
+        {
+            UIStateHelper.ShowBusy();
+            ButtonMappingStore.SaveFavoriteChannelList(FavoriteChannelList, responseData =>
+            {
+                UIStateHelper.HideBusy();
+                if (responseData.Error != null || responseData.Cancelled)
+                {
+                    RaiseGlobalEvent(responseData.Error);
+                    return;
+                }
+                Navigate("save");
+            });
+        }
+
+        public void HandleCancelClick()
+        {
+            Navigate("cancel");
+        }
     }
 }

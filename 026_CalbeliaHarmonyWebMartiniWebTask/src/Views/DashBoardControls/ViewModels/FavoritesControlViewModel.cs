@@ -933,7 +933,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
         private ObservableCollection<Device> SortAndFilterDevices(ObservableCollection<Device> devices)
         {
-            return DeviceUtilities.FilterAndSortDevicesByCapability(devices, DeviceCapabilityType.ChannelChanging);
+            return DeviceUtilities.FilterAndSortDevicesByCapability(devices, DeviceCapabilityType.ChangingChannel);
         }
 
         public void NavigateToFavoriteChannel()
