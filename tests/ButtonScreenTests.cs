@@ -153,6 +153,22 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>The picked device's favourite channels opened from the Favorites tab: its setup link the first
+        /// time, its manage link once it has some.</summary>
+        static void FavoriteChannels(Screen screen, string link)
+        {
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+            screen.View("FavoritesControl");
+            screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
+            screen.Click(link);
+            screen.View("FavoriteChannelsView");
+            screen.Wait(0.5);
+        }
+
+        static string[] SavedChannels()
+            => SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Where(b => b.MenuItem.MenuName == "FavoriteChannels")
+                .Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber).ToArray();
+
         [Fact]
         public void TwoFavouriteChannelsAddedAndOneRemovedAreSavedOnTheDevicesMapAnEmptyNumberRefused()
         {
@@ -166,12 +182,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.View("RemoteGalleryView", 40);
                 screen.Click("RemoteButton");
                 Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
-                screen.View("FavoritesControl");
-                screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
-                screen.View("MolsonNotSetupNoDbFavoriteChannelUserControl");
-                screen.Click("ManageFavoriteChannelTitle");
-                screen.View("FavoriteChannelsView");
+                FavoriteChannels(screen, "ManageFavoriteChannelTitle");
                 screen.Click("AddChannels");
                 screen.View("AddFavoriteChannelsView");
                 screen.Wait(1);
@@ -184,16 +195,19 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("AddButton");
                 screen.Click("OkButton");
                 Assert.True(screen.Until(() => screen.Shows("FavoriteChannelsView") && !screen.Shows("AddFavoriteChannelsView")), "errors: " + string.Join("\n", screen.Errors));
-                var channels = screen.Named<ListBox>("favListBox");
-                Assert.Equal(new[] { "12", "34" }, channels.Items.Cast<SoftRemoteButton>().Skip(1).Select(c => c.TextOnRemote));
-                screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(1));
                 screen.Click("Save");
                 Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "12", "34" }, SavedChannels().OrderBy(c => c));
 
-                var saved = SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Where(b => b.MenuItem.MenuName == "FavoriteChannels");
-                Assert.Equal(new[] { "34" }, saved.Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber));
+                FavoriteChannels(screen, "MolsonManageFavoriteChannelTitle");
+                var channels = screen.Named<ListBox>("favListBox");
+                int twelve = channels.Items.Cast<SoftRemoteButton>().ToList().FindIndex(c => c.TextOnRemote == "12");
+                screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(twelve));
+                screen.Click("Save");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "34" }, SavedChannels());
                 Assert.Empty(screen.Errors);
             }
         }
-}
+    }
 }

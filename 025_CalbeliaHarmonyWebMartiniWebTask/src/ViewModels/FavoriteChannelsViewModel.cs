@@ -39,6 +39,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         {
             base.Activated();
             ObservableCollection<SoftRemoteButton> added = State.Interaction.GetState<ObservableCollection<SoftRemoteButton>>("FavStore");
+            RemoveStateValue(StateType.InteractionState, "FavStore");
             if (added != null)
             {
                 // back from AddFavoriteChannelsView: its channels follow those listed

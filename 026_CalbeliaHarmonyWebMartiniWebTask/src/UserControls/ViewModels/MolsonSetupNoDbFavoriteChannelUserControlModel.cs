@@ -141,6 +141,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             SetHeightForFavoriteChannelListBox();
         }
 
+        /// <summary>The manage link's command (the panel's MolsonManageFavoriteChannelTitle).</summary>
+        public RelayCommand ManageLinkClickCommand
+        {
+            get { return new RelayCommand(HandleManageFavoriteChannelTitleClick); }
+        }
+
         // Public Event Handler
         public void HandleManageFavoriteChannelTitleClick()
         {
