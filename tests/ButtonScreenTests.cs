@@ -169,23 +169,38 @@ namespace Calbelia.Harmony.Web.Tests
             => SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Where(b => b.MenuItem.MenuName == "FavoriteChannels")
                 .Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber).ToArray();
 
+        /// <summary>Signed in as the Harmony 650 user, whose remote has a screen: its favourite channels are the
+        /// device's soft buttons.</summary>
+        static Screen ScreenRemoteDashboard()
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", "h650user");
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            screen.View("RemoteGalleryView", 40);
+            screen.Click("RemoteButton");
+            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
+            return screen;
+        }
+
+        static void AddChannels(Screen screen)
+        {
+            screen.Click("AddChannels");
+            screen.View("AddFavoriteChannelsView");
+            screen.Wait(1);
+        }
+
+        static bool BackOnTheChannels(Screen screen)
+            => screen.Until(() => screen.Shows("FavoriteChannelsView") && !screen.Shows("AddFavoriteChannelsView"));
+
         [Fact]
         public void TwoFavouriteChannelsAddedAndOneRemovedAreSavedOnTheDevicesMapAnEmptyNumberRefused()
         {
-            // the Harmony 650 user's remote has a screen: its favourite channels are the device's soft buttons
-            using (var screen = new Screen("HostAppMode=true"))
+            using (var screen = ScreenRemoteDashboard())
             {
-                screen.View("LoginView", 30);
-                screen.Type("EmailTextBox", "h650user");
-                screen.Type("PasswordTextBox", "secret");
-                screen.Click("SignInButton");
-                screen.View("RemoteGalleryView", 40);
-                screen.Click("RemoteButton");
-                Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
                 FavoriteChannels(screen, "ManageFavoriteChannelTitle");
-                screen.Click("AddChannels");
-                screen.View("AddFavoriteChannelsView");
-                screen.Wait(1);
+                AddChannels(screen);
 
                 screen.Type("ChannelNumber", "12");
                 screen.Click("AddButton");
@@ -194,7 +209,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Type("ChannelNumber", "34");
                 screen.Click("AddButton");
                 screen.Click("OkButton");
-                Assert.True(screen.Until(() => screen.Shows("FavoriteChannelsView") && !screen.Shows("AddFavoriteChannelsView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.True(BackOnTheChannels(screen), "errors: " + string.Join("\n", screen.Errors));
                 screen.Click("Save");
                 Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal(new[] { "12", "34" }, SavedChannels().OrderBy(c => c));
@@ -206,6 +221,33 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("Save");
                 Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal(new[] { "34" }, SavedChannels());
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ChannelsAddedToListedOnesFollowThemWithoutASecondCommandsEntryAndAListedLabelIsRefused()
+        {
+            using (var screen = ScreenRemoteDashboard())
+            {
+                FavoriteChannels(screen, "ManageFavoriteChannelTitle");
+                AddChannels(screen);
+                screen.Type("ChannelNumber", "12");
+                screen.Click("OkButton");
+                Assert.True(BackOnTheChannels(screen));
+
+                AddChannels(screen);
+                screen.Type("ChannelNumber", "12");
+                screen.Click("AddButton");
+                Assert.Equal("ChannelNameExist", screen.Named<Library.Common.Controls.EditFavChannelControl>("editFavChannel").ChannelLabelError);
+                Assert.False(screen.Named<Button>("AddButton").IsEnabled);
+                screen.Type("ChannelNumber", "34");
+                screen.Click("AddButton");
+                screen.Click("OkButton");
+                Assert.True(BackOnTheChannels(screen));
+
+                var channels = screen.Named<ListBox>("favListBox").Items.Cast<SoftRemoteButton>().Select(c => c.TextOnRemote);
+                Assert.Equal(new[] { "CommandsTextOnRemote", "12", "34" }, channels);
                 Assert.Empty(screen.Errors);
             }
         }

@@ -42,7 +42,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             RemoveStateValue(StateType.InteractionState, "FavStore");
             if (added != null)
             {
-                // back from AddFavoriteChannelsView: its channels follow those listed
+                // back from AddFavoriteChannelsView: its channels follow those listed when it was opened
+                FavoriteChannelList = new ObservableCollection<SoftRemoteButton>(
+                    GetStateValue<StatefulObservableCollection<SoftRemoteButton>>(StateType.TaskState, "ExistingFavoriteChannels") ?? new StatefulObservableCollection<SoftRemoteButton>());
                 foreach (SoftRemoteButton channel in added)
                 {
                     FavoriteChannelList.Add(channel);
