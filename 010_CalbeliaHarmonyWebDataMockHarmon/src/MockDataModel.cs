@@ -354,6 +354,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // The hub is on the home network's Wi-Fi, as its remote settings tell.
             RemoteSettings[7] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+
+            // A Harmony 650 user: a remote with a screen (skin 72), whose favourite channels are soft buttons.
+            AddAccount(608, "Screen", "Remote", "h650user", 8, Harmony650SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
         }
 
 
@@ -361,6 +364,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             Justification = "This is an accss to myaccounts - no elegant name")]
         /// <summary>The skin of a Harmony Hub, the hub kind of remote.</summary>
         public const int HubSkinId = 99;
+
+        /// <summary>The skin of a Harmony 650, a remote of the Molson family with a screen.</summary>
+        public const int Harmony650SkinId = 72;
 
         public List<Account> Accounts { get { return m_Accounts; } private set { m_Accounts = value; } }
 
