@@ -208,7 +208,7 @@ namespace Calbelia.Harmony.Web.Tests
             => screen.Named<C1.Silverlight.DataGrid.C1DataGrid>(grid, within).Rows.Select(r => r.DataItem).Cast<UIScannedDevice>().ToArray();
 
         [Fact]
-        public void ANetworkDeviceSearchedIsFoundByTheHubsScanAndOfferedToBeMapped()
+        public void ANetworkDeviceSearchedIsFoundByTheHubsScanAndMappedOnTheIPMap()
         {
             using (var screen = ToHubSearch())
             {
@@ -226,6 +226,13 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => Rows(screen, "GrdDeviceList", map).Any(d => d.FriendlyName == "Roku 4200X")));
                 Assert.Equal((int)Calbelia.Harmony.Web.Data.Web.TransportType.IPControl,
                     ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Single(d => d.Name == "Roku 4200X").Transport);
+                // ticked, it is the account's device mapped as IP: the scan goes on without it, so it is not added again
+                Assert.False(screen.Named<Button>("BtnProceedForward", map).IsEnabled);
+                int devices = MockAccountDevices().Length;
+                screen.Click(screen.All().OfType<CheckBox>().Single(c => c.DataContext is UIScannedDevice d && d.FriendlyName == "Roku 4200X"));
+                screen.Click("BtnProceedForward", map);
+                screen.View("DashBoardView");
+                Assert.Equal(devices, MockAccountDevices().Length);
                 Assert.Empty(screen.Errors);
             }
         }

@@ -65,6 +65,7 @@ namespace Calbelia.Harmony.Web.Tests
                 .SetValue(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance, null);
             typeof(Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
             typeof(Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
+            MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedManually = MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedByScanNow = false;
             App = new App();
             App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
             App.RaiseStartup(init);

@@ -2,6 +2,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
@@ -18,6 +20,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         private bool m_IsNextButtonEnabled;
         private UIScannedDevice m_InfoDevice;
         private bool m_IsInfoPopupOpen;
+        private List<Data.Web.Device> m_Devices = new List<Data.Web.Device>();
 
         public ObservableCollection<UIScannedDevice> ScannedDevices
         {
@@ -65,8 +68,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         protected override void StateListChanged()
         {
             base.StateListChanged();
-            List<Data.Web.Device> devices = State.Interaction.GetState<List<Data.Web.Device>>("IPMapDeviceList") ?? new List<Data.Web.Device>();
-            ScannedDevices = new ObservableCollection<UIScannedDevice>(devices.Select(d => new UIScannedDevice
+            m_Devices = State.Interaction.GetState<List<Data.Web.Device>>("IPMapDeviceList") ?? new List<Data.Web.Device>();
+            ScannedDevices = new ObservableCollection<UIScannedDevice>(m_Devices.Select(d => new UIScannedDevice
             {
                 Manufacturer = d.Manufacturer,
                 ModelNumber = d.ModelNumber,
@@ -81,6 +84,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         public void SetNextButton(ObservableCollection<UIScannedDevice> devices)
         {
             IsNextButtonEnabled = devices != null && devices.Any(d => d.IsItemChecked);
+        }
+
+        /// <summary>
+        /// The ticked devices are the account's IR devices now mapped as IP: the scan goes on without
+        /// them (IpDeviceScanningViewModel.InitiateDuplicateIrDeviceFixFlow).
+        /// </summary>
+        public void HandleNextClick()
+        {
+            IState state = StateFactory.GetStateInstance(StateType.InteractionState, null);
+            state.SetState<List<Data.Web.Device>>("IRDeviceInAccountThatGotMappedAsIP", m_Devices.Where((d, i) => ScannedDevices[i].IsItemChecked).ToList());
+            state.SetState<bool>("FromIpMap_InFixingDuplicateIRDeviceFlow", true);
+            Navigate("IpDeviceScanningView", state);
         }
 
         public void ShowInfo(UIScannedDevice device)

@@ -37,8 +37,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
     /// <summary>
-    /// ViewModel for the IP Device Scanning step of Add Device
+    /// ViewModel for the IP Device Scanning step of Add Device. One instance: coming back from the pages it
+    /// leads to (the IP map, the pairing, the speaker login) it goes on with the scan and selection it left.
     /// </summary>
+    [Singleton]
     public partial class IpDeviceScanningViewModel : ViewModel
     {
         #region Private Member Varaibles

@@ -83,6 +83,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             (this.ViewModel as IPMapViewModel).SetNextButton(objDevices);
         }
 
+        private void BtnProceedForward_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            (this.ViewModel as IPMapViewModel).HandleNextClick();
+        }
+
         private void MoreInfoIcon_MouseLeftButtonDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
             // The icon's DataContext is the row's scanned device, so the info shown belongs to the

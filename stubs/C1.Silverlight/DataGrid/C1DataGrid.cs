@@ -1,7 +1,8 @@
 // Stand-in for C1.Silverlight.DataGrid (ComponentOne): C1DataGrid with its columns and one row per item of
 // ItemsSource (made when the source is set or refreshed, each row and cell with a presenter); LoadingRow,
 // LoadedRowPresenter and LoadedCellPresenter are raised as rows are made; editing raises BeginningEdit and
-// CommittingRowEdit. Nothing is drawn.
+// CommittingRowEdit. Nothing is drawn; each cell's presenter (its column's cell template built with the row's item)
+// is the grid's child, so a template's elements and events are on the screen.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -135,6 +136,10 @@ namespace C1.Silverlight.DataGrid
         /// <summary>Makes the rows again from the items.</summary>
         public void Refresh()
         {
+            foreach (var cell in _rows.SelectMany(r => r.Cells))
+            {
+                RemoveLogicalChild(cell.Presenter);
+            }
             _rows.Clear();
             _editing = null;
             CurrentRow = null;
@@ -157,6 +162,7 @@ namespace C1.Silverlight.DataGrid
                 }
                 foreach (var cell in row.Cells)
                 {
+                    AddLogicalChild(cell.Presenter);
                     if (LoadedCellPresenter != null)
                     {
                         LoadedCellPresenter(this, new DataGridCellEventArgs(cell));
@@ -176,6 +182,11 @@ namespace C1.Silverlight.DataGrid
                     old == null ? new DataGridCellsRange[0] : new[] { new DataGridCellsRange(old) },
                     row == null ? new DataGridCellsRange[0] : new[] { new DataGridCellsRange(row) }));
             }
+        }
+
+        internal override IEnumerable<DependencyObject> TreeChildren
+        {
+            get { return base.TreeChildren.Concat(_rows.SelectMany(r => r.Cells).Select(c => (DependencyObject)c.Presenter)); }
         }
 
         static void OnItemsSourceChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
