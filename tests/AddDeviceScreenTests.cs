@@ -42,6 +42,16 @@ namespace Calbelia.Harmony.Web.Tests
         /// model search opened from the Device tab.</summary>
         static Screen ToHubSearch()
         {
+            var screen = ToHubDevices();
+            screen.Click("AddDeviceLink");
+            screen.View("ModelSearchView");
+            screen.Wait(0.5);
+            return screen;
+        }
+
+        /// <summary>Signed in as the hub user, the Device tab opened, the hub plugged in.</summary>
+        static Screen ToHubDevices()
+        {
             var screen = new Screen("HostAppMode=true");
             screen.View("LoginView", 30);
             screen.Type("EmailTextBox", "hubuser");
@@ -50,9 +60,6 @@ namespace Calbelia.Harmony.Web.Tests
             ToDevices(screen);
             ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin(MockHub.Skin);
             screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
-            screen.Wait(0.5);
-            screen.Click("AddDeviceLink");
-            screen.View("ModelSearchView");
             screen.Wait(0.5);
             return screen;
         }
@@ -233,6 +240,28 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("BtnProceedForward", map);
                 screen.View("DashBoardView");
                 Assert.Equal(devices, MockAccountDevices().Length);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ASonosFoundByTheHubsScanIsAddedToTheAccount()
+        {
+            using (var screen = ToHubDevices())
+            {
+                // the Device tab's scan of the network: the hub on Wi-Fi scans, every device it finds is offered
+                screen.Click("ManageIPScanDeviceHyperlinkButton");
+                screen.View("IpDeviceScanningView");
+                Assert.True(screen.Until(() => Rows(screen, "GrdDeviceList").Length > 1), "nothing scanned");
+                Assert.Equal(new[] { "Roku", "Sonos" }, Rows(screen, "GrdDeviceList").Select(d => d.Manufacturer).OrderBy(m => m));
+                screen.PickRow("GrdDeviceList", d => ((UIScannedDevice)d).Manufacturer == "Sonos");
+                screen.Click("BtnProceedForward");
+                // matched in the catalogue, it is added as the network device the hub found
+                Assert.True(screen.Until(() => MockAccountDevices().Contains("Living Room")), "not added");
+                var added = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Single(d => d.Name == "Living Room");
+                Assert.Equal(("Sonos", "PLAY:1"), (added.Manufacturer, added.Model));
+                Assert.Equal((int)Calbelia.Harmony.Web.Data.Web.TransportType.IPControl, added.Transport);
+                Assert.DoesNotContain("Bedroom Roku", MockAccountDevices());
                 Assert.Empty(screen.Errors);
             }
         }

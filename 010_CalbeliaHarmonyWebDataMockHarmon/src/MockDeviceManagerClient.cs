@@ -65,6 +65,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void UpdateMyDataAsync(Operation operation, object userState)
         {
+            // The result array carries the id map as its only element, with no error and not
+            // cancelled.
+            var ids2 = Apply(operation);
+            MockDataModel.ConfigurationChanged = true;
+            UpdateMyDataCompleted(this, new UpdateMyDataCompletedEventArgs(new object[] { ids2 }, null, false, userState));
+        }
+
+        /// <summary>The account's devices added, updated or renamed by the operation (or those of a bag); the
+        /// ids of the added devices by the operations' ReturnIdAsKey.</summary>
+        Dictionary<object, AbstractId> Apply(Operation operation)
+        {
             // Figure out the largest Id value, for new Ids
             var account = MockDataModel.SignedInAccount;
             if (account.Devices == null)
@@ -142,11 +153,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
 
             }
-
-            // The result array carries the id map as its only element, with no error and not
-            // cancelled.
-            MockDataModel.ConfigurationChanged = true;
-            UpdateMyDataCompleted(this, new UpdateMyDataCompletedEventArgs(new object[] { ids2 }, null, false, userState));
+            return ids2;
         }
 
         public void UpdateMultipleAsync(Operation operation)
@@ -156,8 +163,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void UpdateMultipleAsync(Operation operation, object userState)
         {
-            // Replies with an empty id map; of the operations (alone or in a bag) only deleting
-            // taught commands changes the mock data.
+            // Replies with the ids of the devices added (as UpdateMyData adds them); deleting taught
+            // commands changes the mock data too.
             var bag = operation as OperationBag;
             foreach (DeleteCommandOperation delete in (bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation }).OfType<DeleteCommandOperation>())
             {
@@ -166,7 +173,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     MockDataModel.DeleteTaughtCommands(Convert.ToInt64(delete.DeviceId.Value), delete.LanguageElementIds);
                 }
             }
-            UpdateMultipleCompleted(this, new UpdateMultipleCompletedEventArgs(new object[] {new Dictionary<object, AbstractId>()}, null, false, userState));
+            var ids = Apply(operation);
+            MockDataModel.ConfigurationChanged |= ids.Count > 0;
+            UpdateMultipleCompleted(this, new UpdateMultipleCompletedEventArgs(new object[] {ids}, null, false, userState));
         }
 
         public void GetDeviceAsync(DeviceId deviceId)
