@@ -43,6 +43,20 @@ namespace Calbelia.Harmony.Web.Tests
             ((Panel)view.Parent).Children.Remove(view);
         }
 
+        /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
+        /// account's remote.</summary>
+        static Screen SignedInOnTheDashboard(string user)
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", user);
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+            screen.View("HomeControl");
+            return screen;
+        }
+
         static RemoteToolbarUserControlModel Toolbar(Screen screen)
             => (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
 
@@ -82,6 +96,36 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal("200", (string)desktop.Sync.Written.Single().GetValue("statusCode", System.StringComparison.OrdinalIgnoreCase));
                 Assert.Empty(screen.Errors);
                 Unload(screen);
+            }
+        }
+
+        [Fact]
+        public void AfterTheSyncTheRemotesNewLastSyncDateIsOnThePlatformAndOnTheDashboard()
+        {
+            using (Screen screen = SignedInOnTheDashboard("Pat.Rivers@mail.example"))
+            {
+                // never synced: no last sync shown
+                Assert.Equal(Visibility.Collapsed, screen.Named<TextBlock>("LastSyncText").Visibility);
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                screen.Click("SyncButton");
+                FrameworkElement sync = screen.View("RemoteSyncView");
+                Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+
+                // Next, the completed view's OK: back to the dashboard, which returns to the gallery after a sync
+                screen.Click("PART_Next", screen.Named<FrameworkElement>("GuidedControl", sync));
+                var completed = (UserControl)screen.View("RemoteSyncCompletedView");
+                screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                screen.View("HomeControl");
+
+                var remote = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Remotes.Single(r => r.Id.Value == GlobalState.ActiveRemote.Id.Value);
+                var synced = System.DateTime.Parse(remote.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
+                Assert.True(synced > System.DateTime.UtcNow.AddMinutes(-1), "the platform has no new last sync date");
+                Assert.True(screen.Until(() => screen.Named<TextBlock>("LastSyncText").Visibility == Visibility.Visible));
+                var local = synced.ToLocalTime();
+                Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.LastSync + " " + local.ToShortDateString() + " " + local.ToShortTimeString(), screen.Text("LastSyncText"));
+                Assert.Empty(screen.Errors);
             }
         }
 

@@ -73,6 +73,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void RegisterSuccessfulCompileAsync(RemoteId remoteId, System.DateTime lastSyncDate, object userState)
         {
+            // the remote's last sync date is the compiled configuration's sync, as the platform records it
+            foreach (var remote in MockDataModel.Accounts.Where(a => a.Remotes != null).SelectMany(a => a.Remotes)
+                         .Where(r => r.Id != null && remoteId != null && r.Id.Value == remoteId.Value))
+            {
+                remote.LastSyncDate = lastSyncDate.ToUniversalTime().ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
             // With no subscriber the call finishes without any notification.
             if (RegisterSuccessfulCompileCompleted != null)
                 RegisterSuccessfulCompileCompleted.Invoke(this, new AsyncCompletedEventArgs(null, false, userState));

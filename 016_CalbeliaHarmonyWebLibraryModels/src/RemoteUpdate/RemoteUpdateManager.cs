@@ -381,8 +381,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         /// <summary>
         /// Syncs a product that is not provisioned: the desktop service writes the account's
         /// configuration, compiled for the given language, to the remote. Progress comes through
-        /// ProgressChanged; the end sets RemoteStatus to Completed, or raises
-        /// UnHandledDesktopServiceError.
+        /// ProgressChanged; the end registers the compiled configuration's sync with the platform
+        /// and sets RemoteStatus to Completed, or raises UnHandledDesktopServiceError.
         /// </summary>
         public void UpdateRemote(string language)
         {
@@ -430,7 +430,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ProgressChanged(this, new EventArgs<int>(100));
                 }
-                RemoteStatus = RemoteStatus.Completed;
+                m_WebRemoteManager.RegisterSuccessfulCompileAsync(ActiveRemote.Id, DateTime.Now, RegisterSuccessfulCompileCompleted, null);
                 return;
             }
 
@@ -439,6 +439,15 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             {
                 UnHandledDesktopServiceError(this, new EventArgs<DsErrorDescription>(e != null && e.Exception != null ? e.Exception : new DsErrorDescription()));
             }
+        }
+
+        /// <summary>
+        /// The platform has the sync: its date is the remote's last sync date, and the update is Completed.
+        /// </summary>
+        private void RegisterSuccessfulCompileCompleted(ResponseData data, DateTime? lastSyncDate)
+        {
+            ActiveRemote.LastSyncDate = (lastSyncDate ?? DateTime.Now).ToUniversalTime().ToString(System.Globalization.CultureInfo.InvariantCulture.DateTimeFormat);
+            RemoteStatus = RemoteStatus.Completed;
         }
 
         private void UnhookHttpProxy()
