@@ -34,6 +34,13 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             { "4E3C1A000001", new JObject { { "class", "RokuPlayer" }, { "manufacturer", "Roku" }, { "modelName", "Roku 3" }, { "modelNumber", "4200X" }, { "friendlyName", "Bedroom Roku" }, { "IPaddress", "roku-bedroom.local" }, { "usn", "uuid:roku:ecp:4E3C1A000001" } } }
         };
 
+        /// <summary>The remotes paired with the hub over RF, as its RF info lists them.</summary>
+        public List<JObject> PairedRemotes { get; } = new List<JObject>();
+
+        /// <summary>A remote held in pairing mode near the hub (its EquadID and SkinId), which the hub's next RF
+        /// pairing pairs; null when there is none.</summary>
+        public JObject RemoteInPairingMode { get; set; }
+
         private static JObject Gateway(string name, string type, string urlBase, string product)
         {
             return new JObject { { "name", name }, { "type", type }, { "status", "notPaired" }, { "urlBase", urlBase }, { "product", product } };
@@ -79,6 +86,19 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     {
                         return Error(request, 404, "gateway not found");
                     }
+                    break;
+                case "rf.info":
+                    // the hub's own RF identity and the remotes paired with it
+                    answer = new JObject { { "EquadID", "34830" }, { "RFID", "0A1B2C3D" }, { "SkinId", Skin }, { "Devices", new JArray(PairedRemotes) } };
+                    break;
+                case "rf.pairing":
+                    if (RemoteInPairingMode == null)
+                    {
+                        return Error(request, 408, "no remote in pairing mode");
+                    }
+                    answer = new JObject(RemoteInPairingMode) { { "RFID", (0x1000 + PairedRemotes.Count + 1).ToString("X8") }, { "DeviceIndex", PairedRemotes.Count + 1 } };
+                    PairedRemotes.Add(answer);
+                    RemoteInPairingMode = null;
                     break;
                 case "proxy.resource?get":
                     answer = new JObject { { "resource", Configuration() } };
