@@ -20,6 +20,8 @@ namespace Calbelia.Harmony.Web.Tests
             ServiceLocator.SetModules(new MockHarmonyPlatformModule { ExpectedLogin = true }, new HarmonyMockWebModule(), new Data.RestPlatform.RestPlatformModule());
             GlobalState.Account = null;
             GlobalState.SetValue<Data.Web.RemotesStateInfo>("/martiniWeb/remotesStateInfo", null);
+            // nor a Roku that an earlier program added
+            GlobalState.IsRokuDeviceAddedManually = GlobalState.IsRokuDeviceAddedByScanNow = false;
             ClearMessageSubscribers();
             // a new program each sign-in: the web button mapping manager attaches its handlers to the
             // platform's client once a process, and each container has a client of its own

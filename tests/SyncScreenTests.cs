@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void TheFirmwareUpdateOffersNextOnceTheRemoteIsPluggedAndNextStartsTheSync()
+        public void TheFirmwareUpdateOffersNextOnceTheRemoteIsPluggedSyncsAndItsDoneReturnsToTheDashboard()
         {
             using (Screen screen = OnTheDashboard())
             {
@@ -155,11 +155,18 @@ namespace Calbelia.Harmony.Web.Tests
                 OnTheMockRemote(screen, "Connected");
                 Assert.True(screen.Until(() => screen.Named<Button>("NextButton", available).IsEnabled), "Next stays disabled with the remote plugged");
                 screen.Click("NextButton", available);
-                screen.View("RemoteSyncView");
+                FrameworkElement sync = screen.View("RemoteSyncView");
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
+                Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+
+                // the sync's Next: the firmware update's last view, whose Done returns to the dashboard (and it to the gallery)
+                screen.Click("PART_Next", screen.Named<FrameworkElement>("GuidedControl", sync));
+                screen.Click("DoneButton", screen.View("HubModeFirmwareUpdateView"));
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                screen.View("HomeControl");
+                Assert.False(GlobalState.GetValue<bool>("martiniWeb/IsHubModeFirmwareUpgradeFlow"));
+                Assert.Empty(screen.Errors);
                 GlobalState.SetValue("martiniWeb/WifiConnected", false);
-                GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", false);
-                Unload(screen);
             }
         }
 
