@@ -43,6 +43,20 @@ namespace Calbelia.Harmony.Web.Tests
             ((Panel)view.Parent).Children.Remove(view);
         }
 
+        /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
+        /// account's remote.</summary>
+        static Screen SignedInOnTheDashboard(string user)
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", user);
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+            screen.View("HomeControl");
+            return screen;
+        }
+
         static RemoteToolbarUserControlModel Toolbar(Screen screen)
             => (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
 
@@ -86,6 +100,36 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void AfterTheSyncTheRemotesNewLastSyncDateIsOnThePlatformAndOnTheDashboard()
+        {
+            using (Screen screen = SignedInOnTheDashboard("Pat.Rivers@mail.example"))
+            {
+                // never synced: no last sync shown
+                Assert.Equal(Visibility.Collapsed, screen.Named<TextBlock>("LastSyncText").Visibility);
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                screen.Click("SyncButton");
+                FrameworkElement sync = screen.View("RemoteSyncView");
+                Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+
+                // Next, the completed view's OK: back to the dashboard, which returns to the gallery after a sync
+                screen.Click("PART_Next", screen.Named<FrameworkElement>("GuidedControl", sync));
+                var completed = (UserControl)screen.View("RemoteSyncCompletedView");
+                screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                screen.View("HomeControl");
+
+                var remote = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Remotes.Single(r => r.Id.Value == GlobalState.ActiveRemote.Id.Value);
+                var synced = System.DateTime.Parse(remote.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
+                Assert.True(synced > System.DateTime.UtcNow.AddMinutes(-1), "the platform has no new last sync date");
+                Assert.True(screen.Until(() => screen.Named<TextBlock>("LastSyncText").Visibility == Visibility.Visible));
+                var local = synced.ToLocalTime();
+                Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.LastSync + " " + local.ToShortDateString() + " " + local.ToShortTimeString(), screen.Text("LastSyncText"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void WithNoRemotePluggedTheSyncIsRefusedWithTheCodesMessage()
         {
             using (Screen screen = OnTheDashboard())
@@ -98,7 +142,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void TheFirmwareUpdateOffersNextOnceTheRemoteIsPluggedAndNextStartsTheSync()
+        public void TheFirmwareUpdateOffersNextOnceTheRemoteIsPluggedSyncsAndItsDoneReturnsToTheDashboard()
         {
             using (Screen screen = OnTheDashboard())
             {
@@ -111,11 +155,18 @@ namespace Calbelia.Harmony.Web.Tests
                 OnTheMockRemote(screen, "Connected");
                 Assert.True(screen.Until(() => screen.Named<Button>("NextButton", available).IsEnabled), "Next stays disabled with the remote plugged");
                 screen.Click("NextButton", available);
-                screen.View("RemoteSyncView");
+                FrameworkElement sync = screen.View("RemoteSyncView");
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/WifiConnected"));
+                Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+
+                // the sync's Next: the firmware update's last view, whose Done returns to the dashboard (and it to the gallery)
+                screen.Click("PART_Next", screen.Named<FrameworkElement>("GuidedControl", sync));
+                screen.Click("DoneButton", screen.View("HubModeFirmwareUpdateView"));
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                screen.View("HomeControl");
+                Assert.False(GlobalState.GetValue<bool>("martiniWeb/IsHubModeFirmwareUpgradeFlow"));
+                Assert.Empty(screen.Errors);
                 GlobalState.SetValue("martiniWeb/WifiConnected", false);
-                GlobalState.SetValue("martiniWeb/IsHubModeFirmwareUpgradeFlow", false);
-                Unload(screen);
             }
         }
 
