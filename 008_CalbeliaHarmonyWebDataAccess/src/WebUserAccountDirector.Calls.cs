@@ -1,6 +1,7 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Access.Utils;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
@@ -194,6 +195,21 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             ServiceType serviceType;
             string url = GetRestAddress(PutCapabilitiesOperationName, out serviceType);
+            if (string.IsNullOrEmpty(url))
+            {
+                // No REST address registered (the program's own mock platform): the UserAccountDirector client's
+                // PutCapabilities stores them.
+                EventHandler<UAD.PutCapabilitiesCompletedEventArgs> completed = null;
+                completed = (sender, e) =>
+                {
+                    UserAccountDirectorClient.PutCapabilitiesCompleted -= completed;
+                    callback(new JsonResponseData { Result = e.Error == null ? e.Result : null }, e.Error);
+                };
+                UserAccountDirectorClient.PutCapabilitiesCompleted += completed;
+                UserAccountDirectorClient.PutCapabilitiesAsync(accountId, new UAD.UserHubCapabilities { Capabilities = new ObservableCollection<UAD.UserHubCapability>(userHubCapabilities.Capabilities.Select(c =>
+                    new UAD.UserHubCapability { Name = c.Name, Status = c.Status, Type = c.Type, Id = c.Id, Data = c.Data })) }, null);
+                return;
+            }
             var request = new JObject(new JProperty("accountId", accountId), new JProperty("capabilities", JToken.FromObject(userHubCapabilities)));
             RestPlatformCommunicator.Put(url, string.Empty, request.ToString(Formatting.None), serviceType, callback, null);
         }

@@ -446,6 +446,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             new Dictionary<long, HarmonyPlatform.UserAccountDirector.RemoteSettings>();
 
         /// <summary>
+        /// The hub capabilities put through the user account director, by account id.
+        /// </summary>
+        public Dictionary<long, HarmonyPlatform.UserAccountDirector.UserHubCapabilities> HubCapabilities { get; } =
+            new Dictionary<long, HarmonyPlatform.UserAccountDirector.UserHubCapabilities>();
+
+        /// <summary>
         /// Adds a remote to the account with that id and returns its new id, one above the largest
         /// remote id in the model; with no such account nothing is added and 0 is returned.
         /// </summary>

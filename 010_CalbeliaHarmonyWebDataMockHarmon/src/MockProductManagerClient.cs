@@ -4,8 +4,8 @@ using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
     /// <summary>
-    /// Product queries are not available from this client. Every method throws, and two of the
-    /// events throw even when a handler is attached.
+    /// Product queries are not available from this client but a product by its skin: every other method throws, and
+    /// the button list's event throws even when a handler is attached.
     /// </summary>
     public class MockProductManagerClient : IProductManagerClient
     {
@@ -22,20 +22,30 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             remove { throw new System.NotImplementedException(); }
         }
 
+        private System.EventHandler<GetProductCompletedEventArgs> m_GetProductCompleted;
+
         event System.EventHandler<GetProductCompletedEventArgs> IProductManagerClient.GetProductCompleted
         {
-            add { throw new System.NotImplementedException(); }
-            remove { throw new System.NotImplementedException(); }
+            add { m_GetProductCompleted += value; }
+            remove { m_GetProductCompleted -= value; }
         }
 
         void IProductManagerClient.GetProductAsync(int skinId)
         {
-            throw new System.NotImplementedException();
+            ((IProductManagerClient)this).GetProductAsync(skinId, null);
         }
 
+        /// <summary>
+        /// The product of that skin (a remote paired with the hub is asked for by its skin), with no capabilities of its own.
+        /// </summary>
         void IProductManagerClient.GetProductAsync(int skinId, object userState)
         {
-            throw new System.NotImplementedException();
+            if (m_GetProductCompleted != null)
+            {
+                var product = new Product { ProductId = skinId, SkinId = skinId, ProductIdentifier = skinId.ToString(), IsEnabled = true,
+                                            SupportedCapabilities = new System.Collections.ObjectModel.ObservableCollection<ProductCapability>() };
+                m_GetProductCompleted(this, new GetProductCompletedEventArgs(new object[] { product }, null, false, userState));
+            }
         }
 
         void IProductManagerClient.GetProductButtonListAsync(int skinId)

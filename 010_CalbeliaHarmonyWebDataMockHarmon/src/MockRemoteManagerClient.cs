@@ -228,11 +228,26 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public event EventHandler<AddRemoteByModeCompletedEventArgs> AddRemoteByModeCompleted;
 
         /// <summary>
-        /// Adding a remote by mode throws for any RemoteInfo.
+        /// Adds the remote of that serial number to its account (the one it is already kept as, else a new one) in
+        /// that mode, with its RF identity; answers its id.
         /// </summary>
         public void AddRemoteByModeAsync(RemoteInfo remoteInfo, object userState)
         {
-            throw new NotImplementedException();
+            long accountId = Convert.ToInt64(remoteInfo.AccountId.Value);
+            var account = MockDataModel.Accounts.Find(a => a.Id != null && Convert.ToInt64(a.Id.Value) == accountId);
+            var remote = account == null || account.Remotes == null ? null : account.Remotes.FirstOrDefault(r => r.SerialNumber == remoteInfo.SerialNumber);
+            long remoteId = remote != null ? Convert.ToInt64(remote.Id.Value) : MockDataModel.AddRemote(accountId, remoteInfo.SkinId, remoteInfo.SerialNumber);
+            remote = remote ?? (account == null ? null : account.Remotes.FirstOrDefault(r => Convert.ToInt64(r.Id.Value) == remoteId));
+            if (remote != null)
+            {
+                remote.Mode = remoteInfo.Mode ?? remote.Mode;
+                remote.RFID = remoteInfo.RFID;
+                remote.RFEquadID = remoteInfo.RFEquadID;
+            }
+            if (AddRemoteByModeCompleted != null)
+            {
+                AddRemoteByModeCompleted(this, new AddRemoteByModeCompletedEventArgs(new object[] { new RemoteId { Value = remoteId } }, null, false, userState));
+            }
         }
 
         #endregion

@@ -125,7 +125,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// What a Harmony Hub adds, on the home network: home control (paired lights such as Hue, signed-in
         /// thermostats such as Nest) and the IP devices it finds on the network (speakers such as Sonos).
         /// </summary>
-        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT" };
+        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT", "RemoteRFPair" };
 
         public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
         {
@@ -343,6 +343,28 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             if (RegisterSuccessfulSyncCompleted != null)
             {
                 RegisterSuccessfulSyncCompleted(this, new AsyncCompletedEventArgs(null, false, userState));
+            }
+        }
+
+        /// <summary>
+        /// Keeps the hub capabilities put for the account: each replaces the account's capability of its id; answers
+        /// the account's capabilities.
+        /// </summary>
+        public void PutCapabilitiesAsync(string accountId, UserHubCapabilities userHubCapabilities, object userState)
+        {
+            UserHubCapabilities kept;
+            if (!MockDataModel.HubCapabilities.TryGetValue(Convert.ToInt64(accountId), out kept))
+            {
+                kept = MockDataModel.HubCapabilities[Convert.ToInt64(accountId)] = new UserHubCapabilities { Capabilities = new ObservableCollection<UserHubCapability>() };
+            }
+            foreach (UserHubCapability capability in userHubCapabilities.Capabilities ?? new ObservableCollection<UserHubCapability>())
+            {
+                kept.Capabilities.Remove(kept.Capabilities.FirstOrDefault(c => c.Id == capability.Id));
+                kept.Capabilities.Add(capability);
+            }
+            if (PutCapabilitiesCompleted != null)
+            {
+                PutCapabilitiesCompleted(this, new PutCapabilitiesCompletedEventArgs(new object[] { kept }, null, false, userState));
             }
         }
 

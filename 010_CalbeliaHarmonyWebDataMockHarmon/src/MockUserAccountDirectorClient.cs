@@ -79,6 +79,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public event EventHandler<GetRecommendedActivitiesCompletedEventArgs> GetRecommendedActivitiesCompleted;
 
+        public event EventHandler<PutCapabilitiesCompletedEventArgs> PutCapabilitiesCompleted;
+
         public event EventHandler<GetActivityTypesAndRolesCompletedEventArgs> GetActivityTypesAndRolesCompleted;
 
         public event EventHandler<GetActivityRolesCompletedEventArgs> GetActivityRolesCompleted;

@@ -185,6 +185,10 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Service {
 
         void GetRecommendedActivitiesAsync(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.GetRecommendedActivitiesRequest request, object userState);
 
+        event System.EventHandler<Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.PutCapabilitiesCompletedEventArgs> PutCapabilitiesCompleted;
+
+        void PutCapabilitiesAsync(string accountId, Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.UserHubCapabilities userHubCapabilities, object userState);
+
         void GetActivityRolesAsync(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.GetActivityRolesRequest request, object userState);
 
         void GetActivityTypeRolesAsync(Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector.GetActivityTypeRolesRequest request, object userState);

@@ -158,8 +158,14 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             if (syncAnswer != null)
             {
                 // the remote's answer comes back from the PC on the page's thread, after the request's caller has
-                // gone on (the sync's proxy posts its next step before the answer to the last one)
-                System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => Complete(operationName));
+                // gone on (the sync's proxy posts its next step before the answer to the last one); the unit holds it
+                // then, not overwritten by the hub's answers to other commands in between
+                string answer = unit.Properties["Response"];
+                System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() =>
+                {
+                    unit.Properties["Response"] = answer;
+                    Complete(operationName);
+                });
                 return;
             }
 

@@ -41,6 +41,9 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// pairing pairs; null when there is none.</summary>
         public JObject RemoteInPairingMode { get; set; }
 
+        /// <summary>The account the hub is provisioned for (its provision info), as last provisioned.</summary>
+        public JObject Provision { get; private set; }
+
         private static JObject Gateway(string name, string type, string urlBase, string product)
         {
             return new JObject { { "name", name }, { "type", type }, { "status", "notPaired" }, { "urlBase", urlBase }, { "product", product } };
@@ -99,6 +102,15 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     answer = new JObject(RemoteInPairingMode) { { "RFID", (0x1000 + PairedRemotes.Count + 1).ToString("X8") }, { "DeviceIndex", PairedRemotes.Count + 1 } };
                     PairedRemotes.Add(answer);
                     RemoteInPairingMode = null;
+                    break;
+                case "setup.account?provision":
+                    // the hub keeps the account it is provisioned for and answers it
+                    Provision = data == null ? null : data["provisionInfo"] as JObject;
+                    if (Provision == null)
+                    {
+                        return Error(request, 400, "no provision info");
+                    }
+                    answer = Provision;
                     break;
                 case "proxy.resource?get":
                     answer = new JObject { { "resource", Configuration() } };
