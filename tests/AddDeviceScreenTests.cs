@@ -262,6 +262,9 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(("Sonos", "PLAY:1"), (added.Manufacturer, added.Model));
                 Assert.Equal((int)Calbelia.Harmony.Web.Data.Web.TransportType.IPControl, added.Transport);
                 Assert.DoesNotContain("Bedroom Roku", MockAccountDevices());
+                // read back from the platform, it is the program's too, and the scan leads back to the dashboard
+                screen.View("DashBoardView");
+                Assert.Contains(GlobalState.Account.Devices, d => d.Name == "Living Room");
                 Assert.Empty(screen.Errors);
             }
         }

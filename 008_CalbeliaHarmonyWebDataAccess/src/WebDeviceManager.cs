@@ -428,6 +428,14 @@ namespace Calbelia.Harmony.Web.Data.Access
                     operation = value.Address.ToString();
                     type = ServiceType.RestPlatform;
                 }
+                else
+                {
+                    // No JSON service for the operation (the program's mock platform): the device manager client
+                    // answers, through DeviceManagerClient_GetDevicesCompleted.
+                    DeviceManagerClient.GetDevicesCompleted += DeviceManagerClient_GetDevicesCompleted;
+                    DeviceManagerClient.GetDevicesAsync(ConversionHelper.Convert<ObservableCollection<DeviceId>, ObservableCollection<ContractDeviceManager.DeviceId>>(deviceIds), new HarmonyWebUserState(userState, callback));
+                    return;
+                }
                 var parameter = "";
                 var ids = (from dev in deviceIds
                            select dev.Value.ToString()).ToArray();
@@ -449,7 +457,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             DeviceManagerClient.GetDevicesCompleted -= DeviceManagerClient_GetDevicesCompleted;
             var userState = e.UserState as HarmonyWebUserState;
-            var webCallback = userState.Callback as Action<ObservableCollection<Device>, ResponseData>;
+            var webCallback = userState.Callback as Action<ObservableCollection<Device>, JsonResponseData, Exception>;
             if (e.Error == null && !e.Cancelled)
             {
                 #region Resolve client id's to permanent ids
@@ -469,7 +477,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 }
                 else
                 {
-                    webCallback(m_devices, new ResponseData(e.Cancelled, e.Error, userState.UserState));
+                    webCallback(m_devices, new JsonResponseData { StatusCode = HttpStatusCode.OK }, e.Error);
                 }
             }
             else
@@ -481,7 +489,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 ExceptionHelper.RaiseDataAccessException(e.Error, CustomErrorCodes.DeviceManager);
 
                 #endregion
-                webCallback(m_devices, new ResponseData(e.Cancelled, e.Error, userState.UserState));
+                webCallback(m_devices, new JsonResponseData(), e.Error);
             }
         }
 
