@@ -112,8 +112,28 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>The summary's Next: the sync, the remote plugged in on the mock desktop service's own panel once
+        /// it asks for it, the sync's Next and its completion's OK, back to the gallery; the account's remote chosen
+        /// there, its Activities tab.</summary>
+        static void SyncedToTheDashboard(Screen screen)
+        {
+            Next(screen, "SummaryOfActivitiesView");
+            screen.View("RemoteReadyToSyncView", 30);
+            var remote = new Library.Core.Controls.UserControls.DebugViewer.MockRemote();
+            screen.Click(((Panel)remote.Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
+            var sync = screen.View("RemoteSyncView", 30);
+            Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+            screen.Click("PART_Next", sync);
+            var completed = (UserControl)screen.View("RemoteSyncCompletedView", 30);
+            screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+            screen.View("HomeControl", 30);
+            screen.Click("ManageActivitiesHyperlinkButton");
+            screen.View("ActivityControl");
+        }
+
         [Fact]
-        public void AListenToMusicActivityOfTheReceiverIsSavedOnThePlatform()
+        public void AListenToMusicActivityOfTheReceiverIsSavedOnThePlatformAndListedOnTheDashboardAfterTheSync()
         {
             using (var screen = ActivitiesTab())
             {
@@ -133,6 +153,10 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(MockDataModel.CDCHANGER_USERDEVICE_ID, DeviceOf(saved, typeof(Uad.VolumeActivityRole)));
                 Assert.Equal("CD", InputOf(saved, typeof(Uad.PlayMediaActivityRole)));
                 Assert.Contains("Records", GlobalState.Account.Activities.Select(a => a.Name));
+
+                SyncedToTheDashboard(screen);
+                Assert.True(screen.Until(() => screen.Named<ListBox>("ActivitiesListBox").Items.Cast<Activity>().Any(a => a.Name == "Records")), "the dashboard does not list the new activity");
+                Assert.Equal(new[] { "Watch Tv", "Records" }, screen.Named<ListBox>("ActivitiesListBox").Items.Cast<Activity>().Select(a => a.Name));
                 Assert.Empty(screen.Errors);
             }
         }
