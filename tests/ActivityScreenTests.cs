@@ -214,5 +214,38 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        [Fact]
+        public void OnAHarmony350AddActivityOpensTheWatchTvSetUpOfTheRecommendedWatchTv()
+        {
+            using (var screen = ActivitiesTab())
+            {
+                try
+                {
+                    // the account's remote taken for a Harmony 350, whose add activity asks the recommended types first
+                    GlobalState.RecommendedProduct = new Product { ProductIdentifier = GlobalState.Product.ProductIdentifier, ProductFamily = "Harmony350" };
+                    Assert.True(GlobalState.IsActiveRemoteHarmony350());
+                    screen.Click("AddActivityButton");
+                    var intro = (Library.WFM.Silverlight.Views.View)screen.View("IntroToWatchTvActivityView", 30);
+                    Assert.Equal(ActivityType.WatchTV, intro.ViewModel.State.Interaction.GetState<ActivityStore>("temp/activityStore").ActivityType);
+                    Assert.Empty(screen.Errors);
+                }
+                finally
+                {
+                    GlobalState.RecommendedProduct = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void AWatchTvActivityAsThePlatformGivesItWithAGoogleTvRoleTakesTheGoogleTvImage()
+        {
+            MockProgram.SignIn();
+            Activity watchTv = GlobalState.Account.Activities.Single(a => a.Name == "Watch Tv");
+            Assert.Equal(ActivityType.WatchTV, watchTv.Type);
+            watchTv.Roles.Add(new RunCalbeliaGoogleTVActivityRole());
+            Assert.Equal("Act_WatchGTV_" + watchTv.State + ".png", new Library.Common.Controls.Converters.RemoteBasedActivityStateToImageConverter().Convert(new object[] { watchTv }, null, null, null));
+            Assert.Equal("Act_WatchGTV_NotCurrent.png", new MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters.RemoteBasedActivityToImageConverter().Convert(new object[] { watchTv }, null, null, null));
+        }
     }
 }

@@ -1504,7 +1504,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 							// listed families, the count check only runs when no such activity
 							// exists.
 							if(GlobalState.Account.Activities != null && 
-									GlobalState.Account.Activities.Any(activity => activity.IsTuningDefault && activity.Type == ActivityType.WatchTv))
+									GlobalState.Account.Activities.Any(activity => activity.IsTuningDefault && activity.Type == ActivityType.WatchTV))
 							{
 								Navigate("cancelSyncFavChannel");
 								return;

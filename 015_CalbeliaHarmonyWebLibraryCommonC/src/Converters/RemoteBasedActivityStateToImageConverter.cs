@@ -51,7 +51,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             // Watch TV activities with a Google TV player role get their own image. The default
             // activity on HarmonyLink gets the WatchTV default image instead, e.g.
             // "Act_WatchTV_Default_Off.png".
-            if (activity.Type == ActivityType.Watch_TV && HasRunCalbeliaGoogleTVActivityRole(activity.Roles))
+            if (activity.Type == ActivityType.WatchTV && HasRunCalbeliaGoogleTVActivityRole(activity.Roles))
             {
                 if (isHarmonyLink && activity.IsDefault)
                 {
@@ -93,7 +93,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
             }
             // This runs after the choice above and overrides it, but only when the activity has no
             // custom image key.
-            if (activity.Type == ActivityType.Watch_TV && HasRunCalbeliaGoogleTVActivityRole(activity.Roles) && activity.ImageKey == null)
+            if (activity.Type == ActivityType.WatchTV && HasRunCalbeliaGoogleTVActivityRole(activity.Roles) && activity.ImageKey == null)
             {
                 if (isHarmonyLink && activity.IsDefault)
                 {

@@ -21,7 +21,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
         {
             Activity activity = (values[0] as Activity);
             string imageStateString = ActivityState.NotCurrent.ToString();
-            // For example, a WatchTv activity gives "Act_WatchTv_NotCurrent.png".
+            // For example, a WatchTV activity gives "Act_WatchTV_NotCurrent.png".
             string returnString = string.Format("Act_{0}_{1}.png", GetActivityTypeForImageName(activity), imageStateString);
 
             bool isDefault = false;
@@ -30,10 +30,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
                 isDefault = (bool)values[1];
             }
 
-            // A WatchTv activity holding the role checked below gets its own image. It is
+            // A WatchTV activity holding the role checked below gets its own image. It is
             // "Act_WatchTV_Default_NotCurrent.png" when both the bound flag and activity.IsDefault
             // are true, and "Act_WatchGTV_NotCurrent.png" otherwise.
-            if (activity.Type == ActivityType.WatchTv)
+            if (activity.Type == ActivityType.WatchTV)
             {
                 bool isAWatchGTVActivity = HasRunCalbeliaGoogleTVActivityRole(activity.Roles);
                 if (isAWatchGTVActivity)
@@ -68,7 +68,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
             bool hasRole = false;
             foreach (AbstractActivityRole roleObj in roles)
             {
-                if (roleObj.GetRoleType() == ActivityRole.RunCalbeliaGoogleTvActivity)
+                if (roleObj.GetRoleType() == ActivityRole.RunCalbeliaGoogleTV)
                 {
                     hasRole = true;
                     break;

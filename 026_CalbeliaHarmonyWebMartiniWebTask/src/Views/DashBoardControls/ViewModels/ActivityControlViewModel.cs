@@ -1254,9 +1254,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // Otherwise, including when nothing was loaded, the only-HA dialog shows.
             if (recommendedActivities != null)
             {
-                if(recommendedActivities.Any(x => x.Type == ActivityType.Watch))
+                if(recommendedActivities.Any(x => x.Type == ActivityType.WatchTV))
                 {
-                    CreateActivityStoreAndNavigate(ActivityType.Watch, "AddWatchTv");
+                    CreateActivityStoreAndNavigate(ActivityType.WatchTV, "AddWatchTv");
                     return;
                 }
             }
