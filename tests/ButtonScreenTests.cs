@@ -152,5 +152,104 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        /// <summary>The picked device's favourite channels opened from the Favorites tab: its setup link the first
+        /// time, its manage link once it has some.</summary>
+        static void FavoriteChannels(Screen screen, string link)
+        {
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+            screen.View("FavoritesControl");
+            screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
+            screen.Click(link);
+            screen.View("FavoriteChannelsView");
+            screen.Wait(0.5);
+        }
+
+        static string[] SavedChannels()
+            => SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Where(b => b.MenuItem.MenuName == "FavoriteChannels")
+                .Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber).ToArray();
+
+        /// <summary>Signed in as the Harmony 650 user, whose remote has a screen: its favourite channels are the
+        /// device's soft buttons.</summary>
+        static Screen ScreenRemoteDashboard()
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", "h650user");
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            screen.View("RemoteGalleryView", 40);
+            screen.Click("RemoteButton");
+            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
+            return screen;
+        }
+
+        static void AddChannels(Screen screen)
+        {
+            screen.Click("AddChannels");
+            screen.View("AddFavoriteChannelsView");
+            screen.Wait(1);
+        }
+
+        static bool BackOnTheChannels(Screen screen)
+            => screen.Until(() => screen.Shows("FavoriteChannelsView") && !screen.Shows("AddFavoriteChannelsView"));
+
+        [Fact]
+        public void TwoFavouriteChannelsAddedAndOneRemovedAreSavedOnTheDevicesMapAnEmptyNumberRefused()
+        {
+            using (var screen = ScreenRemoteDashboard())
+            {
+                FavoriteChannels(screen, "ManageFavoriteChannelTitle");
+                AddChannels(screen);
+
+                screen.Type("ChannelNumber", "12");
+                screen.Click("AddButton");
+                screen.Type("ChannelNumber", "");
+                Assert.False(screen.Named<Button>("AddButton").IsEnabled);
+                screen.Type("ChannelNumber", "34");
+                screen.Click("AddButton");
+                screen.Click("OkButton");
+                Assert.True(BackOnTheChannels(screen), "errors: " + string.Join("\n", screen.Errors));
+                screen.Click("Save");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "12", "34" }, SavedChannels().OrderBy(c => c));
+
+                FavoriteChannels(screen, "MolsonManageFavoriteChannelTitle");
+                var channels = screen.Named<ListBox>("favListBox");
+                int twelve = channels.Items.Cast<SoftRemoteButton>().ToList().FindIndex(c => c.TextOnRemote == "12");
+                screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(twelve));
+                screen.Click("Save");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "34" }, SavedChannels());
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ChannelsAddedToListedOnesFollowThemWithoutASecondCommandsEntryAndAListedLabelIsRefused()
+        {
+            using (var screen = ScreenRemoteDashboard())
+            {
+                FavoriteChannels(screen, "ManageFavoriteChannelTitle");
+                AddChannels(screen);
+                screen.Type("ChannelNumber", "12");
+                screen.Click("OkButton");
+                Assert.True(BackOnTheChannels(screen));
+
+                AddChannels(screen);
+                screen.Type("ChannelNumber", "12");
+                screen.Click("AddButton");
+                Assert.Equal("ChannelNameExist", screen.Named<Library.Common.Controls.EditFavChannelControl>("editFavChannel").ChannelLabelError);
+                Assert.False(screen.Named<Button>("AddButton").IsEnabled);
+                screen.Type("ChannelNumber", "34");
+                screen.Click("AddButton");
+                screen.Click("OkButton");
+                Assert.True(BackOnTheChannels(screen));
+
+                var channels = screen.Named<ListBox>("favListBox").Items.Cast<SoftRemoteButton>().Select(c => c.TextOnRemote);
+                Assert.Equal(new[] { "CommandsTextOnRemote", "12", "34" }, channels);
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }
