@@ -113,8 +113,8 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The summary's Next: the sync, the remote plugged in on the mock desktop service's own panel once
-        /// it asks for it, the sync's Next and its completion's OK, back to the gallery; the account's remote chosen
-        /// there, its Activities tab.</summary>
+        /// it asks for it, the sync's Next and its completion's OK, back to the dashboard (a guided sync, as the set-up
+        /// is, does not go back to the gallery); its Activity tab picked.</summary>
         static void SyncedToTheDashboard(Screen screen)
         {
             Next(screen, "SummaryOfActivitiesView");
@@ -123,13 +123,13 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click(((Panel)remote.Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
             var sync = screen.View("RemoteSyncView", 30);
             Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
-            screen.Click("PART_Next", sync);
+            screen.Click("PART_Next", screen.Named<System.Windows.FrameworkElement>("GuidedControl", sync));
             var completed = (UserControl)screen.View("RemoteSyncCompletedView", 30);
             screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
-            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
-            screen.View("HomeControl", 30);
-            screen.Click("ManageActivitiesHyperlinkButton");
-            screen.View("ActivityControl");
+            screen.View("DashBoardView", 30);
+            Assert.True(screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Count > 0));
+            screen.Pick("MenuItemsListBox", i => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)i).Name == MartiniWeb.Tasks.Dashboard.Main.Utils.DashboardTabName.Activity);
+            screen.View("ActivityControl", 30);
         }
 
         [Fact]
