@@ -112,8 +112,28 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>The summary's Next: the sync, the remote plugged in on the mock desktop service's own panel once
+        /// it asks for it, the sync's Next and its completion's OK, back to the dashboard (a guided sync, as the set-up
+        /// is, does not go back to the gallery); its Activity tab picked.</summary>
+        static void SyncedToTheDashboard(Screen screen)
+        {
+            Next(screen, "SummaryOfActivitiesView");
+            screen.View("RemoteReadyToSyncView", 30);
+            var remote = new Library.Core.Controls.UserControls.DebugViewer.MockRemote();
+            screen.Click(((Panel)remote.Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
+            var sync = screen.View("RemoteSyncView", 30);
+            Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+            screen.Click("PART_Next", screen.Named<System.Windows.FrameworkElement>("GuidedControl", sync));
+            var completed = (UserControl)screen.View("RemoteSyncCompletedView", 30);
+            screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
+            screen.View("DashBoardView", 30);
+            Assert.True(screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Count > 0));
+            screen.Pick("MenuItemsListBox", i => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)i).Name == MartiniWeb.Tasks.Dashboard.Main.Utils.DashboardTabName.Activity);
+            screen.View("ActivityControl", 30);
+        }
+
         [Fact]
-        public void AListenToMusicActivityOfTheReceiverIsSavedOnThePlatform()
+        public void AListenToMusicActivityOfTheReceiverIsSavedOnThePlatformAndListedOnTheDashboardAfterTheSync()
         {
             using (var screen = ActivitiesTab())
             {
@@ -133,6 +153,10 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(MockDataModel.CDCHANGER_USERDEVICE_ID, DeviceOf(saved, typeof(Uad.VolumeActivityRole)));
                 Assert.Equal("CD", InputOf(saved, typeof(Uad.PlayMediaActivityRole)));
                 Assert.Contains("Records", GlobalState.Account.Activities.Select(a => a.Name));
+
+                SyncedToTheDashboard(screen);
+                Assert.True(screen.Until(() => screen.Named<ListBox>("ActivitiesListBox").Items.Cast<Activity>().Any(a => a.Name == "Records")), "the dashboard does not list the new activity");
+                Assert.Equal(new[] { "Watch Tv", "Records" }, screen.Named<ListBox>("ActivitiesListBox").Items.Cast<Activity>().Select(a => a.Name));
                 Assert.Empty(screen.Errors);
             }
         }
@@ -189,6 +213,39 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { "Evening TV" }, GlobalState.Account.Activities.Select(a => a.Name));
                 Assert.Empty(screen.Errors);
             }
+        }
+
+        [Fact]
+        public void OnAHarmony350AddActivityOpensTheWatchTvSetUpOfTheRecommendedWatchTv()
+        {
+            using (var screen = ActivitiesTab())
+            {
+                try
+                {
+                    // the account's remote taken for a Harmony 350, whose add activity asks the recommended types first
+                    GlobalState.RecommendedProduct = new Product { ProductIdentifier = GlobalState.Product.ProductIdentifier, ProductFamily = "Harmony350" };
+                    Assert.True(GlobalState.IsActiveRemoteHarmony350());
+                    screen.Click("AddActivityButton");
+                    var intro = (Library.WFM.Silverlight.Views.View)screen.View("IntroToWatchTvActivityView", 30);
+                    Assert.Equal(ActivityType.WatchTV, intro.ViewModel.State.Interaction.GetState<ActivityStore>("temp/activityStore").ActivityType);
+                    Assert.Empty(screen.Errors);
+                }
+                finally
+                {
+                    GlobalState.RecommendedProduct = null;
+                }
+            }
+        }
+
+        [Fact]
+        public void AWatchTvActivityAsThePlatformGivesItWithAGoogleTvRoleTakesTheGoogleTvImage()
+        {
+            MockProgram.SignIn();
+            Activity watchTv = GlobalState.Account.Activities.Single(a => a.Name == "Watch Tv");
+            Assert.Equal(ActivityType.WatchTV, watchTv.Type);
+            watchTv.Roles.Add(new RunCalbeliaGoogleTVActivityRole());
+            Assert.Equal("Act_WatchGTV_" + watchTv.State + ".png", new Library.Common.Controls.Converters.RemoteBasedActivityStateToImageConverter().Convert(new object[] { watchTv }, null, null, null));
+            Assert.Equal("Act_WatchGTV_NotCurrent.png", new MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Converters.RemoteBasedActivityToImageConverter().Convert(new object[] { watchTv }, null, null, null));
         }
     }
 }
