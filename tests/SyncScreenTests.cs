@@ -188,6 +188,36 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void ARemoteInPairingModeIsPairedWithTheHubFromTheSettingsAndLeadsToTheHubsSync()
+        {
+            using (Screen screen = SignedInOnTheDashboard("hubuser"))
+            {
+                var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
+                desktop.SetRemoteSkin(Data.MockDesktopServices.Service.MockHub.Skin);
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                desktop.Hub.RemoteInPairingMode = new Newtonsoft.Json.Linq.JObject { { "EquadID", "16417" }, { "SkinId", "" } };
+
+                // the settings' Pair your remote
+                screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Settings");
+                screen.Click("PairYourRemoteLinkButton", screen.View("SettingsControl"));
+                screen.View("PairRemoteView");
+                // the pairing done, the code leads to the hub's sync
+                FrameworkElement sync = screen.View("RemoteSyncView", 30);
+                screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30);
+
+                // the hub paired the remote and is provisioned for the account, which holds the paired remote's capability
+                Assert.Equal("16417", (string)desktop.Hub.PairedRemotes.Single()["EquadID"]);
+                Assert.Null(desktop.Hub.RemoteInPairingMode);
+                Assert.Equal("607", (string)desktop.Hub.Provision["accountId"]);
+                var capabilities = ServiceLocator.GetInstance().Get<MockDataModel>().HubCapabilities[607].Capabilities;
+                Assert.Equal(new[] { (int)SupportedCapability.Houston2, 100 }, capabilities.Select(c => c.Id).OrderByDescending(id => id == (int)SupportedCapability.Houston2).ToArray());
+                OnTheMockRemote(screen, "Disconnected");
+                Unload(screen);
+            }
+        }
+
+        [Fact]
         public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
         {
             try
