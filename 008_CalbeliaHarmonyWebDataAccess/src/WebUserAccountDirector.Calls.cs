@@ -1,7 +1,6 @@
 using System;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
-using System.Linq;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Access.Utils;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery;
@@ -206,8 +205,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                     callback(new JsonResponseData { Result = e.Error == null ? e.Result : null }, e.Error);
                 };
                 UserAccountDirectorClient.PutCapabilitiesCompleted += completed;
-                UserAccountDirectorClient.PutCapabilitiesAsync(accountId, new UAD.UserHubCapabilities { Capabilities = new ObservableCollection<UAD.UserHubCapability>(userHubCapabilities.Capabilities.Select(c =>
-                    new UAD.UserHubCapability { Name = c.Name, Status = c.Status, Type = c.Type, Id = c.Id, Data = c.Data })) }, null);
+                UserAccountDirectorClient.PutCapabilitiesAsync(accountId, ConversionHelper.Convert<Web.UserAccountDirector.UserHubCapabilities, UAD.UserHubCapabilities>(userHubCapabilities), null);
                 return;
             }
             var request = new JObject(new JProperty("accountId", accountId), new JProperty("capabilities", JToken.FromObject(userHubCapabilities)));
