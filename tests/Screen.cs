@@ -57,7 +57,7 @@ namespace Calbelia.Harmony.Web.Tests
             MockProgram.ClearMessageSubscribers();
             // a new program: what the program keeps once a process is this program's, not an earlier one's (the
             // blocker panel that suspends the screen, the log model, the platform's user account director client,
-            // the data access handlers attached to this program's mock clients)
+            // the data access handlers attached to this program's mock clients, the JSON services the sync's proxy discovered)
             const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
             typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
             typeof(Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
@@ -65,6 +65,7 @@ namespace Calbelia.Harmony.Web.Tests
                 .SetValue(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance, null);
             typeof(Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
             typeof(Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
+            typeof(Library.Models.RemoteSyncAndProvisioningOperations.HttpProxy).GetField("m_Services", statics).SetValue(null, null);
             MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedManually = MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedByScanNow = false;
             App = new App();
             App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };

@@ -202,9 +202,12 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Settings");
                 screen.Click("PairYourRemoteLinkButton", screen.View("SettingsControl"));
                 screen.View("PairRemoteView");
-                // the pairing done, the code leads to the hub's sync
+                // the pairing done, the code leads to the hub's sync, shown by the hub configuration's control
                 FrameworkElement sync = screen.View("RemoteSyncView", 30);
-                screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30);
+                Assert.True(screen.Until(() => screen.Text("___Title", screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync)) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the hub's sync does not complete");
+                // the hub asked through the proxy, its one request answered, and it was told Finished
+                Assert.True(desktop.Sync.Finished);
+                Assert.Equal("200", (string)desktop.Sync.Written.Single().GetValue("statusCode", System.StringComparison.OrdinalIgnoreCase));
 
                 // the hub paired the remote and is provisioned for the account, which holds the paired remote's capability
                 Assert.Equal("16417", (string)desktop.Hub.PairedRemotes.Single()["EquadID"]);
@@ -212,8 +215,20 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal("607", (string)desktop.Hub.Provision["accountId"]);
                 var capabilities = ServiceLocator.GetInstance().Get<MockDataModel>().HubCapabilities[607].Capabilities;
                 Assert.Equal(new[] { (int)SupportedCapability.Houston2, 100 }, capabilities.Select(c => c.Id).OrderByDescending(id => id == (int)SupportedCapability.Houston2).ToArray());
+
+                // Next, the completed view's OK, the hub chosen again: the sync registered, the hub's new last sync date
+                screen.Click("PART_Next", screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync));
+                var completed = (UserControl)screen.View("RemoteSyncCompletedView");
+                screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                screen.View("HomeControl");
+                var hub = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Remotes.Single(r => r.Id.Value == GlobalState.ActiveRemote.Id.Value);
+                var synced = System.DateTime.Parse(hub.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
+                Assert.True(synced > System.DateTime.UtcNow.AddMinutes(-1), "the platform has no new last sync date");
+                Assert.True(screen.Until(() => screen.Named<TextBlock>("LastSyncText").Visibility == Visibility.Visible));
+                Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.LastSync + " " + synced.ToLocalTime().ToShortDateString() + " " + synced.ToLocalTime().ToShortTimeString(), screen.Text("LastSyncText"));
+                Assert.Empty(screen.Errors);
                 OnTheMockRemote(screen, "Disconnected");
-                Unload(screen);
             }
         }
 

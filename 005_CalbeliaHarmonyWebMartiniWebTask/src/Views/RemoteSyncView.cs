@@ -63,6 +63,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                 HubGuidedControl.Visibility = Visibility.Collapsed;
                 RFRemoteGuidedControl.Visibility = Visibility.Collapsed;
             }
+            // Only the chosen layout's control syncs: a collapsed one, loaded, would start a second sync of its own
+            // model on the same remote, whose answers the two would take from each other.
+            foreach (UIElement layout in new UIElement[] { GuidedControl, RFRemoteGuidedControl, HubGuidedControl }.Where(c => c.Visibility == Visibility.Collapsed))
+            {
+                LayoutRoot.Children.Remove(layout);
+            }
 
             // This runs before the timer exists. SetupViewModel does nothing while ViewModel is
             // still null.
