@@ -205,7 +205,9 @@ namespace Calbelia.Harmony.Web.Tests
                 // the pairing done, the code leads to the hub's sync, shown by the hub configuration's control
                 FrameworkElement sync = screen.View("RemoteSyncView", 30);
                 Assert.True(screen.Until(() => screen.Text("___Title", screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync)) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the hub's sync does not complete");
-                // the hub asked through the proxy, its one request answered, and it was told Finished
+                // one sync, its layout's control alone on the page: the hub asked through the proxy, its one request answered,
+                // and it was told Finished
+                Assert.Single(new[] { "RemoteSyncUserControl", "RFRemoteSyncUserControl", "HubSyncUserControl" }.Where(screen.Shows));
                 Assert.True(desktop.Sync.Finished);
                 Assert.Equal("200", (string)desktop.Sync.Written.Single().GetValue("statusCode", System.StringComparison.OrdinalIgnoreCase));
 
