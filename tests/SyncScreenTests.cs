@@ -57,6 +57,24 @@ namespace Calbelia.Harmony.Web.Tests
             return screen;
         }
 
+        /// <summary>A completed sync's Next (on its layout's control), the completed view's OK and the remote chosen again
+        /// in the gallery: the platform holds the remote's new last sync date and the dashboard's toolbar shows it.</summary>
+        static void OnToTheDashboardWithTheNewLastSync(Screen screen, FrameworkElement syncControl)
+        {
+            screen.Click("PART_Next", syncControl);
+            var completed = (UserControl)screen.View("RemoteSyncCompletedView");
+            screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+            screen.View("HomeControl");
+            var remote = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Remotes.Single(r => r.Id.Value == GlobalState.ActiveRemote.Id.Value);
+            var synced = System.DateTime.Parse(remote.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
+            Assert.True(synced > System.DateTime.UtcNow.AddMinutes(-1), "the platform has no new last sync date");
+            Assert.True(screen.Until(() => screen.Named<TextBlock>("LastSyncText").Visibility == Visibility.Visible));
+            var local = synced.ToLocalTime();
+            Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.LastSync + " " + local.ToShortDateString() + " " + local.ToShortTimeString(), screen.Text("LastSyncText"));
+            Assert.Empty(screen.Errors);
+        }
+
         static RemoteToolbarUserControlModel Toolbar(Screen screen)
             => (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
 
@@ -113,19 +131,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
 
                 // Next, the completed view's OK: back to the dashboard, which returns to the gallery after a sync
-                screen.Click("PART_Next", screen.Named<FrameworkElement>("GuidedControl", sync));
-                var completed = (UserControl)screen.View("RemoteSyncCompletedView");
-                screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
-                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
-                screen.View("HomeControl");
-
-                var remote = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Remotes.Single(r => r.Id.Value == GlobalState.ActiveRemote.Id.Value);
-                var synced = System.DateTime.Parse(remote.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
-                Assert.True(synced > System.DateTime.UtcNow.AddMinutes(-1), "the platform has no new last sync date");
-                Assert.True(screen.Until(() => screen.Named<TextBlock>("LastSyncText").Visibility == Visibility.Visible));
-                var local = synced.ToLocalTime();
-                Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.LastSync + " " + local.ToShortDateString() + " " + local.ToShortTimeString(), screen.Text("LastSyncText"));
-                Assert.Empty(screen.Errors);
+                OnToTheDashboardWithTheNewLastSync(screen, screen.Named<FrameworkElement>("GuidedControl", sync));
             }
         }
 
@@ -219,17 +225,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { (int)SupportedCapability.Houston2, 100 }, capabilities.Select(c => c.Id).OrderByDescending(id => id == (int)SupportedCapability.Houston2).ToArray());
 
                 // Next, the completed view's OK, the hub chosen again: the sync registered, the hub's new last sync date
-                screen.Click("PART_Next", screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync));
-                var completed = (UserControl)screen.View("RemoteSyncCompletedView");
-                screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
-                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
-                screen.View("HomeControl");
-                var hub = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Remotes.Single(r => r.Id.Value == GlobalState.ActiveRemote.Id.Value);
-                var synced = System.DateTime.Parse(hub.LastSyncDate, System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AssumeUniversal | System.Globalization.DateTimeStyles.AdjustToUniversal);
-                Assert.True(synced > System.DateTime.UtcNow.AddMinutes(-1), "the platform has no new last sync date");
-                Assert.True(screen.Until(() => screen.Named<TextBlock>("LastSyncText").Visibility == Visibility.Visible));
-                Assert.Equal(Tasks_Dashboard_Main_RemoteToolbarUserControl.LastSync + " " + synced.ToLocalTime().ToShortDateString() + " " + synced.ToLocalTime().ToShortTimeString(), screen.Text("LastSyncText"));
-                Assert.Empty(screen.Errors);
+                OnToTheDashboardWithTheNewLastSync(screen, screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync));
                 OnTheMockRemote(screen, "Disconnected");
             }
         }
