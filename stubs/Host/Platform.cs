@@ -76,7 +76,8 @@ namespace Host
             return true;
         }
 
-        static void Write(HttpListenerContext context, string contentType, string text)
+        /// <summary>Answers the text of that content type and closes the response.</summary>
+        internal static void Write(HttpListenerContext context, string contentType, string text)
         {
             byte[] data = Encoding.UTF8.GetBytes(text);
             context.Response.ContentType = contentType;

@@ -6,7 +6,6 @@
 using System;
 using System.Collections.Generic;
 using System.Net;
-using System.Text;
 using Newtonsoft.Json.Linq;
 
 namespace Host
@@ -57,15 +56,12 @@ namespace Host
                 }
             }
             if (answer == null)
-                context.Response.StatusCode = 404;
-            else
             {
-                byte[] data = Encoding.UTF8.GetBytes(answer.ToString());
-                context.Response.ContentType = "application/json; charset=utf-8";
-                context.Response.ContentLength64 = data.Length;
-                context.Response.OutputStream.Write(data, 0, data.Length);
+                context.Response.StatusCode = 404;
+                context.Response.Close();
             }
-            context.Response.Close();
+            else
+                Platform.Write(context, "application/json; charset=utf-8", answer.ToString());
             return true;
         }
     }
