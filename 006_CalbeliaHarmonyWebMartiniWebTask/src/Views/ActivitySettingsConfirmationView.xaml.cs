@@ -56,6 +56,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
             ActivityUpdateConfirmationPopupControl.OpenDialog();
         }
 
+        private void UpdateActivityAndProfileButton_Click(object sender, RoutedEventArgs e)
+        {
+            ActivityUpdateConfirmationPopupControl.CloseDialog();
+            (this.ViewModel as ActivitySettingsConfirmationViewModel).HandleUpdateAcitivityStateAndProfileClick();
+        }
+
         #region Event Handlers
 
         /// <summary>
