@@ -24,6 +24,11 @@ namespace Calbelia.Harmony.Web.Tests
             screen.View("RemoteGalleryView", 30);
             screen.Click("RemoteButton");
             screen.View("DashBoardView", 30);
+            DeviceTab(screen);
+        }
+
+        static void DeviceTab(Screen screen)
+        {
             screen.Pick("MenuItemsListBox", m => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)m).Name.ToString() == "Device");
             screen.View("DevicesControl");
         }
@@ -31,6 +36,12 @@ namespace Calbelia.Harmony.Web.Tests
         static long OnTheTeachPage(Screen screen)
         {
             OnTheDeviceTab(screen);
+            return TeachPage(screen);
+        }
+
+        /// <summary>The teach page of the Device tab's first device, picked, with the remote plugged into the PC.</summary>
+        static long TeachPage(Screen screen)
+        {
             var device = (Device)screen.Named<ListBox>("DevicesListBox").Items[0];
             screen.Pick("DevicesListBox", d => d == device);
             screen.Until(() => screen.Shows("Harmony300DevicesUserControl"));
@@ -80,6 +91,15 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton");
                 screen.View("DeleteCommandConfirmationView");
                 Assert.Equal(new[] { "Fan" }, Platform.TaughtCommandsOf(device).Select(c => c.Name));
+
+                // its Finish leads back to the dashboard, where the device's learn IR link teaches again
+                screen.Click("FinishButton");
+                screen.View("DashBoardView", 30);
+                Assert.False(screen.Shows("DeleteCommandConfirmationView"));
+                DeviceTab(screen);
+                Assert.Equal(device, TeachPage(screen));
+                Teach(screen, "Lights", "0000 006D 0024");
+                Assert.Equal(new[] { "Fan", "Lights" }, Platform.TaughtCommandsOf(device).Select(c => c.Name).OrderBy(n => n));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -38,5 +38,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             this.Page_MainStage = (System.Windows.Controls.Grid)this.FindName("Page_MainStage");
             this.FinishButton = (System.Windows.Controls.Button)this.FindName("FinishButton");
         }
+
+        private void FinishButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Navigate("finish");
+        }
     }
 }
