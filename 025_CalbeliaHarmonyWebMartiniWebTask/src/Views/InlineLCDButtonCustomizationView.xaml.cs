@@ -353,6 +353,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             return isDuplicate;
         }
 
+        private void AlreadyExistOKButton_Click(object sender, RoutedEventArgs e)
+        {
+            AlreadyExistsPopupControl.CloseDialog();
+        }
+
         private void viewModel_OnRefreshSoftButtonsRequired(object sender, EventArgs e)
         {
             RemoteLCDViewControl.RefreshItemsSource();
