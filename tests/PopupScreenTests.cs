@@ -3,7 +3,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Resources;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels;
@@ -57,6 +60,36 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("AlreadyExistOKButton", popup);
                 Assert.True(screen.Until(() => popup.Visibility == Visibility.Collapsed, 5));
                 Assert.Equal(new[] { "Guide" }, screen.Named<ListBox>("favListBox").Items.Cast<SoftRemoteButton>().Select(b => b.TextOnRemote));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AWrongSecurityAnswerOpensThePasswordNotUpdatedPopupThatItsOkCloses()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                // the answer that the account's user set earlier, kept by the platform
+                ServiceLocator.GetInstance().Get<MockDataModel>().PasswordAnswers["Pat.Rivers@mail.example"] = "Rex";
+                screen.Click("ForgotPasswordLink");
+                var forgot = screen.View("ForgotPasswordView");
+                screen.Type("EmailTextBox", "Pat.Rivers@mail.example", forgot);
+                screen.Click("ButtonNext", forgot);
+
+                var question = screen.View("QuestionAndPasswordView");
+                var popup = screen.Named<FrameworkElement>("PopupControl", question);
+                Assert.Equal(Visibility.Collapsed, popup.Visibility);
+                screen.Type("securityAnswer", "Tom", question);
+                screen.Type("changePassword_PasswordInput1", "newpass", question);
+                screen.Type("changePassword_PasswordInput2", "newpass", question);
+                screen.Click("ButtonNext", question);
+                Assert.True(screen.Until(() => popup.Visibility == Visibility.Visible, 5));
+                Assert.Equal(new[] { Tasks_Account_Login_QuestionAndPasswordView.UpdateFailed }, Texts(popup));
+
+                screen.Click("PasswordUpdateFailedButton", popup);
+                Assert.True(screen.Until(() => popup.Visibility == Visibility.Collapsed, 5));
+                Assert.False(screen.Shows("PasswordUpdatedView"));
                 Assert.Empty(screen.Errors);
             }
         }
