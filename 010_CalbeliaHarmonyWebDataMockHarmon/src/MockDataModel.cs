@@ -357,6 +357,21 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             // A Harmony 650 user: a remote with a screen (skin 72), whose favourite channels are soft buttons.
             AddAccount(608, "Screen", "Remote", "h650user", 8, Harmony650SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
+
+            // A Harmony 700 user (skin 66, RF macro commands): the Watch Tv activity's buttons hold two sequences.
+            AddAccount(609, "Sequence", "Remote", "h700user", 9, Harmony700SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
+            ManagedActivities[609] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity> { new HarmonyPlatform.ActivityManager.Activity { AccountId = new HarmonyPlatform.ActivityManager.AccountId { Value = 609L },
+                Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 609L }, Name = "Watch Tv", Roles = WatchTvRoles(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchTV } };
+            var tv = new HarmonyPlatform.UserButtonMappingManager.DeviceId { Value = TV_USERDEVICE_ID };
+            m_ButtonMaps.Add(new HarmonyPlatform.UserButtonMappingManager.ActivityButtonMap { ButtonMapId = new HarmonyPlatform.UserButtonMappingManager.ButtonMapId { Value = ++m_LastButtonMapId },
+                ActivityId = new HarmonyPlatform.UserButtonMappingManager.ActivityId { Value = 609L }, Buttons = new ObservableCollection<HarmonyPlatform.UserButtonMappingManager.AbstractRemoteButton>(),
+                Sequences = new ObservableCollection<HarmonyPlatform.UserButtonMappingManager.Sequence>
+                {
+                    new HarmonyPlatform.UserButtonMappingManager.Sequence { SequenceId = ++m_LastSequenceId, Name = "Movie night", Actions = new ObservableCollection<HarmonyPlatform.UserButtonMappingManager.AbstractButtonAction>
+                        { new HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction { Order = 1, CommandName = "Guide", DeviceId = tv } } },
+                    new HarmonyPlatform.UserButtonMappingManager.Sequence { SequenceId = ++m_LastSequenceId, Name = "Lights out", Actions = new ObservableCollection<HarmonyPlatform.UserButtonMappingManager.AbstractButtonAction>
+                        { new HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction { Order = 1, CommandName = "Exit", DeviceId = tv } } }
+                } });
         }
 
 
@@ -367,6 +382,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>The skin of a Harmony 650, a remote of the Molson family with a screen.</summary>
         public const int Harmony650SkinId = 72;
+
+        /// <summary>The skin of a Harmony 700, a remote of the Molson family with RF macro commands (sequences).</summary>
+        public const int Harmony700SkinId = 66;
 
         public List<Account> Accounts { get { return m_Accounts; } private set { m_Accounts = value; } }
 

@@ -156,6 +156,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             screenRemote.MaxFavoriteChannels = 23;
                             screenRemote.Displays = new ObservableCollection<Display> { new Display() };
                         }
+                        if (remote.SkinId == MockDataModel.Harmony700SkinId)
+                        {
+                            // a Molson remote whose activities' buttons can run sequences
+                            Product sequenceRemote = products[Convert.ToInt64(accountId.Value)];
+                            sequenceRemote.Name = sequenceRemote.DisplayName = "Harmony 700";
+                            sequenceRemote.ProductFamily = "Molson";
+                            sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "RFMacroCommands" });
+                        }
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));
