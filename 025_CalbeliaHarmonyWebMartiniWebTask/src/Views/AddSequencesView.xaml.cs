@@ -75,6 +75,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             {
                 (ViewModel as AddSequencesViewModel).HandleSequenceNameChanged(SequenceNameTextBox, null);
             }
-        }                             
+        }
+
+        private void SaveButton_Click(object sender, RoutedEventArgs e)
+        {
+            if ((ViewModel is AddSequencesViewModel))
+            {
+                (ViewModel as AddSequencesViewModel).SaveSequence();
+            }
+        }
     }
 }

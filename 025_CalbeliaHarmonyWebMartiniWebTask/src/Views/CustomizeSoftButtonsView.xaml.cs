@@ -176,7 +176,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         {
             // This acts on the sequence from the most recent delete request. The property is not
             // cleared here.
+            this.DeleteSequenceConfirmControl.CloseDialog();
             this.InlineLCDButtonCustomizationViewModel.HandleDeleteSequenceAction(this.DeletedSequence);
+        }
+
+        private void DeleteSequenceCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.DeleteSequenceConfirmControl.CloseDialog();
         }
 
         /// <summary>

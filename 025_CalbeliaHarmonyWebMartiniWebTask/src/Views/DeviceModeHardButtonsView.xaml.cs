@@ -167,7 +167,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 		private void DeleteSequenceButton_Click(object sender, RoutedEventArgs e)
 		{
 			// This acts on whichever sequence the last delete request stored.
+			DeleteSequenceConfirmControl.CloseDialog();
 			DeviceModeHardButtonsViewModel.HandleDeleteSequenceAction(DeletedSequence);
+		}
+
+		private void DeleteSequenceCancelButton_Click(object sender, RoutedEventArgs e)
+		{
+			DeleteSequenceConfirmControl.CloseDialog();
 		}
 
 		private void ButtonSequencesUserControlModel_DoEditSequenceEvent(object sender, SequenceEventArgs e)

@@ -151,8 +151,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         /// </summary>
         private void DeleteSequenceButton_Click(object sender, RoutedEventArgs e)
         {
+            this.DeleteSequenceConfirmControl.CloseDialog();
             // Send the sequence to the delete action in VM. 
             HardButtonsViewModel.HandleDeleteSequenceAction(DeletedSequence);
+        }
+
+        private void DeleteSequenceCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.DeleteSequenceConfirmControl.CloseDialog();
         }
 
         private void Ok_Click(object sender, RoutedEventArgs e)

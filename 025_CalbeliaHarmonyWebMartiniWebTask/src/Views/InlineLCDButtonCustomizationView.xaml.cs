@@ -129,7 +129,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         private void DeleteSequenceButton_Click(object sender, RoutedEventArgs e)
         {
             // Uses the sequence stored when the confirmation dialog was opened.
+            DeleteSequenceConfirmControl.CloseDialog();
             InlineLCDButtonCustomizationViewModel.HandleDeleteSequenceAction(DeletedSequence);
+        }
+
+        private void DeleteSequenceCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            DeleteSequenceConfirmControl.CloseDialog();
         }
 
         private void Save_Click(object sender, RoutedEventArgs e)
