@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
-// set by code (FrameworkElement.SetBinding) reads its path from the source (Source, else the DataContext) through
+// set by code (FrameworkElement.SetBinding) reads its path from the source (Source, ElementName, else the DataContext) through
 // the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource
 // and whenever the target property changes other than through the binding (typed, checked, picked).
 using System.ComponentModel;
@@ -32,6 +32,9 @@ namespace System.Windows.Data
 
         public object Source { get; set; }
 
+        /// <summary>The element of that name (found from the target up its tree) as the source.</summary>
+        public string ElementName { get; set; }
+
         public IValueConverter Converter { get; set; }
 
         public object ConverterParameter { get; set; }
@@ -63,7 +66,7 @@ namespace System.Windows.Data
         public Binding ParentBinding { get; private set; }
 
         /// <summary>The source object the path is read from.</summary>
-        public object DataItem { get { return ParentBinding.Source ?? _target.DataContext; } }
+        public object DataItem { get { return ParentBinding.Source ?? (ParentBinding.ElementName != null ? _target.FindName(ParentBinding.ElementName) : _target.DataContext); } }
 
         /// <summary>Reads the source again (on a new data context, a changed source property).</summary>
         internal void Refresh()

@@ -586,6 +586,8 @@ namespace System.Windows.Markup
                     binding.Path = new PropertyPath(value);
                 else if (key == "Mode")
                     binding.Mode = (BindingMode)Enum.Parse(typeof(BindingMode), value);
+                else if (key == "ElementName")
+                    binding.ElementName = value;
                 else if (key == "Converter" && value.StartsWith("{StaticResource ", StringComparison.Ordinal))
                     binding.Converter = FindResource(ctx, value.Substring(16).TrimEnd('}').Trim()) as IValueConverter;
                 else if (key == "ConverterParameter")

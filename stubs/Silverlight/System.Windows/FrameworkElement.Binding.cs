@@ -1,5 +1,5 @@
 // Stand-in for Silverlight's FrameworkElement (continued): SetBinding and GetBindingExpression; a binding reads
-// its source again when the element's data context changes; a TwoWay binding writes a changed target value back.
+// its source again when the element's data context changes (an ElementName binding's, when the element is loaded); a TwoWay binding writes a changed target value back.
 using System.Collections.Generic;
 using System.Windows.Data;
 
@@ -18,6 +18,11 @@ namespace System.Windows
             var e = new BindingExpression(this, dp, binding);
             _bindings[dp] = e;
             e.Refresh();
+            if (binding.ElementName != null)
+            {
+                // the named element is found once this one is in the tree
+                Loaded += (sender, args) => e.Refresh();
+            }
             return e;
         }
 
