@@ -1,6 +1,7 @@
 // Stand-in for C1.Silverlight.DataGrid (ComponentOne): C1DataGrid with its columns and one row per item of
 // ItemsSource (made when the source is set or refreshed, each row and cell with a presenter); LoadingRow,
-// LoadedRowPresenter and LoadedCellPresenter are raised as rows are made; editing raises BeginningEdit and
+// LoadedRowPresenter and LoadedCellPresenter are raised as rows are made (for a change of the source's items, on the
+// grid's next layout pass: after the change's handlers have run); editing raises BeginningEdit and
 // CommittingRowEdit. Nothing is drawn; each cell's presenter (its column's cell template built with the row's item)
 // is the grid's child, so a template's elements and events are on the screen.
 using System;
@@ -136,6 +137,11 @@ namespace C1.Silverlight.DataGrid
         /// <summary>Makes the rows again from the items.</summary>
         public void Refresh()
         {
+            Refresh(false);
+        }
+
+        void Refresh(bool loadedLater)
+        {
             foreach (var cell in _rows.SelectMany(r => r.Cells))
             {
                 RemoveLogicalChild(cell.Presenter);
@@ -156,17 +162,33 @@ namespace C1.Silverlight.DataGrid
                 {
                     LoadingRow(this, new DataGridRowEventArgs(row));
                 }
-                if (LoadedRowPresenter != null)
-                {
-                    LoadedRowPresenter(this, new DataGridRowEventArgs(row));
-                }
                 foreach (var cell in row.Cells)
                 {
                     AddLogicalChild(cell.Presenter);
-                    if (LoadedCellPresenter != null)
-                    {
-                        LoadedCellPresenter(this, new DataGridCellEventArgs(cell));
-                    }
+                }
+                if (!loadedLater)
+                {
+                    PresenterLoaded(row);
+                }
+            }
+            if (loadedLater)
+            {
+                var made = new List<DataGridRow>(_rows);
+                Dispatcher.BeginInvoke(() => made.Where(r => _rows.Contains(r)).ToList().ForEach(PresenterLoaded));
+            }
+        }
+
+        void PresenterLoaded(DataGridRow row)
+        {
+            if (LoadedRowPresenter != null)
+            {
+                LoadedRowPresenter(this, new DataGridRowEventArgs(row));
+            }
+            foreach (var cell in row.Cells)
+            {
+                if (LoadedCellPresenter != null)
+                {
+                    LoadedCellPresenter(this, new DataGridCellEventArgs(cell));
                 }
             }
         }
@@ -206,7 +228,7 @@ namespace C1.Silverlight.DataGrid
 
         void OnItemsChanged(object sender, NotifyCollectionChangedEventArgs e)
         {
-            Refresh();
+            Refresh(true);
         }
 
         /// <summary>The cell at the row and column (null outside the grid), as GetCell.</summary>
