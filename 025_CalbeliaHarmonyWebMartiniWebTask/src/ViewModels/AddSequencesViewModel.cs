@@ -87,6 +87,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             SeqActionsDataGridViewModel = new DragDropActionsDataGridViewModel(SequenceMode.ButtonSequence)
             {
                 CommandStore = CommandStore,
+                Devices = GetStateValue<ObservableCollection<Calbelia.Harmony.Web.Data.Web.Device>>(StateType.TaskState, SequenceActions.SequenceDevicesKey),
                 SequenceActions = new ObservableCollection<AbstractButtonAction>(Sequence.Actions ?? new ObservableCollection<AbstractButtonAction>())
             };
             Messenger.Publish(new UpdateSequenceActionsMessage());
@@ -133,6 +134,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             {
                 return;
             }
+            // the row being edited is committed first, as the activity's steps are before their save
+            SeqActionsDataGridViewModel.ValidateAndCommitChanges();
             Sequence.Name = SequenceName.Trim();
             Sequence.Actions = new ObservableCollection<AbstractButtonAction>(SeqActionsDataGridViewModel.SequenceActions);
             UIStateHelper.ShowBusy();

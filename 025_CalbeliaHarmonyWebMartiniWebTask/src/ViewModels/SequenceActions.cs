@@ -22,8 +22,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         /// <summary>The task state key under which the button map holding the sequence is handed to AddSequencesView.</summary>
         public const string SequenceButtonMapKey = "temp/sequenceButtonMap";
 
+        /// <summary>The task state key under which the devices listed with their commands are handed to AddSequencesView, for its steps.</summary>
+        public const string SequenceDevicesKey = "temp/sequenceDevices";
+
         /// <summary>
-        /// Hands the sequence and the button map holding it to AddSequencesView and goes there.
+        /// Hands the sequence, the button map holding it and the devices to AddSequencesView and goes there.
         /// </summary>
         public static void EditSequence(CustomizeHardButtonsViewModel viewModel, Sequence sequence)
         {
@@ -33,6 +36,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             }
             viewModel.SetStateValue(StateType.TaskState, SequenceToEditKey, sequence);
             viewModel.SetStateValue(StateType.TaskState, SequenceButtonMapKey, viewModel.CurrentButtonMap);
+            viewModel.SetStateValue(StateType.TaskState, SequenceDevicesKey, viewModel.Devices);
             viewModel.Navigate("editsequence");
         }
 
