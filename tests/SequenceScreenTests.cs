@@ -66,6 +66,23 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click(On(screen, "Movie night", "Edit"));
                 screen.View("AddSequencesView");
                 Assert.Equal("Movie night", screen.Text("SequenceNameTextBox"));
+
+                screen.Click("AddSeqStepButton");
+                Assert.True(screen.Until(() => screen.Named<ComboBox>("DeviceComboBox").Items.Count > 0));
+                screen.Pick("DeviceComboBox", d => ((Calbelia.Harmony.Web.Data.Web.Device)d).Name == "Sharp LCD46D64P5");
+                Assert.True(screen.Until(() => screen.Named<ComboBox>("CommandComboBox").Items.Count > 0));
+                screen.Pick("CommandComboBox", c => ((Calbelia.Harmony.Web.Data.Web.LanguageCommand)c).Name == "Play");
+                screen.Click("AddSeqDelayButton");
+                var delay = screen.Named<System.Windows.Controls.Primitives.RangeBase>("DelayNumericUpDown");
+                Assert.True(screen.Until(() => delay.Value == 1));
+                delay.Value = 3;
+                screen.Click("SaveButton");
+                Assert.True(screen.Until(() => screen.Shows("HardButtonsView") && !screen.Shows("AddSequencesView")), "errors: " + string.Join("\n", screen.Errors));
+
+                var actions = Platform.ButtonMapOf(new Map.ActivityId { Value = 609L }, true).Sequences.Single(q => q.Name == "Movie night").Actions;
+                Assert.Equal(3, actions.Count);
+                Assert.Equal("Play", ((Map.ButtonCommandAction)actions[1]).CommandName);
+                Assert.Equal(3, ((Map.ButtonDelayAction)actions[2]).Duration);
                 Assert.Empty(screen.Errors);
             }
         }
