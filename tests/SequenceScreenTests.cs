@@ -20,7 +20,7 @@ namespace Calbelia.Harmony.Web.Tests
     {
         static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
 
-        /// <summary>Signed in as the Harmony 700 user, its Watch Tv activity's buttons opened from the Buttons tab.</summary>
+        /// <summary>Signed in as the Harmony 700 user, its Watch Tv activity's buttons opened from the Buttons tab, its two sequences listed.</summary>
         static Screen ActivityButtons()
         {
             var screen = new Screen("HostAppMode=true");
@@ -36,7 +36,9 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Pick("ButtonsModeSelectorMolson", i => ((ButtonCustomizationSelectionItem)i).Caption == "Watch Tv");
             screen.Click("ChangeButtonsMolson");
             screen.View("HardButtonsView");
+            // the activity's sequences listed beside its commands
             Assert.True(screen.Until(() => Sequences(screen).Items.Count == 2), "errors: " + string.Join("\n", screen.Errors));
+            Assert.Equal(new[] { "Movie night", "Lights out" }, Sequences(screen).Items.Cast<Sequence>().Select(s => s.Name));
             return screen;
         }
 
@@ -106,16 +108,6 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => Sequences(screen).Items.Count == 1), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal(new[] { "Movie night" }, SavedSequences());
                 Assert.True(screen.Until(() => screen.Named<FrameworkElement>("DeleteSequenceConfirmControl").Visibility == Visibility.Collapsed));
-                Assert.Empty(screen.Errors);
-            }
-        }
-
-        [Fact]
-        public void AnActivitysButtonsListItsSequences()
-        {
-            using (var screen = ActivityButtons())
-            {
-                Assert.Equal(new[] { "Movie night", "Lights out" }, Sequences(screen).Items.Cast<Sequence>().Select(s => s.Name));
                 Assert.Empty(screen.Errors);
             }
         }
