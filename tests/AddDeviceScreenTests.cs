@@ -23,6 +23,12 @@ namespace Calbelia.Harmony.Web.Tests
             screen.View("RemoteGalleryView", 30);
             screen.Click("RemoteButton");
             screen.View("DashBoardView");
+            DeviceTab(screen);
+        }
+
+        /// <summary>The dashboard's Device tab opened.</summary>
+        static void DeviceTab(Screen screen)
+        {
             screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
             screen.View("DevicesControl");
             screen.Wait(0.5);
@@ -116,6 +122,19 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("OkButton", screen.View("ModelTypoUserControl"));
                 screen.View("GuidedFlowDoYouWantMoreDeviceView");
                 Assert.Contains("Sony KLV542SG3", MockAccountDevices());
+                // a second close match, then back on the Device tab both stay listed
+                screen.Click("AddMoreButton");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                Search(screen, "Sony", "KLV54");
+                screen.Pick("DeviceMatches", d => ((Device)d).ModelNumber == "KLV542SG2");
+                screen.Click("OkButton", screen.View("ModelTypoUserControl"));
+                Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sony KLV542SG2")));
+                screen.Click("DoneButton");
+                ToDevices(screen);
+                Assert.Contains("Sony KLV542SG3", Listed(screen, "DevicesListBox"));
+                Assert.Contains("Sony KLV542SG2", Listed(screen, "DevicesListBox"));
+                Assert.Contains("Sony KLV542SG2", MockAccountDevices());
                 Assert.Empty(screen.Errors);
             }
         }
@@ -170,6 +189,21 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("AddButton");
                 screen.View("DashBoardView");
                 Assert.Contains(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices, d => d.Model == "WindowsPC");
+                // a Mac added the same way: both stay listed on the Device tab
+                DeviceTab(screen);
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                screen.Click("ButtonAddComputer");
+                screen.View("AddComputerView");
+                screen.Wait(0.5);
+                screen.Click("MacRadioButton");
+                screen.Click("AddButton");
+                screen.View("DashBoardView");
+                DeviceTab(screen);
+                var computers = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Where(d => d.Model == "WindowsPC" || d.Model == "MacPC").Select(d => d.Name).ToArray();
+                Assert.Equal(2, computers.Length);
+                Assert.Subset(Listed(screen, "DevicesListBox").ToHashSet(), computers.ToHashSet());
                 Assert.Empty(screen.Errors);
             }
         }
@@ -264,6 +298,8 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.DoesNotContain("Bedroom Roku", MockAccountDevices());
                 // read back from the platform, it is the program's too, and the scan leads back to the dashboard
                 screen.View("DashBoardView");
+                DeviceTab(screen);
+                Assert.Contains("Living Room", Listed(screen, "DevicesListBox"));
                 Assert.Contains(GlobalState.Account.Devices, d => d.Name == "Living Room");
                 Assert.Empty(screen.Errors);
             }

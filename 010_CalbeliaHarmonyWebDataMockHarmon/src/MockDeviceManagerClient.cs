@@ -212,6 +212,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                          InterDeviceDelay = userDevice.InterDeviceDelay,
                          // The platform answers every device with its setup state; the mock's are set up.
                          SetupState = 1,
+                         State = userDevice.State,
                          Transport = userDevice.Transport,
                          DeviceCapabilitiesWithPriority = Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.AccountManager.PrioritizedDeviceCapability>, ObservableCollection<PrioritizedDeviceCapability>>(userDevice.DeviceCapabilitiesWithPriority)
                      };
@@ -263,7 +264,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Copies id, manufacturer, model and name; the device type follows the same parsing rule
+        /// Copies id, manufacturer, model, name and state; the device type follows the same parsing rule
         /// as GetDeviceAsync.
         /// </summary>
         static Device ConvertToDeviceManagerDevice(UserDevice userDevice)
@@ -274,7 +275,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Manufacturer = userDevice.Manufacturer,
                 Model = userDevice.Model,
                 DeviceType = userDevice.DeviceType != null ? (DeviceType)Enum.Parse(typeof(DeviceType), userDevice.DeviceType, false) : DeviceType.Unknown,                            
-                Name = userDevice.Name
+                Name = userDevice.Name,
+                State = userDevice.State
             };
         }
 
