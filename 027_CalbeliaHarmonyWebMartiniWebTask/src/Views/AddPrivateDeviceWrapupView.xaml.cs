@@ -13,6 +13,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         {
             InitializeComponent();
         }
+
+        private void FinishButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((ViewModels.AddPrivateDeviceWrapupViewModel)ViewModel).HandleNextClick();
+        }
         
         /// <summary>
         /// Runs when the guided control signals completion. Only the exact strings "Back" and
