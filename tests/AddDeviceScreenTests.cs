@@ -155,6 +155,27 @@ namespace Calbelia.Harmony.Web.Tests
                 Device stored = GlobalState.Account.Devices.Single(d => d.Name == "Acme ZZ-999");
                 Assert.Equal(Calbelia.Harmony.Web.Data.Web.DeviceType.Desktop, stored.DeviceType);
                 Assert.NotNull(stored.Id);
+                // a private TV: a display type is asked how it switches its inputs, then thanked for
+                screen.Wait(0.5);
+                screen.Click("AddMoreButton");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                Search(screen, "Acme", "TV-100");
+                screen.Click("OkButton", screen.View("PrivateDeviceConfirmationUserControl"));
+                screen.View("DeviceMetaDataView");
+                screen.Wait(0.5);
+                screen.Pick("DeviceTypeList", resolver => resolver.GetType().Name == "DisplayResolver");
+                screen.Click("NextButton");
+                var inputs = screen.View("AddPrivateDeviceInputView");
+                screen.Wait(0.5);
+                Assert.False(screen.Named<Button>("NextButton", inputs).IsEnabled);
+                screen.Pick("radioButtonListControlForDisplayDevice", item => (string)((FrameworkElement)item).Tag == "Discrete");
+                screen.Click("NextButton", inputs);
+                Assert.Equal(Calbelia.Harmony.Web.Data.Web.InputType.Discrete, GlobalState.GetValue<Device>("/temp/addDevice").InputFeature.InputType);
+                var wrapup = screen.View("AddPrivateDeviceWrapupView");
+                screen.Wait(0.5);
+                screen.Click("FinishButton", wrapup);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
                 Assert.Empty(screen.Errors);
             }
         }
