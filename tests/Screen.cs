@@ -8,7 +8,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Media;
-using System.Windows.Threading;
 using Calbelia.Harmony.Web.MartiniWeb.BootStrapper;
 using Xunit;
 
@@ -18,31 +17,40 @@ namespace Calbelia.Harmony.Web.Tests
     /// into, the buttons clicked, the lists picked in. Dispose ends the program and its site.</summary>
     sealed class Screen : IDisposable
     {
+        /// <summary>The page's address of the last start: a start again visits it again.</summary>
+        static Uri lastSite;
         readonly HttpListener server;
         readonly SynchronizationContext runner;
-        public readonly App App;
+        readonly Host.Plugin plugin;
         public readonly List<Exception> Errors = new List<Exception>();
 
-        /// <summary>A first start on this machine: nothing saved by an earlier one (the browser's isolated storage).</summary>
+        /// <summary>The program on the screen; after a reload of the page, the new one.</summary>
+        public App App => (App)plugin.App;
+
+        /// <summary>A first start on this machine: nothing saved by an earlier one (the plug-in's store of the page's
+        /// site, and the last start's, cleared).</summary>
         public Screen(params string[] keyValues) : this(true, keyValues)
         {
         }
 
-        /// <summary>A start after an earlier one: what that one saved is read.</summary>
+        /// <summary>A start after an earlier one, at its address: what that one saved is read.</summary>
         public static Screen StartAgain(params string[] keyValues) => new Screen(false, keyValues);
 
         Screen(bool firstStart, string[] keyValues)
         {
-            if (firstStart)
+            Uri site = lastSite;
+            if (firstStart || site == null)
             {
-                System.IO.IsolatedStorage.IsolatedStorageSettings.ApplicationSettings.Clear();
-                System.IO.IsolatedStorage.IsolatedStorageSettings.SiteSettings.Clear();
+                var probe = new TcpListener(IPAddress.Loopback, 0);
+                probe.Start();
+                int port = ((IPEndPoint)probe.LocalEndpoint).Port;
+                probe.Stop();
+                site = new Uri("http://127.0.0.1:" + port + "/");
+                foreach (Uri cleared in new[] { lastSite, site })
+                    if (cleared != null && System.IO.Directory.Exists(System.IO.IsolatedStorage.IsolatedStorageSettings.StoreFolder(cleared)))
+                        System.IO.Directory.Delete(System.IO.IsolatedStorage.IsolatedStorageSettings.StoreFolder(cleared), true);
             }
-            var probe = new TcpListener(IPAddress.Loopback, 0);
-            probe.Start();
-            int port = ((IPEndPoint)probe.LocalEndpoint).Port;
-            probe.Stop();
-            var site = new Uri("http://127.0.0.1:" + port + "/");
+            lastSite = site;
             var clientBin = new Uri(site, "ClientBin/");
             Dictionary<string, string> init = Host.Program.PageInitParams(site, clientBin);
             init["hpmock"] = "true";
@@ -54,22 +62,7 @@ namespace Calbelia.Harmony.Web.Tests
             server = Host.Program.Serve(site, clientBin, Host.Program.FindDir("artifacts", "ClientBin"), Host.Program.FindDir("stubs", "Host", "Site"));
             runner = SynchronizationContext.Current;
             SynchronizationContext.SetSynchronizationContext(null);
-            MockProgram.ClearMessageSubscribers();
-            // a new program: what the program keeps once a process is this program's, not an earlier one's (the
-            // blocker panel that suspends the screen, the log model, the platform's user account director client,
-            // the data access handlers attached to this program's mock clients, the JSON services the sync's proxy discovered)
-            const System.Reflection.BindingFlags statics = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static;
-            typeof(Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
-            typeof(Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
-            typeof(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices).GetField("m_userAccountDirector", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .SetValue(Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance, null);
-            typeof(Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
-            typeof(Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
-            typeof(Library.Models.RemoteSyncAndProvisioningOperations.HttpProxy).GetField("m_Services", statics).SetValue(null, null);
-            MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedManually = MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedByScanNow = false;
-            App = new App();
-            App.UnhandledException += (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; };
-            App.RaiseStartup(init);
+            plugin = new Host.Plugin(site, clientBin, init, (s, e) => { Errors.Add(e.ExceptionObject); e.Handled = true; });
         }
 
         /// <summary>Runs the program until done, <paramref name="seconds"/> at most; false when the time ran out.</summary>
@@ -78,7 +71,7 @@ namespace Calbelia.Harmony.Web.Tests
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
             while (true)
             {
-                Dispatcher.Main.Run(TimeSpan.FromMilliseconds(50));
+                plugin.Run(TimeSpan.FromMilliseconds(50));
                 bool ok = false;
                 try { ok = done(); } catch (Exception) { }
                 if (ok) return true;
@@ -183,11 +176,8 @@ namespace Calbelia.Harmony.Web.Tests
 
         public void Dispose()
         {
-            Dispatcher.Main.Run(TimeSpan.FromSeconds(1));
-            App.RaiseExit();
-            // the page's popups and dialogs close with it
-            foreach (var popup in VisualTreeHelper.GetOpenPopups())
-                popup.IsOpen = false;
+            plugin.Run(TimeSpan.FromSeconds(1));
+            plugin.End();
             server.Close();
             SynchronizationContext.SetSynchronizationContext(runner);
         }

@@ -3,15 +3,18 @@
 // entry point App, raises Startup with the init parameters given as key=value arguments, runs the
 // dispatcher and prints each view that the program shows as it shows it.
 //   dotnet run --project stubs/Host -- hpmock=true dsmock=true martiniClientBin=http://127.0.0.1:8123/ClientBin/ ...
-// --seconds=N (default 15) is how long the dispatcher runs before the host closes the page.
+// --seconds=N (default 15) is how long the dispatcher runs before the host closes the page. A navigation of the
+// page to its own address (a sign-out's) reloads it: Plugin starts the program again from App.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows;
+using System.Windows.Browser;
 using System.Windows.Media;
 using System.Windows.Threading;
 
@@ -19,7 +22,7 @@ namespace Host
 {
     public static class Program
     {
-        const string EntryPointType = "Calbelia.Harmony.Web.MartiniWeb.BootStrapper.App, Calbelia.Harmony.Web.MartiniWeb";
+        internal const string EntryPointType = "Calbelia.Harmony.Web.MartiniWeb.BootStrapper.App, Calbelia.Harmony.Web.MartiniWeb";
 
         static int Main(string[] args)
         {
@@ -50,40 +53,27 @@ namespace Host
             using HttpListener server = Serve(siteUri, clientBinUri, clientBinDir, siteDir);
             Console.WriteLine("host: serving " + clientBinDir + " at " + clientBinUrl + " and " + siteDir + " at " + siteUri);
 
-            // The plug-in runs in the user's culture; a machine without one (the invariant culture)
-            // stands for an English-speaking user.
-            if (CultureInfo.CurrentCulture.Equals(CultureInfo.InvariantCulture))
-            {
-                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
-                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
-            }
-
-            Type appType = Type.GetType(EntryPointType);
-            if (appType == null)
+            if (Type.GetType(EntryPointType) == null)
             {
                 Console.WriteLine("host: the entry point " + EntryPointType.Split(',')[0] + " is not in the build yet; stopped before Startup");
                 return 1;
             }
             if (initParams.TryGetValue("martiniCurrentAppVersion", out string version))
                 Page.AppVersion = version;
-            var app = (Application)Activator.CreateInstance(appType);
-            app.Host.Source = new Uri(new Uri(clientBinUrl), "Web.MartiniWeb.Core.xap");
-            Console.WriteLine("host: created " + appType.FullName);
             // As the plug-in reports an error that reaches it, the host prints each one.
-            app.UnhandledException += (sender, e) => Console.WriteLine("host: unhandled " + e.ExceptionObject);
-            app.RaiseStartup(initParams);
+            var plugin = new Plugin(siteUri, clientBinUri, initParams, (sender, e) => Console.WriteLine("host: unhandled " + e.ExceptionObject));
 
             var shown = new HashSet<object>();
             DateTime end = DateTime.UtcNow.AddSeconds(seconds);
             while (DateTime.UtcNow < end)
             {
-                Dispatcher.Main.Run(TimeSpan.FromMilliseconds(100));
-                PrintNewViews(app.RootVisual, shown, 0);
+                plugin.Run(TimeSpan.FromMilliseconds(100));
+                PrintNewViews(plugin.App.RootVisual, shown, 0);
                 // the dialogs (child windows) and other popups over the page
                 foreach (var popup in VisualTreeHelper.GetOpenPopups())
                     PrintNewViews(popup.Child, shown, 1);
             }
-            app.RaiseExit();
+            plugin.End();
             Console.WriteLine("host: closed after " + seconds + " s");
             return 0;
         }
@@ -147,6 +137,7 @@ namespace Host
         public static HttpListener Serve(Uri site, Uri clientBin, string clientBinDir, string siteDir)
         {
             Page.Load();
+            HtmlPage.Document.DocumentUri = site;
             var listener = new HttpListener();
             listener.Prefixes.Add(site.ToString());
             listener.Start();
@@ -193,6 +184,89 @@ namespace Host
         {
             string path = Path.GetFullPath(Path.Combine(dir, name));
             return path.StartsWith(Path.GetFullPath(dir)) && File.Exists(path) ? path : null;
+        }
+    }
+
+    /// <summary>
+    /// The plug-in on the host's page: creates App and raises Startup with the page's init parameters, and runs the
+    /// dispatcher. A navigation of the page to its own address is a reload: the program ends and starts again from
+    /// App with the same init parameters, its statics as a new program's (a new plug-in has none of an earlier one's).
+    /// </summary>
+    public sealed class Plugin
+    {
+        readonly Type appType = Type.GetType(Program.EntryPointType, true);
+        readonly Uri xap;
+        readonly IDictionary<string, string> initParams;
+        readonly EventHandler<ApplicationUnhandledExceptionEventArgs> unhandled;
+        Uri reload;
+
+        public Application App { get; private set; }
+
+        public Plugin(Uri page, Uri clientBin, IDictionary<string, string> initParams, EventHandler<ApplicationUnhandledExceptionEventArgs> unhandled)
+        {
+            xap = new Uri(clientBin, "Web.MartiniWeb.Core.xap");
+            this.initParams = initParams;
+            this.unhandled = unhandled;
+            // The plug-in runs in the user's culture; a machine without one (the invariant culture)
+            // stands for an English-speaking user.
+            if (CultureInfo.CurrentCulture.Equals(CultureInfo.InvariantCulture))
+            {
+                CultureInfo.DefaultThreadCurrentCulture = CultureInfo.DefaultThreadCurrentUICulture = new CultureInfo("en-US");
+                CultureInfo.CurrentCulture = CultureInfo.CurrentUICulture = new CultureInfo("en-US");
+            }
+            HtmlPage.Document.DocumentUri = page;
+            HtmlPage.Window.Navigating = uri =>
+            {
+                Uri at = HtmlPage.Document.DocumentUri;
+                if (uri.IsAbsoluteUri && uri.GetLeftPart(UriPartial.Path) == at.GetLeftPart(UriPartial.Path))
+                    reload = uri;
+            };
+            Start();
+        }
+
+        void Start()
+        {
+            // a new program: what the program keeps once a process is this program's, not an earlier one's (the message
+            // subscribers, the blocker panel that suspends the screen, the log model, the platform's user account director
+            // client, the data access handlers attached to the mock clients, the JSON services the sync's proxy discovered)
+            const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
+            var handlers = (System.Collections.IList)typeof(Calbelia.Harmony.Web.Library.Common.Messenger).GetField("m_handlers", statics).GetValue(null);
+            lock (handlers)
+                handlers.Clear();
+            typeof(Calbelia.Harmony.Web.Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
+            typeof(Calbelia.Harmony.Web.Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
+            var services = Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance;
+            services.GetType().GetField("m_userAccountDirector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(services, null);
+            typeof(Calbelia.Harmony.Web.Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
+            typeof(Calbelia.Harmony.Web.Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
+            typeof(Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations.HttpProxy).GetField("m_Services", statics).SetValue(null, null);
+            Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedManually = Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedByScanNow = false;
+            App = (Application)Activator.CreateInstance(appType);
+            App.Host.Source = xap;
+            Console.WriteLine("host: created " + appType.FullName);
+            App.UnhandledException += unhandled;
+            App.RaiseStartup(initParams);
+        }
+
+        /// <summary>Runs the dispatcher for that time; then a reload the program asked for.</summary>
+        public void Run(TimeSpan time)
+        {
+            Dispatcher.Main.Run(time);
+            if (reload == null)
+                return;
+            Console.WriteLine("host: the page reloads at " + reload);
+            HtmlPage.Document.DocumentUri = reload;
+            reload = null;
+            End();
+            Start();
+        }
+
+        /// <summary>Ends the program: Exit raised, the page's popups and dialogs closed with it.</summary>
+        public void End()
+        {
+            App.RaiseExit();
+            foreach (var popup in VisualTreeHelper.GetOpenPopups())
+                popup.IsOpen = false;
         }
     }
 }

@@ -1,7 +1,8 @@
 // Stand-in for Silverlight's System.Windows.Browser: the HTML page the plug-in sits in. Its window's script
 // functions are those the host's page puts on it (HtmlWindow.Script); invoking any other, or evaluating script,
 // throws InvalidOperationException as Silverlight does when the page has no such function; properties the page
-// doesn't have are null; attached DOM events are never raised.
+// doesn't have are null; attached DOM events are never raised. A navigation of the page (Navigate without a target)
+// goes to the host (HtmlWindow.Navigating), which reloads the page when it is the page's own address.
 // The host may set HtmlPage.Document.DocumentUri (the page's address) and Cookies.
 using System;
 using System.Collections.Generic;
@@ -72,9 +73,13 @@ namespace System.Windows.Browser
             throw new InvalidOperationException("Eval failed: the page has no script.");
         }
 
-        /// <summary>No browser to open a page in: nothing happens.</summary>
+        /// <summary>The page's navigations, which the host carries out (its page's own address: a reload).</summary>
+        public Action<Uri> Navigating;
+
         public void Navigate(Uri navigateToUri)
         {
+            if (Navigating != null)
+                Navigating(navigateToUri);
         }
 
         public HtmlWindow Navigate(Uri navigateToUri, string target)
