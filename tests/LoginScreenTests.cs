@@ -1,10 +1,14 @@
+using System;
+using System.IO.IsolatedStorage;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Authentication;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.Models.UserAccount;
 using Ninject.Core;
 using Xunit;
 
@@ -55,6 +59,36 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void SigningOutFromTheDashboardReloadsThePageOnTheSignInWithTheEmailFilledIn()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                SignIn(screen, "Pat.Rivers@mail.example", "secret", false);
+                screen.View("RemoteGalleryView", 30);
+                screen.Click("RemoteButton");
+                var dashboard = screen.View("DashBoardView", 30);
+                screen.Click("Dashboard_Logout", dashboard);
+                screen.View("LoginView", 30);
+                Assert.False(screen.Shows("DashBoardView"));
+                Assert.Equal("Pat.Rivers@mail.example", screen.Text("EmailTextBox"));
+            }
+        }
+
+        [Fact]
+        public void TheErrorDialogsDoneSignsOutAndReloadsThePageOnTheSignIn()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                SignIn(screen, "Pat.Rivers@mail.example", "secret", false);
+                screen.View("RemoteGalleryView", 30);
+                Dispatcher.Main.BeginInvoke(new Action(() => { throw new InvalidOperationException("The remote's list broke"); }));
+                screen.Click("btnDone", screen.View("AppErrorDialog"));
+                screen.View("LoginView", 30);
+                Assert.False(screen.Shows("RemoteGalleryView") || screen.Shows("AppErrorDialog"));
+            }
+        }
+
+        [Fact]
         public void TheSecurityQuestionRefusesAnEmptyAnswerThenTheNewPasswordSignsIn()
         {
             using (var screen = new Screen("HostAppMode=true"))
@@ -77,6 +111,14 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("ButtonOk", screen.View("PasswordUpdatedView"));
                 screen.View("RemoteGalleryView", 30);
                 Assert.Empty(screen.Errors);
+
+                // the new password is kept as remember-me's: after a sign-out the reloaded page signs in with it by itself
+                var signedIn = screen.App;
+                screen.Click("RemoteButton");
+                screen.Click("Dashboard_Logout", screen.View("DashBoardView", 30));
+                Assert.True(screen.Until(() => screen.App != signedIn), "the page did not reload");
+                screen.View("RemoteGalleryView", 30);
+                Assert.Equal("newpass", ((Settings)IsolatedStorageSettings.ApplicationSettings["/martiniWeb/setting"]).Password);
             }
         }
 
