@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using System.Runtime.Serialization;
+using Calbelia.Harmony.Web.Data.Web.Attributes;
 
 namespace Calbelia.Harmony.Web.Data.Web
 {
@@ -17,14 +18,17 @@ namespace Calbelia.Harmony.Web.Data.Web
         [DataMember]
         public ObservableCollection<string> Values { get; set; }
         [DataMember]
+        [NonWebConvertable]
         public string DefaultValue { get; set; }
         /// <summary>
         /// MaxCount and MinCount sit beside Values; nothing here checks that Values stays within
-        /// them.
+        /// them. Like DefaultValue, the platform's setting has neither, so a save does not hand them on.
         /// </summary>
         [DataMember]
+        [NonWebConvertable]
         public int MaxCount { get; set; }
         [DataMember]
+        [NonWebConvertable]
         public int MinCount { get; set; }
     }
 }
