@@ -357,6 +357,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             // A Harmony 650 user: a remote with a screen (skin 72), whose favourite channels are soft buttons.
             AddAccount(608, "Screen", "Remote", "h650user", 8, Harmony650SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
+            // Its own settings, as the remote's settings tell them: the glow time, the tilt sensor and the remote assistant.
+            RemoteSettings[8] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
+                { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "GlowTime", Values = new ObservableCollection<string> { "5" } },
+                  new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "TiltSensor", Values = new ObservableCollection<string> { "true" } },
+                  new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "RemoteAssistant", Values = new ObservableCollection<string> { "false" } } } };
         }
 
 

@@ -155,6 +155,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             screenRemote.ProductFamily = "Molson";
                             screenRemote.MaxFavoriteChannels = 23;
                             screenRemote.Displays = new ObservableCollection<Display> { new Display() };
+                            // the platform's capability 4: the remote has settings of its own
+                            screenRemote.SupportedCapabilities.Add(new ProductCapability { Name = "RemoteSettings", CapabilityId = 4 });
                         }
                     }
                 }
