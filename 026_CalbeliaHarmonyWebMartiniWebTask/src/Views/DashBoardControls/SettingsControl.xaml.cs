@@ -141,6 +141,122 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // Math.Round rounds halves to even: 12.5 becomes 10, while 17.5 becomes 20.
                 RemoteGlowTime.Value = Math.Round(e.NewValue / 5) *5;
             }
+            else
+            {
+                // the snapped value is the remote's glow time that the settings save
+                ((SettingsControlViewModel)this.ViewModel).RemoteGlowTime = (int)e.NewValue;
+            }
+        }
+
+        private void MoreSettingsLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).MoreSettingsClick();
+        }
+
+        private void OtherSettingsBackLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).BackLinkClick();
+        }
+
+        private void TimeZoneLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleTimeZonePicker();
+        }
+
+        private void FirmwareUpdateLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).FirmwareUpdateClick();
+        }
+
+        private void BackgroundImageLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).ChangeBackgroundImageClick();
+        }
+
+        private void RemoteAndHubAssignmentsLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).RemoteandHubAssignmentsClick();
+        }
+
+        private void ReplaceSmartRemoteAddOnLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleReplaceSmartRemoteAddOnClick();
+        }
+
+        private void RemoveRemoteLink_Click(object sender, RoutedEventArgs e)
+        {
+            DeleteRemotePopupControl.OpenDialog();
+        }
+
+        private void DeleteRemoteButton_Click(object sender, RoutedEventArgs e)
+        {
+            DeleteRemotePopupControl.CloseDialog();
+            ((SettingsControlViewModel)this.ViewModel).HandleDeleteRemoteClick();
+        }
+
+        private void CancelDeleteRemoteButton_Click(object sender, RoutedEventArgs e)
+        {
+            DeleteRemotePopupControl.CloseDialog();
+        }
+
+        private void RemoveSmartControlLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).RemoveSmartControlLinkClickAction();
+        }
+
+        private void RemoveRemoteButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleRemoveRemoteClick();
+        }
+
+        private void RemoveRemoteCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleRemoveRemoteCancelClick();
+        }
+
+        private void FirmwareUpdateOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleFirmwareUpdateClick();
+        }
+
+        private void SyncFromFirmwareUpdateButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleSyncFromFirmwareUpdateClick();
+        }
+
+        private void RemoteSettingsLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleShowRemoteSettings();
+        }
+
+        private void SaveRemoteSettingsButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleSaveRemoteSettingsClick();
+        }
+
+        private void RestoreRemoteSettingsButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleRestoreRemoteSettingsClick();
+        }
+
+        private void CancelRemoteSettingsButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleCancelRemoteSettingsClick();
+        }
+
+        private void RemoteAssistantLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleShowRemoteAssistant();
+        }
+
+        private void SaveRemoteAssistantButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleSaveRemoteAssistantClick();
+        }
+
+        private void CancelRemoteAssistantButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).HandleCancelRemoteAssistantClick();
         }
     }
 }
