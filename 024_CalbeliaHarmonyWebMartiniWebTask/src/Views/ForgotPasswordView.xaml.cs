@@ -23,5 +23,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views
         {
             (this.ViewModel as ForgotPasswordViewModel).GetPasswordQuestion(() => this.ButtonNext.ActionCompleted());
         }
+
+        private void InfoPopupOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ForgotPasswordViewModel).HandleInfoPopupOkClick();
+        }
     }
 }

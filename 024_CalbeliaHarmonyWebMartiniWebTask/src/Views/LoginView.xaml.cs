@@ -48,5 +48,30 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views
         {
             Navigate("forgotPassword");
         }
+
+        private void LoginErrorInfoCloseButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).HandleLoginErrorInfoClose();
+        }
+
+        private void SendEmailLink_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).Login_ResetPassword_SendEmail_Click();
+        }
+
+        private void LoginResetPwdInfoCloseButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).HandleLoginResetPwdInfoClose();
+        }
+
+        private void TryAgainButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).HandleTryAgainClicked();
+        }
+
+        private void ErrorDialogCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).HandleCancelClicked();
+        }
     }
 }
