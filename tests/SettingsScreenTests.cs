@@ -50,7 +50,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Named<RadioButton>("TiltSensorOnRadio").IsChecked);
 
                 screen.Named<Slider>("RemoteGlowTime").Value = 9;
-                screen.Named<RadioButton>("TiltSensorOffRadio").IsChecked = true;
+                screen.Click("TiltSensorOffRadio", popup);
                 screen.Click("SaveRemoteSettingsButton", popup);
                 Assert.True(Closed(screen, "RemoteSettingsPopupControl"), "the remote settings stay open");
                 Assert.Equal("10", Setting("GlowTime"));
@@ -82,13 +82,13 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("RemoteAssistantLink");
                 var popup = screen.Named<FrameworkElement>("RemoteAssistantPopupControl");
                 Assert.True(screen.Named<RadioButton>("RemoteAssistantOffRadio").IsChecked);
-                screen.Named<RadioButton>("RemoteAssistantOnRadio").IsChecked = true;
+                screen.Click("RemoteAssistantOnRadio", popup);
                 screen.Click("CancelRemoteAssistantButton", popup);
                 Assert.True(Closed(screen, "RemoteAssistantPopupControl"), "the remote assistant stays open");
                 Assert.Equal("false", Setting("RemoteAssistant"));
 
                 screen.Click("RemoteAssistantLink");
-                screen.Named<RadioButton>("RemoteAssistantOnRadio").IsChecked = true;
+                screen.Click("RemoteAssistantOnRadio", popup);
                 screen.Click("SaveRemoteAssistantButton", popup);
                 Assert.True(Closed(screen, "RemoteAssistantPopupControl"), "the remote assistant stays open");
                 Assert.Equal("true", Setting("RemoteAssistant"));
