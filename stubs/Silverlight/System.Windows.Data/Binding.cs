@@ -1,7 +1,8 @@
 // Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
 // set by code (FrameworkElement.SetBinding) reads its path from the source (Source, else the DataContext) through
 // the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource
-// and whenever the target property changes other than through the binding (typed, checked, picked).
+// and whenever the target property changes other than through the binding (typed, checked, picked), the value of
+// one simple type converted to the source's (typed text to a number).
 using System.ComponentModel;
 using System.Globalization;
 using System.Reflection;
@@ -132,6 +133,14 @@ namespace System.Windows.Data
             if (ParentBinding.Converter != null)
             {
                 value = ParentBinding.Converter.ConvertBack(value, _info.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
+            }
+            Type type = _info.PropertyType;
+            if (value is IConvertible && !type.IsInstanceOfType(value) && (type.IsPrimitive || type == typeof(string)))
+            {
+                // the default conversion of one simple type to another (typed text to a number); text that is no
+                // number is a conversion error, which leaves the source as it is
+                try { value = System.Convert.ChangeType(value, type, CultureInfo.CurrentCulture); }
+                catch (Exception ex) when (ex is FormatException || ex is InvalidCastException || ex is OverflowException) { return; }
             }
             try
             {
