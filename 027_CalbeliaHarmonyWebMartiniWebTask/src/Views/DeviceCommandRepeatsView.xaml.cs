@@ -1,4 +1,7 @@
+using System;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using System.Windows;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
@@ -12,11 +15,64 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         /// </summary>
         public DeviceCommandRepeatsView()
         {
-            // This view has no code-behind logic; the slider, restore-default dialog and buttons
-            // are in the XAML.
+            // The slider is bound to the view model's repeats; the buttons and the two
+            // confirmations hand on to its handlers.
             this.InitializeComponent();
         }
 
         #endregion
+
+        private DeviceCommandRepeatsViewModel DeviceCommandRepeatsViewModel
+        {
+            get { return ViewModel as DeviceCommandRepeatsViewModel; }
+        }
+
+        private void MinRepeatsRestoreDefault_Click(object sender, RoutedEventArgs e)
+        {
+            DeviceCommandRepeatsViewModel.CurrentRestoreButton(sender, e);
+            RestoreDefaultConfirmControl.OpenDialog();
+        }
+
+        private void YesButton_Click(object sender, RoutedEventArgs e)
+        {
+            RestoreDefaultConfirmControl.CloseDialog();
+            DeviceCommandRepeatsViewModel.RestoreDefaultDelayAction();
+        }
+
+        private void NoButton_Click(object sender, RoutedEventArgs e)
+        {
+            RestoreDefaultConfirmControl.CloseDialog();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        /// <summary>
+        /// The dashboard's settings of a device (the returning user's flow) leave through the view
+        /// model's cancel; the add device flows end the task.
+        /// </summary>
+        private void CancelConfirmControl_CancelConfirmed(object sender, EventArgs e)
+        {
+            if (GlobalState.IsReturningUserFlow)
+            {
+                DeviceCommandRepeatsViewModel.CancelButton_Click();
+            }
+            else
+            {
+                DeviceCommandRepeatsViewModel.HandleCancelConfirmed();
+            }
+        }
+
+        private void PreviousButton_Click(object sender, RoutedEventArgs e)
+        {
+            DeviceCommandRepeatsViewModel.HandlePreviousAction();
+        }
+
+        private void FinishButton_Click(object sender, RoutedEventArgs e)
+        {
+            DeviceCommandRepeatsViewModel.HandleFinishAction();
+        }
     }
 }
