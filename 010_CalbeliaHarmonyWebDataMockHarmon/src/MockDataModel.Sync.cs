@@ -17,9 +17,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// Writes the name, manufacturer and model given (where not null) to every held user device
-        /// with that id, and its delays.
+        /// with that id, its delays and its command repeats.
         /// </summary>
-        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model, int interKeyDelay, int interDeviceDelay)
+        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model, int interKeyDelay, int interDeviceDelay, int pressMinRepeats)
         {
             var devices = UserDevices.Values.Concat(Accounts.Where(a => a.Devices != null).SelectMany(a => a.Devices))
                 .Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == deviceId).Distinct().ToList();
@@ -30,6 +30,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 device.Model = model ?? device.Model;
                 device.InterKeyDelay = interKeyDelay;
                 device.InterDeviceDelay = interDeviceDelay;
+                device.PressMinRepeats = pressMinRepeats;
             }
             ConfigurationChanged = true;
         }

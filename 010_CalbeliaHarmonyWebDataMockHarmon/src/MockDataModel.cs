@@ -180,6 +180,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// </summary>
         public Dictionary<long, string[]> NetworkCapabilities { get; } = new Dictionary<long, string[]>();
 
+        /// <summary>
+        /// The global device that the device manager answers with a user device, by user device id: the CD changer
+        /// was added from the catalogue's Sharp LCD46D64P5 (public device 13), whose command repeats its settings offer.
+        /// </summary>
+        public Dictionary<long, long> GlobalDevices { get; } = new Dictionary<long, long> { { CDCHANGER_USERDEVICE_ID, 13 } };
+
         /// <summary>The catalogue device's capabilities, as the platform's device of that kind lists them.</summary>
         public ObservableCollection<T> CatalogueCapabilities<T>(long publicDeviceId, Func<string, int, T> capability)
         {

@@ -140,7 +140,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             else if (operation is UpdateUserDeviceOperation && (operation as UpdateUserDeviceOperation).Device != null && (operation as UpdateUserDeviceOperation).Device.Id != null)
             {
                 Device device = (operation as UpdateUserDeviceOperation).Device;
-                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay);
+                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats);
             }
             else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
             {
@@ -210,6 +210,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                          Name = userDevice.Name,
                          InterKeyDelay = userDevice.InterKeyDelay,
                          InterDeviceDelay = userDevice.InterDeviceDelay,
+                         PressMinRepeats = userDevice.PressMinRepeats,
+                         GlobalDeviceVersionId = MockDataModel.GlobalDevices.ContainsKey((long)deviceId.Value) ? new GlobalDeviceVersionId { Value = MockDataModel.GlobalDevices[(long)deviceId.Value], VersionId = MockDataModel.GlobalDevices[(long)deviceId.Value] } : null,
                          // The platform answers every device with its setup state; the mock's are set up.
                          SetupState = 1,
                          Transport = userDevice.Transport,
