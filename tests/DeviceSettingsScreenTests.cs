@@ -109,12 +109,17 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 screen.Type("InterKeyDelayTextBox", "400");
                 screen.Type("InterDeviceDelayTextBox", "700");
+                screen.Click("FinishButton");
+                SettingsOption(screen, "DeviceDelaySettingsRadio", "DelaySettingsView");
+                screen.Type("InterKeyDelayTextBox", "500");
+                screen.Click("InterDeviceRestoreDefault");
+                screen.Click("YesButton", screen.Named<FrameworkElement>("RestoreDefaultConfirmControl"));
                 screen.Click("CancelButton");
                 screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("CancelConfirmControl"));
                 Assert.True(BackOnTheDashboard(screen, "DelaySettingsView"), "errors: " + string.Join("\n", screen.Errors));
 
-                Assert.Equal(0, SavedTv.InterKeyDelay);
-                Assert.Equal(0, SavedTv.InterDeviceDelay);
+                Assert.Equal(400, SavedTv.InterKeyDelay);
+                Assert.Equal(700, SavedTv.InterDeviceDelay);
                 Assert.Empty(screen.Errors);
             }
         }

@@ -375,7 +375,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <param name="e">The <see cref="System.Net.DownloadStringCompletedEventArgs"/> instance containing the event data.</param>
         void Device_FaqClient_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
-            faqClient.DownloadStringCompleted -= Device_FaqClient_DownloadStringCompleted;
+            ((WebClient)sender).DownloadStringCompleted -= Device_FaqClient_DownloadStringCompleted;
 
             #region Deconstruct the callback and the user state
             var userState = e.UserState as HarmonyWebUserState;
