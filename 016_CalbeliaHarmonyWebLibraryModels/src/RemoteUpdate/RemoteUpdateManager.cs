@@ -203,6 +203,11 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
         private void RemoteCommunicator_RemoteOperationComplete(object sender, RemoteOperationCompleteEventArgs e)
         {
+            // the hub's own firmware check and upgrade (its commands are remote operations too) tell through their answers
+            if (m_ProvisionAfterFirmwareCheck)
+            {
+                return;
+            }
             RaiseFirmwareUpgradeCompleted(new FirmwareEventArgs { FirmwareUpdateSuccess = e == null || e.Error == null });
         }
 
