@@ -357,6 +357,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             // A Harmony 650 user: a remote with a screen (skin 72), whose favourite channels are soft buttons.
             AddAccount(608, "Screen", "Remote", "h650user", 8, Harmony650SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
+
+            // A cloud hub user: a Harmony Hub (skin 99) set up on its own (stand-alone mode), synced before.
+            AddAccount(609, "Cloud", "Hub", "cloudhubuser", 9, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234";
         }
 
 

@@ -123,9 +123,10 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// What a Harmony Hub adds, on the home network: home control (paired lights such as Hue, signed-in
-        /// thermostats such as Nest) and the IP devices it finds on the network (speakers such as Sonos).
+        /// thermostats such as Nest) and the IP devices it finds on the network (speakers such as Sonos); its
+        /// firmware comes from the cloud (CLOUD).
         /// </summary>
-        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT", "RemoteRFPair" };
+        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT", "RemoteRFPair", "CLOUD" };
 
         public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
         {

@@ -182,7 +182,13 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 string answer = m_Hub.Answer(unit.Properties["property"]);
                 if (answer != null)
                 {
-                    unit.Properties["Response"] = answer;
+                    // as the remote's: it comes back on the page's thread, the hub busy until then
+                    System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() =>
+                    {
+                        unit.Properties["Response"] = answer;
+                        Complete(operationName);
+                    });
+                    return;
                 }
             }
 

@@ -41,6 +41,14 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// pairing pairs; null when there is none.</summary>
         public JObject RemoteInPairingMode { get; set; }
 
+        /// <summary>The hub's firmware version, as its system info tells.</summary>
+        public string FirmwareVersion { get; private set; } = "4.15.206";
+
+        /// <summary>Newer firmware waiting for the hub on the update server; null when it is up to date.</summary>
+        public string AvailableFirmware { get; set; }
+
+        private bool m_Updating;
+
         /// <summary>The account the hub is provisioned for (its provision info), as last provisioned.</summary>
         public JObject Provision { get; private set; }
 
@@ -53,7 +61,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         public string Answer(string requestJson)
         {
             JObject request = JObject.Parse(requestJson);
-            string command = (string)request["cmd"] ?? string.Empty;
+            string command = ((string)request["cmd"] ?? string.Empty).Replace("/rf/hot/1/", HotPrefix);
             if (command.StartsWith(HotPrefix, StringComparison.Ordinal))
             {
                 command = command.Substring(HotPrefix.Length);
@@ -63,17 +71,27 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             switch (command)
             {
                 case "sys.info":
-                    answer = new JObject { { "skin", Convert.ToInt32(Skin).ToString("X") }, { "serial_number", "1234" }, { "fw_ver", "4.15.206" }, { "usb_vendor_id", "046D" }, { "usb_product_id", "C129" }, { "status", "ok" } };
+                    answer = new JObject { { "skin", Convert.ToInt32(Skin).ToString("X") }, { "serial_number", "1234" }, { "fw_ver", FirmwareVersion }, { "usb_vendor_id", "046D" }, { "usb_product_id", "C129" }, { "status", "ok" } };
                     break;
                 case "wifi.status":
                     answer = new JObject { { "wlan", new JObject { { "ssid", "Home" }, { "status", "connected" }, { "gateway", "router.local" } } },
                                            { "servers", new JObject { { "svcs", new JObject { { "address", "svcs.example" }, { "http", true }, { "https", true } } } } } };
                     break;
+                case "setup.firmware?check":
+                    // the firmware waiting (status 1), or none (status 0)
+                    answer = new JObject { { "currentVersion", FirmwareVersion }, { "downloadingVersion", AvailableFirmware ?? FirmwareVersion }, { "status", AvailableFirmware == null ? 0 : 1 } };
+                    break;
                 case "setup.firmware?update":
                 case "setup.firmware?status":
-                case "setup.firmware?check":
-                    // the hub's firmware is up to date: no update available (status 0)
-                    answer = new JObject { { "currentVersion", "4.15.206" }, { "status", 0 } };
+                    // an update starts downloading the waiting firmware (status 2); the next status asked finds it installed
+                    if (m_Updating && command == "setup.firmware?status")
+                    {
+                        FirmwareVersion = AvailableFirmware;
+                        AvailableFirmware = null;
+                        m_Updating = false;
+                    }
+                    m_Updating |= AvailableFirmware != null && command == "setup.firmware?update";
+                    answer = new JObject { { "currentVersion", FirmwareVersion }, { "status", m_Updating ? 2 : 0 } };
                     break;
                 case "harmony.automation?discover":
                     string type = data == null ? null : (string)data["type"];
