@@ -37,6 +37,26 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             (base.ViewModel as FirmwareUpgradeViewModel).PropertyChanged += new PropertyChangedEventHandler(FirmwareUpgradeView_PropertyChanged);
         }
 
+        private void SkipButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as FirmwareUpgradeViewModel).HandleSkipClick();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as FirmwareUpgradeViewModel).HandleNextClick();
+        }
+
+        private void HubFirmwareUpgradeFailureAlertPopupSkipButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as FirmwareUpgradeViewModel).HandleHubFWUpgradeFailurePopupSkipClicked();
+        }
+
+        private void HubFirmwareUpgradeFailureAlertPopupRetryButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as FirmwareUpgradeViewModel).HandleHubFWUpgradeFailurePopupRetryClicked();
+        }
+
         private void HubFWUpgradeProgressBarTimer_Tick(object sender, EventArgs e)
         {
             // Caps the creep at 90 so the bar never looks finished before the upgrade reports

@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Animation;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Contracts;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels;
 using System.ComponentModel;
 using Calbelia.Harmony.Web.Library.Common;
 
@@ -18,10 +19,30 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         /// </summary>
         public GenericUpgradeControl()
         {
-            // This control has no logic of its own. Activate and Deactivate are empty and its
-            // behaviour comes from the XAML.
+            // This control has no logic of its own. Activate and Deactivate are empty; its
+            // elements hand their clicks on to the view model.
             InitializeComponent();
         }
+
+        private GenericUpgradeControlViewModel Model => (GenericUpgradeControlViewModel)ViewModel;
+
+        private void SoftwareUpdateButton_Click(object sender, RoutedEventArgs e) => Model.HandleClickSoftwareUpdate();
+
+        private void AddHarmonyRemoteButton_Click(object sender, RoutedEventArgs e) => Model.HandleAddHarmonyRemote();
+
+        private void LearnMoreHarmonyRemoteLink_Click(object sender, RoutedEventArgs e) => Model.HandleLearnMoreHarmonyRemote();
+
+        private void AddHarmonyHubButton_Click(object sender, RoutedEventArgs e) => Model.HandleAddHarmonyHub();
+
+        private void LearnMoreHarmonyHubLink_Click(object sender, RoutedEventArgs e) => Model.HandleLearnMoreHarmonyHub();
+
+        private void AddHarmonySmartKeyboardButton_Click(object sender, RoutedEventArgs e) => Model.HandleAddHarmonySmartKeyboard();
+
+        private void LearnMoreHarmonySmartKeyboardLink_Click(object sender, RoutedEventArgs e) => Model.HandleLearnMoreHarmonySmartKeyboard();
+
+        private void HomeHubExtenderButton_Click(object sender, RoutedEventArgs e) => Model.HandleClickHomeHubExtender();
+
+        private void LearnMoreHomeHubExtenderLink_Click(object sender, RoutedEventArgs e) => Model.HandleLearnMoreHomeHubExtender();
 
         #region Properties and Delegates
         /// <summary>
