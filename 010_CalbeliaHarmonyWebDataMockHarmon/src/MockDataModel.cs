@@ -220,6 +220,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 // the mock's remotes are stand-alone remotes (Harmony 300), synced over USB
                                 Mode = Web.IRMode.StandAlone,
                                 OriginalProductIdentifier = skinId.ToString(),
+                                // the name its user gave the remote
+                                RemoteProperties = new RemoteProperties { RemoteName = firstName + "'s remote" },
                                 // the remote's one surface, whose buttons are mapped
                                 Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = remoteId }, RemoteId = remoteId, SkinId = skinId } }
                             }
