@@ -65,4 +65,77 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
     }
+
+    /// <summary>The remote gallery, from the start in the host page's sign-in mode on the mock platform.</summary>
+    [Collection("Start")]
+    public class GalleryScreenTests
+    {
+        /// <summary>Signed in as Pat Rivers, whose remote was never synced: the gallery in its new user state.</summary>
+        static Screen Gallery(out FrameworkElement gallery)
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", "Pat.Rivers@mail.example");
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            gallery = screen.View("RemoteGalleryView", 30);
+            return screen;
+        }
+
+        /// <summary>The mouse over the remote's button, as the plug-in tells the element under it.</summary>
+        static void Hover(Screen screen, FrameworkElement gallery)
+        {
+            var button = screen.Named<Button>("RemoteButton", gallery);
+            typeof(UIElement).GetMethod("RaiseMouseEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(button, new object[] { null });
+        }
+
+        [Fact]
+        public void TheGalleryNamesTheRemoteAndItsSupportLinkOpensTheSupportPage()
+        {
+            using (Screen screen = Gallery(out FrameworkElement gallery))
+            {
+                Assert.Equal("Pat's remote", ((MartiniWeb.Tasks.Dashboard.Main.UserControls.UIRemoteButton)screen.Named<Button>("RemoteButton", gallery)).RemoteName);
+                Host.Page.Calls.Clear();
+                screen.Click("SupportLink", gallery);
+                Assert.StartsWith("http://support.example/", (string)Host.Page.Calls.Single(c => c.Key == "OpenSupportPage").Value[0]);
+            }
+        }
+
+        [Fact]
+        public void TheRemoteInSetUpContinuesItsSetUpFromTheGallery()
+        {
+            using (Screen screen = Gallery(out FrameworkElement gallery))
+            {
+                Hover(screen, gallery);
+                screen.Click("ContinueRemoteSetupButton", gallery);
+                // the add device task, where the set-up goes on
+                screen.View("ModelSearchView", 30);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheRemoteInSetUpIsDeletedFromTheGalleryOnceConfirmed()
+        {
+            using (Screen screen = Gallery(out FrameworkElement gallery))
+            {
+                var account = MartiniWeb.Common.State.GlobalState.Account;
+                // the delete asked, then kept: the remote stays
+                Hover(screen, gallery);
+                screen.Click("DeleteCurrentRemoteButton", gallery);
+                screen.Click("SkipDeleteRemoteButton", gallery);
+                Assert.Equal(Visibility.Collapsed, screen.Named<StackPanel>("RemoveRemoteConfirmationPopup", gallery).Visibility);
+                Assert.Contains(account, MartiniWeb.Common.State.GlobalState.Accounts);
+
+                Hover(screen, gallery);
+                screen.Click("DeleteCurrentRemoteButton", gallery);
+                screen.Click("ConfirmDeleteRemoteButton", gallery);
+                gallery = screen.View("RemoteGalleryView");
+                Assert.True(screen.Until(() => !MartiniWeb.Common.State.GlobalState.Accounts.Contains(account)), "the remote is not deleted");
+                Assert.True(screen.Until(() => !screen.All().OfType<Button>().Any(b => b.Name == "RemoteButton")), "the gallery still shows the remote");
+                Assert.Empty(screen.Errors);
+            }
+        }
+    }
 }

@@ -110,5 +110,60 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
         {
             (this.ViewModel as RemoteGalleryViewModel).UpgradeFirmwareLearnMoreClick();
         }
+
+        private void ContinueRemoteSetupButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleContinueRemoteSetup();
+        }
+
+        private void DeleteCurrentRemoteButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleDeleteCurrentRemote();
+        }
+
+        private void ConfirmDeleteRemoteButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleConfirmDeleteCurrentRemote();
+        }
+
+        private void UpdateSlaAcceptButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleUpdateSlaAccept();
+        }
+
+        private void SHA1RetiredAlertDeleteRemoteButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleSHA1RetiredAlert_DeleteRemoteClick();
+        }
+
+        private void SHA1RetiredAlertCloseButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleSHA1Retired_AlertCloseClick();
+        }
+
+        private void EOLDeleteButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleEOL_DeleteClick();
+        }
+
+        private void EOLOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleEOL_OkClick();
+        }
+
+        private void UpgradeFirmwareUpdateNowButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleUpgradeFirmware_UpdateNowClick();
+        }
+
+        private void UpgradeFirmwareCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleUpgradeFirmware_CancelClick();
+        }
+
+        private void SupportLink_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleSupportClick();
+        }
     }
 }
