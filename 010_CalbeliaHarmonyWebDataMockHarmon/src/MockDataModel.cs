@@ -226,6 +226,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 // the mock's remotes are stand-alone remotes (Harmony 300), synced over USB
                                 Mode = Web.IRMode.StandAlone,
                                 OriginalProductIdentifier = skinId.ToString(),
+                                // the name its user gave the remote
+                                RemoteProperties = new RemoteProperties { RemoteName = firstName + "'s remote" },
                                 // the remote's one surface, whose buttons are mapped
                                 Surfaces = new ObservableCollection<Surface> { new Surface { Id = new SurfaceId { Value = remoteId }, RemoteId = remoteId, SkinId = skinId } }
                             }
@@ -383,6 +385,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     new HarmonyPlatform.UserButtonMappingManager.Sequence { SequenceId = ++m_LastSequenceId, Name = "Lights out", Actions = new ObservableCollection<HarmonyPlatform.UserButtonMappingManager.AbstractButtonAction>
                         { new HarmonyPlatform.UserButtonMappingManager.ButtonCommandAction { Order = 1, CommandName = "Exit", DeviceId = tv } } }
                 } });
+
+            // A cloud hub user: a Harmony Hub (skin 99) set up on its own (stand-alone mode), synced before.
+            AddAccount(610, "Cloud", "Hub", "cloudhubuser", 10, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234";
         }
 
 
