@@ -34,6 +34,15 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Wait(0.5);
         }
 
+        /// <summary>The device added page's Done: done adding devices, the activities' introduction follows
+        /// (doneAddingDevices_NoActivities); its Previous leads back to the remote gallery.</summary>
+        static void Done(Screen screen)
+        {
+            screen.Click("DoneButton");
+            var intro = screen.View("IntroToActivitiesView", 30);
+            screen.Click("PART_Previous", intro);
+        }
+
         static Screen ToSearch()
         {
             var screen = new Screen();
@@ -100,7 +109,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Wait(0.5);
                 Search(screen, "Sony", "KLV546SG4");
                 Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sony KLV546SG4")));
-                screen.Click("DoneButton");
+                Done(screen);
 
                 ToDevices(screen);
                 Assert.Contains("Sharp LCD52D64U", Listed(screen, "DevicesListBox"));
@@ -130,7 +139,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("DeviceMatches", d => ((Device)d).ModelNumber == "KLV542SG2");
                 screen.Click("OkButton", screen.View("ModelTypoUserControl"));
                 Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sony KLV542SG2")));
-                screen.Click("DoneButton");
+                Done(screen);
                 ToDevices(screen);
                 Assert.Contains("Sony KLV542SG3", Listed(screen, "DevicesListBox"));
                 Assert.Contains("Sony KLV542SG2", Listed(screen, "DevicesListBox"));
