@@ -183,8 +183,12 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(Calbelia.Harmony.Web.Data.Web.InputType.Discrete, GlobalState.GetValue<Device>("/temp/addDevice").InputFeature.InputType);
                 var wrapup = screen.View("AddPrivateDeviceWrapupView");
                 screen.Wait(0.5);
+                // the task's navigation controller gives the wrap-up's next its outcome (the common navigator's)
+                string outcome = null;
+                ((Library.WFM.Silverlight.Views.View)wrapup).Navigated += (s, e) => outcome = e.Condition;
                 screen.Click("FinishButton", wrapup);
                 screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.Equal("PrivateDeviceAddedClose", outcome);
                 Assert.Empty(screen.Errors);
             }
         }
