@@ -34,6 +34,15 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Wait(0.5);
         }
 
+        /// <summary>The device added page's Done: done adding devices, the activities' introduction follows
+        /// (doneAddingDevices_NoActivities); its Previous leads back to the remote gallery.</summary>
+        static void Done(Screen screen)
+        {
+            screen.Click("DoneButton");
+            var intro = screen.View("IntroToActivitiesView", 30);
+            screen.Click("PART_Previous", intro);
+        }
+
         static Screen ToSearch()
         {
             var screen = new Screen();
@@ -100,7 +109,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Wait(0.5);
                 Search(screen, "Sony", "KLV546SG4");
                 Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sony KLV546SG4")));
-                screen.Click("DoneButton");
+                Done(screen);
 
                 ToDevices(screen);
                 Assert.Contains("Sharp LCD52D64U", Listed(screen, "DevicesListBox"));
@@ -130,7 +139,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("DeviceMatches", d => ((Device)d).ModelNumber == "KLV542SG2");
                 screen.Click("OkButton", screen.View("ModelTypoUserControl"));
                 Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sony KLV542SG2")));
-                screen.Click("DoneButton");
+                Done(screen);
                 ToDevices(screen);
                 Assert.Contains("Sony KLV542SG3", Listed(screen, "DevicesListBox"));
                 Assert.Contains("Sony KLV542SG2", Listed(screen, "DevicesListBox"));
@@ -174,8 +183,12 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(Calbelia.Harmony.Web.Data.Web.InputType.Discrete, GlobalState.GetValue<Device>("/temp/addDevice").InputFeature.InputType);
                 var wrapup = screen.View("AddPrivateDeviceWrapupView");
                 screen.Wait(0.5);
+                // the task's navigation controller gives the wrap-up's next its outcome (the common navigator's)
+                string outcome = null;
+                ((Library.WFM.Silverlight.Views.View)wrapup).Navigated += (s, e) => outcome = e.Condition;
                 screen.Click("FinishButton", wrapup);
                 screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.Equal("PrivateDeviceAddedClose", outcome);
                 Assert.Empty(screen.Errors);
             }
         }
