@@ -171,18 +171,7 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>Signed in as the Harmony 650 user, whose remote has a screen: its favourite channels are the
         /// device's soft buttons.</summary>
-        static Screen ScreenRemoteDashboard()
-        {
-            var screen = new Screen("HostAppMode=true");
-            screen.View("LoginView", 30);
-            screen.Type("EmailTextBox", "h650user");
-            screen.Type("PasswordTextBox", "secret");
-            screen.Click("SignInButton");
-            screen.View("RemoteGalleryView", 40);
-            screen.Click("RemoteButton");
-            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
-            return screen;
-        }
+        static Screen ScreenRemoteDashboard() => Screen.SignedInOnTheDashboard("h650user");
 
         static void AddChannels(Screen screen)
         {

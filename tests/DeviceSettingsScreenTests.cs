@@ -27,14 +27,7 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>Signed in as the Harmony 650 user, a device's settings link on the Device tab: its delays.</summary>
         static Screen Delays(string device = Tv)
         {
-            var screen = new Screen("HostAppMode=true");
-            screen.View("LoginView", 30);
-            screen.Type("EmailTextBox", "h650user");
-            screen.Type("PasswordTextBox", "secret");
-            screen.Click("SignInButton");
-            screen.View("RemoteGalleryView", 40);
-            screen.Click("RemoteButton");
-            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
+            var screen = Screen.SignedInOnTheDashboard("h650user");
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
             screen.View("DevicesControl");
             screen.Wait(0.5);

@@ -36,6 +36,20 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>A start after an earlier one, at its address: what that one saved is read.</summary>
         public static Screen StartAgain(params string[] keyValues) => new Screen(false, keyValues);
 
+        /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
+        /// account's remote chosen in the gallery.</summary>
+        public static Screen SignedInOnTheDashboard(string user)
+        {
+            var screen = new Screen("HostAppMode=true");
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", user);
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 40));
+            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
+            return screen;
+        }
+
         Screen(bool firstStart, string[] keyValues)
         {
             Uri site = lastSite;

@@ -23,14 +23,7 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>Signed in as the Harmony 700 user, its Watch Tv activity's buttons opened from the Buttons tab, its two sequences listed.</summary>
         static Screen ActivityButtons()
         {
-            var screen = new Screen("HostAppMode=true");
-            screen.View("LoginView", 30);
-            screen.Type("EmailTextBox", "h700user");
-            screen.Type("PasswordTextBox", "secret");
-            screen.Click("SignInButton");
-            screen.View("RemoteGalleryView", 40);
-            screen.Click("RemoteButton");
-            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
+            var screen = Screen.SignedInOnTheDashboard("h700user");
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
             screen.View("ButtonsControl");
             screen.Pick("ButtonsModeSelectorMolson", i => ((ButtonCustomizationSelectionItem)i).Caption == "Watch Tv");

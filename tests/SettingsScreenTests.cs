@@ -18,16 +18,15 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>From the start, signed in as that user (none: the mock's own account), to the dashboard's Settings tab.</summary>
         static Screen OnTheSettings(string user = null)
         {
-            var screen = user == null ? new Screen() : new Screen("HostAppMode=true");
+            Screen screen;
             if (user != null)
+                screen = Screen.SignedInOnTheDashboard(user);
+            else
             {
-                screen.View("LoginView", 30);
-                screen.Type("EmailTextBox", user);
-                screen.Type("PasswordTextBox", "secret");
-                screen.Click("SignInButton");
+                screen = new Screen();
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 40));
+                Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
             }
-            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 40));
-            Assert.True(screen.Until(() => screen.Shows("HomeControl"), 30), "errors: " + string.Join("\n", screen.Errors));
             screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Settings");
             screen.View("SettingsControl");
             return screen;

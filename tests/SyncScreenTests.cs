@@ -43,20 +43,6 @@ namespace Calbelia.Harmony.Web.Tests
             ((Panel)view.Parent).Children.Remove(view);
         }
 
-        /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
-        /// account's remote.</summary>
-        static Screen SignedInOnTheDashboard(string user)
-        {
-            var screen = new Screen("HostAppMode=true");
-            screen.View("LoginView", 30);
-            screen.Type("EmailTextBox", user);
-            screen.Type("PasswordTextBox", "secret");
-            screen.Click("SignInButton");
-            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
-            screen.View("HomeControl");
-            return screen;
-        }
-
         /// <summary>A completed sync's Next (on its layout's control), the completed view's OK and the remote chosen again
         /// in the gallery: the platform holds the remote's new last sync date and the dashboard's toolbar shows it.</summary>
         static void OnToTheDashboardWithTheNewLastSync(Screen screen, FrameworkElement syncControl)
@@ -120,7 +106,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AfterTheSyncTheRemotesNewLastSyncDateIsOnThePlatformAndOnTheDashboard()
         {
-            using (Screen screen = SignedInOnTheDashboard("Pat.Rivers@mail.example"))
+            using (Screen screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example"))
             {
                 // never synced: no last sync shown
                 Assert.Equal(Visibility.Collapsed, screen.Named<TextBlock>("LastSyncText").Visibility);
@@ -196,7 +182,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ARemoteInPairingModeIsPairedWithTheHubFromTheSettingsAndLeadsToTheHubsSync()
         {
-            using (Screen screen = SignedInOnTheDashboard("hubuser"))
+            using (Screen screen = Screen.SignedInOnTheDashboard("hubuser"))
             {
                 var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
                 desktop.SetRemoteSkin(Data.MockDesktopServices.Service.MockHub.Skin);

@@ -16,20 +16,6 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class UpgradeScreenTests
     {
-        /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
-        /// account's remote.</summary>
-        static Screen SignedInOnTheDashboard(string user)
-        {
-            var screen = new Screen("HostAppMode=true");
-            screen.View("LoginView", 30);
-            screen.Type("EmailTextBox", user);
-            screen.Type("PasswordTextBox", "secret");
-            screen.Click("SignInButton");
-            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
-            screen.View("HomeControl");
-            return screen;
-        }
-
         /// <summary>The hub plugged in with the mock desktop service's own panel, and noticed by the dashboard.</summary>
         static MockDesktopServiceClient PlugTheHub(Screen screen)
         {
@@ -44,7 +30,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheUpgradeTabsAddAHubUpdatesTheHubsFirmwareThroughTheFirmwareUpgradeView()
         {
-            using (Screen screen = SignedInOnTheDashboard("cloudhubuser"))
+            using (Screen screen = Screen.SignedInOnTheDashboard("cloudhubuser"))
             {
                 MockDesktopServiceClient desktop = PlugTheHub(screen);
                 desktop.Hub.AvailableFirmware = "4.15.250";
