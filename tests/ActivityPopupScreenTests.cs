@@ -14,24 +14,12 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class ActivityPopupScreenTests
     {
-        /// <summary>The dashboard's Activities tab, from the start.</summary>
-        static Screen ActivitiesTab()
-        {
-            var screen = new Screen();
-            screen.View("RemoteGalleryView", 40);
-            screen.Click("RemoteButton");
-            screen.View("HomeControl", 30);
-            screen.Click("ManageActivitiesHyperlinkButton");
-            screen.View("ActivityControl");
-            return screen;
-        }
-
         static bool Shown(UIElement popup) => popup.Visibility == Visibility.Visible;
 
         [Fact]
         public void TheInputPagesMissingInputLinkShowsItsWarningAndItsOkClosesIt()
         {
-            using (var screen = ActivitiesTab())
+            using (var screen = ActivityScreenTests.ActivitiesTab())
             {
                 // a Listen to Music activity of the receiver alone: its input page
                 screen.Click("AddActivityButton");
@@ -71,7 +59,7 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheActivityTabsViewSettingsShowsThePickedActivityAndItsDevices()
         {
-            using (var screen = ActivitiesTab())
+            using (var screen = ActivityScreenTests.ActivitiesTab())
             {
                 screen.Pick("ActivitiesListBox", a => ((Activity)a).Name == "Watch Tv");
                 var popup = screen.Named<PopupConfirmationControl>("ViewActivitySettingsPopup");

@@ -30,7 +30,7 @@ namespace Calbelia.Harmony.Web.Tests
         static string InputOf(Uad.Activity activity, Type role) => activity.Roles.Single(r => r.GetType() == role).SelectedInput.Name;
 
         /// <summary>The dashboard's Activities tab, from the start.</summary>
-        static Screen ActivitiesTab()
+        internal static Screen ActivitiesTab()
         {
             var screen = new Screen();
             screen.View("RemoteGalleryView", 40);
