@@ -30,8 +30,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         }
         public void GetLatestFirmwareImageUpdate(string requestURI, HarmonyWebUserState state)
         {
-            // As GetLatestFirmware: the fixed firmware, for the skin that the request names
-            // (its skin= parameter), raised before this method returns.
+            // As GetLatestFirmware, for the skin that the request names (its skin= parameter).
             string skinId = string.Empty;
             string query = requestURI == null || requestURI.IndexOf('?') < 0 ? string.Empty : requestURI.Substring(requestURI.IndexOf('?') + 1);
             foreach (string parameter in query.Split('&'))
@@ -41,10 +40,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                     skinId = Uri.UnescapeDataString(parameter.Substring("skin=".Length));
                 }
             }
-            if (GetLatestFirmwareCompleted != null)
-            {
-                GetLatestFirmwareCompleted(this, new EventArgs<RemoteFirmware, ResponseData>(new RemoteFirmware { FirmwareVersion = "0.2.0", RemoteSkin = skinId }, new ResponseData(false, null, state)));
-            }
+            GetLatestFirmware(skinId, null, null, state);
         }
 
         public void GetLatestFirmware(string skinId, string firmwareConfigUrl, string assetsPath, HarmonyWebUserState state)
