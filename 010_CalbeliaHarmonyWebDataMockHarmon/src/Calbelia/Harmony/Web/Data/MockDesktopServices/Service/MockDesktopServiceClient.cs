@@ -157,15 +157,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
 
             if (syncAnswer != null)
             {
-                // the remote's answer comes back from the PC on the page's thread, after the request's caller has
-                // gone on (the sync's proxy posts its next step before the answer to the last one); the unit holds it
-                // then, not overwritten by the hub's answers to other commands in between
-                string answer = unit.Properties["Response"];
-                System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() =>
-                {
-                    unit.Properties["Response"] = answer;
-                    Complete(operationName);
-                });
+                AnswerLater(unit, operationName, unit.Properties["Response"]);
                 return;
             }
 
@@ -182,17 +174,26 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 string answer = m_Hub.Answer(unit.Properties["property"]);
                 if (answer != null)
                 {
-                    // as the remote's: it comes back on the page's thread, the hub busy until then
-                    System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() =>
-                    {
-                        unit.Properties["Response"] = answer;
-                        Complete(operationName);
-                    });
+                    AnswerLater(unit, operationName, answer);
                     return;
                 }
             }
 
             Complete(operationName);
+        }
+
+        /// <summary>
+        /// The remote's or the hub's answer comes back from the PC on the page's thread, after the request's caller has
+        /// gone on (the sync's proxy posts its next step before the answer to the last one), the unit busy until then;
+        /// the unit holds it then, not overwritten by the answers to other commands in between.
+        /// </summary>
+        private void AnswerLater(IUnit unit, string operationName, string answer)
+        {
+            System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() =>
+            {
+                unit.Properties["Response"] = answer;
+                Complete(operationName);
+            });
         }
 
         public void StartUnitMonitoring()
