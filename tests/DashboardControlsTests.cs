@@ -20,7 +20,7 @@ namespace Calbelia.Harmony.Web.Tests
         /// lists read the signed-in account, which the next sign-in clears).</summary>
         public void Dispose()
         {
-            MockProgram.ClearMessageSubscribers();
+            Host.Plugin.ClearMessageSubscribers();
         }
 
         /// <summary>The mock account signed in, with the desktop service modules that the program loads

@@ -22,7 +22,7 @@ namespace Calbelia.Harmony.Web.Tests
             GlobalState.SetValue<Data.Web.RemotesStateInfo>("/martiniWeb/remotesStateInfo", null);
             // nor the flags of a network device that an earlier one's model search or scan added
             GlobalState.IsRokuDeviceAddedManually = GlobalState.IsRokuDeviceAddedByScanNow = false;
-            ClearMessageSubscribers();
+            Host.Plugin.ClearMessageSubscribers();
             // a new program each sign-in: the web button mapping manager attaches its handlers to the
             // platform's client once a process, and each container has a client of its own
             typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
@@ -35,15 +35,6 @@ namespace Calbelia.Harmony.Web.Tests
             Pump(() => result != null);
             Assert.True(result.Success);
             return locator;
-        }
-
-        /// <summary>A new program: what an earlier one's views and view models subscribed to the messages goes with it.</summary>
-        public static void ClearMessageSubscribers()
-        {
-            var handlers = (System.Collections.IList)typeof(Library.Common.Messenger)
-                .GetField("m_handlers", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).GetValue(null);
-            lock (handlers)
-                handlers.Clear();
         }
 
         /// <summary>Runs what is queued on the dispatcher, a hundred rounds at most, until done.</summary>

@@ -155,7 +155,7 @@ namespace Calbelia.Harmony.Web.Tests
                 SynchronizationContext runner = SynchronizationContext.Current;
                 SynchronizationContext.SetSynchronizationContext(null);
                 // A new program: what an earlier one's views subscribed to the messages goes with it.
-                MockProgram.ClearMessageSubscribers();
+                Host.Plugin.ClearMessageSubscribers();
                 var app = new App();
                 run.App = app;
                 // Reported as the plug-in reports them, without ending the run.

@@ -230,9 +230,7 @@ namespace Host
             // subscribers, the blocker panel that suspends the screen, the log model, the platform's user account director
             // client, the data access handlers attached to the mock clients, the JSON services the sync's proxy discovered)
             const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
-            var handlers = (System.Collections.IList)typeof(Calbelia.Harmony.Web.Library.Common.Messenger).GetField("m_handlers", statics).GetValue(null);
-            lock (handlers)
-                handlers.Clear();
+            ClearMessageSubscribers();
             typeof(Calbelia.Harmony.Web.Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
             typeof(Calbelia.Harmony.Web.Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
             var services = Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance;
@@ -246,6 +244,15 @@ namespace Host
             Console.WriteLine("host: created " + appType.FullName);
             App.UnhandledException += unhandled;
             App.RaiseStartup(initParams);
+        }
+
+        /// <summary>A new program: what an earlier one's views and view models subscribed to the messages goes with it.</summary>
+        public static void ClearMessageSubscribers()
+        {
+            var handlers = (System.Collections.IList)typeof(Calbelia.Harmony.Web.Library.Common.Messenger)
+                .GetField("m_handlers", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
+            lock (handlers)
+                handlers.Clear();
         }
 
         /// <summary>Runs the dispatcher for that time; then a reload the program asked for.</summary>
