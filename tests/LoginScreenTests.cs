@@ -59,17 +59,24 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void SigningOutFromTheDashboardReloadsThePageOnTheSignInWithTheEmailFilledIn()
+        public void SigningOutWithRememberMeReloadsThePageOnTheSignInWithTheEmailFilledInAndSoDoesTheNextStart()
         {
             using (var screen = new Screen("HostAppMode=true"))
             {
-                SignIn(screen, "Pat.Rivers@mail.example", "secret", false);
+                SignIn(screen, "Pat.Rivers@mail.example", "secret", true);
                 screen.View("RemoteGalleryView", 30);
                 screen.Click("RemoteButton");
                 var dashboard = screen.View("DashBoardView", 30);
+                var signedIn = screen.App;
                 screen.Click("Dashboard_Logout", dashboard);
+                Assert.True(screen.Until(() => screen.App != signedIn), "the page did not reload");
                 screen.View("LoginView", 30);
-                Assert.False(screen.Shows("DashBoardView"));
+                Assert.False(screen.Shows("DashBoardView") || screen.Shows("RemoteGalleryView"));
+                Assert.Equal("Pat.Rivers@mail.example", screen.Text("EmailTextBox"));
+            }
+            using (var screen = Screen.StartAgain("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
                 Assert.Equal("Pat.Rivers@mail.example", screen.Text("EmailTextBox"));
             }
         }
@@ -79,7 +86,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = new Screen("HostAppMode=true"))
             {
-                SignIn(screen, "Pat.Rivers@mail.example", "secret", false);
+                SignIn(screen, "Pat.Rivers@mail.example", "secret", true);
                 screen.View("RemoteGalleryView", 30);
                 Dispatcher.Main.BeginInvoke(new Action(() => { throw new InvalidOperationException("The remote's list broke"); }));
                 screen.Click("btnDone", screen.View("AppErrorDialog"));
@@ -111,12 +118,10 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("ButtonOk", screen.View("PasswordUpdatedView"));
                 screen.View("RemoteGalleryView", 30);
                 Assert.Empty(screen.Errors);
-
-                // the new password is kept as remember-me's: after a sign-out the reloaded page signs in with it by itself
-                var signedIn = screen.App;
-                screen.Click("RemoteButton");
-                screen.Click("Dashboard_Logout", screen.View("DashBoardView", 30));
-                Assert.True(screen.Until(() => screen.App != signedIn), "the page did not reload");
+            }
+            // the new password is kept as remember-me's: the next start signs in with it by itself
+            using (var screen = Screen.StartAgain("HostAppMode=true"))
+            {
                 screen.View("RemoteGalleryView", 30);
                 Assert.Equal("newpass", ((Settings)IsolatedStorageSettings.ApplicationSettings["/martiniWeb/setting"]).Password);
             }

@@ -347,12 +347,16 @@ namespace Calbelia.Harmony.Web.Library.Models
         #region Sign out
 
         /// <summary>
-        /// Signs out and clears GlobalState; with reload, the page is loaded again to show the
-        /// sign-in view.
+        /// Signs out, forgets the remembered password (the e-mail stays) and clears GlobalState;
+        /// with reload, the page is loaded again to show the sign-in view.
         /// </summary>
         public void Logout(bool reload)
         {
             AuthenticationManager.LogoutAsync(data => { }, null);
+            var settings = UserAccount.Settings.Load();
+            settings.RememberMe = false;
+            settings.Password = string.Empty;
+            settings.Save();
             GlobalState.ClearGlobalState();
             _loginCompletedRaised = false;
 
