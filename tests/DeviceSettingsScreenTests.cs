@@ -24,10 +24,12 @@ namespace Calbelia.Harmony.Web.Tests
 
         static Data.HarmonyPlatform.AccountManager.Device SavedTv => Saved(Tv);
 
-        /// <summary>Signed in as the Harmony 650 user, a device's settings link on the Device tab: its delays.</summary>
-        static Screen Delays(string device = Tv)
+        /// <summary>Signed in as the Harmony 650 user, the TV's settings link on the Device tab: its delays.</summary>
+        static Screen Delays() => Delays(Screen.SignedInOnTheDashboard("h650user"), Tv);
+
+        /// <summary>On the dashboard, a device's settings link on the Device tab: its delays.</summary>
+        static Screen Delays(Screen screen, string device)
         {
-            var screen = Screen.SignedInOnTheDashboard("h650user");
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
             screen.View("DevicesControl");
             screen.Wait(0.5);
@@ -96,7 +98,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void DelaysChangedAndCancelledLeaveTheSavedOnes()
+        public void AfterTheTvsDelaysCancelledTheCdChangersCommandRepeatsAreSavedWithFinish()
         {
             using (var screen = Delays())
             {
@@ -113,16 +115,9 @@ namespace Calbelia.Harmony.Web.Tests
 
                 Assert.Equal(400, SavedTv.InterKeyDelay);
                 Assert.Equal(700, SavedTv.InterDeviceDelay);
-                Assert.Empty(screen.Errors);
-            }
-        }
 
-        [Fact]
-        public void TheCommandRepeatsChangedAreSavedWithFinish()
-        {
-            using (var screen = Delays(CdChanger))
-            {
-                screen.Click("FinishButton");
+                // the dashboard left behind by the TV's visit no longer answers the CD changer's settings link
+                Delays(screen, CdChanger).Click("FinishButton");
                 SettingsOption(screen, "DevicecommandrepeatsRadio", "DeviceCommandRepeatsView");
 
                 screen.Named<Slider>("MinRepeatSlider").Value = 5;

@@ -114,7 +114,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
 
         /// <summary>
         /// The view hears the dashboard's messages while it shows; a view left behind (each return
-        /// to the dashboard makes a new one) no longer navigates them.
+        /// to the dashboard makes a new one) no longer navigates them, and its tab's control is
+        /// deactivated, as a tab switch does, so it no longer answers them with its own selection.
         /// </summary>
         public override void Activate(bool activate)
         {
@@ -128,6 +129,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
                 Messenger.Subscribe<SwitchButtonsControlMessage>(HandleSwitchButtonsControlMessage);
                 // Refresh network success message.
                 (remoteToolbarUserControl.ViewModel as RemoteToolbarUserControlModel).InitialiseResources();
+            }
+            else if (Dashboard_ContentControl.Content is IDashBoardControl dashboardControl)
+            {
+                dashboardControl.Deactivate();
             }
             base.Activate(activate);
         }
