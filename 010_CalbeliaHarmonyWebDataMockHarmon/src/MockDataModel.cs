@@ -390,6 +390,10 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddAccount(610, "Cloud", "Hub", "cloudhubuser", 10, HubSkinId, new ObservableCollection<Device>());
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234";
+
+            // A hub sync user: a Harmony Hub (skin 99) set up on its own, synced before, with a TV to sync.
+            AddAccount(611, "Sync", "Hub", "hubsyncuser", 11, HubSkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
         }
 
 

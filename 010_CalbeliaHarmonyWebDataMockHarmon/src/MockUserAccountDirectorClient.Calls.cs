@@ -124,9 +124,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <summary>
         /// What a Harmony Hub adds, on the home network: home control (paired lights such as Hue, signed-in
         /// thermostats such as Nest) and the IP devices it finds on the network (speakers such as Sonos); its
-        /// firmware comes from the cloud (CLOUD).
+        /// firmware comes from the cloud (CLOUD); it is synced from the mobile app as well (FlingSupport).
         /// </summary>
-        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT", "RemoteRFPair", "CLOUD" };
+        private static readonly string[] HubCapabilities = { "Hub", "HOME_CONTROL", "HC", "HUE", "Nest", "IP", "IP_DEVICE_SCANNING", "ProductSupportsSonosAndRoku", "INTERNAL_IPCONTROL_ENABLEMENT", "RemoteRFPair", "CLOUD", "FlingSupport" };
 
         public void GetHouseholdProductsAsync(ObservableCollection<AccountId> accountIds)
         {

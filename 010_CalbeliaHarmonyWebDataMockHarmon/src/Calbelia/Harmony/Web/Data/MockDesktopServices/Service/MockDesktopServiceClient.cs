@@ -58,6 +58,14 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             m_Unit.Skin = skin;
         }
 
+        /// <summary>
+        /// The firmware version that the plugged-in remote (or hub) reports.
+        /// </summary>
+        public void SetRemoteFirmwareVersion(string firmwareVersion)
+        {
+            m_Unit.FirmwareVersion = firmwareVersion;
+        }
+
         public MockHub Hub { get { return m_Hub; } }
 
         /// <summary>The remote's side of a sync.</summary>
@@ -479,7 +487,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             public string VendorId { get { return "046D"; } }
             public string ProductId { get { return "C129"; } }
             public string HubFirmwareVersion { get; set; }
-            public string FirmwareVersion { get { return "1.0.0"; } }
+            public string FirmwareVersion { get; set; } = "1.0.0";
             public string FlashId { get { return string.Empty; } }
             public string FlashMfgId { get { return string.Empty; } }
             public string Guid { get; set; }
