@@ -1,0 +1,70 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The dashboard task's views that its sync leads to, from the start on the mock platform: the mock's
+    /// hubsyncuser, whose Harmony Hub (set up on its own) is plugged into the mock desktop service.</summary>
+    [Collection("Start")]
+    public class DashboardViewsScreenTests
+    {
+        /// <summary>The mock desktop service's panel: its button of that text clicked.</summary>
+        static void OnTheMockRemote(Screen screen, string button)
+            => screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == button));
+
+        /// <summary>The hub of that firmware plugged in, noticed by the dashboard's toolbar, and its Sync clicked.</summary>
+        static Screen SyncingTheHub(string firmwareVersion)
+        {
+            Screen screen = Screen.SignedInOnTheDashboard("hubsyncuser");
+            var desktop = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
+            desktop.SetRemoteSkin(MockHub.Skin);
+            desktop.SetRemoteFirmwareVersion(firmwareVersion);
+            OnTheMockRemote(screen, "Connected");
+            var toolbar = (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
+            Assert.True(screen.Until(() => toolbar.IsRemoteConnected), "the plugged hub is not noticed");
+            screen.Click("SyncButton");
+            return screen;
+        }
+
+        [Fact]
+        public void AHubOfFirmware11ShowsItsReleaseNotesBeforeTheSyncAndTheirCancelLeadsBack()
+        {
+            using (Screen screen = SyncingTheHub("1.1.0"))
+            {
+                FrameworkElement notes = screen.View("ReleaseNoteView");
+                Assert.Equal(ReleaseNoteView.CancelButtonText, screen.Named<Button>("OkButton", notes).Content);
+                screen.Click("OkButton", notes);
+                // back to the dashboard, the sync not started
+                Assert.True(screen.Until(() => !screen.Shows("ReleaseNoteView") && screen.Shows("DashBoardView")), "the release notes do not lead back");
+                Assert.Empty(screen.Errors);
+                OnTheMockRemote(screen, "Disconnected");
+            }
+        }
+
+        [Fact]
+        public void TheHubsSyncDecisionSyncsDirectlyOnceAHubThatSyncsHereIsPlugged()
+        {
+            using (Screen screen = SyncingTheHub("1.0.0"))
+            {
+                // the Harmony Hub (skin 99) is synced from the mobile app: the direct sync waits for a hub of skin 97
+                FrameworkElement decision = screen.View("HubSyncDecisionView");
+                Assert.False(screen.Named<Button>("SyncDirectButton", decision).IsEnabled);
+                OnTheMockRemote(screen, "Disconnected");
+                ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin("97");
+                OnTheMockRemote(screen, "Connected");
+                Assert.True(screen.Until(() => screen.Named<Button>("SyncDirectButton", decision).IsEnabled), "the direct sync stays disabled");
+                screen.Click("SyncDirectButton", decision);
+                screen.View("RemoteReadyToSyncView");
+                Assert.Empty(screen.Errors);
+                OnTheMockRemote(screen, "Disconnected");
+            }
+        }
+    }
+}
