@@ -86,6 +86,7 @@ namespace System.Windows.Data
             object value = source;
             _item = null;
             _info = null;
+            bool thrown = false;
             foreach (var part in path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (value == null) break;
@@ -93,13 +94,19 @@ namespace System.Windows.Data
                 if (info == null) return;
                 _item = value;
                 _info = info;
-                value = info.GetValue(value, null);
+                // a getter that throws is a binding error: the plug-in leaves the property as it is
+                try { value = info.GetValue(value, null); }
+                catch (System.Reflection.TargetInvocationException) { thrown = true; break; }
             }
             var npc = source as INotifyPropertyChanged;
             if (npc != null && _listening == null && ParentBinding.Mode != BindingMode.OneTime)
             {
                 _listening = npc;
                 npc.PropertyChanged += OnSourceChanged;
+            }
+            if (thrown)
+            {
+                return;
             }
             if (ParentBinding.Converter != null)
             {
