@@ -11,19 +11,20 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// The passwords, security questions and answers that the account manager was asked to set,
-        /// by e-mail. An account with none set signs in with any password and takes any answer.
+        /// by e-mail. An account with none set signs in with any password but an empty one and takes any answer.
         /// </summary>
         public readonly Dictionary<string, string> Passwords = new Dictionary<string, string>();
         public readonly Dictionary<string, string> PasswordQuestions = new Dictionary<string, string>();
         public readonly Dictionary<string, string> PasswordAnswers = new Dictionary<string, string>();
 
         /// <summary>
-        /// Whether the password is the account's, where one was set.
+        /// Whether the password is the account's, where one was set; an empty one is no account's (a sign-in with
+        /// no e-mail is not asked about its password).
         /// </summary>
         public bool IsPasswordOf(string email, string password)
         {
             string kept;
-            return email == null || !Passwords.TryGetValue(email, out kept) || kept == password;
+            return string.IsNullOrEmpty(email) || !string.IsNullOrEmpty(password) && (!Passwords.TryGetValue(email, out kept) || kept == password);
         }
     }
 }
