@@ -165,5 +165,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
         {
             (this.ViewModel as RemoteGalleryViewModel).HandleSupportClick();
         }
+
+        private void MyAccountLink_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteGalleryViewModel).HandleMyAccountClick();
+        }
     }
 }
