@@ -1,15 +1,27 @@
+using System.Windows;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
     public partial class RemoteAndHubAssignmentsView : View
     {
         /// <summary>
-        /// Code-behind only loads the XAML; the device-port grid and buttons carry all behaviour.
+        /// Loads the XAML; Cancel and Save hand on to the view model, which leaves the page.
         /// </summary>
         public RemoteAndHubAssignmentsView()
         {
             InitializeComponent();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteAndHubAssignmentsViewModel).HandleCancelClick();
+        }
+
+        private void SaveButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteAndHubAssignmentsViewModel).HandleSaveClick();
         }
     }
 }
