@@ -166,6 +166,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             sequenceRemote.Name = sequenceRemote.DisplayName = "Harmony 700";
                             sequenceRemote.ProductFamily = "Molson";
                             sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "RFMacroCommands" });
+                            // its add device task leads a private device through its inputs' views (the activity navigator)
+                            sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "SecondaryDevice" });
                         }
                     }
                 }

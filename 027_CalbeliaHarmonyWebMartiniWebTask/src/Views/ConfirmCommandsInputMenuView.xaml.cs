@@ -13,12 +13,58 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
     public partial class ConfirmCommandsInputMenuView : View
     {
         /// <summary>
-        /// Code-behind for the step that confirms the commands driving the device's input menu; its
-        /// controls carry no handlers in markup, so any wiring lives elsewhere.
+        /// Code-behind for the step that confirms the commands driving the device's input menu: the
+        /// menus are bound to the view model's commands and picks, and the buttons, the command
+        /// missing links and the cancel confirmation hand on to its handlers.
         /// </summary>
         public ConfirmCommandsInputMenuView()
         {
             InitializeComponent();
+        }
+
+        private ConfirmCommandsInputMenuViewModel ConfirmCommandsInputMenuViewModel
+        {
+            get { return ViewModel as ConfirmCommandsInputMenuViewModel; }
+        }
+
+        private void showInputMenuButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandleShowInputMenuCommandNameClick();
+        }
+
+        private void moveDownInputButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandleNextInputCommandNameClick();
+        }
+
+        private void moveUpInputButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandlePreviousInputCommandNameClick();
+        }
+
+        private void selectInputButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandleSelectHighlightedInputCommandNameClick();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandleCancelClick();
+        }
+
+        private void PreviousButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandlePreviousClick();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            ConfirmCommandsInputMenuViewModel.HandleNextClick();
         }
 
         /// <summary>
