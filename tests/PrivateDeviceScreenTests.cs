@@ -32,7 +32,8 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton");
                 var inputs = screen.View("AddPrivateDeviceInputView");
                 screen.Wait(0.5);
-                screen.Pick("radioButtonListControlForDisplayDevice", item => (string)((FrameworkElement)item).Tag == "Discrete");
+                // the list shown (a Display type has no row in 007's roles matrix, so the page words it as an audio device's)
+                screen.Pick("radioButtonListControlForAudioDevice", item => (string)((FrameworkElement)item).Tag == "Discrete");
                 screen.Click("NextButton", inputs);
                 // the input menu's page: a TV with a button for each input is asked for its next input command only
                 var menu = screen.View("ConfirmCommandsInputMenuView");
