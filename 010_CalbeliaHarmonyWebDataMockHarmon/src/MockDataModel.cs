@@ -394,6 +394,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // A hub sync user: a Harmony Hub (skin 99) set up on its own, synced before, with a TV to sync.
             AddAccount(611, "Sync", "Hub", "hubsyncuser", 11, HubSkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID] });
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+
+            // A hub extender user: a Harmony Hub (skin 99) in hub mode, synced before, whose product blasts IR over RF, is
+            // set up natively and takes a home hub extender; its serial is one the update server's streams know.
+            AddAccount(612, "Extender", "Hub", "extenderuser", 12, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
+            ProductCapabilities[612] = new[] { "IR_Blaster_RF_v1", "NATIVEMODE", "homehub_extender" };
         }
 
 
@@ -484,6 +492,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// </summary>
         public Dictionary<long, HarmonyPlatform.UserAccountDirector.RemoteSettings> RemoteSettings { get; } =
             new Dictionary<long, HarmonyPlatform.UserAccountDirector.RemoteSettings>();
+
+        /// <summary>
+        /// The capabilities an account's product has beyond those of its remote's skin, by account id.
+        /// </summary>
+        public Dictionary<long, string[]> ProductCapabilities { get; } = new Dictionary<long, string[]>();
 
         /// <summary>
         /// The hub capabilities put through the user account director, by account id.

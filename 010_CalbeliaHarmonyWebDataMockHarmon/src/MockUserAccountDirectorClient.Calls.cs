@@ -167,6 +167,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             sequenceRemote.ProductFamily = "Molson";
                             sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "RFMacroCommands" });
                         }
+                        string[] more;
+                        if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))
+                        {
+                            foreach (string name in more)
+                            {
+                                products[Convert.ToInt64(accountId.Value)].SupportedCapabilities.Add(new ProductCapability { Name = name });
+                            }
+                        }
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));
