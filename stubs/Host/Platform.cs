@@ -5,7 +5,8 @@
 // (Site/Services/Discovery.svc) names it at {site}Services/UserAccountDirector.svc.
 // It also stands in for the platform's discovery of its JSON services (Discovery.svc's GetJson2Uris, which the sync's
 // HttpProxy asks) and for the JSON service the remote asks through the sync's proxy: a remote's capability list, an
-// empty one here (this stand-in keeps no remotes).
+// empty one here (this stand-in keeps no remotes). The discovery service's runtime configuration for the web client
+// (json/GetRunTimeConfig, which the gallery asks before it offers a firmware update) answers the TLS 1.1 deprecation date.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -36,6 +37,11 @@ namespace Host
             if (path.StartsWith(Json2Path, StringComparison.OrdinalIgnoreCase) && path.EndsWith("/CapabilityList", StringComparison.OrdinalIgnoreCase))
             {
                 Write(context, "application/json; charset=utf-8", "{\"Capabilities\":[]}");
+                return true;
+            }
+            if (path.Equals(DiscoveryPath + "/json/GetRunTimeConfig", StringComparison.OrdinalIgnoreCase))
+            {
+                Write(context, "application/json; charset=utf-8", "{\"RuntimeConfig\":{\"tls 1.1 deprecation date\":\"31-12-2018\"}}");
                 return true;
             }
             if (path.Equals(DiscoveryPath, StringComparison.OrdinalIgnoreCase) && action == "http://tempuri.org/IDiscovery/GetJson2Uris")

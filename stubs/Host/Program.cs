@@ -35,6 +35,8 @@ namespace Host
                     seconds = double.Parse(arg.Substring("--seconds=".Length));
                 else if (arg.StartsWith("--outage="))
                     Platform.Outage = arg.Substring("--outage=".Length);
+                else if (arg.StartsWith("--firmware="))
+                    UpdateServer.Firmware = arg.Substring("--firmware=".Length);
                 else if (eq > 0)
                     initParams[arg.Substring(0, eq)] = arg.Substring(eq + 1);
             }
@@ -148,7 +150,7 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
-                    if (Platform.Answer(context) || SignIn.Answer(context))
+                    if (Platform.Answer(context) || SignIn.Answer(context) || UpdateServer.Answer(context))
                         continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
                     string path = null;
