@@ -4,14 +4,17 @@ using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The dashboard task's views that its sync leads to, from the start on the mock platform: the mock's
-    /// hubsyncuser, whose Harmony Hub (set up on its own) is plugged into the mock desktop service.</summary>
+    /// hubsyncuser, whose Harmony Hub (set up on its own) is plugged into the mock desktop service; and those of the
+    /// mock's extenderuser, whose hub in hub mode the host's update server offers the preview stream.</summary>
     [Collection("Start")]
     public class DashboardViewsScreenTests
     {
@@ -45,6 +48,67 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => !screen.Shows("ReleaseNoteView") && screen.Shows("DashBoardView")), "the release notes do not lead back");
                 Assert.Empty(screen.Errors);
                 OnTheMockRemote(screen, "Disconnected");
+            }
+        }
+
+        /// <summary>The extenderuser's dashboard, its Upgrade tab picked.</summary>
+        static Screen OnTheUpgradeTab(out FrameworkElement upgrade)
+        {
+            Screen screen = Screen.SignedInOnTheDashboard("extenderuser");
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
+            upgrade = screen.View("GenericUpgradeControl");
+            return screen;
+        }
+
+        [Fact]
+        public void TheUpgradeTabsAddARemoteAsksForTheHubAndItsCancelLeadsToTheGallery()
+        {
+            using (Screen screen = OnTheUpgradeTab(out FrameworkElement upgrade))
+            {
+                screen.Click("AddHarmonyRemoteButton", upgrade);
+                FrameworkElement connect = screen.View("ConnectRemoteForFWUpgradeView");
+                Assert.Equal(Tasks_Dashboard_Main_DashBoardView.ConnectHubText, screen.Named<TextBlock>("TitleText", connect).Text);
+                screen.Click("CancelButton", connect);
+                Assert.True(screen.Until(() => !screen.Shows("ConnectRemoteForFWUpgradeView") && screen.Shows("RemoteGalleryView")), "the cancel does not lead to the gallery");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheUpgradeTabsHubExtenderIsBlockedAndItsCancelLeadsBack()
+        {
+            using (Screen screen = OnTheUpgradeTab(out FrameworkElement upgrade))
+            {
+                screen.Click("HomeHubExtenderButton", upgrade);
+                FrameworkElement blocked = screen.View("MooseHeadUpgradeBlockedView");
+                screen.Click("CancelButton", blocked);
+                Assert.True(screen.Until(() => !screen.Shows("MooseHeadUpgradeBlockedView") && screen.Shows("DashBoardView")), "the cancel does not lead back");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AHubOnFirmwareBeforeTls12IsOfferedTheUpdateInTheGalleryWhoseUpdateNowLeadsToTheSyncDecision()
+        {
+            Host.UpdateServer.Firmware = "4.14.100";
+            try
+            {
+                using (var screen = new Screen("HostAppMode=true"))
+                {
+                    screen.View("LoginView", 30);
+                    screen.Type("EmailTextBox", "extenderuser");
+                    screen.Type("PasswordTextBox", "secret");
+                    screen.Click("SignInButton");
+                    screen.Click("RemoteButton", screen.View("RemoteGalleryView", 40));
+                    Assert.True(screen.Until(() => screen.Named<StackPanel>("UpgradeFirmwarePopUp").Visibility == Visibility.Visible, 30), "no firmware update offered");
+                    screen.Click("UpgradeFirmwareUpdateNowButton");
+                    screen.View("HubSyncDecisionView");
+                    Assert.Empty(screen.Errors);
+                }
+            }
+            finally
+            {
+                Host.UpdateServer.Firmware = null;
             }
         }
 
