@@ -230,13 +230,14 @@ namespace Host
         {
             // a new program: what the program keeps once a process is this program's, not an earlier one's (the message
             // subscribers, the blocker panel that suspends the screen, the log model, the platform's user account director
-            // client, the data access handlers attached to the mock clients, the JSON services the sync's proxy discovered)
+            // and discovery clients, the data access handlers attached to the mock clients, the JSON services the sync's proxy discovered)
             const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
             ClearMessageSubscribers();
             typeof(Calbelia.Harmony.Web.Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
             typeof(Calbelia.Harmony.Web.Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
             var services = Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance;
             services.GetType().GetField("m_userAccountDirector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(services, null);
+            services.GetType().GetField("m_discoveryService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(services, null);
             typeof(Calbelia.Harmony.Web.Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
             typeof(Calbelia.Harmony.Web.Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
             typeof(Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations.HttpProxy).GetField("m_Services", statics).SetValue(null, null);
