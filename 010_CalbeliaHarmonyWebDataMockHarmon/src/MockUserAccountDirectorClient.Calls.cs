@@ -169,6 +169,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             // its add device task leads a private device through its inputs' views (the activity navigator)
                             sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "SecondaryDevice" });
                         }
+                        string[] more;
+                        if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))
+                        {
+                            foreach (string name in more)
+                            {
+                                products[Convert.ToInt64(accountId.Value)].SupportedCapabilities.Add(new ProductCapability { Name = name });
+                            }
+                        }
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));
