@@ -47,8 +47,8 @@ namespace Calbelia.Harmony.Web.Tests
                 remote.RemoteConnected();
                 screen.Click("moveDownInputButton", menu);
                 screen.View("TeachIrSingleCommandView", 30);
-                Assert.True(screen.Until(() => { remote.IRRecieved("0000 006D 0022"); return screen.Shows("TeachIrSuccessView"); }));
-                screen.Click("NextButton");
+                Assert.True(screen.Until(() => { remote.IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
+                screen.Click("FinishButton");
                 menu = screen.View("ConfirmCommandsInputMenuView", 30);
                 // cancel confirmed ends the add on the dashboard, the TV not kept
                 screen.Click("CancelButton", menu);

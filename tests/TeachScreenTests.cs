@@ -58,8 +58,8 @@ namespace Calbelia.Harmony.Web.Tests
             screen.View("TeachIrSingleCommandView", 30);
             // the signal reaches the remote once it is learning
             var remote = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
-            Assert.True(screen.Until(() => { remote.IRRecieved(signal); return screen.Shows("TeachIrSuccessView"); }));
-            screen.Click("NextButton");
+            Assert.True(screen.Until(() => { remote.IRRecieved(signal); return screen.Shows("AddInputSuccessView"); }));
+            screen.Click("FinishButton");
             screen.View("TeachCommandView", 30);
             screen.Wait(0.5);
         }

@@ -190,12 +190,13 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         }
 
         /// <summary>
-        /// The commands in a new collection, in the order of their names, for the lists the user
-        /// picks commands from.
+        /// The commands in a new collection, with those taught to the device being set up (the
+        /// state's command store's learned commands), in the order of their names, for the lists
+        /// the user picks commands from.
         /// </summary>
         public static ObservableCollection<LanguageCommand> SortCommands(ObservableCollection<LanguageCommand> languageCommands, StateList state)
         {
-            return new ObservableCollection<LanguageCommand>(languageCommands.OrderBy(command => command.Name));
+            return new ObservableCollection<LanguageCommand>(MergeAnyTaughtCommand(new ObservableCollection<LanguageCommand>(languageCommands), state).OrderBy(command => command.Name));
         }
     }
 

@@ -6,6 +6,8 @@ using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Common;
 using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.ViewModels
@@ -85,8 +87,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
             LearnIrViewModel.AddLanguageCommand(command);
         }
 
+        /// <summary>
+        /// The command store handed on by the view that asked for the command (the device being
+        /// set up) keeps it among its learned commands: that view's lists show it, and the
+        /// device's save saves it.
+        /// </summary>
         private void LearnIrViewModel_CommandLearned(object sender, EventArgs<LanguageCommand, AddCommandOperation> e)
         {
+            if (CommonTeachIrHelper.InteractionStateHasCommandStore(State.Interaction))
+            {
+                State.Interaction.GetState<CommandStore>(WebURI.TEMP_COMMANDSTORE).AddLearnedCommands(new LearnedCommand { Name = e.Value.Name, RawIr = e.Value2.RawInfrared, KeyCode = new KeyCode(), Status = LearnedCommandStatus.InProgress });
+            }
             RaiseOperationComplete("Next");
         }
 
