@@ -86,12 +86,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             YourInputList.Insert(0, GetNewInput(name));
         }
 
+        /// <summary>
+        /// Your list, in its order, on the device's input feature and on the feature store's, which
+        /// the power and reset step lists and the device's save saves.
+        /// </summary>
         private void SaveInputs()
         {
             if (PrivateDevice != null && PrivateDevice.InputFeature != null)
             {
                 PrivateDevice.InputFeature.Inputs = new ObservableCollection<UserInput>(
                     YourInputList.Select((input, index) => new UserInput { InputName = input.Name, InputOrder = index }));
+                StoreFactory<UserFeatureStore>.GetStore(State).InputFeature.Inputs = PrivateDevice.InputFeature.Inputs;
             }
         }
 

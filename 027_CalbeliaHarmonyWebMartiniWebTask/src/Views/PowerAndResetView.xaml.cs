@@ -24,5 +24,46 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             InitializeComponent();
         }
 
+        private PowerAndResetViewModel Model
+        {
+            get { return (PowerAndResetViewModel)ViewModel; }
+        }
+
+        /// <summary>
+        /// The answer whether the device returns to one input (its Tag: true or false) is handed
+        /// on to the view model; the input it returns to is picked in the list, bound.
+        /// </summary>
+        private void ReturnSameInputList_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            var item = ((ListBox)sender).SelectedItem as System.Windows.FrameworkElement;
+            Model.SelectedItem = item;
+            Model.SelectedValue = item == null ? null : item.Tag;
+        }
+
+        private void LayoutRoot_Loaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Model.LoadedEvent();
+        }
+
+        private void NextButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Model.HandleNextClick();
+        }
+
+        private void PreviousButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            Model.HandlePreviousClick();
+        }
+
+        private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
+        {
+            Model.HandleCancelConfirmed();
+        }
+
     }
 }
