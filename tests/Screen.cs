@@ -50,6 +50,13 @@ namespace Calbelia.Harmony.Web.Tests
             return screen;
         }
 
+        /// <summary>A site's kept settings gone: a fresh site, whatever an earlier run on its port kept.</summary>
+        public static void ClearSettings(Uri site)
+        {
+            if (site != null && System.IO.Directory.Exists(System.IO.IsolatedStorage.IsolatedStorageSettings.StoreFolder(site)))
+                System.IO.Directory.Delete(System.IO.IsolatedStorage.IsolatedStorageSettings.StoreFolder(site), true);
+        }
+
         Screen(bool firstStart, string[] keyValues)
         {
             Uri site = lastSite;
@@ -61,8 +68,7 @@ namespace Calbelia.Harmony.Web.Tests
                 probe.Stop();
                 site = new Uri("http://127.0.0.1:" + port + "/");
                 foreach (Uri cleared in new[] { lastSite, site })
-                    if (cleared != null && System.IO.Directory.Exists(System.IO.IsolatedStorage.IsolatedStorageSettings.StoreFolder(cleared)))
-                        System.IO.Directory.Delete(System.IO.IsolatedStorage.IsolatedStorageSettings.StoreFolder(cleared), true);
+                    ClearSettings(cleared);
             }
             lastSite = site;
             var clientBin = new Uri(site, "ClientBin/");

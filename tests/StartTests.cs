@@ -138,6 +138,7 @@ namespace Calbelia.Harmony.Web.Tests
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             var site = new Uri("http://127.0.0.1:" + port + "/");
+            Screen.ClearSettings(site);
             var clientBin = new Uri(site, "ClientBin/");
             Dictionary<string, string> init = Host.Program.PageInitParams(site, clientBin);
             init["hpmock"] = "true";
