@@ -3,7 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
-using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -74,7 +73,7 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click("SignInButton");
             ToDevices(screen);
             ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin(MockHub.Skin);
-            screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
+            screen.OnTheMockRemote("Connected");
             screen.Wait(0.5);
             return screen;
         }

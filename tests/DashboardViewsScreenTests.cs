@@ -2,12 +2,10 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
-using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.ViewModels;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -18,20 +16,11 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class DashboardViewsScreenTests
     {
-        /// <summary>The mock desktop service's panel: its button of that text clicked.</summary>
-        static void OnTheMockRemote(Screen screen, string button)
-            => screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == button));
-
         /// <summary>The hub of that firmware plugged in, noticed by the dashboard's toolbar, and its Sync clicked.</summary>
         static Screen SyncingTheHub(string firmwareVersion)
         {
             Screen screen = Screen.SignedInOnTheDashboard("hubsyncuser");
-            var desktop = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
-            desktop.SetRemoteSkin(MockHub.Skin);
-            desktop.SetRemoteFirmwareVersion(firmwareVersion);
-            OnTheMockRemote(screen, "Connected");
-            var toolbar = (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
-            Assert.True(screen.Until(() => toolbar.IsRemoteConnected), "the plugged hub is not noticed");
+            UpgradeScreenTests.PlugTheHub(screen, firmwareVersion);
             screen.Click("SyncButton");
             return screen;
         }
@@ -47,7 +36,7 @@ namespace Calbelia.Harmony.Web.Tests
                 // back to the dashboard, the sync not started
                 Assert.True(screen.Until(() => !screen.Shows("ReleaseNoteView") && screen.Shows("DashBoardView")), "the release notes do not lead back");
                 Assert.Empty(screen.Errors);
-                OnTheMockRemote(screen, "Disconnected");
+                screen.OnTheMockRemote("Disconnected");
             }
         }
 
@@ -120,14 +109,14 @@ namespace Calbelia.Harmony.Web.Tests
                 // the Harmony Hub (skin 99) is synced from the mobile app: the direct sync waits for a hub of skin 97
                 FrameworkElement decision = screen.View("HubSyncDecisionView");
                 Assert.False(screen.Named<Button>("SyncDirectButton", decision).IsEnabled);
-                OnTheMockRemote(screen, "Disconnected");
+                screen.OnTheMockRemote("Disconnected");
                 ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin("97");
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => screen.Named<Button>("SyncDirectButton", decision).IsEnabled), "the direct sync stays disabled");
                 screen.Click("SyncDirectButton", decision);
                 screen.View("RemoteReadyToSyncView");
                 Assert.Empty(screen.Errors);
-                OnTheMockRemote(screen, "Disconnected");
+                screen.OnTheMockRemote("Disconnected");
             }
         }
     }

@@ -139,6 +139,10 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>Clicks a button, hyperlink or menu item.</summary>
         public void Click(string name, DependencyObject within = null) => Click(Named<Control>(name, within));
 
+        /// <summary>The mock desktop service's own panel (003's DebugViewer MockRemote): its button of that text clicked.</summary>
+        public void OnTheMockRemote(string button)
+            => Click(((Panel)new Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer.MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == button));
+
         public void Click(Control button)
         {
             for (DependencyObject shown = button; shown != null; shown = VisualTreeHelper.GetParent(shown))

@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -24,8 +23,7 @@ namespace Calbelia.Harmony.Web.Tests
                 // a hub not yet set up (no account's e-mail on it) plugged in through the mock desktop service's own panel
                 Library.WFM.Silverlight.Data.ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>()
                     .SetRemoteSkin(Data.MockDesktopServices.Service.MockHub.Skin);
-                var panel = new MockRemote();
-                screen.Click(((Panel)panel.Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => popup.Visibility == Visibility.Visible), "no popup; errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal("EmailConfigurationNotFound", screen.Text("PopupMessageTextBlock", forgot));
 

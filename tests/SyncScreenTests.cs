@@ -5,7 +5,6 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
-using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
@@ -26,13 +25,6 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
             screen.View("HomeControl");
             return screen;
-        }
-
-        /// <summary>The mock desktop service's panel: its button of that text clicked.</summary>
-        static void OnTheMockRemote(Screen screen, string button)
-        {
-            var panel = new MockRemote();
-            screen.Click(((Panel)panel.Content).Children.OfType<Button>().First(b => (string)b.Content == button));
         }
 
         /// <summary>The sync view taken off the page, as the plug-in does at the program's end: unloaded, it stops
@@ -70,7 +62,7 @@ namespace Calbelia.Harmony.Web.Tests
             using (Screen screen = OnTheDashboard())
             {
                 Assert.False(Toolbar(screen).IsRemoteConnected);
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected), "the plugged remote is not noticed");
 
                 screen.Click("SyncButton");
@@ -89,7 +81,7 @@ namespace Calbelia.Harmony.Web.Tests
             using (Screen screen = OnTheDashboard())
             {
                 var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
 
                 screen.Click("SyncButton");
@@ -110,7 +102,7 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 // never synced: no last sync shown
                 Assert.Equal(Visibility.Collapsed, screen.Named<TextBlock>("LastSyncText").Visibility);
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
                 screen.Click("SyncButton");
                 FrameworkElement sync = screen.View("RemoteSyncView");
@@ -144,7 +136,7 @@ namespace Calbelia.Harmony.Web.Tests
                 FrameworkElement available = screen.View("HubModeFirmwareUpdateAvailableView");
                 Assert.False(screen.Named<Button>("NextButton", available).IsEnabled);
 
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => screen.Named<Button>("NextButton", available).IsEnabled), "Next stays disabled with the remote plugged");
                 screen.Click("NextButton", available);
                 FrameworkElement sync = screen.View("RemoteSyncView");
@@ -167,7 +159,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (Screen screen = OnTheDashboard())
             {
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
                 // the settings' Pair a remote
                 Library.Common.Messenger.Publish(new MartiniWeb.Tasks.Dashboard.Main.Messages.WFMNavigationRequest("PairRemote"));
@@ -186,7 +178,7 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
                 desktop.SetRemoteSkin(Data.MockDesktopServices.Service.MockHub.Skin);
-                OnTheMockRemote(screen, "Connected");
+                screen.OnTheMockRemote("Connected");
                 Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
                 desktop.Hub.RemoteInPairingMode = new Newtonsoft.Json.Linq.JObject { { "EquadID", "16417" }, { "SkinId", "" } };
 
@@ -212,7 +204,7 @@ namespace Calbelia.Harmony.Web.Tests
 
                 // Next, the completed view's OK, the hub chosen again: the sync registered, the hub's new last sync date
                 OnToTheDashboardWithTheNewLastSync(screen, screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync));
-                OnTheMockRemote(screen, "Disconnected");
+                screen.OnTheMockRemote("Disconnected");
             }
         }
 

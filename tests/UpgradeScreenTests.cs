@@ -2,7 +2,6 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
-using Calbelia.Harmony.Web.Library.Core.Controls.UserControls.DebugViewer;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
@@ -16,12 +15,15 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class UpgradeScreenTests
     {
-        /// <summary>The hub plugged in with the mock desktop service's own panel, and noticed by the dashboard.</summary>
-        static MockDesktopServiceClient PlugTheHub(Screen screen)
+        /// <summary>The hub (of that firmware, where one is given) plugged in with the mock desktop service's own panel,
+        /// and noticed by the dashboard.</summary>
+        internal static MockDesktopServiceClient PlugTheHub(Screen screen, string firmwareVersion = null)
         {
             var desktop = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
             desktop.SetRemoteSkin(MockHub.Skin);
-            screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
+            if (firmwareVersion != null)
+                desktop.SetRemoteFirmwareVersion(firmwareVersion);
+            screen.OnTheMockRemote("Connected");
             var toolbar = (RemoteToolbarUserControlModel)((FrameworkElement)screen.View("RemoteToolbarUserControl")).DataContext;
             Assert.True(screen.Until(() => toolbar.IsRemoteConnected), "the plugged hub is not noticed");
             return desktop;
@@ -47,7 +49,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal("4.15.250", desktop.Hub.FirmwareVersion);
                 Assert.Null(desktop.Hub.AvailableFirmware);
                 Assert.Empty(screen.Errors);
-                screen.Click(((Panel)new MockRemote().Content).Children.OfType<Button>().First(b => (string)b.Content == "Disconnected"));
+                screen.OnTheMockRemote("Disconnected");
             }
         }
     }
