@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>Signed in as the hub user, the Device tab opened, the hub plugged in.</summary>
-        static Screen ToHubDevices()
+        internal static Screen ToHubDevices()
         {
             var screen = new Screen("HostAppMode=true");
             screen.View("LoginView", 30);

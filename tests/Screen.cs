@@ -175,10 +175,17 @@ namespace Calbelia.Harmony.Web.Tests
             list.SelectedItem = list.Items.Cast<object>().First(item);
         }
 
-        /// <summary>Clicks the first row of the named data grid whose item matches: a click on a row selects it.</summary>
-        public void PickRow(string name, Func<object, bool> item, DependencyObject within = null)
+        /// <summary>Clicks the first row of the named data grid whose item matches: a click on a row selects it (on an
+        /// SDK DataGrid, a click on the row's cell of that column, which it makes current).</summary>
+        public void PickRow(string name, Func<object, bool> item, DependencyObject within = null, int column = 0)
         {
-            var grid = Named<C1.Silverlight.DataGrid.C1DataGrid>(name, within);
+            var found = Named<Control>(name, within);
+            if (found is DataGrid sdk)
+            {
+                sdk.Select(sdk.ItemsSource.Cast<object>().First(item), sdk.Columns[column]);
+                return;
+            }
+            var grid = (C1.Silverlight.DataGrid.C1DataGrid)found;
             grid.Select(grid.Rows.First(r => item(r.DataItem)));
         }
 

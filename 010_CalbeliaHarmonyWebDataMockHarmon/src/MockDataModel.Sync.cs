@@ -17,9 +17,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// Writes the name, manufacturer and model given (where not null) to every held user device
-        /// with that id, its delays and its command repeats.
+        /// with that id, its delays, its command repeats and its port.
         /// </summary>
-        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model, int interKeyDelay, int interDeviceDelay, int pressMinRepeats)
+        public void UpdateUserDevice(long deviceId, string name, string manufacturer, string model, int interKeyDelay, int interDeviceDelay, int pressMinRepeats, int controlPort)
         {
             var devices = UserDevices.Values.Concat(Accounts.Where(a => a.Devices != null).SelectMany(a => a.Devices))
                 .Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == deviceId).Distinct().ToList();
@@ -31,6 +31,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 device.InterKeyDelay = interKeyDelay;
                 device.InterDeviceDelay = interDeviceDelay;
                 device.PressMinRepeats = pressMinRepeats;
+                device.ControlPort = controlPort;
             }
             ConfigurationChanged = true;
         }

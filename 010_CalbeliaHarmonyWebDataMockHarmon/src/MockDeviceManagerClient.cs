@@ -140,7 +140,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             else if (operation is UpdateUserDeviceOperation && (operation as UpdateUserDeviceOperation).Device != null && (operation as UpdateUserDeviceOperation).Device.Id != null)
             {
                 Device device = (operation as UpdateUserDeviceOperation).Device;
-                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats);
+                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats, device.ControlPort);
             }
             else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
             {

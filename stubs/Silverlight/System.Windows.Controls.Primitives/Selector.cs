@@ -1,5 +1,5 @@
-// Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item and
-// index kept in step with the items, SelectionChanged raised on each change; a list box's items are shown in
+// Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item, index and
+// value (SelectedValuePath) kept in step with the items, SelectionChanged raised on each change; a list box's items are shown in
 // ListBoxItems, a combo box's in ComboBoxItems.
 using System.Collections;
 using System.Collections.Generic;
@@ -17,6 +17,9 @@ namespace System.Windows.Controls.Primitives
         public static readonly DependencyProperty SelectedIndexProperty =
             DependencyProperty.Register("SelectedIndex", typeof(int), typeof(Selector), new PropertyMetadata(-1, OnSelectedIndexChanged));
 
+        public static readonly DependencyProperty SelectedValueProperty =
+            DependencyProperty.Register("SelectedValue", typeof(object), typeof(Selector), new PropertyMetadata(null, OnSelectedValueChanged));
+
         bool _syncing;
 
         public object SelectedItem
@@ -31,10 +34,29 @@ namespace System.Windows.Controls.Primitives
             set { SetValue(SelectedIndexProperty, value); }
         }
 
+        /// <summary>The selected item's property named by SelectedValuePath (the item itself without one); set, it
+        /// selects the item of that value, once the items hold one.</summary>
         public object SelectedValue
         {
-            get { return SelectedItem; }
-            set { SelectedItem = value; }
+            get { return GetValue(SelectedValueProperty); }
+            set { SetValue(SelectedValueProperty, value); }
+        }
+
+        public string SelectedValuePath { get; set; }
+
+        object ValueOf(object item)
+        {
+            return item == null || string.IsNullOrEmpty(SelectedValuePath) ? item : item.GetType().GetProperty(SelectedValuePath).GetValue(item, null);
+        }
+
+        static void OnSelectedValueChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            var s = (Selector)d;
+            object match = s._syncing ? null : s.ItemList.FirstOrDefault(i => Equals(s.ValueOf(i), e.NewValue));
+            if (match != null || !s._syncing && e.NewValue == null)
+            {
+                s.SelectedItem = match;
+            }
         }
 
         public event SelectionChangedEventHandler SelectionChanged;
@@ -92,6 +114,9 @@ namespace System.Windows.Controls.Primitives
 
         void RaiseSelectionChanged(object removed, object added)
         {
+            _syncing = true;
+            SelectedValue = ValueOf(added);
+            _syncing = false;
             OnSelectionChanged(new SelectionChangedEventArgs(
                 removed == null ? new List<object>() : new List<object> { removed },
                 added == null ? new List<object>() : new List<object> { added }));
@@ -111,6 +136,10 @@ namespace System.Windows.Controls.Primitives
             if (SelectedItem != null && !ItemList.Contains(SelectedItem))
             {
                 SelectedItem = null;
+            }
+            else if (SelectedItem == null && SelectedValue != null)
+            {
+                SelectedItem = ItemList.FirstOrDefault(i => Equals(ValueOf(i), SelectedValue));
             }
         }
     }

@@ -145,6 +145,11 @@ namespace System.Windows.Data
                 value = ParentBinding.Converter.ConvertBack(value, _info.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
             }
             Type type = _info.PropertyType;
+            if (value == null && type.IsValueType && Nullable.GetUnderlyingType(type) == null)
+            {
+                // no value for a source that needs one (a list's selection cleared): a conversion error
+                return;
+            }
             if (value is IConvertible && !type.IsInstanceOfType(value) && (type.IsPrimitive || type == typeof(string)))
             {
                 // the default conversion of one simple type to another (typed text to a number); text that is no
