@@ -62,10 +62,17 @@ namespace Calbelia.Harmony.Web.Tests
                 menu = screen.View("ConfirmCommandsInputMenuView", 30);
                 Assert.True(screen.Until(() => screen.Named<ComboBox>("MoveDownInputMenuDropDown", menu).SelectedItem != null));
                 screen.Click("NextButton", menu);
-                // its inputs (one typed in), the input it returns to, saved: the device added page, then Done's sync
+                // its inputs (typed in), the input it returns to, saved: the device added page, then Done's sync
                 var collect = screen.View("CollectInputsView", 30);
                 screen.Click("InputMissingButton", collect);
                 screen.Type("MissingInputField", "HDMI 1", collect);
+                screen.Click("MissingInputOkButton", collect);
+                // the popup again: nothing typed, and an input already listed, are refused; another is taken
+                screen.Click("InputMissingButton", collect);
+                Assert.False(screen.Named<Button>("MissingInputOkButton", collect).IsEnabled);
+                screen.Type("MissingInputField", "HDMI 1", collect);
+                Assert.False(screen.Named<Button>("MissingInputOkButton", collect).IsEnabled);
+                screen.Type("MissingInputField", "AV 2", collect);
                 screen.Click("MissingInputOkButton", collect);
                 screen.Click("NextButton", collect);
                 var power = screen.View("PowerAndResetView", 30);
@@ -89,7 +96,7 @@ namespace Calbelia.Harmony.Web.Tests
                 long tv = Convert.ToInt64(platform.SignedInAccount.Devices.Single(d => d.Name == "Acme TV-100").Id.Value);
                 var input = platform.UserFeatures[tv].OfType<Feature.InputFeature>().Single();
                 Assert.Equal("NextInput", ((Feature.IRPressAction)input.NextActions.Single()).IRCommandName);
-                Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
+                Assert.Equal(new[] { "AV 2", "HDMI 1" }, input.Inputs.Select(i => i.InputName).OrderBy(n => n));
                 Assert.Contains(platform.TaughtCommandsOf(tv), c => c.Name == "NextInput");
                 Assert.Empty(screen.Errors);
             }
