@@ -11,7 +11,9 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
     /// JSON commands (the request that the program writes as the unit's "property", the answer read back as
     /// its "Response"). On its network are a Hue bridge, a Sonos speaker and a Roku player; a gateway is paired by its id
     /// (a bridge found on the network) or by the authorization of a cloud gateway (Nest), and is then in
-    /// the hub's home automation configuration.
+    /// the hub's home automation configuration. Paired already is a LIFX gateway with four lights, which the hub keeps
+    /// in groups: its own group of all the lights and a group its user made; the configuration put to the hub (its
+    /// proxy resource) is kept and answered from then on.
     /// </summary>
     public class MockHub
     {
@@ -25,7 +27,27 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         };
 
         /// <summary>The paired gateways, by their id: the hub's home automation configuration.</summary>
-        public Dictionary<string, JObject> Gateways { get; } = new Dictionary<string, JObject>();
+        public Dictionary<string, JObject> Gateways { get; } = new Dictionary<string, JObject>
+        {
+            { "4600", new JObject { { "name", "LIFX" }, { "type", "lifx" }, { "status", "paired" }, { "udn", "4600" }, { "urlBase", "https://lifx.example/" } } }
+        };
+
+        /// <summary>The rest of the hub's home automation configuration: the devices of its gateways, its groups (each
+        /// its name, the type of its devices, whether the hub made it, its devices' ids), programs and scenes.</summary>
+        public JObject Home { get; private set; } = new JObject
+        {
+            { "devices", new JObject { { "4601", Light("Hall lamp", "1") }, { "4602", Light("Kitchen light", "2") }, { "4603", Light("Desk lamp", "3") }, { "4604", Light("Porch light", "4") } } },
+            { "programs", new JObject() },
+            { "groups", new JObject
+                {
+                    { "all-lamps-group", new JObject { { "name", "Lights" }, { "groupType", "lamp" }, { "auto", true }, { "deviceIds", new JArray("4601", "4602", "4603", "4604") } } },
+                    { "4610", new JObject { { "name", "Downstairs" }, { "type", "custom" }, { "groupType", "lamp" }, { "auto", false }, { "deviceIds", new JArray("4601", "4602") } } }
+                } },
+            { "scenes2", new JObject() }
+        };
+
+        /// <summary>The version of the configuration, one up at each put.</summary>
+        private int m_ConfigVersion = 1;
 
         /// <summary>The devices on the hub's network that an IP scan finds, by their key.</summary>
         public Dictionary<string, JObject> NetworkDevices { get; } = new Dictionary<string, JObject>
@@ -51,6 +73,11 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
 
         /// <summary>The account the hub is provisioned for (its provision info), as last provisioned.</summary>
         public JObject Provision { get; private set; }
+
+        private static JObject Light(string name, string gatewayDeviceId)
+        {
+            return new JObject { { "name", name }, { "type", "lamp" }, { "gatewayId", "4600" }, { "gatewayDeviceId", gatewayDeviceId }, { "capabilities", new JObject { { "dimLevel", true } } } };
+        }
 
         private static JObject Gateway(string name, string type, string urlBase, string product)
         {
@@ -131,7 +158,17 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     answer = Provision;
                     break;
                 case "proxy.resource?get":
-                    answer = new JObject { { "resource", Configuration() } };
+                    answer = new JObject { { "resource", Configuration() }, { "uri", ConfigUri }, { "hetag", m_ConfigVersion.ToString() }, { "etag", m_ConfigVersion.ToString() } };
+                    break;
+                case "proxy.resource?put":
+                    // the configuration sent is kept; the answer is the proxied service's (204, no content)
+                    JObject resource = data == null ? null : data["resource"] as JObject;
+                    if (resource == null)
+                    {
+                        return Error(request, 400, "no resource");
+                    }
+                    Keep(resource);
+                    answer = new JObject { { "code", 204 } };
                     break;
                 case "connect.ssdp?scan":
                     answer = new JObject { { "scanResults", JObject.FromObject(NetworkDevices) } };
@@ -169,18 +206,36 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             return new JObject { { "gatewayId", id } };
         }
 
-        private JObject Configuration()
+        /// <summary>The address of the configuration that the hub's proxy resource answers and keeps.</summary>
+        public const string ConfigUri = "dynamite://HomeAutomationService/Config/";
+
+        /// <summary>The hub's home automation configuration: its paired gateways and the rest it keeps.</summary>
+        public JObject Configuration()
         {
-            return new JObject
+            lock (Gateways)
             {
-                { "id", "1" },
-                { "account_uri", "harmony://account/" },
-                { "gateways", JObject.FromObject(Gateways) },
-                { "devices", new JObject() },
-                { "programs", new JObject() },
-                { "groups", new JObject() },
-                { "scenes2", new JObject() }
-            };
+                var configuration = new JObject { { "id", "1" }, { "account_uri", "harmony://account/" }, { "gateways", JObject.FromObject(Gateways) } };
+                foreach (var part in Home)
+                {
+                    configuration[part.Key] = part.Value.DeepClone();
+                }
+                return configuration;
+            }
+        }
+
+        /// <summary>Keeps the configuration put to the hub: its gateways, and the rest as it is sent.</summary>
+        private void Keep(JObject resource)
+        {
+            lock (Gateways)
+            {
+                Gateways.Clear();
+                foreach (var gateway in (resource["gateways"] as JObject) ?? new JObject())
+                {
+                    Gateways[gateway.Key] = (JObject)gateway.Value;
+                }
+                Home = new JObject(resource.Properties().Where(p => p.Name != "id" && p.Name != "account_uri" && p.Name != "gateways"));
+                m_ConfigVersion++;
+            }
         }
 
         private static string Error(JObject request, int code, string message)
