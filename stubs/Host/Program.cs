@@ -118,6 +118,7 @@ namespace Host
                 { "backspaceSuppressedBrowserListUrl", new Uri(clientBin, "BackspaceSuppressedBrowsers.zip").ToString() },
                 { "ContentServiceURL", new Uri(site, "Content").ToString() },
                 { "ContentServiceImageUrl", new Uri(site, "ContentImages").ToString() },
+                { "HomeAutomationServicesUrl", new Uri(site, HomeAutomation.Path.TrimStart('/')).ToString() },
             };
         }
 
@@ -150,7 +151,7 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
-                    if (Platform.Answer(context) || SignIn.Answer(context) || UpdateServer.Answer(context))
+                    if (Platform.Answer(context) || SignIn.Answer(context) || UpdateServer.Answer(context) || HomeAutomation.Answer(context))
                         continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
                     string path = null;
