@@ -121,6 +121,41 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             }
         }
 
+        private void ViewGroupLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleViewGroup();
+        }
+
+        private void EditGroupLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleEditGroup();
+        }
+
+        private void DeleteGroupLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleDeleteGroup();
+        }
+
+        private void DeleteGroupYesButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleDeleteGroupYesClick();
+        }
+
+        private void DeleteGroupNoButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleDeleteGroupNoClick();
+        }
+
+        private void AddEditDoneButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleAddEditDoneClick();
+        }
+
+        private void AddEditViewCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((GroupsControlViewModel)ViewModel).HandleCancelAddEditViewClick();
+        }
+
         /// <summary>
         /// Implements the Click event for the SelectCheckBox.
         /// </summary>

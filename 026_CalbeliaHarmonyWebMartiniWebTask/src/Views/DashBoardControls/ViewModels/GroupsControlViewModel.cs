@@ -153,9 +153,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         public void RefreshGroups()
         {
             // Each setter raises its matching visibility flag, so tabs with no groups are hidden.
-            LightGroups = GlobalState.GetGroups(Icon.Lights);
-            PlugGroups = GlobalState.GetGroups(Icon.Plugs);
-            BlindGroups = GlobalState.GetGroups(Icon.Blinds);
+            LightGroups = GlobalState.GetGroups(Icon.LAMP);
+            PlugGroups = GlobalState.GetGroups(Icon.PLUG);
+            BlindGroups = GlobalState.GetGroups(Icon.BLIND);
         }
 
         #endregion Constructors and Destructors
@@ -238,7 +238,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             {
                 // Adding needs at least two devices of the type, matching the two-device minimum
                 // for Done.
-                return (GlobalState.GetDevicesOfType(Icon.Lights).Count > 1);
+                return (GlobalState.GetDevicesOfType(Icon.LAMP).Count > 1);
             }
         }
 
@@ -252,7 +252,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                return (GlobalState.GetDevicesOfType(Icon.Plugs).Count > 1);
+                return (GlobalState.GetDevicesOfType(Icon.PLUG).Count > 1);
             }
         }
 
@@ -266,7 +266,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                return (GlobalState.GetDevicesOfType(Icon.Blinds).Count > 1);
+                return (GlobalState.GetDevicesOfType(Icon.BLIND).Count > 1);
             }
         }
 
@@ -522,9 +522,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     {
                         // Tab index 0 maps to lights and 1 to plugs; any other index maps to
                         // blinds.
-                        DevicesInGroup = GlobalState.GetDevicesOfType(TabSelectedTabIndex == 0 ? Icon.Lights : TabSelectedTabIndex == 1
-                            ? Icon.Plugs
-                            : Icon.Blinds);
+                        DevicesInGroup = GlobalState.GetDevicesOfType(TabSelectedTabIndex == 0 ? Icon.LAMP : TabSelectedTabIndex == 1
+                            ? Icon.PLUG
+                            : Icon.BLIND);
 
                         if (!IsAddGroup)
                         {
