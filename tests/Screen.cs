@@ -157,6 +157,15 @@ namespace Calbelia.Harmony.Web.Tests
 
         public void RightClick(UIElement element) => System.Windows.Input.PluginInput.RightClick(element);
 
+        /// <summary>A left click on an element that is no button (a panel, a text), only when it is shown.</summary>
+        public void LeftClick(UIElement element)
+        {
+            for (DependencyObject shown = element; shown != null; shown = VisualTreeHelper.GetParent(shown))
+                if (shown is UIElement e && e.Visibility != Visibility.Visible)
+                    throw new Xunit.Sdk.XunitException(element + " can't be clicked: it is not shown");
+            System.Windows.Input.PluginInput.LeftClick(element);
+        }
+
         /// <summary>The element dragged and released over another.</summary>
         public void Drag(UIElement source, UIElement over) => System.Windows.Input.PluginInput.Drag(source, over);
 
