@@ -339,7 +339,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void ADeviceNotOnTheNetworkIsNotScannedFor()
+        public void ADeviceNotOnTheNetworkIsNotScannedForAndTheHubsDoneLeadsOn()
         {
             using (var screen = ToHubSearch())
             {
@@ -347,6 +347,12 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.View("GuidedFlowDoYouWantMoreDeviceView");
                 Assert.False(screen.Shows("IpDeviceScanningView"));
                 Assert.Contains("Sharp LCD52D64U", MockAccountDevices());
+                // Done once the page lists the account's devices (its control loaded), as on the Harmony 300
+                Assert.True(screen.Until(() => Listed(screen, "AccountDevicesList").Contains("Sharp LCD52D64U")));
+                Done(screen);
+                ToDevices(screen);
+                Assert.Contains("Sharp LCD52D64U", Listed(screen, "DevicesListBox"));
+                Assert.Empty(screen.Errors);
             }
         }
 
