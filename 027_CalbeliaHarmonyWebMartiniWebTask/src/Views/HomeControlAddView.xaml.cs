@@ -33,6 +33,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 catch { }
             }
         }
+
+        private void DoneButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as HomeControlAddViewModel).DoneButtonClicked();
+        }
+
+        private void FaqOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as HomeControlAddViewModel).FaqOkClick();
+        }
  
     }
 }

@@ -1,0 +1,24 @@
+using System.Collections.ObjectModel;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using Web = Calbelia.Harmony.Web.Data.Web;
+
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+
+    /// <summary>
+    /// The home control accounts: a Harmony Hub in hub mode on the home network whose product adds home control
+    /// systems from the Device tab's home control tab.
+    /// </summary>
+    public partial class MockDataModel
+    {
+        private void AddHomeControlAccounts()
+        {
+            // A home control user: a Harmony Hub (skin 99) in hub mode on the home network's Wi-Fi.
+            AddAccount(650, "Home", "Control", "hcuser", 50, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            RemoteSettings[50] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
+                { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+        }
+    }
+}

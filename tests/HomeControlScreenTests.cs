@@ -1,0 +1,84 @@
+using System.Linq;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Library.Core.Controls;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
+using Xunit;
+using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>Home control on the screen: the mock's hcuser, a hub in hub mode, adds home control systems from the
+    /// Device tab's home control tab, the result read back from the mock hub.</summary>
+    [Collection("Start")]
+    public class HomeControlScreenTests
+    {
+        /// <summary>Signed in as hcuser, the hub plugged in, the Device tab open.</summary>
+        static (Screen, MockDesktopServiceClient) OnTheDeviceTab()
+        {
+            var screen = Screen.SignedInOnTheDashboard("hcuser");
+            var desktop = UpgradeScreenTests.PlugTheHub(screen);
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+            screen.View("DevicesControl");
+            screen.Wait(0.5);
+            return (screen, desktop);
+        }
+
+        static void Add(Screen screen, string system)
+            => screen.Click(screen.All().OfType<Button>().First(b => b.Name == "AddButton" && ((Device)b.DataContext).Name == system));
+
+        [Fact]
+        public void AHueBridgeAddedFromTheHomeControlTabIsPairedByTheHub()
+        {
+            var (screen, desktop) = OnTheDeviceTab();
+            using (screen)
+            {
+                screen.Pick("tcAddDevices", t => ((TabItem)t).Name == "HomeControlTab");
+                screen.Click("AddDeviceLink");
+                screen.View("HomeControlAddView");
+                screen.Wait(0.5);
+                Assert.Contains("Nest", screen.Named<ListBox>("HCList").Items.Cast<Device>().Select(d => d.Name));
+                // a system the code neither pairs nor signs in (Nest told as a thermostat) shows its FAQ; OK closes it
+                Add(screen, "Nest");
+                var faq = screen.Named<PopupConfirmationControl>("DeviceConfirmationPopupControl");
+                Assert.True(screen.Until(() => faq.IsConfirmationDialogOpen), "no FAQ");
+                Assert.Contains("Frequently asked questions", screen.Text("FaqContentTextBlock"));
+                screen.Click("FaqOkButton");
+                Assert.False(faq.IsConfirmationDialogOpen);
+                Assert.False(screen.Shows("AddNestThermostatView"));
+                // the bridge is paired (Pairing): the hub's home control holds it
+                Add(screen, "Philips hue");
+                screen.View("AddHueView");
+                Assert.True(screen.Until(() => screen.Named<Button>("OkButton").IsEnabled), "the bridge is not paired");
+                Assert.Contains(desktop.Hub.Gateways.Values, g => (string)g["type"] == "hue" && (string)g["status"] == "paired");
+                screen.Click("OkButton");
+                screen.View("DashBoardView");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheHomeControlPagesDoneReturnsAndTheEntertainmentTabsAddLinkSearchesModels()
+        {
+            var (screen, _) = OnTheDeviceTab();
+            using (screen)
+            {
+                screen.Pick("tcAddDevices", t => ((TabItem)t).Name == "HomeControlTab");
+                screen.Click("AddDeviceLink");
+                screen.View("HomeControlAddView");
+                screen.Wait(0.5);
+                screen.Click("DoneButton");
+                screen.View("DashBoardView");
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+                screen.View("DevicesControl");
+                screen.Wait(0.5);
+                screen.Pick("tcAddDevices", t => ((TabItem)t).Name == "EntertainmentTab");
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView");
+                Assert.False(screen.Shows("HomeControlAddView"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+    }
+}
