@@ -9,8 +9,9 @@ using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    /// <summary>Home control on the screen: the mock's hcuser, a hub in hub mode, adds home control systems from the
-    /// Device tab's home control tab, the result read back from the mock hub.</summary>
+    /// <summary>Home control and the hub's set-up pages on the screen: the mock's hcuser, a hub in hub mode, adds home
+    /// control systems from the Device tab's home control tab, the result read back from the mock hub; mobilesetupuser's
+    /// set-up goes on in the mobile app.</summary>
     [Collection("Start")]
     public class HomeControlScreenTests
     {
@@ -77,6 +78,30 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("AddDeviceLink");
                 screen.View("ModelSearchView");
                 Assert.False(screen.Shows("HomeControlAddView"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AHarmonyUltimatesFirmwareUpdatedGoesOnInTheMobileSetUpWhoseCloseReturnsToTheGallery()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("mobilesetupuser"))
+            {
+                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+                desktop.Hub.AvailableFirmware = "4.15.250";
+                var menu = screen.Named<ListBox>("MenuItemsListBox");
+                Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade)), "no Upgrade tab");
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
+                screen.Click("AddHarmonyRemoteButton", screen.View("GenericUpgradeControl"));
+                screen.View("FirmwareUpgradeView", 30);
+                // the hub's firmware installed, its set-up goes on in the mobile app at the hub's address
+                screen.View("MobileSetupUIView", 60);
+                Assert.Equal("4.15.250", desktop.Hub.FirmwareVersion);
+                Assert.True(screen.Until(() => Host.Page.Calls.Any(c => c.Key == "launchMSSetup")), "no mobile set-up launched");
+                Assert.Contains("hubIP=hub.local", (string)Host.Page.Calls.Last(c => c.Key == "launchMSSetup").Value[0]);
+                Host.Page.CloseMobileSetup();
+                screen.View("RemoteGalleryView", 30);
+                Assert.False(screen.Shows("MobileSetupUIView"));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -19,6 +19,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             RemoteSettings[50] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+
+            // A mobile set-up user: a Harmony Hub (skin 99) of the Harmony Ultimate kind in hub mode on Wi-Fi, its
+            // product updated through the cloud (UpdateProduct), so its set-up goes on in the mobile app; it blasts IR
+            // over RF and its serial is one the update server's streams know (its Upgrade tab).
+            AddAccount(651, "Mobile", "Setup", "mobilesetupuser", 51, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            RemoteSettings[51] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
+                { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
+            ProductCapabilities[651] = new[] { "IsHarmonyUltimateCapable", "UpdateProduct", "IR_Blaster_RF_v1" };
         }
     }
 }

@@ -32,6 +32,14 @@ namespace Host
             HtmlPage.Window.Script = Invoke;
         }
 
+        /// <summary>The mobile set-up page that launchMSSetup (or launchFullMS) opened, closed by its user: the page's
+        /// script tells the program's registered "harmonySLapp" (its MSClosed).</summary>
+        public static void CloseMobileSetup()
+        {
+            object app = HtmlPage.GetScriptableObject("harmonySLapp");
+            app.GetType().GetMethod("MSClosed").Invoke(app, null);
+        }
+
         static object Invoke(string name, object[] args)
         {
             lock (Calls)

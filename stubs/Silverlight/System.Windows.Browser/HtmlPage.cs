@@ -3,7 +3,8 @@
 // throws InvalidOperationException as Silverlight does when the page has no such function; properties the page
 // doesn't have are null; attached DOM events are never raised. A navigation of the page (Navigate without a target)
 // goes to the host (HtmlWindow.Navigating), which reloads the page when it is the page's own address.
-// The host may set HtmlPage.Document.DocumentUri (the page's address) and Cookies.
+// The host may set HtmlPage.Document.DocumentUri (the page's address) and Cookies, and its page's script reaches the
+// objects the program registered (GetScriptableObject).
 using System;
 using System.Collections.Generic;
 using System.Net;
@@ -28,6 +29,14 @@ namespace System.Windows.Browser
         public static void RegisterScriptableObject(string scriptKey, object instance)
         {
             scriptable[scriptKey] = instance;
+        }
+
+        /// <summary>The object the program registered under that key, as the page's script reaches it (the host's
+        /// page); null when none is.</summary>
+        public static object GetScriptableObject(string scriptKey)
+        {
+            object instance;
+            return scriptable.TryGetValue(scriptKey, out instance) ? instance : null;
         }
     }
 

@@ -187,6 +187,15 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 }
             }
 
+            if (operationName == "getwifinetworkstatus" && m_Unit.Skin == MockHub.Skin)
+            {
+                // the hub's Wi-Fi network, as the unit's properties tell it
+                foreach (var property in m_Hub.WifiNetwork)
+                {
+                    m_Unit.Properties[property.Key] = property.Value;
+                }
+            }
+
             Complete(operationName);
         }
 

@@ -34,6 +34,13 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             { "4E3C1A000001", new JObject { { "class", "RokuPlayer" }, { "manufacturer", "Roku" }, { "modelName", "Roku 3" }, { "modelNumber", "4200X" }, { "friendlyName", "Bedroom Roku" }, { "IPaddress", "roku-bedroom.local" }, { "usn", "uuid:roku:ecp:4E3C1A000001" } } }
         };
 
+        /// <summary>The home network the hub is connected to, and its address there, as the PC's Wi-Fi status of the hub
+        /// tells them.</summary>
+        public Dictionary<string, string> WifiNetwork { get; } = new Dictionary<string, string>
+        {
+            { "ssid", "Home" }, { "encryption", "WPA2-PSK" }, { "connect_status", "connected" }, { "ip_address", "hub.local" }
+        };
+
         /// <summary>The remotes paired with the hub over RF, as its RF info lists them.</summary>
         public List<JObject> PairedRemotes { get; } = new List<JObject>();
 
