@@ -1,7 +1,10 @@
 using System.Linq;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.Core.Controls;
+using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Xunit;
@@ -102,6 +105,38 @@ namespace Calbelia.Harmony.Web.Tests
                 Host.Page.CloseMobileSetup();
                 screen.View("RemoteGalleryView", 30);
                 Assert.False(screen.Shows("MobileSetupUIView"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AHopperFoundByTheHubsScanIsPairedWithThePinItsTvShows()
+        {
+            var (screen, desktop) = OnTheDeviceTab();
+            using (screen)
+            {
+                desktop.Hub.NetworkDevices.Add(MockHub.DishHopper.Key, MockHub.DishHopper.Value);
+                screen.Click("ManageIPScanDeviceHyperlinkButton");
+                screen.View("IpDeviceScanningView");
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
+                Assert.True(screen.Until(() => grid.Rows.Any(r => ((UIScannedDevice)r.DataItem).Manufacturer == "DISH")), "not scanned");
+                screen.PickRow("GrdDeviceList", d => ((UIScannedDevice)d).Manufacturer == "DISH");
+                screen.Click("BtnProceedForward");
+                screen.View("PairIPDeviceView", 30);
+                // the hub provisioned, synced and the receiver asked to show its PIN (the page busy meanwhile)
+                screen.Wait(1);
+                Assert.False(screen.Named<Button>("NextButton").IsEnabled);
+                // a wrong PIN is refused with the page's message, and the hub pairs nothing
+                screen.Type("wtbPin", "0000");
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => screen.Named<TextBlock>("InvalidPinTextBlock").Visibility == System.Windows.Visibility.Visible), "a wrong PIN is taken");
+                Assert.Empty(desktop.Hub.PairedIPDevices);
+                screen.Type("wtbPin", MockHub.IPPairPin);
+                Assert.Equal(System.Windows.Visibility.Collapsed, screen.Named<TextBlock>("InvalidPinTextBlock").Visibility);
+                screen.Click("NextButton");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                Assert.Contains(MockHub.DishHopper.Key, desktop.Hub.PairedIPDevices);
+                Assert.Contains(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices, d => d.Manufacturer == "DISH" && d.Model == "Hopper");
                 Assert.Empty(screen.Errors);
             }
         }

@@ -1,5 +1,6 @@
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
 using Web = Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
@@ -17,6 +18,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddAccount(650, "Home", "Control", "hcuser", 50, HubSkinId, new ObservableCollection<Device>());
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            // its hub pairs network receivers that show a PIN (a DISH Hopper)
+            ProductCapabilities[650] = new[] { "CERAMIC_DEV_CONNECTIONS_BUMP" };
             RemoteSettings[50] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
 
@@ -30,6 +33,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
             ProductCapabilities[651] = new[] { "IsHarmonyUltimateCapable", "UpdateProduct", "IR_Blaster_RF_v1" };
+        }
+
+        /// <summary>The catalogue's devices that the home control accounts' hubs pair: a DISH Hopper receiver, controlled
+        /// over the home network.</summary>
+        private void AddHomeControlCatalogue()
+        {
+            AddDevice(5101, "DISH", "Hopper", DeviceType.DigitalSetTopBox, "Whole-home HD DVR", "");
+            NetworkCapabilities[5101] = new[] { "DCAP_IP_KEYPRESS" };
         }
     }
 }

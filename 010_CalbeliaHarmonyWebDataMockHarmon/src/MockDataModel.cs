@@ -172,6 +172,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // The network devices: the platform adds them controlled over IP (the speaker through its own API).
             NetworkCapabilities[19] = new[] { "DCAP_IP_KEYPRESS", "ControlViaSonosHTTPAPI" };
             NetworkCapabilities[23] = new[] { "DCAP_IP_KEYPRESS" };
+
+            AddHomeControlCatalogue();
         }
 
         /// <summary>

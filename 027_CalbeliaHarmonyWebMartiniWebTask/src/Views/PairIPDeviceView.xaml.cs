@@ -40,5 +40,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             }
         }
 
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as PairIPDeviceViewModel).HandleCancelClick();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as PairIPDeviceViewModel).HandleNextClick();
+        }
     }
 }

@@ -41,6 +41,17 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             { "ssid", "Home" }, { "encryption", "WPA2-PSK" }, { "connect_status", "connected" }, { "ip_address", "hub.local" }
         };
 
+        /// <summary>A DISH Hopper receiver, as the hub's IP scan finds it once it is on the network (NetworkDevices);
+        /// the hub pairs it with the PIN that it shows on its TV (IPPairPin).</summary>
+        public static readonly KeyValuePair<string, JObject> DishHopper = new KeyValuePair<string, JObject>("DISH-HOPPER-0042",
+            new JObject { { "class", "HopperDVR" }, { "manufacturer", "DISH" }, { "modelName", "Hopper" }, { "modelNumber", "Hopper" }, { "friendlyName", "Family Room Hopper" }, { "IPaddress", "hopper.local" }, { "usn", "uuid:DISH-HOPPER-0042" } });
+
+        /// <summary>The PIN that a network device being paired shows on its screen.</summary>
+        public const string IPPairPin = "4321";
+
+        /// <summary>The network devices the hub paired (started, then finished with their PIN), by their scan key.</summary>
+        public HashSet<string> PairedIPDevices { get; } = new HashSet<string>();
+
         /// <summary>The remotes paired with the hub over RF, as its RF info lists them.</summary>
         public List<JObject> PairedRemotes { get; } = new List<JObject>();
 
@@ -139,6 +150,29 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     break;
                 case "proxy.resource?get":
                     answer = new JObject { { "resource", Configuration() } };
+                    break;
+                case "setup.sync":
+                    answer = new JObject();
+                    break;
+                case "harmony.engine?startippair":
+                    // the device powered on, its PIN on its screen
+                    if (data == null || !NetworkDevices.ContainsKey((string)data["uid"] ?? string.Empty))
+                    {
+                        return Error(request, 592, "unknown device");
+                    }
+                    answer = new JObject();
+                    break;
+                case "harmony.engine?finishippair":
+                    if (data == null || !NetworkDevices.ContainsKey((string)data["uid"] ?? string.Empty))
+                    {
+                        return Error(request, 592, "unknown device");
+                    }
+                    if ((string)data["pin"] != IPPairPin)
+                    {
+                        return Error(request, 607, "wrong pin");
+                    }
+                    PairedIPDevices.Add((string)data["uid"]);
+                    answer = new JObject();
                     break;
                 case "connect.ssdp?scan":
                     answer = new JObject { { "scanResults", JObject.FromObject(NetworkDevices) } };
