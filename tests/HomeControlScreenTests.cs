@@ -140,5 +140,33 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        [Fact]
+        public void TheDeviceAddedPagesScanForDevicesAddsASonosTheHubFinds()
+        {
+            var (screen, _) = OnTheDeviceTab();
+            using (screen)
+            {
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                screen.Type("AutoCompleteManufacturer", "Sharp");
+                screen.Type("ModelTextBox", "LCD52D64U");
+                screen.Click("ButtonAdd");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                screen.Wait(0.5);
+                screen.Click("ScanForDevicesButton");
+                screen.View("IpDeviceScanningView");
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
+                Assert.True(screen.Until(() => grid.Rows.Any(r => ((UIScannedDevice)r.DataItem).Manufacturer == "Sonos")), "not scanned");
+                screen.PickRow("GrdDeviceList", d => ((UIScannedDevice)d).Manufacturer == "Sonos");
+                screen.Click("BtnProceedForward");
+                var account = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount;
+                Assert.True(screen.Until(() => account.Devices.Any(d => d.Name == "Living Room")), "not added");
+                Assert.Contains(account.Devices, d => d.Name == "Sharp LCD52D64U");
+                screen.View("DashBoardView");
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }

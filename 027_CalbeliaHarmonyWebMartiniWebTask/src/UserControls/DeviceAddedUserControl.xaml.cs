@@ -113,6 +113,91 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
 			}
 		}
 
+		private void PairHueLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandlePairHue();
+		}
+
+		private void PairLutronLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandlePairLutron();
+		}
+
+		private void PairLifxLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandlePairLifx();
+		}
+
+		private void PairWemoLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandlePairWemo();
+		}
+
+		private void NestAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleNestAuth();
+		}
+
+		private void AugustAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleAugustAuth();
+		}
+
+		private void InsteonAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleInsteonAuth();
+		}
+
+		private void EcobeeAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleEcobeeAuth();
+		}
+
+		private void QiviconAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleQiviconAuth();
+		}
+
+		private void SmartThingsAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleSmartThingsAuth();
+		}
+
+		private void HoneywellAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleHoneywellAuth();
+		}
+
+		private void PEQAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandlePEQAuth();
+		}
+
+		private void RheemAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleRheemAuth();
+		}
+
+		private void HunterDouglasAuthLink_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleHounterDouglasAuth();
+		}
+
+		private void GatewaysNextButton_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleHAPromptNextButton();
+		}
+
+		private void ScanForDevicesButton_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.HandleScanForDevices();
+		}
+
+		private void ErrorPopupOkButton_Click(object sender, RoutedEventArgs e)
+		{
+			this.ViewModelObject.ErrorPopupOkClick();
+		}
+
 		public void HandleZWaveDeviceDeletePopupRequest(ZwaveDeletePopupRequest obj)
 		{
 			// Unsubscribe first so one request opens the Z-Wave popup only once.
