@@ -7,6 +7,7 @@ using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using Xunit;
 using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
@@ -14,7 +15,7 @@ namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>Home control and the hub's set-up pages on the screen: the mock's hcuser, a hub in hub mode, adds home
     /// control systems from the Device tab's home control tab, the result read back from the mock hub; mobilesetupuser's
-    /// set-up goes on in the mobile app.</summary>
+    /// set-up goes on in the mobile app; h800user's keyboard receiver is hooked up to a device.</summary>
     [Collection("Start")]
     public class HomeControlScreenTests
     {
@@ -166,6 +167,37 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Contains(account.Devices, d => d.Name == "Sharp LCD52D64U");
                 screen.View("DashBoardView");
                 Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AHarmony800sKeyboardReceiverIsHookedUpToTheDevicePicked()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("h800user"))
+            {
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+                screen.View("DevicesControl");
+                screen.Wait(0.5);
+                screen.Pick("DevicesListBox", d => ((Device)d).Name == "Sony KdL-45DC23");
+                screen.Click("DeviceDongleLink", screen.View("Harmony800DevicesUserControl"));
+                screen.View("SlideOutKeyboardConfirmationView");
+                screen.Wait(1);
+                // OK: the TV takes the keyboard's text, on the platform
+                screen.Click("OkButton");
+                screen.View("AddDeviceSlideoutKeyboardHookUpView", 30);
+                var controlTypes = ServiceLocator.GetInstance().Get<MockDataModel>().ControlTypes;
+                Assert.Equal("Text", controlTypes[MockDataModel.TV_USERDEVICE_ID]);
+                screen.Wait(1);
+                Assert.False(screen.Named<Button>("NextButton").IsEnabled);
+                // a device picked, the receiver must be plugged first
+                screen.Pick("ScreenOptionsModeSelector", i => ((SlideoutKeyBoardHookupSelectionItem)i).Caption == "Sharp LCD46D64P5");
+                Assert.False(screen.Named<Button>("NextButton").IsEnabled);
+                screen.Click("checkBoxReceiverPlugged");
+                Assert.True(screen.Named<Button>("NextButton").IsEnabled);
+                // the receiver moves to the CD changer (then the keyboard's language step, nextlang, not in the first commit)
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => controlTypes.TryGetValue(MockDataModel.CDCHANGER_USERDEVICE_ID, out var t) && t == "Hid"), "not hooked up");
+                Assert.Equal("None", controlTypes[MockDataModel.TV_USERDEVICE_ID]);
             }
         }
     }

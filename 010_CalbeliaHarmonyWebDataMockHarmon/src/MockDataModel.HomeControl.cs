@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
@@ -12,6 +13,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public partial class MockDataModel
     {
+        /// <summary>The skin of a Harmony 800, a remote with a slide-out keyboard.</summary>
+        public const int Harmony800SkinId = 5102;
+
+        /// <summary>The control type (the keyboard's receiver hooked up, or none) put through the user account director
+        /// for a device, by device id.</summary>
+        public Dictionary<long, string> ControlTypes { get; } = new Dictionary<long, string>();
+
         private void AddHomeControlAccounts()
         {
             // A home control user: a Harmony Hub (skin 99) in hub mode on the home network's Wi-Fi.
@@ -33,6 +41,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
             ProductCapabilities[651] = new[] { "IsHarmonyUltimateCapable", "UpdateProduct", "IR_Blaster_RF_v1" };
+
+            // A Harmony 800 user: a remote with a slide-out keyboard, its TV and CD changer.
+            AddAccount(652, "Keyboard", "Remote", "h800user", 52, Harmony800SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
         }
 
         /// <summary>The catalogue's devices that the home control accounts' hubs pair: a DISH Hopper receiver, controlled

@@ -786,11 +786,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// The catalogue holds no keyboard locales, so every device has none.
+        /// The keyboard locales of every device: the English keyboard (EIL) of the mock's accounts' country.
         /// </summary>
         public void GetKeyboardLocalesAsync(DeviceId deviceId, object userState)
         {
-            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale>() }, null, false, userState));
+            var english = new KeyboardLocale { Id = 1, Name = "English", LanguageCode = "en", LocaleCode = "EIL", SupportedCountries = new ObservableCollection<CountryType> { CountryType.CA, CountryType.US } };
+            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale> { english } }, null, false, userState));
         }
 
         public void UpdateForUserAsync(AccountId accountId, Operation operation)

@@ -169,6 +169,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             // its add device task leads a private device through its inputs' views (the activity navigator)
                             sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "SecondaryDevice" });
                         }
+                        if (remote.SkinId == MockDataModel.Harmony800SkinId)
+                        {
+                            // a remote with a slide-out keyboard, whose receiver is hooked up to a device
+                            Product keyboardRemote = products[Convert.ToInt64(accountId.Value)];
+                            keyboardRemote.Name = keyboardRemote.DisplayName = "Harmony 800";
+                            keyboardRemote.ProductFamily = "Harmony800";
+                        }
                         string[] more;
                         if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))
                         {
@@ -185,6 +192,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void OnTextingDeviceChangedAsync(AccountId accountId, ObservableCollection<TransportTypeOperation> transportTypeOperations, object userState)
         {
+            // each device's new control type (the keyboard's receiver hooked up to it, or none), kept by device id
+            foreach (TransportTypeOperation operation in transportTypeOperations ?? new ObservableCollection<TransportTypeOperation>())
+            {
+                MockDataModel.ControlTypes[Convert.ToInt64(operation.DeviceId.Value)] = ((Calbelia.Harmony.Web.Data.Web.ControlType)(int)operation.AdditionalControlType).ToString();
+            }
             if (OnTextingDeviceChangedCompleted != null)
             {
                 OnTextingDeviceChangedCompleted(this, new OnTextingDeviceChangedCompletedEventArgs(new object[] { new Dictionary<object, AbstractId>() }, null, false, userState));

@@ -22,5 +22,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             // This must run before any element named in the markup is used.
             InitializeComponent();
         }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as SlideOutKeyboardConfirmationViewModel).HandleCancelButtonClick();
+        }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as SlideOutKeyboardConfirmationViewModel).HandleOkButtonClick();
+        }
     }
 }

@@ -22,5 +22,35 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             this.InitializeComponent();
         }
         #endregion
+
+        private AddDeviceSlideoutKeyboardHookUpViewModel ViewModelObject
+        {
+            get { return this.ViewModel as AddDeviceSlideoutKeyboardHookUpViewModel; }
+        }
+
+        private void ScreenOptionsModeSelector_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            this.ViewModelObject.DeviceSelectionForHookUp_SelectionChanged(sender, e);
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
+        {
+            this.ViewModelObject.HandleCancelConfirmed();
+        }
+
+        private void PreviousButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.ViewModelObject.HandleBackClick();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.ViewModelObject.HandleNextClick();
+        }
     }
 }

@@ -1,5 +1,6 @@
 // Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item and
-// index kept in step with the items, SelectionChanged raised on each change; a list box's items are shown in
+// index kept in step with the items, SelectionChanged raised on each change (after a TwoWay binding of the selected item
+// wrote it back); a list box's items are shown in
 // ListBoxItems, a combo box's in ComboBoxItems.
 using System.Collections;
 using System.Collections.Generic;
@@ -64,7 +65,20 @@ namespace System.Windows.Controls.Primitives
             s._syncing = true;
             s.SelectedIndex = index;
             s._syncing = false;
-            s.RaiseSelectionChanged(e.OldValue, e.NewValue);
+            // raised once a TwoWay binding of the selected item has written it back (OnValueChanged), as the plug-in does
+            s._selectionChangePending = true;
+        }
+
+        bool _selectionChangePending;
+
+        internal override void OnValueChanged(DependencyPropertyChangedEventArgs e)
+        {
+            base.OnValueChanged(e);
+            if (e.Property == SelectedItemProperty && _selectionChangePending)
+            {
+                _selectionChangePending = false;
+                RaiseSelectionChanged(e.OldValue, e.NewValue);
+            }
         }
 
         static void OnSelectedIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
