@@ -200,5 +200,64 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal("None", controlTypes[MockDataModel.TV_USERDEVICE_ID]);
             }
         }
+
+        /// <summary>Signed in as hcuser on a page started with those parameters, the hub plugged in, the model search of
+        /// that device done from the Device tab.</summary>
+        static (Screen, MockDesktopServiceClient) Searched(string manufacturer, string model, params string[] page)
+        {
+            var screen = new Screen(page.Append("HostAppMode=true").ToArray());
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", "hcuser");
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            screen.Click("RemoteButton", screen.View("RemoteGalleryView", 40));
+            screen.View("DashBoardView", 30);
+            var desktop = UpgradeScreenTests.PlugTheHub(screen);
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+            screen.View("DevicesControl");
+            screen.Click("AddDeviceLink");
+            screen.View("ModelSearchView");
+            screen.Wait(0.5);
+            screen.Type("AutoCompleteManufacturer", manufacturer);
+            screen.Type("ModelTextBox", model);
+            screen.Click("ButtonAdd");
+            return (screen, desktop);
+        }
+
+        [Fact]
+        public void ANestBlockedByThePageIsNotAddedAndItsOkReturns()
+        {
+            var (screen, desktop) = Searched("Nest", "Learning Thermostat", "blockNestAdd=true", "harmonyappandroidlink=https://play.example/harmony", "harmonyappituneslink=https://apps.example/harmony");
+            using (screen)
+            {
+                screen.Click("BtnOK", screen.View("BlockNestHueUserControl"));
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("AddNestThermostatView")), "not back");
+                Assert.Empty(desktop.Hub.Gateways);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AScannedSonosTheCatalogueLacksIsListedAsFailedAndItsOkGoesOn()
+        {
+            var (screen, desktop) = Searched("Sonos", "PLAY:1");
+            using (screen)
+            {
+                desktop.Hub.NetworkDevices.Add("RINCON_000E58FFFFFF01400", new Newtonsoft.Json.Linq.JObject { { "class", "SonosPlayer" }, { "manufacturer", "Sonos" },
+                    { "modelName", "PLAY:5" }, { "modelNumber", "S5" }, { "friendlyName", "Kitchen" }, { "IPaddress", "sonos-kitchen.local" }, { "usn", "uuid:RINCON_000E58FFFFFF01400" } });
+                screen.View("IpDeviceScanningView", 30);
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
+                Assert.True(screen.Until(() => grid.Rows.Any(r => ((UIScannedDevice)r.DataItem).ModelName == "PLAY:5")), "not scanned");
+                screen.PickRow("GrdDeviceList", d => ((UIScannedDevice)d).ModelName == "PLAY:5");
+                screen.Click("BtnProceedForward");
+                var failed = screen.Named<PopupConfirmationControl>("FailedDeviceListAlertPopup");
+                Assert.True(screen.Until(() => failed.IsConfirmationDialogOpen), "no failed devices popup");
+                Assert.Equal(new object[] { "Sonos-PLAY:5" }, screen.Named<ListBox>("FailedDevicesList").Items.Cast<object>());
+                screen.Click("OkButton", failed);
+                Assert.False(failed.IsConfirmationDialogOpen);
+                Assert.DoesNotContain(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices, d => d.Name == "Kitchen");
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }

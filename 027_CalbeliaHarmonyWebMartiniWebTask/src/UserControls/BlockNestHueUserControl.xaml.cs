@@ -19,5 +19,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
 			InitializeComponent();
 		}
 
+		private void BtnOK_Click(object sender, RoutedEventArgs e)
+		{
+			(this.ViewModel as BlockNestHueUserControlModel).HandleOKClick();
+		}
+
 	}
 }

@@ -842,6 +842,26 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         /// </summary>
         /// <param name="sender">The sender object</param>
         /// <param name="e">The event argument</param>
+        private void InfoOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleInfoOkClick();
+        }
+
+        private void FailedDeviceListOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleFailedDeviceListAlertPopupOkClicked();
+        }
+
+        private void SpeakerGroupAdditionConfirmationPopupOpenOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleSpeakerGroupAdditionConfirmationPopupOkClicked();
+        }
+
+        private void WrongHubConnectedAlertPopupOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((IpDeviceScanningViewModel)this.ViewModel).HandleWrongHubConnectedAlertPopupOkClicked();
+        }
+
         private void MaxDeviceLimitReachedAlertPopupOkButton_Click(object sender, RoutedEventArgs e)
         {
             ObservableCollection<UIScannedDevice> allScannedDevices = ((IpDeviceScanningViewModel)this.ViewModel).ScannedDevices;

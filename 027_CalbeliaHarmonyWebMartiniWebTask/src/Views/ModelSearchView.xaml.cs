@@ -584,6 +584,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             MultiCodeDeviceConfirmationPopupControl.CloseDialog();
         }
 
+        private void WifiErrorAlertPopupOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((Tasks.Device.AddDevice.ViewModels.ModelSearchViewModel)this.ViewModel).HandleWifiErrorAlertPopupOkClicked();
+        }
+
         private void HandleRemoteModelAlertPopupOkClicked(object sender, RoutedEventArgs e)
         {
             ((Tasks.Device.AddDevice.ViewModels.ModelSearchViewModel)this.ViewModel).IsRemoteModelAlertPopupOpen = false;
