@@ -42,6 +42,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
             ProductCapabilities[651] = new[] { "IsHarmonyUltimateCapable", "UpdateProduct", "IR_Blaster_RF_v1" };
 
+            // A home hub extender user: a Harmony Hub in hub mode, synced before, that blasts IR over RF and takes a home hub
+            // extender (Z-Wave and ZigBee), not set up natively; its serial is one the update server's streams know.
+            AddAccount(653, "Extender", "Upgrade", "zwaveuser", 53, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5679";
+            ProductCapabilities[653] = new[] { "IR_Blaster_RF_v1", "homehub_extender", "Zigbee", "Scanning_ZWave", "Z_Scan" };
+
             // A Harmony 800 user: a remote with a slide-out keyboard, its TV and CD changer.
             AddAccount(652, "Keyboard", "Remote", "h800user", 52, Harmony800SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
         }
