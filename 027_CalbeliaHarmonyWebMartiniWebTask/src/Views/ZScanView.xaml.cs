@@ -25,6 +25,46 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             Messenger.Subscribe<ZScanMessage>(ZScanMessageRequest);
         }
 
+        private void ReadInstructionLink_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).HandleReadInstruction();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).NextButtonClicked();
+        }
+
+        private void InstructionCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).InstructionCancelClicked();
+        }
+
+        private void InstructionNextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).InstructionNextClicked();
+        }
+
+        private void FaqBackButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).FaqBackClicked();
+        }
+
+        private void FaqOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).FaqOkClicked();
+        }
+
+        private void AddDeviceLaterButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).HandleAddDeviceLaterClick();
+        }
+
+        private void ErrorPopupOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ZScanViewModel).HandleErrorPopupOkClick();
+        }
+
         private void Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
             // once ViewModel is loaded, reset ZDevice
