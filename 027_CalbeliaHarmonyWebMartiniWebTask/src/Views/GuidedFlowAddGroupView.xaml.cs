@@ -15,6 +15,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         /// <summary>
         /// Only forwards to the base view; nothing here resets on activation.
         /// </summary>
+        private void BackButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            (ViewModel as ViewModels.GuidedFlowAddGroupViewModel).HandleBackClick();
+        }
+
+        private void NextButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            (ViewModel as ViewModels.GuidedFlowAddGroupViewModel).HandleNextClick();
+        }
+
         public override void Activate(bool activate)
         {
             base.Activate(activate);
