@@ -172,6 +172,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // The network devices: the platform adds them controlled over IP (the speaker through its own API).
             NetworkCapabilities[19] = new[] { "DCAP_IP_KEYPRESS", "ControlViaSonosHTTPAPI" };
             NetworkCapabilities[23] = new[] { "DCAP_IP_KEYPRESS" };
+
+            AddHomeControlCatalogue();
         }
 
         /// <summary>
@@ -403,6 +405,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
             ProductCapabilities[612] = new[] { "IR_Blaster_RF_v1", "NATIVEMODE", "homehub_extender" };
             AddGroupsAccounts();
+            AddHomeControlAccounts();
         }
 
 
