@@ -36,11 +36,11 @@ namespace Calbelia.Harmony.Web.Tests
         /// <summary>A start after an earlier one, at its address: what that one saved is read.</summary>
         public static Screen StartAgain(params string[] keyValues) => new Screen(false, keyValues);
 
-        /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
-        /// account's remote chosen in the gallery.</summary>
-        public static Screen SignedInOnTheDashboard(string user)
+        /// <summary>From the start in the host page's sign-in mode (and the page's other init parameters given), signed
+        /// in as that user, to the dashboard of the account's remote chosen in the gallery.</summary>
+        public static Screen SignedInOnTheDashboard(string user, params string[] keyValues)
         {
-            var screen = new Screen("HostAppMode=true");
+            var screen = new Screen(keyValues.Prepend("HostAppMode=true").ToArray());
             screen.View("LoginView", 30);
             screen.Type("EmailTextBox", user);
             screen.Type("PasswordTextBox", "secret");

@@ -142,6 +142,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Device device = (operation as UpdateUserDeviceOperation).Device;
                 MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats, device.ControlPort);
             }
+            else if (operation is UpdateLanguageOperation && (operation as UpdateLanguageOperation).DeviceId != null)
+            {
+                // a device's IR code set changed: the account's device of that id takes the language
+                var update = operation as UpdateLanguageOperation;
+                foreach (UserDevice device in account.Devices.Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == Convert.ToInt64(update.DeviceId.Value)))
+                {
+                    device.GlobalLanguageVersionId = new HarmonyPlatform.AccountManager.GlobalLanguageVersionId { Value = update.GlobalLanguageVersionId.Value };
+                }
+            }
             else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
             {
                 // A rename names the account's device with that id.
@@ -621,6 +630,22 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void DetectLanguageForMultiCodeDeviceAsync(PublicGlobalDeviceId publicGlobalDeviceId, int maxNewCommands, ObservableCollection<LearnedCommand> learnedCommands, object userState)
         {
+            long publicDeviceId = Convert.ToInt64(publicGlobalDeviceId.Value);
+            if (MockDataModel.IrLanguages.ContainsKey(publicDeviceId))
+            {
+                // a multi-code model of the catalogue: the language of the command its user's remote taught, else its
+                // next command not yet answered (the web's statuses, which the platform contract here lacks, go by their number)
+                var answered = learnedCommands ?? new ObservableCollection<LearnedCommand>();
+                long language = MockDataModel.IrLanguageOf(publicDeviceId, answered.Where(c => c.Status == LearnedCommandStatus.Learned).Select(c => c.Name));
+                string next = MockDataModel.IrLanguages[publicDeviceId].Values.FirstOrDefault(name => !answered.Any(c => c.Name == name));
+                DetectLanguageForMultiCodeDeviceCompleted(this, new DetectLanguageForMultiCodeDeviceCompletedEventArgs(new object[] { new DetectLanguageForMultiCodeDeviceResult
+                    {
+                        DetectLanguageCommands = new ObservableCollection<CommandToLearn>(language == 0 && next != null ? new[] { new CommandToLearn { Name = next } } : new CommandToLearn[0]),
+                        Status = (DetectLanguageStatus)(int)(language != 0 ? Web.DetectLanguageStatus.LanguageFound : next != null ? Web.DetectLanguageStatus.MoreCommands : Web.DetectLanguageStatus.TooManyCodes),
+                        GlobalLanguageVersionId = language != 0 ? new GlobalLanguageVersionId { Value = language, VersionId = 1, IsPersisted = true } : null
+                    } }, null, false, userState));
+                return;
+            }
             ObservableCollection<CommandToLearn> commands = new ObservableCollection<CommandToLearn>();
             // Same placeholder commands as DetectLanguageAsync, with a fixed language version id
             // of 3 marked as persisted.

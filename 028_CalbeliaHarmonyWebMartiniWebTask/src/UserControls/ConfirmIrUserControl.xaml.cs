@@ -15,6 +15,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
 			ViewModel = Data.TaskServiceLocator.Get<ConfirmIrUserControlModel>();
 
 			Setup();
+			Loaded += ConfirmIrUserControl_Loaded;
+		}
+
+		/// <summary>
+		/// The detection starts once, when the control is on its page: its learn control (loaded before it) takes
+		/// the commands to learn, and its model has the page's states.
+		/// </summary>
+		private void ConfirmIrUserControl_Loaded(object sender, RoutedEventArgs e)
+		{
+			Loaded -= ConfirmIrUserControl_Loaded;
+			(ViewModel as ConfirmIrUserControlModel).StartDetection();
 		}
 
 		private void Setup()

@@ -47,16 +47,22 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
         }
 
         /// <summary>
-        /// Starts the detection for the device being set up ("/temp/addDevice").
+        /// Starts the detection for the device being set up ("/temp/addDevice"), or, in the IR language change of
+        /// the device settings, for the device picked ("/temp/selectedDevice"); a multi-code device's language is
+        /// detected among its model's.
         /// </summary>
         public void StartDetection()
         {
             m_LearnedCommands.Clear();
-            var detectLanguage = new DetectLanguage
+            var device = GlobalState.GetValue<Calbelia.Harmony.Web.Data.Web.Device>(GlobalState.GetValue<bool>("/martiniWeb/changeIRLangFlow") ? "/temp/selectedDevice" : "/temp/addDevice");
+            IDetectLanguage detectLanguage = device != null && device.IsMultiCode
+                ? (IDetectLanguage)new DetectMultiCodeDeviceLanguage { WebDeviceManager = WebDeviceManager, GlobalDeviceManager = GlobalDeviceManager, Device = device, State = State,
+                                                    AddDeviceOperation = GlobalState.GetValue<AddDeviceBySearchResultOperation>("/temp/addDeviceOperation") }
+                : new DetectLanguage
                                  {
                                      WebDeviceManager = WebDeviceManager,
                                      GlobalDeviceManager = GlobalDeviceManager,
-                                     Device = GlobalState.GetValue<Calbelia.Harmony.Web.Data.Web.Device>("/temp/addDevice"),
+                                     Device = device,
                                      State = State
                                  };
             detectLanguage.OnCommandReadyToLearn += DetectLanguage_OnCommandReadyToLearn;

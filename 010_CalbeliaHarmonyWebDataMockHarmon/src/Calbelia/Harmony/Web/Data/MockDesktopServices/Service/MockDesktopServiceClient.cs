@@ -232,7 +232,8 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             if (m_PendingLearnIR != null && string.Equals(m_PendingLearnIR, operationName, StringComparison.OrdinalIgnoreCase))
             {
                 m_PendingLearnIR = null;
-                Complete(new OperationEventArgs(operationName, m_Unit, new Driver.Operation.OperationCanceledException()));
+                // the cancelled learning completes from the PC on the page's thread, after the cancel's caller has gone on
+                System.Windows.Deployment.Current.Dispatcher.BeginInvoke(() => Complete(new OperationEventArgs(operationName, m_Unit, new Driver.Operation.OperationCanceledException())));
             }
         }
 

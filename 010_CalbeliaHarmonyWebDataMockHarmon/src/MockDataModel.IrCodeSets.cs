@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Linq;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
+
+namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
+{
+    /// <summary>
+    /// A multi-code device: a catalogue model sold with more than one IR code set (IR language), which the
+    /// language detection tells apart by the command the remote learns from the device's own remote (its power button).
+    /// </summary>
+    public partial class MockDataModel
+    {
+        /// <summary>The catalogue's multi-code TV.</summary>
+        public const long MULTICODE_PUBLICDEVICE_ID = 5150;
+
+        /// <summary>The IR code set user's copy of it, set up with the first code set.</summary>
+        public const long MULTICODE_USERDEVICE_ID = 5151;
+
+        /// <summary>The IR languages of each multi-code model, by public device id: each language's id and the command
+        /// only it has, which the language detection asks in this order.</summary>
+        public Dictionary<long, Dictionary<long, string>> IrLanguages { get; } = new Dictionary<long, Dictionary<long, string>>
+        {
+            { MULTICODE_PUBLICDEVICE_ID, new Dictionary<long, string> { { 5152, "PowerToggle" }, { 5153, "PowerOn" } } }
+        };
+
+        /// <summary>The model's language of the first of these commands that one of its languages has; none: 0.</summary>
+        public long IrLanguageOf(long publicDeviceId, IEnumerable<string> learnedCommands)
+        {
+            Dictionary<long, string> languages;
+            return IrLanguages.TryGetValue(publicDeviceId, out languages) ? learnedCommands.Select(name => languages.FirstOrDefault(l => l.Value == name).Key).FirstOrDefault(id => id != 0) : 0;
+        }
+
+        private void AddIrCodeSetAccounts()
+        {
+            // An IR code set user: a Harmony 650 whose product has the device settings of an audio/video remote and the
+            // device language identification, with a multi-code TV (IR, the model's first code set).
+            var tv = CreateDevice(MULTICODE_USERDEVICE_ID, "Vistelle", "VT-55M", "Vistelle VT-55M", DeviceType.Television.ToString());
+            tv.Transport = 1;
+            tv.IsMultiCode = true;
+            tv.ParentDevice = new PublicGlobalDeviceId { Value = MULTICODE_PUBLICDEVICE_ID };
+            tv.GlobalLanguageVersionId = new GlobalLanguageVersionId { Value = 5152 };
+            AddAccount(654, "Code", "Set", "ircodeuser", 54, Harmony650SkinId, new ObservableCollection<Device> { tv });
+            ProductCapabilities[654] = new[] { "AudioVideo", "DeviceLanguageIdentificationFlow" };
+        }
+
+        private void AddIrCodeSetCatalogue()
+        {
+            AddDevice(MULTICODE_PUBLICDEVICE_ID, "Vistelle", "VT-55M", DeviceType.Television, "55 LED TV, two IR code sets", "");
+            m_PublicDevices[m_PublicDevices.Count - 1].IsMultiCode = true;
+        }
+    }
+}
