@@ -9,13 +9,15 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls;
+using Calbelia.Harmony.Web.Library.Models;
+using Newtonsoft.Json.Linq;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>A multi-code device's IR code set changed from its settings (the mock's ircodeuser, the page's
     /// multiCodeDefaultLangFlow): the teach task's language detection on the plugged remote, the result read back from the
-    /// mock platform.</summary>
+    /// mock platform; zwaveuser's hub extender upgraded and its Z-Wave scan, read back from the mock hub.</summary>
     [Collection("Start")]
     public class HomeControlMoreScreenTests
     {
@@ -98,6 +100,35 @@ namespace Calbelia.Harmony.Web.Tests
             using (var screen = OnTheTvSettings())
             {
                 Assert.Equal(Visibility.Collapsed, screen.Named<FrameworkElement>("DeviceIRLangSettingsRadio").Visibility);
+            }
+        }
+
+        [Fact]
+        public void AZWaveLockInInclusionModeIsAddedByTheScanOfTheHubsNewExtender()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("zwaveuser"))
+            {
+                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+                desktop.Hub.AvailableFirmware = "4.15.250";
+                var menu = screen.Named<ListBox>("MenuItemsListBox");
+                Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 30), "no Upgrade tab");
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
+                screen.Click("HomeHubExtenderButton", screen.View("GenericUpgradeControl"));
+                screen.View("FirmwareUpgradeView", 30);
+                // the hub updated and provisioned, its extender paired and the household's capabilities read (moose_head)
+                Assert.True(screen.Until(() => screen.Named<Button>("NextButton").IsEnabled && screen.Named<Button>("NextButton").Visibility == Visibility.Visible, 60), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Contains(desktop.Hub.Gateways.Values, g => (string)g["type"] == "moosehead");
+                Assert.True(MartiniWeb.Common.State.GlobalState.IsProductSupportsMooseHead);
+                screen.Wait(1);
+                screen.Click("NextButton");
+                screen.View("ZScanView", 30);
+                desktop.Hub.ZDeviceInInclusionMode = new JObject { { "name", "Front door lock" }, { "type", "lock" }, { "manufacturer", "Yale" }, { "model", "YRD226" }, { "capabilities", new JObject() } };
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
+                Assert.True(screen.Until(() => grid.Rows.Any(r => ((UIScannedDevice)r.DataItem).FriendlyName == "Front door lock"), 30), "not found");
+                Assert.Contains(((JObject)desktop.Hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Front door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => !screen.Shows("ZScanView"), 30), "the scan does not end");
+                Assert.Empty(screen.Errors);
             }
         }
     }

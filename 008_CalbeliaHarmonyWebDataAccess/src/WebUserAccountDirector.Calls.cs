@@ -176,15 +176,23 @@ namespace Calbelia.Harmony.Web.Data.Access
         }
 
         /// <summary>
-        /// Reads the capabilities of the signed-in user's household: how many remotes and hubs it
-        /// may hold.
+        /// Reads the capabilities of the signed-in user's household (its accounts' hub capabilities, such as the
+        /// home hub extender's moose_head) and keeps them by account under WebURI.ACCOUNT_CAPABILITIES, where
+        /// GlobalState.IsProductSupportsMooseHead reads them, before the callback.
         /// </summary>
         public void GetHouseholdCapabilitiesAsync(Action<JsonResponseData, Exception> callback)
         {
             ServiceType serviceType;
             string url = GetRestAddress(HouseholdCapabilitiesOperationName, out serviceType);
             var request = new JObject(new JProperty("accountIds", new JArray(GlobalState.Account != null && GlobalState.Account.Id != null ? GlobalState.Account.Id.Value.ToString() : "0")));
-            RestPlatformCommunicator.Post(url, string.Empty, request.ToString(Formatting.None), serviceType, callback, null);
+            RestPlatformCommunicator.Post(url, string.Empty, request.ToString(Formatting.None), serviceType, (result, ex) =>
+            {
+                if (ex == null && result != null && result.Result is string)
+                {
+                    GlobalState.SetValue(WebURI.ACCOUNT_CAPABILITIES, Calbelia.Harmony.Web.Data.RestPlatform.JsonSerializer.JObjectConvertForHouseholdCapabilities((string)result.Result));
+                }
+                callback(result, ex);
+            }, null);
         }
 
         /// <summary>

@@ -49,6 +49,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5679";
             ProductCapabilities[653] = new[] { "IR_Blaster_RF_v1", "homehub_extender", "Zigbee", "Scanning_ZWave", "Z_Scan" };
+            // its household's hub has the extender's capability (moose_head), as the household's capabilities tell
+            HubCapabilities[653] = new HarmonyPlatform.UserAccountDirector.UserHubCapabilities { Capabilities = new ObservableCollection<HarmonyPlatform.UserAccountDirector.UserHubCapability>
+                { new HarmonyPlatform.UserAccountDirector.UserHubCapability { Name = "moose_head", Status = "enabled" } } };
 
             // A Harmony 800 user: a remote with a slide-out keyboard, its TV and CD changer.
             AddAccount(652, "Keyboard", "Remote", "h800user", 52, Harmony800SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });

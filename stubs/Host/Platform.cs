@@ -7,12 +7,20 @@
 // HttpProxy asks) and for the JSON service the remote asks through the sync's proxy: a remote's capability list, an
 // empty one here (this stand-in keeps no remotes). The discovery service's runtime configuration for the web client
 // (json/GetRunTimeConfig, which the gallery asks before it offers a firmware update) answers the TLS 1.1 deprecation date.
+// The JSON service of the household's capabilities (UserAccountDirector/HouseholdCapabilityList, which the discovery
+// answer names) answers, for each account asked, the hub capabilities that the mock platform keeps for it (010
+// MockDataModel.HubCapabilities).
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Security;
+using System.Linq;
 using System.Text;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Newtonsoft.Json.Linq;
 
 namespace Host
 {
@@ -37,6 +45,20 @@ namespace Host
             if (path.StartsWith(Json2Path, StringComparison.OrdinalIgnoreCase) && path.EndsWith("/CapabilityList", StringComparison.OrdinalIgnoreCase))
             {
                 Write(context, "application/json; charset=utf-8", "{\"Capabilities\":[]}");
+                return true;
+            }
+            if (path.Equals(Json2Path + "UserAccountDirector/HouseholdCapabilityList", StringComparison.OrdinalIgnoreCase))
+            {
+                var platform = ServiceLocator.GetInstance().Get<MockDataModel>();
+                var answer = new JArray();
+                foreach (JToken id in JObject.Parse(new StreamReader(context.Request.InputStream, Encoding.UTF8).ReadToEnd())["accountIds"] ?? new JArray())
+                {
+                    UserHubCapabilities kept;
+                    platform.HubCapabilities.TryGetValue(long.Parse((string)id), out kept);
+                    answer.Add(new JObject { { "AccountId", (string)id }, { "UserHubCapabilities", new JArray((kept == null ? new UserHubCapability[0] : kept.Capabilities.ToArray())
+                        .Select(c => new JObject { { "Name", c.Name }, { "Status", c.Status } })) } });
+                }
+                Write(context, "application/json; charset=utf-8", answer.ToString());
                 return true;
             }
             if (path.Equals(DiscoveryPath + "/json/GetRunTimeConfig", StringComparison.OrdinalIgnoreCase))

@@ -13,7 +13,8 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
     /// (a bridge found on the network) or by the authorization of a cloud gateway (Nest), and is then in
     /// the hub's home automation configuration. Paired already is a LIFX gateway with four lights, which the hub keeps
     /// in groups: its own group of all the lights and a group its user made; the configuration put to the hub (its
-    /// proxy resource) is kept and answered from then on.
+    /// proxy resource) is kept and answered from then on. Its home hub extender pairs as its moosehead gateway, whose
+    /// scan adds a Z-Wave or ZigBee device held in inclusion mode.
     /// </summary>
     public class MockHub
     {
@@ -80,6 +81,11 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// <summary>A remote held in pairing mode near the hub (its EquadID and SkinId), which the hub's next RF
         /// pairing pairs; null when there is none.</summary>
         public JObject RemoteInPairingMode { get; set; }
+
+        /// <summary>A Z-Wave or ZigBee device held in inclusion mode near the hub's home hub extender (its name, type,
+        /// manufacturer, model and capabilities), which the extender's next scan adds to the hub's configuration; null
+        /// when there is none.</summary>
+        public JObject ZDeviceInInclusionMode { get; set; }
 
         /// <summary>The hub's firmware version, as its system info tells.</summary>
         public string FirmwareVersion { get; private set; } = "4.15.206";
@@ -152,6 +158,9 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     {
                         return Error(request, 404, "gateway not found");
                     }
+                    break;
+                case "harmony.automation?addDevice":
+                    answer = AddZDevice(data);
                     break;
                 case "rf.info":
                     // the hub's own RF identity and the remotes paired with it
@@ -232,6 +241,12 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             {
                 m_Network.Remove(id);
             }
+            else if (data != null && data["gateway"] is JObject extender && (string)extender["type"] == "moosehead")
+            {
+                // the home hub extender attached to the hub (Z-Wave and ZigBee)
+                gateway = new JObject { { "name", "Home Hub Extender" }, { "type", "moosehead" } };
+                id = "moosehead-1";
+            }
             else if (data != null && data["authUri"] != null && data["gateway"] is JObject cloud)
             {
                 gateway = new JObject { { "name", cloud["name"] ?? cloud["type"] }, { "type", cloud["type"] }, { "urlBase", (string)data["authUri"] } };
@@ -245,6 +260,35 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             gateway["udn"] = id;
             Gateways[id] = gateway;
             return new JObject { { "gatewayId", id } };
+        }
+
+        /// <summary>
+        /// A scan of the hub's extender (paired as its moosehead gateway): the device in inclusion mode joins the hub's
+        /// configuration as a device of that gateway and is answered by its id; a round that finds none ends with the
+        /// hub's busy code (500), which the program asks again; a done or cancelled scan answers nothing.
+        /// </summary>
+        private JObject AddZDevice(JToken data)
+        {
+            if (data != null && ((bool?)data["done"] == true || (bool?)data["cancel"] == true))
+            {
+                return new JObject();
+            }
+            lock (Gateways)
+            {
+                string extenderId = Gateways.Where(g => (string)g.Value["type"] == "moosehead").Select(g => g.Key).FirstOrDefault();
+                if (extenderId == null || ZDeviceInInclusionMode == null)
+                {
+                    return new JObject { { "errorCode", 500 } };
+                }
+                var devices = (JObject)Home["devices"];
+                string id = (4700 + devices.Count).ToString();
+                var device = (JObject)ZDeviceInInclusionMode.DeepClone();
+                device["gatewayId"] = extenderId;
+                device["gatewayDeviceId"] = id;
+                devices[id] = device;
+                ZDeviceInInclusionMode = null;
+                return new JObject { { id, device } };
+            }
         }
 
         /// <summary>The address of the configuration that the hub's proxy resource answers and keeps.</summary>
