@@ -80,7 +80,7 @@ namespace Calbelia.Harmony.Web.Tests
 
         static MockHub Hub => ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().Hub;
 
-        static void Search(Screen screen, string manufacturer, string model)
+        internal static void Search(Screen screen, string manufacturer, string model)
         {
             screen.Type("AutoCompleteManufacturer", manufacturer);
             screen.Type("ModelTextBox", model);

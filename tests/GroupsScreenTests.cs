@@ -25,7 +25,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The hub's groups, each its name and its lights' names.</summary>
-        static string[] HubGroups(MockHub hub)
+        internal static string[] HubGroups(MockHub hub)
         {
             JObject config = hub.Configuration();
             return ((JObject)config["groups"]).Properties().Select(g => (string)g.Value["name"] + ": " +
@@ -37,9 +37,9 @@ namespace Calbelia.Harmony.Web.Tests
         static void PickGroup(Screen screen, string name) => screen.Pick("LightGroupsListBox", g => ((WebDevice)g).Name == name);
 
         /// <summary>The popup's grid rows, by their light's name.</summary>
-        static DataGridRow Row(Screen screen, string light) => screen.All().OfType<DataGridRow>().First(r => ((WebDevice)r.DataContext).Name == light);
+        internal static DataGridRow Row(Screen screen, string light) => screen.All().OfType<DataGridRow>().First(r => ((WebDevice)r.DataContext).Name == light);
 
-        static void Tick(Screen screen, params string[] lights)
+        internal static void Tick(Screen screen, params string[] lights)
         {
             foreach (string light in lights)
                 screen.Click(screen.Named<CheckBox>("SelectCheckBox", Row(screen, light)));

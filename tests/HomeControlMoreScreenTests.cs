@@ -17,7 +17,8 @@ namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>A multi-code device's IR code set changed from its settings (the mock's ircodeuser, the page's
     /// multiCodeDefaultLangFlow): the teach task's language detection on the plugged remote, the result read back from the
-    /// mock platform; zwaveuser's hub extender upgraded and its Z-Wave scan, read back from the mock hub.</summary>
+    /// mock platform; zwaveuser's hub extender upgraded and its Z-Wave scan, and groupadduser's guided group, read back from
+    /// the mock hub.</summary>
     [Collection("Start")]
     public class HomeControlMoreScreenTests
     {
@@ -128,6 +129,37 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Contains(((JObject)desktop.Hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Front door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
                 screen.Click("NextButton");
                 Assert.True(screen.Until(() => !screen.Shows("ZScanView"), 30), "the scan does not end");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AGroupOfTheHubsLightsIsAddedInTheGuidedFlowAfterADeviceIsAdded()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("groupadduser"))
+            {
+                MockHub hub = UpgradeScreenTests.PlugTheHub(screen).Hub;
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+                screen.View("DevicesControl");
+                screen.Wait(0.5);
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                AddDeviceScreenTests.Search(screen, "Sharp", "LCD52D64U");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView");
+                Assert.True(screen.Until(() => screen.Named<ItemsControl>("AccountDevicesList").Items.Count > 0), "the page lists no device");
+                // the product groups its devices and the hub holds four lights: the groups follow
+                screen.Click("DoneButton");
+                screen.View("GuidedFlowAddGroupView", 30);
+                screen.View("GroupsControl");
+                screen.LeftClick(screen.Named<StackPanel>("AddGroupLink"));
+                GroupsScreenTests.Tick(screen, "Desk lamp", "Porch light");
+                screen.Type("GroupNameTextBox", "Upstairs");
+                screen.Click("AddEditDoneButton");
+                Assert.True(screen.Until(() => screen.Named<ListBox>("LightGroupsListBox").Items.Cast<Data.Web.Device>().Any(g => g.Name == "Upstairs")), "the group is not listed");
+                Assert.Contains("Upstairs: Desk lamp, Porch light", GroupsScreenTests.HubGroups(hub));
+                screen.Click("NextButton");
+                screen.View("IntroToActivitiesView", 30);
                 Assert.Empty(screen.Errors);
             }
         }

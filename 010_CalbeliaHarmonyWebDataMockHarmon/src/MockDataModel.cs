@@ -174,7 +174,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             NetworkCapabilities[23] = new[] { "DCAP_IP_KEYPRESS" };
 
             AddHomeControlCatalogue();
-            AddIrCodeSetCatalogue();
+            AddHomeControlMoreCatalogue();
         }
 
         /// <summary>
@@ -407,7 +407,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             ProductCapabilities[612] = new[] { "IR_Blaster_RF_v1", "NATIVEMODE", "homehub_extender" };
             AddGroupsAccounts();
             AddHomeControlAccounts();
-            AddIrCodeSetAccounts();
+            AddHomeControlMoreAccounts();
         }
 
 

@@ -3,12 +3,14 @@ using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
+using Web = Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
     /// <summary>
     /// A multi-code device: a catalogue model sold with more than one IR code set (IR language), which the
-    /// language detection tells apart by the command the remote learns from the device's own remote (its power button).
+    /// language detection tells apart by the command the remote learns from the device's own remote (its power button);
+    /// a hub whose product groups the home control devices added in the add device task's guided flow.
     /// </summary>
     public partial class MockDataModel
     {
@@ -32,7 +34,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             return IrLanguages.TryGetValue(publicDeviceId, out languages) ? learnedCommands.Select(name => languages.FirstOrDefault(l => l.Value == name).Key).FirstOrDefault(id => id != 0) : 0;
         }
 
-        private void AddIrCodeSetAccounts()
+        private void AddHomeControlMoreAccounts()
         {
             // An IR code set user: a Harmony 650 whose product has the device settings of an audio/video remote and the
             // device language identification, with a multi-code TV (IR, the model's first code set).
@@ -43,9 +45,18 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             tv.GlobalLanguageVersionId = new GlobalLanguageVersionId { Value = 5152 };
             AddAccount(654, "Code", "Set", "ircodeuser", 54, Harmony650SkinId, new ObservableCollection<Device> { tv });
             ProductCapabilities[654] = new[] { "AudioVideo", "DeviceLanguageIdentificationFlow" };
+
+            // A guided group user: a Harmony Hub (skin 99) in hub mode on Wi-Fi whose product groups its home control
+            // devices (as groupsuser's, the configuration of the hub's four lights loaded in the gallery) and offers the
+            // groups in the add device task's guided flow (DeviceGroups).
+            AddAccount(655, "Guided", "Groups", "groupadduser", 55, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            RemoteSettings[55] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
+                { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+            ProductCapabilities[655] = new[] { "IsGroupingSupported", "ACL3_MERGED", "SupportsHAProtocols", "HomeAutomation", "DeviceGroups" };
         }
 
-        private void AddIrCodeSetCatalogue()
+        private void AddHomeControlMoreCatalogue()
         {
             AddDevice(MULTICODE_PUBLICDEVICE_ID, "Vistelle", "VT-55M", DeviceType.Television, "55 LED TV, two IR code sets", "");
             m_PublicDevices[m_PublicDevices.Count - 1].IsMultiCode = true;
