@@ -232,7 +232,7 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 screen.Click("BtnOK", screen.View("BlockNestHueUserControl"));
                 Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("AddNestThermostatView")), "not back");
-                Assert.Empty(desktop.Hub.Gateways);
+                Assert.Equal(new[] { "4600" }, desktop.Hub.Gateways.Keys);
                 Assert.Empty(screen.Errors);
             }
         }
