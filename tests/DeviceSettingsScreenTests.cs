@@ -28,7 +28,7 @@ namespace Calbelia.Harmony.Web.Tests
         static Screen Delays() => Delays(Screen.SignedInOnTheDashboard("h650user"), Tv);
 
         /// <summary>On the dashboard, a device's settings link on the Device tab: its delays.</summary>
-        static Screen Delays(Screen screen, string device)
+        internal static Screen Delays(Screen screen, string device)
         {
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
             screen.View("DevicesControl");
@@ -42,7 +42,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>On the device's settings (after a Finish), an option picked and Next.</summary>
-        static void SettingsOption(Screen screen, string option, string view)
+        internal static void SettingsOption(Screen screen, string option, string view)
         {
             screen.View("DeviceSettingsView");
             screen.Click(option);

@@ -55,7 +55,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         AccessoryTyped,
         AddDevice,
         AddDeviceFlow,
-        AddLearnedDeviceSettings,
         AddPrivateDevice,
         AskMe,
         CSWebUrl,
@@ -73,7 +72,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         ModelTypo,
         PrivateAddFlow,
         PrivateDevice,
-        PrivateDeviceDeviceType,
         PrivateIRBlaster,
         PrivateUnsupportedDevice,
         Private_confirm,
@@ -83,7 +81,11 @@ namespace Calbelia.Harmony.Web.Data.Web
         RemotelyUnderControl,
         Step2,
         // the dashboard's settings of an account's device: the returning user's flow
-        EntertainmentSettings = ReturningUserFlow
+        EntertainmentSettings = ReturningUserFlow,
+        // the power method page's and the activity navigator's names of the same flow: the settings of a device
+        // the user has (the navigator reads its device where the dashboard puts it, /temp/selectedDevice)
+        AddLearnedDeviceSettings = ReturningUserFlow,
+        PrivateDeviceDeviceType = ReturningUserFlow
     }
 
     /// <summary>

@@ -111,11 +111,11 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 // "Input" or "Power" leaves this third call doing nothing.
                 if (message.UpdateAction.Equals("Input"))
                 {
-                    featureStore.UpdateFeatures(executor.CallBack2);
+                    featureStore.UpdateFeatures(executor.CallBack3);
                 }
                 else if (message.UpdateAction.Equals("Power"))
                 {
-                    featureStore.UpdatePowerFeature(executor.CallBack2);
+                    featureStore.UpdatePowerFeature(executor.CallBack3);
                 }
             }
           );

@@ -17,15 +17,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 {
     public partial class AddPrivateDevicePowerMethodView : View
     {
-        private AddPrivateDevicePowerMethodViewModel AddPrivateDevicePowerMethodViewModel;
+        // The view model is handed to the view after its constructor, so it is read when used.
+        private AddPrivateDevicePowerMethodViewModel AddPrivateDevicePowerMethodViewModel
+        {
+            get { return this.ViewModel as AddPrivateDevicePowerMethodViewModel; }
+        }
         
         public AddPrivateDevicePowerMethodView()
         {
             InitializeComponent();
-            if(this.ViewModel != null)
-            {
-                AddPrivateDevicePowerMethodViewModel = this.ViewModel as AddPrivateDevicePowerMethodViewModel;
-            }
         }
 
         private void radioButtonItemControl_Checked(object sender, RoutedEventArgs e)
@@ -35,6 +35,23 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             ToggleImage.Visibility = (sender == ToggleRadio) ? Visibility.Visible : Visibility.Collapsed;
             DiscreteImage.Visibility = (sender == DiscreteRadio) ? Visibility.Visible : Visibility.Collapsed;
             ManualImage.Visibility = (sender == ManualRadio) ? Visibility.Visible : Visibility.Collapsed;
+            // the radio's Tag is the power method (Toggle, Discrete or Manual)
+            AddPrivateDevicePowerMethodViewModel.SelectedValue = ((RadioButton)sender).Tag;
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            AddPrivateDevicePowerMethodViewModel.HandleNextAction();
+        }
+
+        private void BackButton_Click(object sender, RoutedEventArgs e)
+        {
+            AddPrivateDevicePowerMethodViewModel.HandlePreviousAction();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
+        {
+            AddPrivateDevicePowerMethodViewModel.HandleCancelAction();
         }
 
         private void CancelButton_Click(object sender, RoutedEventArgs e)

@@ -80,5 +80,25 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             customPowerOffGrid.AddStepOrDelay(true);
             
         }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ConfirmPowerCommandsViewModel).HandleNextAction();
+        }
+
+        private void PreviousButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ConfirmPowerCommandsViewModel).HandlePreviousAction();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, EventArgs e)
+        {
+            (this.ViewModel as ConfirmPowerCommandsViewModel).HandleCancelAction();
+        }
     }
 }
