@@ -61,5 +61,66 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        static string[] Yours(Screen screen) => screen.Named<Library.Common.Controls.UserControls.DragDropInputsListBox.DragDropListBox>("YourDeviceInputListBox").ViewModel.Inputs.Select(i => i.Name).ToArray();
+
+        /// <summary>On the page the input is set up on: an existing input command picked, Finish; back on the inputs page.</summary>
+        static void ItsCommand(Screen screen, string command, string from)
+        {
+            var page = screen.View("InputCommandSelectionView");
+            screen.Until(() => !screen.Shows(from));
+            screen.Wait(1);
+            screen.Pick("CommonInputListBox", c => ((Data.Web.LanguageCommand)c).Name == command, page);
+            screen.Click("NextButton", page);
+            Assert.True(screen.Until(() => screen.Shows("CollectInputsView") && !screen.Shows("InputCommandSelectionView")));
+            screen.Wait(1);
+        }
+
+        [Fact]
+        public void AMissingInputAddedAndAWrongOneFixedOnTheInputPagesAreSavedWithTheirCommands()
+        {
+            using (var screen = Settings("InputSettingsRadio", "AddPrivateDeviceInputView"))
+            {
+                screen.Pick("radioButtonListControlForAudioDevice", i => (string)((FrameworkElement)i).Tag == "OnScreenMenu");
+                screen.Click("NextButton");
+                var selection = screen.View("InputSelectionView");
+                screen.Wait(1);
+                Assert.False(screen.Named<System.Windows.Controls.Button>("NextButton", selection).IsEnabled);
+                screen.Pick("radioButtonListControl", i => (string)((FrameworkElement)i).Tag == "Discrete", selection);
+                screen.Click("NextButton", selection);
+                var menu = screen.View("ConfirmCommandsInputMenuView");
+                screen.Wait(1);
+                screen.Pick("MoveDownInputMenuDropDown", c => ((Data.Web.LanguageCommand)c).Name == "InputNext", menu);
+                screen.Click("NextButton", menu);
+                screen.View("CollectInputsView");
+                screen.Wait(1);
+                Assert.Equal(new[] { "HDMI 1", "HDMI 2", "Component" }, Yours(screen));
+
+                screen.Click("InputMissingButton");
+                screen.Type("MissingInputField", "HDMI 3", screen.View("AddAMissingInputView"));
+                screen.Click("NextButton", screen.View("AddAMissingInputView"));
+                ItsCommand(screen, "Input 3", "AddAMissingInputView");
+                Assert.Equal(new[] { "HDMI 3", "HDMI 1", "HDMI 2", "Component" }, Yours(screen));
+                screen.Click("FixInputButton");
+                var fix = screen.View("FixAnInputView");
+                screen.Wait(1);
+                screen.Pick("DeviceInputListBox", i => ((Data.Web.UserInput)i).InputName == "Component", fix);
+                screen.Click("NextButton", fix);
+                ItsCommand(screen, "Input 2", "FixAnInputView");
+
+                // four inputs switched each by its own command: the power and reset step, whose Finish saves
+                screen.Click("NextButton", screen.View("CollectInputsView"));
+                var power = screen.View("PowerAndResetView");
+                screen.Pick("ReturnSameInputList", i => (string)((FrameworkElement)i).Tag == "false", power);
+                screen.Click("NextButton", power);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+
+                var inputs = Saved<Feature.InputFeature>().Inputs.OrderBy(i => i.InputOrder).ToList();
+                Assert.Equal(new[] { "HDMI 3", "HDMI 1", "HDMI 2", "Component" }, inputs.Select(i => i.InputName));
+                Assert.Equal("Input 3", ((Feature.IRPressAction)inputs[0].Actions.Single()).IRCommandName);
+                Assert.Equal("Input 2", ((Feature.IRPressAction)inputs[3].Actions.Single()).IRCommandName);
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }

@@ -1,7 +1,10 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 using Calbelia.Harmony.Web.Library.Models.Device;
+using Calbelia.Harmony.Web.Library.Models.Messages;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -54,10 +57,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             base.StateListChanged();
             PrivateDevice = DeviceOperationHelper.GetTempDeviceFromState();
+            // as the power and reset step asks: a device with inputs, in a country where SCART is the usual connector
+            IsScartCapable = ScartCableInfoProvider.IsScartQuestionApplicable(InputFeature, PrivateDevice, GlobalState.Account.Properties.CountryType);
         }
 
         /// <summary>
-        /// Fills your list from the device's input feature, in input order.
+        /// The input feature listed: a returning user's device's saved one (the feature store's), else the device's.
+        /// </summary>
+        private InputFeature InputFeature
+        {
+            get { return GlobalState.IsReturningUserFlow ? StoreFactory<UserFeatureStore>.GetStore(State).InputFeature : PrivateDevice == null ? null : PrivateDevice.InputFeature; }
+        }
+
+        /// <summary>
+        /// Fills your list from the input feature, in input order.
         /// </summary>
         public void LoadInputs()
         {
@@ -66,11 +79,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 PrivateDevice = DeviceOperationHelper.GetTempDeviceFromState();
             }
             YourInputList.Clear();
-            if (PrivateDevice == null || PrivateDevice.InputFeature == null || PrivateDevice.InputFeature.Inputs == null)
+            if (InputFeature == null || InputFeature.Inputs == null)
             {
                 return;
             }
-            foreach (UserInput input in PrivateDevice.InputFeature.Inputs.OrderBy(inp => inp.InputOrder))
+            foreach (UserInput input in InputFeature.Inputs.OrderBy(inp => inp.InputOrder))
             {
                 YourInputList.Add(GetNewInput(input.InputName));
             }
@@ -88,14 +101,19 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         /// <summary>
         /// Your list, in its order, on the device's input feature and on the feature store's, which
-        /// the power and reset step lists and the device's save saves.
+        /// the power and reset step lists and the device's save saves; an input listed before keeps its commands.
         /// </summary>
         private void SaveInputs()
         {
             if (PrivateDevice != null && PrivateDevice.InputFeature != null)
             {
-                PrivateDevice.InputFeature.Inputs = new ObservableCollection<UserInput>(
-                    YourInputList.Select((input, index) => new UserInput { InputName = input.Name, InputOrder = index }));
+                var listed = InputFeature.Inputs ?? new ObservableCollection<UserInput>();
+                PrivateDevice.InputFeature.Inputs = new ObservableCollection<UserInput>(YourInputList.Select((input, index) =>
+                {
+                    UserInput kept = listed.FirstOrDefault(old => old.InputName == input.Name) ?? new UserInput { InputName = input.Name };
+                    kept.InputOrder = index;
+                    return kept;
+                }));
                 StoreFactory<UserFeatureStore>.GetStore(State).InputFeature.Inputs = PrivateDevice.InputFeature.Inputs;
             }
         }
@@ -105,9 +123,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             SaveInputs();
             if (GlobalState.IsReturningUserFlow)
             {
+                // the input it returns to is asked on the power and reset step, which saves
                 if (YourInputList.Count > 1 && (CurrentInputType == InputType.DISCRETE || CurrentInputType == InputType.SEQUENCED))
                 {
-                    Navigate("confirminputs");
+                    Navigate("nexttopowerreset");
                 }
                 else if (IsScartCapable)
                 {
@@ -115,7 +134,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 }
                 else
                 {
-                    Navigate("deviceadded");
+                    // Finish: the device's inputs saved
+                    UIStateHelper.SuspendUI();
+                    Messenger.Publish(new UpdateDeviceRequestMessage { State = State, UpdateAction = "Input", CallBack = result => { UIStateHelper.ResumeUI(); Navigate("nexttodevicesummary"); } });
                 }
             }
             else
@@ -132,17 +153,47 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             input.InputOrder = index;
             GlobalState.SetValue<UserInput>("temp/settings/selectecinput", input);
-            Navigate("inputselection");
+            NavigateToInputPage("inputcommandselection");
         }
 
         public void OpenMissingInputView()
         {
-            Navigate("inputselection");
+            NavigateToInputPage("missinginput");
         }
 
         public void OpenFixInputView()
         {
-            Navigate("inputselection");
+            NavigateToInputPage("fixinput");
+        }
+
+        /// <summary>
+        /// The input pages tell how they ended (TeachIrCompletedMessage): on success the input they set up (with its
+        /// command) joins the device's saved inputs, in place of one of its name.
+        /// </summary>
+        private void NavigateToInputPage(string outcome)
+        {
+            Messenger.Unsubscribe<TeachIrCompletedMessage>(InputPageCompleted);
+            Messenger.Subscribe<TeachIrCompletedMessage>(InputPageCompleted);
+            SaveInputs();
+            Navigate(outcome);
+        }
+
+        private void InputPageCompleted(TeachIrCompletedMessage message)
+        {
+            Messenger.Unsubscribe<TeachIrCompletedMessage>(InputPageCompleted);
+            var input = GlobalState.GetValue<UserInput>("temp/settings/selectecinput");
+            if (message.Status != "success" || input == null)
+            {
+                return;
+            }
+            var inputs = InputFeature.Inputs;
+            UserInput old = inputs.FirstOrDefault(i => i.InputName == input.InputName);
+            inputs.Remove(old);
+            inputs.Insert(System.Math.Min(old == null ? input.InputOrder : old.InputOrder, inputs.Count), input);
+            for (int i = 0; i < inputs.Count; i++)
+            {
+                inputs[i].InputOrder = i;
+            }
         }
     }
 }
