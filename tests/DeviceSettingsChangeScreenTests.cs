@@ -19,10 +19,10 @@ namespace Calbelia.Harmony.Web.Tests
 
         static T Saved<T>() => ServiceLocator.GetInstance().Get<MockDataModel>().UserFeatures[MockDataModel.SETTINGS_TV_USERDEVICE_ID].OfType<T>().Single();
 
-        /// <summary>Signed in as the settings user, the TV's settings, an option picked and Next.</summary>
-        static Screen Settings(string option, string view)
+        /// <summary>Signed in as the user, the TV's settings, an option picked and Next.</summary>
+        static Screen Settings(string option, string view, string user = "settingsuser")
         {
-            var screen = DeviceSettingsScreenTests.Delays(Screen.SignedInOnTheDashboard("settingsuser"), Tv);
+            var screen = DeviceSettingsScreenTests.Delays(Screen.SignedInOnTheDashboard(user), Tv);
             screen.Click("FinishButton");
             DeviceSettingsScreenTests.SettingsOption(screen, option, view);
             return screen;
@@ -119,6 +119,24 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { "HDMI 3", "HDMI 1", "HDMI 2", "Component" }, inputs.Select(i => i.InputName));
                 Assert.Equal("Input 3", ((Feature.IRPressAction)inputs[0].Actions.Single()).IRCommandName);
                 Assert.Equal("Input 2", ((Feature.IRPressAction)inputs[3].Actions.Single()).IRCommandName);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        /// <summary>The powered on user's product asks whether a device is left powered on: Manual is saved at once.</summary>
+        [Fact]
+        public void ADeviceLeftToBePoweredByHandIsSavedWithTheLeavePoweredOnPagesFinish()
+        {
+            using (var screen = Settings("PowerSettingsRadio", "LeaveDevicesPoweredOnSettingsView", "poweredonuser"))
+            {
+                screen.Click("PreviousButton");
+                Assert.True(screen.Until(() => screen.Shows("DeviceSettingsView") && !screen.Shows("LeaveDevicesPoweredOnSettingsView")));
+                DeviceSettingsScreenTests.SettingsOption(screen, "PowerSettingsRadio", "LeaveDevicesPoweredOnSettingsView");
+                screen.Pick("radioButtonListControl", i => (string)((FrameworkElement)i).Tag == "Manual");
+                Assert.Equal("FinishButton", screen.Named<System.Windows.Controls.Button>("NextButton").Content);
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => screen.Shows("DeviceSettingsView") && !screen.Shows("LeaveDevicesPoweredOnSettingsView")));
+                Assert.Equal(Feature.PowerType.Manual, Saved<Feature.PowerFeature>().PowerTypeId);
                 Assert.Empty(screen.Errors);
             }
         }

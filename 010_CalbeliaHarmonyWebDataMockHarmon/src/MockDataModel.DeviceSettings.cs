@@ -26,6 +26,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // A Harmony 700 user (its product leads a device's inputs through the input pages) with a TV of its own.
             AddAccount(640, "Settings", "Remote", "settingsuser", 40, Harmony700SkinId, new ObservableCollection<Device> { UserDevices[SETTINGS_TV_USERDEVICE_ID] });
             AddInputs(SETTINGS_TV_USERDEVICE_ID, "HDMI 1", "HDMI 2", "Component");
+            // The same remote whose product asks whether a device is left powered on (the same TV).
+            AddAccount(641, "PoweredOn", "Remote", "poweredonuser", 41, Harmony700SkinId, new ObservableCollection<Device> { UserDevices[SETTINGS_TV_USERDEVICE_ID] });
+            ProductCapabilities[641] = new[] { "LeavePoweredOn" };
             foreach (string command in new[] { "InputNext", "PowerOn", "PowerOff" })
             {
                 AddTaughtCommand(SETTINGS_TV_USERDEVICE_ID, command);
