@@ -87,8 +87,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
             else
             {
-                UIStateHelper.HideBusy();
-                Navigate(NavigationController.ResolveNavigation(this, "next"));
+                // the device told its type and how it switches its inputs is saved, as this page tells
+                Messenger.Publish(new Library.Common.GlobalMessages.SaveDeviceRequestMessage
+                {
+                    State = State,
+                    CallBack = result =>
+                    {
+                        UIStateHelper.HideBusy();
+                        Navigate(NavigationController.ResolveNavigation(this, "next"));
+                    }
+                });
             }
             
             // This reset runs right after the fetch is started. If the fetch completes after this

@@ -1,0 +1,102 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Xunit;
+using Feature = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>Private devices added on a product without the SecondaryDevice capability (the mock's Pat.Rivers, a
+    /// Harmony 300): the Device tab's add, a model the catalogue lacks told its type and how it switches its inputs; the
+    /// device read back from the mock platform.</summary>
+    [Collection("Start")]
+    public class PrivateDeviceAddScreenTests
+    {
+        static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
+
+        static Feature.InputFeature SavedInput(string name)
+            => Platform.UserFeatures[Convert.ToInt64(Platform.SignedInAccount.Devices.Single(d => d.Name == name).Id.Value)].OfType<Feature.InputFeature>().Single();
+
+        /// <summary>Signed in as Pat.Rivers, the Device tab's add, "Acme" and the model, a display: its input method page.</summary>
+        static Screen InputMethodOf(string model)
+        {
+            var screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example");
+            screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
+            screen.Click("AddDeviceLink", screen.View("DevicesControl"));
+            screen.View("ModelSearchView");
+            screen.Wait(0.5);
+            screen.Type("AutoCompleteManufacturer", "Acme");
+            screen.Type("ModelTextBox", model);
+            screen.Click("ButtonAdd");
+            screen.Click("OkButton", screen.View("PrivateDeviceConfirmationUserControl"));
+            screen.View("DeviceMetaDataView");
+            screen.Wait(0.5);
+            screen.Pick("DeviceTypeList", resolver => resolver.GetType().Name == "DisplayResolver");
+            screen.Click("NextButton");
+            screen.View("AddPrivateDeviceInputView");
+            screen.Wait(0.5);
+            return screen;
+        }
+
+        static void Pick(Screen screen, string list, string tag, DependencyObject within = null)
+            => screen.Pick(list, item => (string)((FrameworkElement)item).Tag == tag, within);
+
+        [Fact]
+        public void APrivateTvWithAButtonForEachInputIsStoredWithTheWrapUpsFinishNotListedHereRefused()
+        {
+            using (var screen = InputMethodOf("TV-300"))
+            {
+                Pick(screen, "radioButtonListControlForAudioDevice", "NotListedHere");
+                Assert.False(screen.Named<Button>("NextButton").IsEnabled);
+                Pick(screen, "radioButtonListControlForAudioDevice", "Discrete");
+                screen.Click("NextButton");
+                screen.Click("FinishButton", screen.View("AddPrivateDeviceWrapupView"));
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                Assert.True(screen.Until(() => Platform.SignedInAccount.Devices.Any(d => d.Name == "Acme TV-300")));
+                Assert.Equal(Feature.InputType.Discrete, SavedInput("Acme TV-300").InputType);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void APrivateTvSwitchedOnAMenuIsStoredWithItsTaughtNextInputCommandAndItsInput()
+        {
+            using (var screen = InputMethodOf("TV-302"))
+            {
+                Pick(screen, "radioButtonListControlForAudioDevice", "OnScreenMenu");
+                screen.Click("NextButton");
+                var selection = screen.View("InputSelectionView");
+                Pick(screen, "radioButtonListControl", "Discrete", selection);
+                screen.Click("NextButton", selection);
+                var menu = screen.View("ConfirmCommandsInputMenuView");
+                screen.Wait(1);
+                Assert.False(screen.Named<Button>("NextButton", menu).IsEnabled);
+                screen.OnTheMockRemote("Connected");
+                screen.Click("moveDownInputButton", menu);
+                screen.View("TeachIrSingleCommandView", 30);
+                Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
+                screen.Click("FinishButton");
+                menu = screen.View("ConfirmCommandsInputMenuView", 30);
+                Assert.True(screen.Until(() => screen.Named<ComboBox>("MoveDownInputMenuDropDown", menu).SelectedItem != null));
+                screen.Click("NextButton", menu);
+                var collect = screen.View("CollectInputsView", 30);
+                screen.Click("InputMissingButton", collect);
+                screen.Type("MissingInputField", "HDMI 1", collect);
+                screen.Click("MissingInputOkButton", collect);
+                screen.Click("NextButton", collect);
+                var power = screen.View("PowerAndResetView", 30);
+                Pick(screen, "ReturnSameInputList", "false", power);
+                screen.Click("NextButton", power);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                var input = SavedInput("Acme TV-302");
+                Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
+                Assert.Single(input.NextActions);
+                Assert.Empty(screen.Errors);
+            }
+        }
+    }
+}
