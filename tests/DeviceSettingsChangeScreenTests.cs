@@ -140,5 +140,33 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        /// <summary>The SCART user is in the UK, where SCART is the usual connector: its inputs are followed by the question.</summary>
+        [Fact]
+        public void ATvConnectedByScartInTheUkIsSavedSoAfterItsInputs()
+        {
+            using (var screen = Settings("InputSettingsRadio", "AddPrivateDeviceInputView", "scartuser"))
+            {
+                screen.Pick("radioButtonListControlForAudioDevice", i => (string)((FrameworkElement)i).Tag == "Discrete");
+                screen.Click("NextButton");
+                var menu = screen.View("ConfirmCommandsInputMenuView");
+                screen.Wait(1);
+                screen.Pick("MoveDownInputMenuDropDown", c => ((Data.Web.LanguageCommand)c).Name == "InputNext", menu);
+                screen.Click("NextButton", menu);
+                screen.Click("NextButton", screen.View("CollectInputsView"));
+                var power = screen.View("PowerAndResetView");
+                screen.Pick("ReturnSameInputList", i => (string)((FrameworkElement)i).Tag == "false", power);
+                Assert.Equal("NextButton", screen.Named<System.Windows.Controls.Button>("NextButton", power).Content);
+                screen.Click("NextButton", power);
+                var scart = screen.View("CollectScartCableInputView");
+                screen.Wait(1);
+                Assert.False(screen.Named<System.Windows.Controls.Button>("NextButton", scart).IsEnabled);
+                screen.Pick("radioButtonListControl", i => (string)((FrameworkElement)i).Tag == "YES", scart);
+                screen.Click("NextButton", scart);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                Assert.True(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Single(d => d.Name == Tv).IsScartCableSupported);
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }

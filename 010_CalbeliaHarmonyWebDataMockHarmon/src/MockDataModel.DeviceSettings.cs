@@ -29,6 +29,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // The same remote whose product asks whether a device is left powered on (the same TV).
             AddAccount(641, "PoweredOn", "Remote", "poweredonuser", 41, Harmony700SkinId, new ObservableCollection<Device> { UserDevices[SETTINGS_TV_USERDEVICE_ID] });
             ProductCapabilities[641] = new[] { "LeavePoweredOn" };
+            // The same remote and TV in a country where SCART is the usual connector.
+            AddAccount(642, "Scart", "Remote", "scartuser", 42, Harmony700SkinId, new ObservableCollection<Device> { UserDevices[SETTINGS_TV_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].Properties.CountryType = CountryType.UK;
             foreach (string command in new[] { "InputNext", "PowerOn", "PowerOff" })
             {
                 AddTaughtCommand(SETTINGS_TV_USERDEVICE_ID, command);

@@ -142,6 +142,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Device device = (operation as UpdateUserDeviceOperation).Device;
                 MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats);
             }
+            else if (operation is UpdateScartCableOperation && (operation as UpdateScartCableOperation).DeviceId != null)
+            {
+                // whether the account's device with that id is connected by a SCART cable
+                var scart = operation as UpdateScartCableOperation;
+                foreach (UserDevice device in account.Devices.Where(d => d.Id != null && Convert.ToInt64(d.Id.Value) == Convert.ToInt64(scart.DeviceId.Value)))
+                {
+                    device.IsScartCableSupported = scart.IsScartCableSupported;
+                }
+            }
             else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
             {
                 // A rename names the account's device with that id.

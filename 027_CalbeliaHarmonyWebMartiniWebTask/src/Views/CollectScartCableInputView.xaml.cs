@@ -73,7 +73,29 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             {
                 SelectToProcceed.Opacity = 0.0;
                 viewModel.IsNextButtonEnabled = true;
+                // the picked answer's Tag (YES or NO) is the view model's choice
+                viewModel.SelectedValue = ((FrameworkElement)radioButtonListControl.SelectedValue).Tag;
             }
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((CollectScartCableInputViewModel)this.ViewModel).HandleNextClick();
+        }
+
+        private void PreviousButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((CollectScartCableInputViewModel)this.ViewModel).HandlePreviousClick();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, EventArgs e)
+        {
+            ((CollectScartCableInputViewModel)this.ViewModel).HandleCancelConfirmed();
         }
     }
 }
