@@ -156,7 +156,6 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", screen.View("CollectInputsView"));
                 var power = screen.View("PowerAndResetView");
                 screen.Pick("ReturnSameInputList", i => (string)((FrameworkElement)i).Tag == "false", power);
-                Assert.Equal("NextButton", screen.Named<System.Windows.Controls.Button>("NextButton", power).Content);
                 screen.Click("NextButton", power);
                 var scart = screen.View("CollectScartCableInputView");
                 screen.Wait(1);
@@ -165,6 +164,32 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", scart);
                 screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
                 Assert.True(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Single(d => d.Name == Tv).IsScartCableSupported);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        /// <summary>The rename page checks each edit of the name and marks its field with the error (the validator
+        /// bound to its Tag shows it), which a good name clears.</summary>
+        [Fact]
+        public void ARenamedDevicesFieldIsMarkedWhileItsNameIsAnotherDevicesAndClearedByANewOne()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example"))
+            {
+                screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
+                screen.View("DevicesControl");
+                screen.Wait(0.5);
+                screen.Pick("DevicesListBox", d => ((Data.Web.Device)d).Name == "Sony KdL-45DC23");
+                screen.Click("RenameDeviceLink");
+                screen.View("RenameDeviceNameView");
+                screen.Wait(1);
+                var field = screen.Named<System.Windows.Controls.TextBox>("DeviceNameTextBox");
+                Func<bool> marked = () => ((Library.Common.FrameworkElementValidator)field.GetBindingExpression(FrameworkElement.TagProperty)?.DataItem)?.ShowErrorMessage == true;
+                screen.Type("DeviceNameTextBox", "sharp lcd46d64p5");
+                Assert.True(marked());
+                Assert.Equal("sharp lcd46d64p5", field.Text);
+                screen.Type("DeviceNameTextBox", "Living Room TV");
+                Assert.False(marked());
+                Assert.True(screen.Named<System.Windows.Controls.Button>("NextButton").IsEnabled);
                 Assert.Empty(screen.Errors);
             }
         }

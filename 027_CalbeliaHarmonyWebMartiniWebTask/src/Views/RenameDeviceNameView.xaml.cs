@@ -21,6 +21,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
             (ViewModel as ViewModels.RenameDeviceNameViewModel).HandleNextButtonClick();
         }
 
+        /// <summary>
+        /// Each edit of the name is checked by the view model, which marks the field with its error.
+        /// </summary>
+        private void DeviceNameTextBox_TextModified(object sender, Library.Common.TextModifiedEventArgs e)
+        {
+            (ViewModel as ViewModels.RenameDeviceNameViewModel).DeviceNameTextBox_TextChanged(sender, e);
+        }
+
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
                 // The key string has to match the transition name the wizard defines for this

@@ -1,9 +1,11 @@
 // Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
 // set by code (FrameworkElement.SetBinding) reads its path from the source (Source, ElementName, else the DataContext) through
-// the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource
+// the converter, follows the PropertyChanged of each property it reads along its path (or of all), and for TwoWay writes the target's value back on UpdateSource
 // and whenever the target property changes other than through the binding (typed, checked, picked), the value of
 // one simple type converted to the source's (typed text to a number).
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using System.Globalization;
 using System.Reflection;
 
@@ -50,7 +52,8 @@ namespace System.Windows.Data
     {
         readonly FrameworkElement _target;
         readonly DependencyProperty _property;
-        INotifyPropertyChanged _listening;
+        // the objects along the path whose change of the path's next property the binding follows
+        readonly List<KeyValuePair<INotifyPropertyChanged, string>> _listening = new List<KeyValuePair<INotifyPropertyChanged, string>>();
         object _item;
         PropertyInfo _info;
 
@@ -73,11 +76,11 @@ namespace System.Windows.Data
         internal void Refresh()
         {
             var source = DataItem;
-            if (_listening != null && !ReferenceEquals(_listening, source))
+            foreach (var listened in _listening)
             {
-                _listening.PropertyChanged -= OnSourceChanged;
-                _listening = null;
+                listened.Key.PropertyChanged -= OnSourceChanged;
             }
+            _listening.Clear();
             if (source == null)
             {
                 return;
@@ -90,6 +93,11 @@ namespace System.Windows.Data
             foreach (var part in path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (value == null) break;
+                if (value is INotifyPropertyChanged && ParentBinding.Mode != BindingMode.OneTime)
+                {
+                    _listening.Add(new KeyValuePair<INotifyPropertyChanged, string>((INotifyPropertyChanged)value, part));
+                    ((INotifyPropertyChanged)value).PropertyChanged += OnSourceChanged;
+                }
                 var info = value.GetType().GetProperty(part);
                 if (info == null) return;
                 _item = value;
@@ -98,11 +106,11 @@ namespace System.Windows.Data
                 try { value = info.GetValue(value, null); }
                 catch (System.Reflection.TargetInvocationException) { thrown = true; break; }
             }
-            var npc = source as INotifyPropertyChanged;
-            if (npc != null && _listening == null && ParentBinding.Mode != BindingMode.OneTime)
+            if (path.Length == 0 && source is INotifyPropertyChanged && ParentBinding.Mode != BindingMode.OneTime)
             {
-                _listening = npc;
-                npc.PropertyChanged += OnSourceChanged;
+                // the source itself: any change of it
+                _listening.Add(new KeyValuePair<INotifyPropertyChanged, string>((INotifyPropertyChanged)source, null));
+                ((INotifyPropertyChanged)source).PropertyChanged += OnSourceChanged;
             }
             if (thrown)
             {
@@ -129,7 +137,12 @@ namespace System.Windows.Data
 
         void OnSourceChanged(object sender, PropertyChangedEventArgs e)
         {
-            Refresh();
+            // as the plug-in: the binding reads its path again when a property it reads along the path changes, or when
+            // that object tells that all changed (no name); another property's change leaves the target as it is
+            if (string.IsNullOrEmpty(e.PropertyName) || _listening.Any(l => ReferenceEquals(l.Key, sender) && (l.Value == null || l.Value == e.PropertyName)))
+            {
+                Refresh();
+            }
         }
 
         /// <summary>Writes the target's value back to the source property (TwoWay bindings).</summary>
