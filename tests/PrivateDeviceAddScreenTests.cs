@@ -10,9 +10,9 @@ using Feature = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    /// <summary>Private devices added on a product without the SecondaryDevice capability (the mock's Pat.Rivers, a
-    /// Harmony 300): the Device tab's add, a model the catalogue lacks told its type and how it switches its inputs; the
-    /// device read back from the mock platform.</summary>
+    /// <summary>Devices added on a product without the SecondaryDevice capability (the mock's Pat.Rivers, a Harmony 300):
+    /// the Device tab's add, a model the catalogue lacks told its type and how it switches its inputs, or a catalogue
+    /// match of several code sets; the device read back from the mock platform.</summary>
     [Collection("Start")]
     public class PrivateDeviceAddScreenTests
     {
@@ -21,8 +21,8 @@ namespace Calbelia.Harmony.Web.Tests
         static Feature.InputFeature SavedInput(string name)
             => Platform.UserFeatures[Convert.ToInt64(Platform.SignedInAccount.Devices.Single(d => d.Name == name).Id.Value)].OfType<Feature.InputFeature>().Single();
 
-        /// <summary>Signed in as Pat.Rivers, the Device tab's add, "Acme" and the model, a display: its input method page.</summary>
-        static Screen InputMethodOf(string model)
+        /// <summary>Signed in as Pat.Rivers, the Device tab's add, "Acme" and the model searched.</summary>
+        static Screen Searched(string model)
         {
             var screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example");
             screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
@@ -32,6 +32,13 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Type("AutoCompleteManufacturer", "Acme");
             screen.Type("ModelTextBox", model);
             screen.Click("ButtonAdd");
+            return screen;
+        }
+
+        /// <summary>A model the catalogue lacks, a display: its input method page.</summary>
+        static Screen InputMethodOf(string model)
+        {
+            var screen = Searched(model);
             screen.Click("OkButton", screen.View("PrivateDeviceConfirmationUserControl"));
             screen.View("DeviceMetaDataView");
             screen.Wait(0.5);
@@ -95,6 +102,22 @@ namespace Calbelia.Harmony.Web.Tests
                 var input = SavedInput("Acme TV-302");
                 Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
                 Assert.Single(input.NextActions);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AMatchOfSeveralCodeSetsConfirmedIsStoredWithItsInformationPagesFinish()
+        {
+            using (var screen = Searched("MC-5001"))
+            {
+                screen.Click("YesButton", screen.Named<FrameworkElement>("MultiCodeDeviceConfirmationPopupControl"));
+                var page = screen.View("MulticodeInformationView");
+                Assert.True(screen.Until(() => screen.Text("InfoTextBlock", page) == "AddDeviceInformationText"));
+                Assert.Equal(Visibility.Visible, screen.Named<Button>("CancelButton", page).Visibility);
+                screen.Click("NextButton", page);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                Assert.True(screen.Until(() => Platform.SignedInAccount.Devices.Any(d => d.Model == "MC-5001")));
                 Assert.Empty(screen.Errors);
             }
         }

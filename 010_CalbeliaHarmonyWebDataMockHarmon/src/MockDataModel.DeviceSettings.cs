@@ -1,13 +1,16 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using PublicDeviceSearchMatch = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.PublicDeviceSearchMatch;
+using PublicGlobalDeviceId = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.PublicGlobalDeviceId;
 using Web = Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
     /// <summary>
-    /// A device's settings and inputs as a returning user changes them, and private devices: the accounts, products
-    /// and device capabilities that the add device task's settings and input pages check.
+    /// A device's settings and inputs as a returning user changes them, and private devices: the accounts, products,
+    /// device capabilities and catalogue entries that the add device task's settings and input pages check (added
+    /// after the catalogue, whose list the device data makes anew).
     /// </summary>
     public partial class MockDataModel
     {
@@ -32,6 +35,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // The same remote and TV in a country where SCART is the usual connector.
             AddAccount(642, "Scart", "Remote", "scartuser", 42, Harmony700SkinId, new ObservableCollection<Device> { UserDevices[SETTINGS_TV_USERDEVICE_ID] });
             m_Accounts[m_Accounts.Count - 1].Properties.CountryType = CountryType.UK;
+            // A catalogue TV that answers to several code sets (a multi-code match).
+            PublicDevices.Add(new PublicDeviceSearchMatch { Id = new PublicGlobalDeviceId { Value = 5001L, IsPersisted = false }, Manufacturer = "Acme",
+                DeviceModel = "MC-5001", DeviceType = HarmonyPlatform.DeviceManager.DeviceType.Television, Description = "TV of several code sets", DisplayText = "", IsMultiCode = true });
             foreach (string command in new[] { "InputNext", "PowerOn", "PowerOff" })
             {
                 AddTaughtCommand(SETTINGS_TV_USERDEVICE_ID, command);

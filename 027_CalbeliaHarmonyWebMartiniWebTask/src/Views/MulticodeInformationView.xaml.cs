@@ -23,6 +23,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         {
             InitializeComponent();
         }      
+
+        private void NextButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            (ViewModel as ViewModels.MultiCodeInformationViewModel).HandleFinishAction();
+        }
+
+        private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
+        {
+            (ViewModel as ViewModels.MultiCodeInformationViewModel).HandleCancelConfirmed();
+        }
        
     }
 }
