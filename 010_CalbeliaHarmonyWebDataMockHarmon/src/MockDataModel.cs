@@ -82,6 +82,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddDeviceData();
 
             AddDeviceInputs();
+
+            AddDeviceSettingsAccounts();
         }
 
         [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidCallingProblematicMethodsRule",
