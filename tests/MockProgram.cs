@@ -26,7 +26,6 @@ namespace Calbelia.Harmony.Web.Tests
             // a new program each sign-in: the web button mapping manager attaches its handlers to the
             // platform's client once a process, and each container has a client of its own
             typeof(WebUserButtonMappingManager).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
-            typeof(WebUserAccountDirector).GetField("loaded", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, false);
             var locator = ServiceLocator.GetInstance();
             var controller = locator.Get<LoginController>();
             LoginCompletedResult result = null;

@@ -89,7 +89,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <summary>
         /// Indicates if the property is already loaded.
         /// </summary>
-        private static bool loaded = false;
+        private bool loaded = false;
 
         /// <summary>
         /// Indicates if the MigrateEasyZapperAccountAsync is already loaded.

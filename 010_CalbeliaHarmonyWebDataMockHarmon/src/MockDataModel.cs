@@ -435,8 +435,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 return activities;
             }
             // none saved through the user account director: those the activity manager holds
-            return Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.ActivityManager.Activity>, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>(
-                GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = accountId }));
+            return WithSteps(Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.ActivityManager.Activity>, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>(
+                GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = accountId })));
         }
 
         /// <summary>

@@ -225,7 +225,7 @@ namespace Calbelia.Harmony.Web.Library.Models
             foreach (var account in accounts)
             {
                 var forAccount = account;
-                ActivityManager.SimpleGetActivitiesAsync(forAccount.Id, (activities, data) =>
+                UserAccountDirector.SimpleGetActivitiesAsync(forAccount.Id, (activities, data) =>
                 {
                     if (data.Error == null && activities != null)
                     {

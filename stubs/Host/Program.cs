@@ -238,7 +238,6 @@ namespace Host
             var services = Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance;
             services.GetType().GetField("m_userAccountDirector", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(services, null);
             services.GetType().GetField("m_discoveryService", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(services, null);
-            typeof(Calbelia.Harmony.Web.Data.Access.WebUserAccountDirector).GetField("loaded", statics).SetValue(null, false);
             typeof(Calbelia.Harmony.Web.Data.Access.WebUserButtonMappingManager).GetField("loaded", statics).SetValue(null, false);
             typeof(Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations.HttpProxy).GetField("m_Services", statics).SetValue(null, null);
             Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedManually = Calbelia.Harmony.Web.MartiniWeb.Common.State.GlobalState.IsRokuDeviceAddedByScanNow = false;

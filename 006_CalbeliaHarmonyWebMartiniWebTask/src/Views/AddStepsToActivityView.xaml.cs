@@ -105,6 +105,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
             }
         }
 
+        private void SaveButton_Click(object sender, RoutedEventArgs e) {
+            (ViewModel as AddStepsToActivityViewModel).HandleSaveButtonClick();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e) {
+            (ViewModel as AddStepsToActivityViewModel).HandleCancelButtonClick();
+        }
+
         private void AddLeaveDelayButton_Click(object sender, RoutedEventArgs e) {
             this.customLeaveStepsGrid.AddStepOrDelay(true);
 
