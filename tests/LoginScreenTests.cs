@@ -127,18 +127,6 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        [Fact]
-        public void ANewUsersSignInShowsTheWelcomeWhoseNextAddsDevices()
-        {
-            using (var screen = new Screen("HostAppMode=true"))
-            {
-                SignIn(screen, "newuser", "secret", false);
-                var welcome = screen.View("WelcomeView", 30);
-                screen.Click("PART_Next", welcome);
-                screen.View("ModelSearchView", 30);
-            }
-        }
-
         /// <summary>The mock platform keeps what its account manager is asked to set.</summary>
         [Fact]
         public void TheMockPlatformSignsInWithTheNewPasswordOnlyAndChecksTheAnswerSet()

@@ -71,7 +71,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The mouse over the remote's button, as the plug-in tells the element under it.</summary>
-        static void Hover(Screen screen, FrameworkElement gallery)
+        internal static void Hover(Screen screen, FrameworkElement gallery)
         {
             var button = screen.Named<Button>("RemoteButton", gallery);
             typeof(UIElement).GetMethod("RaiseMouseEnter", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)

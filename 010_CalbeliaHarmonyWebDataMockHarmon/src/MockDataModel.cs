@@ -353,8 +353,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             };
             // An empty but non-null device collection, unlike accounts 500 and 550.
             AddAccount(606, "NewUser", "with no device", "newuser", 1, 79, devices);
-            // The new user's remote is not set up yet: it is not the account's active remote.
-            m_Accounts[m_Accounts.Count - 1].Remotes[0].IsActiveRemote = false;
 
             // A hub user: the remote is a Harmony Hub (skin 99), set up on the home network, in hub mode.
             AddAccount(607, "Hub", "Home", "hubuser", 7, HubSkinId, new ObservableCollection<Device>());
