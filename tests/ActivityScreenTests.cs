@@ -42,17 +42,17 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The guided control's Next on the view, once its template is in.</summary>
-        static void Next(Screen screen, string view)
+        internal static void Next(Screen screen, string view)
         {
             var shown = screen.View(view, 30);
             Assert.True(screen.Until(() => screen.Named<Control>("PART_Next", shown) != null));
             screen.Click("PART_Next", shown);
         }
 
-        static bool Device(object item, string name) => ((Device)item).Name == name;
+        internal static bool Device(object item, string name) => ((Device)item).Name == name;
 
         /// <summary>Add activity, the intro's Next, the type picked, Next: the device selection.</summary>
-        static void NewActivity(Screen screen, ActivityType type)
+        internal static void NewActivity(Screen screen, ActivityType type)
         {
             screen.Click("AddActivityButton");
             Next(screen, "IntroToActivitiesView");
@@ -65,7 +65,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The input picked on each input view, then the confirmation.</summary>
-        static void Inputs(Screen screen, params string[] inputs)
+        internal static void Inputs(Screen screen, params string[] inputs)
         {
             Next(screen, "IntroToInputsView");
             foreach (string input in inputs)

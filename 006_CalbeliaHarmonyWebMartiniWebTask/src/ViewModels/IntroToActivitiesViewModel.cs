@@ -103,16 +103,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         {
             // A null list leaves the Watch TV flag unset, and navigation still goes ahead.
             ObservableCollection<RecommendedActivity> recommendedAvailableActivityTypes = GlobalState.GetValue<ObservableCollection<RecommendedActivity>>("/temp/recommendedAvailableActivityTypes");
-            // A fresh working state is handed to the next step, so it carries only the flag set
-            // below.
+            // A fresh working state is handed to the next step.
             IState workingStateNew = StateFactory.GetStateInstance(StateType.InteractionState, null);
             if (recommendedAvailableActivityTypes != null)
             {
                 if (recommendedAvailableActivityTypes.Any(x => x.Type == ActivityType.WatchTV))
                 {
-                    // The key is written only when a Watch TV activity is recommended and is
-                    // otherwise absent from the new state.
-                    workingStateNew.SetState<bool>("AddWatchTvOnValidDevices", true);
+                    // The session flag that the activities' summary reads: written only when a
+                    // Watch TV activity is recommended.
+                    State[StateType.GlobalState].SetState<bool>("AddWatchTvOnValidDevices", true);
                 }
             }
             
