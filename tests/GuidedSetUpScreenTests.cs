@@ -3,12 +3,14 @@ using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Xunit;
 using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    /// <summary>A new user's guided set-up on the screen, from the host page's sign-in.</summary>
+    /// <summary>A new user's guided set-up on the screen, from the host page's sign-in: an account created on the
+    /// sign-in page, the set-up of a registered remote.</summary>
     [Collection("Start")]
     public class GuidedSetUpScreenTests
     {
@@ -35,6 +37,59 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { "Sony KLV542SG2" }, ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Select(d => d.Name));
                 screen.Click("DoneButton");
                 screen.View("IntroToActivitiesView", 30);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
+
+        /// <summary>LoginView's create account form filled in (a Canadian owner) and its Create clicked.</summary>
+        static void CreateAccount(Screen screen, string email, string password, string confirmation)
+        {
+            screen.Type("FirstNameTextBox", "Robin");
+            screen.Type("LastNameTextBox", "Banks");
+            screen.Type("NewEmailTextBox", email);
+            screen.Type("NewPasswordBox", password);
+            screen.Type("ConfirmPasswordBox", confirmation);
+            screen.Pick("CountryComboBox", c => ((Data.Web.Country)c).Code == "CA");
+            screen.Click("TermsOfUseCheckBox");
+            screen.Click("CreateAccountButton");
+        }
+
+        [Fact]
+        public void AnAccountCreatedOnTheSignInPageIsSignedInToTheWelcomeAConfirmationThatDiffersIsRefusedFirst()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                CreateAccount(screen, "robin.banks@mail.example", "longpassword", "otherpassword");
+                Assert.Equal("PasswordMatchError", screen.Text("RegisterFailTextBlock"));
+                Assert.DoesNotContain(Platform.Accounts, a => a.Properties.Email == "robin.banks@mail.example");
+
+                screen.Type("ConfirmPasswordBox", "longpassword");
+                screen.Click("CreateAccountButton");
+                // an account with no remote yet: the welcome
+                screen.View("WelcomeView", 30);
+                var created = Platform.Accounts.Single(a => a.Properties.Email == "robin.banks@mail.example");
+                Assert.Equal(MockDataModel.FirstCreatedAccountId, System.Convert.ToInt64(created.Id.Value));
+                Assert.Equal(new[] { "Robin", "Banks" }, new[] { created.Properties.FirstName, created.Properties.LastName });
+                Assert.Equal("robin.banks@mail.example", GlobalState.Account.Properties.Email);
+                Assert.True(Platform.IsPasswordOf("robin.banks@mail.example", "longpassword"));
+                Assert.False(Platform.IsPasswordOf("robin.banks@mail.example", "otherpassword"));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AnAccountForAnEMailThatHasOneIsRefused()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                CreateAccount(screen, "Pat.Rivers@mail.example", "longpassword", "longpassword");
+                Assert.True(screen.Until(() => screen.Text("RegisterFailTextBlock") == "emailexist"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.True(screen.Shows("LoginView"));
+                Assert.Single(Platform.Accounts, a => a.Properties.Email == "Pat.Rivers@mail.example");
                 Assert.Empty(screen.Errors);
             }
         }

@@ -80,7 +80,7 @@ namespace Calbelia.Harmony.Web.Library.Models
 
         private string AccountSiteUri(string action)
         {
-            return DocumentUri.Scheme + "://" + DocumentUri.Host + "/martiniweb/account/" + action;
+            return new Uri(DocumentUri, "/martiniweb/account/" + action).ToString();
         }
 
         #region Sign in

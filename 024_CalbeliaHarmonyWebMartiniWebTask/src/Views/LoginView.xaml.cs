@@ -44,6 +44,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Views
             (this.ViewModel as LoginViewModel).Authenticate();
         }
 
+        private void CreateAccountButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).CreateNewAccount();
+        }
+
+        private void ClearCreateAccountButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as LoginViewModel).ClearCreateNewAccount();
+        }
+
         private void ForgotPasswordLink_Click(object sender, RoutedEventArgs e)
         {
             Navigate("forgotPassword");
