@@ -51,6 +51,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
             _timer.Start();
         }
 
+        private void AccountActivities_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            (ViewModel as ViewModels.SummaryOfActivitiesUserControlModel).HandleActivitySelectionChanged(sender, e);
+        }
+
+        private void DeleteActivityButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as ViewModels.SummaryOfActivitiesUserControlModel).HandleActivityDeletion();
+        }
+
         /// <summary>
         /// Shows the warning message after one second
         /// </summary>

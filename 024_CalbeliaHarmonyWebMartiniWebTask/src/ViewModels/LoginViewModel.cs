@@ -166,6 +166,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             }
 
             m_Countries = CountryProvider.GetSupportedCountries();
+            this.RaisePropertyChanged("Countries");
             if ( m_Countries != null && m_Countries.Count > 0)
             {
                 SelectedCountry = Countries[0];

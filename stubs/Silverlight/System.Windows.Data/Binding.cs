@@ -1,6 +1,6 @@
 // Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
 // set by code (FrameworkElement.SetBinding) reads its path from the source (Source, ElementName, else the DataContext) through
-// the converter, follows the source's PropertyChanged, and for TwoWay writes the target's value back on UpdateSource
+// the converter, follows the PropertyChanged of each property along its path, and for TwoWay writes the target's value back on UpdateSource
 // and whenever the target property changes other than through the binding (typed, checked, picked), the value of
 // one simple type converted to the source's (typed text to a number).
 using System.ComponentModel;
@@ -50,7 +50,9 @@ namespace System.Windows.Data
     {
         readonly FrameworkElement _target;
         readonly DependencyProperty _property;
-        INotifyPropertyChanged _listening;
+        /// <summary>The objects along the path whose PropertyChanged is followed, each with the path's part read from it.</summary>
+        readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, string>> _listening =
+            new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, string>>();
         object _item;
         PropertyInfo _info;
 
@@ -73,11 +75,11 @@ namespace System.Windows.Data
         internal void Refresh()
         {
             var source = DataItem;
-            if (_listening != null && !ReferenceEquals(_listening, source))
+            foreach (var listened in _listening)
             {
-                _listening.PropertyChanged -= OnSourceChanged;
-                _listening = null;
+                listened.Key.PropertyChanged -= OnSourceChanged;
             }
+            _listening.Clear();
             if (source == null)
             {
                 return;
@@ -90,6 +92,7 @@ namespace System.Windows.Data
             foreach (var part in path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (value == null) break;
+                Listen(value, part);
                 var info = value.GetType().GetProperty(part);
                 if (info == null) return;
                 _item = value;
@@ -98,11 +101,9 @@ namespace System.Windows.Data
                 try { value = info.GetValue(value, null); }
                 catch (System.Reflection.TargetInvocationException) { thrown = true; break; }
             }
-            var npc = source as INotifyPropertyChanged;
-            if (npc != null && _listening == null && ParentBinding.Mode != BindingMode.OneTime)
+            if (path.Length == 0)
             {
-                _listening = npc;
-                npc.PropertyChanged += OnSourceChanged;
+                Listen(source, null);
             }
             if (thrown)
             {
@@ -127,9 +128,24 @@ namespace System.Windows.Data
             finally { SettingTarget = false; }
         }
 
+        /// <summary>Follows the object's PropertyChanged of the path's part read from it (any, for no part).</summary>
+        void Listen(object value, string part)
+        {
+            var npc = value as INotifyPropertyChanged;
+            if (npc != null && ParentBinding.Mode != BindingMode.OneTime)
+            {
+                _listening.Add(new System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, string>(npc, part));
+                npc.PropertyChanged += OnSourceChanged;
+            }
+        }
+
         void OnSourceChanged(object sender, PropertyChangedEventArgs e)
         {
-            Refresh();
+            // the plug-in reads the path again when a property along it changes (or all of an object's)
+            if (string.IsNullOrEmpty(e.PropertyName) || _listening.Exists(l => ReferenceEquals(l.Key, sender) && (l.Value == null || l.Value == e.PropertyName)))
+            {
+                Refresh();
+            }
         }
 
         /// <summary>Writes the target's value back to the source property (TwoWay bindings).</summary>
