@@ -2,7 +2,9 @@ using System;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
+using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
 using Uad = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
+using Web = Calbelia.Harmony.Web.Data.Web;
 
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
@@ -25,12 +27,30 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             return activities;
         }
 
-        /// <summary>The first of the ids of the accounts created through the web site (620 to 629).</summary>
-        public const long FirstCreatedAccountId = 620;
+        /// <summary>The ids of the accounts of this part: those below, then those created through the web site.</summary>
+        public const long FirstActivityAccountId = 620, LastActivityAccountId = 629;
+
+        /// <summary>The television of the active input account, whose inputs are switched by infrared.</summary>
+        public const long INFRAREDTV_USERDEVICE_ID = 4800;
+
+        /// <summary>
+        /// The accounts of the activities' set-up pages that no other account reaches: inputuser (a Harmony 300) has a
+        /// television whose inputs are switched by infrared, its own remote's inputs (the active input page).
+        /// </summary>
+        private void AddActivityAccounts()
+        {
+            var tv = CreateDevice(INFRAREDTV_USERDEVICE_ID, "Vizio", "E55-F1", "Vizio E55-F1", DeviceType.Television.ToString());
+            AddAccount(620, "Input", "Remote", "inputuser", 20, 78, new ObservableCollection<Device> { tv });
+            ManagedActivities[620] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>();
+            AddInputs(INFRAREDTV_USERDEVICE_ID, "HDMI 1", "HDMI 2", "AV");
+            // the platform contract here lacks the infrared input type: it goes by its number in the web's input types
+            ((HarmonyPlatform.UserFeatureManager.InputFeature)UserFeatures[INFRAREDTV_USERDEVICE_ID][0]).InputType = (HarmonyPlatform.UserFeatureManager.InputType)(int)Web.InputType.Infrared;
+        }
 
         /// <summary>
         /// An account created as the platform creates one for the web site's create account: its owner, e-mail,
-        /// country and password, no remote and no devices yet; its id, or 0 when the e-mail has an account already.
+        /// country and password, no remote and no devices yet, under the next of this part's ids; its id, or 0 when the
+        /// e-mail has an account already.
         /// </summary>
         public long CreateAccount(string firstName, string lastName, string email, string password, bool contactMe, string countryCode)
         {
@@ -38,7 +58,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 return 0;
             }
-            long id = FirstCreatedAccountId + Accounts.Count(a => a.Id != null && Convert.ToInt64(a.Id.Value) >= FirstCreatedAccountId);
+            long id = 1 + Accounts.Where(a => a.Id != null).Select(a => Convert.ToInt64(a.Id.Value)).Where(i => i >= FirstActivityAccountId && i <= LastActivityAccountId).DefaultIfEmpty(FirstActivityAccountId - 1).Max();
             CountryType country;
             Accounts.Add(new Account
             {

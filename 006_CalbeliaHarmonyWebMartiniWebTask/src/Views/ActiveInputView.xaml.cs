@@ -22,7 +22,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
         public ActiveInputView()
         {
             InitializeComponent();
-            // Setup needs the named user control and its link, which InitializeComponent creates.
+        }
+
+        /// <summary>
+        /// The view manager gives the view its view model after the constructor: Setup needs it, and the named user
+        /// control and its link, which InitializeComponent creates.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
             this.Setup();
         }
 
