@@ -3,6 +3,7 @@ using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.Activity;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Xunit;
@@ -11,7 +12,8 @@ using Uf = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The activity set-up's pages for devices and products that only the mock's activity accounts have
-    /// (010 MockDataModel.Activities.cs): the active input page of a television switched by infrared.</summary>
+    /// (010 MockDataModel.Activities.cs): the active input page of a television switched by infrared, the speaker
+    /// selector of a hub that groups its Sonos speakers.</summary>
     [Collection("Start")]
     public class ActivitySetupPagesScreenTests
     {
@@ -54,6 +56,30 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.View("SummaryOfActivitiesView", 30);
                 var inputs = Platform.UserFeatures[MockDataModel.INFRAREDTV_USERDEVICE_ID].OfType<Uf.InputFeature>().Single().Inputs;
                 Assert.Equal(new[] { "HDMI 1", "HDMI 2" }, inputs.Where(i => i.IsActiveInput).Select(i => i.InputName));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheSpeakersOfAListenToSonosActivityArePickedOnTheSpeakerSelector()
+        {
+            using (var screen = NewActivity("sonosuser", ActivityType.ListenToSonos))
+            {
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                var page = screen.View("AddActivitySpeakerSelectorView", 30);
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdSpeakerList");
+                Assert.True(screen.Until(() => grid.Rows.Count == 2), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "Sonos Kitchen", "Sonos Living Room" }, grid.Rows.Select(r => ((Speaker)r.DataItem).DeviceObj.Name));
+                // none picked: Next refused, saying why
+                Assert.True(screen.Until(() => screen.Named<Control>("PART_Next", page) != null));
+                Assert.False(screen.Named<Control>("PART_Next", page).IsEnabled);
+                Assert.Equal("NextButtonConditionTextForMissingAnySpeaker", screen.Text("NextButtonConditionTextBlock"));
+                foreach (string speaker in new[] { "Sonos Kitchen", "Sonos Living Room" })
+                    screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkSpeaker" && (string)c.Content == speaker));
+                screen.Click("PART_Next", page);
+
+                var store = ((Library.WFM.Silverlight.Views.ViewModel)((Library.WFM.Silverlight.Views.View)page).ViewModel).State.Task.GetState<ActivityStore>("temp/activityStore");
+                Assert.Equal(new[] { "Sonos Kitchen", "Sonos Living Room" }, store.SelectedAllSpeakersInActivity[store.GetCurrentSpeakerDeviceCapability()].Select(sp => sp.DeviceObj.Name));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -33,9 +33,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <summary>The television of the active input account, whose inputs are switched by infrared.</summary>
         public const long INFRAREDTV_USERDEVICE_ID = 4800;
 
+        /// <summary>The two speakers of the speaker account, grouped by the hub.</summary>
+        public const long KITCHENSPEAKER_USERDEVICE_ID = 4801, LIVINGROOMSPEAKER_USERDEVICE_ID = 4802;
+
         /// <summary>
         /// The accounts of the activities' set-up pages that no other account reaches: inputuser (a Harmony 300) has a
-        /// television whose inputs are switched by infrared, its own remote's inputs (the active input page).
+        /// television whose inputs are switched by infrared (the active input page); sonosuser's Harmony Hub groups the
+        /// speakers it controls (SONOS_GROUP_SPEAKERS), two Sonos speakers on its network (the speaker selector).
         /// </summary>
         private void AddActivityAccounts()
         {
@@ -45,6 +49,33 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddInputs(INFRAREDTV_USERDEVICE_ID, "HDMI 1", "HDMI 2", "AV");
             // the platform contract here lacks the infrared input type: it goes by its number in the web's input types
             ((HarmonyPlatform.UserFeatureManager.InputFeature)UserFeatures[INFRAREDTV_USERDEVICE_ID][0]).InputType = (HarmonyPlatform.UserFeatureManager.InputType)(int)Web.InputType.Infrared;
+
+            AddAccount(621, "Sonos", "Hub", "sonosuser", 21, HubSkinId, new ObservableCollection<Device> { Speaker(KITCHENSPEAKER_USERDEVICE_ID, "Sonos Kitchen"), Speaker(LIVINGROOMSPEAKER_USERDEVICE_ID, "Sonos Living Room") });
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            ProductCapabilities[621] = new[] { "SONOS_GROUP_SPEAKERS" };
+            ManagedActivities[621] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>();
+        }
+
+        /// <summary>
+        /// A Sonos speaker controlled over the home network: it plays the Sonos activity's music and joins a group of
+        /// speakers (the web's audio grouping capability by its number, which the platform contract here lacks).
+        /// </summary>
+        private static Device Speaker(long deviceId, string name)
+        {
+            return new Device
+            {
+                Id = new DeviceId { Value = deviceId },
+                Manufacturer = "Sonos",
+                Model = "PLAY:1",
+                Name = name,
+                State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup,
+                Transport = (int)Web.TransportType.IPControl,
+                DeviceCapabilitiesWithPriority = new ObservableCollection<PrioritizedDeviceCapability>
+                {
+                    new PrioritizedDeviceCapability { DeviceCapability = DeviceCapabilityType.ControlsSonos, Priority = 0 },
+                    new PrioritizedDeviceCapability { DeviceCapability = (DeviceCapabilityType)(int)Web.DeviceCapabilityType.AudioGrouping, Priority = 1 }
+                }
+            };
         }
 
         /// <summary>

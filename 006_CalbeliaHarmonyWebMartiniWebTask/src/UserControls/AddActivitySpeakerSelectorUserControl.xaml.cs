@@ -163,6 +163,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
 
         }
 
+        private void EnableGroupingNotificationLink_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as AddActivitySpeakerSelectorUserControlModel).HandleEnableGroupingNotificationClick();
+        }
+
         private void StackPanel_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             

@@ -16,8 +16,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
         public AddActivitySpeakerSelectorView()
         {
             InitializeComponent();
-            // Setup must run after InitializeComponent, because it reads the named control created
-            // from the XAML.
+        }
+
+        /// <summary>
+        /// The view manager gives the view its view model after the constructor: Setup needs it, and the named
+        /// controls, which InitializeComponent creates.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
             this.Setup();
         }
 
@@ -31,6 +38,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
             if (this.ViewModel != null)
             {
                 (this.ViewModel as AddActivitySpeakerSelectorViewModel).AddActivitySpeakerSelectorUserControlModel = (this.AddActivitySpeakerSelectorControl as StatefulUserControl).ViewModel as UserControls.ViewModels.AddActivitySpeakerSelectorUserControlModel;
+                this.GuidedControl.OperationComplete += (this.ViewModel as AddActivitySpeakerSelectorViewModel).GuidedControl_OperationComplete;
             }
         }
     }
