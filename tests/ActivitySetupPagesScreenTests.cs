@@ -13,7 +13,7 @@ namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The activity set-up's pages for devices and products that only the mock's activity accounts have
     /// (010 MockDataModel.Activities.cs): the active input page of a television switched by infrared, the speaker
-    /// selector of a hub that groups its Sonos speakers.</summary>
+    /// selector of a hub that groups its Sonos speakers, the zone selector of a receiver playing in several zones.</summary>
     [Collection("Start")]
     public class ActivitySetupPagesScreenTests
     {
@@ -80,6 +80,29 @@ namespace Calbelia.Harmony.Web.Tests
 
                 var store = ((Library.WFM.Silverlight.Views.ViewModel)((Library.WFM.Silverlight.Views.View)page).ViewModel).State.Task.GetState<ActivityStore>("temp/activityStore");
                 Assert.Equal(new[] { "Sonos Kitchen", "Sonos Living Room" }, store.SelectedAllSpeakersInActivity[store.GetCurrentSpeakerDeviceCapability()].Select(sp => sp.DeviceObj.Name));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AnActivityOfTheReceiversSecondZonePickedOnTheZoneSelectorIsSavedOnThatZone()
+        {
+            using (var screen = NewActivity("zoneuser", ActivityType.ListenToMusic))
+            {
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                screen.View("AddActivityZoneSelectorView", 30);
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdZoneList");
+                Assert.True(screen.Until(() => grid.Rows.Count == 3), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "SelectAllZones", "Denon AVR-X4300H", "Denon AVR-X4300H Zone 2" }, grid.Rows.Select(r => ((Zone)r.DataItem).Name));
+                screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkZone" && (string)c.Content == "Denon AVR-X4300H Zone 2"));
+                ActivityScreenTests.Next(screen, "AddActivityZoneSelectorView");
+                ActivityScreenTests.Inputs(screen, "Tuner");
+                screen.Type("ActivityNameTextBox", "Patio music");
+                screen.Click("FinishButton");
+                screen.View("SummaryOfActivitiesView", 30);
+
+                var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single(a => a.Name == "Patio music");
+                Assert.All(saved.Roles, r => Assert.Equal(MockDataModel.SECONDZONE_USERDEVICE_ID, System.Convert.ToInt64(r.DeviceId.Value)));
                 Assert.Empty(screen.Errors);
             }
         }

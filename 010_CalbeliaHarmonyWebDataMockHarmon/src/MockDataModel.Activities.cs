@@ -36,10 +36,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <summary>The two speakers of the speaker account, grouped by the hub.</summary>
         public const long KITCHENSPEAKER_USERDEVICE_ID = 4801, LIVINGROOMSPEAKER_USERDEVICE_ID = 4802;
 
+        /// <summary>The receiver of the zone account and its second zone.</summary>
+        public const long MAINZONE_USERDEVICE_ID = 4803, SECONDZONE_USERDEVICE_ID = 4804;
+
         /// <summary>
         /// The accounts of the activities' set-up pages that no other account reaches: inputuser (a Harmony 300) has a
         /// television whose inputs are switched by infrared (the active input page); sonosuser's Harmony Hub groups the
-        /// speakers it controls (SONOS_GROUP_SPEAKERS), two Sonos speakers on its network (the speaker selector).
+        /// speakers it controls (SONOS_GROUP_SPEAKERS), two Sonos speakers on its network (the speaker selector);
+        /// zoneuser's Harmony 300 plays in several zones (MultiZone), a receiver whose second zone is a device of its own
+        /// (the zone selector).
         /// </summary>
         private void AddActivityAccounts()
         {
@@ -54,6 +59,21 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
             ProductCapabilities[621] = new[] { "SONOS_GROUP_SPEAKERS" };
             ManagedActivities[621] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>();
+
+            var mainZone = CreateDevice(MAINZONE_USERDEVICE_ID, "Denon", "AVR-X4300H", "Denon AVR-X4300H", DeviceType.StereoReceiver.ToString());
+            var secondZone = CreateDevice(SECONDZONE_USERDEVICE_ID, "Denon", "AVR-X4300H", "Denon AVR-X4300H Zone 2", DeviceType.StereoReceiver.ToString());
+            secondZone.ParentDeviceId = MAINZONE_USERDEVICE_ID;
+            // the receiver plays in several zones, its main zone the one the others belong to; each zone is a Harmony
+            // zone (the web's capability by its number, which the platform contract here lacks)
+            foreach (DeviceCapabilityType capability in new[] { DeviceCapabilityType.MultiZone, DeviceCapabilityType.MainZone, (DeviceCapabilityType)(int)Web.DeviceCapabilityType.HarmonyZ })
+            {
+                mainZone.DeviceCapabilitiesWithPriority.Add(new PrioritizedDeviceCapability { DeviceCapability = capability, Priority = mainZone.DeviceCapabilitiesWithPriority.Count });
+            }
+            secondZone.DeviceCapabilitiesWithPriority.Add(new PrioritizedDeviceCapability { DeviceCapability = (DeviceCapabilityType)(int)Web.DeviceCapabilityType.HarmonyZ, Priority = secondZone.DeviceCapabilitiesWithPriority.Count });
+            AddAccount(622, "Zone", "Remote", "zoneuser", 22, 78, new ObservableCollection<Device> { mainZone, secondZone });
+            ProductCapabilities[622] = new[] { "MultiZone" };
+            AddInputs(MAINZONE_USERDEVICE_ID, "CD", "Tuner", "Phono");
+            ManagedActivities[622] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>();
         }
 
         /// <summary>

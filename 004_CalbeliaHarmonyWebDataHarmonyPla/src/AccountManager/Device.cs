@@ -31,6 +31,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         private bool IsMultiCodeField;
         private bool IsScartCableSupportedField;
         private PublicGlobalDeviceId ParentDeviceField;
+        private System.Nullable<long> ParentDeviceIdField;
         private string ParentDeviceManufacturerField;
         private string ParentDeviceModelField;
         private System.Nullable<int> PrivateAddTypeField;
@@ -347,6 +348,20 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
                 if ((object.ReferenceEquals(this.ParentDeviceField, value) != true)) {
                     this.ParentDeviceField = value;
                     this.RaisePropertyChanged("ParentDevice");
+                }
+            }
+        }
+
+        // the account device whose zone this device is (a receiver's second zone names its main zone)
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public System.Nullable<long> ParentDeviceId {
+            get {
+                return this.ParentDeviceIdField;
+            }
+            set {
+                if ((this.ParentDeviceIdField.Equals(value) != true)) {
+                    this.ParentDeviceIdField = value;
+                    this.RaisePropertyChanged("ParentDeviceId");
                 }
             }
         }

@@ -54,6 +54,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
         /// written isSelected, so SelectedChannel becomes the first flagged channel, or null when
         /// none is flagged.
         /// </summary>
+        private void RefreshButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as AddActivityStartingChannelSelectorUserControlModel).HandleRefreshClicked();
+        }
+
         private void rdBtnChannel_Click(object sender, RoutedEventArgs e)
         {
             ObservableCollection<DeviceStation> channels = ((AddActivityStartingChannelSelectorUserControlModel)ViewModel).AvailableChannels;

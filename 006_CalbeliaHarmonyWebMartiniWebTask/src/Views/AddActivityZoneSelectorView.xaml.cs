@@ -15,8 +15,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
         public AddActivityZoneSelectorView()
         {
             InitializeComponent();
-            // Setup depends on the named zone control that InitializeComponent creates, so the
-            // order matters.
+        }
+
+        /// <summary>
+        /// The view manager gives the view its view model after the constructor: Setup needs it, and the named
+        /// controls, which InitializeComponent creates.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
             this.Setup();
         }
 
@@ -30,6 +37,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
             if (this.ViewModel != null)
             {
                 (this.ViewModel as AddActivityZoneSelectorViewModel).AddActivityZoneSelectorUserControlModel = (this.AddActivityZoneSelectorControl as StatefulUserControl).ViewModel as AddActivityZoneSelectorUserControlModel;
+                this.GuidedControl.OperationComplete += (this.ViewModel as AddActivityZoneSelectorViewModel).GuidedControl_OperationComplete;
             }
         }
     }

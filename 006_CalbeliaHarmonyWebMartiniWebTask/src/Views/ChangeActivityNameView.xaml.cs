@@ -19,5 +19,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
         private void PreviousButton_Click(object sender, RoutedEventArgs e) {
             (ViewModel as ViewModels.ChangeActivityNameViewModel).HandlePreviousButtonClick();
         }
+
+        private void ActivityNameTextBox_KeyDown(object sender, System.Windows.Input.KeyEventArgs e) {
+            (ViewModel as ViewModels.ChangeActivityNameViewModel).ActivityNameTextBox_KeyDown(sender, e);
+        }
     }
 }

@@ -3,10 +3,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
 
     public partial class MobileActivityAlertView : View {
         /// <summary>
-        /// Only loads the XAML. This view adds no code-behind.
+        /// Only loads the XAML; its buttons hand on to the view model.
         /// </summary>
         public MobileActivityAlertView() {
             InitializeComponent();
+        }
+
+        private void CancelButton_Click(object sender, System.Windows.RoutedEventArgs e) {
+            (ViewModel as ViewModels.MobileActivityAlertViewModel).HandleCancelButtonClick();
+        }
+
+        private void ContinueButton_Click(object sender, System.Windows.RoutedEventArgs e) {
+            (ViewModel as ViewModels.MobileActivityAlertViewModel).HandleContinueButtonClick();
         }
     }
 }
