@@ -1,6 +1,6 @@
 // Stand-in for Silverlight's data binding: IValueConverter, Binding, BindingMode and BindingExpression. A binding
 // set by code (FrameworkElement.SetBinding) reads its path from the source (Source, ElementName, else the DataContext) through
-// the converter, follows the PropertyChanged of each property it reads along its path (or of all), and for TwoWay writes the target's value back on UpdateSource
+// the converter, follows the PropertyChanged of each property along its path, and for TwoWay writes the target's value back on UpdateSource
 // and whenever the target property changes other than through the binding (typed, checked, picked), the value of
 // one simple type converted to the source's (typed text to a number).
 using System.Collections.Generic;
@@ -52,8 +52,9 @@ namespace System.Windows.Data
     {
         readonly FrameworkElement _target;
         readonly DependencyProperty _property;
-        // the objects along the path whose change of the path's next property the binding follows
-        readonly List<KeyValuePair<INotifyPropertyChanged, string>> _listening = new List<KeyValuePair<INotifyPropertyChanged, string>>();
+        /// <summary>The objects along the path whose PropertyChanged is followed, each with the path's part read from it.</summary>
+        readonly System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, string>> _listening =
+            new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, string>>();
         object _item;
         PropertyInfo _info;
 
@@ -93,11 +94,7 @@ namespace System.Windows.Data
             foreach (var part in path.Split(new[] { '.' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 if (value == null) break;
-                if (value is INotifyPropertyChanged && ParentBinding.Mode != BindingMode.OneTime)
-                {
-                    _listening.Add(new KeyValuePair<INotifyPropertyChanged, string>((INotifyPropertyChanged)value, part));
-                    ((INotifyPropertyChanged)value).PropertyChanged += OnSourceChanged;
-                }
+                Listen(value, part);
                 var info = value.GetType().GetProperty(part);
                 if (info == null) return;
                 _item = value;
@@ -106,11 +103,9 @@ namespace System.Windows.Data
                 try { value = info.GetValue(value, null); }
                 catch (System.Reflection.TargetInvocationException) { thrown = true; break; }
             }
-            if (path.Length == 0 && source is INotifyPropertyChanged && ParentBinding.Mode != BindingMode.OneTime)
+            if (path.Length == 0)
             {
-                // the source itself: any change of it
-                _listening.Add(new KeyValuePair<INotifyPropertyChanged, string>((INotifyPropertyChanged)source, null));
-                ((INotifyPropertyChanged)source).PropertyChanged += OnSourceChanged;
+                Listen(source, null);
             }
             if (thrown)
             {
@@ -135,11 +130,21 @@ namespace System.Windows.Data
             finally { SettingTarget = false; }
         }
 
+        /// <summary>Follows the object's PropertyChanged of the path's part read from it (any, for no part).</summary>
+        void Listen(object value, string part)
+        {
+            var npc = value as INotifyPropertyChanged;
+            if (npc != null && ParentBinding.Mode != BindingMode.OneTime)
+            {
+                _listening.Add(new System.Collections.Generic.KeyValuePair<INotifyPropertyChanged, string>(npc, part));
+                npc.PropertyChanged += OnSourceChanged;
+            }
+        }
+
         void OnSourceChanged(object sender, PropertyChangedEventArgs e)
         {
-            // as the plug-in: the binding reads its path again when a property it reads along the path changes, or when
-            // that object tells that all changed (no name); another property's change leaves the target as it is
-            if (string.IsNullOrEmpty(e.PropertyName) || _listening.Any(l => ReferenceEquals(l.Key, sender) && (l.Value == null || l.Value == e.PropertyName)))
+            // the plug-in reads the path again when a property along it changes (or all of an object's)
+            if (string.IsNullOrEmpty(e.PropertyName) || _listening.Exists(l => ReferenceEquals(l.Key, sender) && (l.Value == null || l.Value == e.PropertyName)))
             {
                 Refresh();
             }
