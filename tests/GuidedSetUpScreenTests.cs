@@ -41,6 +41,23 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        [Fact]
+        public void ARegisteredRemoteNotYetActiveSignsInToTheWelcomeWhoseNextAddsDevices()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                screen.Type("EmailTextBox", "welcomeuser");
+                screen.Type("PasswordTextBox", "secret");
+                screen.Click("SignInButton");
+                var welcome = screen.View("WelcomeView", 30);
+                Assert.Null(GlobalState.Account.ActiveRemote);
+                screen.Click("PART_Next", welcome);
+                screen.View("ModelSearchView", 30);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
         static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
 
         /// <summary>LoginView's create account form filled in (a Canadian owner) and its Create clicked.</summary>

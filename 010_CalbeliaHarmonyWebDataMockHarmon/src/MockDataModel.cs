@@ -407,6 +407,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddGroupsAccounts();
             AddHomeControlAccounts();
             AddActivityAccounts();
+            AddWelcomeAccounts();
         }
 
 
