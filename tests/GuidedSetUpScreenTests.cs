@@ -88,7 +88,7 @@ namespace Calbelia.Harmony.Web.Tests
                 // an account with no remote yet: the welcome
                 screen.View("WelcomeView", 30);
                 var created = Platform.Accounts.Single(a => a.Properties.Email == "robin.banks@mail.example");
-                Assert.InRange(System.Convert.ToInt64(created.Id.Value), MockDataModel.FirstActivityAccountId, MockDataModel.LastActivityAccountId);
+                Assert.Single(Platform.Accounts, a => a.Id != null && Equals(a.Id.Value, created.Id.Value));
                 Assert.Equal(new[] { "Robin", "Banks" }, new[] { created.Properties.FirstName, created.Properties.LastName });
                 Assert.Equal("robin.banks@mail.example", GlobalState.Account.Properties.Email);
                 Assert.True(Platform.IsPasswordOf("robin.banks@mail.example", "longpassword"));

@@ -27,9 +27,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             return activities;
         }
 
-        /// <summary>The ids of the accounts of this part: those below, then those created through the web site.</summary>
-        public const long FirstActivityAccountId = 620, LastActivityAccountId = 629;
-
         /// <summary>The television of the active input account, whose inputs are switched by infrared.</summary>
         public const long INFRAREDTV_USERDEVICE_ID = 4800;
 
@@ -100,7 +97,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// An account created as the platform creates one for the web site's create account: its owner, e-mail,
-        /// country and password, no remote and no devices yet, under the next of this part's ids; its id, or 0 when the
+        /// country and password, no remote and no devices yet, under an id no account has; its id, or 0 when the
         /// e-mail has an account already.
         /// </summary>
         public long CreateAccount(string firstName, string lastName, string email, string password, bool contactMe, string countryCode)
@@ -109,7 +106,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 return 0;
             }
-            long id = 1 + Accounts.Where(a => a.Id != null).Select(a => Convert.ToInt64(a.Id.Value)).Where(i => i >= FirstActivityAccountId && i <= LastActivityAccountId).DefaultIfEmpty(FirstActivityAccountId - 1).Max();
+            long id = 1 + Accounts.Where(a => a.Id != null).Max(a => Convert.ToInt64(a.Id.Value));
             CountryType country;
             Accounts.Add(new Account
             {
