@@ -59,9 +59,10 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void GetRemoteAsync(RemoteId remoteId, object userState)
         {
-            // Returns the same unpersisted remote, with id 42 and skin 78, for any remoteId. The
+            // The account's remote of that id; for any other id the same unpersisted remote, with id 42 and skin 78. The
             // delegate is called directly, so a handler must already be attached.
-            GetRemoteCompleted(this, new GetRemoteCompletedEventArgs(new object[] {new Remote {Id = new RemoteId {Value = 42L, IsPersisted = false}, SerialNumber = "EEEEEEE111112222AABC987766666666666673253829676389326EEEEEE", SkinId = 78 }}, null, false, userState));
+            Remote remote = remoteId == null ? null : MockDataModel.FindRemote(Convert.ToInt64(remoteId.Value));
+            GetRemoteCompleted(this, new GetRemoteCompletedEventArgs(new object[] { remote ?? new Remote {Id = new RemoteId {Value = 42L, IsPersisted = false}, SerialNumber = "EEEEEEE111112222AABC987766666666666673253829676389326EEEEEE", SkinId = 78 }}, null, false, userState));
         }
 
         public event System.EventHandler<AsyncCompletedEventArgs> RegisterSuccessfulCompileCompleted;
@@ -172,11 +173,15 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         public event EventHandler<SavePairingsCompletedEventArgs> SavePairingsCompleted;
 
         /// <summary>
-        /// Saving pairings throws, whatever the list holds.
+        /// Keeps the pairings as the remote's (the hub's) saved pairings.
         /// </summary>
         public void SavePairingsAsync(RemoteId remoteId, ObservableCollection<PairingInfo> pairingInfoList, object asyncState)
         {
-            throw new NotImplementedException();
+            MockDataModel.SavedPairings[Convert.ToInt64(remoteId.Value)] = new List<PairingInfo>(pairingInfoList ?? new ObservableCollection<PairingInfo>());
+            if (SavePairingsCompleted != null)
+            {
+                SavePairingsCompleted(this, new SavePairingsCompletedEventArgs(new object[] { new SavePairingResult() }, null, false, asyncState));
+            }
         }
 
         #endregion

@@ -12,12 +12,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
 
     public partial class PairControllerSuccessView : View
     {
-        /// <summary>
-        /// No event handlers are defined here. The view only loads its XAML layout.
-        /// </summary>
         public PairControllerSuccessView()
         {
             this.InitializeComponent();
+        }
+
+        private void FinishButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as PairControllerSuccessViewModel).FinishAction();
         }
     }
 }

@@ -27,6 +27,31 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             (this.ViewModel as ReplaceHubOverviewViewModel).HandleCancelAction();
         }
 
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceHubOverviewViewModel).HandleNextButtonClicked();
+        }
+
+        private void AllowRMAFlowButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceHubOverviewViewModel).HandleAllowRMAFlowClick();
+        }
+
+        private void BlockRMAFlowButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceHubOverviewViewModel).HandleBlockRMAFlowClick();
+        }
+
+        private void AlertOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceHubOverviewViewModel).HandleOKButtonClicked();
+        }
+
         private void ReplaceRemoteButton_Click(object sender, RoutedEventArgs e)
         {
             (this.ViewModel as ReplaceHubOverviewViewModel).NavigateReplaceRemote();

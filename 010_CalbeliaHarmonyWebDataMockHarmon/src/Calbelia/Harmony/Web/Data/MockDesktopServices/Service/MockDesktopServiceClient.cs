@@ -187,7 +187,22 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 }
             }
 
+            if (operationName == "getdeviceinfo" && IsHubPlugged && unit != null && unit.Properties != null)
+            {
+                AnswerLater(unit, operationName, m_Hub.DeviceInfo());
+                return;
+            }
+
             Complete(operationName);
+        }
+
+        /// <summary>
+        /// Whether the unit plugged is a hub (of the mock hub's skin, or a Harmony Ultimate Hub's, 97), whose device info
+        /// lists the remotes paired with it.
+        /// </summary>
+        private bool IsHubPlugged
+        {
+            get { return m_Unit.Skin == MockHub.Skin || m_Unit.Skin == "97"; }
         }
 
         /// <summary>

@@ -109,17 +109,14 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     }
                     break;
                 case "rf.info":
-                    // the hub's own RF identity and the remotes paired with it
-                    answer = new JObject { { "EquadID", "34830" }, { "RFID", "0A1B2C3D" }, { "SkinId", Skin }, { "Devices", new JArray(PairedRemotes) } };
+                    answer = RFInfo();
                     break;
                 case "rf.pairing":
-                    if (RemoteInPairingMode == null)
+                    answer = PairRemoteInPairingMode();
+                    if (answer == null)
                     {
                         return Error(request, 408, "no remote in pairing mode");
                     }
-                    answer = new JObject(RemoteInPairingMode) { { "RFID", (0x1000 + PairedRemotes.Count + 1).ToString("X8") }, { "DeviceIndex", PairedRemotes.Count + 1 } };
-                    PairedRemotes.Add(answer);
-                    RemoteInPairingMode = null;
                     break;
                 case "setup.account?provision":
                     // the hub keeps the account it is provisioned for and answers it
@@ -140,6 +137,35 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     return null;
             }
             return new JObject { { "id", request["id"] }, { "code", 200 }, { "msg", "OK" }, { "data", answer } }.ToString(Formatting.None);
+        }
+
+        /// <summary>The hub's own RF identity and the remotes paired with it.</summary>
+        private JObject RFInfo()
+        {
+            return new JObject { { "EquadID", "34830" }, { "RFID", "0A1B2C3D" }, { "SkinId", Skin }, { "DeviceCount", PairedRemotes.Count }, { "Devices", new JArray(PairedRemotes) } };
+        }
+
+        /// <summary>Pairs the remote held in pairing mode and answers it; null when there is none.</summary>
+        private JObject PairRemoteInPairingMode()
+        {
+            if (RemoteInPairingMode == null)
+            {
+                return null;
+            }
+            var paired = new JObject(RemoteInPairingMode) { { "RFID", (0x1000 + PairedRemotes.Count + 1).ToString("X8") }, { "DeviceIndex", (PairedRemotes.Count + 1).ToString() } };
+            PairedRemotes.Add(paired);
+            RemoteInPairingMode = null;
+            return paired;
+        }
+
+        /// <summary>
+        /// The hub's device info as the desktop service reads it: its RF identity and paired remotes, a remote held in
+        /// pairing mode near it paired first (the hub pairs a remote that asks while it waits for one).
+        /// </summary>
+        public string DeviceInfo()
+        {
+            PairRemoteInPairingMode();
+            return RFInfo().ToString(Formatting.None);
         }
 
         /// <summary>

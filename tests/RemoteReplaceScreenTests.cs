@@ -1,0 +1,62 @@
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>Replacing and pairing hubs and remotes from the dashboard, on the mock platform, the hub plugged into the
+    /// mock desktop service.</summary>
+    [Collection("Start")]
+    public class RemoteReplaceScreenTests
+    {
+        static void OnTheSettingsTab(Screen screen)
+        {
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Settings);
+            screen.View("SettingsControl");
+        }
+
+        /// <summary>The page asks for the remote held in pairing mode near the hub: it is, and the hub pairs it.</summary>
+        static void TheRemoteHeldInPairingMode(Screen screen, MockDesktopServiceClient desktop)
+        {
+            screen.View("PairControllerView", 30);
+            desktop.Hub.RemoteInPairingMode = new JObject { { "EquadID", "16414" }, { "SkinId", "98" } };
+        }
+
+        [Fact]
+        public void TheHubIsReplacedAndTheControllerPairedWithTheNewOne()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("controllerhubuser"))
+            {
+                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+                OnTheSettingsTab(screen);
+                screen.Click("ReplaceYourPimentoLinkButton");
+                FrameworkElement overview = screen.View("ReplaceHubOverviewView");
+                // Next waits for a wrong remote; Cancel, confirmed, goes back to the dashboard
+                Assert.False(screen.Named<Button>("NextButton", overview).IsEnabled);
+                screen.Click("CancelButton", overview);
+                screen.Click("PART_ConfirmButton", screen.Named<Control>("CancelConfirmControl", overview));
+                Assert.True(screen.Until(() => !screen.Shows("ReplaceHubOverviewView") && screen.Shows("DashBoardView")));
+                Assert.False(screen.Shows("LoginView"));
+
+                OnTheSettingsTab(screen);
+                screen.Click("ReplaceYourPimentoLinkButton");
+                screen.Click("ReplaceHubButton", screen.View("ReplaceHubOverviewView"));
+                TheRemoteHeldInPairingMode(screen, desktop);
+                screen.Click("FinishButton", screen.View("PairControllerSuccessView", 30));
+                screen.View("RemoteGalleryView");
+                var pairing = ServiceLocator.GetInstance().Get<MockDataModel>().SavedPairings[60].Single();
+                Assert.Equal("16414", pairing.EquadID);
+                Assert.Equal(desktop.Hub.PairedRemotes.Single()["RFID"].ToString(), pairing.RFID);
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
+    }
+}
