@@ -58,5 +58,22 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.OnTheMockRemote("Disconnected");
             }
         }
+
+        [Fact]
+        public void TheHomeTabsAddARemotePairsARemoteWithTheHub()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("controllerhubuser"))
+            {
+                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+                screen.Click("AddARemoteButton", screen.View("HomeControl"));
+                Assert.False(screen.Named<Button>("NextButton", screen.View("PairControllerView", 30)).IsEnabled);
+                TheRemoteHeldInPairingMode(screen, desktop);
+                screen.Click("FinishButton", screen.View("PairControllerSuccessView", 30));
+                screen.View("RemoteGalleryView");
+                Assert.Equal("16414", ServiceLocator.GetInstance().Get<MockDataModel>().SavedPairings[60].Single().EquadID);
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
     }
 }

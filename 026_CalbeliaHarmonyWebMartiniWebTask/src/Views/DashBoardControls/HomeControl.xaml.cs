@@ -147,7 +147,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
         private void AddARemoteButton_Click(object sender, RoutedEventArgs e)
         {
-
+            ((ViewModels.HomeControlViewModel)this.ViewModel).AddARemoteButton_Click();
         }
     }
 }
