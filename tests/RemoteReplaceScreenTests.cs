@@ -75,5 +75,28 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.OnTheMockRemote("Disconnected");
             }
         }
+
+        [Fact]
+        public void TheRemotesLanguagePickedOnTheSettingsTabIsSavedAndTheRemoteSynced()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("languageuser", "languages=en-US|fr-FR|de-DE"))
+            {
+                var desktop = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
+                screen.OnTheMockRemote("Connected");
+                OnTheSettingsTab(screen);
+                screen.Click("RemoteLanguageLink");
+                FrameworkElement picker = screen.View("RemoteLanguagePickerView");
+                Assert.Equal(new[] { "en-US", "fr-FR", "de-DE" }, screen.Named<ListBox>("LanguageListBox", picker).Items.Cast<System.Globalization.CultureInfo>().Select(c => c.Name));
+                screen.Pick("LanguageListBox", l => ((System.Globalization.CultureInfo)l).Name == "fr-FR", picker);
+                screen.Click("DoneButton", picker);
+                screen.View("RemoteSyncView", 30);
+                Assert.True(screen.Until(() => desktop.Sync.Finished, 30), "the sync does not finish");
+                var platform = ServiceLocator.GetInstance().Get<MockDataModel>();
+                Assert.Equal("fr-FR", platform.Accounts.Single(a => a.Properties.Email == "languageuser").Properties.RemoteLanguage);
+                Assert.Equal("fr-FR", platform.HouseholdDefaultLanguage);
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
     }
 }

@@ -37,10 +37,10 @@ namespace Calbelia.Harmony.Web.Tests
         public static Screen StartAgain(params string[] keyValues) => new Screen(false, keyValues);
 
         /// <summary>From the start in the host page's sign-in mode, signed in as that user, to the dashboard of the
-        /// account's remote chosen in the gallery.</summary>
-        public static Screen SignedInOnTheDashboard(string user)
+        /// account's remote chosen in the gallery (the host page's other init parameters as given).</summary>
+        public static Screen SignedInOnTheDashboard(string user, params string[] keyValues)
         {
-            var screen = new Screen("HostAppMode=true");
+            var screen = new Screen(keyValues.Concat(new[] { "HostAppMode=true" }).ToArray());
             screen.View("LoginView", 30);
             screen.Type("EmailTextBox", user);
             screen.Type("PasswordTextBox", "secret");

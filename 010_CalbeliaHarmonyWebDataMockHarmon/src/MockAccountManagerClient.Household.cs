@@ -86,8 +86,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// Keeps the household's default language.
+        /// </summary>
         public void UpdateMyHouseholdAsync(Household household, object useState)
         {
+            MockDataModel.HouseholdDefaultLanguage = household.DefaultLanguage;
             if (UpdateMyHouseholdCompleted != null)
             {
                 UpdateMyHouseholdCompleted(this, new UpdateMyHouseholdCompletedEventArgs(new object[] { true }, null, false, useState));

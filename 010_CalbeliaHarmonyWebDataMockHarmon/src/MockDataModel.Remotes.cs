@@ -7,12 +7,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     using Web = Calbelia.Harmony.Web.Data.Web;
 
     /// <summary>
-    /// The accounts whose remotes and hubs are replaced, paired and updated, and the pairings the remote manager keeps.
+    /// The accounts whose remotes and hubs are replaced, paired and updated, the pairings the remote manager keeps and the
+    /// household's language.
     /// </summary>
     public partial class MockDataModel
     {
         /// <summary>The pairings saved through the remote manager, by the hub's remote id.</summary>
         public Dictionary<long, List<HarmonyPlatform.RemoteManager.PairingInfo>> SavedPairings { get; } = new Dictionary<long, List<HarmonyPlatform.RemoteManager.PairingInfo>>();
+
+        /// <summary>The household's default language, as last updated through the account manager.</summary>
+        public string HouseholdDefaultLanguage { get; set; }
 
         private void AddRemoteAccounts()
         {
@@ -22,6 +26,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             ProductCapabilities[660] = new[] { "IsControllerDevice" };
+
+            // A Bluetooth remote user: a Harmony 300 (skin 78) whose product talks Bluetooth RF, no remote language chosen
+            // yet (the language is picked before its first sync), in a household of its own.
+            AddAccount(661, "Language", "Remote", "languageuser", 61, 78, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].HouseholdId = new HarmonyPlatform.AccountManager.HouseholdId { Value = 661 };
+            ProductCapabilities[661] = new[] { "BLUETOOTH_RF" };
         }
 
         /// <summary>The account remote of that id as the remote manager answers it; null for one no account holds.</summary>

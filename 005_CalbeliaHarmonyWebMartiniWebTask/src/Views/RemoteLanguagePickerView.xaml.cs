@@ -11,5 +11,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
         {
             InitializeComponent();
         }
+
+        private void DoneButton_Click(object sender, System.Windows.RoutedEventArgs e)
+        {
+            ((ViewModels.RemoteLanguagePickerViewModel)ViewModel).OkButtonClick();
+        }
     }
 }

@@ -158,6 +158,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             ((SettingsControlViewModel)this.ViewModel).BackLinkClick();
         }
 
+        private void RemoteLanguageLink_Click(object sender, RoutedEventArgs e)
+        {
+            ((SettingsControlViewModel)this.ViewModel).PopupLanguagePicker();
+        }
+
         private void TimeZoneLink_Click(object sender, RoutedEventArgs e)
         {
             ((SettingsControlViewModel)this.ViewModel).HandleTimeZonePicker();
