@@ -98,5 +98,23 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.OnTheMockRemote("Disconnected");
             }
         }
+
+        [Fact]
+        public void TheUpgradeTabsSmartKeyboardLeadsToTheMobileSetupWhoseNextLeadsToTheGallery()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("keyboarduser"))
+            {
+                UpgradeScreenTests.PlugTheHub(screen);
+                Assert.True(screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade)), "no Upgrade tab");
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
+                screen.Click("AddHarmonySmartKeyboardButton", screen.View("GenericUpgradeControl"));
+                FrameworkElement mobile = screen.View("SwitchToMobileSetupView");
+                Assert.Equal(MartiniWeb.Tasks.Dashboard.Main.Resources.SwitchToMobileSetupView.GoToRemoteGalleryText, screen.Named<Button>("NextButton", mobile).Content);
+                screen.Click("NextButton", mobile);
+                Assert.True(screen.Until(() => screen.Shows("RemoteGalleryView") && !screen.Shows("SwitchToMobileSetupView")), "Next does not lead to the gallery");
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
     }
 }

@@ -32,6 +32,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddAccount(661, "Language", "Remote", "languageuser", 61, 78, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID] });
             m_Accounts[m_Accounts.Count - 1].HouseholdId = new HarmonyPlatform.AccountManager.HouseholdId { Value = 661 };
             ProductCapabilities[661] = new[] { "BLUETOOTH_RF" };
+
+            // A smart keyboard user: a Harmony Hub (skin 99) in hub mode, synced before, whose product takes the smart
+            // keyboard over USB (its Upgrade tab offers it), blasts IR over RF and has a serial the update server's streams know.
+            AddAccount(662, "Keyboard", "Hub", "keyboarduser", 62, HubSkinId, new ObservableCollection<HarmonyPlatform.AccountManager.Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5662";
+            ProductCapabilities[662] = new[] { "USB_DEVICE", "IR_Blaster_RF_v1" };
         }
 
         /// <summary>The account remote of that id as the remote manager answers it; null for one no account holds.</summary>

@@ -118,6 +118,8 @@ namespace Host
                 { "backspaceSuppressedBrowserListUrl", new Uri(clientBin, "BackspaceSuppressedBrowsers.zip").ToString() },
                 { "ContentServiceURL", new Uri(site, "Content").ToString() },
                 { "ContentServiceImageUrl", new Uri(site, "ContentImages").ToString() },
+                { "harmonyappituneslink", new Uri(site, "apps/ios").ToString() },
+                { "harmonyappandroidlink", new Uri(site, "apps/android").ToString() },
             };
         }
 

@@ -56,5 +56,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
                   (Style)Application.Current.Resources["Martini_Advancing_Button_Style"] :
                   (Style)Application.Current.Resources["Martini_Button_Style"];
         }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((ViewModels.SwitchToMobileSetupViewModel)ViewModel).HandleNextButtonClicked();
+        }
+
+        private void BackButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((ViewModels.SwitchToMobileSetupViewModel)ViewModel).HandleBackButtonClicked();
+        }
     }
 }
