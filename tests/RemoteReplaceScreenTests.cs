@@ -116,5 +116,33 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.OnTheMockRemote("Disconnected");
             }
         }
+
+        [Fact]
+        public void AnotherHubPluggedAtTheHubSyncDecisionReplacesTheRemoteAndPairsIt()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("replaceremoteuser"))
+            {
+                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+                screen.Click("SyncButton");
+                FrameworkElement decision = screen.View("HubSyncDecisionView", 30);
+                // a Harmony Ultimate Hub of another serial plugged instead: its direct sync is a replacement
+                screen.OnTheMockRemote("Disconnected");
+                desktop.SetRemoteSkin("97");
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => screen.Named<Button>("SyncDirectButton", decision).IsEnabled));
+                screen.Click("SyncDirectButton", decision);
+                screen.Click("CancelButton", screen.View("ReplaceRemoteInstructionView"));
+                decision = screen.View("HubSyncDecisionView");
+                Assert.True(screen.Until(() => screen.Named<Button>("SyncDirectButton", decision).IsEnabled));
+                screen.Click("SyncDirectButton", decision);
+                screen.Click("NextButton", screen.View("ReplaceRemoteInstructionView"));
+                TheRemoteHeldInPairingMode(screen, desktop);
+                screen.Click("FinishButton", screen.View("PairControllerSuccessView", 30));
+                screen.View("RemoteGalleryView");
+                Assert.Equal("16414", ServiceLocator.GetInstance().Get<MockDataModel>().SavedPairings[63].Single().EquadID);
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
     }
 }

@@ -40,6 +40,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5662";
             ProductCapabilities[662] = new[] { "USB_DEVICE", "IR_Blaster_RF_v1" };
+
+            // A battery reporting remote's user: a Harmony Hub (skin 99) set up on its own, synced before, whose product
+            // reports the remote's battery level; a hub of another serial plugged is a replacement (the hub sync decision).
+            AddAccount(663, "Replace", "Remote", "replaceremoteuser", 63, HubSkinId, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "5663";
+            ProductCapabilities[663] = new[] { "BATTERY_LEVEL_REPORTING" };
         }
 
         /// <summary>The account remote of that id as the remote manager answers it; null for one no account holds.</summary>

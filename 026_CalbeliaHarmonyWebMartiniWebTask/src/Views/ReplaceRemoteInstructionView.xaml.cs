@@ -13,12 +13,29 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     {
         DispatcherTimer OverlayTimer = new System.Windows.Threading.DispatcherTimer();
 
-        /// <summary>
-        /// Only the XAML layout is loaded. The view defines no event handlers of its own.
-        /// </summary>
         public ReplaceRemoteInstructionView()
         {
             this.InitializeComponent();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceRemoteInstructionViewModel).HandleCancelAction();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceRemoteInstructionViewModel).HandleNextAction();
+        }
+
+        private void AllowRMAFlowButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceRemoteInstructionViewModel).HandleAllowRMAFlowClick();
+        }
+
+        private void BlockRMAFlowButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as ReplaceRemoteInstructionViewModel).HandleBlockRMAFlowClick();
         }
 
     }
