@@ -47,6 +47,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "5663";
             ProductCapabilities[663] = new[] { "BATTERY_LEVEL_REPORTING" };
+
+            // A sync conflict user: a Harmony 300 (skin 78), synced before, whose product keeps the remote's library in step
+            // (the dashboard checks the plugged remote for a sync conflict), with a TV and a CD changer; the remote plugged
+            // into the PC (the mock unit's serial) is its own. The account holds a second Harmony 300 (the kitchen's, a
+            // client of the first) of another serial.
+            AddAccount(664, "Conflict", "Remote", "conflictuser", 64, 78, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "00000000-0000-0000-0000-000000001234";
+            ProductCapabilities[664] = new[] { "PDLibrarySynchronizationKey" };
+            m_Accounts[m_Accounts.Count - 1].Remotes.Add(new HarmonyPlatform.AccountManager.Remote { Id = new HarmonyPlatform.AccountManager.RemoteId { Value = 65L }, SkinId = 78,
+                SerialNumber = "5665", ComputedProductSerial = "00000000-0000-0000-0000-000000005665", Mode = (int)Web.REMOTE_MODE.CLIENT, HubRemoteId = 64, OriginalProductIdentifier = "78" });
         }
 
         /// <summary>The account remote of that id as the remote manager answers it; null for one no account holds.</summary>

@@ -507,6 +507,36 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
         }
         #endregion
 
+        private void RemoteGalleryLink_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).HandleRemoteGalleryClick();
+        }
+
+        private void WrongTouchContinueButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).HandleWrongTouchConnectedAlertContinueClicked();
+        }
+
+        private void WrongTouchCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).HandleWrongTouchConnectedAlertCancelClicked();
+        }
+
+        private void NotConnectedCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).HandleNotConnectedAlertCancelClicked();
+        }
+
+        private void FirmwareUpgradeButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).HandleFirmwareUpgrade();
+        }
+
+        private void SkipFirmwareUpgradeButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).HandleSkipFirmwareUpgrade();
+        }
+
         private void HandleDiscontinuedSupportAlertExpandedContentClick(object sender, RoutedEventArgs e)
         {
             (ViewModel as DashBoardViewModel).HandleDiscontinuedSupportAlertExpandedContentClick((sender as HyperlinkButton).Tag.ToString());

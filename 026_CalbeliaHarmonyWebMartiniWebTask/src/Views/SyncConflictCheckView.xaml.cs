@@ -37,5 +37,40 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             // replaced here.
             this.DataContext = viewModel;
         }
+
+        private SyncConflictCheckViewModel Model
+        {
+            get { return (SyncConflictCheckViewModel)this.DataContext; }
+        }
+
+        private void SyncNowButton_Click(object sender, RoutedEventArgs e)
+        {
+            Model.HandleSyncClick();
+        }
+
+        private void LooseChangesButton_Click(object sender, RoutedEventArgs e)
+        {
+            Model.HandleLooseChangesAcceptedClick();
+        }
+
+        private void ConflictLaterButton_Click(object sender, RoutedEventArgs e)
+        {
+            Model.HandleConflictLaterClick();
+        }
+
+        private void CancelToGalleryButton_Click(object sender, RoutedEventArgs e)
+        {
+            Model.HandleCancelToGalleryClick();
+        }
+
+        private void ExistingRemoteOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            Model.HandleIsExistingRemoteInAccountConnectedAborted();
+        }
+
+        private void ErrorOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            Model.HandleErrorOKClick();
+        }
     }
 }
