@@ -85,5 +85,59 @@ namespace Calbelia.Harmony.Web.Tests
                 ((Panel)view.Parent).Children.Remove(view);
             }
         }
+
+        static bool Open(Screen screen, string popup) => screen.Named<FrameworkElement>(popup).Visibility == Visibility.Visible;
+
+        [Fact]
+        public void TheDashboardTellsAHubNotPluggedAndAWrongRemotePairedWithItWhichContinueUnpairs()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("alerthubuser"))
+            {
+                screen.Click("SyncButton");
+                Assert.True(screen.Until(() => Open(screen, "TouchNotConnectedPopupControl")), "no not-connected alert");
+                screen.Click("NotConnectedCancelButton");
+                Assert.True(screen.Until(() => !Open(screen, "TouchNotConnectedPopupControl")));
+
+                // the hub plugged with a Touch paired with it
+                var desktop = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
+                desktop.Hub.PairedRemotes.Add(new Newtonsoft.Json.Linq.JObject { { "EquadID", "34827" }, { "SkinId", "97" }, { "RFID", "00002001" }, { "DeviceIndex", "1" } });
+                UpgradeScreenTests.PlugTheHub(screen);
+                screen.Click("SyncButton");
+                Assert.True(screen.Until(() => Open(screen, "WrongTouchConnectedPopupControl")), "no wrong-remote alert");
+                screen.Click("WrongTouchCancelButton");
+                Assert.True(screen.Until(() => !Open(screen, "WrongTouchConnectedPopupControl")));
+                Assert.Single(desktop.Hub.PairedRemotes);
+                screen.Click("SyncButton");
+                Assert.True(screen.Until(() => Open(screen, "WrongTouchConnectedPopupControl")), "no wrong-remote alert again");
+                screen.Click("WrongTouchContinueButton");
+                screen.View("HubSyncDecisionView");
+                Assert.Empty(desktop.Hub.PairedRemotes);
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
+
+        [Fact]
+        public void TheDashboardsFirmwareOfferIsSkippedOrTakenToTheFirmwareUpgradesSync()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("firmwareofferuser"))
+            {
+                Assert.True(screen.Until(() => Open(screen, "FirmwareUpgradePopupControl")), "no firmware offer");
+                screen.Click("SkipFirmwareUpgradeButton");
+                Assert.True(screen.Until(() => !Open(screen, "FirmwareUpgradePopupControl")));
+                Assert.False(MartiniWeb.Common.State.GlobalState.GetValue<bool>("martiniWeb/FirmwareUpgradeSyncFlow"));
+            }
+            using (Screen screen = Screen.SignedInOnTheDashboard("firmwareofferuser"))
+            {
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => Open(screen, "FirmwareUpgradePopupControl")), "no firmware offer");
+                screen.Click("FirmwareUpgradeButton");
+                // the firmware upgrade's sync: the sync task asks to connect the remote in RF mode with its hub first
+                screen.View("PairRemoteView", 30);
+                Assert.True(MartiniWeb.Common.State.GlobalState.GetValue<bool>("martiniWeb/FirmwareUpgradeSyncFlow"));
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
     }
 }

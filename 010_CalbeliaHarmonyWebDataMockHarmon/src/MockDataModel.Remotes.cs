@@ -15,6 +15,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <summary>The pairings saved through the remote manager, by the hub's remote id.</summary>
         public Dictionary<long, List<HarmonyPlatform.RemoteManager.PairingInfo>> SavedPairings { get; } = new Dictionary<long, List<HarmonyPlatform.RemoteManager.PairingInfo>>();
 
+        /// <summary>The capabilities of an account's product that its set-up requires (an update on offer), by account id.</summary>
+        public Dictionary<long, string[]> CapabilitiesRequiredForSetup { get; } = new Dictionary<long, string[]>();
+
         /// <summary>The household's default language, as last updated through the account manager.</summary>
         public string HouseholdDefaultLanguage { get; set; }
 
@@ -58,6 +61,19 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             ProductCapabilities[664] = new[] { "PDLibrarySynchronizationKey" };
             m_Accounts[m_Accounts.Count - 1].Remotes.Add(new HarmonyPlatform.AccountManager.Remote { Id = new HarmonyPlatform.AccountManager.RemoteId { Value = 65L }, SkinId = 78,
                 SerialNumber = "5665", ComputedProductSerial = "00000000-0000-0000-0000-000000005665", Mode = (int)Web.REMOTE_MODE.CLIENT, HubRemoteId = 64, OriginalProductIdentifier = "78" });
+
+            // A Harmony Hub user whose hub is a brand new remote extender (skin 99, mode 6, synced before), for the dashboard's
+            // alerts about the remote paired with the hub plugged (a wrong remote) and a hub not plugged.
+            AddAccount(666, "Alert", "Hub", "alerthubuser", 66, HubSkinId, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = (int)Web.Mode.RemoteExtender;
+
+            // A remote user offered a firmware update: a Harmony 300 (skin 78) in RF mode, synced before, whose product's
+            // remote firmware update is required for its set-up.
+            AddAccount(667, "Firmware", "Offer", "firmwareofferuser", 67, 78, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID] });
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = (int)Web.Mode.RFRemote;
+            CapabilitiesRequiredForSetup[667] = new[] { "RemoteFirmwareSupport" };
         }
 
         /// <summary>The account remote of that id as the remote manager answers it; null for one no account holds.</summary>

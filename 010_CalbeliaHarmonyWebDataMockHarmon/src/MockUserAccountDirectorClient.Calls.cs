@@ -177,6 +177,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                                 products[Convert.ToInt64(accountId.Value)].SupportedCapabilities.Add(new ProductCapability { Name = name });
                             }
                         }
+                        if (MockDataModel.CapabilitiesRequiredForSetup.TryGetValue(Convert.ToInt64(accountId.Value), out more))
+                        {
+                            foreach (string name in more)
+                            {
+                                products[Convert.ToInt64(accountId.Value)].SupportedCapabilities.Add(new ProductCapability { Name = name, RequiredFor = "setup" });
+                            }
+                        }
                     }
                 }
                 GetHouseholdProductsCompleted(this, new GetHouseholdProductsCompletedEventArgs(new object[] { products }, null, false, userState));

@@ -118,6 +118,12 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                         return Error(request, 408, "no remote in pairing mode");
                     }
                     break;
+                case "rf.unpair":
+                    // the remote paired in that slot is unpaired
+                    string slot = data == null ? null : (string)data["deviceIdx"];
+                    PairedRemotes.RemoveAll(r => (string)r["DeviceIndex"] == slot);
+                    answer = new JObject();
+                    break;
                 case "setup.account?provision":
                     // the hub keeps the account it is provisioned for and answers it
                     Provision = data == null ? null : data["provisionInfo"] as JObject;
