@@ -144,5 +144,24 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.OnTheMockRemote("Disconnected");
             }
         }
+
+        [Fact]
+        public void ARemoteInBootloaderModeRepairedIsOfferedTheHubModeFirmwareUpdate()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("h650user"))
+            {
+                var desktop = ServiceLocator.GetInstance().Get<MockDesktopServiceClient>();
+                desktop.SetRemoteSkin("72");
+                desktop.SetRemoteFirmwareType(Driver.Unit.FirmwareType.BootLoader);
+                screen.OnTheMockRemote("Connected");
+                OnTheSettingsTab(screen);
+                screen.Click("RepairYourHarmonyLinkButton");
+                screen.Click("NextButton", screen.View("RepairStepsOverviewView"));
+                FrameworkElement offer = screen.View("HubModeFirmwareUpdateAvailableView", 30);
+                Assert.True(screen.Until(() => screen.Named<Button>("NextButton", offer).IsEnabled), "Next is not enabled with the remote plugged");
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
     }
 }

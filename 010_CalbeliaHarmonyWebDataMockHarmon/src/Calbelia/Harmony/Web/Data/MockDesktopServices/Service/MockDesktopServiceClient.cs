@@ -66,6 +66,14 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             m_Unit.FirmwareVersion = firmwareVersion;
         }
 
+        /// <summary>
+        /// The mode the plugged-in remote's firmware runs in: BootLoader for a remote waiting for its firmware.
+        /// </summary>
+        public void SetRemoteFirmwareType(FirmwareType firmwareType)
+        {
+            m_Unit.FirmwareType = firmwareType;
+        }
+
         public MockHub Hub { get { return m_Hub; } }
 
         /// <summary>The remote's side of a sync.</summary>
@@ -509,7 +517,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             public string HardwareRev { get { return "1"; } }
             public string Name { get { return "Mock Remote"; } }
             public string Skin { get; set; } = "78";
-            public FirmwareType FirmwareType { get { return FirmwareType.NormalMode; } }
+            public FirmwareType FirmwareType { get; set; } = FirmwareType.NormalMode;
             public string Architecture { get { return string.Empty; } }
             public bool IsMemberWebRemote { get { return true; } }
             public Dictionary<string, string> Properties { get; set; }
