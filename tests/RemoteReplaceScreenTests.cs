@@ -105,7 +105,13 @@ namespace Calbelia.Harmony.Web.Tests
             using (Screen screen = Screen.SignedInOnTheDashboard("keyboarduser"))
             {
                 UpgradeScreenTests.PlugTheHub(screen);
-                Assert.True(screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade)), "no Upgrade tab");
+                // the gallery's ask of the update server for the remote's streams (the Upgrade tab) answered before the
+                // dashboard is opened from it
+                screen.Click("RemoteGalleryLink");
+                screen.View("RemoteGalleryView");
+                Assert.True(screen.Until(() => MartiniWeb.Common.State.GlobalState.GetValue<bool>("/martiniWeb/previewStreamAvailable")), "no preview stream");
+                screen.Click("RemoteButton");
+                Assert.True(screen.Until(() => screen.Shows("HomeControl") && screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade)), "no Upgrade tab");
                 screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
                 screen.Click("AddHarmonySmartKeyboardButton", screen.View("GenericUpgradeControl"));
                 FrameworkElement mobile = screen.View("SwitchToMobileSetupView");
