@@ -104,16 +104,19 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (Screen screen = Screen.SignedInOnTheDashboard("keyboarduser"))
             {
-                UpgradeScreenTests.PlugTheHub(screen);
-                // the gallery's ask of the update server for the remote's streams (the Upgrade tab) answered before the
-                // dashboard is opened from it
-                screen.Click("RemoteGalleryLink");
-                screen.View("RemoteGalleryView");
-                Assert.True(screen.Until(() => MartiniWeb.Common.State.GlobalState.GetValue<bool>("/martiniWeb/previewStreamAvailable")), "no preview stream");
-                screen.Click("RemoteButton");
-                Assert.True(screen.Until(() => screen.Shows("HomeControl") && screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade)), "no Upgrade tab");
+                // the Upgrade tab shows once the update server answered the gallery's ask for the remote's streams, which
+                // the choice of the remote starts: a dashboard opened before the answer is opened again from the gallery
+                for (int again = 0; !screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 5) && again < 3; again++)
+                {
+                    screen.Click("RemoteGalleryLink");
+                    screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
+                    screen.View("HomeControl");
+                }
                 screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
-                screen.Click("AddHarmonySmartKeyboardButton", screen.View("GenericUpgradeControl"));
+                FrameworkElement upgrade = screen.View("GenericUpgradeControl");
+                // the hub plugged: unplugged, the keyboard's add asks to connect the hub first
+                UpgradeScreenTests.PlugTheHub(screen);
+                screen.Click("AddHarmonySmartKeyboardButton", upgrade);
                 FrameworkElement mobile = screen.View("SwitchToMobileSetupView");
                 Assert.Equal(MartiniWeb.Tasks.Dashboard.Main.Resources.SwitchToMobileSetupView.GoToRemoteGalleryText, screen.Named<Button>("NextButton", mobile).Content);
                 screen.Click("NextButton", mobile);
