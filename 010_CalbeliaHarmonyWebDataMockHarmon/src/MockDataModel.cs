@@ -408,6 +408,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddHomeControlAccounts();
             AddActivityAccounts();
             AddWelcomeAccounts();
+            AddRemoteAccounts();
         }
 
 
