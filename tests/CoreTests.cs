@@ -107,7 +107,7 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.Empty(VisualTreeHelper.GetOpenPopups().Select(p => p.Child).OfType<ClearCacheWarning>());
             // the page's missing clearCache script is what stopped it, and it is logged
-            Assert.Contains(ClientSideLogger.GetLogs(), entry => entry.Parameters.Values.Any(v => v.Contains("clearCache")));
+            Assert.Contains(ClientSideLogger.GetLogs(), entry => entry.Parameters.Values.Any(v => v != null && v.Contains("clearCache")));
         }
     }
 

@@ -47,6 +47,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 command.TransportType = "IR";
             }
+            // the mock's own data, not a change that a remote must sync
+            ConfigurationChanged = false;
         }
     }
 }
