@@ -9,7 +9,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
     /// <summary>
     /// A device's settings and inputs as a returning user changes them, and private devices: the accounts, products,
-    /// device capabilities and catalogue entries that the add device task's settings and input pages check (added
+    /// device capabilities and catalogue entries that the add device task's settings, input and zones pages check (added
     /// after the catalogue, whose list the device data makes anew).
     /// </summary>
     public partial class MockDataModel
@@ -47,6 +47,20 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 command.TransportType = "IR";
             }
+            // A Harmony Hub in hub mode whose product controls a receiver's zones, and the catalogue's multi-zone receiver
+            // (on the network) with its zones, the receiver's child devices.
+            AddAccount(643, "Zones", "Hub", "zonesuser", 43, HubSkinId, new ObservableCollection<Device>());
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
+            m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
+            ProductCapabilities[643] = new[] { "multizone_control", "MultiZone" };
+            PublicDevices.Add(new PublicDeviceSearchMatch { Id = new PublicGlobalDeviceId { Value = 5050L, IsPersisted = false }, Manufacturer = "Acme",
+                DeviceModel = "AVR-5050", DeviceType = HarmonyPlatform.DeviceManager.DeviceType.StereoReceiver, Description = "Multi-zone receiver", DisplayText = "Main Zone" });
+            for (int zone = 2; zone <= 3; zone++)
+            {
+                PublicDevices.Add(new PublicDeviceSearchMatch { Id = new PublicGlobalDeviceId { Value = 5049L + zone, IsPersisted = false }, Manufacturer = "Acme",
+                    DeviceModel = "AVR-5050-Z" + zone, DeviceType = HarmonyPlatform.DeviceManager.DeviceType.StereoReceiver, Description = "Multi-zone receiver's zone", DisplayText = "Zone " + zone, ParentDeviceId = 5050L });
+            }
+            NetworkCapabilities[5050] = new[] { "DCAP_IP_KEYPRESS", "MultiZone" };
         }
     }
 }

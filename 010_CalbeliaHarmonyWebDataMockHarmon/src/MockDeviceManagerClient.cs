@@ -866,16 +866,21 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Answers the catalogue's device for each id it holds; an id not in the catalogue is left out.
+        /// Answers the catalogue's device for each id it holds, with its child devices (a receiver's zones); an id not in
+        /// the catalogue is left out.
         /// </summary>
         public void GetGlobalDevicesAsync(ObservableCollection<long> globalDeviceIds, object userState)
         {
             var globalDevices = new ObservableCollection<GlobalDevice>(
-                from id in globalDeviceIds ?? new ObservableCollection<long>()
-                join dev in MockDataModel.PublicDevices on id equals Convert.ToInt64(dev.Id.Value)
+                from dev in MockDataModel.PublicDevices
+                let id = Convert.ToInt64(dev.Id.Value)
+                where (globalDeviceIds ?? new ObservableCollection<long>()).Any(asked => asked == id || asked == dev.ParentDeviceId)
                 select new GlobalDevice
                 {
                     Id = id,
+                    FriendlyName = dev.DisplayText,
+                    ParentDeviceId = dev.ParentDeviceId,
+                    DefaultGlobalLanguageVersionId = id,
                     Manufacturer = dev.Manufacturer,
                     Model = dev.DeviceModel,
                     Name = dev.DisplayText,

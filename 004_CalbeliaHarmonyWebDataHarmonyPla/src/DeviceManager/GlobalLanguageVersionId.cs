@@ -7,10 +7,10 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="GlobalLanguageVersionId", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class GlobalLanguageVersionId : Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.AbstractId {
         
-        private int VersionIdField;
+        private long VersionIdField;
         
         [System.Runtime.Serialization.DataMemberAttribute()]
-        public int VersionId {
+        public long VersionId {
             get {
                 return this.VersionIdField;
             }

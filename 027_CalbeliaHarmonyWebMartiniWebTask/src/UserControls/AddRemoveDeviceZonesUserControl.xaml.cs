@@ -57,14 +57,34 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
 
         private void GrdZoneList_SelectionChanged(object sender, DataGridSelectionChangedEventArgs e)
         {
+            // A row clicked ticks or unticks its zone, as its check box does.
+            DataGridCellsRange range = e.AddedRanges != null ? e.AddedRanges.FirstOrDefault() as DataGridCellsRange : null;
+            var row = range != null ? range.Rows.FirstOrDefault() : null;
+            ZoneGlobalDevice zone = row != null ? row.DataItem as ZoneGlobalDevice : null;
+            if (zone != null)
+            {
+                zone.IsChecked = !zone.IsChecked;
+                this.ViewModelObject.IsSelectionChanged();
+                this.RefreshDataGridUI();
+            }
         }
 
         private void RefreshDataGridUI()
         {
+            if (this.GrdZoneList != null)
+            {
+                this.GrdZoneList.Refresh();
+            }
         }
 
         private void OkButton_Click(object sender, RoutedEventArgs e)
         {
+            this.ViewModelObject.HandleNextClick();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.ViewModelObject.HandleCancelClick();
         }
 
         private void chkAllDevice_Click(object sender, RoutedEventArgs e)

@@ -12,7 +12,6 @@ namespace Calbelia.Harmony.Web.Library.Common
         Delete,
         AddCustomZone,
         AddDevice,
-        AddZone,
         Create,
         DeleteMode,
         DeleteZone,
@@ -22,6 +21,8 @@ namespace Calbelia.Harmony.Web.Library.Common
         MultiZoneAdd,
         NonGuided,
         Primary,
-        Rename
+        Rename,
+        // the network scan's name for adding a receiver's zones, which the zones page reads as Add
+        AddZone = Add
     }
 }

@@ -406,8 +406,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             string path = "DeviceManager/GetGlobalDevices";
             ServiceDescription service;
             var uri = string.Empty;
-            // If the service path is not registered, uri stays empty and the request goes to just
-            // the query string.
+            // If the service path is not registered, service stays null and the device manager
+            // client is asked below.
             if (HarmonyPlatformServices.Instance.RestApiServices.TryGetValue(path, out service))
             {
                 uri = service.Address.ToString();
@@ -425,6 +425,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             else
             {
                 deviceIds.Add(globalDevice.Id);
+            }
+
+            if (service == null)
+            {
+                // No REST address registered (the program's own mock platform): the device manager client's
+                // GetGlobalDevices answers, its devices handed on as the REST answer's.
+                WebDeviceManager.GetGlobalDevicesAsync(deviceIds, (devices, response) => GetGlobalDevicesCompleted(new JsonResponseData { Result = devices == null ? null : JsonConvert.SerializeObject(devices) }, response.Error), null);
+                return;
             }
 
             // The body is a JSON array holding one id, e.g. [1234]. The reply arrives off the UI

@@ -68,6 +68,10 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         public static readonly KeyValuePair<string, JObject> DishHopper = new KeyValuePair<string, JObject>("DISH-HOPPER-0042",
             new JObject { { "class", "HopperDVR" }, { "manufacturer", "DISH" }, { "modelName", "Hopper" }, { "modelNumber", "Hopper" }, { "friendlyName", "Family Room Hopper" }, { "IPaddress", "hopper.local" }, { "usn", "uuid:DISH-HOPPER-0042" } });
 
+        /// <summary>A multi-zone receiver, as the hub's IP scan finds it once it is on the network (NetworkDevices).</summary>
+        public static readonly KeyValuePair<string, JObject> MultiZoneReceiver = new KeyValuePair<string, JObject>("ACME-AVR-5050",
+            new JObject { { "class", "Generic" }, { "manufacturer", "Acme" }, { "modelName", "AVR-5050" }, { "modelNumber", "AVR-5050" }, { "friendlyName", "Den Receiver" }, { "IPaddress", "avr.local" }, { "usn", "uuid:ACME-AVR-5050" } });
+
         /// <summary>The PIN that a network device being paired shows on its screen.</summary>
         public const string IPPairPin = "4321";
 
