@@ -1,0 +1,110 @@
+using System.Linq;
+using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.Models.Activity;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Xunit;
+using Uf = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The activity set-up's pages for devices and products that only the mock's activity accounts have
+    /// (010 MockDataModel.Activities.cs): the active input page of a television switched by infrared, the speaker
+    /// selector of a hub that groups its Sonos speakers, the zone selector of a receiver playing in several zones.</summary>
+    [Collection("Start")]
+    public class ActivitySetupPagesScreenTests
+    {
+        static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
+
+        /// <summary>Signed in as the user, the Activity tab's add: the introduction's Next, the type picked, its Next.</summary>
+        static Screen NewActivity(string user, ActivityType type)
+        {
+            var screen = Screen.SignedInOnTheDashboard(user);
+            screen.Click("ManageActivitiesHyperlinkButton");
+            screen.View("ActivityControl", 30);
+            ActivityScreenTests.NewActivity(screen, type);
+            return screen;
+        }
+
+        [Fact]
+        public void TheActiveInputsOfATelevisionSwitchedByInfraredAreKeptOnItsInputFeature()
+        {
+            using (var screen = NewActivity("inputuser", ActivityType.WatchTV))
+            {
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                ActivityScreenTests.Next(screen, "IntroToInputsView");
+                screen.View("SelectInputUserControl", 30);
+                Assert.True(screen.Until(() => screen.Named<ListBox>("InputOptions").Items.Count > 0));
+                screen.Pick("InputOptions", i => ((SelectableItem<InputWithOptionalChannel>)i).Item.Name == "HDMI 1");
+                ActivityScreenTests.Next(screen, "SelectInputView");
+
+                // unused inputs skipped: Next waits for an input kept
+                var page = screen.View("ActiveInputView", 30);
+                screen.Click("SkipUnusedInputsRadioButton");
+                Assert.False(screen.Named<Control>("PART_Next", page).IsEnabled);
+                Assert.Equal("NextValidateText", screen.Text("NextValidationTextBlock"));
+                foreach (string input in new[] { "HDMI 1", "HDMI 2" })
+                    screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ActiveInputCheckBox" && (string)c.Content == input));
+                ActivityScreenTests.Next(screen, "ActiveInputView");
+
+                screen.View("ActivitySettingsConfirmationView", 30);
+                Assert.True(screen.Until(() => screen.Named<Button>("FinishButton").Command != null && !string.IsNullOrEmpty(screen.Text("ActivityNameTextBox"))));
+                screen.Click("FinishButton");
+                screen.View("SummaryOfActivitiesView", 30);
+                var inputs = Platform.UserFeatures[MockDataModel.INFRAREDTV_USERDEVICE_ID].OfType<Uf.InputFeature>().Single().Inputs;
+                Assert.Equal(new[] { "HDMI 1", "HDMI 2" }, inputs.Where(i => i.IsActiveInput).Select(i => i.InputName));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheSpeakersOfAListenToSonosActivityArePickedOnTheSpeakerSelector()
+        {
+            using (var screen = NewActivity("sonosuser", ActivityType.ListenToSonos))
+            {
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                var page = screen.View("AddActivitySpeakerSelectorView", 30);
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdSpeakerList");
+                Assert.True(screen.Until(() => grid.Rows.Count == 2), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "Sonos Kitchen", "Sonos Living Room" }, grid.Rows.Select(r => ((Speaker)r.DataItem).DeviceObj.Name));
+                // none picked: Next refused, saying why
+                Assert.True(screen.Until(() => screen.Named<Control>("PART_Next", page) != null));
+                Assert.False(screen.Named<Control>("PART_Next", page).IsEnabled);
+                Assert.Equal("NextButtonConditionTextForMissingAnySpeaker", screen.Text("NextButtonConditionTextBlock"));
+                foreach (string speaker in new[] { "Sonos Kitchen", "Sonos Living Room" })
+                    screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkSpeaker" && (string)c.Content == speaker));
+                screen.Click("PART_Next", page);
+
+                var store = ((Library.WFM.Silverlight.Views.ViewModel)((Library.WFM.Silverlight.Views.View)page).ViewModel).State.Task.GetState<ActivityStore>("temp/activityStore");
+                Assert.Equal(new[] { "Sonos Kitchen", "Sonos Living Room" }, store.SelectedAllSpeakersInActivity[store.GetCurrentSpeakerDeviceCapability()].Select(sp => sp.DeviceObj.Name));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AnActivityOfTheReceiversSecondZonePickedOnTheZoneSelectorIsSavedOnThatZone()
+        {
+            using (var screen = NewActivity("zoneuser", ActivityType.ListenToMusic))
+            {
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                screen.View("AddActivityZoneSelectorView", 30);
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdZoneList");
+                Assert.True(screen.Until(() => grid.Rows.Count == 3), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "SelectAllZones", "Denon AVR-X4300H", "Denon AVR-X4300H Zone 2" }, grid.Rows.Select(r => ((Zone)r.DataItem).Name));
+                screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkZone" && (string)c.Content == "Denon AVR-X4300H Zone 2"));
+                ActivityScreenTests.Next(screen, "AddActivityZoneSelectorView");
+                ActivityScreenTests.Inputs(screen, "Tuner");
+                screen.Type("ActivityNameTextBox", "Patio music");
+                screen.Click("FinishButton");
+                screen.View("SummaryOfActivitiesView", 30);
+
+                var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single(a => a.Name == "Patio music");
+                Assert.All(saved.Roles, r => Assert.Equal(MockDataModel.SECONDZONE_USERDEVICE_ID, System.Convert.ToInt64(r.DeviceId.Value)));
+                Assert.Empty(screen.Errors);
+            }
+        }
+    }
+}
