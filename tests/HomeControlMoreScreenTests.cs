@@ -10,6 +10,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls;
 using Calbelia.Harmony.Web.Library.Models;
+using ZDevice = Calbelia.Harmony.Web.Data.Web.DeviceManager.ZDevice;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -104,32 +105,85 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>Signed in as zwaveuser, the hub plugged in with newer firmware waiting: its Upgrade tab's home hub
+        /// extender updates the hub, pairs the extender and reads the household's capabilities; Next leads to ZScanView.</summary>
+        static MockHub OnTheZScan(Screen screen)
+        {
+            MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+            desktop.Hub.AvailableFirmware = "4.15.250";
+            var menu = screen.Named<ListBox>("MenuItemsListBox");
+            Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 30), "no Upgrade tab");
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
+            screen.Click("HomeHubExtenderButton", screen.View("GenericUpgradeControl"));
+            screen.View("FirmwareUpgradeView", 30);
+            // the hub updated and provisioned, its extender paired and the household's capabilities read (moose_head)
+            Assert.True(screen.Until(() => screen.Named<Button>("NextButton").IsEnabled && screen.Named<Button>("NextButton").Visibility == Visibility.Visible, 60), "errors: " + string.Join("\n", screen.Errors));
+            Assert.Contains(desktop.Hub.Gateways.Values, g => (string)g["type"] == "moosehead");
+            Assert.True(MartiniWeb.Common.State.GlobalState.IsProductSupportsMooseHead);
+            screen.Wait(1);
+            screen.Click("NextButton");
+            screen.View("ZScanView", 30);
+            return desktop.Hub;
+        }
+
+        static JObject InInclusionMode(string name, string type) => new JObject { { "name", name }, { "type", type }, { "manufacturer", "Yale" }, { "model", "YRD226" }, { "capabilities", new JObject() } };
+
+        /// <summary>Whether the named button can be clicked: it and every parent shown, it enabled.</summary>
+        static bool Usable(Screen screen, string name)
+        {
+            var button = screen.Named<Control>(name);
+            for (DependencyObject shown = button; shown != null; shown = System.Windows.Media.VisualTreeHelper.GetParent(shown))
+                if (shown is UIElement e && e.Visibility != Visibility.Visible)
+                    return false;
+            return button.IsEnabled;
+        }
+
+        static bool Found(Screen screen, string name) =>
+            screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList").Rows.Any(r => ((UIScannedDevice)r.DataItem).FriendlyName == name);
+
         [Fact]
         public void AZWaveLockInInclusionModeIsAddedByTheScanOfTheHubsNewExtender()
         {
             using (var screen = Screen.SignedInOnTheDashboard("zwaveuser"))
             {
-                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
-                desktop.Hub.AvailableFirmware = "4.15.250";
-                var menu = screen.Named<ListBox>("MenuItemsListBox");
-                Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 30), "no Upgrade tab");
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
-                screen.Click("HomeHubExtenderButton", screen.View("GenericUpgradeControl"));
-                screen.View("FirmwareUpgradeView", 30);
-                // the hub updated and provisioned, its extender paired and the household's capabilities read (moose_head)
-                Assert.True(screen.Until(() => screen.Named<Button>("NextButton").IsEnabled && screen.Named<Button>("NextButton").Visibility == Visibility.Visible, 60), "errors: " + string.Join("\n", screen.Errors));
-                Assert.Contains(desktop.Hub.Gateways.Values, g => (string)g["type"] == "moosehead");
-                Assert.True(MartiniWeb.Common.State.GlobalState.IsProductSupportsMooseHead);
-                screen.Wait(1);
-                screen.Click("NextButton");
-                screen.View("ZScanView", 30);
-                desktop.Hub.ZDeviceInInclusionMode = new JObject { { "name", "Front door lock" }, { "type", "lock" }, { "manufacturer", "Yale" }, { "model", "YRD226" }, { "capabilities", new JObject() } };
-                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
-                Assert.True(screen.Until(() => grid.Rows.Any(r => ((UIScannedDevice)r.DataItem).FriendlyName == "Front door lock"), 30), "not found");
-                Assert.Contains(((JObject)desktop.Hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Front door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
+                MockHub hub = OnTheZScan(screen);
+                // the pairing instructions of a model the platform lists, its FAQ read
+                screen.Click("ReadInstructionLink");
+                var models = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("PairingList");
+                Assert.True(screen.Until(() => models.Rows.Count == 2), "the models are not listed");
+                screen.PickRow("PairingList", d => ((ZDevice)d).FriendlyName == "Yale Assure Lock");
+                screen.Click("InstructionNextButton");
+                Assert.True(screen.Until(() => Usable(screen, "FaqOkButton")), "no FAQ");
+                Assert.Equal("YRD226, YRD256", screen.Text("ZDeviceModelsText"));
+                Assert.NotEmpty(screen.Text("FaqContentText"));
+                screen.Click("FaqOkButton");
+                Assert.True(screen.Until(() => Usable(screen, "NextButton")), "OK does not return to the scan");
+                // a device of a kind the extender does not know: its error popup, whose OK scans on
+                hub.ZDeviceInInclusionMode = InInclusionMode("Garage sensor", "unknown");
+                Assert.True(screen.Until(() => Usable(screen, "ErrorPopupOkButton"), 30), "no error popup");
+                screen.Click("ErrorPopupOkButton");
+                hub.ZDeviceInInclusionMode = InInclusionMode("Front door lock", "lock");
+                Assert.True(screen.Until(() => Found(screen, "Front door lock"), 30), "not found");
+                Assert.False(Found(screen, "Garage sensor"));
+                Assert.Contains(((JObject)hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Front door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
                 screen.Click("NextButton");
                 Assert.True(screen.Until(() => !screen.Shows("ZScanView"), 30), "the scan does not end");
                 Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheErrorPopupsAddLaterEndsTheScan()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("zwaveuser"))
+            {
+                MockHub hub = OnTheZScan(screen);
+                hub.ZDeviceInInclusionMode = InInclusionMode("Garage sensor", "unknown");
+                Assert.True(screen.Until(() => Usable(screen, "AddDeviceLaterButton"), 30), "no error popup");
+                screen.Click("AddDeviceLaterButton");
+                // the extender's upgrade goes on to the sync, nothing listed
+                screen.View("RemoteReadyToSyncView", 30);
+                Assert.False(screen.Shows("ZScanView"));
             }
         }
 

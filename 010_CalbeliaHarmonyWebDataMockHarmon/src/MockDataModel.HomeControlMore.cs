@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
+using Newtonsoft.Json.Linq;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager;
 using DeviceType = Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceType;
 using Web = Calbelia.Harmony.Web.Data.Web;
@@ -26,6 +27,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             { MULTICODE_PUBLICDEVICE_ID, new Dictionary<long, string> { { 5152, "PowerToggle" }, { 5153, "PowerOn" } } }
         };
+
+        /// <summary>The ZigBee and Z-Wave models the platform's device manager lists (its manufacturers' zigbee_zwave): each
+        /// one's id, manufacturer, model, friendly name and capability numbers (39 a lock, 44 a light bulb).</summary>
+        public JArray ZigBeeZWaveModels { get; } = new JArray(
+            new JObject { { "id", 5160 }, { "name", "Yale" }, { "manufacturer", "Yale" }, { "model", "YRD226" }, { "friendlyName", "Yale Assure Lock" }, { "capabilities", new JArray(39) } },
+            new JObject { { "id", 5161 }, { "name", "Yale" }, { "manufacturer", "Yale" }, { "model", "YRD256" }, { "friendlyName", "Yale Assure Lock" }, { "capabilities", new JArray(39) } },
+            new JObject { { "id", 5162 }, { "name", "Sylvania" }, { "manufacturer", "Sylvania" }, { "model", "73693" }, { "friendlyName", "Lightify A19" }, { "capabilities", new JArray(44) } });
 
         /// <summary>The model's language of the first of these commands that one of its languages has; none: 0.</summary>
         public long IrLanguageOf(long publicDeviceId, IEnumerable<string> learnedCommands)

@@ -9,7 +9,9 @@
 // (json/GetRunTimeConfig, which the gallery asks before it offers a firmware update) answers the TLS 1.1 deprecation date.
 // The JSON service of the household's capabilities (UserAccountDirector/HouseholdCapabilityList, which the discovery
 // answer names) answers, for each account asked, the hub capabilities that the mock platform keeps for it (010
-// MockDataModel.HubCapabilities).
+// MockDataModel.HubCapabilities). The device manager's JSON GetManufacturers (at the discovery address with its
+// "Discovery" taken out, as ZScanView's instructions ask it) answers the ZigBee and Z-Wave models the mock platform
+// lists (010 MockDataModel.ZigBeeZWaveModels).
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -59,6 +61,11 @@ namespace Host
                         .Select(c => new JObject { { "Name", c.Name }, { "Status", c.Status } })) } });
                 }
                 Write(context, "application/json; charset=utf-8", answer.ToString());
+                return true;
+            }
+            if (path.EndsWith("HarmonyPlatform/DeviceManager.svc/json2/GetManufacturers", StringComparison.OrdinalIgnoreCase))
+            {
+                Write(context, "application/json; charset=utf-8", new JObject { { "zigbee_zwave", ServiceLocator.GetInstance().Get<MockDataModel>().ZigBeeZWaveModels } }.ToString());
                 return true;
             }
             if (path.Equals(DiscoveryPath + "/json/GetRunTimeConfig", StringComparison.OrdinalIgnoreCase))
