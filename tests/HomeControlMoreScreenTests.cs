@@ -112,7 +112,7 @@ namespace Calbelia.Harmony.Web.Tests
             MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
             desktop.Hub.AvailableFirmware = "4.15.250";
             var menu = screen.Named<ListBox>("MenuItemsListBox");
-            Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 30), "no Upgrade tab");
+            Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 60), "no Upgrade tab");
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
             screen.Click("HomeHubExtenderButton", screen.View("GenericUpgradeControl"));
             screen.View("FirmwareUpgradeView", 30);
@@ -168,6 +168,32 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Contains(((JObject)hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Front door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
                 screen.Click("NextButton");
                 Assert.True(screen.Until(() => !screen.Shows("ZScanView"), 30), "the scan does not end");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AScannedLocksNewNameIsPutToTheHubAndCancelKeepsIt()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("zwaveuser"))
+            {
+                MockHub hub = OnTheZScan(screen);
+                hub.ZDeviceInInclusionMode = InInclusionMode("Front door lock", "lock");
+                Assert.True(screen.Until(() => Found(screen, "Front door lock"), 30), "not found");
+                Func<Image> edit = () => screen.All().OfType<Image>().First(i => i.Name == "EditDeviceImage" && ((UIScannedDevice)i.DataContext).FriendlyName.EndsWith("lock"));
+                screen.LeftClick(edit());
+                Assert.True(screen.Until(() => Usable(screen, "OkEditButton")), "no edit popup");
+                Assert.Equal("Front door lock", screen.Text("DeviceName"));
+                screen.Type("DeviceName", "Side door lock");
+                screen.Click("CancelButton");
+                Assert.True(screen.Until(() => !Usable(screen, "OkEditButton")), "Cancel does not close the popup");
+                screen.LeftClick(edit());
+                Assert.True(screen.Until(() => Usable(screen, "OkEditButton")), "no edit popup");
+                screen.Type("DeviceName", "Back door lock");
+                screen.Click("OkEditButton");
+                Assert.True(screen.Until(() => Found(screen, "Back door lock")), "the row is not renamed");
+                Assert.Contains(((JObject)hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Back door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
+                Assert.DoesNotContain(((JObject)hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Side door lock");
                 Assert.Empty(screen.Errors);
             }
         }

@@ -42,6 +42,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
             }
         }
 
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.ViewModelObject.HandleCancelClick();
+        }
+
+        private void OkEditButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.ViewModelObject.HandleOkClick();
+        }
+
         public EditZDeviceUserControlModel ViewModelObject
         {
             get { return this.ViewModel as EditZDeviceUserControlModel; }

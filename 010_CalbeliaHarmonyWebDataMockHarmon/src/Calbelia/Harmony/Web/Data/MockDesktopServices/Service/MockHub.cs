@@ -344,7 +344,8 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             }
         }
 
-        /// <summary>Keeps the configuration put to the hub: its gateways, and the rest as it is sent.</summary>
+        /// <summary>Keeps the configuration put to the hub: its gateways, and the rest as it is sent (a device renamed takes
+        /// its rename as its name).</summary>
         private void Keep(JObject resource)
         {
             lock (Gateways)
@@ -355,6 +356,12 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     Gateways[gateway.Key] = (JObject)gateway.Value;
                 }
                 Home = new JObject(resource.Properties().Where(p => p.Name != "id" && p.Name != "account_uri" && p.Name != "gateways"));
+                // a device's rename is its new name
+                foreach (JObject device in ((Home["devices"] as JObject) ?? new JObject()).Properties().Select(p => p.Value).OfType<JObject>().Where(d => d["rename"] != null))
+                {
+                    device["name"] = device["rename"];
+                    device.Remove("rename");
+                }
                 m_ConfigVersion++;
             }
         }
