@@ -109,10 +109,15 @@ namespace Calbelia.Harmony.Web.Tests
         /// extender updates the hub, pairs the extender and reads the household's capabilities; Next leads to ZScanView.</summary>
         static MockHub OnTheZScan(Screen screen)
         {
+            // a dashboard opened before the Upgrade tab's checks answered is opened again from the gallery
+            for (int again = 0; !screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 10) && again < 3; again++)
+            {
+                screen.Click("RemoteGalleryLink");
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
+                screen.View("HomeControl");
+            }
             MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
             desktop.Hub.AvailableFirmware = "4.15.250";
-            var menu = screen.Named<ListBox>("MenuItemsListBox");
-            Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade), 60), "no Upgrade tab");
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
             screen.Click("HomeHubExtenderButton", screen.View("GenericUpgradeControl"));
             screen.View("FirmwareUpgradeView", 30);
@@ -194,6 +199,9 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => Found(screen, "Back door lock")), "the row is not renamed");
                 Assert.Contains(((JObject)hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Back door lock" && (string)d.Value["gatewayId"] == "moosehead-1");
                 Assert.DoesNotContain(((JObject)hub.Configuration()["devices"]).Properties(), d => (string)d.Value["name"] == "Side door lock");
+                // Next ends the scan (which would go on after the screen)
+                screen.Click("NextButton");
+                Assert.True(screen.Until(() => !screen.Shows("ZScanView"), 30), "the scan does not end");
                 Assert.Empty(screen.Errors);
             }
         }
