@@ -233,9 +233,11 @@ namespace Host
         {
             // a new program: what the program keeps once a process is this program's, not an earlier one's (the message
             // subscribers, the blocker panel that suspends the screen, the log model, the platform's user account director
-            // and discovery clients, the data access handlers attached to the mock clients, the JSON services the sync's proxy discovered)
+            // and discovery clients, the data access handlers attached to the mock clients, the JSON services the sync's proxy discovered,
+            // the client-side log's entries)
             const BindingFlags statics = BindingFlags.NonPublic | BindingFlags.Static;
             ClearMessageSubscribers();
+            Calbelia.Harmony.Web.Library.Common.ClientSideLogger.ClearLogs();
             typeof(Calbelia.Harmony.Web.Library.WFM.Silverlight.Data.UIStateHelper).GetField("m_BlockerPanel", statics).SetValue(null, null);
             typeof(Calbelia.Harmony.Web.Library.Models.LogErrorModel).GetField("Singleton", statics).SetValue(null, null);
             var services = Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance;
@@ -273,12 +275,16 @@ namespace Host
             Start();
         }
 
-        /// <summary>Ends the program: Exit raised, the page's popups and dialogs closed with it.</summary>
+        /// <summary>Ends the program: Exit raised, the page's popups and dialogs closed with it, the work it queued
+        /// on the dispatcher (an answer it waits for, a retry it posted) dropped with it, not run by the next program.</summary>
         public void End()
         {
             App.RaiseExit();
             foreach (var popup in VisualTreeHelper.GetOpenPopups())
                 popup.IsOpen = false;
+            const BindingFlags fields = BindingFlags.NonPublic | BindingFlags.Instance;
+            lock (typeof(Dispatcher).GetField("gate", fields).GetValue(Dispatcher.Main))
+                ((Queue<Action>)typeof(Dispatcher).GetField("queue", fields).GetValue(Dispatcher.Main)).Clear();
         }
     }
 }
