@@ -402,6 +402,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5678";
             ProductCapabilities[612] = new[] { "IR_Blaster_RF_v1", "NATIVEMODE", "homehub_extender" };
+
+            AddButtonMappingAccounts();
         }
 
 

@@ -169,6 +169,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             // its add device task leads a private device through its inputs' views (the activity navigator)
                             sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "SecondaryDevice" });
                         }
+                        string[] named;
+                        if (MockDataModel.SkinProducts.TryGetValue(remote.SkinId, out named))
+                        {
+                            // another remote's product: its name and family
+                            products[Convert.ToInt64(accountId.Value)].Name = products[Convert.ToInt64(accountId.Value)].DisplayName = named[0];
+                            products[Convert.ToInt64(accountId.Value)].ProductFamily = named[1];
+                        }
                         string[] more;
                         if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))
                         {

@@ -35,5 +35,31 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         {
         }
 
+        public DeviceModeMapViewModel DeviceModeMapViewModel
+        {
+            get { return ViewModel as DeviceModeMapViewModel; }
+        }
+
+        /// <summary>
+        /// OK (Done in the guided set-up) saves the picked devices.
+        /// </summary>
+        private void OKButton_Click(object sender, RoutedEventArgs e)
+        {
+            DeviceModeMapViewModel.HandleOkClick();
+        }
+
+        /// <summary>
+        /// Cancel (Back in the guided set-up) asks first; a confirmed cancel leaves the mode buttons as they were.
+        /// </summary>
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e)
+        {
+            DeviceModeMapViewModel.HandleCancelClick();
+        }
+
     }
 }

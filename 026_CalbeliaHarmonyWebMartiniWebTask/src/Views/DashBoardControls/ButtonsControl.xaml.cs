@@ -343,6 +343,41 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
       this.ButtonsControlViewModel.HandleVolumeButtonAssignmentClick();
     }
 
+    private void ModeMapCancelButton_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.HandleCancelClick();
+    }
+
+    private void NoPairingLink_Click(object sender, RoutedEventArgs e)
+    {
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.OnNoPairingLinkClicked(sender, e);
+      }
+    }
+
+    /// <summary>
+    /// A home automation device picked for the remote's buttons raises its alert (not on a Harmony 800, whose
+    /// selectors are the Ravenswood ones).
+    /// </summary>
+    private void ButtonsModeSelector_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.SelectedButtonChangeItem_SelectionChanged(sender, e);
+      }
+    }
+
+    private void HueAlertOkButton_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.CloseHueAlertPopUp();
+    }
+
+    private void ButtonForOk_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.CloseYellowButtonCustomizePopup();
+    }
+
     private void ListBoxItem_MouseEnter(object sender, MouseEventArgs e)
     {
       FrameworkElement frameworkElement = sender as FrameworkElement;

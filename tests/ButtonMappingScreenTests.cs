@@ -1,0 +1,88 @@
+using System;
+using System.Linq;
+using System.Windows;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Library.Core.Controls;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
+using Xunit;
+using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
+
+namespace Calbelia.Harmony.Web.Tests
+{
+    /// <summary>The remote's buttons mapped on the remotes beyond the Harmony 300, from the dashboard's Buttons tab:
+    /// the Harmony 350's mode buttons, each result read back from the mock platform.</summary>
+    [Collection("Start")]
+    public class ButtonMappingScreenTests
+    {
+        const string CdChanger = "Sharp LCD46D64P5";
+
+        static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
+
+        static Screen ButtonsTab(string user)
+        {
+            var screen = Screen.SignedInOnTheDashboard(user);
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+            screen.View("ButtonsControl");
+            return screen;
+        }
+
+        static bool Names(object item, string name) => ((ButtonCustomizationSelectionItem)item).Caption == name;
+
+        static bool Open(Screen screen, string popup) => screen.Named<PopupConfirmationControl>(popup).IsConfirmationDialogOpen;
+
+        static Map.UserModeMappingInfo SavedMode(Map.DeviceModeType mode) => Platform.UserModeMappings[630].Single(m => m.Mode == mode);
+
+        [Fact]
+        public void ADeviceOnNoModeButtonIsGivenOneOnTheModeMapBeforeItsButtonsAndTheVolumeButtons()
+        {
+            using (var screen = ButtonsTab("h350user"))
+            {
+                screen.Click("VolumeButtonAssignmentButton");
+                Assert.True(screen.Until(() => Open(screen, "ModeMapPopupControl")));
+                screen.Click("CancelButton", screen.Named<FrameworkElement>("ModeMapPopupControl"));
+                Assert.False(Open(screen, "ModeMapPopupControl"));
+
+                screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, CdChanger));
+                screen.Click("ChangeButtonsHarmony300");
+                Assert.True(screen.Until(() => Open(screen, "ModeMapPopupControl")));
+                screen.Click("AssignNowButton");
+                screen.View("DeviceModeMapView");
+                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ComboBox>("DVDDropDownShort").SelectedItem != null), "errors: " + string.Join("\n", screen.Errors));
+                screen.Pick("DVDDropDownShort", d => ((Calbelia.Harmony.Web.Data.Web.Device)d).Name == CdChanger);
+                screen.Click("OKButton");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("DeviceModeMapView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(110L, Convert.ToInt64(SavedMode(Map.DeviceModeType.ModeDVD).ShortPressActionDeviceId.Value));
+                Assert.Equal(120L, Convert.ToInt64(SavedMode(Map.DeviceModeType.ModeDVD).LongPressActionDeviceId.Value));
+
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+                screen.View("ButtonsControl");
+                screen.Click("VolumeButtonAssignmentButton");
+                screen.View("HardButtonsView");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ACancelledModeMapLeavesTheModeButtonsAsTheyWere()
+        {
+            using (var screen = ButtonsTab("h350user"))
+            {
+                screen.Pick("ButtonsModeSelectorHarmony300", i => Names(i, CdChanger));
+                screen.Click("ChangeButtonsHarmony300");
+                Assert.True(screen.Until(() => Open(screen, "ModeMapPopupControl")));
+                screen.Click("AssignNowButton");
+                screen.View("DeviceModeMapView");
+                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ComboBox>("DVDDropDownShort").SelectedItem != null));
+                screen.Pick("DVDDropDownShort", d => ((Calbelia.Harmony.Web.Data.Web.Device)d).Name == CdChanger);
+                screen.Click("CancelButton");
+                screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("CancelConfirmControl"));
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("DeviceModeMapView")), "errors: " + string.Join("\n", screen.Errors));
+
+                Assert.Equal(114L, Convert.ToInt64(SavedMode(Map.DeviceModeType.ModeDVD).ShortPressActionDeviceId.Value));
+                Assert.Empty(screen.Errors);
+            }
+        }
+    }
+}
