@@ -12,11 +12,13 @@ using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The remote's buttons mapped on the remotes beyond the Harmony 300, from the dashboard's Buttons tab:
-    /// the Harmony 350's mode buttons, each result read back from the mock platform.</summary>
+    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, each result read back from the mock
+    /// platform.</summary>
     [Collection("Start")]
     public class ButtonMappingScreenTests
     {
         const string CdChanger = "Sharp LCD46D64P5";
+        const string Tv = "Sony KdL-45DC23";
 
         static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
 
@@ -60,6 +62,39 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.View("ButtonsControl");
                 screen.Click("VolumeButtonAssignmentButton");
                 screen.View("HardButtonsView");
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        static Map.SoftRemoteButton[] TvSoftButtons()
+            => ((Map.DeviceButtonMap)Platform.ButtonMapOf(new Map.DeviceId { Value = 120L }, false)).Buttons.OfType<Map.SoftRemoteButton>().ToArray();
+
+        [Fact]
+        public void TheButtonGuidesSoftButtonsAreSavedAndItsHardButtonsRestoreTheDefaults()
+        {
+            using (var screen = ButtonsTab("guideuser"))
+            {
+                screen.Pick("ScreenOptionsModeSelector", i => Names(i, Tv));
+                screen.Click("ChangeScreenOptions");
+                screen.View("CustomizeSoftButtonsView");
+                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ListBox>("Commands").Items.Count > 0));
+                screen.Wait(1);
+                var guide = screen.All().OfType<System.Windows.Controls.TextBlock>().First(t => t.DataContext is Calbelia.Harmony.Web.Data.Web.LanguageCommand c && c.Name == "Guide");
+                screen.Drag(guide, screen.Named<FrameworkElement>("dragDropTarget"));
+                screen.Click("Save");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("CustomizeSoftButtonsView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal("Guide", TvSoftButtons().Single().TextOnRemote);
+
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+                screen.View("ButtonsControl");
+                screen.Pick("ButtonsModeSelectorMolson", i => Names(i, Tv));
+                screen.Click("ChangeButtonsMolson");
+                screen.View("DeviceModeHardButtonsView");
+                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ListBox>("Commands").Items.Count > 0));
+                screen.Click("RestoreDefaults");
+                screen.Click("YesButton", screen.Named<FrameworkElement>("RestoreDefaultConfirmControl"));
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("DeviceModeHardButtonsView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Empty(TvSoftButtons());
                 Assert.Empty(screen.Errors);
             }
         }

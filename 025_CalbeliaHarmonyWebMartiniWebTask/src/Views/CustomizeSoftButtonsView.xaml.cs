@@ -482,6 +482,32 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         }
 
         /// <summary>
+        /// Save puts the soft buttons on the device's or activity's button map.
+        /// </summary>
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            this.InlineLCDButtonCustomizationViewModel.HandleSaveClick();
+        }
+
+        /// <summary>
+        /// Cancel asks first; a confirmed cancel leaves the soft buttons unsaved.
+        /// </summary>
+        private void Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            this.CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, EventArgs e)
+        {
+            this.InlineLCDButtonCustomizationViewModel.HandleCancelClick();
+        }
+
+        private void AlreadyExistOKButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.AlreadyExistsPopupControl.CloseDialog();
+        }
+
+        /// <summary>
         /// OnMouseEnter event handle for Close_Hyperlink
         /// </summary>
         /// <param name="sender">Close_Hyperlink</param>

@@ -204,6 +204,40 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 		{
 		}	
 
+		private void Ok_Click(object sender, RoutedEventArgs e)
+		{
+			DeviceModeHardButtonsViewModel.HandleSaveClick();
+		}
+
+		/// <summary>
+		/// Cancel asks first; a confirmed cancel leaves the buttons unsaved.
+		/// </summary>
+		private void Cancel_Click(object sender, RoutedEventArgs e)
+		{
+			CancelConfirmControl.OpenConfirmationDialog();
+		}
+
+		private void CancelConfirmControl_CancelConfirmed(object sender, EventArgs e)
+		{
+			DeviceModeHardButtonsViewModel.HandleCancelClick();
+		}
+
+		private void RestoreDefaults_Click(object sender, RoutedEventArgs e)
+		{
+			RestoreDefaultConfirmControl.OpenDialog();
+		}
+
+		private void RestoreDefaultConfirm_YesClicked(object sender, EventArgs e)
+		{
+			RestoreDefaultConfirmControl.CloseDialog();
+			DeviceModeHardButtonsViewModel.HandleRestoreToDefault();
+		}
+
+		private void RestoreDefaultConfirm_NoClicked(object sender, EventArgs e)
+		{
+			RestoreDefaultConfirmControl.CloseDialog();
+		}
+
 		private void TabControl_SelectionChanged(object sender, SelectionChangedEventArgs e)
 		{
 		}
