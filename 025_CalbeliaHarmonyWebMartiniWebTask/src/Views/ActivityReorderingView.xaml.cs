@@ -34,5 +34,28 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 }
             }
         }
+
+        public ViewModels.ActivitiesReorderingViewModel ActivitiesReorderingViewModel
+        {
+            get { return ViewModel as ViewModels.ActivitiesReorderingViewModel; }
+        }
+
+        /// <summary>
+        /// The activity picked is the one renamed in the name box.
+        /// </summary>
+        private void favListBox_SelectionChanged(object sender, System.Windows.Controls.SelectionChangedEventArgs e)
+        {
+            ActivitiesReorderingViewModel.SelectionChanged();
+        }
+
+        private void Save_Click(object sender, RoutedEventArgs e)
+        {
+            ActivitiesReorderingViewModel.HandleSaveClicked();
+        }
+
+        private void Cancel_Click(object sender, RoutedEventArgs e)
+        {
+            ActivitiesReorderingViewModel.HandleCancelAction();
+        }
     }
 }
