@@ -12,7 +12,7 @@ using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The remote's buttons mapped on the remotes beyond the Harmony 300, from the dashboard's Buttons tab:
-    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, each result read back from the mock
+    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, a Harmony 800's areas, each result read back from the mock
     /// platform.</summary>
     [Collection("Start")]
     public class ButtonMappingScreenTests
@@ -95,6 +95,31 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("YesButton", screen.Named<FrameworkElement>("RestoreDefaultConfirmControl"));
                 Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("DeviceModeHardButtonsView")), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Empty(TvSoftButtons());
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AHarmony800sAreaGivesItsListAndTheScreenOptionsSoftButtonsAreSaved()
+        {
+            using (var screen = ButtonsTab("h800user"))
+            {
+                Func<string[]> listed = () => screen.Named<System.Windows.Controls.ComboBox>("SelectButtonsModePromptRavenswood").Items.Cast<ButtonCustomizationSelectionItem>().Select(i => i.Caption).ToArray();
+                screen.Pick("Ravenswood_ScreenOptionsModeSelector", i => Names(i, "FrontButtonsText"));
+                Assert.Equal(new[] { "DevicesSeparatorText", Tv, CdChanger }, listed());
+                screen.Pick("Ravenswood_ScreenOptionsModeSelector", i => Names(i, "ScreenOptionsText"));
+                Assert.Equal(new[] { "OneTouchHomeScreenText", "DevicesSeparatorText", Tv, CdChanger }, listed());
+
+                screen.Pick("SelectButtonsModePromptRavenswood", i => Names(i, Tv));
+                screen.Click("ChangeButtonsRavenswood");
+                screen.View("InlineLCDButtonCustomizationView");
+                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ListBox>("Commands").Items.Count > 0));
+                screen.Wait(1);
+                var exit = screen.All().OfType<System.Windows.Controls.TextBlock>().First(t => t.DataContext is Calbelia.Harmony.Web.Data.Web.LanguageCommand c && c.Name == "Exit");
+                screen.Drag(exit, screen.Named<FrameworkElement>("dragDropTarget"));
+                screen.Click("Save");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("InlineLCDButtonCustomizationView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal("Exit", TvSoftButtons().Single().TextOnRemote);
                 Assert.Empty(screen.Errors);
             }
         }

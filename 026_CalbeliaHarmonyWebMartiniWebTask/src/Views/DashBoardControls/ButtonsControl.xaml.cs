@@ -378,6 +378,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
       this.ButtonsControlViewModel.CloseYellowButtonCustomizePopup();
     }
 
+    private void SelectButtonsModePromptRavenswood_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      if (this.RavenswoodButtonsControlViewModel != null)
+      {
+        this.RavenswoodButtonsControlViewModel.SelectButtonsMode_SelectionChanged(sender, e);
+      }
+    }
+
     private void ListBoxItem_MouseEnter(object sender, MouseEventArgs e)
     {
       FrameworkElement frameworkElement = sender as FrameworkElement;
@@ -392,6 +400,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     private void Ravenswood_ScreenOptionsModeSelector_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
       ComboBox comboBox = sender as ComboBox;
+      // on a Harmony 800, the area picked (screen options, front buttons, slide-out keyboard) gives the buttons' list
+      // its items
+      if (this.RavenswoodButtonsControlViewModel != null)
+      {
+        this.RavenswoodButtonsControlViewModel.SelectScreenOptionsMode_SelectionChanged(sender, e);
+      }
 
       if (comboBox.SelectedItem != null)
       {
