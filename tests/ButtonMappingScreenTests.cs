@@ -12,7 +12,7 @@ using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The remote's buttons mapped on the remotes beyond the Harmony 300, from the dashboard's Buttons tab:
-    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, a Harmony 800's areas, each result read back from the mock
+    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, a Harmony 800's areas, the activities of the mode buttons, each result read back from the mock
     /// platform.</summary>
     [Collection("Start")]
     public class ButtonMappingScreenTests
@@ -120,6 +120,29 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("Save");
                 Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("InlineLCDButtonCustomizationView")), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal("Exit", TvSoftButtons().Single().TextOnRemote);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AnActivityPickedForAModeButtonIsSavedAsTheAccountsActivityModeMapping()
+        {
+            using (var screen = ButtonsTab("Pat.Rivers@mail.example"))
+            {
+                screen.Click("ActivityCustomizeButton");
+                screen.View("ActivityModeMapView");
+                screen.Wait(1);
+                screen.LeftClick(screen.Named<FrameworkElement>("ModeDVDButton"));
+                screen.Pick("ActivityList", a => ((Calbelia.Harmony.Web.Data.Web.Activity)a).Name == "Watch Tv");
+                Assert.True(screen.Until(() => !screen.Shows("ActivityMappingPopup")));
+                Assert.Equal("Watch Tv", screen.Text("ModeDVDActivity"));
+                Assert.Equal("", screen.Text("ModeTVActivity"));
+                screen.Click("Save");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("ActivityModeMapView")), "errors: " + string.Join("\n", screen.Errors));
+
+                var saved = Platform.UserActivityModeMappings[32].Single();
+                Assert.Equal(Map.DeviceModeType.ModeDVD, saved.Mode);
+                Assert.Equal(5L, Convert.ToInt64(saved.ActivityId.Value));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -157,6 +157,9 @@ namespace Calbelia.Harmony.Web.Tests
 
         public void RightClick(UIElement element) => System.Windows.Input.PluginInput.RightClick(element);
 
+        /// <summary>A left click on an element that is not a button (pressed and released on it).</summary>
+        public void LeftClick(UIElement element) => System.Windows.Input.PluginInput.LeftClick(element);
+
         /// <summary>The element dragged and released over another.</summary>
         public void Drag(UIElement source, UIElement over) => System.Windows.Input.PluginInput.Drag(source, over);
 

@@ -61,6 +61,19 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 		}
 
 		/// <summary>
+		/// Save keeps the activities picked for the mode buttons; Cancel leaves them as they were.
+		/// </summary>
+		private void Save_Click(object sender, RoutedEventArgs e)
+		{
+			((ActivityModeMapViewModel)ViewModel).HandleSaveClick();
+		}
+
+		private void Cancel_Click(object sender, RoutedEventArgs e)
+		{
+			((ActivityModeMapViewModel)ViewModel).HandleCancelClick();
+		}
+
+		/// <summary>
 		/// The header is rebound only outside the guided flow. In the guided flow, the header text
 		/// from XAML stays.
 		/// </summary>

@@ -1,7 +1,8 @@
 // The host's side of the user's keyboard and mouse, which the plug-in raises on the element under them: a key
 // pressed with its modifiers held (KeyDown, then KeyUp, each going up from the element until handled), and a
-// right click (MouseRightButtonDown going up the same way); a drag: the left button pressed on an element and
-// released over another (where a drag-and-drop manager drops what it drags).
+// right click (MouseRightButtonDown going up the same way); a left click (MouseLeftButtonDown, then
+// MouseLeftButtonUp, each going up the same way); a drag: the left button pressed on an element and released over
+// another (where a drag-and-drop manager drops what it drags).
 namespace System.Windows.Input
 {
     public static class PluginInput
@@ -33,6 +34,16 @@ namespace System.Windows.Input
             for (UIElement e = source; e != null && !args.Handled; e = e.TreeParent as UIElement)
                 e.RaiseMouseLeftButtonDown(args);
             Released?.Invoke(over);
+        }
+
+        public static void LeftClick(UIElement element)
+        {
+            var down = new MouseButtonEventArgs { OriginalSource = element };
+            for (UIElement e = element; e != null && !down.Handled; e = e.TreeParent as UIElement)
+                e.RaiseMouseLeftButtonDown(down);
+            var up = new MouseButtonEventArgs { OriginalSource = element };
+            for (UIElement e = element; e != null && !up.Handled; e = e.TreeParent as UIElement)
+                e.RaiseMouseLeftButtonUp(up);
         }
 
         public static void RightClick(UIElement element)

@@ -358,18 +358,20 @@ namespace System.Windows.Markup
             {
                 DependencyProperty adp = DependencyProperty.Find(owner, prop);
                 var d = o as DependencyObject;
-                if (adp == null || d == null)
-                    return;
-                object current = d.GetValue(adp);
                 MethodInfo getter = owner.GetMethod("Get" + prop, BindingFlags.Public | BindingFlags.Static);
-                if (current == null && getter != null && getter.GetParameters().Length == 1 && getter.GetParameters()[0].ParameterType.IsInstanceOfType(o))
+                bool byGetter = getter != null && getter.GetParameters().Length == 1 && getter.GetParameters()[0].ParameterType.IsInstanceOfType(o);
+                // an attached collection registered under another name (Interaction.Behaviors) is reached through its getter
+                if (d == null || adp == null && !byGetter)
+                    return;
+                object current = adp == null ? null : d.GetValue(adp);
+                if (current == null && byGetter)
                     current = getter.Invoke(null, new[] { o });
                 if (current is IList)
                 {
                     foreach (XElement x in items)
                         AddTo(current, Build(ctx, x), x);
                 }
-                else if (items.Count == 1)
+                else if (items.Count == 1 && adp != null)
                 {
                     object v = Build(ctx, items[0]);
                     if (v != null)
