@@ -502,6 +502,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             this.InlineLCDButtonCustomizationViewModel.HandleCancelClick();
         }
 
+        private void HueAlertOkButton_Click(object sender, RoutedEventArgs e)
+        {
+            this.InlineLCDButtonCustomizationViewModel.CloseHueAlert();
+        }
+
         private void AlreadyExistOKButton_Click(object sender, RoutedEventArgs e)
         {
             this.AlreadyExistsPopupControl.CloseDialog();

@@ -335,12 +335,30 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
     private void DeviceAssignmentButton_Click(object sender, RoutedEventArgs e)
     {
-      this.ButtonsControlViewModel.HandleDeviceAssignmentClick();
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.HandleDeviceAssignmentClick();
+      }
     } 
     
     private void VolumeButtonAssignmentButton_Click(object sender, RoutedEventArgs e)
     {
-      this.ButtonsControlViewModel.HandleVolumeButtonAssignmentClick();
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.HandleVolumeButtonAssignmentClick();
+      }
+    }
+
+    /// <summary>
+    /// The home control buttons' mapping; a Harmony 800's view model (Ravenswood) has none, so its
+    /// click does nothing, as the mode map buttons' below.
+    /// </summary>
+    private void HCButtonMapping_Click(object sender, RoutedEventArgs e)
+    {
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.HandleHCButtonMapping();
+      }
     }
 
     private void ModeMapCancelButton_Click(object sender, RoutedEventArgs e)
