@@ -148,6 +148,41 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void EnterAddsAFavouriteChannelAndALabelAlreadyListedRefusesAddAndOk()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("h650user"))
+            {
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+                screen.View("FavoritesControl");
+                screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
+                screen.Click("ManageFavoriteChannelTitle");
+                screen.View("FavoriteChannelsView");
+                screen.Wait(0.5);
+                screen.Click("AddChannels");
+                screen.View("AddFavoriteChannelsView");
+                screen.Wait(1);
+
+                screen.Type("ChannelNumber", "12");
+                screen.Press(screen.Named<System.Windows.Controls.TextBox>("ChannelNumber"), System.Windows.Input.Key.Enter);
+                screen.Type("ChannelNumber", "34");
+                screen.Type("ChannelLabel", "12");
+                Assert.False(screen.Named<System.Windows.Controls.Button>("AddButton").IsEnabled);
+                Assert.False(screen.Named<System.Windows.Controls.Button>("OkButton").IsEnabled);
+                screen.Type("ChannelLabel", "");
+                screen.Press(screen.Named<System.Windows.Controls.TextBox>("ChannelNumber"), System.Windows.Input.Key.Enter);
+                screen.Click("OkButton");
+                Assert.True(screen.Until(() => screen.Shows("FavoriteChannelsView") && !screen.Shows("AddFavoriteChannelsView")));
+                screen.Click("Save");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("FavoriteChannelsView")), "errors: " + string.Join("\n", screen.Errors));
+
+                var saved = ((Map.DeviceButtonMap)Platform.ButtonMapOf(new Map.DeviceId { Value = 120L }, false)).Buttons.OfType<Map.SoftRemoteButton>()
+                    .Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber);
+                Assert.Equal(new[] { "12", "34" }, saved.OrderBy(c => c));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void ACancelledModeMapLeavesTheModeButtonsAsTheyWere()
         {
             using (var screen = ButtonsTab("h350user"))

@@ -86,6 +86,30 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         /// </summary>
         /// <param name="sender">the sender object</param>
         /// <param name="e">a RoutedEventArgs object</param>
+        /// <summary>
+        /// Enter in the channel's fields adds it, as Add does while enabled.
+        /// </summary>
+        private void editFavChannel_KeyDown(object sender, System.Windows.Input.KeyEventArgs e)
+        {
+            vm.EditFavChannelControl_KeyDown(sender, e);
+        }
+
+        /// <summary>
+        /// A label already listed refuses Add and OK.
+        /// </summary>
+        private void ChannelLabel_TextModified(object sender, Library.Common.TextModifiedEventArgs e)
+        {
+            vm.HandleChannelLabelChanged(sender, e);
+        }
+
+        /// <summary>
+        /// The channel's icon picked from a file.
+        /// </summary>
+        private void BrowseButton_Click(object sender, RoutedEventArgs e)
+        {
+            vm.BrowseButton_Click();
+        }
+
         protected void EnterLabelRadio_Click(object sender, RoutedEventArgs e)
         {
             // Choosing the label option hides any image error left over from the icon option.
