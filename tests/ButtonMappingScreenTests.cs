@@ -183,6 +183,23 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheSlideOutKeyboardsConfirmationCancelledReturnsToTheDashboard()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("h800user"))
+            {
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+                screen.View("DevicesControl");
+                screen.Pick("DevicesListBox", d => ((Calbelia.Harmony.Web.Data.Web.Device)d).Name == Tv);
+                screen.Click("DeviceDongleLink");
+                screen.View("SlideOutKeyboardConfirmationView");
+                Assert.True(screen.Until(() => screen.Text("SlideOutText") == "SlideOutTextNoCurrentDongle"));
+                screen.Click("CancelButton");
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("SlideOutKeyboardConfirmationView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void ACancelledModeMapLeavesTheModeButtonsAsTheyWere()
         {
             using (var screen = ButtonsTab("h350user"))

@@ -34,6 +34,16 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             { Harmony800SkinId, new[] { "Harmony 800", "Harmony800" } }
         };
 
+        /// <summary>
+        /// The keyboard locales of the catalogue: the international English one (EIL) that a slide-out keyboard types in
+        /// where no other fits.
+        /// </summary>
+        public List<HarmonyPlatform.DeviceManager.KeyboardLocale> KeyboardLocales { get; } = new List<HarmonyPlatform.DeviceManager.KeyboardLocale>
+        {
+            new HarmonyPlatform.DeviceManager.KeyboardLocale { Id = 4903, Name = "English (international)", LanguageCode = "en", LocaleCode = "EIL",
+                SupportedCountries = new ObservableCollection<HarmonyPlatform.DeviceManager.CountryType>() }
+        };
+
         private void AddButtonMappingAccounts()
         {
             // A Harmony 350 user: its four mode buttons hold the TV and the cable box; the CD changer is on none.

@@ -786,11 +786,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// The catalogue holds no keyboard locales, so every device has none.
+        /// The catalogue's keyboard locales, the same for every device.
         /// </summary>
         public void GetKeyboardLocalesAsync(DeviceId deviceId, object userState)
         {
-            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale>() }, null, false, userState));
+            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale>(MockDataModel.KeyboardLocales) }, null, false, userState));
         }
 
         public void UpdateForUserAsync(AccountId accountId, Operation operation)

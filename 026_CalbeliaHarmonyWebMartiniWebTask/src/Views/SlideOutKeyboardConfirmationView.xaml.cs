@@ -14,13 +14,25 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     public partial class SlideOutKeyboardConfirmationView : View
     {
         /// <summary>
-        /// The code-behind adds nothing beyond building the view from its markup. Unlike the other
-        /// views, it defines no Next or Cancel handlers.
+        /// Builds the view from its markup; its OK and Cancel hand on to the view model.
         /// </summary>
         public SlideOutKeyboardConfirmationView()
         {
             // This must run before any element named in the markup is used.
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// OK makes the picked device the one the slide-out keyboard types to; Cancel leaves it as it was.
+        /// </summary>
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SlideOutKeyboardConfirmationViewModel)ViewModel).HandleOkButtonClick();
+        }
+
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((SlideOutKeyboardConfirmationViewModel)ViewModel).HandleCancelButtonClick();
         }
     }
 }
