@@ -1,6 +1,6 @@
 // Stand-in for Silverlight's Selector, ListBox, ListBoxItem, ComboBox and ComboBoxItem: the selected item and
-// index kept in step with the items, SelectionChanged raised on each change, after a TwoWay binding of the selection
-// has written it back to its source; a list box's items are shown in ListBoxItems, a combo box's in ComboBoxItems.
+// index kept in step with the items, SelectionChanged raised on each change; a list box's items are shown in
+// ListBoxItems, a combo box's in ComboBoxItems.
 using System.Collections;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -18,9 +18,6 @@ namespace System.Windows.Controls.Primitives
             DependencyProperty.Register("SelectedIndex", typeof(int), typeof(Selector), new PropertyMetadata(-1, OnSelectedIndexChanged));
 
         bool _syncing;
-
-        /// <summary>The selection change to raise once the changed property's bindings have written it back.</summary>
-        object[] _pendingChange;
 
         public object SelectedItem
         {
@@ -67,7 +64,7 @@ namespace System.Windows.Controls.Primitives
             s._syncing = true;
             s.SelectedIndex = index;
             s._syncing = false;
-            s._pendingChange = new[] { e.OldValue, e.NewValue };
+            s.RaiseSelectionChanged(e.OldValue, e.NewValue);
         }
 
         static void OnSelectedIndexChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
@@ -89,18 +86,7 @@ namespace System.Windows.Controls.Primitives
             s._syncing = false;
             if (!Equals(old, s.SelectedItem))
             {
-                s._pendingChange = new[] { old, s.SelectedItem };
-            }
-        }
-
-        internal override void OnValueChanged(DependencyPropertyChangedEventArgs e)
-        {
-            base.OnValueChanged(e);
-            object[] change = _pendingChange;
-            if (change != null && !_syncing)
-            {
-                _pendingChange = null;
-                RaiseSelectionChanged(change[0], change[1]);
+                s.RaiseSelectionChanged(old, s.SelectedItem);
             }
         }
 
