@@ -157,8 +157,14 @@ namespace Calbelia.Harmony.Web.Tests
 
         public void RightClick(UIElement element) => System.Windows.Input.PluginInput.RightClick(element);
 
-        /// <summary>A left click on an element that is not a button (pressed and released on it).</summary>
-        public void LeftClick(UIElement element) => System.Windows.Input.PluginInput.LeftClick(element);
+        /// <summary>A left click on an element that is no button (a panel, a text), only when it is shown.</summary>
+        public void LeftClick(UIElement element)
+        {
+            for (DependencyObject shown = element; shown != null; shown = VisualTreeHelper.GetParent(shown))
+                if (shown is UIElement e && e.Visibility != Visibility.Visible)
+                    throw new Xunit.Sdk.XunitException(element + " can't be clicked: it is not shown");
+            System.Windows.Input.PluginInput.LeftClick(element);
+        }
 
         /// <summary>The element dragged and released over another.</summary>
         public void Drag(UIElement source, UIElement over) => System.Windows.Input.PluginInput.Drag(source, over);
@@ -178,10 +184,17 @@ namespace Calbelia.Harmony.Web.Tests
             list.SelectedItem = list.Items.Cast<object>().First(item);
         }
 
-        /// <summary>Clicks the first row of the named data grid whose item matches: a click on a row selects it.</summary>
-        public void PickRow(string name, Func<object, bool> item, DependencyObject within = null)
+        /// <summary>Clicks the first row of the named data grid whose item matches: a click on a row selects it (on an
+        /// SDK DataGrid, a click on the row's cell of that column, which it makes current).</summary>
+        public void PickRow(string name, Func<object, bool> item, DependencyObject within = null, int column = 0)
         {
-            var grid = Named<C1.Silverlight.DataGrid.C1DataGrid>(name, within);
+            var found = Named<Control>(name, within);
+            if (found is DataGrid sdk)
+            {
+                sdk.Select(sdk.ItemsSource.Cast<object>().First(item), sdk.Columns[column]);
+                return;
+            }
+            var grid = (C1.Silverlight.DataGrid.C1DataGrid)found;
             grid.Select(grid.Rows.First(r => item(r.DataItem)));
         }
 

@@ -34,16 +34,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             { Harmony800SkinId, new[] { "Harmony 800", "Harmony800" } }
         };
 
-        /// <summary>
-        /// The keyboard locales of the catalogue: the international English one (EIL) that a slide-out keyboard types in
-        /// where no other fits.
-        /// </summary>
-        public List<HarmonyPlatform.DeviceManager.KeyboardLocale> KeyboardLocales { get; } = new List<HarmonyPlatform.DeviceManager.KeyboardLocale>
-        {
-            new HarmonyPlatform.DeviceManager.KeyboardLocale { Id = 4903, Name = "English (international)", LanguageCode = "en", LocaleCode = "EIL",
-                SupportedCountries = new ObservableCollection<HarmonyPlatform.DeviceManager.CountryType>() }
-        };
-
         private void AddButtonMappingAccounts()
         {
             // A Harmony 350 user: its four mode buttons hold the TV and the cable box; the CD changer is on none.
@@ -58,7 +48,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 new ModeMapping { Mode = DeviceModeType.ModeDVD, ShortPressActionDeviceId = cable, LongPressActionDeviceId = tv }
             };
 
-            // A Harmony 800 user with two activities.
+            // A Harmony 800 user (screen options, a slide-out keypad and keyboard): its TV and CD changer, two activities.
             AddAccount(631, "Keypad", "Remote", "h800user", 31, Harmony800SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
             ManagedActivities[631] = TwoActivities(631);
 

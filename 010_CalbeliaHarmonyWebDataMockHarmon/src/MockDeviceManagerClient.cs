@@ -140,7 +140,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             else if (operation is UpdateUserDeviceOperation && (operation as UpdateUserDeviceOperation).Device != null && (operation as UpdateUserDeviceOperation).Device.Id != null)
             {
                 Device device = (operation as UpdateUserDeviceOperation).Device;
-                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats);
+                MockDataModel.UpdateUserDevice(Convert.ToInt64(device.Id.Value), device.Name, device.Manufacturer, device.Model, device.InterKeyDelay, device.InterDeviceDelay, device.PressMinRepeats, device.ControlPort);
             }
             else if (operation is UpdateDeviceNameOperation && (operation as UpdateDeviceNameOperation).DeviceId != null)
             {
@@ -786,11 +786,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// The catalogue's keyboard locales, the same for every device.
+        /// The keyboard locales of every device: the English keyboard (EIL) of the mock's accounts' country.
         /// </summary>
         public void GetKeyboardLocalesAsync(DeviceId deviceId, object userState)
         {
-            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale>(MockDataModel.KeyboardLocales) }, null, false, userState));
+            var english = new KeyboardLocale { Id = 1, Name = "English", LanguageCode = "en", LocaleCode = "EIL", SupportedCountries = new ObservableCollection<CountryType> { CountryType.CA, CountryType.US } };
+            GetKeyboardLocalesCompleted(this, new GetKeyboardLocalesCompletedEventArgs(new object[] { new ObservableCollection<KeyboardLocale> { english } }, null, false, userState));
         }
 
         public void UpdateForUserAsync(AccountId accountId, Operation operation)

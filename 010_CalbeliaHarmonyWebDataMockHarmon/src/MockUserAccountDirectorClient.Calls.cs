@@ -192,6 +192,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void OnTextingDeviceChangedAsync(AccountId accountId, ObservableCollection<TransportTypeOperation> transportTypeOperations, object userState)
         {
+            // each device's new control type (the keyboard's receiver hooked up to it, or none), kept by device id
+            foreach (TransportTypeOperation operation in transportTypeOperations ?? new ObservableCollection<TransportTypeOperation>())
+            {
+                MockDataModel.ControlTypes[Convert.ToInt64(operation.DeviceId.Value)] = ((Calbelia.Harmony.Web.Data.Web.ControlType)(int)operation.AdditionalControlType).ToString();
+            }
             if (OnTextingDeviceChangedCompleted != null)
             {
                 OnTextingDeviceChangedCompleted(this, new OnTextingDeviceChangedCompletedEventArgs(new object[] { new Dictionary<object, AbstractId>() }, null, false, userState));

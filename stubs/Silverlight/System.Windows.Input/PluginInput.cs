@@ -1,8 +1,8 @@
 // The host's side of the user's keyboard and mouse, which the plug-in raises on the element under them: a key
 // pressed with its modifiers held (KeyDown, then KeyUp, each going up from the element until handled), and a
-// right click (MouseRightButtonDown going up the same way); a left click (MouseLeftButtonDown, then
-// MouseLeftButtonUp, each going up the same way); a drag: the left button pressed on an element and released over
-// another (where a drag-and-drop manager drops what it drags).
+// right click (MouseRightButtonDown going up the same way); a left click on an element that is no button
+// (MouseLeftButtonDown, then MouseLeftButtonUp, going up the same way); a drag: the left button pressed on an element and
+// released over another (where a drag-and-drop manager drops what it drags).
 namespace System.Windows.Input
 {
     public static class PluginInput
