@@ -382,7 +382,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     {
       if (this.ButtonsControlViewModel != null)
       {
-        this.ButtonsControlViewModel.SelectedButtonChangeItem = ((ComboBox)sender).SelectedItem as ButtonCustomizationSelectionItem;
         this.ButtonsControlViewModel.SelectedButtonChangeItem_SelectionChanged(sender, e);
       }
     }
@@ -420,10 +419,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     {
       ComboBox comboBox = sender as ComboBox;
       // on a Harmony 800, the area picked (screen options, front buttons, slide-out keyboard) gives the buttons' list
-      // its items; the view model reads the area picked
+      // its items
       if (this.RavenswoodButtonsControlViewModel != null)
       {
-        this.RavenswoodButtonsControlViewModel.SelectedScreenOptionsItem = comboBox.SelectedItem as ButtonCustomizationSelectionItem;
         this.RavenswoodButtonsControlViewModel.SelectScreenOptionsMode_SelectionChanged(sender, e);
       }
 
