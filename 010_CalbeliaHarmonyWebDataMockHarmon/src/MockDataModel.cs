@@ -82,6 +82,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddDeviceData();
 
             AddDeviceInputs();
+
+            AddDeviceSettingsAccounts();
         }
 
         [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidCallingProblematicMethodsRule",
@@ -355,8 +357,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             };
             // An empty but non-null device collection, unlike accounts 500 and 550.
             AddAccount(606, "NewUser", "with no device", "newuser", 1, 79, devices);
-            // The new user's remote is not set up yet: it is not the account's active remote.
-            m_Accounts[m_Accounts.Count - 1].Remotes[0].IsActiveRemote = false;
 
             // A hub user: the remote is a Harmony Hub (skin 99), set up on the home network, in hub mode.
             AddAccount(607, "Hub", "Home", "hubuser", 7, HubSkinId, new ObservableCollection<Device>());
@@ -408,6 +408,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddButtonMappingAccounts();
             AddGroupsAccounts();
             AddHomeControlAccounts();
+            AddActivityAccounts();
         }
 
 
@@ -441,8 +442,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 return activities;
             }
             // none saved through the user account director: those the activity manager holds
-            return Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.ActivityManager.Activity>, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>(
-                GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = accountId }));
+            return WithSteps(Web.ConversionHelper.Convert<ObservableCollection<HarmonyPlatform.ActivityManager.Activity>, ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>>(
+                GetManagedActivities(new HarmonyPlatform.ActivityManager.AccountId { Value = accountId })));
         }
 
         /// <summary>
