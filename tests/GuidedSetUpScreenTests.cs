@@ -41,6 +41,23 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        [Fact]
+        public void ARegisteredRemoteNotYetActiveSignsInToTheWelcomeWhoseNextAddsDevices()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                screen.View("LoginView", 30);
+                screen.Type("EmailTextBox", "welcomeuser");
+                screen.Type("PasswordTextBox", "secret");
+                screen.Click("SignInButton");
+                var welcome = screen.View("WelcomeView", 30);
+                Assert.Null(GlobalState.Account.ActiveRemote);
+                screen.Click("PART_Next", welcome);
+                screen.View("ModelSearchView", 30);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
         static MockDataModel Platform => ServiceLocator.GetInstance().Get<MockDataModel>();
 
         /// <summary>LoginView's create account form filled in (a Canadian owner) and its Create clicked.</summary>
@@ -71,7 +88,7 @@ namespace Calbelia.Harmony.Web.Tests
                 // an account with no remote yet: the welcome
                 screen.View("WelcomeView", 30);
                 var created = Platform.Accounts.Single(a => a.Properties.Email == "robin.banks@mail.example");
-                Assert.InRange(System.Convert.ToInt64(created.Id.Value), MockDataModel.FirstActivityAccountId, MockDataModel.LastActivityAccountId);
+                Assert.Single(Platform.Accounts, a => a.Id != null && Equals(a.Id.Value, created.Id.Value));
                 Assert.Equal(new[] { "Robin", "Banks" }, new[] { created.Properties.FirstName, created.Properties.LastName });
                 Assert.Equal("robin.banks@mail.example", GlobalState.Account.Properties.Email);
                 Assert.True(Platform.IsPasswordOf("robin.banks@mail.example", "longpassword"));

@@ -409,6 +409,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddGroupsAccounts();
             AddHomeControlAccounts();
             AddActivityAccounts();
+            AddWelcomeAccounts();
+            AddRemoteAccounts();
         }
 
 

@@ -119,6 +119,8 @@ namespace Host
                 { "ContentServiceURL", new Uri(site, "Content").ToString() },
                 { "ContentServiceImageUrl", new Uri(site, "ContentImages").ToString() },
                 { "HomeAutomationServicesUrl", new Uri(site, HomeAutomation.Path.TrimStart('/')).ToString() },
+                { "harmonyappituneslink", new Uri(site, "apps/ios").ToString() },
+                { "harmonyappandroidlink", new Uri(site, "apps/android").ToString() },
             };
         }
 

@@ -66,6 +66,14 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             m_Unit.FirmwareVersion = firmwareVersion;
         }
 
+        /// <summary>
+        /// The mode the plugged-in remote's firmware runs in: BootLoader for a remote waiting for its firmware.
+        /// </summary>
+        public void SetRemoteFirmwareType(FirmwareType firmwareType)
+        {
+            m_Unit.FirmwareType = firmwareType;
+        }
+
         public MockHub Hub { get { return m_Hub; } }
 
         /// <summary>The remote's side of a sync.</summary>
@@ -196,7 +204,22 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 }
             }
 
+            if (operationName == "getdeviceinfo" && IsHubPlugged && unit != null && unit.Properties != null)
+            {
+                AnswerLater(unit, operationName, m_Hub.DeviceInfo());
+                return;
+            }
+
             Complete(operationName);
+        }
+
+        /// <summary>
+        /// Whether the unit plugged is a hub (of the mock hub's skin, or a Harmony Ultimate Hub's, 97), whose device info
+        /// lists the remotes paired with it.
+        /// </summary>
+        private bool IsHubPlugged
+        {
+            get { return m_Unit.Skin == MockHub.Skin || m_Unit.Skin == "97"; }
         }
 
         /// <summary>
@@ -503,7 +526,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             public string HardwareRev { get { return "1"; } }
             public string Name { get { return "Mock Remote"; } }
             public string Skin { get; set; } = "78";
-            public FirmwareType FirmwareType { get { return FirmwareType.NormalMode; } }
+            public FirmwareType FirmwareType { get; set; } = FirmwareType.NormalMode;
             public string Architecture { get { return string.Empty; } }
             public bool IsMemberWebRemote { get { return true; } }
             public Dictionary<string, string> Properties { get; set; }
