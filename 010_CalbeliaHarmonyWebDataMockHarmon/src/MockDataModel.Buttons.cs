@@ -11,16 +11,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
     /// <summary>
     /// The remotes whose buttons are mapped in ways the Harmony 300 has none of: a Harmony 350 (its mode buttons
-    /// each given a device), a Harmony 800 (screen options and a slide-out keypad) and a remote whose button guide
-    /// is mapped and whose home screen shows the activities in their order.
+    /// each given a device) and a remote whose button guide is mapped and whose home screen shows the activities in
+    /// their order; the products of the Harmony 350 and of the Harmony 800 (h800user's: screen options and a slide-out keypad).
     /// </summary>
     public partial class MockDataModel
     {
         /// <summary>The skin of a Harmony 350, whose mode buttons are each given a device.</summary>
         public const int Harmony350SkinId = 4900;
-
-        /// <summary>The skin of a Harmony 800, a remote with a screen and a slide-out keypad.</summary>
-        public const int Harmony800SkinId = 4901;
 
         /// <summary>The skin of a remote whose button guide is mapped and whose home screen lists the activities.</summary>
         public const int ButtonGuideSkinId = 4902;
@@ -47,10 +44,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 new ModeMapping { Mode = DeviceModeType.ModeAux, ShortPressActionDeviceId = tv, LongPressActionDeviceId = cable },
                 new ModeMapping { Mode = DeviceModeType.ModeDVD, ShortPressActionDeviceId = cable, LongPressActionDeviceId = tv }
             };
-
-            // A Harmony 800 user (screen options, a slide-out keypad and keyboard): its TV and CD changer, two activities.
-            AddAccount(631, "Keypad", "Remote", "h800user", 31, Harmony800SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
-            ManagedActivities[631] = TwoActivities(631);
 
             // A remote whose button guide is mapped and whose home screen shows its two activities in their order.
             AddAccount(632, "Guide", "Remote", "guideuser", 32, ButtonGuideSkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });

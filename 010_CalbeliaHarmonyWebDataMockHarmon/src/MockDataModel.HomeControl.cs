@@ -13,6 +13,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public partial class MockDataModel
     {
+        /// <summary>The skin of a Harmony 800, a remote with a slide-out keyboard.</summary>
+        public const int Harmony800SkinId = 5102;
+
         /// <summary>The control type (the keyboard's receiver hooked up, or none) put through the user account director
         /// for a device, by device id.</summary>
         public Dictionary<long, string> ControlTypes { get; } = new Dictionary<long, string>();
@@ -46,6 +49,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "1234-5679";
             ProductCapabilities[653] = new[] { "IR_Blaster_RF_v1", "homehub_extender", "Zigbee", "Scanning_ZWave", "Z_Scan" };
+
+            // A Harmony 800 user: a remote with a slide-out keyboard, its TV and CD changer.
+            AddAccount(652, "Keyboard", "Remote", "h800user", 52, Harmony800SkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID], UserDevices[CDCHANGER_USERDEVICE_ID] });
         }
 
         /// <summary>The catalogue's devices that the home control accounts' hubs pair: a DISH Hopper receiver, controlled

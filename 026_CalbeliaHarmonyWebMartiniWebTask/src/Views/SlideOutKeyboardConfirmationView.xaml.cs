@@ -22,17 +22,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             InitializeComponent();
         }
 
-        /// <summary>
-        /// OK makes the picked device the one the slide-out keyboard types to; Cancel leaves it as it was.
-        /// </summary>
-        private void OkButton_Click(object sender, RoutedEventArgs e)
-        {
-            ((SlideOutKeyboardConfirmationViewModel)ViewModel).HandleOkButtonClick();
-        }
-
         private void CancelButton_Click(object sender, RoutedEventArgs e)
         {
-            ((SlideOutKeyboardConfirmationViewModel)ViewModel).HandleCancelButtonClick();
+            (ViewModel as SlideOutKeyboardConfirmationViewModel).HandleCancelButtonClick();
+        }
+
+        private void OkButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as SlideOutKeyboardConfirmationViewModel).HandleOkButtonClick();
         }
     }
 }
