@@ -109,6 +109,11 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { "DevicesSeparatorText", Tv, CdChanger }, listed());
                 screen.Pick("Ravenswood_ScreenOptionsModeSelector", i => Names(i, "ScreenOptionsText"));
                 Assert.Equal(new[] { "OneTouchHomeScreenText", "DevicesSeparatorText", Tv, CdChanger }, listed());
+                // no device takes the slide-out keyboard yet: its area lists none and its Change is off
+                screen.Pick("Ravenswood_ScreenOptionsModeSelector", i => Names(i, "SlideOutKeyBoardText"));
+                Assert.Empty(listed());
+                Assert.False(screen.Named<System.Windows.Controls.Button>("ChangeButtonsRavenswood").IsEnabled);
+                screen.Pick("Ravenswood_ScreenOptionsModeSelector", i => Names(i, "ScreenOptionsText"));
 
                 screen.Pick("SelectButtonsModePromptRavenswood", i => Names(i, Tv));
                 screen.Click("ChangeButtonsRavenswood");
