@@ -350,9 +350,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             switch (e.Value)
             {
                 case "Cancel":
-                    // Listen to speaker or music asks for confirmation first. Other activity types
+                    // Listen to Sonos or music asks for confirmation first. Other activity types
                     // go straight back to speaker selection, and any remaining case does nothing.
-                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSpeaker || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
+                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSonos || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
                     {
                         IsOpenCancelConfirmControlConfirmationDialog = true;
                     }
@@ -375,7 +375,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 case "Previous":
                     // A plain non-Sonos listen activity has no previous step here. Only the custom
                     // variants return to the custom activity page.
-                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSpeaker || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
+                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSonos || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
                     {
                         Navigate("previous");
                     }
@@ -397,7 +397,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     // because the next step reads them from it.
                     SetActions();
 
-                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSpeaker || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
+                    if (m_ActivityStore.ActivityType == ActivityType.ListenToSonos || m_ActivityStore.ActivityType == ActivityType.ListenToMusic)
                     {
                         Navigate(NavigationController.ResolveNavigation(this, "next"));
                     }
