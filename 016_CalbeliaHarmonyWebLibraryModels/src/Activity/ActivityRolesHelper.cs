@@ -503,7 +503,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     preferredRoleType = ActivityRole.ControlsMediaPlayer;
                     break;
 
-                case ActivityType.Sonos:
+                case ActivityType.ListenToSonos:
                     preferredRoleType = ActivityRole.ControlsSonos;
                     break;
 
