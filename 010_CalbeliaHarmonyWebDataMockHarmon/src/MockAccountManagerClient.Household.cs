@@ -70,11 +70,21 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
         }
 
+        /// <summary>
+        /// The context of the remote's account: its household's user profile on the content service, and the latest
+        /// licence agreement accepted (the mock's accounts have accepted it).
+        /// </summary>
         public void GetRemoteContextAsync(string remoteId, object userState)
         {
             if (GetRemoteContextCompleted != null)
             {
-                GetRemoteContextCompleted(this, new GetRemoteContextCompletedEventArgs(new object[] { new RemoteContext() }, null, false, userState));
+                var account = MockDataModel.Accounts.FirstOrDefault(a => a.Remotes != null && a.Remotes.Any(r => r.Id != null && Convert.ToString(r.Id.Value) == remoteId));
+                var context = new RemoteContext { LatestSLAAccepted = true };
+                if (account != null && account.Id != null)
+                {
+                    context.HouseholdUserProfileUri = MockDataModel.UserProfileUri(Convert.ToInt64(account.Id.Value));
+                }
+                GetRemoteContextCompleted(this, new GetRemoteContextCompletedEventArgs(new object[] { context }, null, false, userState));
             }
         }
 

@@ -87,6 +87,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Name = name,
                 State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup,
                 Transport = (int)Web.TransportType.IPControl,
+                // its favourites on the content service (MockDataModel.Content.cs)
+                DeviceProfileUri = DeviceProfileUri(deviceId),
+                ContentProfileKey = deviceId,
                 DeviceCapabilitiesWithPriority = new ObservableCollection<PrioritizedDeviceCapability>
                 {
                     new PrioritizedDeviceCapability { DeviceCapability = DeviceCapabilityType.ControlsSonos, Priority = 0 },

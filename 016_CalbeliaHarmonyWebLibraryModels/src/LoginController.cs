@@ -266,6 +266,8 @@ namespace Calbelia.Harmony.Web.Library.Models
             GlobalState.Accounts = accounts;
             GlobalState.Account = current;
             GlobalState.SetValue("/martiniWeb/accountId", current.Id != null ? current.Id.Value.ToString() : null);
+            // the active remote's context (its household's user profile), which the pages read from GlobalState
+            GetRemoteContext();
 
             RaiseUpdateUILoadingStatus(LoadStatusLevel.Level4);
             RaiseUpdateGlobalStateValuesCompleted();

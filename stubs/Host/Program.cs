@@ -153,7 +153,7 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
-                    if (Platform.Answer(context) || SignIn.Answer(context) || UpdateServer.Answer(context) || HomeAutomation.Answer(context) || AccountSite.Answer(context))
+                    if (Platform.Answer(context) || SignIn.Answer(context) || UpdateServer.Answer(context) || HomeAutomation.Answer(context) || AccountSite.Answer(context) || Content.Answer(context))
                         continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
                     string path = null;

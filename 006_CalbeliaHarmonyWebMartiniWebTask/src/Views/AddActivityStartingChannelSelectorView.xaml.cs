@@ -16,7 +16,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
         public AddActivityStartingChannelSelectorView()
         {
             InitializeComponent();
-            // Setup must follow InitializeComponent, which creates the control it reads.
+        }
+
+        /// <summary>
+        /// The view manager gives the view its view model after the constructor: Setup needs it, and the named
+        /// controls, which InitializeComponent creates.
+        /// </summary>
+        public override void Initialize()
+        {
+            base.Initialize();
             this.Setup();
         }
 
@@ -30,6 +38,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
             if (this.ViewModel != null)
             {
                 (this.ViewModel as AddActivityStartingChannelSelectorViewModel).AddActivityStartingChannelSelectorUserControlModel = (this.AddActivityStartingChannelSelectorControl as StatefulUserControl).ViewModel as UserControls.ViewModels.AddActivityStartingChannelSelectorUserControlModel;
+                this.GuidedControl.OperationComplete += (this.ViewModel as AddActivityStartingChannelSelectorViewModel).GuidedControl_OperationComplete;
             }
         }
     }
