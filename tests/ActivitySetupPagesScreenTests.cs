@@ -13,7 +13,8 @@ namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The activity set-up's pages for devices and products that only the mock's activity accounts have
     /// (010 MockDataModel.Activities.cs): the active input page of a television switched by infrared, the speaker
-    /// selector of a hub that groups its Sonos speakers, the zone selector of a receiver playing in several zones.</summary>
+    /// selector of a hub that groups its Sonos speakers and its starting channel page, the zone selector of a receiver
+    /// playing in several zones.</summary>
     [Collection("Start")]
     public class ActivitySetupPagesScreenTests
     {
@@ -61,7 +62,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void TheSpeakersOfAListenToSonosActivityArePickedOnTheSpeakerSelector()
+        public void TheSpeakersOfAListenToSonosActivityArePickedAndItsStartingChannelIsSavedWithIt()
         {
             using (var screen = NewActivity("sonosuser", ActivityType.ListenToSonos))
             {
@@ -80,6 +81,22 @@ namespace Calbelia.Harmony.Web.Tests
 
                 var store = ((Library.WFM.Silverlight.Views.ViewModel)((Library.WFM.Silverlight.Views.View)page).ViewModel).State.Task.GetState<ActivityStore>("temp/activityStore");
                 Assert.Equal(new[] { "Sonos Kitchen", "Sonos Living Room" }, store.SelectedAllSpeakersInActivity[store.GetCurrentSpeakerDeviceCapability()].Select(sp => sp.DeviceObj.Name));
+
+                // the starting channel page: the speaker's favourites that the household's user profile keeps
+                var channelPage = screen.View("AddActivityStartingChannelSelectorView", 30);
+                var channels = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdChannelList");
+                Assert.True(screen.Until(() => channels.Rows.Count == 2), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "Classical Radio", "Morning Jazz" }, channels.Rows.Select(r => ((DeviceStation)r.DataItem).name));
+                Assert.False(screen.Named<Control>("PART_Next", channelPage).IsEnabled);
+                screen.Click(screen.All().OfType<RadioButton>().Single(r => r.Name == "RdChannel" && (string)r.Content == "Classical Radio"));
+                ActivityScreenTests.Next(screen, "AddActivityStartingChannelSelectorView");
+
+                screen.View("ActivitySettingsConfirmationView", 30);
+                Assert.True(screen.Until(() => screen.Named<Button>("FinishButton").Command != null && !string.IsNullOrEmpty(screen.Text("ActivityNameTextBox"))));
+                screen.Click("FinishButton");
+                screen.View("SummaryOfActivitiesView", 30);
+                var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single();
+                Assert.Equal(new[] { "5301", "Classical Radio" }, new[] { saved.DefaultStation, saved.DefaultStationName });
                 Assert.Empty(screen.Errors);
             }
         }
