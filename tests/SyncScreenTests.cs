@@ -37,7 +37,7 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>A completed sync's Next (on its layout's control), the completed view's OK and the remote chosen again
         /// in the gallery: the platform holds the remote's new last sync date and the dashboard's toolbar shows it.</summary>
-        static void OnToTheDashboardWithTheNewLastSync(Screen screen, FrameworkElement syncControl)
+        internal static void OnToTheDashboardWithTheNewLastSync(Screen screen, FrameworkElement syncControl)
         {
             screen.Click("PART_Next", syncControl);
             var completed = (UserControl)screen.View("RemoteSyncCompletedView");

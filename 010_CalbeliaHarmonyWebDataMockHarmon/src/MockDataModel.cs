@@ -409,6 +409,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddActivityAccounts();
             AddWelcomeAccounts();
             AddRemoteAccounts();
+            AddMoreRemoteAccounts();
         }
 
 
