@@ -1,6 +1,11 @@
+using System.Linq;
 using System.Windows;
+using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Newtonsoft.Json.Linq;
 using Xunit;
 
@@ -29,6 +34,30 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal("16417", (string)Assert.Single(desktop.Hub.PairedRemotes)["EquadID"]);
                 SyncScreenTests.OnToTheDashboardWithTheNewLastSync(screen, screen.Named<FrameworkElement>("RFRemoteGuidedControl", sync));
                 screen.OnTheMockRemote("Disconnected");
+            }
+        }
+
+        [Fact]
+        public void AChangeOnTheDashboardShowsTheHubsSyncHelpOnceAPopupOpensAndItsCloseClosesIt()
+        {
+            using (Screen screen = Screen.SignedInOnTheDashboard("hubmodesyncuser"))
+            {
+                System.Func<bool> overlayShown = () => screen.Named<FrameworkElement>("SyncOverlayPanel").Visibility == Visibility.Visible;
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Activity);
+                screen.Pick("ActivitiesListBox", a => ((Data.Web.Activity)a).Name == "Watch Tv");
+                screen.Click("DeleteActivityButton");
+                Assert.True(screen.Until(() => GlobalState.Account.SyncRequired));
+                Assert.False(overlayShown());
+                // the other activity's settings (the hub's home control: its entertainment devices' tab)
+                screen.Pick("ActivitiesListBox", a => ((Data.Web.Activity)a).Name == "Watch a Movie");
+                screen.Click("ViewSettings");
+                Assert.Equal("Sony KdL-45DC23", ((Data.Web.Device)((dynamic)screen.Named<ItemsControl>("EntertainmentDevicesInActivityList").Items.Cast<object>().Single()).Key).Name);
+                Assert.True(screen.Until(overlayShown), "no sync help over the dashboard");
+                Assert.Equal(Tasks_Dashboard_Main_DashBoardView.ExtenderModeHelpText, screen.Text("OverlayTextBlock"));
+                screen.Click("Close_Hyperlink");
+                Assert.True(screen.Until(() => !overlayShown()), "the sync help stays");
+                Assert.True(GlobalState.ActiveRemoteStateInfo.IsOverlayCompleted);
+                Assert.Empty(screen.Errors);
             }
         }
     }

@@ -18,6 +18,14 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             m_Accounts[m_Accounts.Count - 1].Remotes[0].ComputedProductSerial = "00000000-0000-0000-0000-000000001234";
             RemoteSettings[68] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+            // its activities: watching TV and a movie, both on the TV
+            ManagedActivities[668] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>
+            {
+                new HarmonyPlatform.ActivityManager.Activity { AccountId = new HarmonyPlatform.ActivityManager.AccountId { Value = 668L }, Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 5250L },
+                    Name = "Watch Tv", Roles = WatchTvRoles(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchTV },
+                new HarmonyPlatform.ActivityManager.Activity { AccountId = new HarmonyPlatform.ActivityManager.AccountId { Value = 668L }, Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 5251L },
+                    Name = "Watch a Movie", Roles = WatchTvRoles(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchDvd }
+            };
         }
     }
 }

@@ -146,6 +146,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
             // Subscribe to click event
             Messenger.Subscribe<ChangeSyncButtonStateRequest>(this.HandleChangeSyncButtonStateRequest);
+            Messenger.Subscribe<Library.Core.Controls.PopupViewStateChangeRequest>(this.HandlePopupViewStateChangeRequest);
 
             // These re-enable input on the view and hide the sync overlay, which stay off only
             // while a flow is running.

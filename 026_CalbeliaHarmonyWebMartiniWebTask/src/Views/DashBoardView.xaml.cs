@@ -467,6 +467,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
         {
           (ViewModel as DashBoardViewModel).CrossImage = "/Web.MartiniWeb.Tasks.Dashboard.Main;Component/Assets/Images/Close-Enabled.png";
         }
+
+        private void Close_Hyperlink_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).CloseAction();
+        }
         #endregion
 
         #region Error display popup
