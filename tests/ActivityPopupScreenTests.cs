@@ -68,8 +68,9 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("ViewSettings");
                 Assert.True(Shown(popup));
                 Assert.Equal(string.Format(MartiniWeb.Tasks.Dashboard.Main.Resources.Tasks_Dashboard_Main_ActivityControl.ViewSettingsHeader, "Watch Tv"), screen.Text("ViewSettingsHeaderText", popup));
-                // the list's rows: a device of the activity each
-                var devices = screen.All().OfType<TextBlock>().Where(t => t.DataContext != null && t.DataContext.GetType().Name.StartsWith("KeyValuePair")).Select(t => t.Text);
+                // the list's rows: a device of the activity each (this popup's, not the home control popup's tabs)
+                System.Func<DependencyObject, bool> inPopup = d => { while (d != null && d != popup) d = System.Windows.Media.VisualTreeHelper.GetParent(d); return d != null; };
+                var devices = screen.All().OfType<TextBlock>().Where(t => t.DataContext != null && t.DataContext.GetType().Name.StartsWith("KeyValuePair") && inPopup(t)).Select(t => t.Text);
                 Assert.Equal(new[] { "Sony KdL-45DC23", "Sharp LCD46D64P5" }, devices.OrderByDescending(n => n));
                 Assert.Empty(screen.Errors);
             }
