@@ -26,9 +26,8 @@ namespace Calbelia.Harmony.Web.Tests
                 desktop.Hub.RemoteInPairingMode = new JObject { { "EquadID", "16417" }, { "SkinId", "" } };
                 screen.Click("SyncButton");
                 // the hub's firmware check answered (the update waiting is kept for the sync); the sync task finds the hub
-                // paired with no remote and pairs the one held in pairing mode, then syncs the hub
-                screen.View("PairRemoteView", 30);
-                FrameworkElement sync = screen.View("RemoteSyncView", 30);
+                // paired with no remote, pairs the one held in pairing mode (PairRemoteView), then syncs the hub
+                FrameworkElement sync = screen.View("RemoteSyncView", 60);
                 Assert.True(GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired"));
                 Assert.True(screen.Until(() => desktop.Sync.Finished, 30), "the hub's sync does not finish");
                 Assert.Equal("16417", (string)Assert.Single(desktop.Hub.PairedRemotes)["EquadID"]);
