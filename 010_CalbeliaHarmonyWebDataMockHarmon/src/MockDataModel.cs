@@ -411,6 +411,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddActivityAccounts();
             AddWelcomeAccounts();
             AddRemoteAccounts();
+            AddMoreRemoteAccounts();
         }
 
 
