@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
+    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using Web = Calbelia.Harmony.Web.Data.Web;
 
@@ -26,6 +27,45 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 new HarmonyPlatform.ActivityManager.Activity { AccountId = new HarmonyPlatform.ActivityManager.AccountId { Value = 668L }, Id = new HarmonyPlatform.ActivityManager.ActivityId { Value = 5251L },
                     Name = "Watch a Movie", Roles = WatchTvRoles(), Type = HarmonyPlatform.ActivityManager.ActivityType.WatchDvd }
             };
+
+            // A favourite channels user: a remote that selects channels (WWKRCSelectChannel) whose TV changes the
+            // channels of its default PowerOff activity; its household's user profile keeps two favourite channels of
+            // a provider for that TV, in a country the content service supports.
+            AddAccount(669, "Favorite", "Channels", "favoritechannelsuser", 69, 78, new ObservableCollection<HarmonyPlatform.AccountManager.Device> { UserDevices[TV_USERDEVICE_ID] });
+            ProductCapabilities[669] = new[] { "IsActivitySupported", "IsFavoritesSupported", "WWKRCSelectChannel" };
+            m_Activities[669] = new ObservableCollection<HarmonyPlatform.UserAccountDirector.Activity>
+            {
+                new HarmonyPlatform.UserAccountDirector.Activity { AccountId = new HarmonyPlatform.UserAccountDirector.AccountId { Value = 669L }, Id = new HarmonyPlatform.UserAccountDirector.ActivityId { Value = 5321L },
+                    Name = "PowerOff", IsTuningDefault = true, Type = (HarmonyPlatform.UserAccountDirector.ActivityType)(int)Web.ActivityType.PowerOff,
+                    Roles = new ObservableCollection<HarmonyPlatform.UserAccountDirector.AbstractActivityRole>
+                        { new HarmonyPlatform.UserAccountDirector.ChannelChangingActivityRole { DeviceId = new HarmonyPlatform.UserAccountDirector.DeviceId { Value = TV_USERDEVICE_ID } } } },
+                // its channel tuning sequence, one way, on the same TV (the favourites page's actions ask for it)
+                new HarmonyPlatform.UserAccountDirector.Activity { AccountId = new HarmonyPlatform.UserAccountDirector.AccountId { Value = 669L }, Id = new HarmonyPlatform.UserAccountDirector.ActivityId { Value = 5323L },
+                    Name = "Watch Tv", IsTuningDefault = true, Type = (HarmonyPlatform.UserAccountDirector.ActivityType)(int)Web.ActivityType.sequenced,
+                    State = (HarmonyPlatform.UserAccountDirector.ActivityState)(int)Web.ActivityState.oneway,
+                    Roles = new ObservableCollection<HarmonyPlatform.UserAccountDirector.AbstractActivityRole>
+                        { new HarmonyPlatform.UserAccountDirector.ChannelChangingActivityRole { DeviceId = new HarmonyPlatform.UserAccountDirector.DeviceId { Value = TV_USERDEVICE_ID } } } }
+            };
+            UserProfiles[UserProfileUri(669).OriginalString] = new Web.UserProfile
+            {
+                id = "669",
+                user_profile_uri = UserProfileUri(669).OriginalString,
+                location = new Web.Location { country = "US", postalCode = "94043", locale = "en-US" },
+                preferences = new Dictionary<string, Dictionary<string, Web.UserService>>
+                {
+                    { TV_USERDEVICE_ID.ToString(), new Dictionary<string, Web.UserService> { { "5322", new Web.UserService { stations = new List<Web.UserStation> { new Web.UserStation { id = "5324" }, new Web.UserStation { id = "5325" } } } } } }
+                }
+            };
+            ContentCountries["US"] = new Web.ContentCountry { id = "US", name = "United States", services = new List<Web.Provider> { ContentProviders["5322"] } };
         }
+
+        /// <summary>The content service's countries where favourite channels are supported, by their codes.</summary>
+        public Dictionary<string, Web.ContentCountry> ContentCountries { get; } = new Dictionary<string, Web.ContentCountry>();
+
+        /// <summary>The content service's providers (their channels), by their ids.</summary>
+        public Dictionary<string, Web.Provider> ContentProviders { get; } = new Dictionary<string, Web.Provider>
+        {
+            { "5322", new Web.Provider { id = "5322", name = "Bay Cable", serviceType = "cable", postalCode = "94043" } }
+        };
     }
 }
