@@ -3,6 +3,7 @@ using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
@@ -40,10 +41,24 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>The dashboard lists its tabs as it comes up, and a hub in hub mode has its Upgrade tab only when the
+        /// update server has by then answered the stream request sent as its remote was picked; the mock platform answering
+        /// at once, the dashboard may come up first. So the answer is waited for and the dashboard brought up again (the
+        /// Settings' remote and hub assignments, cancelled).</summary>
+        internal static void ListingItsUpgradeTab(Screen screen)
+        {
+            Assert.True(screen.Until(() => GlobalState.GetValue<bool>("/martiniWeb/previewStreamAvailable")), "no stream answer");
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Settings);
+            screen.Click("RemoteAndHubAssignmentsLink", screen.View("SettingsControl"));
+            screen.Click("CancelButton", screen.View("RemoteAndHubAssignmentsView", 30));
+            Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("RemoteAndHubAssignmentsView")), "not back");
+        }
+
         /// <summary>The extenderuser's dashboard, its Upgrade tab picked.</summary>
         static Screen OnTheUpgradeTab(out FrameworkElement upgrade)
         {
             Screen screen = Screen.SignedInOnTheDashboard("extenderuser");
+            ListingItsUpgradeTab(screen);
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
             upgrade = screen.View("GenericUpgradeControl");
             return screen;

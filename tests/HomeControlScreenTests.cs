@@ -91,10 +91,9 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = Screen.SignedInOnTheDashboard("mobilesetupuser"))
             {
+                DashboardViewsScreenTests.ListingItsUpgradeTab(screen);
                 MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
                 desktop.Hub.AvailableFirmware = "4.15.250";
-                var menu = screen.Named<ListBox>("MenuItemsListBox");
-                Assert.True(screen.Until(() => menu.Items.Cast<DashboardMenuItem>().Any(i => i.Name == DashboardTabName.Upgrade)), "no Upgrade tab");
                 screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Upgrade);
                 screen.Click("AddHarmonyRemoteButton", screen.View("GenericUpgradeControl"));
                 screen.View("FirmwareUpgradeView", 30);
