@@ -260,10 +260,16 @@ namespace Host
                 handlers.Clear();
         }
 
-        /// <summary>Runs the dispatcher for that time; then a reload the program asked for.</summary>
+        /// <summary>Runs the dispatcher for that time, then what is still queued (as the plug-in runs its queue before
+        /// it draws: an element just added to the page is loaded before it is seen or clicked; a program that keeps
+        /// queueing gets a second at most); then a reload the program asked for.</summary>
         public void Run(TimeSpan time)
         {
             Dispatcher.Main.Run(time);
+            DateTime drawn = DateTime.UtcNow.AddSeconds(1);
+            while (Dispatcher.Main.RunPending() > 0 && DateTime.UtcNow < drawn)
+            {
+            }
             if (reload == null)
                 return;
             Console.WriteLine("host: the page reloads at " + reload);
