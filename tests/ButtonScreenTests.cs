@@ -165,6 +165,20 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Wait(0.5);
         }
 
+        [Fact]
+        public void TheFavoritesTabsFavouritesLinkOpensTheDevicesFavouriteChannelsToAdd()
+        {
+            using (var screen = ScreenRemoteDashboard())
+            {
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+                screen.View("FavoritesControl");
+                screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
+                screen.Click("TempletonFavoritesLink");
+                screen.View("AddFavoriteChannelsView", 30);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
         static string[] SavedChannels()
             => SavedMap(Tv).Buttons.OfType<Map.SoftRemoteButton>().Where(b => b.MenuItem.MenuName == "FavoriteChannels")
                 .Select(b => b.ButtonAction).OfType<Map.ButtonChannelAction>().Select(a => a.ChannelNumber).ToArray();

@@ -52,6 +52,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             SetContentForDevicesUserControlContainer(item);
         }
 
+        private void TempletonFavoritesLink_Click(object sender, RoutedEventArgs e)
+        {
+            FavoritesControlViewModel.HandleTempletonFavClick();
+        }
+
+        private void ModeMapCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            FavoritesControlViewModel.HandleCancelClick();
+        }
+
+        private void AssignNowButton_Click(object sender, RoutedEventArgs e)
+        {
+            FavoritesControlViewModel.HandleAssignNowClick();
+        }
+
         private void TroubleShootLink_Click(object sender, RoutedEventArgs e)
         {
             Messenger.Publish(new WFMNavigationRequest("NavigateRecovery"));
