@@ -1,7 +1,8 @@
 // Stand-in for Silverlight's System.Windows.Controls.Control: brushes and fonts kept; nothing drawn. ApplyTemplate
 // builds the control's Template, else its default style's (the Style keyed by DefaultStyleKey in Themes/generic.xaml
 // of that type's assembly), as the control's child in its own name scope, then calls OnApplyTemplate;
-// GetTemplateChild finds the template's named parts.
+// GetTemplateChild finds the template's named parts. As the plug-in templates a control in its first measure, one
+// loaded collapsed is templated only when it is first shown.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -207,9 +208,18 @@ namespace System.Windows.Controls
             return true;
         }
 
+        /// <summary>A collapsed control is not measured, so it is templated only once it is shown.</summary>
         internal override void OnLoadedFirst()
         {
-            ApplyTemplate();
+            if (Visibility == Visibility.Visible)
+                ApplyTemplate();
+        }
+
+        /// <summary>Shown after it was loaded collapsed: templated then, its template loaded.</summary>
+        internal void OnShown()
+        {
+            if (IsLoadedOnce && ApplyTemplate() && TemplateRoot != null)
+                TemplateRoot.RaiseLoaded();
         }
 
         static void OnIsEnabledChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)

@@ -271,6 +271,8 @@ namespace System.Windows
 
         bool loaded;
 
+        internal bool IsLoadedOnce { get { return loaded; } }
+
         /// <summary>Raises Loaded once on this element and its children (the host does it when shown), deepest
         /// first as the plug-in does: the children's Loaded before their parent's.</summary>
         internal void RaiseLoaded()

@@ -8,7 +8,11 @@ namespace System.Windows
     public partial class UIElement : DependencyObject
     {
         public static readonly DependencyProperty VisibilityProperty =
-            DependencyProperty.Register("Visibility", typeof(Visibility), typeof(UIElement), new PropertyMetadata(Visibility.Visible));
+            DependencyProperty.Register("Visibility", typeof(Visibility), typeof(UIElement), new PropertyMetadata(Visibility.Visible, (d, e) =>
+            {
+                if ((Visibility)e.NewValue == Visibility.Visible && d is Controls.Control)
+                    ((Controls.Control)d).OnShown();
+            }));
 
         public static readonly DependencyProperty OpacityProperty =
             DependencyProperty.Register("Opacity", typeof(double), typeof(UIElement), new PropertyMetadata(1.0));
