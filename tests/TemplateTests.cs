@@ -149,6 +149,9 @@ namespace Calbelia.Harmony.Web.Tests
                 foreach (Control c in controls)
                     root.Children.Add(c);
                 screen.Wait(1);
+                // a control loaded collapsed (a popup) is templated as it is first shown
+                foreach (Control c in controls)
+                    c.ApplyTemplate();
                 var getPart = typeof(Control).GetMethod("GetTemplateChild", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
                 for (int i = 0; i < controls.Count; i++)
                     foreach (string part in ((string)Parts[i][1]).Split(' '))
