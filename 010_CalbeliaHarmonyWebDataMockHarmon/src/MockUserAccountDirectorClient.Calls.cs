@@ -169,12 +169,12 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             // its add device task leads a private device through its inputs' views (the activity navigator)
                             sequenceRemote.SupportedCapabilities.Add(new ProductCapability { Name = "SecondaryDevice" });
                         }
-                        if (remote.SkinId == MockDataModel.Harmony800SkinId)
+                        string[] named;
+                        if (MockDataModel.SkinProducts.TryGetValue(remote.SkinId, out named))
                         {
-                            // a remote with a slide-out keyboard, whose receiver is hooked up to a device
-                            Product keyboardRemote = products[Convert.ToInt64(accountId.Value)];
-                            keyboardRemote.Name = keyboardRemote.DisplayName = "Harmony 800";
-                            keyboardRemote.ProductFamily = "Harmony800";
+                            // another remote's product: its name and family
+                            products[Convert.ToInt64(accountId.Value)].Name = products[Convert.ToInt64(accountId.Value)].DisplayName = named[0];
+                            products[Convert.ToInt64(accountId.Value)].ProductFamily = named[1];
                         }
                         string[] more;
                         if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))

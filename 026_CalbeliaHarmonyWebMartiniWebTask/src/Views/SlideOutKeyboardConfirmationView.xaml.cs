@@ -14,8 +14,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
     public partial class SlideOutKeyboardConfirmationView : View
     {
         /// <summary>
-        /// The code-behind adds nothing beyond building the view from its markup. Unlike the other
-        /// views, it defines no Next or Cancel handlers.
+        /// Builds the view from its markup; its OK and Cancel hand on to the view model.
         /// </summary>
         public SlideOutKeyboardConfirmationView()
         {

@@ -335,12 +335,73 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
     private void DeviceAssignmentButton_Click(object sender, RoutedEventArgs e)
     {
-      this.ButtonsControlViewModel.HandleDeviceAssignmentClick();
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.HandleDeviceAssignmentClick();
+      }
     } 
     
     private void VolumeButtonAssignmentButton_Click(object sender, RoutedEventArgs e)
     {
-      this.ButtonsControlViewModel.HandleVolumeButtonAssignmentClick();
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.HandleVolumeButtonAssignmentClick();
+      }
+    }
+
+    /// <summary>
+    /// The home control buttons' mapping; a Harmony 800's view model (Ravenswood) has none, so its
+    /// click does nothing, as the mode map buttons' below.
+    /// </summary>
+    private void HCButtonMapping_Click(object sender, RoutedEventArgs e)
+    {
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.HandleHCButtonMapping();
+      }
+    }
+
+    private void ModeMapCancelButton_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.HandleCancelClick();
+    }
+
+    private void NoPairingLink_Click(object sender, RoutedEventArgs e)
+    {
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.OnNoPairingLinkClicked(sender, e);
+      }
+    }
+
+    /// <summary>
+    /// A home automation device picked for the remote's buttons raises its alert (not on a Harmony 800, whose
+    /// selectors are the Ravenswood ones).
+    /// </summary>
+    private void ButtonsModeSelector_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      if (this.ButtonsControlViewModel != null)
+      {
+        this.ButtonsControlViewModel.SelectedButtonChangeItem_SelectionChanged(sender, e);
+      }
+    }
+
+    private void HueAlertOkButton_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.CloseHueAlertPopUp();
+    }
+
+    private void ButtonForOk_Click(object sender, RoutedEventArgs e)
+    {
+      this.ButtonsControlViewModel.CloseYellowButtonCustomizePopup();
+    }
+
+    private void SelectButtonsModePromptRavenswood_SelectionChanged(object sender, SelectionChangedEventArgs e)
+    {
+      if (this.RavenswoodButtonsControlViewModel != null)
+      {
+        this.RavenswoodButtonsControlViewModel.SelectButtonsMode_SelectionChanged(sender, e);
+      }
     }
 
     private void ListBoxItem_MouseEnter(object sender, MouseEventArgs e)
@@ -357,6 +418,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
     private void Ravenswood_ScreenOptionsModeSelector_SelectionChanged(object sender, SelectionChangedEventArgs e)
     {
       ComboBox comboBox = sender as ComboBox;
+      // on a Harmony 800, the area picked (screen options, front buttons, slide-out keyboard) gives the buttons' list
+      // its items
+      if (this.RavenswoodButtonsControlViewModel != null)
+      {
+        this.RavenswoodButtonsControlViewModel.SelectScreenOptionsMode_SelectionChanged(sender, e);
+      }
 
       if (comboBox.SelectedItem != null)
       {
