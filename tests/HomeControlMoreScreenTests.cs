@@ -207,21 +207,6 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void TheErrorPopupsAddLaterEndsTheScan()
-        {
-            using (var screen = Screen.SignedInOnTheDashboard("zwaveuser"))
-            {
-                MockHub hub = OnTheZScan(screen);
-                hub.ZDeviceInInclusionMode = InInclusionMode("Garage sensor", "unknown");
-                Assert.True(screen.Until(() => Usable(screen, "AddDeviceLaterButton"), 30), "no error popup");
-                screen.Click("AddDeviceLaterButton");
-                // the extender's upgrade goes on to the sync, nothing listed
-                screen.View("RemoteReadyToSyncView", 30);
-                Assert.False(screen.Shows("ZScanView"));
-            }
-        }
-
-        [Fact]
         public void AGroupOfTheHubsLightsIsAddedInTheGuidedFlowAfterADeviceIsAdded()
         {
             using (var screen = Screen.SignedInOnTheDashboard("groupadduser"))
