@@ -124,7 +124,7 @@ namespace Calbelia.Harmony.Web.Tests
             // the hub updated and provisioned, its extender paired and the household's capabilities read (moose_head)
             Assert.True(screen.Until(() => screen.Named<Button>("NextButton").IsEnabled && screen.Named<Button>("NextButton").Visibility == Visibility.Visible, 60), "errors: " + string.Join("\n", screen.Errors));
             Assert.Contains(desktop.Hub.Gateways.Values, g => (string)g["type"] == "moosehead");
-            Assert.True(MartiniWeb.Common.State.GlobalState.IsProductSupportsMooseHead);
+            Assert.True(screen.Until(() => MartiniWeb.Common.State.GlobalState.IsProductSupportsMooseHead), "the household's capabilities are not read");
             screen.Wait(1);
             screen.Click("NextButton");
             screen.View("ZScanView", 30);
