@@ -157,15 +157,8 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = Screen.SignedInOnTheDashboard("h650user"))
             {
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
-                screen.View("FavoritesControl");
-                screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
-                screen.Click("ManageFavoriteChannelTitle");
-                screen.View("FavoriteChannelsView");
-                screen.Wait(0.5);
-                screen.Click("AddChannels");
-                screen.View("AddFavoriteChannelsView");
-                screen.Wait(1);
+                ButtonScreenTests.FavoriteChannels(screen, "ManageFavoriteChannelTitle");
+                ButtonScreenTests.AddChannels(screen);
 
                 screen.Type("ChannelNumber", "12");
                 screen.Press(screen.Named<System.Windows.Controls.TextBox>("ChannelNumber"), System.Windows.Input.Key.Enter);

@@ -155,7 +155,7 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>The picked device's favourite channels opened from the Favorites tab: its setup link the first
         /// time, its manage link once it has some.</summary>
-        static void FavoriteChannels(Screen screen, string link)
+        internal static void FavoriteChannels(Screen screen, string link)
         {
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
             screen.View("FavoritesControl");
@@ -187,7 +187,7 @@ namespace Calbelia.Harmony.Web.Tests
         /// device's soft buttons.</summary>
         static Screen ScreenRemoteDashboard() => Screen.SignedInOnTheDashboard("h650user");
 
-        static void AddChannels(Screen screen)
+        internal static void AddChannels(Screen screen)
         {
             screen.Click("AddChannels");
             screen.View("AddFavoriteChannelsView");
