@@ -414,6 +414,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddWelcomeAccounts();
             AddRemoteAccounts();
             AddMoreRemoteAccounts();
+            AddWrongHubAccounts();
         }
 
 

@@ -58,7 +58,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         };
 
         /// <summary>The home network the hub is connected to, and its address there, as the PC's Wi-Fi status of the hub
-        /// tells them.</summary>
+        /// and the hub's own tell them; connect_status "disconnected" while the hub is off Wi-Fi.</summary>
         public Dictionary<string, string> WifiNetwork { get; } = new Dictionary<string, string>
         {
             { "ssid", "Home" }, { "encryption", "WPA2-PSK" }, { "connect_status", "connected" }, { "ip_address", "hub.local" }
@@ -129,7 +129,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     answer = new JObject { { "skin", Convert.ToInt32(Skin).ToString("X") }, { "serial_number", "1234" }, { "fw_ver", FirmwareVersion }, { "usb_vendor_id", "046D" }, { "usb_product_id", "C129" }, { "status", "ok" } };
                     break;
                 case "wifi.status":
-                    answer = new JObject { { "wlan", new JObject { { "ssid", "Home" }, { "status", "connected" }, { "gateway", "router.local" } } },
+                    answer = new JObject { { "wlan", new JObject { { "ssid", WifiNetwork["ssid"] }, { "status", WifiNetwork["connect_status"] }, { "gateway", "router.local" } } },
                                            { "servers", new JObject { { "svcs", new JObject { { "address", "svcs.example" }, { "http", true }, { "https", true } } } } } };
                     break;
                 case "setup.firmware?check":
