@@ -54,7 +54,7 @@ namespace Calbelia.Harmony.Web.Tests
 
         /// <summary>Signed in as the hub user, the hub plugged in through the mock desktop service's panel, the
         /// model search opened from the Device tab.</summary>
-        static Screen ToHubSearch()
+        internal static Screen ToHubSearch()
         {
             var screen = ToHubDevices();
             screen.Click("AddDeviceLink");

@@ -19,10 +19,10 @@ namespace Calbelia.Harmony.Web.Tests
     [Collection("Start")]
     public class HomeControlScreenTests
     {
-        /// <summary>Signed in as hcuser, the hub plugged in, the Device tab open.</summary>
-        static (Screen, MockDesktopServiceClient) OnTheDeviceTab()
+        /// <summary>Signed in as hcuser (or that hub's user), the hub plugged in, the Device tab open.</summary>
+        internal static (Screen, MockDesktopServiceClient) OnTheDeviceTab(string user = "hcuser")
         {
-            var screen = Screen.SignedInOnTheDashboard("hcuser");
+            var screen = Screen.SignedInOnTheDashboard(user);
             var desktop = UpgradeScreenTests.PlugTheHub(screen);
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
             screen.View("DevicesControl");
