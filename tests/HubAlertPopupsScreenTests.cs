@@ -39,6 +39,36 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void AHubOfAnotherKindPluggedBeforeTheDeviceAddedPagesScanIsToldWrongAtOnceAndTheAccountsHubPluggedBackScans()
+        {
+            var (screen, desktop) = HomeControlScreenTests.OnTheDeviceTab("wronghubuser");
+            using (screen)
+            {
+                // the Device tab's scan refuses a wrong hub, the device added page's does not: the page opens and tells so
+                screen.OnTheMockRemote("Disconnected");
+                desktop.SetRemoteSkin("97");
+                screen.OnTheMockRemote("Connected");
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                AddDeviceScreenTests.Search(screen, "Sharp", "LCD52D64U");
+                screen.Click("ScanForDevicesButton", screen.View("GuidedFlowDoYouWantMoreDeviceView", 20));
+                screen.View("IpDeviceScanningView");
+                var wrong = screen.Named<PopupConfirmationControl>("WrongHubConnectedAlertPopup");
+                Assert.True(screen.Until(() => wrong.IsConfirmationDialogOpen), "no wrong hub popup");
+                screen.Click("WrongHubConnectedAlertPopupOkButton", wrong);
+                Assert.Empty(screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList").Rows);
+                // the account's own hub plugged back: the hub scans
+                screen.OnTheMockRemote("Disconnected");
+                desktop.SetRemoteSkin(MockHub.Skin);
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList").Rows.Count > 0), "nothing scanned");
+                Assert.False(wrong.IsConfirmationDialogOpen);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void AHubOffWiFiStopsTheModelSearchsNetworkScanWithItsErrorPopupUntilItIsBack()
         {
             using (var screen = AddDeviceScreenTests.ToHubSearch())
