@@ -53,8 +53,8 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// <summary>The devices on the hub's network that an IP scan finds, by their key.</summary>
         public Dictionary<string, JObject> NetworkDevices { get; } = new Dictionary<string, JObject>
         {
-            { "RINCON_000E58A1B2C301400", new JObject { { "class", "SonosPlayer" }, { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "IPaddress", "sonos-living-room.local" }, { "usn", "uuid:RINCON_000E58A1B2C301400" } } },
-            { "4E3C1A000001", new JObject { { "class", "RokuPlayer" }, { "manufacturer", "Roku" }, { "modelName", "Roku 3" }, { "modelNumber", "4200X" }, { "friendlyName", "Bedroom Roku" }, { "IPaddress", "roku-bedroom.local" }, { "usn", "uuid:roku:ecp:4E3C1A000001" } } }
+            { "RINCON_000E58A1B2C301400", new JObject { { "class", "SonosPlayer" }, { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Living Room" }, { "IPaddress", "sonos-living-room.local" }, { "serialNumber", "00-0E-58-A1-B2-C3:1" }, { "serviceType", "urn:schemas-upnp-org:device:ZonePlayer:1" }, { "usn", "uuid:RINCON_000E58A1B2C301400" } } },
+            { "4E3C1A000001", new JObject { { "class", "RokuPlayer" }, { "manufacturer", "Roku" }, { "modelName", "Roku 3" }, { "modelNumber", "4200X" }, { "friendlyName", "Bedroom Roku" }, { "IPaddress", "roku-bedroom.local" }, { "serialNumber", "4E3C1A000001" }, { "serviceType", "roku:ecp" }, { "usn", "uuid:roku:ecp:4E3C1A000001" } } }
         };
 
         /// <summary>The home network the hub is connected to, and its address there, as the PC's Wi-Fi status of the hub
@@ -67,11 +67,11 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// <summary>A DISH Hopper receiver, as the hub's IP scan finds it once it is on the network (NetworkDevices);
         /// the hub pairs it with the PIN that it shows on its TV (IPPairPin).</summary>
         public static readonly KeyValuePair<string, JObject> DishHopper = new KeyValuePair<string, JObject>("DISH-HOPPER-0042",
-            new JObject { { "class", "HopperDVR" }, { "manufacturer", "DISH" }, { "modelName", "Hopper" }, { "modelNumber", "Hopper" }, { "friendlyName", "Family Room Hopper" }, { "IPaddress", "hopper.local" }, { "usn", "uuid:DISH-HOPPER-0042" } });
+            new JObject { { "class", "HopperDVR" }, { "manufacturer", "DISH" }, { "modelName", "Hopper" }, { "modelNumber", "Hopper" }, { "friendlyName", "Family Room Hopper" }, { "IPaddress", "hopper.local" }, { "serialNumber", "R1234567890" }, { "serviceType", "urn:schemas-upnp-org:device:MediaRenderer:1" }, { "usn", "uuid:DISH-HOPPER-0042" } });
 
         /// <summary>A multi-zone receiver, as the hub's IP scan finds it once it is on the network (NetworkDevices).</summary>
         public static readonly KeyValuePair<string, JObject> MultiZoneReceiver = new KeyValuePair<string, JObject>("ACME-AVR-5050",
-            new JObject { { "class", "Generic" }, { "manufacturer", "Acme" }, { "modelName", "AVR-5050" }, { "modelNumber", "AVR-5050" }, { "friendlyName", "Den Receiver" }, { "IPaddress", "avr.local" }, { "usn", "uuid:ACME-AVR-5050" } });
+            new JObject { { "class", "Generic" }, { "manufacturer", "Acme" }, { "modelName", "AVR-5050" }, { "modelNumber", "AVR-5050" }, { "friendlyName", "Den Receiver" }, { "IPaddress", "avr.local" }, { "serialNumber", "AVR5050-0001" }, { "serviceType", "urn:schemas-upnp-org:device:MediaRenderer:1" }, { "usn", "uuid:ACME-AVR-5050" } });
 
         /// <summary>The PIN that a network device being paired shows on its screen.</summary>
         public const string IPPairPin = "4321";
