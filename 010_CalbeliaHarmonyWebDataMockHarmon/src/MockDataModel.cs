@@ -177,6 +177,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             AddHomeControlCatalogue();
             AddHomeControlMoreCatalogue();
+            AddNetworkSpeakerCatalogue();
         }
 
         /// <summary>
@@ -411,6 +412,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddHomeControlAccounts();
             AddHomeControlMoreAccounts();
             AddActivityAccounts();
+            AddNetworkSpeakerAccounts();
             AddWelcomeAccounts();
             AddRemoteAccounts();
             AddMoreRemoteAccounts();

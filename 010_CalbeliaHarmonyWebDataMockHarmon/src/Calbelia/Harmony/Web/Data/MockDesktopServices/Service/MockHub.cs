@@ -73,6 +73,15 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         public static readonly KeyValuePair<string, JObject> MultiZoneReceiver = new KeyValuePair<string, JObject>("ACME-AVR-5050",
             new JObject { { "class", "Generic" }, { "manufacturer", "Acme" }, { "modelName", "AVR-5050" }, { "modelNumber", "AVR-5050" }, { "friendlyName", "Den Receiver" }, { "IPaddress", "avr.local" }, { "serialNumber", "AVR5050-0001" }, { "serviceType", "urn:schemas-upnp-org:device:MediaRenderer:1" }, { "usn", "uuid:ACME-AVR-5050" } });
 
+        /// <summary>A second Sonos speaker and two HEOS speakers, as the hub's IP scan finds them once they are on the network
+        /// (NetworkDevices).</summary>
+        public static readonly Dictionary<string, JObject> Speakers = new Dictionary<string, JObject>
+        {
+            { "RINCON_000E58A1B2C401400", new JObject { { "class", "SonosPlayer" }, { "manufacturer", "Sonos" }, { "modelName", "PLAY:1" }, { "modelNumber", "S1" }, { "friendlyName", "Kitchen" }, { "IPaddress", "sonos-kitchen.local" }, { "serialNumber", "00-0E-58-A1-B2-C4:1" }, { "serviceType", "urn:schemas-upnp-org:device:ZonePlayer:1" }, { "usn", "uuid:RINCON_000E58A1B2C401400" } } },
+            { "HEOS-0001", new JObject { { "class", "HEOS" }, { "manufacturer", "Denon" }, { "modelName", "HEOS 1" }, { "modelNumber", "HEOS 1" }, { "friendlyName", "Patio" }, { "IPaddress", "heos-patio.local" }, { "serialNumber", "HEOS-0001" }, { "serviceType", "urn:schemas-denon-com:device:ACT-Denon:1" }, { "usn", "uuid:HEOS-0001" } } },
+            { "HEOS-0002", new JObject { { "class", "HEOS" }, { "manufacturer", "Denon" }, { "modelName", "HEOS 1" }, { "modelNumber", "HEOS 1" }, { "friendlyName", "Bathroom" }, { "IPaddress", "heos-bathroom.local" }, { "serialNumber", "HEOS-0002" }, { "serviceType", "urn:schemas-denon-com:device:ACT-Denon:1" }, { "usn", "uuid:HEOS-0002" } } }
+        };
+
         /// <summary>The PIN that a network device being paired shows on its screen.</summary>
         public const string IPPairPin = "4321";
 
