@@ -153,6 +153,9 @@ namespace Host
                     HttpListenerContext context;
                     try { context = await listener.GetContextAsync(); }
                     catch { return; }
+                    // each answer closes its connection: one the client kept open past the server's close answered the next
+                    // request itself, empty, instead of the next server at the same address (a start again of the page)
+                    context.Response.KeepAlive = false;
                     if (Platform.Answer(context) || SignIn.Answer(context) || UpdateServer.Answer(context) || HomeAutomation.Answer(context) || AccountSite.Answer(context) || Content.Answer(context))
                         continue;
                     string absolute = Uri.UnescapeDataString(context.Request.Url.AbsolutePath);
