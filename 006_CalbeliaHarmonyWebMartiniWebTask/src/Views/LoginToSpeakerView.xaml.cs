@@ -90,5 +90,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
 
         }
 
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as LoginToSpeakerViewModel).HandleCancelClick();
+        }
+
+        private void SkipButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as LoginToSpeakerViewModel).HandleSkipClick();
+        }
+
+        private void NextButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as LoginToSpeakerViewModel).HandleNextClick();
+        }
+
     }
 }

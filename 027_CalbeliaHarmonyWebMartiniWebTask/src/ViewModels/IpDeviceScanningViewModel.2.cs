@@ -207,27 +207,27 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             GlobalState.SetValue<int>("martiniWeb/gatewaysImported", 0);
             isUserAddingDeviceDuringImport = State.Interaction.GetState<bool>("IsInModelSearchFlow");
             fromIpMap_InFixingDuplicateIRDeviceFlow = State.Interaction.GetState<bool>("FromIpMap_InFixingDuplicateIRDeviceFlow"); 
-            fromLoginToSpeakerView = GetStateValue<bool>(StateType.GlobalState, "NavigatedToSpeakerLoginView");
+            fromLoginToSpeakerView = GetStateValue<bool>(StateType.InteractionState, "NavigatedToSpeakerLoginView");
 
             // Returning from the speaker login screen resumes the earlier selection. The data
             // structures are not rebuilt, so the lists chosen before leaving stay intact.
             if (fromLoginToSpeakerView)
             {
-                bool AuthSucceeded = GetStateValue<bool>(StateType.GlobalState, "IsPairSuccessful");
-                Web.Data.Web.DeviceCapabilityType deviceCapability = GetStateValue<Web.Data.Web.DeviceCapabilityType>(StateType.GlobalState, "SpeakerDeviceCapability");
-                bool IsSkip = GetStateValue<bool>(StateType.GlobalState, "IsSkip");
-                if (deviceCapability == Web.Data.Web.DeviceCapabilityType.HeosSpeakerGrouping)
+                bool AuthSucceeded = GetStateValue<bool>(StateType.InteractionState, "IsPairSuccessful");
+                Web.Data.Web.DeviceCapabilityType deviceCapability = GetStateValue<Web.Data.Web.DeviceCapabilityType>(StateType.InteractionState, "SpeakerDeviceCapability");
+                bool IsSkip = GetStateValue<bool>(StateType.InteractionState, "IsSkip");
+                if (deviceCapability == Web.Data.Web.DeviceCapabilityType.MultiRoomGroup)
                 {
                     // A skipped login counts as complete, the same as a successful one, so the
                     // flow is not blocked.
                     if (AuthSucceeded || IsSkip)
-                        SpeakerAuthCompleted[Web.Data.Web.DeviceCapabilityType.HeosSpeakerGrouping] = true; 
+                        SpeakerAuthCompleted[Web.Data.Web.DeviceCapabilityType.MultiRoomGroup] = true; 
                     else
                     {
                         // On a failed HEOS login, unchecks the first grouped HEOS device so it is
                         // not added. Raising ScannedDevices makes the grid refresh its check
                         // boxes.
-                        var errorDevice = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)Web.Data.Web.DeviceCapabilityType.HeosSpeakerGrouping && x.IsGrouped).FirstOrDefault();
+                        var errorDevice = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)Web.Data.Web.DeviceCapabilityType.MultiRoomGroup && x.IsGrouped).FirstOrDefault();
                         if (errorDevice != null)
                         {
                             errorDevice.IsItemChecked = false;

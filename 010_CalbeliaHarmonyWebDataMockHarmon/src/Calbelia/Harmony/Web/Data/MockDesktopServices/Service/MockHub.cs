@@ -85,7 +85,11 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         /// <summary>The PIN that a network device being paired shows on its screen.</summary>
         public const string IPPairPin = "4321";
 
-        /// <summary>The network devices the hub paired (started, then finished with their PIN), by their scan key.</summary>
+        /// <summary>The HEOS account (its user name and password) that the HEOS speakers on the network belong to.</summary>
+        public static readonly KeyValuePair<string, string> HeosAccount = new KeyValuePair<string, string>("heos@example.com", "heos-secret");
+
+        /// <summary>The network devices the hub paired (started, then finished with their PIN; a HEOS speaker signed in to its
+        /// account), by their scan key.</summary>
         public HashSet<string> PairedIPDevices { get; } = new HashSet<string>();
 
         /// <summary>The remotes paired with the hub over RF, as its RF info lists them.</summary>
@@ -228,6 +232,17 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     if (data == null || !NetworkDevices.ContainsKey((string)data["uid"] ?? string.Empty))
                     {
                         return Error(request, 592, "unknown device");
+                    }
+                    if (data["pin"] is JObject login)
+                    {
+                        // a HEOS speaker signed in to its account: signed in with the account's user name and password
+                        bool signedIn = (string)login["username"] == HeosAccount.Key && (string)login["password"] == HeosAccount.Value;
+                        if (signedIn)
+                        {
+                            PairedIPDevices.Add((string)data["uid"]);
+                        }
+                        answer = new JObject { { "status", signedIn ? "signed_in" : "signed_out" } };
+                        break;
                     }
                     if ((string)data["pin"] != IPPairPin)
                     {
