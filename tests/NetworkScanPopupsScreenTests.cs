@@ -13,7 +13,8 @@ using Xunit;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The network scan page's popups on the screen, from the start: a scanned row's device information, and
-    /// the speaker groups' confirmations after the speakers picked are added, read back from the mock platform.</summary>
+    /// the speaker groups' confirmations after the speakers picked are added (the HEOS group's after its speaker's login
+    /// page), read back from the mock platform.</summary>
     [Collection("Start")]
     public class NetworkScanPopupsScreenTests
     {
@@ -47,21 +48,50 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>speakeruser's hub plugged, the mock's speakers on its network, and the Device tab's network scan done.</summary>
+        static MockHub ScannedSpeakers(Screen screen)
+        {
+            var desktop = UpgradeScreenTests.PlugTheHub(screen);
+            foreach (var speaker in MockHub.Speakers)
+                desktop.Hub.NetworkDevices.Add(speaker.Key, speaker.Value);
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+            screen.View("DevicesControl");
+            screen.Wait(0.5);
+            screen.Click("ManageIPScanDeviceHyperlinkButton");
+            screen.View("IpDeviceScanningView");
+            var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
+            Assert.True(screen.Until(() => Rows(grid).Length > 2), "not scanned");
+            return desktop.Hub;
+        }
+
+        /// <summary>The HEOS group picked, Next leads to the speaker's login page.</summary>
+        static void HeosGroupToItsLogin(Screen screen)
+        {
+            screen.PickRow("GrdDeviceList", d => ((UIScannedDevice)d).Manufacturer == "Denon");
+            screen.Click("BtnProceedForward");
+            screen.View("LoginToSpeakerView");
+            Assert.Equal("CustomLoginInfo LoginRequiredForFavoritesText", screen.Text("CustomLoginInfoTextBlock"));
+        }
+
+        /// <summary>Both speaker group popups' OKs, then the scan goes on to the dashboard.</summary>
+        static void SpeakerGroupPopupsOk(Screen screen)
+        {
+            var sonos = screen.Named<PopupConfirmationControl>("SonosGroupAdditionConfirmationPopup");
+            Assert.True(screen.Until(() => sonos.IsConfirmationDialogOpen, 30), "no Sonos group popup");
+            screen.Click("SonosGroupAdditionConfirmationPopupOpenOkButton");
+            var heos = screen.Named<PopupConfirmationControl>("SpeakerGroupAdditionConfirmationPopup");
+            Assert.True(screen.Until(() => heos.IsConfirmationDialogOpen), "no speaker group popup");
+            screen.Click("SpeakerGroupAdditionConfirmationPopupOpenOkButton");
+            Assert.True(screen.Until(() => !screen.Shows("IpDeviceScanningView") && screen.Shows("DashBoardView"), 30), "the scan does not go on");
+        }
+
         [Fact]
         public void TheSonosGroupPickedIsAddedAndTheSpeakerGroupsPopupsOkGoOn()
         {
             using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
             {
-                var desktop = UpgradeScreenTests.PlugTheHub(screen);
-                foreach (var speaker in MockHub.Speakers)
-                    desktop.Hub.NetworkDevices.Add(speaker.Key, speaker.Value);
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
-                screen.View("DevicesControl");
-                screen.Wait(0.5);
-                screen.Click("ManageIPScanDeviceHyperlinkButton");
-                screen.View("IpDeviceScanningView");
+                ScannedSpeakers(screen);
                 var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
-                Assert.True(screen.Until(() => Rows(grid).Length > 2), "not scanned");
                 // each brand's speakers are one group, which has no device information of its own
                 Assert.Equal(new[] { "Denon HEOS", "Roku 4200X", "Sonos Sonos" }, Rows(grid).Select(d => d.Manufacturer + " " + d.ModelName).OrderBy(n => n));
                 Assert.Equal(Visibility.Collapsed, screen.All().OfType<Image>().Single(i => i.DataContext is UIScannedDevice d && d.IsGrouped && d.Manufacturer == "Sonos").Visibility);
@@ -82,6 +112,64 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("SpeakerGroupAdditionConfirmationPopupOpenOkButton");
                 Assert.True(screen.Until(() => !screen.Shows("IpDeviceScanningView") && screen.Shows("DashBoardView"), 30), "the scan does not go on");
                 Assert.Equal(2, account.Devices.Count);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheHeosGroupPickedIsAddedOnceTheSpeakerIsSignedInToItsAccount()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            {
+                var hub = ScannedSpeakers(screen);
+                HeosGroupToItsLogin(screen);
+                screen.Type("userNameBox", MockHub.HeosAccount.Key);
+                screen.Type("passwordBox", MockHub.HeosAccount.Value);
+                screen.Press(screen.Named<FrameworkElement>("passwordBox"), System.Windows.Input.Key.Tab);
+                screen.Click("NextButton");
+                SpeakerGroupPopupsOk(screen);
+                Assert.Equal(new[] { "HEOS-0001" }, hub.PairedIPDevices);
+                var account = ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount;
+                Assert.Equal(new[] { "Bathroom", "Patio" }, account.Devices.Select(d => d.Name).OrderBy(n => n));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheHeosGroupIsAddedWhenTheSpeakersLoginIsSkipped()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            {
+                var hub = ScannedSpeakers(screen);
+                HeosGroupToItsLogin(screen);
+                screen.Click("SkipButton");
+                SpeakerGroupPopupsOk(screen);
+                Assert.Empty(hub.PairedIPDevices);
+                Assert.Equal(2, ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Count);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AWrongHeosPasswordShowsThePagesErrorAndTheGroupComesBackUntickedAndNotAdded()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            {
+                var hub = ScannedSpeakers(screen);
+                HeosGroupToItsLogin(screen);
+                screen.Type("userNameBox", MockHub.HeosAccount.Key);
+                screen.Type("passwordBox", "wrong");
+                screen.Press(screen.Named<FrameworkElement>("passwordBox"), System.Windows.Input.Key.Tab);
+                screen.Click("NextButton");
+                var error = screen.Named<TextBlock>("UnableConnectTextBlock");
+                Assert.True(screen.Until(() => error.Visibility == Visibility.Visible), "no error");
+                Assert.Equal("UnableConnectText", error.Text);
+                screen.Click("CancelButton");
+                Assert.True(screen.Until(() => !screen.Shows("LoginToSpeakerView") && screen.Shows("IpDeviceScanningView")), "not back on the scan");
+                var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
+                Assert.False(Rows(grid).Single(d => d.Manufacturer == "Denon").IsItemChecked);
+                Assert.Empty(hub.PairedIPDevices);
+                Assert.Empty(ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices);
                 Assert.Empty(screen.Errors);
             }
         }
