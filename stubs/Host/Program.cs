@@ -291,9 +291,7 @@ namespace Host
             App.RaiseExit();
             foreach (var popup in VisualTreeHelper.GetOpenPopups())
                 popup.IsOpen = false;
-            const BindingFlags fields = BindingFlags.NonPublic | BindingFlags.Instance;
-            lock (typeof(Dispatcher).GetField("gate", fields).GetValue(Dispatcher.Main))
-                ((Queue<Action>)typeof(Dispatcher).GetField("queue", fields).GetValue(Dispatcher.Main)).Clear();
+            Dispatcher.Main.DropPending();
         }
     }
 }

@@ -3,7 +3,7 @@
 // (runs every queued action and every due DispatcherTimer tick until nothing is left to do now), or
 // Dispatcher.Main.Run(TimeSpan) to keep running (and sleeping until the next timer is due) for that time
 // (it returns when the time is up even if the program keeps queueing work),
-// or Dispatcher.Main.RunPending() to run only what is queued at this moment. The thread that first runs
+// or Dispatcher.Main.RunPending() to run only what is queued at this moment (DropPending() drops it, unrun). The thread that first runs
 // the queue (or creates Main) is the UI thread; BeginInvoke from any thread queues onto it. Async
 // completions (WebClient...) come back through DispatcherSynchronizationContext, which Application's
 // constructor installs on its thread. An exception thrown by a queued action goes to
@@ -70,6 +70,13 @@ namespace System.Windows.Threading
                 }
             }
             return now.Length;
+        }
+
+        /// <summary>Drops what is queued, unrun (the work of a program that has ended).</summary>
+        public void DropPending()
+        {
+            lock (gate)
+                queue.Clear();
         }
 
         /// <summary>Runs queued actions and due timer ticks until nothing is left to do at this moment (timers
