@@ -43,10 +43,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         /// The devices picked for each mode button, short press then long press; the VCR button is the remote's fourth
         /// mode button, the platform's Aux mode.
         /// </summary>
-        public ModePicks TV { get; } = new ModePicks("TV", DeviceModeType.ModeTV);
-        public ModePicks Cable { get; } = new ModePicks("Cable", DeviceModeType.ModeCable);
-        public ModePicks VCR { get; } = new ModePicks("VCR", DeviceModeType.ModeAux);
-        public ModePicks DVD { get; } = new ModePicks("DVD", DeviceModeType.ModeDVD);
+        public ModePicks TV { get; } = new ModePicks(DeviceModeType.ModeTV);
+        public ModePicks Cable { get; } = new ModePicks(DeviceModeType.ModeCable);
+        public ModePicks VCR { get; } = new ModePicks(DeviceModeType.ModeAux);
+        public ModePicks DVD { get; } = new ModePicks(DeviceModeType.ModeDVD);
 
         private ModePicks[] Modes
         {
@@ -87,7 +87,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                     UserModeMappingInfo mapping = mappings == null ? null : mappings.FirstOrDefault(m => m.Mode == mode.Mode);
                     mode.ShortPress = mapping == null ? null : DeviceOf(mapping.ShortPressActionDeviceId);
                     mode.LongPress = mapping == null ? null : DeviceOf(mapping.LongPressActionDeviceId);
-                    RaisePropertyChanged(mode.Name);
                 }
             });
         }
@@ -137,14 +136,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             private Device m_ShortPress;
             private Device m_LongPress;
 
-            public ModePicks(string name, DeviceModeType mode)
+            public ModePicks(DeviceModeType mode)
             {
-                Name = name;
                 Mode = mode;
             }
-
-            /// <summary>The view model's property that holds these picks.</summary>
-            public string Name { get; private set; }
 
             public DeviceModeType Mode { get; private set; }
 
