@@ -173,8 +173,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         if (MockDataModel.SkinProducts.TryGetValue(remote.SkinId, out named))
                         {
                             // another remote's product: its name and family
-                            products[Convert.ToInt64(accountId.Value)].Name = products[Convert.ToInt64(accountId.Value)].DisplayName = named[0];
-                            products[Convert.ToInt64(accountId.Value)].ProductFamily = named[1];
+                            Product namedRemote = products[Convert.ToInt64(accountId.Value)];
+                            namedRemote.Name = namedRemote.DisplayName = named[0];
+                            namedRemote.ProductFamily = named[1];
                         }
                         string[] more;
                         if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))
