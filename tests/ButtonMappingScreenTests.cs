@@ -69,6 +69,17 @@ namespace Calbelia.Harmony.Web.Tests
         static Map.SoftRemoteButton[] TvSoftButtons()
             => ((Map.DeviceButtonMap)Platform.ButtonMapOf(new Map.DeviceId { Value = 120L }, false)).Buttons.OfType<Map.SoftRemoteButton>().ToArray();
 
+        /// <summary>On a soft buttons' page: the command dragged onto the remote's screen, Save, back on the dashboard.</summary>
+        static void DraggedOnAndSaved(Screen screen, string command, string page)
+        {
+            Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ListBox>("Commands").Items.Count > 0));
+            screen.Wait(1);
+            var text = screen.All().OfType<System.Windows.Controls.TextBlock>().First(t => t.DataContext is Calbelia.Harmony.Web.Data.Web.LanguageCommand c && c.Name == command);
+            screen.Drag(text, screen.Named<FrameworkElement>("dragDropTarget"));
+            screen.Click("Save");
+            Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows(page)), "errors: " + string.Join("\n", screen.Errors));
+        }
+
         [Fact]
         public void TheButtonGuidesSoftButtonsAreSavedAndItsHardButtonsRestoreTheDefaults()
         {
@@ -77,12 +88,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("ScreenOptionsModeSelector", i => Names(i, Tv));
                 screen.Click("ChangeScreenOptions");
                 screen.View("CustomizeSoftButtonsView");
-                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ListBox>("Commands").Items.Count > 0));
-                screen.Wait(1);
-                var guide = screen.All().OfType<System.Windows.Controls.TextBlock>().First(t => t.DataContext is Calbelia.Harmony.Web.Data.Web.LanguageCommand c && c.Name == "Guide");
-                screen.Drag(guide, screen.Named<FrameworkElement>("dragDropTarget"));
-                screen.Click("Save");
-                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("CustomizeSoftButtonsView")), "errors: " + string.Join("\n", screen.Errors));
+                DraggedOnAndSaved(screen, "Guide", "CustomizeSoftButtonsView");
                 Assert.Equal("Guide", TvSoftButtons().Single().TextOnRemote);
 
                 screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
@@ -118,12 +124,7 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Pick("SelectButtonsModePromptRavenswood", i => Names(i, Tv));
                 screen.Click("ChangeButtonsRavenswood");
                 screen.View("InlineLCDButtonCustomizationView");
-                Assert.True(screen.Until(() => screen.Named<System.Windows.Controls.ListBox>("Commands").Items.Count > 0));
-                screen.Wait(1);
-                var exit = screen.All().OfType<System.Windows.Controls.TextBlock>().First(t => t.DataContext is Calbelia.Harmony.Web.Data.Web.LanguageCommand c && c.Name == "Exit");
-                screen.Drag(exit, screen.Named<FrameworkElement>("dragDropTarget"));
-                screen.Click("Save");
-                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("InlineLCDButtonCustomizationView")), "errors: " + string.Join("\n", screen.Errors));
+                DraggedOnAndSaved(screen, "Exit", "InlineLCDButtonCustomizationView");
                 Assert.Equal("Exit", TvSoftButtons().Single().TextOnRemote);
                 Assert.Empty(screen.Errors);
             }

@@ -6,8 +6,6 @@ using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
-using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -48,20 +46,18 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        /// <summary>speakeruser's hub plugged, the mock's speakers on its network, and the Device tab's network scan done.</summary>
-        static MockHub ScannedSpeakers(Screen screen)
+        /// <summary>speakeruser signed in, its hub plugged, the mock's speakers on its network, and the Device tab's network
+        /// scan done.</summary>
+        static (Screen, MockHub) ScannedSpeakers()
         {
-            var desktop = UpgradeScreenTests.PlugTheHub(screen);
+            var (screen, desktop) = HomeControlScreenTests.OnTheDeviceTab("speakeruser");
             foreach (var speaker in MockHub.Speakers)
                 desktop.Hub.NetworkDevices.Add(speaker.Key, speaker.Value);
-            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
-            screen.View("DevicesControl");
-            screen.Wait(0.5);
             screen.Click("ManageIPScanDeviceHyperlinkButton");
             screen.View("IpDeviceScanningView");
             var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
             Assert.True(screen.Until(() => Rows(grid).Length > 2), "not scanned");
-            return desktop.Hub;
+            return (screen, desktop.Hub);
         }
 
         /// <summary>The HEOS group picked, Next leads to the speaker's login page.</summary>
@@ -88,9 +84,9 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheSonosGroupPickedIsAddedAndTheSpeakerGroupsPopupsOkGoOn()
         {
-            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            var (screen, _) = ScannedSpeakers();
+            using (screen)
             {
-                ScannedSpeakers(screen);
                 var grid = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdDeviceList");
                 // each brand's speakers are one group, which has no device information of its own
                 Assert.Equal(new[] { "Denon HEOS", "Roku 4200X", "Sonos Sonos" }, Rows(grid).Select(d => d.Manufacturer + " " + d.ModelName).OrderBy(n => n));
@@ -119,9 +115,9 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheHeosGroupPickedIsAddedOnceTheSpeakerIsSignedInToItsAccount()
         {
-            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            var (screen, hub) = ScannedSpeakers();
+            using (screen)
             {
-                var hub = ScannedSpeakers(screen);
                 HeosGroupToItsLogin(screen);
                 screen.Type("userNameBox", MockHub.HeosAccount.Key);
                 screen.Type("passwordBox", MockHub.HeosAccount.Value);
@@ -138,9 +134,9 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void TheHeosGroupIsAddedWhenTheSpeakersLoginIsSkipped()
         {
-            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            var (screen, hub) = ScannedSpeakers();
+            using (screen)
             {
-                var hub = ScannedSpeakers(screen);
                 HeosGroupToItsLogin(screen);
                 screen.Click("SkipButton");
                 SpeakerGroupPopupsOk(screen);
@@ -153,9 +149,9 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AWrongHeosPasswordShowsThePagesErrorAndTheGroupComesBackUntickedAndNotAdded()
         {
-            using (var screen = Screen.SignedInOnTheDashboard("speakeruser"))
+            var (screen, hub) = ScannedSpeakers();
+            using (screen)
             {
-                var hub = ScannedSpeakers(screen);
                 HeosGroupToItsLogin(screen);
                 screen.Type("userNameBox", MockHub.HeosAccount.Key);
                 screen.Type("passwordBox", "wrong");
