@@ -137,7 +137,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             if (GetHouseholdProductsCompleted != null)
             {
-                // Each account's product is its remote's: the remote's skin names the product.
+                // Each account's product is its remote's: the account's product identifier, else the remote's skin, names the product.
                 var products = new Dictionary<long, Product>();
                 foreach (AccountId accountId in accountIds)
                 {
@@ -146,7 +146,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     if (remote != null)
                     {
                         bool hub = remote.SkinId == MockDataModel.HubSkinId;
-                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = remote.SkinId.ToString(), SkinId = remote.SkinId, Name = hub ? "Harmony Hub" : "Harmony 300", DisplayName = hub ? "Harmony Hub" : "Harmony 300", ProductFamily = hub ? "HarmonyUltimateHub" : "Harmony300", MaxDevicesPerAccount = hub ? 50 : 15, IsEnabled = true,
+                        products[Convert.ToInt64(accountId.Value)] = new Product { ProductIdentifier = account.ProductIdentifier ?? remote.SkinId.ToString(), SkinId = remote.SkinId, Name = hub ? "Harmony Hub" : "Harmony 300", DisplayName = hub ? "Harmony Hub" : "Harmony 300", ProductFamily = hub ? "HarmonyUltimateHub" : "Harmony300", MaxDevicesPerAccount = hub ? 50 : 15, IsEnabled = true,
                             SupportedCapabilities = new ObservableCollection<ProductCapability>((hub ? Harmony300Capabilities.Concat(HubCapabilities) : Harmony300Capabilities).Select(name => new ProductCapability { Name = name })) };
                         if (remote.SkinId == MockDataModel.Harmony650SkinId)
                         {

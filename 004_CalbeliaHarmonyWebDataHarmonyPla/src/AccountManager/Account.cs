@@ -102,6 +102,36 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
             }
         }
         
+        private string ProductIdentifierField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string ProductIdentifier {
+            get {
+                return this.ProductIdentifierField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.ProductIdentifierField, value) != true)) {
+                    this.ProductIdentifierField = value;
+                    this.RaisePropertyChanged("ProductIdentifier");
+                }
+            }
+        }
+        
+        private string OriginalProductIdentifierField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string OriginalProductIdentifier {
+            get {
+                return this.OriginalProductIdentifierField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.OriginalProductIdentifierField, value) != true)) {
+                    this.OriginalProductIdentifierField = value;
+                    this.RaisePropertyChanged("OriginalProductIdentifier");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {
