@@ -1101,7 +1101,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
 			UIStateHelper.ShowBusy();
 			ConfirmRemoveRemote = false;
-            if (GlobalState.Account.OriginalProductIdentifier == "97.98")
+            if (GlobalState.Product.ProductIdentifier == "97.98")
             {
                 GlobalState.SetValue<bool>("martiniWeb/IsUpgradedRemoveSmartControlRemoteFlow", true);
 
@@ -1114,8 +1114,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     NavigateFurther(false);
                 }
             }
-            else if (GlobalState.Account.OriginalProductIdentifier == "97.98.100"
-                || GlobalState.Account.OriginalProductIdentifier == "97.98.100.101")
+            else if (GlobalState.Product.ProductIdentifier == "97.98.100"
+                || GlobalState.Product.ProductIdentifier == "97.98.100.101")
             {
                 GlobalState.SetValue<bool>("martiniWeb/IsUpgradedRemoveSmartControlRemoteFlow", true);
 
