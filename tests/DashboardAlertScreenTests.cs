@@ -118,6 +118,24 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void AnUpgradedProductsSyncWithNoHubPluggedAsksForTheAppsSyncWhoseOKReturnsToTheDashboard()
+        {
+            // upgradeduser: product 97.98 upgraded from the account's original 97 (a smart control added)
+            using (Screen screen = Screen.SignedInOnTheDashboard("upgradeduser"))
+            {
+                screen.Click("SyncButton");
+                screen.Click("SyncConfirmButton", screen.View("HubSyncConfirmationView", 30));
+                Assert.True(screen.Until(() => !screen.Shows("HubSyncConfirmationView") && screen.Shows("DashBoardView")), "OK does not return to the dashboard");
+                Assert.False(MartiniWeb.Common.State.GlobalState.GetValue<bool>("/martiniWeb/syncInProgess"));
+                Assert.Empty(screen.Errors);
+                // its unable-to-sync link's syncRecovery leads to no view of the first commit: the error dialog
+                screen.Click("SyncButton");
+                screen.Click("UnableToSyncLink", screen.View("HubSyncConfirmationView", 30));
+                Assert.True(screen.Until(() => screen.Shows("AppErrorDialog"), 10), "no error dialog");
+            }
+        }
+
+        [Fact]
         public void TheDashboardsFirmwareOfferIsSkippedOrTakenToTheFirmwareUpgradesSync()
         {
             using (Screen screen = Screen.SignedInOnTheDashboard("firmwareofferuser"))

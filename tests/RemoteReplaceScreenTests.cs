@@ -77,6 +77,36 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheUpgradedProductsSmartRemoteAddOnIsReplacedAndTheSmartControlRemovedFromTheHubWhichIsSynced()
+        {
+            // upgradeduser: product 97.98 upgraded from the account's original 97 (a smart control added)
+            using (Screen screen = Screen.SignedInOnTheDashboard("upgradeduser"))
+            {
+                MockDesktopServiceClient desktop = UpgradeScreenTests.PlugTheHub(screen);
+                OnTheSettingsTab(screen);
+                screen.Click("ReplaceSmartRemoteAddOnLink");
+                TheRemoteHeldInPairingMode(screen, desktop);
+                screen.Click("FinishButton", screen.View("PairControllerSuccessView", 30));
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView"));
+                Assert.Equal("16414", ServiceLocator.GetInstance().Get<MockDataModel>().SavedPairings[80].Single().EquadID);
+                Assert.Single(desktop.Hub.PairedRemotes);
+
+                // the removal asks for the hub: plugged, the smart control is unpaired from it and the hub synced
+                screen.OnTheMockRemote("Disconnected");
+                OnTheSettingsTab(screen);
+                screen.Click("RemoveSmartControlLink");
+                screen.Click("RemoveRemoteButton", screen.Named<FrameworkElement>("RemoveRemotePopupControl"));
+                screen.View("RepairStatusView");
+                screen.OnTheMockRemote("Connected");
+                FrameworkElement sync = screen.View("RemoteSyncView", 30);
+                Assert.True(screen.Until(() => screen.Text("___Title", sync) == MartiniWeb.Tasks.Remote.RemoteSync.Resources.Tasks_Remote_RemoteSync_RemoteSyncUserControl.SyncCompleted, 30), "the sync does not complete");
+                Assert.Empty(desktop.Hub.PairedRemotes);
+                SyncScreenTests.OnToTheDashboardWithTheNewLastSync(screen, screen.Named<FrameworkElement>("GuidedControl", sync));
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
+
+        [Fact]
         public void TheRemotesLanguagePickedOnTheSettingsTabIsSavedAndTheRemoteSynced()
         {
             using (Screen screen = Screen.SignedInOnTheDashboard("languageuser", "languages=en-US|fr-FR|de-DE"))
