@@ -105,6 +105,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     Manufacturer = (operation as AddNewDeviceOperation).Manufacturer,
                     Model = (operation as AddNewDeviceOperation).ModelName,
                     Name = (operation as AddNewDeviceOperation).DeviceName,
+                    IsScartCableSupported = (operation as AddNewDeviceOperation).IsScartCableSupported,
                     Id = new UserDeviceId() { Value = nextId },
                     State = (int)DeviceState.Setup
                 });

@@ -79,6 +79,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 Manufacturer = Device.Manufacturer,
                 ModelName = Device.ModelNumber,
                 DeviceType = Device.DeviceType,
+                IsScartCableSupported = Device.IsScartCableSupported,
                 CharacterizationType = DeviceCharacterizationType.Partial,
                 ParentAccount = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value },
                 ReturnIdAsKey = Guid.NewGuid(),
