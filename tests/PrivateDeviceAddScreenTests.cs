@@ -10,8 +10,8 @@ using Feature = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    /// <summary>Devices added on a product without the SecondaryDevice capability (the mock's Pat.Rivers, a Harmony 300):
-    /// the Device tab's add, a model the catalogue lacks told its type and how it switches its inputs, or a catalogue
+    /// <summary>Devices added on a product without the SecondaryDevice capability (the mock's Pat.Rivers, a Harmony 300),
+    /// and by scartuser in the UK: the Device tab's add, a model the catalogue lacks told its type and how it switches its inputs, or a catalogue
     /// match of several code sets; the device read back from the mock platform.</summary>
     [Collection("Start")]
     public class PrivateDeviceAddScreenTests
@@ -21,10 +21,10 @@ namespace Calbelia.Harmony.Web.Tests
         static Feature.InputFeature SavedInput(string name)
             => Platform.UserFeatures[Convert.ToInt64(Platform.SignedInAccount.Devices.Single(d => d.Name == name).Id.Value)].OfType<Feature.InputFeature>().Single();
 
-        /// <summary>Signed in as Pat.Rivers, the Device tab's add, "Acme" and the model searched.</summary>
-        static Screen Searched(string model)
+        /// <summary>Signed in as the user (Pat.Rivers), the Device tab's add, "Acme" and the model searched.</summary>
+        static Screen Searched(string model, string user = "Pat.Rivers@mail.example")
         {
-            var screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example");
+            var screen = Screen.SignedInOnTheDashboard(user);
             screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
             screen.Click("AddDeviceLink", screen.View("DevicesControl"));
             screen.View("ModelSearchView");
@@ -36,9 +36,9 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>A model the catalogue lacks, a display: its input method page.</summary>
-        static Screen InputMethodOf(string model)
+        static Screen InputMethodOf(string model, string user = "Pat.Rivers@mail.example")
         {
-            var screen = Searched(model);
+            var screen = Searched(model, user);
             screen.Click("OkButton", screen.View("PrivateDeviceConfirmationUserControl"));
             screen.View("DeviceMetaDataView");
             screen.Wait(0.5);
@@ -69,39 +69,69 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>On the input method page: switched on a menu whose next input command is taught, the inputs typed
+        /// in as missing ones, Next, the power and reset page's answer and its Next.</summary>
+        static void TaughtOnAMenuWithInputs(Screen screen, params string[] inputs)
+        {
+            Pick(screen, "radioButtonListControlForAudioDevice", "OnScreenMenu");
+            screen.Click("NextButton");
+            var selection = screen.View("InputSelectionView");
+            Pick(screen, "radioButtonListControl", "Discrete", selection);
+            screen.Click("NextButton", selection);
+            var menu = screen.View("ConfirmCommandsInputMenuView");
+            screen.Wait(1);
+            Assert.False(screen.Named<Button>("NextButton", menu).IsEnabled);
+            screen.OnTheMockRemote("Connected");
+            screen.Click("moveDownInputButton", menu);
+            screen.View("TeachIrSingleCommandView", 30);
+            Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
+            screen.Click("FinishButton");
+            menu = screen.View("ConfirmCommandsInputMenuView", 30);
+            Assert.True(screen.Until(() => screen.Named<ComboBox>("MoveDownInputMenuDropDown", menu).SelectedItem != null));
+            screen.Click("NextButton", menu);
+            var collect = screen.View("CollectInputsView", 30);
+            foreach (string input in inputs)
+            {
+                screen.Click("InputMissingButton", collect);
+                screen.Type("MissingInputField", input, collect);
+                screen.Click("MissingInputOkButton", collect);
+            }
+            screen.Click("NextButton", collect);
+            var power = screen.View("PowerAndResetView", 30);
+            Pick(screen, "ReturnSameInputList", "false", power);
+            screen.Click("NextButton", power);
+        }
+
         [Fact]
         public void APrivateTvSwitchedOnAMenuIsStoredWithItsTaughtNextInputCommandAndItsInput()
         {
             using (var screen = InputMethodOf("TV-302"))
             {
-                Pick(screen, "radioButtonListControlForAudioDevice", "OnScreenMenu");
-                screen.Click("NextButton");
-                var selection = screen.View("InputSelectionView");
-                Pick(screen, "radioButtonListControl", "Discrete", selection);
-                screen.Click("NextButton", selection);
-                var menu = screen.View("ConfirmCommandsInputMenuView");
-                screen.Wait(1);
-                Assert.False(screen.Named<Button>("NextButton", menu).IsEnabled);
-                screen.OnTheMockRemote("Connected");
-                screen.Click("moveDownInputButton", menu);
-                screen.View("TeachIrSingleCommandView", 30);
-                Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
-                screen.Click("FinishButton");
-                menu = screen.View("ConfirmCommandsInputMenuView", 30);
-                Assert.True(screen.Until(() => screen.Named<ComboBox>("MoveDownInputMenuDropDown", menu).SelectedItem != null));
-                screen.Click("NextButton", menu);
-                var collect = screen.View("CollectInputsView", 30);
-                screen.Click("InputMissingButton", collect);
-                screen.Type("MissingInputField", "HDMI 1", collect);
-                screen.Click("MissingInputOkButton", collect);
-                screen.Click("NextButton", collect);
-                var power = screen.View("PowerAndResetView", 30);
-                Pick(screen, "ReturnSameInputList", "false", power);
-                screen.Click("NextButton", power);
+                TaughtOnAMenuWithInputs(screen, "HDMI 1");
                 screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
                 var input = SavedInput("Acme TV-302");
                 Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
                 Assert.Single(input.NextActions);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        /// <summary>scartuser is in the UK: a new TV's inputs are followed by the SCART question, whose answer is saved
+        /// with the TV.</summary>
+        [Theory]
+        [InlineData("YES", true)]
+        [InlineData("NO", false)]
+        public void ANewPrivateTvsScartAnswerInTheUkIsSavedWithIt(string answer, bool scart)
+        {
+            using (var screen = InputMethodOf("TV-500", "scartuser"))
+            {
+                TaughtOnAMenuWithInputs(screen, "HDMI 1", "SCART 1");
+                var question = screen.View("CollectScartCableInputView", 30);
+                screen.Wait(1);
+                Pick(screen, "radioButtonListControl", answer, question);
+                screen.Click("NextButton", question);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                Assert.Equal(scart, Platform.SignedInAccount.Devices.Single(d => d.Name == "Acme TV-500").IsScartCableSupported);
                 Assert.Empty(screen.Errors);
             }
         }
