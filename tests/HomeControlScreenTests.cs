@@ -9,6 +9,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Models;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels;
 using Xunit;
+using ControlType = Calbelia.Harmony.Web.Data.Web.ControlType;
 using Device = Calbelia.Harmony.Web.Data.Web.Device;
 
 namespace Calbelia.Harmony.Web.Tests
@@ -169,34 +170,44 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        static ControlType ControlTypeOf(long device)
+            => (ControlType)(int)ServiceLocator.GetInstance().Get<MockDataModel>().SignedInAccount.Devices.Single(d => System.Convert.ToInt64(d.Id.Value) == device).AdditionalControlType;
+
+        /// <summary>Signed in as h800user, the TV's keyboard link, OK (the TV takes the keyboard's text), the keyboard's
+        /// receiver hooked up to the CD changer, Next: on the page the hook-up's next leads to.</summary>
+        internal static Screen KeyboardHookedUpToTheCdChanger()
+        {
+            var screen = Screen.SignedInOnTheDashboard("h800user");
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
+            screen.View("DevicesControl");
+            screen.Wait(0.5);
+            screen.Pick("DevicesListBox", d => ((Device)d).Name == "Sony KdL-45DC23");
+            screen.Click("DeviceDongleLink", screen.View("Harmony800DevicesUserControl"));
+            screen.View("SlideOutKeyboardConfirmationView");
+            screen.Wait(1);
+            screen.Click("OkButton");
+            screen.View("AddDeviceSlideoutKeyboardHookUpView", 30);
+            Assert.Equal(ControlType.Text, ControlTypeOf(MockDataModel.TV_USERDEVICE_ID));
+            screen.Wait(1);
+            Assert.False(screen.Named<Button>("NextButton").IsEnabled);
+            // a device picked, the receiver must be plugged first
+            screen.Pick("ScreenOptionsModeSelector", i => ((SlideoutKeyBoardHookupSelectionItem)i).Caption == "Sharp LCD46D64P5");
+            Assert.False(screen.Named<Button>("NextButton").IsEnabled);
+            screen.Click("checkBoxReceiverPlugged");
+            screen.Click("NextButton");
+            screen.View("IntroToActivitiesView", 30);
+            return screen;
+        }
+
         [Fact]
         public void AHarmony800sKeyboardReceiverIsHookedUpToTheDevicePicked()
         {
-            using (var screen = Screen.SignedInOnTheDashboard("h800user"))
+            using (var screen = KeyboardHookedUpToTheCdChanger())
             {
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Device);
-                screen.View("DevicesControl");
-                screen.Wait(0.5);
-                screen.Pick("DevicesListBox", d => ((Device)d).Name == "Sony KdL-45DC23");
-                screen.Click("DeviceDongleLink", screen.View("Harmony800DevicesUserControl"));
-                screen.View("SlideOutKeyboardConfirmationView");
-                screen.Wait(1);
-                // OK: the TV takes the keyboard's text, on the platform
-                screen.Click("OkButton");
-                screen.View("AddDeviceSlideoutKeyboardHookUpView", 30);
-                var controlTypes = ServiceLocator.GetInstance().Get<MockDataModel>().ControlTypes;
-                Assert.Equal("Text", controlTypes[MockDataModel.TV_USERDEVICE_ID]);
-                screen.Wait(1);
-                Assert.False(screen.Named<Button>("NextButton").IsEnabled);
-                // a device picked, the receiver must be plugged first
-                screen.Pick("ScreenOptionsModeSelector", i => ((SlideoutKeyBoardHookupSelectionItem)i).Caption == "Sharp LCD46D64P5");
-                Assert.False(screen.Named<Button>("NextButton").IsEnabled);
-                screen.Click("checkBoxReceiverPlugged");
-                Assert.True(screen.Named<Button>("NextButton").IsEnabled);
-                // the receiver moves to the CD changer (then the keyboard's language step, nextlang, not in the first commit)
-                screen.Click("NextButton");
-                Assert.True(screen.Until(() => controlTypes.TryGetValue(MockDataModel.CDCHANGER_USERDEVICE_ID, out var t) && t == "Hid"), "not hooked up");
-                Assert.Equal("None", controlTypes[MockDataModel.TV_USERDEVICE_ID]);
+                Assert.Equal(ControlType.HID, ControlTypeOf(MockDataModel.CDCHANGER_USERDEVICE_ID));
+                Assert.Equal(ControlType.None, ControlTypeOf(MockDataModel.TV_USERDEVICE_ID));
+                Assert.False(screen.Shows("LoginView"));
+                Assert.Empty(screen.Errors);
             }
         }
 

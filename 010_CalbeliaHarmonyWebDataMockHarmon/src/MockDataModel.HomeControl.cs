@@ -16,10 +16,6 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <summary>The skin of a Harmony 800, a remote with a slide-out keyboard.</summary>
         public const int Harmony800SkinId = 5102;
 
-        /// <summary>The control type (the keyboard's receiver hooked up, or none) put through the user account director
-        /// for a device, by device id.</summary>
-        public Dictionary<long, string> ControlTypes { get; } = new Dictionary<long, string>();
-
         private void AddHomeControlAccounts()
         {
             // A home control user: a Harmony Hub (skin 99) in hub mode on the home network's Wi-Fi.

@@ -200,10 +200,10 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void OnTextingDeviceChangedAsync(AccountId accountId, ObservableCollection<TransportTypeOperation> transportTypeOperations, object userState)
         {
-            // each device's new control type (the keyboard's receiver hooked up to it, or none), kept by device id
+            // each device's new control type (the keyboard's receiver hooked up to it, or none), kept on the account's device
             foreach (TransportTypeOperation operation in transportTypeOperations ?? new ObservableCollection<TransportTypeOperation>())
             {
-                MockDataModel.ControlTypes[Convert.ToInt64(operation.DeviceId.Value)] = ((Calbelia.Harmony.Web.Data.Web.ControlType)(int)operation.AdditionalControlType).ToString();
+                MockDataModel.SignedInAccount.Devices.Single(d => Convert.ToInt64(d.Id.Value) == Convert.ToInt64(operation.DeviceId.Value)).AdditionalControlType = (HarmonyPlatform.AccountManager.ControlType)(int)operation.AdditionalControlType;
             }
             if (OnTextingDeviceChangedCompleted != null)
             {

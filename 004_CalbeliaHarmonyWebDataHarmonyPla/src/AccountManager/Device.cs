@@ -8,6 +8,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
         "iceManager.Contracts.Data")]
     public partial class Device : Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.AbstractDevice {
         private System.Collections.ObjectModel.ObservableCollection<ActivityId> ActivityIdsField;
+        private ControlType AdditionalControlTypeField;
         private AutoDetectedDevice AutoDetectedDeviceField;
         private string BTAddressField;
         private System.Nullable<int> CharacterizationField;
@@ -49,6 +50,19 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
                 if ((object.ReferenceEquals(this.ActivityIdsField, value) != true)) {
                     this.ActivityIdsField = value;
                     this.RaisePropertyChanged("ActivityIds");
+                }
+            }
+        }
+
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public ControlType AdditionalControlType {
+            get {
+                return this.AdditionalControlTypeField;
+            }
+            set {
+                if ((this.AdditionalControlTypeField.Equals(value) != true)) {
+                    this.AdditionalControlTypeField = value;
+                    this.RaisePropertyChanged("AdditionalControlType");
                 }
             }
         }

@@ -221,7 +221,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // not cleared.
             if (AccountDevices != null && AccountDevices.Count > 0)
             {
-                Device dongleDevice = AccountDevices.Where(dev => dev.AdditionalControlType == ControlType.Dongle).FirstOrDefault();
+                Device dongleDevice = AccountDevices.Where(dev => dev.AdditionalControlType == ControlType.HID).FirstOrDefault();
                 if (dongleDevice != null)
                 {
                     GlobalState.SetValue<Device>("temp/DashboardDongleDevice", dongleDevice);
