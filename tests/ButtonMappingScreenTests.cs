@@ -12,7 +12,7 @@ using Map = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>The remote's buttons mapped on the remotes beyond the Harmony 300, from the dashboard's Buttons tab:
-    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, a Harmony 800's areas, the activities of the mode buttons, each result read back from the mock
+    /// the Harmony 350's mode buttons, the button guide's soft and hard buttons, a Harmony 800's areas and slide-out keypad, the activities of the mode buttons, each result read back from the mock
     /// platform.</summary>
     [Collection("Start")]
     public class ButtonMappingScreenTests
@@ -194,6 +194,32 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Until(() => screen.Text("SlideOutText") == "SlideOutTextNoCurrentDongle"));
                 screen.Click("CancelButton");
                 Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("SlideOutKeyboardConfirmationView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        /// <summary>The keyboard's receiver hooked up to the CD changer, back on the dashboard (the activities'
+        /// introduction's Previous, the gallery's remote): the slide-out keyboard area lists the CD changer, whose
+        /// keypad key given a command (dropped on it) is saved on its map.</summary>
+        [Fact]
+        public void TheSlideOutKeyboardsDeviceListedHasAKeypadKeyGivenACommandSavedOnItsMap()
+        {
+            using (var screen = HomeControlScreenTests.KeyboardHookedUpToTheCdChanger())
+            {
+                screen.Click("PART_Previous", screen.View("IntroToActivitiesView"));
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+                screen.View("ButtonsControl");
+                screen.Pick("Ravenswood_ScreenOptionsModeSelector", i => Names(i, "SlideOutKeyBoardText"));
+                Assert.Equal(new[] { CdChanger }, screen.Named<System.Windows.Controls.ComboBox>("SelectButtonsModePromptRavenswood").Items.Cast<ButtonCustomizationSelectionItem>().Select(i => i.Caption));
+                screen.Click("ChangeButtonsRavenswood");
+                screen.View("SlideOutKeypadCustomizationView");
+                Func<System.Windows.Controls.ContentControl> key = () => screen.All().OfType<System.Windows.Controls.ContentControl>().FirstOrDefault(c => c.DataContext is Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Data.KeypadButton);
+                Func<System.Windows.Controls.TextBlock> play = () => screen.All().OfType<System.Windows.Controls.TextBlock>().FirstOrDefault(t => t.DataContext is Calbelia.Harmony.Web.Data.Web.LanguageCommand c && c.Name == "Play");
+                Assert.True(screen.Until(() => key() != null && play() != null));
+                screen.Drag(play(), key());
+                var saved = ((Map.DeviceButtonMap)Platform.ButtonMapOf(new Map.DeviceId { Value = MockDataModel.CDCHANGER_USERDEVICE_ID }, false)).Buttons.OfType<Map.SlideOutKeypadButton>().Single();
+                Assert.Equal("Play", (saved.ButtonAction as Map.ButtonCommandAction)?.CommandName);
                 Assert.Empty(screen.Errors);
             }
         }

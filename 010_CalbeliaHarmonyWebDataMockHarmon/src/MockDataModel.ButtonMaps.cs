@@ -70,6 +70,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         },
                         Sequences = new ObservableCollection<Sequence>()
                     };
+                    // a Harmony 800's devices also map the keys of its slide-out keypad
+                    if (SignedInAccount.Remotes[0].SkinId == Harmony800SkinId)
+                    {
+                        ((DeviceButtonMap)map).Buttons.Add(new SlideOutKeypadButton { ButtonKey = "Enter" });
+                    }
                 }
                 m_ButtonMaps.Add(map);
             }
