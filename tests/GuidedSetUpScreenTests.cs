@@ -1,6 +1,7 @@
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -10,7 +11,7 @@ using Device = Calbelia.Harmony.Web.Data.Web.Device;
 namespace Calbelia.Harmony.Web.Tests
 {
     /// <summary>A new user's guided set-up on the screen, from the host page's sign-in: an account created on the
-    /// sign-in page, the set-up of a registered remote.</summary>
+    /// sign-in page, the set-up of a registered remote, the first remote plugged on the welcome.</summary>
     [Collection("Start")]
     public class GuidedSetUpScreenTests
     {
@@ -41,19 +42,61 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>The mock desktop service's remote, as the sync's pages add a plugged remote by its GUID.</summary>
+        const string PluggedRemote = "00000000-0000-0000-0000-000000001234";
+
+        /// <summary>welcomeuser (a registered remote, not active) on the welcome.</summary>
+        static FrameworkElement WelcomeUsersWelcome(Screen screen)
+        {
+            screen.View("LoginView", 30);
+            screen.Type("EmailTextBox", "welcomeuser");
+            screen.Type("PasswordTextBox", "secret");
+            screen.Click("SignInButton");
+            return screen.View("WelcomeView", 30);
+        }
+
         [Fact]
-        public void ARegisteredRemoteNotYetActiveSignsInToTheWelcomeWhoseNextAddsDevices()
+        public void TheRemotePluggedOnTheWelcomeIsTheAccountsActiveRemoteAndItsFirstDeviceIsAdded()
         {
             using (var screen = new Screen("HostAppMode=true"))
             {
-                screen.View("LoginView", 30);
-                screen.Type("EmailTextBox", "welcomeuser");
-                screen.Type("PasswordTextBox", "secret");
-                screen.Click("SignInButton");
-                var welcome = screen.View("WelcomeView", 30);
+                var welcome = WelcomeUsersWelcome(screen);
                 Assert.Null(GlobalState.Account.ActiveRemote);
+                Assert.False(screen.Named<Button>("PART_Next", welcome).IsEnabled);
+                Assert.Equal("Tasks_Account_Login_WelcomeUserControl_ConnectDevice_String", screen.Text("ConnectDevice"));
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => screen.Named<Button>("PART_Next", welcome).IsEnabled), "errors: " + string.Join("\n", screen.Errors));
                 screen.Click("PART_Next", welcome);
                 screen.View("ModelSearchView", 30);
+                screen.Wait(0.5);
+                screen.Type("AutoCompleteManufacturer", "Sony");
+                screen.Type("ModelTextBox", "KLV542SG2");
+                screen.Click("ButtonAdd");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                Assert.True(screen.Until(() => screen.Named<ItemsControl>("AccountDevicesList").Items.Cast<Device>().Any(d => d.Name == "Sony KLV542SG2")), "errors: " + string.Join("\n", screen.Errors));
+                var account = Platform.SignedInAccount;
+                Assert.Equal(PluggedRemote, account.Remotes.Single(r => r.IsActiveRemote).SerialNumber);
+                Assert.Equal(new[] { "Sony KLV542SG2" }, account.Devices.Select(d => d.Name));
+                screen.Click("DoneButton");
+                screen.View("IntroToActivitiesView", 30);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void ARemoteOfAKindNotSupportedPluggedOnTheWelcomeShowsTheDiscrepancyAndIsNotAdded()
+        {
+            using (var screen = new Screen("HostAppMode=true"))
+            {
+                var welcome = WelcomeUsersWelcome(screen);
+                var popup = screen.Named<FrameworkElement>("DiscrepancyDetectedPopup", welcome);
+                Assert.NotEqual(Visibility.Visible, popup.Visibility);
+                ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSupported(false);
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => popup.Visibility == Visibility.Visible), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal("NonSupportedDeviceText1", screen.Text("WrongDeviceText1", welcome));
+                Assert.DoesNotContain(Platform.SignedInAccount.Remotes, r => r.IsActiveRemote || r.SerialNumber == PluggedRemote);
+                Assert.False(screen.Named<Button>("PART_Next", welcome).IsEnabled);
                 Assert.Empty(screen.Errors);
             }
         }
@@ -74,7 +117,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void AnAccountCreatedOnTheSignInPageIsSignedInToTheWelcomeAConfirmationThatDiffersIsRefusedFirst()
+        public void AnAccountCreatedOnTheSignInPageTakesItsFirstRemoteOnTheWelcomeAConfirmationThatDiffersIsRefusedFirst()
         {
             using (var screen = new Screen("HostAppMode=true"))
             {
@@ -93,6 +136,13 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal("robin.banks@mail.example", GlobalState.Account.Properties.Email);
                 Assert.True(Platform.IsPasswordOf("robin.banks@mail.example", "longpassword"));
                 Assert.False(Platform.IsPasswordOf("robin.banks@mail.example", "otherpassword"));
+
+                // its first remote plugged: the account's active remote, whose product the welcome's Next reads
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => screen.Named<Button>("PART_Next").IsEnabled), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(PluggedRemote, created.Remotes.Single(r => r.IsActiveRemote).SerialNumber);
+                screen.Click("PART_Next");
+                screen.View("ModelSearchView", 30);
                 Assert.Empty(screen.Errors);
             }
         }

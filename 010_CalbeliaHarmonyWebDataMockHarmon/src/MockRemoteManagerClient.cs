@@ -234,7 +234,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         /// <summary>
         /// Adds the remote of that serial number to its account (the one it is already kept as, else a new one) in
-        /// that mode, with its RF identity; answers its id.
+        /// that mode, with its RF identity, the account's active remote where it has none; answers its id.
         /// </summary>
         public void AddRemoteByModeAsync(RemoteInfo remoteInfo, object userState)
         {
@@ -248,6 +248,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 remote.Mode = remoteInfo.Mode ?? remote.Mode;
                 remote.RFID = remoteInfo.RFID;
                 remote.RFEquadID = remoteInfo.RFEquadID;
+                remote.IsActiveRemote |= !account.Remotes.Any(r => r.IsActiveRemote);
             }
             if (AddRemoteByModeCompleted != null)
             {

@@ -115,5 +115,158 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources
                 return ResourceManager.GetString("WrongMemeberWebText1", _resourceCulture);
             }
         }
+    
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DeviceNotFoundText2_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DeviceNotFoundText2_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_HarmonySmartControlDetectText2_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_HarmonySmartControlDetectText2_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_ConnectDevice_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_ConnectDevice_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertCollapsedContent1
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertCollapsedContent1", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertCollapsedContent2
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertCollapsedContent2", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent1
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent1", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent2
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent2", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent3
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent3", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent4
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DuscontinuedSupportAlertExpandedContent4", _resourceCulture);
+            }
+        }
+
+        public static string USIStrings_Web_common_MonitorUpdatesAlert_CollapsedContent1
+        {
+            get
+            {
+                return ResourceManager.GetString("USIStrings_Web_common_MonitorUpdatesAlert_CollapsedContent1", _resourceCulture);
+            }
+        }
+
+        public static string USIStrings_Web_common_MonitorUpdatesAlert_CollapsedContent2
+        {
+            get
+            {
+                return ResourceManager.GetString("USIStrings_Web_common_MonitorUpdatesAlert_CollapsedContent2", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_WrongDeviceText1_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_WrongDeviceText1_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_WrongDeviceText2_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_WrongDeviceText2_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_WrongDeviceText3_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_WrongDeviceText3_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_WrongDeviceText4_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_WrongDeviceText4_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_RemoteDisconnectedText1_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_RemoteDisconnectedText1_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_RemoteDisconnectedText2_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_RemoteDisconnectedText2_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DiscrepancyDetectedTitleText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DiscrepancyDetectedTitleText_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_WelcomeUserControl_DiscrepancyDetectedMessageText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_WelcomeUserControl_DiscrepancyDetectedMessageText_String", _resourceCulture);
+            }
+        }
     }
 }

@@ -1,8 +1,14 @@
 using System;
+using System.Collections.ObjectModel;
 using System.Linq;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
+using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -12,16 +18,28 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 {
     /// <summary>
     /// The welcome control's model: watches the remote being plugged in and tells the control when
-    /// the plugged remote can't be set up here or is unplugged; opens the support pages of the
-    /// discontinued-product alerts. As the welcome view's guided step, it tells the guided control's
-    /// Next and Cancel to the view (OperationComplete).
+    /// the plugged remote can't be set up here or is unplugged; a supported remote plugged is added
+    /// to the account as its active remote, whose product is read, and Next is offered; opens the
+    /// support pages of the discontinued-product alerts. As the welcome view's guided step, it tells
+    /// the guided control's Next and Cancel to the view (OperationComplete).
     /// </summary>
     public class WelcomeUserControlViewModel : ViewModel, IGuidableViewModel, IGuidableOperation
     {
         private string m_DeviceImageURLPath;
 
+        private GuidedFlowCommandState m_NextButtonState;
+
         [Inject]
         public IRemoteCommunicator RemoteCommunicator { get; set; }
+
+        [Inject]
+        public IWebRemoteManager WebRemoteManager { get; set; }
+
+        [Inject]
+        public IWebAccountManager AccountManager { get; set; }
+
+        [Inject]
+        public IWebUserAccountDirector UserAccountDirector { get; set; }
 
         public event EventHandler OnMemberWebRemoteFound;
 
@@ -31,7 +49,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 
         public event EventHandler<EventArgs<string>> OperationComplete;
 
-        public GuidedFlowCommandState NextButtonState { get; set; }
+        public GuidedFlowCommandState NextButtonState
+        {
+            get { return m_NextButtonState; }
+            set
+            {
+                m_NextButtonState = value;
+                RaisePropertyChanged("NextButtonState");
+            }
+        }
 
         public GuidedFlowCommandState PreviousButtonState { get; set; }
 
@@ -73,6 +99,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         protected override void Activated()
         {
             base.Activated();
+            // Next waits for the remote to be plugged in and added to the account.
+            NextButtonState = GuidedFlowCommandState.Disabled;
             RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
             RemoteCommunicator.UnitInitialized += RemoteCommunicator_UnitInitialized;
             RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
@@ -101,6 +129,31 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             {
                 Raise(OnRemoteDetectErrorFound);
             }
+            else
+            {
+                AddRemote(e.Unit);
+            }
+        }
+
+        /// <summary>
+        /// Adds the plugged remote to the account, as the sync's pages do, then reads the account's
+        /// remotes (the one added is its active remote) and its product, as the sign-in reads them.
+        /// </summary>
+        private void AddRemote(IUnit unit)
+        {
+            UIStateHelper.ShowBusy();
+            new RemoteUpdateManager(RemoteCommunicator, State, WebRemoteManager).AddRemoteByMode(unit, (remoteId, added) =>
+                AccountManager.GetMyAccountAsync((account, read) =>
+                {
+                    GlobalState.Account.Remotes = account.Remotes;
+                    UserAccountDirector.GetHouseholdProductsAsync(new ObservableCollection<AccountId> { GlobalState.Account.Id }, (products, productsRead) =>
+                    {
+                        GlobalState.AccountProducts = products;
+                        GlobalState.Product = products[Convert.ToInt64(GlobalState.Account.Id.Value)];
+                        UIStateHelper.HideBusy();
+                        NextButtonState = GuidedFlowCommandState.Enabled;
+                    }, null);
+                }, null));
         }
 
         private void RemoteCommunicator_UnitUnPlugged(object sender, EventArgs e)

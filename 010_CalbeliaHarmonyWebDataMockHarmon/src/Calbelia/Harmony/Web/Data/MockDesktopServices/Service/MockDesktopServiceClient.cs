@@ -29,6 +29,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         private readonly MockHub m_Hub = new MockHub();
         private readonly MockRemoteSync m_Sync = new MockRemoteSync();
         private bool m_Connected;
+        private bool m_Supported = true;
         private bool m_Monitoring;
         private string m_PendingLearnIR;
 
@@ -72,6 +73,15 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         public void SetRemoteFirmwareType(FirmwareType firmwareType)
         {
             m_Unit.FirmwareType = firmwareType;
+        }
+
+        /// <summary>
+        /// Whether the plugged-in remote is of a kind the desktop service supports: one it does not is found, but
+        /// its initialization fails.
+        /// </summary>
+        public void SetRemoteSupported(bool supported)
+        {
+            m_Supported = supported;
         }
 
         public MockHub Hub { get { return m_Hub; } }
@@ -371,7 +381,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
             }
             if (UnitInitialized != null)
             {
-                UnitInitialized(this, new UnitEventArgs(m_Unit));
+                UnitInitialized(this, m_Supported ? new UnitEventArgs(m_Unit) : new UnitEventArgs(m_Unit, new UnitInitializationFailedException("unsupported remote")));
             }
         }
 
