@@ -84,6 +84,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddDeviceInputs();
 
             AddDeviceSettingsAccounts();
+
+            AddCustomerSupportAccounts();
         }
 
         [SuppressMessage("Gendarme.Rules.BadPractice", "AvoidCallingProblematicMethodsRule",

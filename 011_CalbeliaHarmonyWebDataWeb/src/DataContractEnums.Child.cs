@@ -57,7 +57,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         AddDeviceFlow,
         AddPrivateDevice,
         AskMe,
-        CSWebUrl,
         CloseMatch,
         DeviceConfirmation,
         DeviceFixFlow,
@@ -85,7 +84,10 @@ namespace Calbelia.Harmony.Web.Data.Web
         // the power method page's and the activity navigator's names of the same flow: the settings of a device
         // the user has (the navigator reads its device where the dashboard puts it, /temp/selectedDevice)
         AddLearnedDeviceSettings = ReturningUserFlow,
-        PrivateDeviceDeviceType = ReturningUserFlow
+        PrivateDeviceDeviceType = ReturningUserFlow,
+        // the customer-support start's settings of a device the user has (InitialViewModel puts it where the
+        // dashboard does, /temp/selectedDevice): the returning user's flow
+        CSWebUrl = ReturningUserFlow
     }
 
     /// <summary>
