@@ -165,16 +165,38 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Wait(0.5);
         }
 
+        /// <summary>The favourites link beside the device selector opens the favourite channels page, whose Save keeps
+        /// the channels added there and whose Cancel keeps the saved ones; with no device picked it opens too.</summary>
         [Fact]
-        public void TheFavoritesTabsFavouritesLinkOpensTheDevicesFavouriteChannelsToAdd()
+        public void ChannelsAddedThroughTheFavouritesLinkAreSavedAndListedOnTheFavoritesTab()
         {
             using (var screen = ScreenRemoteDashboard())
             {
+                FavoriteChannels(screen, "TempletonFavoritesLink");
+                AddChannels(screen);
+                screen.Type("ChannelNumber", "7");
+                screen.Click("AddButton");
+                screen.Type("ChannelNumber", "9");
+                screen.Click("OkButton");
+                Assert.True(BackOnTheChannels(screen), "errors: " + string.Join("\n", screen.Errors));
+                screen.Click("Save");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "7", "9" }, SavedChannels());
+
                 screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
                 screen.View("FavoritesControl");
                 screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
-                screen.Click("TempletonFavoritesLink");
-                screen.View("AddFavoriteChannelsView", 30);
+                var tab = screen.View("MolsonSetupNoDbFavoriteChannelUserControl");
+                Assert.True(screen.Until(() => screen.Named<ListBox>("favListBox", tab).Items.Cast<SoftRemoteButton>().Select(c => c.TextOnRemote).SequenceEqual(new[] { "CommandsTextOnRemote", "7", "9" })));
+
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Home);
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+                screen.Click("TempletonFavoritesLink", screen.View("FavoritesControl"));
+                var channels = screen.Named<ListBox>("favListBox", screen.View("FavoriteChannelsView"));
+                screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(1));
+                screen.Click("Cancel");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "7", "9" }, SavedChannels());
                 Assert.Empty(screen.Errors);
             }
         }
