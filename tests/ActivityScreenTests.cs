@@ -118,6 +118,15 @@ namespace Calbelia.Harmony.Web.Tests
         static void SyncedToTheDashboard(Screen screen)
         {
             Next(screen, "SummaryOfActivitiesView");
+            ThroughTheSyncToTheDashboard(screen);
+            screen.Pick("MenuItemsListBox", i => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)i).Name == MartiniWeb.Tasks.Dashboard.Main.Utils.DashboardTabName.Activity);
+            screen.View("ActivityControl", 30);
+        }
+
+        /// <summary>The sync from its first page: the remote plugged in, the sync's Next and its completion's OK, the
+        /// dashboard with its tabs.</summary>
+        internal static void ThroughTheSyncToTheDashboard(Screen screen)
+        {
             screen.View("RemoteReadyToSyncView", 30);
             var remote = new Library.Core.Controls.UserControls.DebugViewer.MockRemote();
             screen.Click(((Panel)remote.Content).Children.OfType<Button>().First(b => (string)b.Content == "Connected"));
@@ -128,8 +137,6 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click(((Panel)completed.Content).Children.OfType<Button>().Single());
             screen.View("DashBoardView", 30);
             Assert.True(screen.Until(() => screen.Named<ListBox>("MenuItemsListBox").Items.Count > 0));
-            screen.Pick("MenuItemsListBox", i => ((MartiniWeb.Tasks.Dashboard.Main.Models.DashboardMenuItem)i).Name == MartiniWeb.Tasks.Dashboard.Main.Utils.DashboardTabName.Activity);
-            screen.View("ActivityControl", 30);
         }
 
         [Fact]

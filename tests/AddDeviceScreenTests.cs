@@ -368,5 +368,49 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.DoesNotContain("Sharp LCD52D64U", MockAccountDevices());
             }
         }
+
+        /// <summary>A device added on the Harmony 350: its Done leads on to the activities (the Device tab reloads its
+        /// devices, the new one selected), whose summary skips to the sync; the dashboard then shows its overlay for a
+        /// device added on this remote, whose close closes it for good.</summary>
+        [Fact]
+        public void ADeviceAddedOnAHarmony350IsListedAndTheDashboardsOverlayForItClosesForGood()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("h350user"))
+            {
+                DeviceTab(screen);
+                screen.Click("AddDeviceLink");
+                screen.View("ModelSearchView");
+                screen.Wait(0.5);
+                Search(screen, "Sharp", "LCD52D64U");
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+                screen.Click("DoneButton");
+                ActivityScreenTests.Next(screen, "IntroToActivitiesView");
+                screen.View("ActivityTypeSelectorView", 30);
+                Assert.True(screen.Until(() => screen.Named<ListBox>("AvailableActivities").Items.Count > 0));
+                screen.Pick("AvailableActivities", a => ((Data.Web.Activity)a).Type == Data.Web.ActivityType.WatchTV);
+                screen.Click("NextButton");
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                screen.View("ActivitySettingsConfirmationView", 30);
+                Assert.True(screen.Until(() => screen.Named<Button>("FinishButton").Command != null));
+                screen.Click("FinishButton");
+                screen.LeftClick(screen.Named<FrameworkElement>("TempNext", screen.View("SummaryOfActivitiesView", 30)));
+                ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin("4900");
+                ActivityScreenTests.ThroughTheSyncToTheDashboard(screen);
+
+                var overlay = screen.Named<FrameworkElement>("TempletonOverlayPanel");
+                Assert.Equal(Visibility.Visible, overlay.Visibility);
+                DeviceTab(screen);
+                Assert.Contains("Sharp LCD52D64U", Listed(screen, "DevicesListBox"));
+                Assert.Contains("Sharp LCD52D64U", MockAccountDevices());
+                screen.Click("CloseTempletonOverlay");
+                Assert.Equal(Visibility.Collapsed, overlay.Visibility);
+
+                screen.Click("RemoteGalleryLink");
+                screen.Click("RemoteButton", screen.View("RemoteGalleryView", 30));
+                Assert.True(screen.Until(() => screen.Shows("HomeControl") && screen.Named<FrameworkElement>("TempletonOverlayPanel") != overlay, 30));
+                Assert.Equal(Visibility.Collapsed, screen.Named<FrameworkElement>("TempletonOverlayPanel").Visibility);
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }

@@ -84,6 +84,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Id = new DeviceId { Value = deviceId },
                 Manufacturer = "Sonos",
                 Model = "PLAY:1",
+                ParentDeviceModel = "PLAY:1",
                 Name = name,
                 State = (int)HarmonyPlatform.DeviceManager.DeviceState.Setup,
                 Transport = (int)Web.TransportType.IPControl,

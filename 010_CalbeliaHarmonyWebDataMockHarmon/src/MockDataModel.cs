@@ -249,6 +249,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Id = new DeviceId {Value = deviceId},
                 Manufacturer = manufacturer,
                 Model = model,
+                // the catalogue model the device was set up from, as the platform answers it
+                ParentDeviceModel = model,
                 Name = name,
                 DeviceType = deviceType,
                 // the mock account's devices are set up, as the platform answers a set-up device

@@ -104,6 +104,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 {
                     Manufacturer = (operation as AddNewDeviceOperation).Manufacturer,
                     Model = (operation as AddNewDeviceOperation).ModelName,
+                    ParentDeviceModel = (operation as AddNewDeviceOperation).ModelName,
                     Name = (operation as AddNewDeviceOperation).DeviceName,
                     Id = new UserDeviceId() { Value = nextId },
                     State = (int)DeviceState.Setup
@@ -125,6 +126,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                     {
                         Manufacturer = matches[0].Manufacturer,
                         Model = matches[0].DeviceModel,
+                        ParentDeviceModel = matches[0].DeviceModel,
                         Name = (operation as AddDeviceBySearchResultOperation).DeviceName,
                         Id = new UserDeviceId() { Value = matches[0].Id.Value },
                         State = (int)DeviceState.Setup,
@@ -224,6 +226,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                          Id = new DeviceId { Value = userDevice.Id.Value },
                          Manufacturer = userDevice.Manufacturer,
                          Model = userDevice.Model,
+                         ParentDeviceModel = userDevice.ParentDeviceModel,
                          DeviceType = userDevice.DeviceType != null ? (DeviceType)Enum.Parse(typeof(DeviceType), userDevice.DeviceType, false) : DeviceType.Unknown,
                          Name = userDevice.Name,
                          InterKeyDelay = userDevice.InterKeyDelay,
@@ -284,7 +287,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         }
 
         /// <summary>
-        /// Copies id, manufacturer, model, name and state; the device type follows the same parsing rule
+        /// Copies id, manufacturer, model and its catalogue model, name and state; the device type follows the same parsing rule
         /// as GetDeviceAsync.
         /// </summary>
         static Device ConvertToDeviceManagerDevice(UserDevice userDevice)
@@ -294,6 +297,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 Id = new DeviceId { Value = userDevice.Id.Value },
                 Manufacturer = userDevice.Manufacturer,
                 Model = userDevice.Model,
+                ParentDeviceModel = userDevice.ParentDeviceModel,
                 DeviceType = userDevice.DeviceType != null ? (DeviceType)Enum.Parse(typeof(DeviceType), userDevice.DeviceType, false) : DeviceType.Unknown,                            
                 Name = userDevice.Name,
                 State = userDevice.State

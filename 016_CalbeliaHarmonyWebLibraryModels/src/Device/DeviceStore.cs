@@ -50,13 +50,15 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                         Device.State = ((AddDeviceOperation)operation).State;
                     }
                     // As the device search does after an add (SearchGlobalDevice.PublicDeviceAdded), the platform's
-                    // device is read back: it tells how the device is controlled (its transport and capabilities).
+                    // device is read back: it tells how the device is controlled (its transport and capabilities) and
+                    // the catalogue model it was set up from.
                     DeviceManager.GetDeviceAsync(new DeviceId { IsPersisted = false, Value = id.Value }, (platformDevice, read) =>
                     {
                         if (platformDevice != null && read.Error == null && !read.Cancelled)
                         {
                             Device.Transport = platformDevice.Transport;
                             Device.DeviceCapabilitiesWithPriority = platformDevice.DeviceCapabilitiesWithPriority;
+                            Device.ParentDeviceModel = platformDevice.ParentDeviceModel;
                         }
                         callback(result);
                     }, null);

@@ -472,6 +472,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
         {
             (ViewModel as DashBoardViewModel).CloseAction();
         }
+
+        private void CloseTempletonOverlay_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as DashBoardViewModel).CloseOverlay();
+        }
         #endregion
 
         #region Error display popup
