@@ -113,13 +113,14 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { "SelectAllZones", "Denon AVR-X4300H", "Denon AVR-X4300H Zone 2" }, grid.Rows.Select(r => ((Zone)r.DataItem).Name));
                 screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkZone" && (string)c.Content == "Denon AVR-X4300H Zone 2"));
                 ActivityScreenTests.Next(screen, "AddActivityZoneSelectorView");
-                ActivityScreenTests.Inputs(screen, "Tuner");
+                ActivityScreenTests.Inputs(screen, "Phono");
                 screen.Type("ActivityNameTextBox", "Patio music");
                 screen.Click("FinishButton");
                 screen.View("SummaryOfActivitiesView", 30);
 
                 var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single(a => a.Name == "Patio music");
                 Assert.All(saved.Roles, r => Assert.Equal(MockDataModel.SECONDZONE_USERDEVICE_ID, System.Convert.ToInt64(r.DeviceId.Value)));
+                Assert.All(saved.Roles, r => Assert.Equal("Phono", r.SelectedInput.Name));
                 Assert.Empty(screen.Errors);
             }
         }

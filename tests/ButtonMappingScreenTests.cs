@@ -106,6 +106,26 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheOneTouchHomeScreensSetUpActivitiesAreSavedInTheOrderDraggedAndUnderTheNameGiven()
+        {
+            using (var screen = ButtonsTab("guideuser"))
+            {
+                screen.Pick("ScreenOptionsModeSelector", i => Names(i, "OneTouchHomeScreenText"));
+                screen.Click("ChangeScreenOptions");
+                var page = screen.View("ActivityReorderingView");
+                Func<string, FrameworkElement> item = name => screen.All().OfType<System.Windows.Controls.TextBlock>().Single(t => t.Name == "ActivityName" && t.Text == name);
+                Assert.True(screen.Until(() => screen.All().OfType<System.Windows.Controls.TextBlock>().Count(t => t.Name == "ActivityName") == 2));
+                screen.Drag(item("Listen to Music"), item("Watch Tv"));
+                screen.Pick("favListBox", a => ((Calbelia.Harmony.Web.Data.Web.Activity)a).Name == "Listen to Music", page);
+                screen.Type("ActivityNameTextBox", "Evening music", page);
+                screen.Click("Save", page);
+                Assert.True(screen.Until(() => screen.Shows("DashBoardView") && !screen.Shows("ActivityReorderingView")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(new[] { "Evening music", "Watch Tv" }, Platform.GetActivities(632).OrderBy(a => a.ActivityOrder).Select(a => a.Name));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void AHarmony800sAreaGivesItsListAndTheScreenOptionsSoftButtonsAreSaved()
         {
             using (var screen = ButtonsTab("h800user"))

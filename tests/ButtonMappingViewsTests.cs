@@ -188,7 +188,7 @@ namespace Calbelia.Harmony.Web.Tests
             music.ActivityOrder = 1;
             GlobalState.Account.Activities.Add(music);
             foreach (var activity in GlobalState.Account.Activities)
-                activity.State = ActivityState.Complete;
+                activity.State = ActivityState.Setup;
             string navigated = null;
             var page = Show<ActivitiesReorderingViewModel>(locator, c => navigated = c);
             Assert.Equal(2, page.AccountActivities.Count);

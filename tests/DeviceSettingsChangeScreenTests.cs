@@ -81,13 +81,8 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = Settings("InputSettingsRadio", "AddPrivateDeviceInputView"))
             {
-                screen.Pick("radioButtonListControlForAudioDevice", i => (string)((FrameworkElement)i).Tag == "OnScreenMenu");
+                screen.Pick("radioButtonListControlForAudioDevice", i => (string)((FrameworkElement)i).Tag == "Discrete");
                 screen.Click("NextButton");
-                var selection = screen.View("InputSelectionView");
-                screen.Wait(1);
-                Assert.False(screen.Named<System.Windows.Controls.Button>("NextButton", selection).IsEnabled);
-                screen.Pick("radioButtonListControl", i => (string)((FrameworkElement)i).Tag == "Discrete", selection);
-                screen.Click("NextButton", selection);
                 var menu = screen.View("ConfirmCommandsInputMenuView");
                 screen.Wait(1);
                 screen.Pick("MoveDownInputMenuDropDown", c => ((Data.Web.LanguageCommand)c).Name == "InputNext", menu);

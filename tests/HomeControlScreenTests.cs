@@ -195,7 +195,7 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(screen.Named<Button>("NextButton").IsEnabled);
                 // the receiver moves to the CD changer (then the keyboard's language step, nextlang, not in the first commit)
                 screen.Click("NextButton");
-                Assert.True(screen.Until(() => controlTypes.TryGetValue(MockDataModel.CDCHANGER_USERDEVICE_ID, out var t) && t == "Hid"), "not hooked up");
+                Assert.True(screen.Until(() => controlTypes.TryGetValue(MockDataModel.CDCHANGER_USERDEVICE_ID, out var t) && t == "HID"), "not hooked up");
                 Assert.Equal("None", controlTypes[MockDataModel.TV_USERDEVICE_ID]);
             }
         }

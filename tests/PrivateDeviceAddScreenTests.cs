@@ -69,26 +69,30 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        [Fact]
-        public void APrivateTvSwitchedOnAMenuIsStoredWithItsTaughtNextInputCommandAndItsInput()
+        /// <summary>A model the catalogue lacks, switched on an on-screen menu of the kind picked: its input menu page,
+        /// each shown command taught on the plugged remote, its input typed in; the TV as the mock stores it.</summary>
+        static Feature.InputFeature OnAMenu(string model, string kind, params string[] panels)
         {
-            using (var screen = InputMethodOf("TV-302"))
+            using (var screen = InputMethodOf(model))
             {
                 Pick(screen, "radioButtonListControlForAudioDevice", "OnScreenMenu");
                 screen.Click("NextButton");
                 var selection = screen.View("InputSelectionView");
-                Pick(screen, "radioButtonListControl", "Discrete", selection);
+                Pick(screen, "radioButtonListControl", kind, selection);
                 screen.Click("NextButton", selection);
                 var menu = screen.View("ConfirmCommandsInputMenuView");
                 screen.Wait(1);
                 Assert.False(screen.Named<Button>("NextButton", menu).IsEnabled);
                 screen.OnTheMockRemote("Connected");
-                screen.Click("moveDownInputButton", menu);
-                screen.View("TeachIrSingleCommandView", 30);
-                Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
-                screen.Click("FinishButton");
-                menu = screen.View("ConfirmCommandsInputMenuView", 30);
-                Assert.True(screen.Until(() => screen.Named<ComboBox>("MoveDownInputMenuDropDown", menu).SelectedItem != null));
+                foreach (string panel in panels)
+                {
+                    screen.Click(panel + "Button", menu);
+                    screen.View("TeachIrSingleCommandView", 30);
+                    Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
+                    screen.Click("FinishButton");
+                    menu = screen.View("ConfirmCommandsInputMenuView", 30);
+                }
+                Assert.True(screen.Until(() => screen.Named<Button>("NextButton", menu).IsEnabled));
                 screen.Click("NextButton", menu);
                 var collect = screen.View("CollectInputsView", 30);
                 screen.Click("InputMissingButton", collect);
@@ -99,11 +103,27 @@ namespace Calbelia.Harmony.Web.Tests
                 Pick(screen, "ReturnSameInputList", "false", power);
                 screen.Click("NextButton", power);
                 screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
-                var input = SavedInput("Acme TV-302");
-                Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
-                Assert.Single(input.NextActions);
                 Assert.Empty(screen.Errors);
             }
+            var input = SavedInput("Acme " + model);
+            Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
+            return input;
+        }
+
+        [Fact]
+        public void APrivateTvWhoseInputsArePickedOnAMenuIsStoredAsMenuDiscreteWithItsTaughtShowMenuCommand()
+        {
+            var input = OnAMenu("TV-302", "Discrete", "showInputMenu");
+            Assert.Equal(Feature.InputType.MenuDiscrete, input.InputType);
+            Assert.Single(input.StartActions);
+        }
+
+        [Fact]
+        public void APrivateTvToggledThroughAMenuIsStoredAsMenuToggleWithItsShowMenuAndNextInputCommands()
+        {
+            var input = OnAMenu("TV-303", "UniDirectionalToggle", "showInputMenu", "moveDownInput");
+            Assert.Equal(Feature.InputType.MenuToggle, input.InputType);
+            Assert.Equal(new[] { "ShowInputMenu", "NextInput" }, input.StartActions.Concat(input.NextActions).Cast<Feature.IRPressAction>().Select(a => a.IRCommandName));
         }
 
         [Fact]

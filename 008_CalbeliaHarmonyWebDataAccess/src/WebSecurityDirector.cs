@@ -113,7 +113,7 @@ private void AccountManagerClient_ImpersonateCompleted(object sender, System.Com
     callback(new ResponseData(e.Cancelled, e.Error, token.UserState));
   else
   {
-    ClientSideLogger.Log(TargetOperation.impersonate, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+    ClientSideLogger.Log(TargetOperation.Impersonate, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
                                 new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
     // When the call was cancelled without an error, e.Error is null and that null is what is
     // passed on.
@@ -173,7 +173,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
         callback(new ResponseData(e.Cancelled, e.Error, token.UserState));
     else
     {
-        ClientSideLogger.Log(TargetOperation.logout, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+        ClientSideLogger.Log(TargetOperation.Logout, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
                                     new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
     }
 }
@@ -242,7 +242,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
         callback(e.Result, new ResponseData(e.Cancelled, e.Error, token.UserState));
       else
       {
-        ClientSideLogger.Log(TargetOperation.send_password_reset_mail, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
+        ClientSideLogger.Log(TargetOperation.SendPasswordResetMail, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
                                     new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
         ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformServiceCommunicationError);
       }

@@ -927,7 +927,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 
             AccessTimer.Reset();
             // A null converted id is logged as "null" rather than throwing.
-            ClientSideLogger.Log(TargetOperation.SaveSequences, UserEventType.ServiceCall, TargetType.Remote, SubType.ServiceStart,
+            ClientSideLogger.Log(TargetOperation.SaveSequence, UserEventType.ServiceCall, TargetType.Remote, SubType.ServiceStart,
                                 new NameValuePair { Name = "serviceAccountId", Value = serviceAccountId != null ? serviceAccountId.Value.ToString() : "null", IsPiiData = true },
                                 new NameValuePair { Name = "serviceButtonMapId", Value = serviceButtonMapId != null ? serviceButtonMapId.Value.ToString() : "null", IsPiiData = true }
                                 );
@@ -948,7 +948,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 
             if (null == e.Error && !e.Cancelled)
             {
-                ClientSideLogger.Log(TargetOperation.SaveSequences, UserEventType.ServiceCall, TargetType.Remote, SubType.ServiceStart,
+                ClientSideLogger.Log(TargetOperation.SaveSequence, UserEventType.ServiceCall, TargetType.Remote, SubType.ServiceStart,
                                 new NameValuePair { Name = "Message", Value = "SaveSequence Completed Successfully" });
                 Calbelia.Harmony.Web.Data.Web.Sequence sequence = null;
 
@@ -964,7 +964,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             }
             else
             {
-                ClientSideLogger.Log(TargetOperation.SaveSequences, UserEventType.ServiceCall, TargetType.Remote, SubType.SilverlightException,
+                ClientSideLogger.Log(TargetOperation.SaveSequence, UserEventType.ServiceCall, TargetType.Remote, SubType.SilverlightException,
                         new NameValuePair { Name = "Service Exception", Value = (e.Error != null) ? e.Error.Message : "e.Cancelled was true" });
                 ExceptionHelper.RaiseDataAccessException(e.Error, CustomErrorCodes.CannotContactServer);
             }
@@ -1510,7 +1510,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                         Calbelia.Harmony.Web.Data.Web.RegenerateButtonMapsResponse>(e.Result);
 
 
-                    ClientSideLogger.Log(TargetOperation.RegenerateButtonMap, UserEventType.ServiceCall, TargetType.Remote, SubType.SilverlightException,
+                    ClientSideLogger.Log(TargetOperation.RegenerateButtonMaps, UserEventType.ServiceCall, TargetType.Remote, SubType.SilverlightException,
                                     new NameValuePair { Name = "Message", Value = "RegenerateButtonMaps Completed Successfully" });
 
                 }
@@ -1519,7 +1519,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             }
             else
             {
-                ClientSideLogger.Log(TargetOperation.RegenerateButtonMap, UserEventType.ServiceCall, TargetType.Remote, SubType.SilverlightException,
+                ClientSideLogger.Log(TargetOperation.RegenerateButtonMaps, UserEventType.ServiceCall, TargetType.Remote, SubType.SilverlightException,
                         new NameValuePair { Name = "Service Exception", Value = (e.Error != null) ? e.Error.Message : "e.Cancelled was true" });
                 ExceptionHelper.RaiseDataAccessException(e.Error, CustomErrorCodes.CannotContactServer);
             }

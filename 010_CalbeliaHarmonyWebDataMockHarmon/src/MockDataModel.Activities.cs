@@ -70,6 +70,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddAccount(622, "Zone", "Remote", "zoneuser", 22, 78, new ObservableCollection<Device> { mainZone, secondZone });
             ProductCapabilities[622] = new[] { "MultiZone" };
             AddInputs(MAINZONE_USERDEVICE_ID, "CD", "Tuner", "Phono");
+            // its second zone switches among the same inputs, an input feature of its own
+            AddInputs(SECONDZONE_USERDEVICE_ID, "CD", "Tuner", "Phono");
             ManagedActivities[622] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>();
         }
 

@@ -93,7 +93,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             return maps;
         }
 
-        private static readonly Web.ButtonState[] DeletedStates = { Web.ButtonState.Deleted, Web.ButtonState.Delete, Web.ButtonState.Pending_Delete };
+        private static readonly Web.ButtonState[] DeletedStates = { Web.ButtonState.Deleted, Web.ButtonState.Pending_Delete };
 
         /// <summary>
         /// Each map takes the place of the one held with its id, or of its device's or activity's;

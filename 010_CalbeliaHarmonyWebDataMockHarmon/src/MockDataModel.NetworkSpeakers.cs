@@ -27,7 +27,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             // the platform contract here lacks the multi-room group capability: it goes by its number in the web's capabilities
             AddDevice(6700, "Denon", "HEOS 1", (DeviceType)(int)Web.DeviceType.Speaker, "Wireless speaker", "");
-            NetworkCapabilities[6700] = new[] { "DCAP_IP_KEYPRESS", ((int)Web.DeviceCapabilityType.MultiRoomGroup).ToString() };
+            NetworkCapabilities[6700] = new[] { "DCAP_IP_KEYPRESS", ((int)Web.DeviceCapabilityType.HEOS).ToString() };
         }
     }
 }

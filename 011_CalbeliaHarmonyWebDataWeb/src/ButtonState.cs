@@ -11,7 +11,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         Modified,
         Deleted,
         Active,
-        Delete,
         Disabled,
         Enabled,
         Favorite,

@@ -24,7 +24,6 @@ namespace Calbelia.Harmony.Web.Data.Web
         Default,
         Dongle,
         Empty,
-        Hid,
         None,
         Text,
         TextControl,

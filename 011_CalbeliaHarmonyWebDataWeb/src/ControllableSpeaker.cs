@@ -7,7 +7,6 @@ namespace Calbelia.Harmony.Web.Data.Web
 	{
 		Sonos,
 		HEOS,
-		Heos,
 		None
 	}
 }

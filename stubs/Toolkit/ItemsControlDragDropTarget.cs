@@ -1,6 +1,11 @@
 // Stand-in for the Silverlight Toolkit's ItemsControlDragDropTarget<TItemsControl, TItemContainerType> and
 // ItemDragEventArgs (System.Windows.Controls): a content control around an items control that takes item drags.
-// Nothing drags here but code; the insertion index is that of the item container under the pointer's source.
+// The left button pressed on one of its items control's items starts a drag (ItemDragStarting); released over an
+// element inside the target (the host's PluginInput.Drag), the item moves within the items source to the insertion
+// index, that of the item container under the pointer's source (ItemDragCompleted, Move); released elsewhere, it
+// stays (None).
+using System.Collections;
+using System.Windows.Input;
 using System.Windows.Media;
 using DragEventArgs = Microsoft.Windows.DragEventArgs;
 using DragDropEffects = Microsoft.Windows.DragDropEffects;
@@ -19,6 +24,63 @@ namespace System.Windows.Controls
         where TItemContainerType : FrameworkElement
     {
         public event ItemDragEventHandler ItemDragStarting;
+
+        static ItemsControlDragDropTarget<TItemsControl, TItemContainerType> dragging;
+
+        object draggedItem;
+
+        static ItemsControlDragDropTarget()
+        {
+            PluginInput.Released += over =>
+            {
+                var target = dragging;
+                dragging = null;
+                if (target != null)
+                {
+                    target.Drop(over);
+                }
+            };
+        }
+
+        protected override void OnMouseLeftButtonDown(MouseButtonEventArgs e)
+        {
+            base.OnMouseLeftButtonDown(e);
+            var itemsControl = Content as TItemsControl;
+            var container = itemsControl == null ? null : GetItemContainerAncestor(itemsControl, e.OriginalSource);
+            if (container != null)
+            {
+                draggedItem = itemsControl.Items[itemsControl.ItemContainerGenerator.IndexFromContainer(container)];
+                dragging = this;
+                OnItemDragStarting(new ItemDragEventArgs());
+            }
+        }
+
+        void Drop(UIElement over)
+        {
+            var itemsControl = Content as TItemsControl;
+            var items = itemsControl == null ? null : itemsControl.ItemsSource as IList;
+            var args = new ItemDragEventArgs { Effects = DragDropEffects.None };
+            DependencyObject inside = over;
+            while (inside != null && inside != this)
+            {
+                inside = VisualTreeHelper.GetParent(inside);
+            }
+            int from = items == null ? -1 : items.IndexOf(draggedItem);
+            if (inside != null && from >= 0)
+            {
+                int to = GetDropTargetInsertionIndexOverride(itemsControl, new DragEventArgs { OriginalSource = over, Effects = DragDropEffects.Move });
+                // the item leaves its place first, so a later insertion index is one less
+                to = Math.Min(from < to ? to - 1 : to, items.Count - 1);
+                if (to >= 0 && to != from)
+                {
+                    items.RemoveAt(from);
+                    items.Insert(to, draggedItem);
+                }
+                args.Effects = DragDropEffects.Move;
+            }
+            draggedItem = null;
+            OnItemDragCompleted(args);
+        }
 
         public event ItemDragEventHandler ItemDragCompleted;
 

@@ -93,7 +93,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
             }
             // Events are wired and the view model initialized only when no forced Wi-Fi recovery
             // is pending; otherwise this screen starts no sync activity.
-            if (GlobalState.GetValue<WifiSetupRecoveryState>("/temp/forceToWifi") == WifiSetupRecoveryState.NONE)
+            if (GlobalState.GetValue<WifiSetupRecoveryState>("/temp/forceToWifi") == WifiSetupRecoveryState.None)
             {
                 viewmodel.PropertyChanged += new System.ComponentModel.PropertyChangedEventHandler(RemoteSyncUserControl_PropertyChanged);
                 viewmodel.OnDesktopServicesError += new EventHandler<Library.Common.EventArgs<DsErrorDescription>>(HubSyncUserControl_OnDesktopServicesError);
@@ -277,7 +277,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
                         break;
                     // The timer is stopped before the bar is set to 100, so a late tick cannot
                     // overwrite it.
-                    case Constants.RemoteStatus.COMPLETED: /* progress 100% :- reset is done by the caller */
+                    case Constants.RemoteStatus.Completed: /* progress 100% :- reset is done by the caller */
                         m_BaseTimer.Stop();
                         //To Set the ProgressBarValue.
                         ProgressBar.ProgressBarValue = 100;

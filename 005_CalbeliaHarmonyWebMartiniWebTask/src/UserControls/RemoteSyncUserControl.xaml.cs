@@ -330,7 +330,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
                         m_Count = 0;
                         m_IntialDownloadProgressBarTimer.Start();
                         break;
-                    case RemoteStatus.Complete:
+                    case RemoteStatus.Completed:
                         ProgressBar.ProgressBarValue = 0;
                         m_IntialDownloadProgressBarTimer.Stop();
                         break;

@@ -112,7 +112,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                         if (displayRole != null)
                         {
                             Device TVdevice = GlobalState.Account.GetDeviceById(Convert.ToInt64(displayRole.DeviceId.Value));
-                            if (TVdevice != null && TVdevice.DeviceCapabilitiesWithPriority != null && TVdevice.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.HdmiCec))
+                            if (TVdevice != null && TVdevice.DeviceCapabilitiesWithPriority != null && TVdevice.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.HDMICEC))
                             {
                                 m_activityStore.PopulateRoleWithDevice(ActivityRole.SmartTV, TVdevice);
                             }
@@ -128,7 +128,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                             // Smartdevice is a shared field that IsMultiZoneDevice also
                             // overwrites. Treat its value as valid only until the next such call.
                             Smartdevice = GlobalState.Account.GetDeviceById(device);
-                            var IsCEC = Smartdevice.DeviceCapabilitiesWithPriority != null && Smartdevice.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.HdmiCec);
+                            var IsCEC = Smartdevice.DeviceCapabilitiesWithPriority != null && Smartdevice.DeviceCapabilitiesWithPriority.Any(capability => capability.DeviceCapability == DeviceCapabilityType.HDMICEC);
                             if (IsCEC)
                             {
                                 m_activityStore.GetSmartTVPesudoInputName(Smartdevice);

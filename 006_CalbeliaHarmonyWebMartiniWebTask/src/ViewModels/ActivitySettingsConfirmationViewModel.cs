@@ -534,7 +534,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
         private ObservableCollection<Device> GroupAllSpeakers(ObservableCollection<Device> devices)
         {
-            return GroupSpeakers(devices, GlobalState.ProductSupportsHEOS, DeviceCapabilityType.ListenToHeos, "ListenToHeos");
+            return GroupSpeakers(devices, GlobalState.ProductSupportsHEOS, DeviceCapabilityType.HEOS, "ListenToHeos");
         }
 
         /// <summary>
@@ -741,9 +741,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
             if (GlobalState.GetValue<ActivitySetupFlow>("temp/ActivitySetupFlow") == ActivitySetupFlow.New)
             {
-                if (CurrentActivity.Type == ActivityType.Network_Streaming_Media_Player
-                    || CurrentActivity.Type == ActivityType.Satellite
-                    || (CurrentActivity.Type == ActivityType.Audio_Output && CurrentActivity.RecommendedActivityType.SuggestedDisplay == "ListenToHeos"))
+                if (CurrentActivity.Type == ActivityType.WatchRoku
+                    || CurrentActivity.Type == ActivityType.ListenToSonos
+                    || (CurrentActivity.Type == ActivityType.ListenToSpeaker && CurrentActivity.RecommendedActivityType.SuggestedDisplay == "ListenToHeos"))
                 {
                     SetTuningDefaultForActivity(CurrentActivity.Type);
                 }
@@ -760,9 +760,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
                 if (HasChanges || activityStore.HasDevicesWithUpdatedInputFeatures())
                 {
-                    if (CurrentActivity.Type == ActivityType.Network_Streaming_Media_Player
-                        || CurrentActivity.Type == ActivityType.Satellite
-                        || (CurrentActivity.Type == ActivityType.Audio_Output && CurrentActivity.RecommendedActivityType.SuggestedDisplay == "ListenToHeos"))
+                    if (CurrentActivity.Type == ActivityType.WatchRoku
+                        || CurrentActivity.Type == ActivityType.ListenToSonos
+                        || (CurrentActivity.Type == ActivityType.ListenToSpeaker && CurrentActivity.RecommendedActivityType.SuggestedDisplay == "ListenToHeos"))
                     {
                         SetTuningDefaultForActivity(CurrentActivity.Type);
                     }
@@ -777,15 +777,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
         private void SetTuningDefaultForActivity(ActivityType currentActivityType)
         {
-            // Audio_Output checks the ControlsSpeaker role and Network_Streaming_Media_Player
-            // checks ControlsRoku. Every other type, which from the callers is only Satellite,
+            // ListenToSpeaker checks the ControlsSpeaker role and WatchRoku
+            // checks ControlsRoku. Every other type, which from the callers is only ListenToSonos,
             // checks ControlsSonos.
             ActivityRole role;
-            if (currentActivityType == ActivityType.Audio_Output)
+            if (currentActivityType == ActivityType.ListenToSpeaker)
             {
                 role = ActivityRole.ControlsSpeaker;
             }
-            else if(currentActivityType == ActivityType.Network_Streaming_Media_Player)
+            else if(currentActivityType == ActivityType.WatchRoku)
             {
                 role = ActivityRole.ControlsRoku;
             }
@@ -1016,13 +1016,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
         private void UpdateActivityState()
         {
-            CurrentActivity.State = ActivityState.Completed;
+            CurrentActivity.State = ActivityState.Setup;
             // Only a new activity (no Id) gets an order: the count of completed activities.
             // Example: four completed activities give order 4. Convert.ToInt16 throws
             // OverflowException above 32767.
             if (GlobalState.Account.Activities != null && CurrentActivity.Id == null)
             {
-                CurrentActivity.ActivityOrder = Convert.ToInt16(GlobalState.Account.Activities.Where(a => a.State.Equals(ActivityState.Completed)).Count());
+                CurrentActivity.ActivityOrder = Convert.ToInt16(GlobalState.Account.Activities.Where(a => a.State.Equals(ActivityState.Setup)).Count());
             }
         }
 
@@ -1158,7 +1158,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     return true;
                 }
 
-                if (originalActivity != null && originalActivity.Type == ActivityType.Satellite)
+                if (originalActivity != null && originalActivity.Type == ActivityType.ListenToSonos)
                 {
                     if (originalActivity.DefaultStation != customizedActivity.DefaultStation)
                     {

@@ -364,7 +364,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             UnableConnectText = string.Format(Tasks_Activity_Setup_LoginToSpeakerView.UnableConnectText, currentSpeaker);
             CustomLoginInfoText = string.Format(Tasks_Activity_Setup_LoginToSpeakerView.CustomLoginInfo, currentSpeaker);
             // Only this capability gets the extra sentence about favorites needing a sign-in.
-            if (speakerDeviceCapability == DeviceCapabilityType.MultiRoomGroup)
+            if (speakerDeviceCapability == DeviceCapabilityType.HEOS)
             {
                 CustomLoginInfoText = CustomLoginInfoText + " " + string.Format(Tasks_Activity_Setup_LoginToSpeakerView.LoginRequiredForFavoritesText, currentSpeaker);
             }
@@ -645,7 +645,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             state.SetState<bool>(Nav_IsExistingPair, IsExistingPair);
             state.SetState<bool>(Nav_IsSkip, IsSkip);
             // Always reports this capability, whatever was read on arrival.
-            state.SetState<DeviceCapabilityType>(Nav_SpeakerType, DeviceCapabilityType.MultiRoomGroup);
+            state.SetState<DeviceCapabilityType>(Nav_SpeakerType, DeviceCapabilityType.HEOS);
             UIStateHelper.HideBusy();
             // Queued on the dispatcher so the navigation runs after the current handler has
             // finished.

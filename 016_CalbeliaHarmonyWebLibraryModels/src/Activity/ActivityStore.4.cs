@@ -298,7 +298,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                  && SelectedDevicesInActivity != null && SelectedDevicesInActivity.Count > 0)
             {
                 if (GlobalState.Devices.Where(x => SelectedDevicesInActivity.Contains(x.DeviceId)
-                    && x.DeviceCapabilitiesWithPriority.Any(y => y.DeviceCapability == DeviceCapabilityType.HeosGrouping)).Count() > 0)
+                    && x.DeviceCapabilitiesWithPriority.Any(y => y.DeviceCapability == DeviceCapabilityType.HEOS)).Count() > 0)
                 {
                     return true;
                 }
@@ -363,7 +363,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             if (GlobalState.Product.HasCapability(SupportedCapability.HeosGrouping)
                 && ActivityType != Data.Web.ActivityType.ListenToSpeakerG3
                 && ActivityType != Data.Web.ActivityType.Custom
-                && HasSpeakerWithCapability(DeviceCapabilityType.HeosGrouping, selectedDevices))
+                && HasSpeakerWithCapability(DeviceCapabilityType.HEOS, selectedDevices))
             {
                 return true;
             }
@@ -373,7 +373,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
         {
             if (GlobalState.Product.HasCapability(SupportedCapability.HeosGrouping)
                  && ActivityType == Data.Web.ActivityType.Custom
-                 && HasSpeakerWithCapability(DeviceCapabilityType.HeosGrouping, selectedDevices))
+                 && HasSpeakerWithCapability(DeviceCapabilityType.HEOS, selectedDevices))
             {
                 return true;
             }
@@ -418,7 +418,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
         public bool ProductSupportsCurrentActivityType(DeviceCapabilityType deviceCapability)
         {
-            if (deviceCapability == DeviceCapabilityType.HeosGrouping) 
+            if (deviceCapability == DeviceCapabilityType.HEOS) 
             {
                 if (GlobalState.ProductSupportsHEOS)
                     return true;
@@ -433,7 +433,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 
         public string GetRecommendedDeviceTypeValue(DeviceCapabilityType deviceCapability)
         {
-            if (deviceCapability == DeviceCapabilityType.HeosGrouping && GlobalState.ProductSupportsHEOS)
+            if (deviceCapability == DeviceCapabilityType.HEOS && GlobalState.ProductSupportsHEOS)
             {
                 // These strings must match the SuggestedDisplay values used as service keys and
                 // compared in GetCurrentSpeakerDeviceCapability.
@@ -507,7 +507,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             {
                 if (RecommendedActivityType.SuggestedDisplay == "ListenToHeos")
                 {
-                    return DeviceCapabilityType.HeosGrouping;
+                    return DeviceCapabilityType.HEOS;
                 }
                 if (RecommendedActivityType.SuggestedDisplay == "ListenToSonos")
                 {

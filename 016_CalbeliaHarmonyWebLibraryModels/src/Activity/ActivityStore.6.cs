@@ -248,7 +248,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
         /// </summary>
         private void SetDefaultStartScreen(Data.Web.Activity m_currentActivity)
         {
-            if (m_CurrentActivity.Type == ActivityType.PLAY_GAME && m_CurrentActivity.Roles != null)
+            if (m_CurrentActivity.Type == ActivityType.PlayGame && m_CurrentActivity.Roles != null)
             {
                 PlayGameActivityRole gameRole = m_CurrentActivity.Roles.OfType<PlayGameActivityRole>().FirstOrDefault();
                 if (gameRole != null)

@@ -27,7 +27,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                 // the speaker capabilities the store reads its speakers under
                 { DeviceCapabilityType.Audio, new List<Speaker>() },
                 { DeviceCapabilityType.AudioGrouping, new List<Speaker>() },
-                { DeviceCapabilityType.HeosGrouping, new List<Speaker>() },
+                { DeviceCapabilityType.HEOS, new List<Speaker>() },
                 { DeviceCapabilityType.Headphones, new List<Speaker>() },
                 { DeviceCapabilityType.ListenTo, new List<Speaker>() },
                 { DeviceCapabilityType.ListenToSonosWireless, new List<Speaker>() },

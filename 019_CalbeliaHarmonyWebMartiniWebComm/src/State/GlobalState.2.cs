@@ -47,18 +47,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                     // device however many gateways of that type exist.
                     foreach (var gateway in automationConfigData.AutomationConfig.gateways.Where(g =>
                                                                                                 g.Value.type == GatewayType.PhilipsCorp.ToString()
-                                                                                                || g.Value.type == GatewayType.Nest.ToString()
-                                                                                                || g.Value.type == GatewayType.SmartThings.ToString()
-                                                                                                || g.Value.type == GatewayType.Honeywell.ToString()
+                                                                                                || g.Value.type == GatewayType.nest.ToString()
+                                                                                                || g.Value.type == GatewayType.smartthings.ToString()
+                                                                                                || g.Value.type == GatewayType.honeywell.ToString()
                                                                                                 || g.Value.type == GatewayType.LutronCorp.ToString()
                                                                                                 || g.Value.type == GatewayType.PEQ.ToString()
-                                                                                                || g.Value.type == GatewayType.Rheem.ToString()
+                                                                                                || g.Value.type == GatewayType.rheem.ToString()
                                                                                                 || g.Value.type == GatewayType.Belkin.ToString()
-                                                                                                || g.Value.type == GatewayType.Lifx.ToString()
-                                                                                                || g.Value.type == GatewayType.Insteon.ToString()
-                                                                                                || g.Value.type == GatewayType.Qivicon.ToString()
-                                                                                                || g.Value.type == GatewayType.Ecobee.ToString()
-                                                                                                || g.Value.type == GatewayType.HunterDouglas.ToString()
+                                                                                                || g.Value.type == GatewayType.lifx.ToString()
+                                                                                                || g.Value.type == GatewayType.insteon.ToString()
+                                                                                                || g.Value.type == GatewayType.qivicon.ToString()
+                                                                                                || g.Value.type == GatewayType.ecobee.ToString()
+                                                                                                || g.Value.type == GatewayType.hunterdouglas.ToString()
                                                                                                 )
                                                                                             )
                     {
@@ -75,7 +75,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         } 
                         
-                        if (gateway.Value.type == GatewayType.Nest.ToString())
+                        if (gateway.Value.type == GatewayType.nest.ToString())
                         {
                             // The Nest entry is matched on DeviceType instead of Icon.
                             Device nestDevice = m_automationDevices.FirstOrDefault((dev) => dev.DeviceType == DeviceType.NestTStat);
@@ -86,7 +86,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }  
                         
-                        if (gateway.Value.type == GatewayType.Honeywell.ToString())
+                        if (gateway.Value.type == GatewayType.honeywell.ToString())
                         {
                             Device honeywellDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.HoneywellTstat);
                             if (honeywellDevice == null)
@@ -96,7 +96,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }
 
-                        if (gateway.Value.type == GatewayType.SmartThings.ToString())
+                        if (gateway.Value.type == GatewayType.smartthings.ToString())
                         {
                             Device smartThingsDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.SmartThings);
                             if (smartThingsDevice == null)
@@ -126,7 +126,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }
                         
-                        if (gateway.Value.type == GatewayType.Lifx.ToString())
+                        if (gateway.Value.type == GatewayType.lifx.ToString())
                         {
                             Device lutronDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.LifxBulb);
                             if (lutronDevice == null)
@@ -148,15 +148,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
 
                         if (gateway.Value.type == GatewayType.PEQ.ToString())
                         {
-                            Device peqDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.PEQ);
+                            Device peqDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.Peq);
                             if (peqDevice == null)
                             {
-                                Device device = CreateDeviceForNewSupportedGateway(gateway.Value, Icon.PEQ, "PEQ", "", gateway.Key);
+                                Device device = CreateDeviceForNewSupportedGateway(gateway.Value, Icon.Peq, "PEQ", "", gateway.Key);
                                 m_automationDevices.Add(device);
                             }
                         }
 
-                        if (gateway.Value.type == GatewayType.Rheem.ToString())
+                        if (gateway.Value.type == GatewayType.rheem.ToString())
                         {
                             Device rheemDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.Rheem);
                             if (rheemDevice == null)
@@ -166,7 +166,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }
 
-                        if (gateway.Value.type == GatewayType.Insteon.ToString())
+                        if (gateway.Value.type == GatewayType.insteon.ToString())
                         {
                             Device insteonDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.Insteon);
                             if (insteonDevice == null)
@@ -176,7 +176,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }
 
-                        if (gateway.Value.type == GatewayType.Qivicon.ToString())
+                        if (gateway.Value.type == GatewayType.qivicon.ToString())
                         {
                             Device qiviconDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.Qivicon);
                             if (qiviconDevice == null)
@@ -187,7 +187,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }
 
-                        if (gateway.Value.type == GatewayType.Ecobee.ToString())
+                        if (gateway.Value.type == GatewayType.ecobee.ToString())
                         {
                             Device ecobeeDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.Ecobee);
                             if (ecobeeDevice == null)
@@ -197,7 +197,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             }
                         }
 
-                        if (gateway.Value.type == GatewayType.HunterDouglas.ToString())
+                        if (gateway.Value.type == GatewayType.hunterdouglas.ToString())
                         {
                             Device hunterDouglasDevice = m_automationDevices.FirstOrDefault((dev) => dev.Icon == Icon.HunterDouglas);
                             if (hunterDouglasDevice == null)

@@ -44,7 +44,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                     // listed; the type text must also parse as an Icon name below,
                                     // or Enum.Parse throws and the outer catch ends the whole
                                     // build early.
-                                    foreach (KeyValuePair<string, AutomationDevice> device in v_AutomationConfigData.AutomationConfig.devices.Where(dev => dev.Key != null && (dev.Value.type.Equals(Icon.PLUG.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.LAMP.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.SWITCH.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.THERMOSTAT.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.COVERING.ToString(), StringComparison.OrdinalIgnoreCase))))
+                                    foreach (KeyValuePair<string, AutomationDevice> device in v_AutomationConfigData.AutomationConfig.devices.Where(dev => dev.Key != null && (dev.Value.type.Equals(Icon.Plug.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.Lamp.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.SWITCH.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.Thermostat.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.Covering.ToString(), StringComparison.OrdinalIgnoreCase))))
                                     {
                                         if (device.Key != null)
                                         {
@@ -52,7 +52,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                             // capabilities and can dim by level or step; any other
                                             // lamp falls through and keeps its own type as its
                                             // icon.
-                                            if (device.Value.type.Equals(Icon.LAMP.ToString(), StringComparison.OrdinalIgnoreCase))
+                                            if (device.Value.type.Equals(Icon.Lamp.ToString(), StringComparison.OrdinalIgnoreCase))
                                                 if (device.Value.capabilities != null)
                                                     if (device.Value.capabilities.dimLevel || device.Value.capabilities.dimUpDown)
                                                         if (m_HCDevicesAndGroups.Any(hcg => hcg.Udn.Equals(device.Key)) == false)
@@ -78,7 +78,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                     // Thermostat groups are listed only when auto is set. Switch
                                     // groups are not listed at all, unlike switch devices above.
                                     IEnumerable<KeyValuePair<string, AutomationDeviceGroup>> v_Groups = from a in v_AutomationConfigData.AutomationConfig.groups
-                                                                                                        where a.Key != null && (a.Value.type.Equals(Icon.PLUG.ToString(), StringComparison.OrdinalIgnoreCase) || a.Value.type.Equals(Icon.LAMP.ToString(), StringComparison.OrdinalIgnoreCase) || a.Value.type.Equals(Icon.COVERING.ToString(), StringComparison.OrdinalIgnoreCase) || (a.Value.type.Equals(Icon.THERMOSTAT.ToString(), StringComparison.OrdinalIgnoreCase) && a.Value.auto))
+                                                                                                        where a.Key != null && (a.Value.type.Equals(Icon.Plug.ToString(), StringComparison.OrdinalIgnoreCase) || a.Value.type.Equals(Icon.Lamp.ToString(), StringComparison.OrdinalIgnoreCase) || a.Value.type.Equals(Icon.Covering.ToString(), StringComparison.OrdinalIgnoreCase) || (a.Value.type.Equals(Icon.Thermostat.ToString(), StringComparison.OrdinalIgnoreCase) && a.Value.auto))
                                                                                                         select a;
 
                                     Device v_DeviceGroup = null;
@@ -109,7 +109,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                                             try
                                                             {
                                                                 //A lamp group holding dimmable lights is shown as a light bulb group
-                                                                if (group.Value.type.Equals(Icon.LAMP.ToString(), StringComparison.OrdinalIgnoreCase) && m_HCDevicesAndGroups.Any(d => d.Icon.ToString().Equals(Icon.LIGHTBULB.ToString(), StringComparison.OrdinalIgnoreCase) && group.Value.deviceIds.Contains(d.Udn)))
+                                                                if (group.Value.type.Equals(Icon.Lamp.ToString(), StringComparison.OrdinalIgnoreCase) && m_HCDevicesAndGroups.Any(d => d.Icon.ToString().Equals(Icon.LIGHTBULB.ToString(), StringComparison.OrdinalIgnoreCase) && group.Value.deviceIds.Contains(d.Udn)))
                                                                     group.Value.type = Icon.LIGHTBULB.ToString();
                                                             }
                                                             catch
@@ -273,17 +273,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                     {
                                         //Show Lights or Light Groups
                                         case Icon.LIGHTBULB:
-                                        case Icon.LAMP:
+                                        case Icon.Lamp:
                                             v_AutomationGroups = from dev in v_AutomationConfigData.AutomationConfig.groups
-                                                                 where dev.Key != null && dev.Value != null && (dev.Value.type.Equals(Icon.LAMP.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.LIGHTBULB.ToString(), StringComparison.OrdinalIgnoreCase))
+                                                                 where dev.Key != null && dev.Value != null && (dev.Value.type.Equals(Icon.Lamp.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.LIGHTBULB.ToString(), StringComparison.OrdinalIgnoreCase))
                                                                  select dev;
 
                                             break;
 
                                         case Icon.BLIND:
-                                        case Icon.COVERING:
+                                        case Icon.Covering:
                                             v_AutomationGroups = from dev in v_AutomationConfigData.AutomationConfig.groups
-                                                                 where dev.Key != null && dev.Value != null && (dev.Value.type.Equals(Icon.BLIND.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.COVERING.ToString(), StringComparison.OrdinalIgnoreCase))
+                                                                 where dev.Key != null && dev.Value != null && (dev.Value.type.Equals(Icon.BLIND.ToString(), StringComparison.OrdinalIgnoreCase) || dev.Value.type.Equals(Icon.Covering.ToString(), StringComparison.OrdinalIgnoreCase))
                                                                  select dev;
 
                                             break;
@@ -416,7 +416,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
             // Each call rebuilds its list from the configuration, so this reads the configuration
             // up to three times. Grouping is offered only when some single kind has at least two
             // devices.
-            return GetDevicesOfType(Icon.LAMP).Count > 1 || GetDevicesOfType(Icon.BLIND).Count > 1 || GetDevicesOfType(Icon.PLUG).Count > 1;
+            return GetDevicesOfType(Icon.Lamp).Count > 1 || GetDevicesOfType(Icon.BLIND).Count > 1 || GetDevicesOfType(Icon.Plug).Count > 1;
         }
 
         /// <summary>
@@ -443,13 +443,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                     // m_LampsGroupKey.
                                     switch (type)
                                     {
-                                        case Icon.PLUG:
+                                        case Icon.Plug:
                                         case Icon.LIGHTBULB:
                                             v_Key = m_PlugsGroupKey;
                                             break;
 
                                         case Icon.BLIND:
-                                        case Icon.COVERING:
+                                        case Icon.Covering:
                                             v_Key = m_BlindsGroupKey;
                                             break;
 

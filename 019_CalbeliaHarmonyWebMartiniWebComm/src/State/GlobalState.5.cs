@@ -323,7 +323,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State {
             var transportType = (TransportType)Enum.Parse(typeof(TransportType), device.Transport.ToString(), true);
             // Bluetooth chip transport counts only for the three devices named here, while HID and
             // BLE always count.
-            if (transportType.HasFlag(TransportType.BluetoothHID) || transportType.HasFlag(TransportType.BluetoothBLE) || (transportType.HasFlag(TransportType.BluetoothChip) && (IsFireTV(device) || IsSonyPS4(device) || IsNexusPlayer(device)) )) {
+            if (transportType.HasFlag(TransportType.BluetoothHid) || transportType.HasFlag(TransportType.BluetoothBLE) || (transportType.HasFlag(TransportType.BluetoothChip) && (IsFireTV(device) || IsSonyPS4(device) || IsNexusPlayer(device)) )) {
                 return true;
             }
             return false;

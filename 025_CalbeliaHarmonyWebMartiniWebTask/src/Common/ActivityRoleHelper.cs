@@ -41,7 +41,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Com
             ActivityRole type = ActivityRole.Undefined;
             switch (activityType)
             {
-                case ActivityType.WatchTv:
+                case ActivityType.WatchTV:
                     type = ActivityRole.UseDevDisplay;
                     break;
                 case ActivityType.WatchDvd:
@@ -74,7 +74,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Com
                 case ActivityType.WatchRoku:
                     type = ActivityRole.UseDevRoku;
                     break;
-                case ActivityType.WatchAppleTv:
+                case ActivityType.WatchAppleTV:
                     type = ActivityRole.UseDevAppleTv;
                     break;
                 case ActivityType.WatchSmartTv:

@@ -173,7 +173,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
                     // Delete or Restore are skipped, so only live buttons take the new ids.
                     oldButton = CurrentButtonMap.Buttons.OfType<HardRemoteButton>().
                         FirstOrDefault(b => string.Compare(b.ButtonKey, (newButton as HardRemoteButton).ButtonKey, StringComparison.CurrentCultureIgnoreCase) == 0 &&
-                                            b.ButtonState != ButtonState.Delete &&
+                                            b.ButtonState != ButtonState.Deleted &&
                                             b.ButtonState != ButtonState.Restore);
 
                     if (oldButton != null)
@@ -192,7 +192,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
                             FirstOrDefault(b => string.Compare(b.TextOnRemote, (newButton as SoftRemoteButton).TextOnRemote, StringComparison.CurrentCultureIgnoreCase) == 0 &&
                                                 b.ButtonAction is ButtonCommandAction &&
                                                 (b.ButtonAction as ButtonCommandAction).DeviceId.Equals(((newButton as SoftRemoteButton).ButtonAction as ButtonCommandAction).DeviceId) &&
-                                                b.ButtonState != ButtonState.Delete &&
+                                                b.ButtonState != ButtonState.Deleted &&
                                                 b.ButtonState != ButtonState.Restore);
                     }
                     else if ((newButton as SoftRemoteButton).ButtonAction is ButtonSequenceAction)
@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
                                            string.Compare(b.TextOnRemote, (newButton as SoftRemoteButton).TextOnRemote, StringComparison.CurrentCultureIgnoreCase) == 0 &&
                                            b.ButtonAction is ButtonSequenceAction &&
                                            (b.ButtonAction as ButtonSequenceAction).SequenceId.Equals(((newButton as SoftRemoteButton).ButtonAction as ButtonSequenceAction).SequenceId) &&
-                                           b.ButtonState != ButtonState.Delete &&
+                                           b.ButtonState != ButtonState.Deleted &&
                                            b.ButtonState != ButtonState.Restore);
                     }
 
@@ -231,7 +231,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
                     if (string.Compare((oldButton.ButtonAction as ButtonCommandAction).CommandName,(newButton.ButtonAction as ButtonCommandAction).CommandName,StringComparison.CurrentCultureIgnoreCase)!=0 &&
                         !(oldButton.ButtonAction as ButtonCommandAction).DeviceId.Equals((newButton.ButtonAction as ButtonCommandAction).DeviceId))
                     {
-                        oldButton.ButtonState = ButtonState.Delete;
+                        oldButton.ButtonState = ButtonState.Deleted;
                     }
 
                 }
@@ -239,7 +239,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
                 {
                     if (!(oldButton.ButtonAction as ButtonSequenceAction).SequenceId.Equals((newButton.ButtonAction as ButtonSequenceAction).SequenceId))
                     {
-                        oldButton.ButtonState = ButtonState.Delete;
+                        oldButton.ButtonState = ButtonState.Deleted;
                     }
                 }
             }

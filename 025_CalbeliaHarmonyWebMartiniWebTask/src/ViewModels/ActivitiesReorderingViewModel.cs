@@ -58,7 +58,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 AccountActivities.Clear();
                 GlobalState.Account.Activities.ToList().ForEach(activity =>
                 {
-                    if (activity.State.Equals(ActivityState.Complete))
+                    if (activity.State.Equals(ActivityState.Setup))
                     {
                         // Clones let edits stay off the account until HandleSaveClicked copies
                         // order and names back.

@@ -1581,7 +1581,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             // Requires a remote context with a household user profile URI in global state.
             string userDetailsProfileURI = HttpUtility.UrlEncode(GlobalState.GetValue<RemoteContext>("/martiniWeb/account/remoteContext").HouseholdUserProfileUri.OriginalString);
 
-            ClientSideLogger.Log(TargetOperation.GetUserProfiles, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Request,
+            ClientSideLogger.Log(TargetOperation.GetUserProfile, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Request,
                                  new NameValuePair { Name = "comment", Value = "IPScanManager: - GetUserProfile" });
 
             // The saved device profile is forwarded as user state for OnGetUserProfileCompleted.
@@ -1590,7 +1590,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
         private void OnGetUserProfileCompleted(UserProfile existingUserProfile, HttpStatusCode httpStatusCode, HarmonyWebUserState e)
         {
-            ClientSideLogger.Log(TargetOperation.GetUserProfiles, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Response,
+            ClientSideLogger.Log(TargetOperation.GetUserProfile, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Response,
                                  new NameValuePair { Name = "comment", Value = "IPScanManager: - OnGetUserProfileCompleted" });
 
             DeviceProfile deviceProfile = e.UserState as DeviceProfile;

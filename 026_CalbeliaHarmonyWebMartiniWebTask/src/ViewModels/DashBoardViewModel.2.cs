@@ -210,7 +210,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             // This clears the one-shot Wi-Fi recovery request that was read above. The two early
             // returns above leave it set, so it stays in place until a visit gets past them and
             // reaches this line.
-            GlobalState.SetValue<WifiSetupRecoveryState>("/temp/forceToWifi", WifiSetupRecoveryState.NONE);
+            GlobalState.SetValue<WifiSetupRecoveryState>("/temp/forceToWifi", WifiSetupRecoveryState.None);
             // The flag is cleared before navigating, so the return to the gallery happens once
             // after a sync and not on every later visit.
             if (GlobalState.ActiveRemoteStateInfo != null && GlobalState.ActiveRemoteStateInfo.RollbackToGalleryAfterSync)

@@ -138,7 +138,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             SmartDispatcher.BeginInvoke(() =>
             {
                 const string comment = "DashBoardViewModel:OnHubProvisionCompleted";
-                ClientSideLogger.Log(TargetOperation.RemoteOperations, UserEventType.OnLoad, TargetType.Hub, SubType.Success, new NameValuePair { Name = "comment", Value = comment });
+                ClientSideLogger.Log(TargetOperation.RemoteOperation, UserEventType.OnLoad, TargetType.Hub, SubType.Success, new NameValuePair { Name = "comment", Value = comment });
 
                 // A null argument counts as a failure, the same as any non-200 code.
                 if (args == null || args.ErrorCode != 200)
@@ -154,7 +154,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     {
                         IsPanelBlock = false;
                         GlobalState.SetValue("martiniWeb/PreviewDiscoveryFlow", false);
-                        ClientSideLogger.Log(TargetOperation.RemoteOperations, UserEventType.OnLoad, TargetType.Hub, SubType.Success,
+                        ClientSideLogger.Log(TargetOperation.RemoteOperation, UserEventType.OnLoad, TargetType.Hub, SubType.Success,
                                                  new NameValuePair { Name = "comment", Value = "DashBoardViewModel:OnHubProvisionFailed" },
                                                  new NameValuePair { Name = "Error", Value = args != null ? args.ErrorCode.ToString() : string.Empty }
                                                  );

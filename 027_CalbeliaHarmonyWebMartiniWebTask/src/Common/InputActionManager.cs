@@ -28,12 +28,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common
             // with a freshly built one, so inputs from an earlier arrangement never survive.
             inputFeature.Inputs.Clear();
 
-            // DiscreteMenu resolves each input against the language commands, Discrete and
+            // MenuDiscrete resolves each input against the language commands, Discrete and
             // MultiMethod add one resolved action plus any extra actions, and every other type
             // keeps only the extra actions.
             switch (inputFeature.InputType)
             {
-                case InputType.DiscreteMenu:
+                case InputType.MenuDiscrete:
                     inputFeature.Inputs = CreateInputsForMenuDiscrete(uiSpecificInputCollection, languageCommands);
                     break;
 

@@ -129,7 +129,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers
                 .Next()
                 
                 // Only for LaserDiscPlayer.
-                .ResolveTo(DeviceType.LaserDiscPlayer)
+                .ResolveTo(DeviceType.LaserdiscPlayer)
                 .WhenCriteriaMatch(PlaysLaserDisk);
         }
 

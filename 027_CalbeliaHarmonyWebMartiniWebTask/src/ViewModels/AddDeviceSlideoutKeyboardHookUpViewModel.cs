@@ -192,10 +192,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             TaskName = Library.Common.Utils.TaskNames.AddDevice;
             if (GlobalState.GetValue<Data.Web.Device>("temp/DashboardDongleDevice") == null)
             {
-                // FirstOrDefault leaves null when no device is marked Hid. The later steps treat
+                // FirstOrDefault leaves null when no device is marked HID. The later steps treat
                 // that null as "no receiver attached yet".
                 var dongleDevice = (from device in GlobalState.Account.Devices
-                                    where (device.AdditionalControlType.Equals(ControlType.Hid))
+                                    where (device.AdditionalControlType.Equals(ControlType.HID))
                                     select device).FirstOrDefault();
                 GlobalState.SetValue("temp/DashboardDongleDevice", dongleDevice);
             }
@@ -374,7 +374,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             else if (dashboardDongle != null && dashboardDongle.Id!=null &&  !dashboardDongle.Id.Equals(SelectedDeviceChangeItem.DeviceId))
             {
                 var transportTypeOperations = new ObservableCollection<TransportTypeOperation>();
-                AddHookedAndUnhookedDeviceInOperationBag(transportTypeOperations, SelectedDeviceChangeItem.DeviceId, ControlType.Hid);
+                AddHookedAndUnhookedDeviceInOperationBag(transportTypeOperations, SelectedDeviceChangeItem.DeviceId, ControlType.HID);
                 if (dashboardDongle != null && dashboardDongle.Id != null)
                 {
                     AddHookedAndUnhookedDeviceInOperationBag(transportTypeOperations, 
@@ -388,7 +388,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
             else if ((dashboardDongle != null && dashboardDongle.Id == null && SelectedDeviceChangeItem.DeviceId != null) || (dashboardDongle == null && SelectedDeviceChangeItem.DeviceId != null))
             {                
-                SaveAttachedDongleDevice(SelectedDeviceChangeItem.DeviceId, ControlType.Hid);
+                SaveAttachedDongleDevice(SelectedDeviceChangeItem.DeviceId, ControlType.HID);
             } 
             else if((dashboardDongle != null) && ((dashboardDongle.Id == null && SelectedDeviceChangeItem.DeviceId == null ) ||
                 (dashboardDongle.Id != null && SelectedDeviceChangeItem.DeviceId != null && dashboardDongle.Id.Equals(SelectedDeviceChangeItem.DeviceId))))

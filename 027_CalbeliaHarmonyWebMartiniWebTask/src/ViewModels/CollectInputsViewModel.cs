@@ -47,7 +47,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             get { return PrivateDevice != null && PrivateDevice.InputFeature != null ? PrivateDevice.InputFeature.InputType : default(InputType); }
         }
 
-        public bool IsDiscreteInput { get { return CurrentInputType == InputType.DISCRETE; } }
+        public bool IsDiscreteInput { get { return CurrentInputType == InputType.Discrete; } }
 
         public bool IsMenuDiscreteInput { get { return CurrentInputType == InputType.MenuDiscrete; } }
 
@@ -124,7 +124,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             if (GlobalState.IsReturningUserFlow)
             {
                 // the input it returns to is asked on the power and reset step, which saves
-                if (YourInputList.Count > 1 && (CurrentInputType == InputType.DISCRETE || CurrentInputType == InputType.SEQUENCED))
+                if (YourInputList.Count > 1 && (CurrentInputType == InputType.Discrete || CurrentInputType == InputType.SEQUENCED))
                 {
                     Navigate("nexttopowerreset");
                 }

@@ -340,7 +340,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels {
         /// <summary>
         /// Every panel is hidden first. This overrides the true initial values of the select and
         /// show panels, so an input type not listed below shows no panels at all. SecondaryTitle
-        /// and Subtitle start as the plural text, and only DiscreteInputs switches them to
+        /// and Subtitle start as the plural text, and only Discrete switches them to
         /// singular.
         /// </summary>
         protected void ResolveCommandSelectionVisibility() {
@@ -350,18 +350,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels {
             this.Subtitle = Resources.Tasks_Device_AddDevice_ConfirmCommandInputMenuView.SubtitlePlural;
             
             switch (m_FeatureStore.InputFeature.InputType) {
-                case InputType.DiscreteInputs:
+                case InputType.Discrete:
                     IsMoveDownInputPanelVisible = true;
                     this.MoveDownInputLabel = Resources.Tasks_Device_AddDevice_ConfirmCommandInputMenuView.NextInputLabel;
                     this.SecondaryTitle = Resources.Tasks_Device_AddDevice_ConfirmCommandInputMenuView.SecondaryTitleSingular;
                     this.Subtitle = Resources.Tasks_Device_AddDevice_ConfirmCommandInputMenuView.SubtitleSingular;
                     break;
-                case InputType.OneTouchInput:
+                case InputType.MenuDiscrete:
                     this.MoveDownInputLabel = Resources.Tasks_Device_AddDevice_ConfirmCommandInputMenuView.MoveDownInputMenuLabel;
                     IsSelectInputMenuPanelVisible = true;
                     IsShowInputMenuPanelVisible = true;
                     break;
-                case InputType.MenuNavigationInput:
+                case InputType.MenuToggle:
                     this.MoveDownInputLabel = Resources.Tasks_Device_AddDevice_ConfirmCommandInputMenuView.MoveDownInputMenuLabel;
                     IsSelectInputMenuPanelVisible = true;
                     IsShowInputMenuPanelVisible = true;
@@ -369,7 +369,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels {
 
                     // The move-up panel is shown only for a two-button toggle. UpdateInputFeature
                     // relies on this flag to decide whether PreviousActions is written.
-                    if (m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.TwoButtonToggle)) {
+                    if (m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.BiDirectional)) {
                         IsMoveUpInputPanelVisible = true;
                     }
 
@@ -498,24 +498,24 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels {
 
         /// <summary>
         /// Starts disabled, so every path that is not listed keeps Next off. This includes
-        /// MenuNavigationInput whose toggle type is neither of the two checked here. Each Selected*
+        /// MenuToggle whose toggle type is neither of the two checked here. Each Selected*
         /// setter calls this method, so the result reflects the last assignment.
         /// </summary>
         private void ResetNextButtonState() {
             IsNextButtonEnabled = false;
 
             switch (m_FeatureStore.InputFeature.InputType) {
-                case InputType.DiscreteInputs:
+                case InputType.Discrete:
                     IsNextButtonEnabled = (SelectedMoveDownInputMenu != null);
                     break;
-                case InputType.OneTouchInput:
+                case InputType.MenuDiscrete:
                     IsNextButtonEnabled = (SelectedShowInputMenu != null);
                     break;
-                case InputType.MenuNavigationInput:
-                    if (m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.OneButtonToggleWithDifferentialSelection)) {
+                case InputType.MenuToggle:
+                    if (m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.UniDirectional)) {
                         IsNextButtonEnabled = (SelectedShowInputMenu != null) && (SelectedMoveDownInputMenu != null);
                     }
-                    else if(m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.TwoButtonToggle)){
+                    else if(m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.BiDirectional)){
                         IsNextButtonEnabled = (SelectedShowInputMenu != null) && (SelectedMoveDownInputMenu != null) && (SelectedMoveUpInputMenu != null);
                     }
                     break;
@@ -639,14 +639,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels {
                     SetFinishActions();
                 }
             }
-            if (m_FeatureStore.InputFeature.InputType.Equals(InputType.MenuNavigationInput)) {
+            if (m_FeatureStore.InputFeature.InputType.Equals(InputType.MenuToggle)) {
                 SetNextActions();
                 // This is true only for a two-button toggle; see
                 // ResolveCommandSelectionVisibility.
                 if (IsMoveUpInputPanelVisible) {
                     SetPreviousActions();
                 }
-            } else if (m_FeatureStore.InputFeature.InputType.Equals(InputType.DiscreteInputs)) {
+            } else if (m_FeatureStore.InputFeature.InputType.Equals(InputType.Discrete)) {
                 SetNextActions();
             } 
             ValidateAndSetHasAdditionalActions();

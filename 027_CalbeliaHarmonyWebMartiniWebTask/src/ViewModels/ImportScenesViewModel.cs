@@ -324,7 +324,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
                 if (GlobalState.IsLifxDevice(pairDevice))
                 {
-                    return GatewayType.LIFX;
+                    return GatewayType.lifx;
                 }
             }
 
@@ -737,7 +737,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 {
                     device = GlobalState.GetValue<List<Device>>("martiniweb/scannedHCPairDevices").FirstOrDefault((sd) => GlobalState.IsLutronDevice(new Device() { Manufacturer = sd.Manufacturer.ToLower(), ModelNumber = sd.ModelNumber, DeviceType = DeviceType.Hub }));
                 }
-                else if (this.GetCurrentGatewayType() == GatewayType.LIFX)
+                else if (this.GetCurrentGatewayType() == GatewayType.lifx)
                 {
                     device = GlobalState.GetValue<List<Device>>("martiniweb/scannedHCPairDevices").FirstOrDefault((sd) => GlobalState.IsLifxDevice(new Device() { Manufacturer = sd.Manufacturer.ToLower(), ModelNumber = sd.ModelNumber, DeviceType = DeviceType.Hub }));
                 }

@@ -328,32 +328,32 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// <summary>
         /// SelectedValue must not be null here, because ToString() is called on it. The strings
         /// must match those set in ResolveSelectedValue, or a stored choice would not survive a
-        /// load-and-save round trip. Any other string stores InputType.UNKNOWN.
+        /// load-and-save round trip. Any other string stores InputType.Unknown.
         /// </summary>
         private void ResolveInputSelection()
         {
             switch (SelectedValue.ToString())
             {
                 case "Discrete":
-                    m_FeatureStore.InputFeature.InputType = InputType.DISCRETE;
+                    m_FeatureStore.InputFeature.InputType = InputType.MenuDiscrete;
                     break;
 
                 case "UniDirectionalToggle":
-                    m_FeatureStore.InputFeature.InputType = InputType.MENU_TOGGLE;
+                    m_FeatureStore.InputFeature.InputType = InputType.MenuToggle;
                     // Both toggle fields get the same value. The reverse mapping reads
                     // MenuToggleType, and MenuToggleInputType is kept in step with it.
-                    m_FeatureStore.InputFeature.MenuToggleType = MenuToggleInputType.UPDOWN;
-                    m_FeatureStore.InputFeature.MenuToggleInputType = MenuToggleInputType.UPDOWN;
+                    m_FeatureStore.InputFeature.MenuToggleType = MenuToggleInputType.UniDirectional;
+                    m_FeatureStore.InputFeature.MenuToggleInputType = MenuToggleInputType.UniDirectional;
                     break;
 
                 case "BiDirectionalToggle":
-                    m_FeatureStore.InputFeature.InputType = InputType.MENU_TOGGLE;
-                    m_FeatureStore.InputFeature.MenuToggleType = MenuToggleInputType.TOGGLE;
-                    m_FeatureStore.InputFeature.MenuToggleInputType = MenuToggleInputType.TOGGLE;
+                    m_FeatureStore.InputFeature.InputType = InputType.MenuToggle;
+                    m_FeatureStore.InputFeature.MenuToggleType = MenuToggleInputType.BiDirectional;
+                    m_FeatureStore.InputFeature.MenuToggleInputType = MenuToggleInputType.BiDirectional;
                     break;
 
                 default:
-                    m_FeatureStore.InputFeature.InputType = InputType.UNKNOWN;
+                    m_FeatureStore.InputFeature.InputType = InputType.Unknown;
                     break;
             }
         }
@@ -402,14 +402,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // through that method, so the store is rewritten with the same type it already holds.
             switch (m_FeatureStore.InputFeature.InputType)
             {
-                case InputType.DISCRETE:
+                case InputType.MenuDiscrete:
                     SelectedValue = "Discrete";
                     break;
 
-                case InputType.MENU_TOGGLE:
-                    // Only MenuToggleType is read back. Any value other than TOGGLE, UPDOWN
+                case InputType.MenuToggle:
+                    // Only MenuToggleType is read back. Any value other than BiDirectional, UniDirectional
                     // included, shows as the one-way toggle.
-                    if (m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.TOGGLE))
+                    if (m_FeatureStore.InputFeature.MenuToggleType.Equals(MenuToggleInputType.BiDirectional))
                     {
                         SelectedValue = "BiDirectionalToggle";
                     }

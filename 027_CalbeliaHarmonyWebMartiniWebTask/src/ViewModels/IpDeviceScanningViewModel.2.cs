@@ -216,18 +216,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 bool AuthSucceeded = GetStateValue<bool>(StateType.InteractionState, "IsPairSuccessful");
                 Web.Data.Web.DeviceCapabilityType deviceCapability = GetStateValue<Web.Data.Web.DeviceCapabilityType>(StateType.InteractionState, "SpeakerDeviceCapability");
                 bool IsSkip = GetStateValue<bool>(StateType.InteractionState, "IsSkip");
-                if (deviceCapability == Web.Data.Web.DeviceCapabilityType.MultiRoomGroup)
+                if (deviceCapability == Web.Data.Web.DeviceCapabilityType.HEOS)
                 {
                     // A skipped login counts as complete, the same as a successful one, so the
                     // flow is not blocked.
                     if (AuthSucceeded || IsSkip)
-                        SpeakerAuthCompleted[Web.Data.Web.DeviceCapabilityType.MultiRoomGroup] = true; 
+                        SpeakerAuthCompleted[Web.Data.Web.DeviceCapabilityType.HEOS] = true; 
                     else
                     {
                         // On a failed HEOS login, unchecks the first grouped HEOS device so it is
                         // not added. Raising ScannedDevices makes the grid refresh its check
                         // boxes.
-                        var errorDevice = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)Web.Data.Web.DeviceCapabilityType.MultiRoomGroup && x.IsGrouped).FirstOrDefault();
+                        var errorDevice = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)Web.Data.Web.DeviceCapabilityType.HEOS && x.IsGrouped).FirstOrDefault();
                         if (errorDevice != null)
                         {
                             errorDevice.IsItemChecked = false;

@@ -85,13 +85,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
             if (GlobalState.ProductSupportsHEOS && ScannedDevices_Heos != null && ScannedDevices_Heos.Count > 0)
             {
-                UIScannedDevice scannedHEOSDeviceToCompareTo = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)DeviceCapabilityType.MultiRoomGroup && x.IsGrouped).FirstOrDefault();
+                UIScannedDevice scannedHEOSDeviceToCompareTo = SelectedScannedDevicesList.Where(x => x.DeviceCapability == (Calbelia.Harmony.Web.Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType)DeviceCapabilityType.HEOS && x.IsGrouped).FirstOrDefault();
                 if (scannedHEOSDeviceToCompareTo != null)
                 {
                     // The HEOS group cannot be expanded until the speaker login has completed; the
                     // user is sent to the login page and this method ends without changing the
                     // selection further. The next click after login runs the whole sequence again.
-                    if (!SpeakerAuthCompleted[DeviceCapabilityType.MultiRoomGroup])
+                    if (!SpeakerAuthCompleted[DeviceCapabilityType.HEOS])
                     {
                         // We need to login
                         IState iState = StateFactory.GetStateInstance(StateType.InteractionState, null);
@@ -100,7 +100,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         // The first HEOS group member identifies the speaker for the login; the
                         // list is known to be non-empty from the check above.
                         iState.SetState<string>("SpeakerUUID", GetAutoDetectedDeviceProperties(ScannedDevices_Heos[0]).Id);
-                        iState.SetState<DeviceCapabilityType>("SpeakerDeviceCapability", DeviceCapabilityType.MultiRoomGroup);
+                        iState.SetState<DeviceCapabilityType>("SpeakerDeviceCapability", DeviceCapabilityType.HEOS);
                         Navigate("loginToSpeaker", iState);
                         return;
                     }

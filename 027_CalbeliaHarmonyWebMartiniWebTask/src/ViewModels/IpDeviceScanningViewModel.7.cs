@@ -286,8 +286,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     else if (GlobalState.ProductSupportsHEOS)
                     {
                         // A device joins the HEOS group only if its catalog entry has the
-                        // MultiRoomGroup capability.
-                        if (globalDevice.DeviceCapabilitiesWithPriority.Any(x => x.DeviceCapability == (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.MultiRoomGroup))
+                        // HEOS capability.
+                        if (globalDevice.DeviceCapabilitiesWithPriority.Any(x => x.DeviceCapability == (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.HEOS))
                         {
                             ScannedDevices_Heos.Add(d);
                         }
@@ -321,7 +321,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     Manufacturer = "Denon",
                     ModelName = "HEOS",
                     ModelNumber = "HEOS",
-                    DeviceCapability = (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.MultiRoomGroup,
+                    DeviceCapability = (DeviceCapabilityType)Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.HEOS,
 
                     IsGrouped = true
                 };
@@ -330,8 +330,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 this.ScannedDevices_Heos.ToList().ForEach(x => ScannedDevicesList.Remove(x));
                 // Only the HEOS group starts with pending auth and popup-confirmation entries.
                 // Sonos gets none here.
-                SpeakerAuthCompleted.Add(Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.MultiRoomGroup, false);
-                PopupConfirmationCompleted.Add(Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.MultiRoomGroup, false);
+                SpeakerAuthCompleted.Add(Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.HEOS, false);
+                PopupConfirmationCompleted.Add(Calbelia.Harmony.Web.Data.Web.DeviceCapabilityType.HEOS, false);
             }
             // The grouped placeholders are added after the remaining devices, Sonos before HEOS.
             SwitchesSpeakerInstantList.ForEach(x => ScannedDevicesList.Add(x));

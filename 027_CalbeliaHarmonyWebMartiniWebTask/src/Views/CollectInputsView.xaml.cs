@@ -131,7 +131,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 // support.
                 if (CollectInputsViewModel.YourInputList.Count > 1)
                 {
-                    if(CollectInputsViewModel.PrivateDevice.InputFeature.InputType == InputType.DISCRETE ||
+                    if(CollectInputsViewModel.PrivateDevice.InputFeature.InputType == InputType.Discrete ||
                         CollectInputsViewModel.PrivateDevice.InputFeature.InputType == InputType.SEQUENCED)
                     { 
                         NextButton.Content = Tasks_Device_AddDevice_CollectInputsView.NextButton;

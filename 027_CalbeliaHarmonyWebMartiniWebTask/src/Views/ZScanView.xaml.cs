@@ -80,9 +80,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     // is compared without case against the names of the icon enum values.
                     Library.Models.HBus.Dtos.ScannedDevice sd = element.DataContext as Library.Models.HBus.Dtos.ScannedDevice;
                     Data.Web.Icon icon;
-                    if (sd.ServiceType.Equals(Data.Web.Icon.dvd.ToString(), StringComparison.OrdinalIgnoreCase))
+                    if (sd.ServiceType.Equals(Data.Web.Icon.DVD.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
-                        icon = Data.Web.Icon.dvd;
+                        icon = Data.Web.Icon.DVD;
                     }
                     else if (sd.ServiceType.Equals(Data.Web.Icon.bd.ToString(), StringComparison.OrdinalIgnoreCase))
                     {
@@ -100,7 +100,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     {
                         // Any service type that matches none of the names above gets the unknown
                         // icon rather than failing.
-                        icon = Data.Web.Icon.unknown;
+                        icon = Data.Web.Icon.Unknown;
                     }
 
                     // The editor is handed a new Device built from the scan; the scanned Usn

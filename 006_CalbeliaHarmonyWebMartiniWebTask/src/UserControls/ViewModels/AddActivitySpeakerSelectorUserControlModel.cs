@@ -55,7 +55,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         /// </summary>
         private Dictionary<DeviceCapabilityType, bool> DisplaySpeakerGroupingPopup = new Dictionary<DeviceCapabilityType, bool>()
                                                                                      {
-                                                                                         { DeviceCapabilityType.AudioPlayback, false }
+                                                                                         { DeviceCapabilityType.HEOS, false }
                                                                                      };
         private DeviceCapabilityType currentSelectedDeviceCapability = DeviceCapabilityType.None;
         [Inject]
@@ -511,10 +511,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                 }
 
 
-                if (currentSelectedDeviceCapability == DeviceCapabilityType.AudioPlayback)
+                if (currentSelectedDeviceCapability == DeviceCapabilityType.HEOS)
                 {
-                    // The resource keys are the enum name plus a suffix, so AudioPlayback reads
-                    // "AudioPlaybackGroupingInfoNav" and "AudioPlaybackGroupingInfo". Other
+                    // The resource keys are the enum name plus a suffix, so HEOS reads
+                    // "HEOSGroupingInfoNav" and "HEOSGroupingInfo". Other
                     // capabilities leave the popup texts unset.
                     String enumValue = Enum.GetName(typeof(DeviceCapabilityType), currentSelectedDeviceCapability);
                     EnableGroupingNotificationPopupHeader = Tasks_Activity_Setup_AddActivitySpeakerSelectorUserControl.EnableGroupingNotification;
@@ -866,7 +866,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         }
 
         /// <summary>
-        /// Opens the grouping notice at most once per instance for AudioPlayback, because the flag
+        /// Opens the grouping notice at most once per instance for HEOS, because the flag
         /// set below is never reset here. All of these must hold: the activity has a display role
         /// or a selected device with DisplayControl, the activity is not an audio category, and the
         /// selection mixes speakers that have GroupCoordinator or MediaTransport with at least one
@@ -881,8 +881,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             if (((isWIFIDevicePresent || isTVDeviceAgregatePresent) && activityStore != null)
                 && activityStore.ActivityType != ActivityType.AudioCategory && activityStore.ActivityType !=ActivityType.AudioAndVideoCategory)
             {
-                if (currentSelectedDeviceCapability == DeviceCapabilityType.AudioPlayback
-                    && !DisplaySpeakerGroupingPopup[DeviceCapabilityType.AudioPlayback]
+                if (currentSelectedDeviceCapability == DeviceCapabilityType.HEOS
+                    && !DisplaySpeakerGroupingPopup[DeviceCapabilityType.HEOS]
                     && SelectedSpeakers != null)
                 {
                     //IR Speaker does not have GroupCoordinator/MediaControl Capability. Show the popup only if IR speaker is not selected.
@@ -892,7 +892,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                         if (SelectedSpeakers.Where(y => !y.DeviceObj.DeviceCapabilitiesWithPriority.Any(x => x.DeviceCapability == DeviceCapabilityType.GroupCoordinator ||
                                                         x.DeviceCapability == DeviceCapabilityType.MediaTransport)).FirstOrDefault() != null)
                         {
-                            DisplaySpeakerGroupingPopup[DeviceCapabilityType.AudioPlayback] = true;
+                            DisplaySpeakerGroupingPopup[DeviceCapabilityType.HEOS] = true;
                             IsEnableGroupingNotificationPopupOpen = true;
                         }
                     }

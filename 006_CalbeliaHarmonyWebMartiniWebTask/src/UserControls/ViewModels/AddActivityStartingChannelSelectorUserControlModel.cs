@@ -140,9 +140,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
                 // Marking HEOS as done after a successful pair or a skip means a later
                 // login-required reply will not send the user to the login view again.
-                if(spkrDeviceCapability == DeviceCapabilityType.MusicControlHEOS && (isPairSuccessful || isSkip))
+                if(spkrDeviceCapability == DeviceCapabilityType.HEOS && (isPairSuccessful || isSkip))
                 {
-                    SpeakerAuthCompleted[DeviceCapabilityType.MusicControlHEOS] = true;
+                    SpeakerAuthCompleted[DeviceCapabilityType.HEOS] = true;
                     
                 }
                 // If the login was neither paired nor skipped, nothing is fetched and the screen
@@ -181,7 +181,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             NextButtonConditionText = this.ResolveNextButtonConditionText();
             // HEOS is registered as not yet authenticated. Only capabilities present in this
             // dictionary with false can be routed to the speaker login view.
-            if(currentSelectedDeviceCapability == DeviceCapabilityType.MusicControlHEOS && !SpeakerAuthCompleted.ContainsKey(currentSelectedDeviceCapability))
+            if(currentSelectedDeviceCapability == DeviceCapabilityType.HEOS && !SpeakerAuthCompleted.ContainsKey(currentSelectedDeviceCapability))
             {
                 SpeakerAuthCompleted.Add(currentSelectedDeviceCapability, false);
             }
@@ -241,7 +241,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         private string GetCurrentFavouriteChannel()
         {
             var favouriteChannel = string.Empty;
-            if(currentSelectedDeviceCapability == DeviceCapabilityType.MusicControlHEOS)
+            if(currentSelectedDeviceCapability == DeviceCapabilityType.HEOS)
             {
                 favouriteChannel = HEOSAPPS;
             }

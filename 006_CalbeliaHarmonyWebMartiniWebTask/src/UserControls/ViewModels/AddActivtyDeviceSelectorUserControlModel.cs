@@ -220,7 +220,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             var groupings = GroupSonosSpeakers(devices, recommendedDevices);
 
             //speaker brand grouping
-            groupings = GroupSpeakers(groupings.ToList(), GlobalState.ProductSupportsHEOS, DeviceCapabilityType.ListenToHeos, "ListenToHeos", recommendedDevices);
+            groupings = GroupSpeakers(groupings.ToList(), GlobalState.ProductSupportsHEOS, DeviceCapabilityType.HEOS, "ListenToHeos", recommendedDevices);
 
             return groupings;
         }
@@ -689,7 +689,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         private void LoadSelectionForAllSpeakers(ObservableCollection<Device> _tempDevicesInAccount, ObservableCollection<Device> devices)
         {
-            LoadSelectionForSpeakers(_tempDevicesInAccount, devices, DeviceCapabilityType.ListenToHeos);
+            LoadSelectionForSpeakers(_tempDevicesInAccount, devices, DeviceCapabilityType.HEOS);
         }
 
         private void LoadSelectionForSpeakers(ObservableCollection<Device> _tempDevicesInAccount, ObservableCollection<Device> devices, DeviceCapabilityType deviceCapability)
@@ -791,10 +791,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             // capability set there, so its result is the one left in the store.
             if (activityStore.isListenToNonSpeakerActivity(SelectedDevices.ToObservableCollection()))
             {
-                if (SelectedDevices.Any(x => x.DeviceCapabilitiesWithPriority.Any(y => y.DeviceCapability == DeviceCapabilityType.ListenToHeos)))
+                if (SelectedDevices.Any(x => x.DeviceCapabilitiesWithPriority.Any(y => y.DeviceCapability == DeviceCapabilityType.HEOS)))
                 {
-                    activityStore.SetCurrentSpeakerDeviceCapability(DeviceCapabilityType.ListenToHeos);
-                    SelectSpecificSpeakerText = string.Format(Tasks_Activity_Setup_AddActivtyDeviceSelectorUserControl.SelectSpecificSpeakers, Enum.GetName(typeof(DeviceCapabilityType), DeviceCapabilityType.ListenToHeos));
+                    activityStore.SetCurrentSpeakerDeviceCapability(DeviceCapabilityType.HEOS);
+                    SelectSpecificSpeakerText = string.Format(Tasks_Activity_Setup_AddActivtyDeviceSelectorUserControl.SelectSpecificSpeakers, Enum.GetName(typeof(DeviceCapabilityType), DeviceCapabilityType.HEOS));
                 }
 
                 HasListenToNonSpeaker = true;

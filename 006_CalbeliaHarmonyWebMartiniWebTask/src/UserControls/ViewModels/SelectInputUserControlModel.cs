@@ -106,7 +106,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             // is not one of the selected zones, the step shows the highest-priority sub-zone
             // instead. Setting CurrentDevice rebuilds DeviceInputs, so this must run before the
             // selection is restored.
-            if (this.activityStore.GetActivity() != null && this.activityStore.IsMultiZoneIncludedInActivity() && this.CurrentDevice.DeviceCapabilitiesWithPriority.Any(device => device.DeviceCapability == DeviceCapabilityType.MULTIZONE) && !this.activityStore.SelectedZonesInActivity.Contains(this.CurrentDevice.DeviceId))
+            if (this.activityStore.GetActivity() != null && this.activityStore.IsMultiZoneIncludedInActivity() && this.CurrentDevice.DeviceCapabilitiesWithPriority.Any(device => device.DeviceCapability == DeviceCapabilityType.MultiZone) && !this.activityStore.SelectedZonesInActivity.Contains(this.CurrentDevice.DeviceId))
             {
                 this.CurrentDevice = this.activityStore.GetHighestPrioritySubZone();
             }
@@ -765,7 +765,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             var deviceName = this.CurrentDevice.Name;
             if (this.activityStore.IsMultiZoneIncludedInActivity() && this.CurrentDevice.DeviceCapabilitiesWithPriority != null)
             {
-                if (this.CurrentDevice.DeviceCapabilitiesWithPriority.Any(cap => cap.DeviceCapability == DeviceCapabilityType.MULTIZONE))
+                if (this.CurrentDevice.DeviceCapabilitiesWithPriority.Any(cap => cap.DeviceCapability == DeviceCapabilityType.MultiZone))
                 {
                     // For a multi-zone device, the title uses the main zone's model name from the
                     // converter instead of the current device's own name.

@@ -1381,7 +1381,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                 SelectedActivity.Type == ActivityType.Netflix &&
                 GlobalState.Product.HasCapability(SupportedCapability.USER_FEATURE))
             {
-                IEnumerable<Device> netflixDevices = GlobalState.Devices.Where(d => d.DeviceCapabilitiesWithPriority.Any(dc => dc.DeviceCapability == DeviceCapabilityType.NETFLIX));
+                IEnumerable<Device> netflixDevices = GlobalState.Devices.Where(d => d.DeviceCapabilitiesWithPriority.Any(dc => dc.DeviceCapability == DeviceCapabilityType.Netflix));
                 ObservableCollection<long> netflixDeviceIds = new ObservableCollection<long>();
 
                 foreach (Device dev in netflixDevices)

@@ -11,7 +11,6 @@ namespace Calbelia.Harmony.Web.Library.Common
         AUTO_SYNC_AFTER_WIFI,
         Default,
         ForceScannerListView,
-        NONE,
         NotInRecovery,
         ResetWifiSettings,
         RestricRemoteToWifiOnlySetup,

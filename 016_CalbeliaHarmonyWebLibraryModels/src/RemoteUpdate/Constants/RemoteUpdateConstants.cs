@@ -60,7 +60,6 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         FwResultsReady,
         FwBatteryOrUsb,
         FwInProgress,
-        Complete,
         DS2Pushed,
         STARTED_ON_DEVICE_PENDING_ASSOCIATION,
         DOWNLOADED_ALL_FILES,
@@ -69,6 +68,5 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants
         HUB_REBOOT_COMPLETE,
         HUB_NETWORK_CONFIG,
         DEVICE_DISCONNECTED,
-        COMPLETED
     }
 }

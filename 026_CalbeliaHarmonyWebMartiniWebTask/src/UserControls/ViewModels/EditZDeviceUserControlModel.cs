@@ -178,7 +178,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                     // keys keep the current icon.
                     SelectedDevice.Name = ZDeviceName;
                     if (SelectedDeviceType != null)
-                        SelectedDevice.Icon = SelectedDeviceType.K.Equals("plug", StringComparison.OrdinalIgnoreCase) ? Icon.plug : SelectedDeviceType.K.Equals("lamp", StringComparison.OrdinalIgnoreCase) ? Icon.lamp : SelectedDevice.Icon;
+                        SelectedDevice.Icon = SelectedDeviceType.K.Equals("plug", StringComparison.OrdinalIgnoreCase) ? Icon.Plug : SelectedDeviceType.K.Equals("lamp", StringComparison.OrdinalIgnoreCase) ? Icon.Lamp : SelectedDevice.Icon;
 
                     Messenger.Publish(new ZDeviceEditCompleted() { EditDevice = SelectedDevice });
                     UIStateHelper.HideBusy();
@@ -233,7 +233,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                         var devices = (JObject)resource["devices"];
 
                         // With no type selected, fall back to the device's current icon in lower
-                        // case, e.g. Icon.lamp gives "lamp". That matches the "plug"/"lamp" keys
+                        // case, e.g. Icon.Lamp gives "lamp". That matches the "plug"/"lamp" keys
                         // used in DeviceTypes.
                         string newTypeValue = SelectedDeviceType != null ? SelectedDeviceType.K : SelectedDevice.Icon.ToString().ToLower();
                         foreach (var kp in devices)
@@ -447,7 +447,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 if (m_SelectedDevice != null && DeviceTypes != null)
                 {
                     // Preselects the type whose key equals the icon name, ignoring case, e.g.
-                    // Icon.plug picks "plug". For any other icon the selection is null, which
+                    // Icon.Plug picks "plug". For any other icon the selection is null, which
                     // hides the type combo through IsTypeEditVisbile.
                     SelectedDeviceType = DeviceTypes.FirstOrDefault(typ => typ.K.Equals(m_SelectedDevice.Icon.ToString(), StringComparison.OrdinalIgnoreCase));
                 }

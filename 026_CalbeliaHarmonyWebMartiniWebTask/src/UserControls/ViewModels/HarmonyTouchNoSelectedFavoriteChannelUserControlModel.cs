@@ -135,8 +135,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         {
             // These queries are deferred. Each Count() below re-reads
             // GlobalState.Account.Activities, so the results reflect the list at that moment.
-            var activitySetUP = from a in GlobalState.Account.Activities where (a.Type == ActivityType.Activity && a.State == ActivityState.SetUp) select a;
-            var activityInSetUP = from a in GlobalState.Account.Activities where (a.Type == ActivityType.WatchTV && a.State == ActivityState.SetUp) select a;
+            var activitySetUP = from a in GlobalState.Account.Activities where (a.Type == ActivityType.Activity && a.State == ActivityState.Setup) select a;
+            var activityInSetUP = from a in GlobalState.Account.Activities where (a.Type == ActivityType.WatchTV && a.State == ActivityState.Setup) select a;
             List<NameValuePair> nameValues = new List<NameValuePair>();
             nameValues.Add(new NameValuePair { Name = "Comment", Value = "HarmonyTouchNoSelectedFavoriteChannelUserControlModel:StateListChanged" });
 
@@ -221,7 +221,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 // already in SetUp state.
                 if (activitySetUP.Count() > 0)
                 {
-                    if (GlobalState.Account.Activities.Any(a => a.Type == ActivityType.Activity && a.State == ActivityState.SetUp))
+                    if (GlobalState.Account.Activities.Any(a => a.Type == ActivityType.Activity && a.State == ActivityState.Setup))
                     {
                         NoActivityAvailable = false;
                         LeftMargin2 = "-10,-20,0,0";
@@ -269,7 +269,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             var activities = from a in GlobalState.Account.Activities where (a.Type == ActivityType.Activity) select a;
             if (activities.Count() > 0)
             {
-                if (activities.Any(a => a.State == ActivityState.SetUp))
+                if (activities.Any(a => a.State == ActivityState.Setup))
                 {
                     NoActivityAvailable = false;
                     IsActivityInSetUp = true;

@@ -1077,7 +1077,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             }
             else
             {
-                ThrowAndLogError(TargetOperation.DeleteDevice, TargetType.Device, responseData, "An error occured while deleting the device");
+                ThrowAndLogError(TargetOperation.DeleteDevices, TargetType.Device, responseData, "An error occured while deleting the device");
             }
         }
 

@@ -1063,20 +1063,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             _postMHSyncHandled = true;
             // A link shows when the config holds a gateway of that type. A missing type gives a
             // default pair whose Key is null, which hides the link.
-            ShowHueLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Hue.ToString()).Key != null;
-            ShowNestLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Nest.ToString()).Key != null;
-            ShowSmartThingsLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.SmartThings.ToString()).Key != null;
-            ShowHoneywellLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Honeywell.ToString()).Key != null;
+            ShowHueLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.hue.ToString()).Key != null;
+            ShowNestLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.nest.ToString()).Key != null;
+            ShowSmartThingsLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.smartthings.ToString()).Key != null;
+            ShowHoneywellLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.honeywell.ToString()).Key != null;
             ShowLutronLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Lutron.ToString()).Key != null;
             ShowPEQLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.PEQ.ToString()).Key != null;
-            ShowRheemLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Rheem.ToString()).Key != null;
-            ShowAugustLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.August.ToString()).Key != null;
-            ShowLifxLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Lifx.ToString()).Key != null;
-            ShowWemoLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Wemo.ToString()).Key != null;
-            ShowInsteonLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Insteon.ToString()).Key != null;
-            ShowQiviconLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Qivicon.ToString()).Key != null;
-            ShowEcobeeLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Ecobee.ToString()).Key != null;
-            ShowHunterDouglasLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.HunterDouglas.ToString()).Key != null;
+            ShowRheemLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.rheem.ToString()).Key != null;
+            ShowAugustLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.august.ToString()).Key != null;
+            ShowLifxLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.lifx.ToString()).Key != null;
+            ShowWemoLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.wemo.ToString()).Key != null;
+            ShowInsteonLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.insteon.ToString()).Key != null;
+            ShowQiviconLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.qivicon.ToString()).Key != null;
+            ShowEcobeeLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.ecobee.ToString()).Key != null;
+            ShowHunterDouglasLink = GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.hunterdouglas.ToString()).Key != null;
             // Now set to false all the gateways already added or pxp on the buttons
             if (GlobalState.GetValue<bool>("/martiniWeb/NestAuthorized"))
             {
@@ -1818,7 +1818,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             // is not deleted, HasDevices is forced to false even though devices exist.
             if (GlobalState.Product.HasCapability(SupportedCapability.COMMANDS_AS_HOTCOMMANDS) && GlobalState.IsHCPairingDevice(SelectedDevice))
             {
-               if( GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.Hue.ToString() && g.Value.status != GatewayStatus.Deleted.ToString()).Key != null)
+               if( GlobalState.CurrentAutomationConfigData.AutomationConfig.gateways.FirstOrDefault(g => g.Value.type == GatewayType.hue.ToString() && g.Value.status != GatewayStatus.Deleted.ToString()).Key != null)
                    HasDevices = false;
             }
 

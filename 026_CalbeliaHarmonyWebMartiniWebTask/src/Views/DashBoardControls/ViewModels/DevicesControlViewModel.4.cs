@@ -115,7 +115,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                             {
                                 deviceWithPlayback = device;
                             }
-                            Device parentDevice = GetParentDevice(deviceWithPlayback, ControllableSpeaker.Heos);
+                            Device parentDevice = GetParentDevice(deviceWithPlayback, ControllableSpeaker.HEOS);
                             entertainmentDevices.Add(parentDevice);
                             continue;
                         }
@@ -286,7 +286,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     displayName = "Sonos";
                     manufacturerName = "Sonos";
                     break;
-                case ControllableSpeaker.Heos:
+                case ControllableSpeaker.HEOS:
                     speakerCount = GlobalState.Account.Devices.Count(d => GlobalState.IsHEOSDevice(d));
                     displayName = "HEOS";
                     manufacturerName = "Denon";

@@ -153,8 +153,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         public void RefreshGroups()
         {
             // Each setter raises its matching visibility flag, so tabs with no groups are hidden.
-            LightGroups = GlobalState.GetGroups(Icon.LAMP);
-            PlugGroups = GlobalState.GetGroups(Icon.PLUG);
+            LightGroups = GlobalState.GetGroups(Icon.Lamp);
+            PlugGroups = GlobalState.GetGroups(Icon.Plug);
             BlindGroups = GlobalState.GetGroups(Icon.BLIND);
         }
 
@@ -238,7 +238,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             {
                 // Adding needs at least two devices of the type, matching the two-device minimum
                 // for Done.
-                return (GlobalState.GetDevicesOfType(Icon.LAMP).Count > 1);
+                return (GlobalState.GetDevicesOfType(Icon.Lamp).Count > 1);
             }
         }
 
@@ -252,7 +252,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                return (GlobalState.GetDevicesOfType(Icon.PLUG).Count > 1);
+                return (GlobalState.GetDevicesOfType(Icon.Plug).Count > 1);
             }
         }
 
@@ -522,8 +522,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     {
                         // Tab index 0 maps to lights and 1 to plugs; any other index maps to
                         // blinds.
-                        DevicesInGroup = GlobalState.GetDevicesOfType(TabSelectedTabIndex == 0 ? Icon.LAMP : TabSelectedTabIndex == 1
-                            ? Icon.PLUG
+                        DevicesInGroup = GlobalState.GetDevicesOfType(TabSelectedTabIndex == 0 ? Icon.Lamp : TabSelectedTabIndex == 1
+                            ? Icon.Plug
                             : Icon.BLIND);
 
                         if (!IsAddGroup)
