@@ -1,5 +1,6 @@
 using System.Linq;
 using System.Windows.Controls;
+using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
@@ -97,6 +98,30 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.View("SummaryOfActivitiesView", 30);
                 var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single();
                 Assert.Equal(new[] { "5301", "Classical Radio" }, new[] { saved.DefaultStation, saved.DefaultStationName });
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheStartingChannelsRefreshOfAHeosSpeakerSignedOutOfItsAccountAsksForTheSpeakersLogin()
+        {
+            using (var screen = NewActivity("heosuser", ActivityType.ListenToMusic))
+            {
+                screen.PickAlso("DeviceSelector", d => true);
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                var page = screen.View("AddActivitySpeakerSelectorView", 30);
+                Assert.True(screen.Until(() => screen.All().OfType<CheckBox>().Any(c => c.Name == "ChkSpeaker")));
+                screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkSpeaker" && (string)c.Content == "Denon Patio"));
+                screen.Click("PART_Next", page);
+                var channelPage = screen.View("AddActivityStartingChannelSelectorView", 30);
+                var channels = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdChannelList");
+                Assert.True(screen.Until(() => channels.Rows.Count == 1), "errors: " + string.Join("\n", screen.Errors));
+                // the hub plugged in
+                ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin(MockHub.Skin);
+                screen.OnTheMockRemote("Connected");
+                screen.Wait(1);
+                screen.Click("RefreshButton", channelPage);
+                screen.View("LoginToSpeakerView", 30);
                 Assert.Empty(screen.Errors);
             }
         }

@@ -94,9 +94,12 @@ namespace Calbelia.Harmony.Web.Data.Access
                 {
                     // No REST address registered (the program's own mock platform): the UserAccountDirector
                     // client's GetRecommendedActivities answers, its types handed on as recommended activities displayed by
-                    // their names (as ActivityStore names a type's recommended activity).
+                    // their names (as ActivityStore names a type's recommended activity), a Listen to Music of an account
+                    // with a HEOS speaker as the HEOS speakers' (RecommendedActivityTypes.ListenToHeos).
+                    bool heos = devicesWithCapabilities != null && devicesWithCapabilities.Any(d => d.PrioritizedCapabilities != null && d.PrioritizedCapabilities.Any(c => c.DeviceCapability == DeviceCapabilityType.HEOS));
                     GetRecommendedActivitiesAsync(accountId, devicesWithCapabilities, (types, response) => callback(types == null ? null : new ObservableCollection<RecommendedActivity>(
-                        types.Convert<ObservableCollection<Data.HarmonyPlatform.UserAccountDirector.ActivityType>, ObservableCollection<ActivityType>>().Select(type => new RecommendedActivity { Type = type, SuggestedDisplay = Enum.GetName(typeof(ActivityType), type) })), response), userState);
+                        types.Convert<ObservableCollection<Data.HarmonyPlatform.UserAccountDirector.ActivityType>, ObservableCollection<ActivityType>>().Select(type => new RecommendedActivity { Type = type,
+                            SuggestedDisplay = heos && type == ActivityType.ListenToMusic ? Web.RecommendedActivityTypes.ListenToHeos : Enum.GetName(typeof(ActivityType), type) })), response), userState);
                     return;
                 }
 

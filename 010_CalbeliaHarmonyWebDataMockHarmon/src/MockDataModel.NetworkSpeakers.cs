@@ -20,6 +20,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             ProductCapabilities[670] = new[] { "SONOS_GROUP_SPEAKERS", "HEOS_LAYOUT_LINKER" };
             RemoteSettings[670] = new HarmonyPlatform.UserAccountDirector.RemoteSettings { Settings = new ObservableCollection<HarmonyPlatform.UserAccountDirector.RemoteSetting>
                 { new HarmonyPlatform.UserAccountDirector.RemoteSetting { Name = "IsWiFiEnabled", SettingId = 6, Values = new ObservableCollection<string> { "True" } } } };
+            AddHeosSpeakerAccount();
         }
 
         /// <summary>The catalogue's HEOS speaker, controlled over the home network, which joins a multi-room group.</summary>

@@ -7,6 +7,21 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager {
     [System.Runtime.Serialization.DataContractAttribute(Name="AutoDetectedDevice", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contracts.Data")]
     public partial class AutoDetectedDevice : object, System.ComponentModel.INotifyPropertyChanged {
         
+        private string IdField;
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public string Id {
+            get {
+                return this.IdField;
+            }
+            set {
+                if ((object.ReferenceEquals(this.IdField, value) != true)) {
+                    this.IdField = value;
+                    this.RaisePropertyChanged("Id");
+                }
+            }
+        }
+        
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
         
         protected void RaisePropertyChanged(string propertyName) {

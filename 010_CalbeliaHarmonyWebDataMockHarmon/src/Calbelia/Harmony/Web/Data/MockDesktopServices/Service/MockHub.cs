@@ -251,6 +251,12 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     PairedIPDevices.Add((string)data["uid"]);
                     answer = new JObject();
                     break;
+                case "setup.content?getchannels":
+                    // a HEOS speaker not signed in to its account answers that it needs a login (8); else its channels
+                    string speaker = data == null ? null : (string)data["uid"];
+                    bool heosSignedOut = speaker != null && Speakers.ContainsKey(speaker) && (string)Speakers[speaker]["class"] == "HEOS" && !PairedIPDevices.Contains(speaker);
+                    answer = heosSignedOut ? new JObject { { "errorCode", 8 } } : new JObject { { "channelList", new JObject() } };
+                    break;
                 case "connect.ssdp?scan":
                     answer = new JObject { { "scanResults", JObject.FromObject(NetworkDevices) } };
                     break;
