@@ -69,25 +69,29 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        /// <summary>On the input method page: switched on a menu whose next input command is taught, the inputs typed
-        /// in as missing ones, Next, the power and reset page's answer and its Next.</summary>
-        static void TaughtOnAMenuWithInputs(Screen screen, params string[] inputs)
+        /// <summary>On the input method page: switched on an on-screen menu of the kind picked, each shown command
+        /// taught on the plugged remote, the inputs typed in as missing ones, Next, the power and reset page's answer and
+        /// its Next.</summary>
+        static void OnAMenuWithInputs(Screen screen, string kind, string[] panels, params string[] inputs)
         {
             Pick(screen, "radioButtonListControlForAudioDevice", "OnScreenMenu");
             screen.Click("NextButton");
             var selection = screen.View("InputSelectionView");
-            Pick(screen, "radioButtonListControl", "Discrete", selection);
+            Pick(screen, "radioButtonListControl", kind, selection);
             screen.Click("NextButton", selection);
             var menu = screen.View("ConfirmCommandsInputMenuView");
             screen.Wait(1);
             Assert.False(screen.Named<Button>("NextButton", menu).IsEnabled);
             screen.OnTheMockRemote("Connected");
-            screen.Click("moveDownInputButton", menu);
-            screen.View("TeachIrSingleCommandView", 30);
-            Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
-            screen.Click("FinishButton");
-            menu = screen.View("ConfirmCommandsInputMenuView", 30);
-            Assert.True(screen.Until(() => screen.Named<ComboBox>("MoveDownInputMenuDropDown", menu).SelectedItem != null));
+            foreach (string panel in panels)
+            {
+                screen.Click(panel + "Button", menu);
+                screen.View("TeachIrSingleCommandView", 30);
+                Assert.True(screen.Until(() => { ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().IRRecieved("0000 006D 0022"); return screen.Shows("AddInputSuccessView"); }));
+                screen.Click("FinishButton");
+                menu = screen.View("ConfirmCommandsInputMenuView", 30);
+            }
+            Assert.True(screen.Until(() => screen.Named<Button>("NextButton", menu).IsEnabled));
             screen.Click("NextButton", menu);
             var collect = screen.View("CollectInputsView", 30);
             foreach (string input in inputs)
@@ -102,18 +106,35 @@ namespace Calbelia.Harmony.Web.Tests
             screen.Click("NextButton", power);
         }
 
-        [Fact]
-        public void APrivateTvSwitchedOnAMenuIsStoredWithItsTaughtNextInputCommandAndItsInput()
+        /// <summary>A model the catalogue lacks, switched on an on-screen menu of the kind picked: its input menu page,
+        /// each shown command taught on the plugged remote, its input typed in; the TV as the mock stores it.</summary>
+        static Feature.InputFeature OnAMenu(string model, string kind, params string[] panels)
         {
-            using (var screen = InputMethodOf("TV-302"))
+            using (var screen = InputMethodOf(model))
             {
-                TaughtOnAMenuWithInputs(screen, "HDMI 1");
+                OnAMenuWithInputs(screen, kind, panels, "HDMI 1");
                 screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
-                var input = SavedInput("Acme TV-302");
-                Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
-                Assert.Single(input.NextActions);
                 Assert.Empty(screen.Errors);
             }
+            var input = SavedInput("Acme " + model);
+            Assert.Equal("HDMI 1", input.Inputs.Single().InputName);
+            return input;
+        }
+
+        [Fact]
+        public void APrivateTvWhoseInputsArePickedOnAMenuIsStoredAsMenuDiscreteWithItsTaughtShowMenuCommand()
+        {
+            var input = OnAMenu("TV-302", "Discrete", "showInputMenu");
+            Assert.Equal(Feature.InputType.MenuDiscrete, input.InputType);
+            Assert.Single(input.StartActions);
+        }
+
+        [Fact]
+        public void APrivateTvToggledThroughAMenuIsStoredAsMenuToggleWithItsShowMenuAndNextInputCommands()
+        {
+            var input = OnAMenu("TV-303", "UniDirectionalToggle", "showInputMenu", "moveDownInput");
+            Assert.Equal(Feature.InputType.MenuToggle, input.InputType);
+            Assert.Equal(new[] { "ShowInputMenu", "NextInput" }, input.StartActions.Concat(input.NextActions).Cast<Feature.IRPressAction>().Select(a => a.IRCommandName));
         }
 
         /// <summary>scartuser is in the UK: a new TV's inputs are followed by the SCART question, whose answer is saved
@@ -125,7 +146,7 @@ namespace Calbelia.Harmony.Web.Tests
         {
             using (var screen = InputMethodOf("TV-500", "scartuser"))
             {
-                TaughtOnAMenuWithInputs(screen, "HDMI 1", "SCART 1");
+                OnAMenuWithInputs(screen, "Discrete", new[] { "showInputMenu" }, "HDMI 1", "SCART 1");
                 var question = screen.View("CollectScartCableInputView", 30);
                 screen.Wait(1);
                 Pick(screen, "radioButtonListControl", answer, question);

@@ -192,7 +192,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             TaskName = Library.Common.Utils.TaskNames.AddDevice;
             if (GlobalState.GetValue<Data.Web.Device>("temp/DashboardDongleDevice") == null)
             {
-                // FirstOrDefault leaves null when no device is marked Hid. The later steps treat
+                // FirstOrDefault leaves null when no device is marked HID. The later steps treat
                 // that null as "no receiver attached yet".
                 var dongleDevice = (from device in GlobalState.Account.Devices
                                     where (device.AdditionalControlType.Equals(ControlType.HID))
