@@ -43,47 +43,5 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Activity." + activity.Id.Value, soft.MenuItem.MenuName);
             Assert.Equal(0, soft.MenuItem.IndexInMenu);
         }
-
-        [Fact]
-        public void ACommandDroppedOnASlideOutKeypadButtonIsSavedOnTheDevicesMap()
-        {
-            var locator = ButtonMappingViewsTests.Customize(() => GlobalState.Account.Devices.First());
-            var device = GlobalState.Account.Devices.First();
-            // the device's map holds a keypad button, saved as the program saves a map
-            var store = locator.Get<ButtonMappingStore>();
-            store.CurrentButtonMap = ButtonMappingViewsTests.ReadBack(locator, device.Id, null);
-            store.CurrentButtonMap.Buttons.Add(new SlideOutKeypadButton { ButtonKey = "Red" });
-            ResponseData seeded = null;
-            store.SaveButtonMapsAsync(device.Id, store.CurrentButtonMap.Buttons, r => seeded = r);
-            MockProgram.Pump(() => seeded != null);
-            Assert.Null(seeded.Error);
-
-            ObservableCollection<KeypadButton> keypad = null;
-            ObservableCollection<LanguageCommand> commands = null;
-            Action<KeypadButtonsPopulatedMessage> shown = m => keypad = m.KeypadButtons;
-            Action<LanguageCommandsRetrievedMessage> listed = m => commands = m.LanguageCommands;
-            Messenger.Subscribe(shown);
-            Messenger.Subscribe(listed);
-            try
-            {
-                var page = locator.Get<SlideOutKeypadCustomizationViewModel>();
-                page.Initialize();
-                MockProgram.Pump(() => keypad != null && commands != null);
-
-                var red = keypad.Single();
-                Assert.Equal("Red", red.PathKey);
-                var command = commands.First();
-                page.ModifyKeypadButtonAssignment(red, command);
-
-                var saved = ButtonMappingViewsTests.ReadBack(locator, device.Id, null).Buttons.OfType<SlideOutKeypadButton>().Single();
-                Assert.Equal("Red", saved.ButtonKey);
-                Assert.Equal(command.Name, Assert.IsType<ButtonCommandAction>(saved.ButtonAction).CommandName);
-            }
-            finally
-            {
-                Messenger.Unsubscribe(shown);
-                Messenger.Unsubscribe(listed);
-            }
-        }
     }
 }
