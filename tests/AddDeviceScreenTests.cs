@@ -370,8 +370,9 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>A device added on the Harmony 350: its Done leads on to the activities (the Device tab reloads its
-        /// devices, the new one selected), whose summary skips to the sync; the dashboard then shows its overlay for a
-        /// device added on this remote, whose close closes it for good.</summary>
+        /// devices, the new one selected), whose summary's Next opens the mode buttons' activities, whose Save leads on
+        /// to the sync; the dashboard then shows its overlay for a device added on this remote, whose close closes it
+        /// for good.</summary>
         [Fact]
         public void ADeviceAddedOnAHarmony350IsListedAndTheDashboardsOverlayForItClosesForGood()
         {
@@ -393,7 +394,13 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.View("ActivitySettingsConfirmationView", 30);
                 Assert.True(screen.Until(() => screen.Named<Button>("FinishButton").Command != null));
                 screen.Click("FinishButton");
-                screen.LeftClick(screen.Named<FrameworkElement>("TempNext", screen.View("SummaryOfActivitiesView", 30)));
+                ActivityScreenTests.Next(screen, "SummaryOfActivitiesView");
+                screen.View("ActivityModeMapView", 30);
+                screen.Wait(1);
+                screen.LeftClick(screen.Named<FrameworkElement>("ModeTVButton"));
+                var setUp = screen.Named<ItemsControl>("ActivityList").Items.Cast<Data.Web.Activity>().Last();
+                screen.Pick("ActivityList", a => a == setUp);
+                screen.Click("Save");
                 ServiceLocator.GetInstance().Get<MockDesktopServiceClient>().SetRemoteSkin("4900");
                 ActivityScreenTests.ThroughTheSyncToTheDashboard(screen);
 
@@ -402,6 +409,9 @@ namespace Calbelia.Harmony.Web.Tests
                 DeviceTab(screen);
                 Assert.Contains("Sharp LCD52D64U", Listed(screen, "DevicesListBox"));
                 Assert.Contains("Sharp LCD52D64U", MockAccountDevices());
+                var platform = ServiceLocator.GetInstance().Get<MockDataModel>();
+                var mapped = platform.UserActivityModeMappings[System.Convert.ToInt64(platform.SignedInAccount.Id.Value)].Single();
+                Assert.Equal(System.Convert.ToInt64(setUp.Id.Value), System.Convert.ToInt64(mapped.ActivityId.Value));
                 screen.Click("CloseTempletonOverlay");
                 Assert.Equal(Visibility.Collapsed, overlay.Visibility);
 
