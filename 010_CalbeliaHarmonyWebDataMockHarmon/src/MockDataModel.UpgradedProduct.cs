@@ -14,13 +14,13 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             // a hub (skin 99, sold as product 97) extending its remote (mode 6), synced before, with a TV, talking to the PC
             // over CDC (HailFrequency), whose product discovers its remote over inline HID
-            AddAccount(680, "Upgraded", "Hub", "upgradeduser", 80, HubSkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID] });
+            AddAccount(681, "Upgraded", "Hub", "upgradeduser", 80, HubSkinId, new ObservableCollection<Device> { UserDevices[TV_USERDEVICE_ID] });
             m_Accounts[m_Accounts.Count - 1].ProductIdentifier = "97.98";
             m_Accounts[m_Accounts.Count - 1].OriginalProductIdentifier = "97";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].OriginalProductIdentifier = "97";
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = (int)Web.Mode.RemoteExtender;
             m_Accounts[m_Accounts.Count - 1].Remotes[0].LastSyncDate = "12/12/2008";
-            ProductCapabilities[680] = new[] { "HailFrequency", "InlineHidDiscoverableCapable" };
+            ProductCapabilities[681] = new[] { "HailFrequency", "InlineHidDiscoverableCapable" };
         }
     }
 }
