@@ -27,6 +27,9 @@ namespace Calbelia.Harmony.Web.Tests
                 FrameworkElement gallery = screen.View("RemoteGalleryView", 30);
                 GalleryScreenTests.Hover(screen, gallery);
                 screen.Click("ContinueRemoteSetupButton", gallery);
+                // signed in again with the remembered account (remember me, ticked by default): with no device set
+                // up, its overview, whose Next goes on
+                screen.Click("PART_Next", screen.View("SetupOverviewView", 30));
                 screen.View("ModelSearchView", 30);
                 screen.Wait(0.5);
                 screen.Type("AutoCompleteManufacturer", "Sony");

@@ -21,18 +21,24 @@ namespace Calbelia.Harmony.Web.Tests
         static Feature.InputFeature SavedInput(string name)
             => Platform.UserFeatures[Convert.ToInt64(Platform.SignedInAccount.Devices.Single(d => d.Name == name).Id.Value)].OfType<Feature.InputFeature>().Single();
 
-        /// <summary>Signed in as Pat.Rivers, the Device tab's add, "Acme" and the model searched.</summary>
-        static Screen Searched(string model)
+        /// <summary>Signed in as Pat.Rivers (or that user, the page's init parameters given), the Device tab's add, "Acme"
+        /// and the model searched.</summary>
+        static Screen Searched(string model, string user = "Pat.Rivers@mail.example", params string[] page)
         {
-            var screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example");
+            var screen = Screen.SignedInOnTheDashboard(user, page);
             screen.Pick("MenuItemsListBox", item => item.GetType().GetProperty("Name").GetValue(item).ToString() == "Device");
             screen.Click("AddDeviceLink", screen.View("DevicesControl"));
+            Search(screen, model);
+            return screen;
+        }
+
+        static void Search(Screen screen, string model)
+        {
             screen.View("ModelSearchView");
             screen.Wait(0.5);
             screen.Type("AutoCompleteManufacturer", "Acme");
             screen.Type("ModelTextBox", model);
             screen.Click("ButtonAdd");
-            return screen;
         }
 
         /// <summary>A model the catalogue lacks, a display: its input method page.</summary>
@@ -109,7 +115,8 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void AMatchOfSeveralCodeSetsConfirmedIsStoredWithItsInformationPagesFinish()
         {
-            using (var screen = Searched("MC-5001"))
+            // the newer route: a product with the multiple code set-up, and the page's multi-code flow
+            using (var screen = Searched("MC-5001", "multicodeuser", "multiCodeAddDeviceFlow=true"))
             {
                 screen.Click("YesButton", screen.Named<FrameworkElement>("MultiCodeDeviceConfirmationPopupControl"));
                 var page = screen.View("MulticodeInformationView");
@@ -118,6 +125,27 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", page);
                 screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
                 Assert.True(screen.Until(() => Platform.SignedInAccount.Devices.Any(d => d.Model == "MC-5001")));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void AMatchOfSeveralCodeSetsOnTheOlderRouteAsksWhetherTheModelIsTheRemotesBackToTheSearchOrOnToItsLanguage()
+        {
+            using (var screen = Searched("MC-5001"))
+            {
+                screen.Click("YesButton", screen.Named<FrameworkElement>("MultiCodeDeviceConfirmationPopupControl"));
+                var page = screen.View("RemoteHandyView");
+                Assert.False(screen.Named<Button>("NextButton", page).IsEnabled);
+                screen.Click("PreviousButton", page);
+                Assert.True(screen.Until(() => screen.Shows("ModelSearchView") && !screen.Shows("RemoteHandyView")));
+                Search(screen, "MC-5001");
+                screen.Click("YesButton", screen.Named<FrameworkElement>("MultiCodeDeviceConfirmationPopupControl"));
+                page = screen.View("RemoteHandyView");
+                screen.Click("RadioButtonYes", page);
+                screen.Click("NextButton", page);
+                screen.View("MultiCodeDeviceLanguageView", 30);
+                Assert.DoesNotContain(Platform.SignedInAccount.Devices, d => d.Model == "MC-5001");
                 Assert.Empty(screen.Errors);
             }
         }

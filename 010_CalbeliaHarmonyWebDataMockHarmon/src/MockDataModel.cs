@@ -417,6 +417,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddRemoteAccounts();
             AddMoreRemoteAccounts();
             AddWrongHubAccounts();
+            AddMultiCodeAccounts();
         }
 
 

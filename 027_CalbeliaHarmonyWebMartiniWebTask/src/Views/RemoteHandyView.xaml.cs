@@ -98,6 +98,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         {
             ((Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.ViewModels.GuidedFlowRemoteHandyUserControlModel)this.RemoteHandyControl.ViewModel).Next();
         }
+        protected void PreviousButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((RemoteHandyViewModel)base.ViewModel).HandlePreviousClick();
+        }
         protected void CancelButton_Click(object sender, RoutedEventArgs e)
         {
             this.CancelConfirmControl.OpenConfirmationDialog();
