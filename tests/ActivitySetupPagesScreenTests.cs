@@ -93,6 +93,9 @@ namespace Calbelia.Harmony.Web.Tests
 
                 screen.View("ActivitySettingsConfirmationView", 30);
                 Assert.True(screen.Until(() => screen.Named<Button>("FinishButton").Command != null && !string.IsNullOrEmpty(screen.Text("ActivityNameTextBox"))));
+                // a speaker the hub queries over the network: the confirmation tells of its app
+                Assert.Equal("SonosAppText", screen.Text("HarmonyAppInformationTextBlock"));
+                Assert.Equal(System.Windows.Visibility.Visible, screen.Named<TextBlock>("HarmonyAppInformationTextBlock").Visibility);
                 screen.Click("FinishButton");
                 screen.View("SummaryOfActivitiesView", 30);
                 var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single();

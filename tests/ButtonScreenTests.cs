@@ -67,6 +67,22 @@ namespace Calbelia.Harmony.Web.Tests
             => ((Map.ButtonCommandAction)map.Buttons.OfType<Map.HardRemoteButton>().Single(b => b.ButtonKey == key).ButtonAction).CommandName;
 
         [Fact]
+        public void TheButtonGuideOfAHubWithSeveralRemotesPairedAsksToAddTheKeyboardPickedAndItsOkClosesIt()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("pairinguser"))
+            {
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+                var guide = screen.View("ButtonsGuideControl");
+                Assert.True(screen.Until(() => screen.All().OfType<HyperlinkButton>().Count(l => l.Name == "RemoteLink") == 2));
+                screen.Click(screen.All().OfType<HyperlinkButton>().Single(l => l.Name == "RemoteLink" && ((Data.Web.Remote)l.Tag).SkinId == 101));
+                Assert.True(screen.Named<Library.Core.Controls.PopupConfirmationControl>("AddKeyboardAlertPopup", guide).IsConfirmationDialogOpen);
+                screen.Click("OkAddKeyboardAlertButton", guide);
+                Assert.False(screen.Named<Library.Core.Controls.PopupConfirmationControl>("AddKeyboardAlertPopup", guide).IsConfirmationDialogOpen);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void TwoHardButtonsGivenADevicesCommandsAreSavedOnTheDevicesMap()
         {
             using (var screen = ButtonsTab())

@@ -39,7 +39,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// <summary>
         /// The accounts of the activities' set-up pages that no other account reaches: inputuser (a Harmony 300) has a
         /// television whose inputs are switched by infrared (the active input page); sonosuser's Harmony Hub groups the
-        /// speakers it controls (SONOS_GROUP_SPEAKERS), two Sonos speakers on its network (the speaker selector);
+        /// speakers it controls (SONOS_GROUP_SPEAKERS) and queries them (ControlsIRQueryActions: the activity's
+        /// confirmation tells of the speaker's app), two Sonos speakers on its network (the speaker selector);
         /// zoneuser's Harmony 300 plays in several zones (MultiZone), a receiver whose second zone is a device of its own
         /// (the zone selector).
         /// </summary>
@@ -54,7 +55,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
             AddAccount(621, "Sonos", "Hub", "sonosuser", 21, HubSkinId, new ObservableCollection<Device> { Speaker(KITCHENSPEAKER_USERDEVICE_ID, "Sonos Kitchen"), Speaker(LIVINGROOMSPEAKER_USERDEVICE_ID, "Sonos Living Room") });
             m_Accounts[m_Accounts.Count - 1].Remotes[0].Mode = Web.Remote.RemoteMode.HubMode;
-            ProductCapabilities[621] = new[] { "SONOS_GROUP_SPEAKERS" };
+            ProductCapabilities[621] = new[] { "SONOS_GROUP_SPEAKERS", "ControlsIRQueryActions" };
             ManagedActivities[621] = new ObservableCollection<HarmonyPlatform.ActivityManager.Activity>();
 
             var mainZone = CreateDevice(MAINZONE_USERDEVICE_ID, "Denon", "AVR-X4300H", "Denon AVR-X4300H", DeviceType.StereoReceiver.ToString());

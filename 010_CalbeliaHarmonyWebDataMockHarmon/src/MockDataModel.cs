@@ -418,6 +418,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddMoreRemoteAccounts();
             AddWrongHubAccounts();
             AddMultiCodeAccounts();
+            AddPairingAccounts();
         }
 
 

@@ -102,6 +102,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             }
         }
 
+        private void OkAddKeyboardAlertButton_Click(object sender, RoutedEventArgs e)
+        {
+            ((ButtonsGuideControlViewModel)ViewModel).okAddKeyboardAlertButtonClick();
+        }
+
         /// <summary>
         /// Callback for the remote selected.
         /// </summary>
