@@ -208,6 +208,53 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>hubwifiuser's Harmony Ultimate Hub plugged, off Wi-Fi: the dashboard's Sync opens the hub's layout,
+        /// whose sync fails on the hub's Wi-Fi (the hub can't ask for its firmware) and shows its error popup.</summary>
+        static (Screen, Data.MockDesktopServices.Service.MockDesktopServiceClient, FrameworkElement) HubSyncFailedOffWifi()
+        {
+            Screen screen = Screen.SignedInOnTheDashboard("hubwifiuser");
+            var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
+            desktop.SetRemoteSkin("97");
+            screen.OnTheMockRemote("Connected");
+            Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+            desktop.Hub.WifiNetwork["connect_status"] = "disconnected";
+            screen.Click("SyncButton");
+            var sync = screen.Named<FrameworkElement>("HubGuidedControl", screen.View("RemoteSyncView", 30));
+            Assert.True(screen.Until(() => screen.Named<Library.Core.Controls.PopupConfirmationControl>("SyncErrorPopup", sync).IsConfirmationDialogOpen, 30), "no hub sync error popup");
+            Assert.Equal("HubWifiFailureTitle", screen.Named<Library.Core.Controls.PopupConfirmationControl>("SyncErrorPopup", sync).HeaderText);
+            Assert.Equal(Visibility.Collapsed, screen.Named<Button>("HubSyncErrorCancelButton", sync).Visibility);
+            return (screen, desktop, sync);
+        }
+
+        [Fact]
+        public void AHubsSyncFailedOnItsWifiIsRetriedFromItsErrorPopupOnceTheHubIsBackOnWifi()
+        {
+            var (screen, desktop, sync) = HubSyncFailedOffWifi();
+            using (screen)
+            {
+                desktop.Hub.WifiNetwork["connect_status"] = "connected";
+                screen.Click("HubSyncErrorRetryButton", sync);
+                Assert.True(screen.Until(() => desktop.Sync.Finished, 30), "the retried sync does not finish");
+                Assert.Equal("692", (string)desktop.Hub.Provision["accountId"]);
+                OnToTheDashboardWithTheNewLastSync(screen, sync);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
+
+        [Fact]
+        public void AHubsSyncFailedOnItsWifiLeavesForTheGalleryByItsErrorPopupsResetWifi()
+        {
+            var (screen, desktop, sync) = HubSyncFailedOffWifi();
+            using (screen)
+            {
+                screen.Click("HubSyncErrorResetWifiButton", sync);
+                screen.View("RemoteGalleryView", 30);
+                Assert.False(desktop.Sync.Finished);
+                Assert.Empty(screen.Errors);
+                screen.OnTheMockRemote("Disconnected");
+            }
+        }
+
         [Fact]
         public void AStandAloneRemoteIsNotTakenForAHubConfigurationAndAHubsRemoteIs()
         {

@@ -419,6 +419,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddWrongHubAccounts();
             AddMultiCodeAccounts();
             AddPairingAccounts();
+            AddSyncErrorAccounts();
         }
 
 

@@ -314,6 +314,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
             LinkLauncher.LaunchSupportPage(true);
         }
 
+        private void HubSyncErrorCancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteSyncUserControlModel).HubSyncErrorCancelButtonAction();
+        }
+
+        private void HubSyncErrorResetWifiButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteSyncUserControlModel).HubSyncErrorResetWifiButtonAction();
+        }
+
+        private void HubSyncErrorRetryButton_Click(object sender, RoutedEventArgs e)
+        {
+            (this.ViewModel as RemoteSyncUserControlModel).HubSyncErrorRetryButtonAction();
+        }
+
         protected void okRemoteSyncErrorButton_Click(object sender, RoutedEventArgs e)
         {
             var viewmodel = this.ViewModel as RemoteSyncUserControlModel;

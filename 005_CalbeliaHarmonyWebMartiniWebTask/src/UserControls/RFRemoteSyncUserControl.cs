@@ -472,6 +472,21 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls
         /// Re-arms the compilation error handler before closing, so a later failure shows the
         /// dialog again.
         /// </summary>
+        private void RetryButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as RemoteSyncUserControlModel).SyncErrorPopupRetryAction();
+        }
+
+        private void ConfigureWifiButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as RemoteSyncUserControlModel).SyncErrorPopupConfigureWifiAction();
+        }
+
+        private void DisconnectWifiButton_Click(object sender, RoutedEventArgs e)
+        {
+            (ViewModel as RemoteSyncUserControlModel).SyncErrorPopupDisconnectWifiButtonAction();
+        }
+
         protected void okRemoteSyncErrorButton_Click(object sender, RoutedEventArgs e)
         {
             RemoteSyncUserControlModel controlModel = ViewModel as RemoteSyncUserControlModel;

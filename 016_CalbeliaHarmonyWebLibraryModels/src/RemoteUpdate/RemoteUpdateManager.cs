@@ -5,6 +5,7 @@ using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Common;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
@@ -15,8 +16,9 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 {
     /// <summary>
     /// Brings the connected remote or hub up to date: tracks whether it is plugged in, checks and
-    /// upgrades the hub firmware, verifies or renews the hub's provisioning before a sync, runs the
-    /// sync of products that are not provisioned, and looks up firmware on the update server.
+    /// upgrades the hub firmware, verifies or renews the hub's provisioning before a sync (a hub off Wi-Fi or
+    /// the internet fails it), runs the sync of products that are not provisioned, and looks up firmware on
+    /// the update server.
     /// Views create one from their injected services; results arrive through the events.
     /// </summary>
     public class RemoteUpdateManager
@@ -228,6 +230,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         private void HBusCommunicator_OnCheckFirmwareUpdateCompleted(object sender, JsonPostResponseEventArgs<FirmwareUpdateDetail> e)
         {
             HBusCommunicator.OnCheckFirmwareUpdateCompleted -= HBusCommunicator_OnCheckFirmwareUpdateCompleted;
+            if (m_ProvisionAfterFirmwareCheck && HubSyncFailed(e.ErrorCode))
+            {
+                return;
+            }
             bool required = e.ErrorCode == SuccessCode && e.Data != null && !string.IsNullOrEmpty(e.Data.DownloadingVersion)
                 && !e.Data.DownloadingVersion.Equals(e.Data.CurrentVersion);
             if (OnFirmwareVersionCheckCompleted != null)
@@ -318,7 +324,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             HBusCommunicator.OnGetHubProvisionInfoCompleted -= HBusCommunicator_OnGetHubProvisionInfoCompleted;
             if (e.ErrorCode != SuccessCode)
             {
-                RaiseProvisionVerified(new DSOperationCompletedEventArgs { Success = false, Exception = new DsErrorDescription() });
+                if (!HubSyncFailed(e.ErrorCode))
+                {
+                    RaiseProvisionVerified(new DSOperationCompletedEventArgs { Success = false, Exception = new DsErrorDescription() });
+                }
                 return;
             }
 
@@ -343,6 +352,35 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             {
                 OnDSReProvisioningCompleted(this, args);
             }
+        }
+
+        /// <summary>
+        /// A hub that answers, before a sync, that it is off Wi-Fi, off the internet or out of reach fails
+        /// the sync: RaiseHubSyncFailure tells which. Any other answer is no such failure.
+        /// </summary>
+        private bool HubSyncFailed(int errorCode)
+        {
+            SyncFailureType failure;
+            switch (errorCode)
+            {
+                case HBusErrorCodes.NO_WIFI:
+                    failure = SyncFailureType.HubWifiConfigureFailed;
+                    break;
+                case HBusErrorCodes.NO_INTERNET:
+                    failure = SyncFailureType.HubInternetFailed;
+                    break;
+                case HBusErrorCodes.UNREACHABLE_HUB:
+                    failure = SyncFailureType.HubDisconnected;
+                    break;
+                default:
+                    return false;
+            }
+            m_ProvisionAfterFirmwareCheck = false;
+            if (RaiseHubSyncFailure != null)
+            {
+                RaiseHubSyncFailure(this, new EventArgs<SyncFailureType>(failure));
+            }
+            return true;
         }
 
         private void RaiseProvisionVerified(DSOperationCompletedEventArgs args)

@@ -53,10 +53,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.UserControls
                 AlreadySubscribedToParentEvents = true;
 
                 // A view shown with no transition is activated before its children load: a child
-                // loading under an already active view is activated now.
+                // loading under an already active view is activated once its own Loaded handlers ran.
                 if (IsParentViewActivated)
                 {
-                    CoreActivate();
+                    Dispatcher.BeginInvoke(CoreActivate);
                 }
             }
         }

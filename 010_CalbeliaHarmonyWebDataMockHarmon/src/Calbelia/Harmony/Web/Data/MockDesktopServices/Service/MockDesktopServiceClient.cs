@@ -184,7 +184,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 return;
             }
 
-            if (operationName == "simplepostresponse" && m_Unit.Skin == MockHub.Skin && unit != null && unit.Properties != null && unit.Properties.ContainsKey("property"))
+            if (operationName == "simplepostresponse" && IsHubPlugged && unit != null && unit.Properties != null && unit.Properties.ContainsKey("property"))
             {
                 // the hub's answer to the request written as the unit's property
                 string answer = m_Hub.Answer(unit.Properties["property"]);
@@ -195,7 +195,7 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                 }
             }
 
-            if (operationName == "getwifinetworkstatus" && m_Unit.Skin == MockHub.Skin)
+            if (operationName == "getwifinetworkstatus" && IsHubPlugged)
             {
                 // the hub's Wi-Fi network, as the unit's properties tell it
                 foreach (var property in m_Hub.WifiNetwork)
@@ -214,8 +214,8 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
         }
 
         /// <summary>
-        /// Whether the unit plugged is a hub (of the mock hub's skin, or a Harmony Ultimate Hub's, 97), whose device info
-        /// lists the remotes paired with it.
+        /// Whether the unit plugged is a hub (of the mock hub's skin, or a Harmony Ultimate Hub's, 97), which answers the
+        /// hub's commands and whose device info lists the remotes paired with it.
         /// </summary>
         private bool IsHubPlugged
         {

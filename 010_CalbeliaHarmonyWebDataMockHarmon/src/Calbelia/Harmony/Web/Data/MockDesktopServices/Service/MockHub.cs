@@ -146,6 +146,11 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                                            { "servers", new JObject { { "svcs", new JObject { { "address", "svcs.example" }, { "http", true }, { "https", true } } } } } };
                     break;
                 case "setup.firmware?check":
+                    // off Wi-Fi the hub can't ask the update server
+                    if (WifiNetwork["connect_status"] != "connected")
+                    {
+                        return Error(request, 20005, "no wifi");
+                    }
                     // the firmware waiting (status 1), or none (status 0)
                     answer = new JObject { { "currentVersion", FirmwareVersion }, { "downloadingVersion", AvailableFirmware ?? FirmwareVersion }, { "status", AvailableFirmware == null ? 0 : 1 } };
                     break;
@@ -194,6 +199,10 @@ namespace Calbelia.Harmony.Web.Data.MockDesktopServices.Service
                     string slot = data == null ? null : (string)data["deviceIdx"];
                     PairedRemotes.RemoveAll(r => (string)r["DeviceIndex"] == slot);
                     answer = new JObject();
+                    break;
+                case "setup.account?getProvisionInfo":
+                    // the account the hub is provisioned for, none before its first provisioning
+                    answer = Provision ?? new JObject();
                     break;
                 case "setup.account?provision":
                     // the hub keeps the account it is provisioned for and answers it
