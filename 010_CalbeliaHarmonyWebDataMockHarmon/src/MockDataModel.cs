@@ -422,6 +422,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddMoreRemoteAccounts();
             AddWrongHubAccounts();
             AddUpgradedProductAccounts();
+            AddMultiCodeAccounts();
+            AddPairingAccounts();
+            AddSyncErrorAccounts();
         }
 
 
