@@ -422,6 +422,8 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             AddMoreRemoteAccounts();
             AddWrongHubAccounts();
             AddUpgradedProductAccounts();
+            AddMultiCodeAccounts();
+            AddPairingAccounts();
         }
 
 
