@@ -20,6 +20,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views {
             (ViewModel as ViewModels.ChangeActivityNameViewModel).HandlePreviousButtonClick();
         }
 
+        /// <summary>
+        /// Cancel asks first; a confirmed cancel is the view model's.
+        /// </summary>
+        private void CancelButton_Click(object sender, RoutedEventArgs e) {
+            CancelConfirmControl.OpenConfirmationDialog();
+        }
+
+        private void CancelConfirmControl_CancelConfirmed(object sender, System.EventArgs e) {
+            (ViewModel as ViewModels.ChangeActivityNameViewModel).CancelConfirmControl_CancelConfirmed(sender, e);
+        }
+
         private void ActivityNameTextBox_KeyDown(object sender, System.Windows.Input.KeyEventArgs e) {
             (ViewModel as ViewModels.ChangeActivityNameViewModel).ActivityNameTextBox_KeyDown(sender, e);
         }

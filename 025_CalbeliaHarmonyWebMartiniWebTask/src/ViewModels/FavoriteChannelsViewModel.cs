@@ -1,6 +1,7 @@
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Models.Device;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
@@ -11,10 +12,13 @@ using Ninject.Core;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
+    using Device = Calbelia.Harmony.Web.Data.Web.Device;
+
     /// <summary>
     /// View model of FavoriteChannelsView: the selected device's favourite channels as the dashboard hands them
     /// over ("temp/button/mappinglist"), those added on AddFavoriteChannelsView ("FavStore") after them, saved
-    /// on the device's button map.
+    /// on the device's button map; in the outside application's flow (the customer-support start) its map read here,
+    /// the flow ended where it saves or cancels.
     /// </summary>
     public class FavoriteChannelsViewModel : ViewModel
     {
@@ -40,7 +44,27 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             base.Activated();
             ObservableCollection<SoftRemoteButton> added = State.Interaction.GetState<ObservableCollection<SoftRemoteButton>>("FavStore");
             RemoveStateValue(StateType.InteractionState, "FavStore");
-            if (added != null)
+            if (GlobalState.GetValue<ObservableCollection<AbstractButtonMap>>("temp/button/originalmappinglist") == null)
+            {
+                // the customer-support start hands over only the device: its map is read as the dashboard's Favorites
+                // tab reads it, kept where the save takes it from, its channels listed before those added
+                var deviceIds = new ObservableCollection<AbstractId> { GlobalState.GetValue<Device>("/temp/selectedDevice").Id };
+                UIStateHelper.ShowBusy();
+                ButtonMappingStore.GetUserButtonMappings(deviceIds, new ObservableCollection<AbstractId>(), (buttonMaps, response) =>
+                {
+                    UIStateHelper.HideBusy();
+                    if (response.Error != null)
+                    {
+                        RaiseGlobalEvent(response.Error);
+                        return;
+                    }
+                    ButtonMappingStore.FillSurfaceData(buttonMaps);
+                    GlobalState.SetValue("temp/button/originalmappinglist", buttonMaps);
+                    FavoriteChannelList = new ObservableCollection<SoftRemoteButton>(buttonMaps.SelectMany(m => m.Buttons.OfType<SoftRemoteButton>())
+                        .Where(b => b.MenuItem != null && b.MenuItem.MenuName == FavoriteChannelsMenu).Concat(added ?? new ObservableCollection<SoftRemoteButton>()));
+                });
+            }
+            else if (added != null)
             {
                 // back from AddFavoriteChannelsView: its channels follow those listed when it was opened
                 FavoriteChannelList = new ObservableCollection<SoftRemoteButton>(
@@ -94,12 +118,23 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                     RaiseGlobalEvent(responseData.Error);
                     return;
                 }
+                if (DeviceOperationHelper.IsFlaskIntegrationFlow())
+                {
+                    // the outside application's flow ends where the channels are saved
+                    FlaskIntegrationHelper.TerminateOperation();
+                    return;
+                }
                 Navigate("save");
             });
         }
 
         public void HandleCancelClick()
         {
+            if (DeviceOperationHelper.IsFlaskIntegrationFlow())
+            {
+                FlaskIntegrationHelper.TerminateOperation();
+                return;
+            }
             Navigate("cancel");
         }
     }

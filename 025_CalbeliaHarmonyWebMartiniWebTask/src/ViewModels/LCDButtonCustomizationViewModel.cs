@@ -504,6 +504,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 this.m_CustomizedButtons.Clear();
             }
 
+            // the edited map is the one a save sends (its id and identifier), as the other button pages keep it
+            if (forceUpdateCustomizedButttons)
+            {
+                ButtonMappingStore.CurrentButtonMap = buttonMap;
+            }
+
             // The handler is detached while the list is filled, because this method already copies
             // every button of the edited map into m_CustomizedButtons at 478; if the handler
             // stayed attached, each added row would be mirrored into that collection a second

@@ -15,6 +15,8 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.ViewModels
 {
     using Device = Calbelia.Harmony.Web.Data.Web.Device;
+    using Activity = Calbelia.Harmony.Web.Data.Web.Activity;
+    using Calbelia.Harmony.Web.Library.Models.Device;
 
     /// <summary>
     /// View model of SlideOutKeypadCustomizationView: the slide-out keypad's buttons of the device
@@ -34,16 +36,33 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         protected Device DeviceInfo { get; set; }
 
         /// <summary>
+        /// The activity whose keypad is customized (the customer-support start gives one), else null.
+        /// </summary>
+        protected Activity Activity { get; set; }
+
+        /// <summary>
         /// Reads the device's button map and commands: the keypad buttons go to the keypad control
         /// and the commands to the command list.
         /// </summary>
         public void Initialize()
         {
             DeviceInfo = GlobalState.GetValue<Device>("temp/buttoncustomizationselecteditem");
+            Activity = DeviceInfo == null ? GlobalState.GetValue<Activity>("temp/buttoncustomizationselecteditem") : null;
             UIStateHelper.ShowBusy();
 
-            var deviceIds = new ObservableCollection<AbstractId> { DeviceInfo.Id };
-            ButtonMappingStore.GetUserButtonMappings(deviceIds, new ObservableCollection<AbstractId>(), (buttonMaps, response) =>
+            var deviceIds = new ObservableCollection<AbstractId>();
+            var activityIds = new ObservableCollection<AbstractId>();
+            if (Activity != null)
+            {
+                // the activity's map, with the commands of its first device
+                activityIds.Add(Activity.Id);
+                DeviceInfo = GlobalState.Account.Devices.First(d => d.Id.Equals(Activity.Roles.First().DeviceId));
+            }
+            else
+            {
+                deviceIds.Add(DeviceInfo.Id);
+            }
+            ButtonMappingStore.GetUserButtonMappings(deviceIds, activityIds, (buttonMaps, response) =>
             {
                 UIStateHelper.HideBusy();
                 if (response.Error != null)
@@ -97,14 +116,27 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             button.KeypadCommand = command.Name;
 
             UIStateHelper.ShowBusy();
-            ButtonMappingStore.SaveButtonMapsAsync(DeviceInfo.Id, ButtonMappingStore.CurrentButtonMap.Buttons, response =>
+            System.Action<ResponseData> saved = response =>
             {
                 UIStateHelper.HideBusy();
                 if (response.Error != null)
                 {
                     RaiseGlobalEvent(response.Error);
                 }
-            });
+                else if (DeviceOperationHelper.IsFlaskIntegrationFlow())
+                {
+                    // the outside application's flow ends where the key is saved, as the other button pages end it
+                    FlaskIntegrationHelper.TerminateOperation();
+                }
+            };
+            if (Activity != null)
+            {
+                ButtonMappingStore.SaveButtonMapsAsync(Activity.Id, ButtonMappingStore.CurrentButtonMap.Buttons, saved);
+            }
+            else
+            {
+                ButtonMappingStore.SaveButtonMapsAsync(DeviceInfo.Id, ButtonMappingStore.CurrentButtonMap.Buttons, saved);
+            }
         }
     }
 }

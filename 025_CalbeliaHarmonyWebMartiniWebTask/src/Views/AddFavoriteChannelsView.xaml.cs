@@ -140,6 +140,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             vm.OkButton_Click();
         }
 
+        private void CancelButton_Click(object sender, RoutedEventArgs e)
+        {
+            vm.HandleCancelAction();
+        }
+
         /// <summary>
         /// Defines the Raise Error Message action                            
         /// </summary>

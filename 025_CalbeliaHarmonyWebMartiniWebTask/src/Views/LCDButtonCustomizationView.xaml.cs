@@ -69,5 +69,38 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 			
 		}
 		#endregion Construction
+
+		private LCDButtonCustomizationViewModel LCDButtonCustomizationViewModel
+		{
+			get { return ViewModel as LCDButtonCustomizationViewModel; }
+		}
+
+		/// <summary>
+		/// The row picked is the one whose label the label box edits.
+		/// </summary>
+		private void favListBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
+		{
+			LCDButtonCustomizationViewModel.SelectionChanged();
+		}
+
+		private void AddButton_Click(object sender, RoutedEventArgs e)
+		{
+			LCDButtonCustomizationViewModel.AddButton_Click();
+		}
+
+		private void RestoreDefaultButton_Click(object sender, RoutedEventArgs e)
+		{
+			LCDButtonCustomizationViewModel.HandleRestoreDefaultAction();
+		}
+
+		private void SaveButton_Click(object sender, RoutedEventArgs e)
+		{
+			LCDButtonCustomizationViewModel.HandleSaveClicked();
+		}
+
+		private void CancelButton_Click(object sender, RoutedEventArgs e)
+		{
+			LCDButtonCustomizationViewModel.HandleCancelAction();
+		}
 	}
 }

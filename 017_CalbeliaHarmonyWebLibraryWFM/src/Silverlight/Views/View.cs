@@ -186,9 +186,13 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Views
             Navigate(condition, state ?? StateFactory.GetStateInstance(StateType.InteractionState, null));
         }
 
+        /// <summary>
+        /// An empty condition navigates nowhere: the view stays (as where a view model resolves no next view, e.g.
+        /// the outside application's flow ended).
+        /// </summary>
         public void Navigate(string condition, IState state)
         {
-            if (Navigated != null)
+            if (Navigated != null && !string.IsNullOrEmpty(condition))
             {
                 Navigated(this, new NavigateEventArgs(this, condition, state));
             }
