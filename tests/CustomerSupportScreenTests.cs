@@ -61,7 +61,8 @@ namespace Calbelia.Harmony.Web.Tests
                 first.View("LoginView", 30);
                 first.Type("EmailTextBox", "supportuser");
                 first.Type("PasswordTextBox", "secret");
-                first.Named<CheckBox>("RememberMeCheckBox").IsChecked = true;
+                if (first.Named<CheckBox>("RememberMeCheckBox").IsChecked != true)
+                    first.Click("RememberMeCheckBox");
                 first.Click("SignInButton");
                 first.View("RemoteGalleryView", 30);
             }

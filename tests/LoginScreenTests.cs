@@ -23,7 +23,8 @@ namespace Calbelia.Harmony.Web.Tests
             screen.View("LoginView", 30);
             screen.Type("EmailTextBox", email);
             screen.Type("PasswordTextBox", password);
-            screen.Named<CheckBox>("RememberMeCheckBox").IsChecked = rememberMe;
+            if (screen.Named<CheckBox>("RememberMeCheckBox").IsChecked != rememberMe)
+                screen.Click("RememberMeCheckBox");
             screen.Click("SignInButton");
         }
 
