@@ -182,7 +182,7 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The favourites link beside the device selector opens the favourite channels page, whose Save keeps
-        /// the channels added there and whose Cancel keeps the saved ones; with no device picked it opens too.</summary>
+        /// the channels added there and whose Cancel keeps the saved ones; the TV unpicked, it lists none of its channels.</summary>
         [Fact]
         public void ChannelsAddedThroughTheFavouritesLinkAreSavedAndListedOnTheFavoritesTab()
         {
@@ -205,14 +205,35 @@ namespace Calbelia.Harmony.Web.Tests
                 var tab = screen.View("MolsonSetupNoDbFavoriteChannelUserControl");
                 Assert.True(screen.Until(() => screen.Named<ListBox>("favListBox", tab).Items.Cast<SoftRemoteButton>().Select(c => c.TextOnRemote).SequenceEqual(new[] { "CommandsTextOnRemote", "7", "9" })));
 
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Home);
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
                 screen.Click("TempletonFavoritesLink", screen.View("FavoritesControl"));
                 var channels = screen.Named<ListBox>("favListBox", screen.View("FavoriteChannelsView"));
                 screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(1));
                 screen.Click("Cancel");
                 Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal(new[] { "7", "9" }, SavedChannels());
+
+                // the tab again, the TV no longer picked: the link lists none of its channels
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+                screen.Click("TempletonFavoritesLink", screen.View("FavoritesControl"));
+                screen.Wait(0.5);
+                Assert.Empty(screen.Named<ListBox>("favListBox", screen.View("FavoriteChannelsView")).Items);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        /// <summary>Right after signing in, no device picked, the favourites link opens the page with no channels
+        /// listed, and its Cancel returns to the dashboard.</summary>
+        [Fact]
+        public void TheFavouritesLinkWithNoDevicePickedOpensThePageWithNoChannels()
+        {
+            using (var screen = ScreenRemoteDashboard())
+            {
+                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
+                screen.Click("TempletonFavoritesLink", screen.View("FavoritesControl"));
+                screen.Wait(0.5);
+                Assert.Empty(screen.Named<ListBox>("favListBox", screen.View("FavoriteChannelsView", 30)).Items);
+                screen.Click("Cancel");
+                Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -17,8 +17,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
     /// <summary>
     /// View model of FavoriteChannelsView: the selected device's favourite channels as the dashboard hands them
     /// over ("temp/button/mappinglist"), those added on AddFavoriteChannelsView ("FavStore") after them, saved
-    /// on the device's button map; in the outside application's flow (the customer-support start) its map read here,
-    /// the flow ended where it saves or cancels.
+    /// on the device's button map (none listed with no device picked); in the outside application's flow (the
+    /// customer-support start) its map read here, the flow ended where it saves or cancels.
     /// </summary>
     public class FavoriteChannelsViewModel : ViewModel
     {
@@ -44,11 +44,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             base.Activated();
             ObservableCollection<SoftRemoteButton> added = State.Interaction.GetState<ObservableCollection<SoftRemoteButton>>("FavStore");
             RemoveStateValue(StateType.InteractionState, "FavStore");
+            Device device = GlobalState.GetValue<Device>("/temp/selectedDevice");
+            if (device == null)
+            {
+                // the Favorites tab's link with no device picked hands on none: no channels listed, not an earlier pick's
+                return;
+            }
             if (GlobalState.GetValue<ObservableCollection<AbstractButtonMap>>("temp/button/originalmappinglist") == null)
             {
                 // the customer-support start hands over only the device: its map is read as the dashboard's Favorites
                 // tab reads it, kept where the save takes it from, its channels listed before those added
-                var deviceIds = new ObservableCollection<AbstractId> { GlobalState.GetValue<Device>("/temp/selectedDevice").Id };
+                var deviceIds = new ObservableCollection<AbstractId> { device.Id };
                 UIStateHelper.ShowBusy();
                 ButtonMappingStore.GetUserButtonMappings(deviceIds, new ObservableCollection<AbstractId>(), (buttonMaps, response) =>
                 {
