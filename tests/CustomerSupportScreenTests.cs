@@ -102,11 +102,13 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        /// <summary>The page opens with the TV's saved input method (Discrete) picked.</summary>
         [Fact]
         public void TheInputSettingsOperationSavesTheTvsNextInputCommandAndItsCancelKeepsItsInputs()
         {
             using (var screen = Started("AddPrivateDeviceInputView", "csOperation=csinputsettings", "deviceId=" + Tv))
             {
+                Assert.True(screen.Until(() => (string)(screen.Named<ListBox>("radioButtonListControlForAudioDevice").SelectedItem as FrameworkElement)?.Tag == "Discrete"));
                 screen.Pick("radioButtonListControlForAudioDevice", i => (string)((FrameworkElement)i).Tag == "Discrete");
                 screen.Click("CancelButton");
                 screen.Click("PART_ConfirmButton", screen.Named<FrameworkElement>("CancelConfirmControl"));
