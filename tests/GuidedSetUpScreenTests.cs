@@ -29,8 +29,11 @@ namespace Calbelia.Harmony.Web.Tests
                 GalleryScreenTests.Hover(screen, gallery);
                 screen.Click("ContinueRemoteSetupButton", gallery);
                 // signed in again with the remembered account (remember me, ticked by default): with no device set
-                // up, its overview, whose Next goes on
-                screen.Click("PART_Next", screen.View("SetupOverviewView", 30));
+                // up, its overview, its texts from the overview control's resources, whose Next goes on
+                var overview = screen.View("SetupOverviewView", 30);
+                foreach (var text in new[] { "WelcomeText", "EnhanceText", "IntroText", "MartiniRemoteRecognizedText", "StepsCountText" })
+                    Assert.Equal("Tasks_Account_Login_SetupOverviewUserControl_" + text + "_String", screen.Text(text, overview));
+                screen.Click("PART_Next", overview);
                 screen.View("ModelSearchView", 30);
                 screen.Wait(0.5);
                 screen.Type("AutoCompleteManufacturer", "Sony");

@@ -355,5 +355,165 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Resources
                 return ResourceManager.GetString("Step5SpriteText", _resourceCulture);
             }
         }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_WelcomeText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_WelcomeText_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_EnhanceText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_EnhanceText_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_IntroText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_IntroText_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_MartiniRemoteRecognizedText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_MartiniRemoteRecognizedText_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_StepsCountText_String
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_StepsCountText_String", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step1
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step1", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step1_FreeLevels
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step1_FreeLevels", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step2
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step2", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step2_FreeLevels
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step2_FreeLevels", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step3
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step3", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step3_FreeLevels
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step3_FreeLevels", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step4
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step4", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step4_FreeLevels
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step4_FreeLevels", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step4For350
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step4For350", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step5
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step5", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step5For350
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step5For350", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Manual
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Manual", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_UserManual
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_UserManual", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_ManualLink
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_ManualLink", _resourceCulture);
+            }
+        }
+
+        public static string Tasks_Account_Login_SetupOverviewUserControl_Step2LearnMorePopupLinkText
+        {
+            get
+            {
+                return ResourceManager.GetString("Tasks_Account_Login_SetupOverviewUserControl_Step2LearnMorePopupLinkText", _resourceCulture);
+            }
+        }
     }
 }
