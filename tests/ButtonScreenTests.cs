@@ -66,14 +66,50 @@ namespace Calbelia.Harmony.Web.Tests
         static string CommandOn(Map.DeviceButtonMap map, string key)
             => ((Map.ButtonCommandAction)map.Buttons.OfType<Map.HardRemoteButton>().Single(b => b.ButtonKey == key).ButtonAction).CommandName;
 
+        /// <summary>The Buttons tab of pairinguser's hub: the button guide, with a link for each of its two paired remotes.</summary>
+        static FrameworkElement ButtonGuide(Screen screen)
+        {
+            screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
+            var guide = screen.View("ButtonsGuideControl");
+            Assert.True(screen.Until(() => screen.All().OfType<HyperlinkButton>().Count(l => l.Name == "RemoteLink") == 2));
+            return guide;
+        }
+
+        [Fact]
+        public void TheButtonGuideShowsEachPairedRemotesNameAndPicture()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("pairinguser"))
+            {
+                ButtonGuide(screen);
+                Assert.Equal(new[] { "78 Harmony 300", "101 Harmony Keyboard" },
+                    screen.All().OfType<HyperlinkButton>().Where(l => l.Name == "RemoteLink").Select(l => ((Data.Web.Remote)l.Tag).SkinId + " " + l.Content));
+                Assert.Equal(new[] { "78 /assets/Images/78.png", "101 /assets/Images/101.png" }, screen.All().OfType<Button>().Where(b => b.Name == "RemoteImageButton")
+                    .Select(b => ((Data.Web.Remote)b.Tag).SkinId + " " + ((System.Windows.Media.Imaging.BitmapImage)((Image)b.Content).Source).UriSource.AbsolutePath));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
+        public void TheHarmony300sLinkInTheButtonGuideOpensItsButtons()
+        {
+            using (var screen = Screen.SignedInOnTheDashboard("pairinguser"))
+            {
+                ButtonGuide(screen);
+                screen.Click(screen.All().OfType<HyperlinkButton>().Single(l => l.Name == "RemoteLink" && (string)l.Content == "Harmony 300"));
+                Assert.True(screen.Until(() => screen.Shows("ButtonsControl") && !screen.Shows("ButtonsGuideControl")), "errors: " + string.Join("\n", screen.Errors));
+                Assert.Equal(78, MartiniWeb.Common.State.GlobalState.CurrentRemote.SkinId);
+                // its buttons are given to the hub's entertainment devices, the TV among them
+                Assert.Contains(screen.Named<ItemsControl>("ButtonsModeSelectorHarmony300").Items, i => Names(i, Tv));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
         [Fact]
         public void TheButtonGuideOfAHubWithSeveralRemotesPairedAsksToAddTheKeyboardPickedAndItsOkClosesIt()
         {
             using (var screen = Screen.SignedInOnTheDashboard("pairinguser"))
             {
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Buttons);
-                var guide = screen.View("ButtonsGuideControl");
-                Assert.True(screen.Until(() => screen.All().OfType<HyperlinkButton>().Count(l => l.Name == "RemoteLink") == 2));
+                var guide = ButtonGuide(screen);
                 screen.Click(screen.All().OfType<HyperlinkButton>().Single(l => l.Name == "RemoteLink" && ((Data.Web.Remote)l.Tag).SkinId == 101));
                 Assert.True(screen.Named<Library.Core.Controls.PopupConfirmationControl>("AddKeyboardAlertPopup", guide).IsConfirmationDialogOpen);
                 screen.Click("OkAddKeyboardAlertButton", guide);

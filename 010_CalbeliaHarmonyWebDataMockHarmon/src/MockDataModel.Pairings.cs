@@ -1,5 +1,6 @@
 namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 {
+    using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using Device = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.Device;
     using Remote = Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.Remote;
@@ -11,6 +12,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
     /// </summary>
     public partial class MockDataModel
     {
+        /// <summary>The names of the remotes paired with an account's hub (its product's pairings), by account id and skin.</summary>
+        public Dictionary<long, Dictionary<int, string>> ProductPairings { get; } = new Dictionary<long, Dictionary<int, string>>();
+
         private void AddPairingAccounts()
         {
             // A Harmony Hub (skin 99) in hub mode, synced before, with a TV; a Harmony 300 (skin 78) and a keyboard
@@ -24,6 +28,10 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 m_Accounts[m_Accounts.Count - 1].Remotes.Add(new Remote { Id = new RemoteId { Value = 91L * 10 + m_Accounts[m_Accounts.Count - 1].Remotes.Count }, SkinId = skin,
                     SerialNumber = "91" + skin, Mode = (int)Web.REMOTE_MODE.CLIENT, HubRemoteId = 91, OriginalProductIdentifier = skin.ToString() });
             }
+            // the hub's product names the remotes paired with it, and maps its entertainment devices' root buttons
+            // (a home control product in hub mode: the Harmony 300's buttons list its entertainment devices)
+            ProductPairings[691] = new Dictionary<int, string> { { 78, "Harmony 300" }, { 101, "Harmony Keyboard" } };
+            ProductCapabilities[691] = new[] { "ProductSupportsRootButtonMapping" };
         }
     }
 }

@@ -177,6 +177,11 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                             namedRemote.Name = namedRemote.DisplayName = named[0];
                             namedRemote.ProductFamily = named[1];
                         }
+                        Dictionary<int, string> pairings;
+                        if (MockDataModel.ProductPairings.TryGetValue(Convert.ToInt64(accountId.Value), out pairings))
+                        {
+                            products[Convert.ToInt64(accountId.Value)].Pairings = pairings;
+                        }
                         string[] more;
                         if (MockDataModel.ProductCapabilities.TryGetValue(Convert.ToInt64(accountId.Value), out more))
                         {

@@ -2,7 +2,7 @@
 // set by code (FrameworkElement.SetBinding) reads its path from the source (Source, ElementName, else the DataContext) through
 // the converter, follows the PropertyChanged of each property along its path, and for TwoWay writes the target's value back on UpdateSource
 // and whenever the target property changes other than through the binding (typed, checked, picked), the value of
-// one simple type converted to the source's (typed text to a number).
+// one simple type converted to the source's (typed text to a number); an image's address read as text is that image.
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
@@ -116,6 +116,12 @@ namespace System.Windows.Data
                 value = ParentBinding.Converter.Convert(value, _property.PropertyType, ParentBinding.ConverterParameter, CultureInfo.CurrentCulture);
             }
             Type type = _property.PropertyType;
+            Uri address;
+            if (value is string && type == typeof(Media.ImageSource) && Uri.TryCreate((string)value, UriKind.RelativeOrAbsolute, out address))
+            {
+                // an image's address given as text is that image, as the plug-in's converter (and a XAML attribute) takes it
+                value = new Media.Imaging.BitmapImage(address);
+            }
             if (value == null ? type.IsValueType && Nullable.GetUnderlyingType(type) == null : !type.IsInstanceOfType(value))
             {
                 // a value the property can't take is a binding error: the plug-in leaves the property as it is,

@@ -84,9 +84,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 activeRemote.RemoteImagePath = string.Format(_imageSourceFormat, GlobalState.GetValue<string>("/martiniWeb/assetPath"), activeRemote.SkinId.ToString());
             }
 
-            // Raised again because the setter above fired before names and image paths were filled
-            // in.
-            RaisePropertyChanged("ActiveRemoteSurfaces");
+            // Set again as a new list because the setter above fired before names and image paths
+            // were filled in, and the same list raised again is no change to the view's items.
+            ActiveRemoteSurfaces = ActiveRemoteSurfaces.ToList();
 
             base.StateListChanged();
         }
