@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
+using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls;
 using Xunit;
 using Feature = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserFeatureManager;
 
@@ -181,10 +182,11 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
-        public void AMatchOfSeveralCodeSetsOnTheOlderRouteAsksWhetherTheModelIsTheRemotesBackToTheSearchOrOnToItsLanguage()
+        public void AMatchOfSeveralCodeSetsOnTheOlderRouteAsksWhetherTheModelIsTheRemotesBackToTheSearchOrOnToItsLanguageWhoseLearnedCommandAddsItWithThatCodeSet()
         {
             using (var screen = Searched("MC-5001"))
             {
+                screen.OnTheMockRemote("Connected");
                 screen.Click("YesButton", screen.Named<FrameworkElement>("MultiCodeDeviceConfirmationPopupControl"));
                 var page = screen.View("RemoteHandyView");
                 Assert.False(screen.Named<Button>("NextButton", page).IsEnabled);
@@ -197,6 +199,12 @@ namespace Calbelia.Harmony.Web.Tests
                 screen.Click("NextButton", page);
                 screen.View("MultiCodeDeviceLanguageView", 30);
                 Assert.DoesNotContain(Platform.SignedInAccount.Devices, d => d.Model == "MC-5001");
+                // the command the page asks (only the model's first code set has it) learned from the TV's remote
+                var learn = (LearnIrUserControl)screen.View("LearnIrUserControl");
+                Assert.True(screen.Until(() => learn.ViewModel.SelectedLanguageCommand?.LanguageCommand.Name == "PowerToggle"));
+                screen.OnTheMockRemote("Learn IR");
+                Assert.True(screen.Until(() => !screen.Shows("MultiCodeDeviceLanguageView"), 30));
+                Assert.Equal(5002, Convert.ToInt64(Platform.SignedInAccount.Devices.Single(d => d.Model == "MC-5001").GlobalLanguageVersionId.Value));
                 Assert.Empty(screen.Errors);
             }
         }

@@ -25,7 +25,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// only it has, which the language detection asks in this order.</summary>
         public Dictionary<long, Dictionary<long, string>> IrLanguages { get; } = new Dictionary<long, Dictionary<long, string>>
         {
-            { MULTICODE_PUBLICDEVICE_ID, new Dictionary<long, string> { { 5152, "PowerToggle" }, { 5153, "PowerOn" } } }
+            { MULTICODE_PUBLICDEVICE_ID, new Dictionary<long, string> { { 5152, "PowerToggle" }, { 5153, "PowerOn" } } },
+            // the Acme MC-5001 of the older multi-code route
+            { 5001, new Dictionary<long, string> { { 5002, "PowerToggle" }, { 5003, "PowerOn" } } }
         };
 
         /// <summary>The ZigBee and Z-Wave models the platform's device manager lists (its manufacturers' zigbee_zwave): each

@@ -131,6 +131,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         Name = (operation as AddDeviceBySearchResultOperation).DeviceName,
                         Id = new UserDeviceId() { Value = matches[0].Id.Value },
                         State = (int)DeviceState.Setup,
+                        // a multi-code model's device takes the code set its language detection found
+                        IsMultiCode = matches[0].IsMultiCode,
+                        GlobalLanguageVersionId = (operation as AddDeviceBySearchResultOperation).Match.GlobalLanguageVersionId != null ? new HarmonyPlatform.AccountManager.GlobalLanguageVersionId { Value = (operation as AddDeviceBySearchResultOperation).Match.GlobalLanguageVersionId.Value } : null,
                         // a network device of the catalogue is controlled over IP, with its capabilities
                         Transport = MockDataModel.NetworkCapabilities.ContainsKey(Convert.ToInt64(matches[0].Id.Value)) ? (int)Web.TransportType.IPControl : (operation as AddDeviceBySearchResultOperation).Transport,
                         DeviceCapabilitiesWithPriority = MockDataModel.CatalogueCapabilities(Convert.ToInt64(matches[0].Id.Value), (name, i) => new HarmonyPlatform.AccountManager.PrioritizedDeviceCapability
