@@ -205,20 +205,20 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
-        /// <summary>The picked device's favourite channels opened from the Favorites tab: its setup link the first
-        /// time, its manage link once it has some.</summary>
+        /// <summary>The TV's favourite channels opened from the Favorites tab, which shows it picked: its setup link the
+        /// first time, its manage link once it has some.</summary>
         internal static void FavoriteChannels(Screen screen, string link)
         {
             screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
             screen.View("FavoritesControl");
-            screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
             screen.Click(link);
             screen.View("FavoriteChannelsView");
             screen.Wait(0.5);
         }
 
         /// <summary>The favourites link beside the device selector opens the favourite channels page, whose Save keeps
-        /// the channels added there and whose Cancel keeps the saved ones; the TV unpicked, it lists none of its channels.</summary>
+        /// the channels added there and whose Cancel keeps the saved ones; the tab opens with the TV shown picked, its
+        /// channels listed, and the link lists them.</summary>
         [Fact]
         public void ChannelsAddedThroughTheFavouritesLinkAreSavedAndListedOnTheFavoritesTab()
         {
@@ -236,31 +236,25 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(new[] { "7", "9" }, SavedChannels());
 
                 screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
-                screen.View("FavoritesControl");
-                screen.Pick("DeviceModeSelectorHarmony300", i => Names(i, Tv));
+                Assert.True(Names(screen.Named<ComboBox>("DeviceModeSelectorHarmony300", screen.View("FavoritesControl")).SelectedItem, Tv));
                 var tab = screen.View("MolsonSetupNoDbFavoriteChannelUserControl");
                 Assert.True(screen.Until(() => screen.Named<ListBox>("favListBox", tab).Items.Cast<SoftRemoteButton>().Select(c => c.TextOnRemote).SequenceEqual(new[] { "CommandsTextOnRemote", "7", "9" })));
 
                 screen.Click("TempletonFavoritesLink", screen.View("FavoritesControl"));
                 var channels = screen.Named<ListBox>("favListBox", screen.View("FavoriteChannelsView"));
+                Assert.True(screen.Until(() => channels.Items.Cast<SoftRemoteButton>().Select(c => c.TextOnRemote).SequenceEqual(new[] { "CommandsTextOnRemote", "7", "9" })));
                 screen.Click("DeleteChannel", channels.ItemContainerGenerator.ContainerFromIndex(1));
                 screen.Click("Cancel");
                 Assert.True(BackOnTheDashboard(screen, "FavoriteChannelsView"), "errors: " + string.Join("\n", screen.Errors));
                 Assert.Equal(new[] { "7", "9" }, SavedChannels());
-
-                // the tab again, the TV no longer picked: the link lists none of its channels
-                screen.Pick("MenuItemsListBox", i => ((DashboardMenuItem)i).Name == DashboardTabName.Favorites);
-                screen.Click("TempletonFavoritesLink", screen.View("FavoritesControl"));
-                screen.Wait(0.5);
-                Assert.Empty(screen.Named<ListBox>("favListBox", screen.View("FavoriteChannelsView")).Items);
                 Assert.Empty(screen.Errors);
             }
         }
 
-        /// <summary>Right after signing in, no device picked, the favourites link opens the page with no channels
-        /// listed, and its Cancel returns to the dashboard.</summary>
+        /// <summary>Right after signing in, the TV shown picked with no favourite channels yet, the favourites link opens
+        /// the page with none listed, and its Cancel returns to the dashboard.</summary>
         [Fact]
-        public void TheFavouritesLinkWithNoDevicePickedOpensThePageWithNoChannels()
+        public void TheFavouritesLinkRightAfterSigningInOpensThePageWithNoChannels()
         {
             using (var screen = ScreenRemoteDashboard())
             {

@@ -47,7 +47,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             Device device = GlobalState.GetValue<Device>("/temp/selectedDevice");
             if (device == null)
             {
-                // the Favorites tab's link with no device picked hands on none: no channels listed, not an earlier pick's
+                // reached with no device picked: no channels listed, not an earlier pick's
                 return;
             }
             if (GlobalState.GetValue<ObservableCollection<AbstractButtonMap>>("temp/button/originalmappinglist") == null)

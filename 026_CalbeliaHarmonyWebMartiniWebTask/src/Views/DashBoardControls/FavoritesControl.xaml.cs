@@ -174,10 +174,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         public void Activate(IState interactionState)
         {
             (ViewModel as FavoritesControlViewModel).UpdateProperties();
-            // Passes a new item rather than null, because a null item makes
+            // The device that the view model picked shows in the selector, whose SelectionChanged set the container
+            // up for it. With none listed, a new item is passed rather than null, because a null item makes
             // SetContentForDevicesUserControlContainer do nothing. The device is taken from this
             // item's ItemObject.
-            SetContentForDevicesUserControlContainer(new ButtonCustomizationSelectionItem());
+            if (DeviceModeSelectorHarmony300.SelectedItem == null)
+            {
+                SetContentForDevicesUserControlContainer(new ButtonCustomizationSelectionItem());
+            }
             SubscribeEvents();
         }
 

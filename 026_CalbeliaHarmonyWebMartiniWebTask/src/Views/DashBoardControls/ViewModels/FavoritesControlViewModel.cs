@@ -611,7 +611,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
                 // The unfiltered maps are kept in global state before any buttons are filtered or
                 // a synthetic one is inserted.
-                this.State.Global.SetState("temp/button/originalmappinglist", buttonMaps);
+                GlobalState.SetValue("temp/button/originalmappinglist", buttonMaps);
                 foreach (AbstractButtonMap buttonMap in buttonMaps)
                 {
                     // Buttons are ordered by IndexInMenu within each map, and maps keep the
@@ -679,7 +679,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
                 // Stored after the synthetic button is added, so consumers of ButtonMappingList
                 // see it.
-                this.State.Global.SetState(GlobalVariables.ButtonMappingList, this.m_buttonMappings);
+                GlobalState.SetValue(GlobalVariables.ButtonMappingList, this.m_buttonMappings);
                 // Harmony 300 always gets the same panel, with or without favorites. Remotes
                 // outside both branches keep whatever panel was shown.
                 if (GlobalState.IsActiveRemoteHarmony300())
