@@ -1,6 +1,8 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Documents;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
@@ -33,6 +35,18 @@ namespace Calbelia.Harmony.Web.Tests
                 var overview = screen.View("SetupOverviewView", 30);
                 foreach (var text in new[] { "WelcomeText", "EnhanceText", "IntroText", "MartiniRemoteRecognizedText", "StepsCountText" })
                     Assert.Equal("Tasks_Account_Login_SetupOverviewUserControl_" + text + "_String", screen.Text(text, overview));
+                // the steps' texts with their runs and links; a left click on Step 1's link opens its learn-more popup
+                var linked = screen.All().OfType<TextBlock>().Where(t => t.Inlines.OfType<Hyperlink>().Any()).ToList();
+                System.Func<Inline, IEnumerable<Run>> runs = i => i is Hyperlink h ? h.Inlines.OfType<Run>() : new[] { i }.OfType<Run>();
+                Assert.Equal(new[] { "Step1_FreeLevels", "Step2 Step2_FreeLevels", "Step3 Step3_FreeLevels", "Step4 Step4_FreeLevels",
+                    "Step4For350 Step4_FreeLevels", "Step5For350 Step4_FreeLevels", "Manual UserManual ManualLink" }, linked.Select(t => string.Join(" ",
+                    t.Inlines.SelectMany(runs).Where(r => r.Text != "").Select(r => r.Text.Replace("Tasks_Account_Login_SetupOverviewUserControl_", "")))));
+                var popup = screen.Named<Control>("LearnMoreContentPresenter", overview);
+                screen.LeftClick(linked[0]);
+                Assert.Equal(Visibility.Visible, popup.Visibility);
+                Assert.Equal("Step1LearnMorePopupHeaderText", screen.Text("IntroText", popup));
+                screen.Click("CloseButton", popup);
+                Assert.True(screen.Until(() => popup.Visibility == Visibility.Collapsed));
                 screen.Click("PART_Next", overview);
                 screen.View("ModelSearchView", 30);
                 screen.Wait(0.5);

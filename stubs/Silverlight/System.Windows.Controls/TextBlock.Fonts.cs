@@ -1,4 +1,8 @@
-// Stand-in for Silverlight's TextBlock (continued): the font and line members and the Inlines; nothing is measured.
+// Stand-in for Silverlight's TextBlock (continued): the font and line members and the Inlines (a left click on the text
+// clicks the Hyperlink among them); nothing is measured.
+using System.Linq;
+using System.Windows.Documents;
+using System.Windows.Input;
 using System.Windows.Media;
 
 namespace System.Windows.Controls
@@ -62,6 +66,17 @@ namespace System.Windows.Controls
         readonly System.Windows.Documents.InlineCollection _inlines = new System.Windows.Documents.InlineCollection();
 
         public System.Windows.Documents.InlineCollection Inlines { get { return _inlines; } }
+
+        internal override void RaiseMouseLeftButtonUp(MouseButtonEventArgs e)
+        {
+            base.RaiseMouseLeftButtonUp(e);
+            Hyperlink link = _inlines.OfType<Hyperlink>().FirstOrDefault();
+            if (link != null && !e.Handled)
+            {
+                e.Handled = true;
+                link.OnClick();
+            }
+        }
 
         /// <summary>Nothing is laid out, so the baseline is at the top.</summary>
         public double BaselineOffset { get { return 0.0; } }

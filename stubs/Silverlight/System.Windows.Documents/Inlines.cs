@@ -1,5 +1,6 @@
-// Stand-in for Silverlight's text elements: TextElement (font, decorations and foreground), Inline, Run, LineBreak and
-// InlineCollection (a TextBlock's Inlines).
+// Stand-in for Silverlight's text elements: TextElement (font, decorations and foreground), Inline, Run, LineBreak,
+// Hyperlink (its Inlines, and Click, raised by a left click on the TextBlock that holds it) and InlineCollection (a
+// TextBlock's Inlines).
 using System.Collections.ObjectModel;
 using System.Windows.Media;
 
@@ -80,6 +81,21 @@ namespace System.Windows.Documents
 
     public sealed partial class LineBreak : Inline
     {
+    }
+
+    public sealed partial class Hyperlink : Inline
+    {
+        readonly InlineCollection _inlines = new InlineCollection();
+
+        public InlineCollection Inlines { get { return _inlines; } }
+
+        public event RoutedEventHandler Click;
+
+        internal void OnClick()
+        {
+            if (Click != null)
+                Click(this, new RoutedEventArgs { OriginalSource = this });
+        }
     }
 
     public sealed partial class InlineCollection : Collection<Inline>

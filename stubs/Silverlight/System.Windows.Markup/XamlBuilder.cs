@@ -2,10 +2,11 @@
 // tree plainly. Elements come from their xmlns (the presentation xmlns: System.Windows.Controls, System.Windows,
 // .Shapes, .Media, ...; clr-namespace:X;assembly=Y: X in any loaded assembly); attribute values are converted
 // (strings, numbers, enums, bool, Thickness, brushes from colours, Uri, ...); property elements (Foo.Bar) are set
-// or filled; children go through the content property; x:Name is registered for FindName on the root; event
-// attributes are joined to the code-behind's method of that name; keyed resources are stored; {StaticResource}
-// is looked up, {x:Null} is null, {Binding X, Source={StaticResource k}} is read once after the element's
-// resources and children; other markup extensions and data context bindings are skipped; templates keep their XAML
+// or filled; children go through the content property (inline elements through the Inlines of a TextBlock or
+// Hyperlink); x:Name is registered for FindName on the root; event attributes are joined to the code-behind's method
+// of that name; keyed resources are stored; {StaticResource} is looked up, {x:Null} is null, {Binding X,
+// Source={StaticResource k}} is read once after the element's resources and children; other markup extensions and
+// data context bindings are skipped; templates keep their XAML
 // (a control's template is built by BuildTemplate, {TemplateBinding} following the control's property).
 // What can't be mapped is skipped silently.
 using System;
@@ -422,7 +423,8 @@ namespace System.Windows.Markup
                 AddTo(o, child, c);
                 return;
             }
-            PropertyInfo p = ContentProperty(o.GetType());
+            // a TextBlock's or Hyperlink's Run, LineBreak and Hyperlink elements go to its Inlines (a TextBlock's text to Text)
+            PropertyInfo p = child is System.Windows.Documents.Inline ? ClrProperty(o.GetType(), "Inlines") ?? ContentProperty(o.GetType()) : ContentProperty(o.GetType());
             if (p == null)
                 return;
             object existing = p.CanRead ? p.GetValue(o) : null;
