@@ -69,14 +69,11 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Equal(5152, Language);
                 screen.Click("DeviceIRLangSettingsRadio");
                 screen.Click("NextButton");
-                screen.View("MultiCodeDeviceLanguageView", 30);
-                Skip(screen, "PowerToggle");
-                ThePowerOnLearned(screen, "ConfirmIrView");
-                // the second code set (the one with a power on) is the TV's
-                Assert.Equal(5153, Language);
-                screen.Wait(1);
+                screen.View("ConfirmIrView", 30);
                 Skip(screen, "PowerToggle");
                 ThePowerOnLearned(screen, "SuccessView");
+                // the second code set (the one with a power on) is the TV's
+                Assert.Equal(5153, Language);
                 screen.Wait(0.5);
                 screen.Click("NextButton");
                 screen.View("DeviceSettingsView", 30);
@@ -92,11 +89,11 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 screen.Click("DeviceIRLangSettingsRadio");
                 screen.Click("NextButton");
-                screen.View("MultiCodeDeviceLanguageView", 30);
+                screen.View("ConfirmIrView", 30);
                 Skip(screen, "PowerToggle");
                 Skip(screen, "PowerOn");
                 // neither command: no language found, the TV keeps its code set and the flow goes on
-                screen.View("ConfirmIrView", 30);
+                screen.View("SuccessView", 30);
                 Assert.Equal(5152, Language);
             }
             using (var screen = OnTheTvSettings())

@@ -203,7 +203,8 @@ namespace Calbelia.Harmony.Web.Tests
                 var learn = (LearnIrUserControl)screen.View("LearnIrUserControl");
                 Assert.True(screen.Until(() => learn.ViewModel.SelectedLanguageCommand?.LanguageCommand.Name == "PowerToggle"));
                 screen.OnTheMockRemote("Learn IR");
-                Assert.True(screen.Until(() => !screen.Shows("MultiCodeDeviceLanguageView"), 30));
+                // the device added page
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
                 Assert.Equal(5002, Convert.ToInt64(Platform.SignedInAccount.Devices.Single(d => d.Model == "MC-5001").GlobalLanguageVersionId.Value));
                 Assert.Empty(screen.Errors);
             }
