@@ -99,6 +99,8 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("760", page.ViewWidth);
 
             GlobalState.SetValue("/martiniWeb/blockNestAdd", true);
+            GlobalState.SetValue("/martiniWeb/harmonyappandroidlink", "https://play.example/harmony");
+            GlobalState.SetValue("/martiniWeb/harmonyappituneslink", "https://apps.example/harmony");
             try
             {
                 page = locator.Get<AddNestThermostatViewModel>();
