@@ -599,7 +599,7 @@ namespace C1.Silverlight.RichTextBox
                     var cell = cellGrid[r, c];
                     // Each cell is handled once, at its top-left corner, and only when its row
                     // span overlaps the deleted rows [startRow, endRow).
-                    if (cell != cellGrid[r - 1, c] && cell != cellGrid[r, c - 1] && r < endRow && startRow < r + cell.RowSpan)
+                    if (cell != null && cell != cellGrid[r - 1, c] && cell != cellGrid[r, c - 1] && r < endRow && startRow < r + cell.RowSpan)
                     {
                         // A cell that starts inside the deleted rows but reaches below them would
                         // be removed with its row. It is moved into the first surviving row, at
