@@ -18,7 +18,7 @@ namespace C1.Silverlight.RichTextBox
 			set
 			{
 				_fontFamily = value;
-				var tb = new TextBlock() { Text = " ", FontSize = 100 };
+				var tb = new TextBlock() { Text = " ", FontSize = 100, FontFamily = value };
 				Baseline = tb.BaselineOffset / tb.ActualHeight;
 			}
 		}
