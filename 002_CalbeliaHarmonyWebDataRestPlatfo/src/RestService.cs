@@ -43,8 +43,8 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             // The API key header is set on every call, even when the value is null or empty.
             client.Headers["Calbelia-API-Key"] = RestHelper.GetContentAuthToken();
             // The page DOM can only be read on the UI thread, so the Authorization header is added
-            // through the dispatcher. The work is queued, not awaited, so the download below may
-            // start before the header is set.
+            // through the dispatcher. The download below is queued after this work, so it starts
+            // once the header is set.
             SmartDispatcher.BeginInvoke(() =>
             {
                 // For admin operation, the Authorization is added in application level, we need to pass for REST Get operations also
@@ -95,7 +95,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             };
 
             // Http call is initiated here
-            client.DownloadStringAsync(uri, callBack);
+            SmartDispatcher.BeginInvoke(() => client.DownloadStringAsync(uri, callBack));
         }
         
         /// <summary>
@@ -128,8 +128,8 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             if (jsonRequestDetail.ServiceType.Equals(ServiceType.WebCloud))
             {
                 // Only WebCloud calls read the page's Authorization. The read is queued on the UI
-                // thread and not awaited, so the header may not be present when BeginGetResponse
-                // runs.
+                // thread, and BeginGetResponse is queued after it, so the header is present when
+                // the request starts.
                 SmartDispatcher.BeginInvoke(() =>
                 {
                     var obj = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
@@ -147,7 +147,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             request.Method = ValueConstants.Get;
 
             // This is async wait function
-            request.BeginGetResponse(ResponseCallback, new HttpWebResponseData { Request = request, CallBack = callBack, UserState = jsonRequestDetail.UserState, JsonResponseType = jsonRequestDetail.JsonResponseType });
+            SmartDispatcher.BeginInvoke(() => request.BeginGetResponse(ResponseCallback, new HttpWebResponseData { Request = request, CallBack = callBack, UserState = jsonRequestDetail.UserState, JsonResponseType = jsonRequestDetail.JsonResponseType }));
         }
 
         /// <summary>
@@ -179,8 +179,8 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                 var obj = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
                 if (obj != null)
                 {
-                    // This is set on the UI thread after queuing. It races with
-                    // BeginGetRequestStream below.
+                    // This is set on the UI thread after queuing.
+                    // BeginGetRequestStream below is queued after it.
                     request.Headers[ValueConstants.AuthorizationEntry] = obj.ToString();
                 }
             });
@@ -190,7 +190,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             RestHelper.SetContentType(request, jsonRequestDetail);
             // PUT and POST have a body, so the request stream is opened first. RequestReady writes
             // the body and then asks for the response.
-            request.BeginGetRequestStream(RequestReady, new HttpWebRequestData { Request = request, Data = data, CallBack = callBack, UserState = jsonRequestDetail.UserState, JsonResponseType = jsonRequestDetail.JsonResponseType });
+            SmartDispatcher.BeginInvoke(() => request.BeginGetRequestStream(RequestReady, new HttpWebRequestData { Request = request, Data = data, CallBack = callBack, UserState = jsonRequestDetail.UserState, JsonResponseType = jsonRequestDetail.JsonResponseType }));
         }
 
         /// <summary>
@@ -220,7 +220,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
 
             // Set content type in Http Header based on MIME type
             RestHelper.SetContentType(request, jsonRequestDetail);
-            request.BeginGetRequestStream(RequestReady, new HttpWebRequestData { Request = request, Data = data, CallBack = callBack, UserState = jsonRequestDetail.UserState, JsonResponseType = jsonRequestDetail.JsonResponseType });
+            SmartDispatcher.BeginInvoke(() => request.BeginGetRequestStream(RequestReady, new HttpWebRequestData { Request = request, Data = data, CallBack = callBack, UserState = jsonRequestDetail.UserState, JsonResponseType = jsonRequestDetail.JsonResponseType }));
         }
 
         /// <summary>
@@ -234,32 +234,39 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
 
             var request = data.Request;
 
-            // request data is sent via the stream
-            var stream = request.EndGetRequestStream(asyncResult);
+            try
+            {
+                // request data is sent via the stream
+                var stream = request.EndGetRequestStream(asyncResult);
 
-            // The posting data can be Byte or string, Mainly bytes are used to post binary data like wallpaper etc
-            if (data.Data is byte[])
-            {
-                var byteData = (byte[])data.Data;
-                // Byte arrays are written raw, with no encoding step.
-                stream.Write(byteData, 0, byteData.Length);
-            }
-            else
-            {
-                // Any other payload is written as text through its ToString. Disposing the writer
-                // also closes the stream.
-                using (var writer = new StreamWriter(stream))
+                // The posting data can be Byte or string, Mainly bytes are used to post binary data like wallpaper etc
+                if (data.Data is byte[])
                 {
-                    writer.Write(data.Data);
+                    var byteData = (byte[])data.Data;
+                    // Byte arrays are written raw, with no encoding step.
+                    stream.Write(byteData, 0, byteData.Length);
                 }
+                else
+                {
+                    // Any other payload is written as text through its ToString. Disposing the writer
+                    // also closes the stream.
+                    using (var writer = new StreamWriter(stream))
+                    {
+                        writer.Write(data.Data);
+                    }
+                }
+
+                // The stream must be closed before BeginGetResponse, or the request body is not
+                // finished.
+                stream.Close();
+
+                // Responses from the REST services are interpreted here
+                request.BeginGetResponse(ResponseCallback, new HttpWebResponseData { Request = request, CallBack = data.CallBack, UserState = data.UserState, JsonResponseType = data.JsonResponseType });
             }
-
-            // The stream must be closed before BeginGetResponse, or the request body is not
-            // finished.
-            stream.Close();
-
-            // Responses from the REST services are interpreted here
-            request.BeginGetResponse(ResponseCallback, new HttpWebResponseData { Request = request, CallBack = data.CallBack, UserState = data.UserState, JsonResponseType = data.JsonResponseType });
+            catch (Exception ex)
+            {
+                data.CallBack(new JsonResponseData { Request = request, UserState = data.UserState }, ex);
+            }
         }
 
         /// <summary>
