@@ -449,17 +449,26 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
     //-----------------------------------------------------------------------
     public void Cancel()
     {
-      ContentViewModel.Cancel();
+      if (ContentViewModel != null)
+      {
+        ContentViewModel.Cancel();
+      }
     }
 
     public void Previous()
     {
-      ContentViewModel.Previous();
+      if (ContentViewModel != null)
+      {
+        ContentViewModel.Previous();
+      }
     }
 
     public void Next()
     {
-      ContentViewModel.Next();
+      if (ContentViewModel != null)
+      {
+        ContentViewModel.Next();
+      }
     }
 
     //-----------------------------------------------------------------------
