@@ -337,6 +337,10 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
                 } //End Switch
                 XAML += TempRun.Text;
             }
+            if (TempRun.Text.Length > 0 && !textBlock.Inlines.Contains(TempRun))
+            {
+                textBlock.Inlines.Add(TempRun);
+            }
             return XAML;
         }
 
