@@ -62,10 +62,14 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
         public override void OnApplyTemplate()
         {
             base.OnApplyTemplate();
-            // OnApplyTemplate can run again for the same control, and each run subscribes these
-            // handlers once more, so one keystroke could then be inserted twice.
+            // OnApplyTemplate can run again for the same control, so the handlers are removed
+            // before they are subscribed, and each keystroke is handled once.
+            this.TextChanged -= this.OnTextChanged;
             this.TextChanged += this.OnTextChanged;
             this.BindingExpression = GetBindingExpression(TextProperty);
+            this.KeyDown -= this.OnMacKeyDown;
+            this.KeyDown -= this.OnMacKeyDown_GERMAN;
+            this.KeyDown -= this.OnMacKeyDown_All;
 
             // Only Mac in Chrome gets a custom KeyDown handler that inserts characters itself; on
             // every other platform the base TextBox does the typing.
@@ -189,6 +193,11 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
 
             if (TextHelper.IsAlphabet(e.Key))
             {
+                if ((Keyboard.Modifiers & (ModifierKeys.Control | ModifierKeys.Apple)) != 0)
+                {
+                    return;
+                }
+
                 // Only Shift on its own gives upper case; Shift with another modifier falls to
                 // lower case.
                 if (Keyboard.Modifiers == ModifierKeys.Shift)
@@ -522,7 +531,8 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
         {
             // The lookup key is a modifier letter, an underscore and the platform key code, for
             // example "S_65" for Shift with code 65. N means no modifier, S means Shift only, A
-            // means Alt only; any other combination is looked up as N.
+            // means Alt only; Command or Control combinations are left to the base TextBox, and
+            // any other combination is looked up as N.
             var shiftKeyCode = "N";
             var keyCode = string.Empty;
 
@@ -533,6 +543,10 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
             else if (Keyboard.Modifiers == ModifierKeys.Alt)
             {
                 shiftKeyCode = "A";
+            }
+            else if ((Keyboard.Modifiers & (ModifierKeys.Control | ModifierKeys.Apple)) != 0)
+            {
+                return;
             }
             
             keyCode = shiftKeyCode + "_" + e.PlatformKeyCode.ToString();
