@@ -212,7 +212,14 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
             // Disables the button so repeated clicks during the closing animation do not add more
             // Completed handlers.
             SupressButtonClicks(false);
-            CloseDialog();
+            if (IsConfirmationDialogOpen)
+            {
+                IsConfirmationDialogOpen = false;
+            }
+            else
+            {
+                CloseDialog();
+            }
         }
         
         private void SupressButtonClicks(bool enabled)
