@@ -112,8 +112,8 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
         /// </summary>
         public void CloseDialog()
         {
-            // Resumed only by the Closing storyboard's Completed handler, so the template must
-            // supply a Closing storyboard or the UI stays suspended.
+            // Resumed by the Closing storyboard's Completed handler, or straight away below when
+            // no Closing storyboard is available.
             UIStateHelper.SuspendUI();
             Messenger.Publish(new PopupViewStateChangeRequest { IsViewOpen = false });
 
@@ -122,6 +122,18 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
                 // Each call adds one subscription, removed again when the animation completes.
                 m_ClosingStoryBoard.Completed += CancelConfirmedStoryboard_Completed;
                 VisualStateManager.GoToState(this, "Closing", true);
+            }
+            else
+            {
+                Visibility = Visibility.Collapsed;
+
+                //Open Popup Windows (if any)
+                PopupWindowManager.ShowWindows();
+
+                if (Closed != null)
+                    Closed(this, EventArgs.Empty);
+
+                UIStateHelper.ResumeUI();
             }
 
         }
