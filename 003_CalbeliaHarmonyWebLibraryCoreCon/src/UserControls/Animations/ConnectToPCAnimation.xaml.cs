@@ -160,7 +160,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.Animations
                         harmonyTouchDisplayName = products.Where(p => p.ProductIdentifier == "105.106" || p.ProductIdentifier == "106.108").First().DisplayName;
                         // The pro name comes from 105.106 only, while the enabled flag accepts
                         // either id.
-                        harmonyTouchProSKUDisplayName = products.Where(p => p.ProductIdentifier == "105.106").First().ProSKUDisplayName == null ? string.Empty : products.Where(p => p.ProductIdentifier == "105.106").First().ProSKUDisplayName;
+                        harmonyTouchProSKUDisplayName = products.Where(p => p.ProductIdentifier == "105.106").Select(p => p.ProSKUDisplayName).FirstOrDefault() ?? string.Empty;
                         harmonyTouchProSKUEnabled = products.Any(p => (p.ProductIdentifier == "105.106" || p.ProductIdentifier == "106.108") && p.IsProSKUEnabled);
                     }
 
