@@ -39,9 +39,12 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBo
                     container1 = new C1InlineUIContainer();
                     var gr1 = new System.Windows.Controls.Grid();
                     var im1 = new System.Windows.Controls.Image();
-                    // An empty src yields an empty string, which the Uri constructor rejects with
-                    // an exception.
-                    im1.Source = new System.Windows.Media.Imaging.BitmapImage(new System.Uri(ParseImg(hf, "src")));
+                    // An empty src yields an empty string, so no image source is set; a relative
+                    // src is resolved against baseUri when one is given.
+                    string src = ParseImg(hf, "src");
+                    System.Uri imgUri;
+                    if (src.Length > 0 && (System.Uri.TryCreate(src, System.UriKind.Absolute, out imgUri) || (baseUri != null && System.Uri.TryCreate(baseUri, src, out imgUri))))
+                        im1.Source = new System.Windows.Media.Imaging.BitmapImage(imgUri);
                     gr1.Children.Add(im1);
                     container1.Content = gr1;
                     return container1;
