@@ -91,7 +91,14 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.MediaViewerPan
 
       private static void OnAutoPlayChanged(object sender, System.Windows.DependencyPropertyChangedEventArgs args)
       {
-         ((MediaViewerPanel)sender).mediaElement.AutoPlay = (bool)args.NewValue;
+         MediaViewerPanel panel = (MediaViewerPanel)sender;
+         bool autoPlay = (bool)args.NewValue;
+         panel.mediaElement.AutoPlay = autoPlay;
+         panel._isPlaying = autoPlay;
+         panel.PlayButtonBig.Visibility = autoPlay ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
+         panel.PauseButtonBig.Visibility = autoPlay ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
+         panel.PlayButtonSmall.Visibility = autoPlay ? System.Windows.Visibility.Collapsed : System.Windows.Visibility.Visible;
+         panel.PauseButtonSmall.Visibility = autoPlay ? System.Windows.Visibility.Visible : System.Windows.Visibility.Collapsed;
       }
 
       /// <summary>
