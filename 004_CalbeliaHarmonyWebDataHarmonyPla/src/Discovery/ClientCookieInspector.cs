@@ -15,6 +15,18 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
     public class ClientCookieInspector : IClientMessageInspector
     {
         private const string TRNS_ID_HTTP_HEADER = "TransactionId";
+
+        private static void InvokeAndWait(Action action)
+        {
+            if (System.Windows.Deployment.Current.Dispatcher.CheckAccess())
+            {
+                action();
+                return;
+            }
+            System.Threading.ManualResetEvent done = new System.Threading.ManualResetEvent(false);
+            SmartDispatcher.BeginInvoke(() => { try { action(); } finally { done.Set(); } });
+            done.WaitOne();
+        }
         #region IClientMessageInspector Members
 
         public void AfterReceiveReply(ref Message reply, object correlationState)
@@ -49,9 +61,9 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                     // value. The match ignores case and can hit anywhere in the action.
                     if (request.Headers.Action.IndexOf("IAccountManager/UpdatePasswordByOldPassword", StringComparison.OrdinalIgnoreCase) < 0)
                     {
-                        // The page document is read through the dispatcher, so the header is set
-                        // asynchronously and may land after the message has already left.
-                        SmartDispatcher.BeginInvoke(() => {
+                        // The page document is read through the dispatcher, and the call waits for
+                        // the read so the header is set before the message leaves.
+                        InvokeAndWait(() => {
                             if (HtmlPage.Document.GetProperty("Authorization") != null)
                             {
                                 httpRequestMessage.Headers["Authorization"] = HtmlPage.Document.GetProperty("Authorization").ToString();
@@ -67,7 +79,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Discovery
                     httpRequestMessage.Headers[TRNS_ID_HTTP_HEADER] = trnsId;
                     if (request.Headers.Action.IndexOf("IAccountManager/UpdatePasswordByOldPassword", StringComparison.OrdinalIgnoreCase) < 0)
                     {
-                        SmartDispatcher.BeginInvoke(() =>
+                        InvokeAndWait(() =>
                         {
                             if (HtmlPage.Document.GetProperty("Authorization") != null)
                             {
