@@ -581,7 +581,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager
 		[System.Runtime.Serialization.EnumMemberAttribute()]
 		CompansionBox = 5,
 	}
-	[System.Runtime.Serialization.DataContractAttribute(Name="DeviceSetupState", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Conta" +
+	[System.Runtime.Serialization.DataContractAttribute(Name="DeviceSetupState", Namespace="http://schemas.datacontract.org/2004/07/Calbelia.Harmony.Services.Common.Contra" +
 		"cts.Data")]
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
 	public enum DeviceSetupState : int
