@@ -241,9 +241,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 return;
             }
 
-            // A failed sync is reported only when the exception has no native exception. A failure
-            // with a native exception, or with no exception at all, leaves the wizard without a
-            // completion call and without a failed status.
+            // A failed sync logs the exception details only when the exception has no native
+            // exception. Every failure, including one with no exception at all, goes to
+            // LogSyncError.
             if (e.Exception != null && e.Exception.NativeException == null)
             {
                 ClientSideLogger.Log(ClientCommandTargetOperation.Common, ClientUserEventType.ScreenView,
@@ -259,6 +259,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                     ErrorCode = e.Exception.ErrorCode == 202 ? 1015 : 1014
                 };
                 LogSyncError(ContentType.HubModeAccountInfo, jmodel, "dsController_OnDSSyncCompleted");
+            }
+            else
+            {
+                LogSyncError(ContentType.HubModeAccountInfo,
+                    new JsonAbstractPostResponseEventArgs
+                    {
+                        ErrorCode = e.Exception != null && e.Exception.ErrorCode == 202 ? 1015 : 1014
+                    }, "dsController_OnDSSyncCompleted");
             }
         }
 
