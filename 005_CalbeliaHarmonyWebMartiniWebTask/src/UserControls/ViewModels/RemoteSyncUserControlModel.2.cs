@@ -628,7 +628,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 && GlobalState.IsActiveRemoteHarmonyTouch())
             {
                 // Check if hub firmware upgrade is required.
-                if (!GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired"))
+                if (GlobalState.GetValue<bool>("martiniWeb/HubFirmwareUpdateRequired"))
                 {
                     Title = RemoteSyncUserControl.RemoteHubUpgradeTitle;
                 }
