@@ -232,8 +232,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             });
             // Only the four update-manager handlers are removed here, and only for products with
-            // the re-provisioning capability.
-            if (GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING))
+            // the re-provisioning capability or the Harmony Ultimate configuration.
+            if (GlobalState.Product.HasCapability(SupportedCapability.UPGRADE_ANYWHERE_RE_PROVISIONING) || GlobalState.IsHarmonyUltimateConfiguration)
             {
                 RemoteUpdateManager.OnDSReProvisioningCompleted -= RemoteUpdateManager_OnDSReProvisioningCompleted;
                 RemoteUpdateManager.OnDSProvisionVerified -= RemoteUpdateManager_OnDSProvisionVerified;
