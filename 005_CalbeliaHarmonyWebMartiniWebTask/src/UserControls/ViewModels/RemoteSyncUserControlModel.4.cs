@@ -241,9 +241,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             FileDialog.DefaultExt = ".ezsim";
             FileDialog.Filter = "EZSim Files|*.ezsim|All Files|*.*";
 
-            // The dialog result is not checked, so the download request is sent even when the user
-            // cancels; the file is opened only later in OnDownloadEZSimReady.
-            FileDialog.ShowDialog();
+            // The download request is sent only when the user chooses a file; the file is opened
+            // only later in OnDownloadEZSimReady.
+            if (FileDialog.ShowDialog() != true)
+                return;
 
             string url = GetStateValue<string>(StateType.GlobalState, "temp/simulationDownloadUrl");
             var match = new System.Text.RegularExpressions.Regex(
