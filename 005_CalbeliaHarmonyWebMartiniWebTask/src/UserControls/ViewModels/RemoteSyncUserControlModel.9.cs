@@ -28,8 +28,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                       new NameValuePair { Name = "IsSyncComplete", Value = HarmonyTouchPlusSyncCompleted.ToString() }});
 
                 // This applies only to the active remote with skin "99" on firmware starting with
-                // "1.1", and only when state info exists for it. Skin is not null-checked here.
-                if (RemoteCommunicator.ActiveUnit != null && GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Id != null && !string.IsNullOrEmpty(RemoteCommunicator.ActiveUnit.FirmwareVersion) && RemoteCommunicator.ActiveUnit.Skin.Equals("99") && remotesStateInfo != null && RemoteCommunicator.ActiveUnit.FirmwareVersion.StartsWith("1.1"))
+                // "1.1", and only when state info exists for it. A missing skin does not match.
+                if (RemoteCommunicator.ActiveUnit != null && GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Id != null && !string.IsNullOrEmpty(RemoteCommunicator.ActiveUnit.FirmwareVersion) && "99".Equals(RemoteCommunicator.ActiveUnit.Skin) && remotesStateInfo != null && RemoteCommunicator.ActiveUnit.FirmwareVersion.StartsWith("1.1"))
                 {
                     // This is needed to show x0 images (x040,x080 etc..) in the line y100 screen. This information is not available when activity info is downloaded. so passing it now.
                     if (!IsGuidedFlow)
