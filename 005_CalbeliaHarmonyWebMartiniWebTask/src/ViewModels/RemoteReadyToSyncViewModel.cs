@@ -1438,12 +1438,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 new NameValuePair()
                 {
                     Name = "Error",
-                    Value = responseData.Error.Message
+                    Value = responseData.Error != null ? responseData.Error.Message : string.Empty
                 },
                 new NameValuePair()
                 {
                     Name = "data.Error",
-                    Value = responseData.Error.Message
+                    Value = responseData.Error != null ? responseData.Error.Message : string.Empty
                 },
                 new NameValuePair()
                 {
