@@ -115,6 +115,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
         protected override void Deactivated()
         {
+            RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
+            RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnplugged;
             base.Deactivated();
         }
 
