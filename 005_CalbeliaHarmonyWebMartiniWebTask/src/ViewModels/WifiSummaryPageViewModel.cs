@@ -140,7 +140,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
             // A null activity list counts as "0" and does not throw.
             this.NumberofActivites = GlobalState.Account.Activities!=null?GlobalState.Account.Activities.Count.ToString():"0";
             // This subscription is not removed on deactivation; it is removed only when a sync
-            // completes.
+            // completes, and again before each activation subscribes it once.
+            Messenger.Unsubscribe<SyncCompleteRequestMessage>(SyncCompleted);
             Messenger.Subscribe<SyncCompleteRequestMessage>(SyncCompleted);
 
             // RemoteOlive products use a fixed router image; others build the path from the
