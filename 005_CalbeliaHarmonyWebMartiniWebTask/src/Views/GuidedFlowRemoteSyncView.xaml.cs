@@ -371,6 +371,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
             // The task state is written before navigating so the next page can read "done".
             this.ViewModel.State.Task.SetState<string>("temp/syncstate", "done");
             // Sync Repair flow
+            var isSyncRepairFlow = GlobalState.GetValue<bool>("martiniWeb/IsSyncRepairFlow");
             GlobalState.SetValue<bool>("martiniWeb/IsSyncRepairFlow", false);
             // The first matching flow wins. The upgrade flows also set RollbackToGalleryAfterSync
             // before leaving.
@@ -397,7 +398,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
                 GlobalState.ActiveRemoteStateInfo.RollbackToGalleryAfterSync = true;
                 this.Navigate("remoteReadyToUseView");
             }
-            else if (GlobalState.GetValue<bool>("martiniWeb/IsSyncRepairFlow"))
+            else if (isSyncRepairFlow)
             {
                this.Navigate("syncComplete");
             }
@@ -416,7 +417,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Views
             }
             else if (GlobalState.Product.HasCapability(SupportedCapability.IsHubConfiguration, false))
             {
-                syncFailed = RemoteSyncUserControl.ViewModel is RemoteSyncUserControlModel && (RemoteSyncUserControl.ViewModel as RemoteSyncUserControlModel).IsSyncFailed;
+                syncFailed = HubSyncUserControl.ViewModel is RemoteSyncUserControlModel && (HubSyncUserControl.ViewModel as RemoteSyncUserControlModel).IsSyncFailed;
                 (this.DataContext as GuidedFlowRemoteSyncViewModel).isFinishRequired = syncFailed;
             }
             else
