@@ -118,9 +118,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                             }
                         }
                         
-                        // Every branch below returns on the first device except one: a single CEC
-                        // device whose manufacturer has no SmartMenuNames entry. Then the loop
-                        // ends and flow falls through to NextActivityRole.
+                        // Every branch below returns on the first device. A single CEC device
+                        // whose manufacturer has no SmartMenuNames entry goes on to input
+                        // selection.
                         foreach (long device in m_activityStore.SelectedDevicesInActivity)
                         {
                             var associatedRoles = activity.Roles.Where(activtyRole => activtyRole.GetRoleType() == ActivityRole.SmartTV);
@@ -175,6 +175,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
                                         return ActivitySetupNavigationConstants.SkipToActivitiesSummary;
                                     }
                                 }
+                                return ResolveSkipIntroViewNextNavigation();
                             }
                             else
                             {
