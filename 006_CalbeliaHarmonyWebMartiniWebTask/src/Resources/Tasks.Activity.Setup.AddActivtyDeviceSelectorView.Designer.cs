@@ -134,7 +134,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
         }
         
         public override void ResourceUpdated() {
-            this.RaisePropertyChanged(new System.String[] {"CancelButton", "HelpDocumentForTempleton", "CancelConfirmationDoNotCancelButton", "CancelConfirmationProceedWithCancelButton", "CancelConfirmationSubTitle1", "CancelConfirmationSubTitle2", "CancelConfirmationTitle", "HeaderText", "HeaderTextChangeActivity", "HelpDocument", "HelpLabel", "NextButton", "PreviousButton"});
+            this.RaisePropertyChanged(new System.String[] {"CancelButton", "HelpDocumentForTempleton", "CancelConfirmationDoNotCancelButton", "CancelConfirmationProceedWithCancelButton", "CancelConfirmationSubTitle1", "CancelConfirmationSubTitle2", "CancelConfirmationTitle", "PopupTitle", "HeaderText", "HeaderTextChangeActivity", "HelpDocument", "HelpLabel", "NextButton", "PreviousButton"});
         }
 
         public class ResourceNames {
