@@ -95,9 +95,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
 
             DataGridRow dataGridRow = dataGridCellsRange != null ? dataGridCellsRange.Rows.FirstOrDefault() : null;
 
-            // With no added row the string is null, and Convert.ToInt32 then returns 0, so index
-            // points at the first speaker.
-            var index = Convert.ToInt32((dataGridRow != null) ? dataGridRow.Index.ToString() : null);
+            // With no added row index is -1, so no speaker is toggled.
+            var index = (dataGridRow != null) ? dataGridRow.Index : -1;
             bool isSpeakerSelected = false;
 
             Speaker selectedSpeaker = new Speaker();
