@@ -91,7 +91,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
             DataGridCellsRange range = e.AddedRanges !=null ? e.AddedRanges.FirstOrDefault() as DataGridCellsRange :null;
 
             DataGridRow dgrow = range != null ? range.Rows.FirstOrDefault() : null;
-            int currentSelectedRow = Convert.ToInt32(dgrow != null ? dgrow.Index.ToString() : null);
+            int currentSelectedRow = dgrow != null ? dgrow.Index : -1;
 
             DeviceStation selecteddevice = null;
             if ((channels != null) && (channels.Count > 0) && (channels.Count > currentSelectedRow) && (currentSelectedRow > -1))
