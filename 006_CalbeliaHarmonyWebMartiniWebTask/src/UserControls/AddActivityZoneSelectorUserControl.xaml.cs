@@ -141,7 +141,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls
             DataGridCellsRange range = e.AddedRanges != null ? e.AddedRanges.FirstOrDefault() as DataGridCellsRange : null;
 
             DataGridRow dgrow = range != null ? range.Rows.FirstOrDefault() : null;
-            int currentSelectedRow = Convert.ToInt32(dgrow != null ? dgrow.Index.ToString() : null);
+            int currentSelectedRow = dgrow != null ? dgrow.Index : -1;
 
             bool previousSelection = false;
             Zone allZone = new Zone();
