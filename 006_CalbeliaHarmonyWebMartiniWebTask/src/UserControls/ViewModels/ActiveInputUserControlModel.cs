@@ -440,6 +440,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         {
             // Setting CurrentDevice rebuilds DeviceInputs first, and the skip inference below
             // reads those rows.
+            if (activityStore == null)
+                return;
             CurrentDevice = activityStore.CurrentDeviceWithInputsCursor;
             TitleText = GetTitleText();
             // Precedence: a stored choice wins. Otherwise a device already used in an activity is
