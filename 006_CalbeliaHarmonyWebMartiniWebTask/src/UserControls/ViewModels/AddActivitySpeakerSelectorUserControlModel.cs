@@ -469,6 +469,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             {
                 UnHookRemoteEvents();
             }
+            else
+            {
+                RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
+                RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
+            }
             base.Deactivated();
         }
 
