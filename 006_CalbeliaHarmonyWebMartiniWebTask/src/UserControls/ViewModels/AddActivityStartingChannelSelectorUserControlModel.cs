@@ -287,7 +287,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                             TargetType.Device, SubType.WebCommandResponse, new NameValuePair { Name = "comment", Value = "AddActivityStartingChannelSelectorUserControlModel: - OnGetUserProfileCompleted" });
             UIStateHelper.HideBusy();
             var existingDeviceProfile = e.UserState as DeviceProfile;
-            PopulateAvailableChannels(existingDeviceProfile.services, existingUserProfile);
+            if (existingDeviceProfile != null && existingUserProfile != null && existingUserProfile.preferences != null)
+            {
+                PopulateAvailableChannels(existingDeviceProfile.services, existingUserProfile);
+            }
+            else
+            {
+                SmartDispatcher.BeginInvoke(() => { this.IsRefreshButtonEnabled = true; });
+            }
         }
 
         /// <summary>
@@ -930,7 +937,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         public void Previous()
         {
             this.activityStore.SelectedStartingChannelInActivity = null;
-            this.RaiseOperationComplete(new Library.Common.EventArgs<string>("Next"));
+            this.RaiseOperationComplete(new Library.Common.EventArgs<string>("Previous"));
         }
 
         public void Cancel()
