@@ -477,7 +477,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             set
             {
                 this.m_IsInputNotSupported = value;
-                this.RaisePropertyChanged("IsInputSupported");
+                this.RaisePropertyChanged("IsInputNotSupported");
             }
         }
 
@@ -508,12 +508,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         public void CheckIfAllZonesSupportSelectedInput()
         {
             var notSupportedZones = new List<Web.Data.Web.Device>();
+            var selectedItem = this.SelectedInput.Item;
+            var isNoInput = string.Compare(selectedItem.Name, Tasks_Activity_Setup_SelectInputUserControl.NoInput, StringComparison.CurrentCultureIgnoreCase) == 0;
+            var selectedInputName = string.IsNullOrEmpty(selectedItem.InternalInputName) ? selectedItem.Name : selectedItem.InternalInputName;
             this.activityStore.SelectedZonesInActivity.ForEach(deviceId =>
             {
                 var device = GlobalState.Account.GetDeviceById(deviceId);
-                // The selected display name is compared with each zone's input names, both
-                // trimmed, ignoring case. This needs SelectedInput to be non-null.
-                if (!device.InputFeature.GetSortedInputs().Any(input => this.SelectedInput.Item.Name.Trim().Equals(input.InputName.Trim(), StringComparison.InvariantCultureIgnoreCase)))
+                // The selected input name is compared with each zone's input names, both
+                // trimmed, ignoring case. The "No input" entry is supported by every zone.
+                // This needs SelectedInput to be non-null.
+                if (!isNoInput && !device.InputFeature.GetSortedInputs().Any(input => selectedInputName.Trim().Equals(input.InputName.Trim(), StringComparison.InvariantCultureIgnoreCase)))
                 {                    
                     notSupportedZones.Add(device);
                     // The flag is only ever set to true here. It goes back to false only when
