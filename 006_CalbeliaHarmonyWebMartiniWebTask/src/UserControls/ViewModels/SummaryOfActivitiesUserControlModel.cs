@@ -142,7 +142,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         {
             // The cap applies only to link and 350 accounts. MaxActivities is nullable, and when
             // it is null the equality is false, so adding stays allowed.
-            if ((IsHarmonyLinkAccount || IsHarmony350Account) && GlobalState.Account.Activities.Count == GlobalState.Product.MaxActivities)
+            if ((IsHarmonyLinkAccount || IsHarmony350Account) && GlobalState.Account.Activities != null && GlobalState.Account.Activities.Count == GlobalState.Product.MaxActivities)
             {
                 return false;
             }
@@ -787,7 +787,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
             faqClient = new WebClient();
             faqClient.DownloadStringCompleted += new DownloadStringCompletedEventHandler(Device_FaqClient_DownloadStringCompleted);
-            faqClient.DownloadStringAsync(new Uri(ManufacturerCache.GetFAQUrl(unsupportedHomeAutomationDev.Manufacturer, unsupportedHomeAutomationDev.ModelNumber, GlobalState.Account.ActiveRemote.OriginalProductIdentifier)));
+            faqClient.DownloadStringAsync(new Uri(ManufacturerCache.GetFAQUrl(unsupportedHomeAutomationDev.Manufacturer, unsupportedHomeAutomationDev.ModelNumber, GlobalState.Account.ActiveRemote.OriginalProductIdentifier)), unsupportedHomeAutomationDev);
 
             return UpdateDeviceFAQs_HEDevices();
         }
@@ -799,7 +799,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         private void Device_FaqClient_DownloadStringCompleted(object sender, DownloadStringCompletedEventArgs e)
         {
             faqClient.DownloadStringCompleted -= new DownloadStringCompletedEventHandler(Device_FaqClient_DownloadStringCompleted);
-            var unsupportedHomeAutomationDev = GlobalState.HomeAutomationDevices.FirstOrDefault(dev => GlobalState.IsHCPairingDevice(dev));
+            var unsupportedHomeAutomationDev = GlobalState.HomeAutomationDevices.FirstOrDefault(dev => GlobalState.IsHCPairingDevice(dev) && ReferenceEquals(dev, e.UserState));
 
             if (unsupportedHomeAutomationDev != null && e.Error == null && !string.IsNullOrEmpty(e.Result))
             {
