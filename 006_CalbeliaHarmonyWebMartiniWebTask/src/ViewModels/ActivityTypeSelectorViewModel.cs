@@ -183,6 +183,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         /// </summary>
         protected void UpdateActivityActivityNameInAvailableCollection()
         {
+            if (ExistingActivities == null)
+            {
+                return;
+            }
+
             foreach (var availableActivity in AvailableActivities)
             {
                 foreach (var existingActivity in ExistingActivities)
