@@ -616,7 +616,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 if (this.m_IsPreviousButtonEnabled != value)
                 {
                     m_IsPreviousButtonEnabled = value;
-                    RaisePropertyChanged("IsPreviousEnabled");
+                    RaisePropertyChanged("IsPreviousButtonEnabled");
                 }
             }
         }
