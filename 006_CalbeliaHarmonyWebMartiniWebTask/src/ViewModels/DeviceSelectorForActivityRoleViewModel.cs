@@ -571,6 +571,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             // zone is stored instead. First requires such a zone to exist.
             if (m_ActivityStore.GetActivity() != null && m_ActivityStore.IsMultiZoneIncludedInActivity())
             {
+                // The store reads the device of a multi-zone role, so Next waits for a selection.
+                if (SelectedDevice == null)
+                    return;
+
                 ObservableCollection<Calbelia.Harmony.Web.Data.Web.Device> tempDevices = m_ActivityStore.GetDevicesForCurrentActivityRole();
 
                 if (!tempDevices.Any(device => device.DeviceId == m_ActivityStore.GetMainZoneDeviceId()) && SelectedDevice.DeviceId == m_ActivityStore.GetMainZoneDeviceId())
