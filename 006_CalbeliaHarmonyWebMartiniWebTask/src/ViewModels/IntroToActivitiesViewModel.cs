@@ -317,7 +317,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             {
                 activityBackgroundImagePath = activityBackgroundImagePath + "learnactivity_bg_HarmonyUltimate.png";
             }
-            else if (GlobalState.Product.HasCapability(SupportedCapability.DialogManager, false))
+            else if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.DialogManager, false))
             {
                 activityBackgroundImagePath = activityBackgroundImagePath + "learnactivity_bg_HarmonySmartControl.png";
             }
