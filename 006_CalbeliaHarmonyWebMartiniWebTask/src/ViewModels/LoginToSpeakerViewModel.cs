@@ -544,6 +544,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             else
             {
                 ClientSideLogger.Log(TargetOperation.BtnAccount_Click, UserEventType.Start, TargetType.SpeakerDevice, SubType.New, new NameValuePair { Name = "comment", Value = "LoginToSpeakerViewModel: Error in FinishIPPair" });
+                HBusCommunicator.IsRFHotMode = true;
+                LoginInfoEnabled = true;
+                CanNextButton = true;
+                IsConnecting = false;
                 UIStateHelper.HideBusy();
             }
         }
@@ -597,6 +601,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             {
                 ClientSideLogger.Log(TargetOperation.Auth_SpeakerOAuthAuthenticate_Result, UserEventType.Start, TargetType.SpeakerDevice, SubType.Unspecified, new NameValuePair{Name="comment",Value="LoginToSpeakerViewModel: Unknown Device in Pairing."});
 
+                IsPairSuccessful = false;
+                LoginInfoEnabled = true;
+                IsErrorConnection = true;
+                UnableConnectText = string.Format(Tasks_Activity_Setup_LoginToSpeakerView.UnableConnectText, currentSpeaker);
+            }
+            else
+            {
                 IsPairSuccessful = false;
                 LoginInfoEnabled = true;
                 IsErrorConnection = true;
