@@ -493,7 +493,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 {
                     baseUri = baseUri + "learnactivity_bg_HarmonyUltimate.png";
                 }
-                else if (GlobalState.Product.HasCapability(SupportedCapability.DoNotShowWatchTv))
+                else if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.DoNotShowWatchTv))
                 {
                     baseUri = baseUri + "learnactivity_bg_HarmonySmartControl.png";
                 }
@@ -544,6 +544,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                     NextButtonText = Tasks_Activity_Setup_SummaryOfActivitiesView.NextButton;
                     IsNextEnabled = false;
                     NoActivityInfo = true;
+                    // Only an account with no activities keeps this state, as in
+                    // UpdateNextButtonText; with activities the checks below set the button.
+                    if (GlobalState.Account.Activities.Count == 0)
+                        return;
                 }
             }
             if (IsHarmony350)
