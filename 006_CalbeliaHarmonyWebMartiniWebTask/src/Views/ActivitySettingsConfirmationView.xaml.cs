@@ -35,13 +35,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
             {
                 (this.ViewModel as ActivitySettingsConfirmationViewModel).BlockUI += new System.EventHandler(this.ActivitySettingsConfirmationViewModel_BlockUI);
                 (this.ViewModel as ActivitySettingsConfirmationViewModel).ReleaseUI += new System.EventHandler(this.ActivitySettingsConfirmationViewModel_ReleaseUI);
+                (this.ViewModel as ActivitySettingsConfirmationViewModel).OnShowActivityUpdateConfimationPopup += new System.EventHandler<System.EventArgs>(this.ActivitySettingsConfirmationView_OnShowActivityUpdateConfimationPopup);
             }
             else
             {
                 (this.ViewModel as ActivitySettingsConfirmationViewModel).BlockUI -= new System.EventHandler(this.ActivitySettingsConfirmationViewModel_BlockUI);
                 (this.ViewModel as ActivitySettingsConfirmationViewModel).ReleaseUI -= new System.EventHandler(this.ActivitySettingsConfirmationViewModel_ReleaseUI);
+                (this.ViewModel as ActivitySettingsConfirmationViewModel).OnShowActivityUpdateConfimationPopup -= new System.EventHandler<System.EventArgs>(this.ActivitySettingsConfirmationView_OnShowActivityUpdateConfimationPopup);
             }
-            (this.ViewModel as ActivitySettingsConfirmationViewModel).OnShowActivityUpdateConfimationPopup += new System.EventHandler<System.EventArgs>(this.ActivitySettingsConfirmationView_OnShowActivityUpdateConfimationPopup);
         }
 
         /// <summary>
