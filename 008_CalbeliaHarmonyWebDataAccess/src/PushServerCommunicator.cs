@@ -74,7 +74,20 @@ namespace Calbelia.Harmony.Web.Data.Access
         public void GetPushResponseCallback(IAsyncResult asyncResult)
         {
             HttpWebRequest webRequest = asyncResult.AsyncState as HttpWebRequest;
-            HttpWebResponse webResponse = (HttpWebResponse)webRequest.EndGetResponse(asyncResult);
+            HttpWebResponse webResponse;
+            try
+            {
+                webResponse = (HttpWebResponse)webRequest.EndGetResponse(asyncResult);
+            }
+            catch (WebException ex)
+            {
+                webResponse = ex.Response as HttpWebResponse;
+                if (webResponse == null)
+                {
+                    // No response from the push server; best effort, so nothing more to do.
+                    return;
+                }
+            }
             // A non-OK status is reported through the event and the log only; nothing retries.
             if (webResponse.StatusCode != HttpStatusCode.OK)
             {
