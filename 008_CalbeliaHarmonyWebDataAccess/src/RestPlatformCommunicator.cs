@@ -130,8 +130,8 @@ namespace Calbelia.Harmony.Web.Data.Access
                 serviceURL = serviceDescription.Address.ToString();
             }
 
-            // With no parameter list the URL is left as set above, so a known service with null
-            // parameters is requested with no Url assigned.
+            // Placeholders in the template address are replaced only when a parameter list is
+            // supplied.
             if (restOperation.parameterList != null)
             {
                 foreach (var parameter in restOperation.parameterList)
@@ -140,8 +140,11 @@ namespace Calbelia.Harmony.Web.Data.Access
                     // order; a value containing a later key would be replaced again.
                     serviceURL = serviceURL.Replace(parameter.Key, parameter.Value);
                 }
-                // For an unknown operation serviceURL is still empty here, so a non-null parameter
-                // list overwrites the literal URL with an empty string.
+            }
+
+            // An unknown operation keeps the literal URL set above.
+            if (jsonRequestDetail.ServiceType != ServiceType.GenericService)
+            {
                 jsonRequestDetail.Url = serviceURL;
             }
 
@@ -231,9 +234,9 @@ namespace Calbelia.Harmony.Web.Data.Access
 
                         setupEvent.Add(new JProperty("eventType", eventType));
 
-                        // Without consent the household id is sent as a hash. This dereferences
-                        // Account, so a login event needs an account loaded.
-                        setupEvent.Add(new JProperty("household", State.GlobalState.DataConsent ? State.GlobalState.Account.HouseholdId.Value.ToString() : EncryptionUtils.ComputeHash(State.GlobalState.Account.HouseholdId.Value.ToString())));
+                        // Without consent the household id is sent as a hash. An empty string is
+                        // sent when no account is loaded.
+                        setupEvent.Add(new JProperty("household", State.GlobalState.Account != null ? (State.GlobalState.DataConsent ? State.GlobalState.Account.HouseholdId.Value.ToString() : EncryptionUtils.ComputeHash(State.GlobalState.Account.HouseholdId.Value.ToString())) : string.Empty));
                     }
                     else if (eventType == "sync" || eventType == "accountopen")
                     {
@@ -247,7 +250,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 
                         setupEvent.Add(new JProperty("eventType", eventType));
 
-                        setupEvent.Add(new JProperty("household", State.GlobalState.DataConsent ? State.GlobalState.Account.HouseholdId.Value.ToString() : EncryptionUtils.ComputeHash(State.GlobalState.Account.HouseholdId.Value.ToString())));
+                        setupEvent.Add(new JProperty("household", State.GlobalState.Account != null ? (State.GlobalState.DataConsent ? State.GlobalState.Account.HouseholdId.Value.ToString() : EncryptionUtils.ComputeHash(State.GlobalState.Account.HouseholdId.Value.ToString())) : string.Empty));
 
                         // Raw id with consent, hashed id without it; an empty string when no
                         // account is loaded.
