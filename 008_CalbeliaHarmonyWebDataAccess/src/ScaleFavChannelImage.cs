@@ -230,10 +230,10 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             BitmapImage bmp = new BitmapImage();
             bmp = ByteArrayToBitmapImage(originalImageData);
-            // The original bytes are returned untouched when either side is already within its
-            // limit. Only pictures larger than the limits on both axes are rescaled and re-encoded
+            // The original bytes are returned untouched when both sides are already within their
+            // limits. Pictures larger than the limit on either axis are rescaled and re-encoded
             // as JPEG.
-            if (bmp.PixelWidth <= ImageMaxPixWidth || bmp.PixelHeight <= ImageMaxPixHeight)
+            if (bmp.PixelWidth <= ImageMaxPixWidth && bmp.PixelHeight <= ImageMaxPixHeight)
             {
                 return originalImageData;
             }
