@@ -40,10 +40,9 @@ namespace Calbelia.Harmony.Web.Data.Access.Utils
         public static string ObjectToJson(object obj, IList<System.Type> knownTypes)
         {
             var ms = new MemoryStream();
-            // Only enumerables are serialized by their runtime type; any other object is
-            // serialized as System.Object, so its members only come out when they match supplied
-            // known types.
-            System.Type type = obj is IEnumerable ? obj.GetType() : typeof(object);
+            // Objects are serialized by their runtime type; a null object is serialized as
+            // System.Object.
+            System.Type type = obj != null ? obj.GetType() : typeof(object);
             DataContractJsonSerializer serializer = knownTypes == null ? new DataContractJsonSerializer(type) : new DataContractJsonSerializer(type, knownTypes);
 
             serializer.WriteObject(ms, obj);
