@@ -45,6 +45,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 	{
 		private bool loaded;
         private ImageStoreInfo m_ImageStoreInfo;
+        private int pendingSaveCount;
 
 		[Inject]
 		public IActivityManagerClient ActivityManagerClient { get; set; }
@@ -157,10 +158,12 @@ namespace Calbelia.Harmony.Web.Data.Access
 				saveActivities.Add(serviceActivity);
 			}
 
-			// Subscribes per call and unsubscribes in the handler. If two saves overlap, the
-			// handler is attached twice, so the first completion runs it twice; both calls then
-			// run against the same event args.
-			ActivityManagerClient.SaveActivitiesCompleted += ActivityManagerClient_SaveActivitiesCompleted;
+			// Subscribes when the first pending save starts and unsubscribes in the handler when
+			// the last pending save completes, so overlapping saves each run the handler once.
+			if (pendingSaveCount++ == 0)
+			{
+				ActivityManagerClient.SaveActivitiesCompleted += ActivityManagerClient_SaveActivitiesCompleted;
+			}
 
 			ClientSideLogger.Log(ServiceOperationId.Client_WebActivityManager_SaveActivitiesAsync, ServiceOperationType.Start, ServiceRequestTarget.WebActivityManager, ServiceOperationFailureReasonCode.SystemError,
 				new NameValuePair() { Name = "AccountId", Value = accountId.Value.ToString(), IsPiiData = true }, new NameValuePair() { Name = "Activities Count", Value = activities.Count.ToString() });
@@ -170,11 +173,14 @@ namespace Calbelia.Harmony.Web.Data.Access
 		}
 
 		/// <summary>
-		/// Detaches itself first, so each subscription handles exactly one completion.
+		/// Detaches itself when the last pending save completes, so each save handles exactly one completion.
 		/// </summary>
 		protected void ActivityManagerClient_SaveActivitiesCompleted(object sender, AsyncCompletedEventArgs e)
 		{
-			ActivityManagerClient.SaveActivitiesCompleted -= new EventHandler<AsyncCompletedEventArgs>(ActivityManagerClient_SaveActivitiesCompleted);
+			if (--pendingSaveCount == 0)
+			{
+				ActivityManagerClient.SaveActivitiesCompleted -= new EventHandler<AsyncCompletedEventArgs>(ActivityManagerClient_SaveActivitiesCompleted);
+			}
 
 			HarmonyWebUserState state = e.UserState as HarmonyWebUserState;
 			Action<ResponseData> callback = state.Callback as Action<ResponseData>;
@@ -394,10 +400,13 @@ namespace Calbelia.Harmony.Web.Data.Access
 			Action<Data.Web.DeviceWithCapabilities, ResponseData> callback = state.Callback as Action<Data.Web.DeviceWithCapabilities, ResponseData>;
 
             // Wraps the single result in a collection so it can go through the collection
-            // converter, then takes the first element back out. This runs before the error check,
-            // so on failure it adds whatever e.Result yields.
+            // converter, then takes the first element back out. The result is read only when the
+            // call succeeded.
             ObservableCollection<Data.HarmonyPlatform.ActivityManager.DeviceWithCapabilities> result = new ObservableCollection<Data.HarmonyPlatform.ActivityManager.DeviceWithCapabilities>();            
-            result.Add(e.Result);
+            if (e.Error == null && !e.Cancelled)
+            {
+                result.Add(e.Result);
+            }
 
 			if (e.Error == null && !e.Cancelled)
             {
@@ -515,9 +524,8 @@ namespace Calbelia.Harmony.Web.Data.Access
         }        
 
         /// <summary>
-        /// Shared across calls and never cleared here: ActualList, SucceededList and FailedList
-        /// keep growing over successive UploadActivityIcon calls, so failures from an earlier batch
-        /// still count in a later one.
+        /// Shared by the uploads of one batch: UploadActivityIcon replaces it at the start of each
+        /// batch, so failures from an earlier batch do not count in a later one.
         /// </summary>
         protected AmazonS3ResponseDetails details = new AmazonS3ResponseDetails();
         /// <summary>
@@ -529,11 +537,12 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             uploadCount = 0;
             uploadSucceeded = 0;
-            // uploadCount counts every activity with an ImageKey, but each activity that also has
-            // ImageData gets two uploads, the full image and the thumbnail, and each fires its own
+            details = new AmazonS3ResponseDetails();
+            // uploadCount counts two uploads, the full image and the thumbnail, for every activity
+            // with both an ImageKey and ImageData, and each fires its own
             // completion. The completion handler fires the final callback only when the number of
             // completions equals uploadCount exactly.
-            uploadCount = (activityList != null) ? activityList.Where(item => item.ImageKey != null).Count() : 0;
+            uploadCount = (activityList != null) ? activityList.Where(item => item.ImageKey != null && item.ImageData != null).Count() * 2 : 0;
             SubscribeAmazonS3ManagerEvents();
 
             if (activityList != null && activityList.Count > 0)
@@ -546,8 +555,8 @@ namespace Calbelia.Harmony.Web.Data.Access
 
                 foreach (Activity activity in activityList)
                 {
-                    // Activities with a key but no ImageData are skipped, but uploadCount still
-                    // counts them, so the completion count may never match it.
+                    // Activities with a key but no ImageData are skipped, and uploadCount does not
+                    // count them.
                     if (activity.ImageData != null && activity.ImageKey != null)
                     {
                         details.ActualList.Add(activity);
