@@ -26,16 +26,24 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             // The handler is attached before the call starts so a completion raised on any thread
             // cannot arrive with no listener.
-            AuthenticationManager.ValidateUserCompleted += new EventHandler<ValidateUserCompletedEventArgs>(AuthenticationManager_ValidateUserCompleted);
+            HarmonyWebUserState harmonyWebUserState = new HarmonyWebUserState(userState, callback);
+            EventHandler<ValidateUserCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, harmonyWebUserState)) return;
+                AuthenticationManager.ValidateUserCompleted -= handler;
+                AuthenticationManager_ValidateUserCompleted(sender, e);
+            };
+            AuthenticationManager.ValidateUserCompleted += handler;
             // The wrapper holds the callback beside the caller's state so the completion handler
             // can recover both.
-            AuthenticationManager.ValidateUserAsync(username, password, customCredential, new HarmonyWebUserState(userState, callback));
+            AuthenticationManager.ValidateUserAsync(username, password, customCredential, harmonyWebUserState);
         }
 
         void AuthenticationManager_ValidateUserCompleted(object sender, ValidateUserCompletedEventArgs e)
         {
-            // Detaching first means each ValidateUserAsync call adds one subscription and each
-            // completion removes one, so the handler does not pile up across repeated calls.
+            // Each ValidateUserAsync call attaches its own wrapper, which removes itself on its own
+            // completion; this detach is then a harmless no-op.
             AuthenticationManager.ValidateUserCompleted -= AuthenticationManager_ValidateUserCompleted;
             // The user state is always the HarmonyWebUserState built in ValidateUserAsync, which
             // carries the caller's callback and their own state object.
@@ -64,8 +72,16 @@ namespace Calbelia.Harmony.Web.Data.Access
         public void LoginAsync(string username, string password, string customCredential, bool isPersistent, Action<bool, ResponseData> callback, object userState)
         {
             // Attached before starting the call, matching the detach in the completion handler.
-            AuthenticationManager.LoginCompleted += new EventHandler<LoginCompletedEventArgs>(AuthenticationManager_LoginCompleted);
-            AuthenticationManager.LoginAsync(username, password, customCredential, isPersistent, new HarmonyWebUserState(userState, callback));
+            HarmonyWebUserState harmonyWebUserState = new HarmonyWebUserState(userState, callback);
+            EventHandler<LoginCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, harmonyWebUserState)) return;
+                AuthenticationManager.LoginCompleted -= handler;
+                AuthenticationManager_LoginCompleted(sender, e);
+            };
+            AuthenticationManager.LoginCompleted += handler;
+            AuthenticationManager.LoginAsync(username, password, customCredential, isPersistent, harmonyWebUserState);
         }
 
         void AuthenticationManager_LoginCompleted(object sender, LoginCompletedEventArgs e)
@@ -89,8 +105,16 @@ namespace Calbelia.Harmony.Web.Data.Access
         public void IsLoggedInAsync(Action<bool, ResponseData> callback, object userState)
         {
             // Attached before starting the call, matching the detach in the completion handler.
-            AuthenticationManager.IsLoggedInCompleted += new EventHandler<IsLoggedInCompletedEventArgs>(AuthenticationManager_IsLoggedInCompleted);
-            AuthenticationManager.IsLoggedInAsync(new HarmonyWebUserState(userState, callback));
+            HarmonyWebUserState harmonyWebUserState = new HarmonyWebUserState(userState, callback);
+            EventHandler<IsLoggedInCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, harmonyWebUserState)) return;
+                AuthenticationManager.IsLoggedInCompleted -= handler;
+                AuthenticationManager_IsLoggedInCompleted(sender, e);
+            };
+            AuthenticationManager.IsLoggedInCompleted += handler;
+            AuthenticationManager.IsLoggedInAsync(harmonyWebUserState);
         }
 
         void AuthenticationManager_IsLoggedInCompleted(object sender, IsLoggedInCompletedEventArgs e)
