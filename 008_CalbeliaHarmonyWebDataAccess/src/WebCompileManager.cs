@@ -38,12 +38,17 @@ namespace Calbelia.Harmony.Web.Data.Access
         [InjectAttribute]
         public WebDispatcherTimer AccessTimer { get; set; }
 
+        private int pendingStartCompiles;
+
+        private int pendingRemoteSyncChecks;
+
         public void StartCompileAsync(RemoteId remoteId, Action<CompileRequest, ResponseData> callback, object userState)
         {
-            // Subscribing here and unsubscribing in the handler means each start adds one
-            // subscription and each completion removes one. The subscription must exist before
-            // StartCompileAsync is issued so the completion event has a listener.
-            CompileManagerClient.StartCompileCompleted += new EventHandler<CompileManager.StartCompileCompletedEventArgs>(this.CompileManagerClient_StartCompileCompleted);
+            // The first pending start subscribes and the handler unsubscribes when the last one
+            // completes, so one subscription exists while any start is pending. The subscription
+            // must exist before StartCompileAsync is issued so the completion event has a listener.
+            if (this.pendingStartCompiles++ == 0)
+                CompileManagerClient.StartCompileCompleted += new EventHandler<CompileManager.StartCompileCompletedEventArgs>(this.CompileManagerClient_StartCompileCompleted);
             // Only logging and the timer reset are guarded. A failure in either is logged and the
             // service call below still goes out.
             try
@@ -125,7 +130,8 @@ namespace Calbelia.Harmony.Web.Data.Access
         public void IsRemoteSyncRequiredAsync(RemoteId remoteId, Action<RemoteManager.RemoteSyncRequiredResponse, ResponseData> callback, object userState)
         {
             // Removed again in CompileManagerClient_IsRemoteSyncRequiredCompleted.
-            CompileManagerClient.IsRemoteSyncRequiredCompleted += new EventHandler<CompileManager.IsRemoteSyncRequiredCompletedEventArgs>(CompileManagerClient_IsRemoteSyncRequiredCompleted);
+            if (this.pendingRemoteSyncChecks++ == 0)
+                CompileManagerClient.IsRemoteSyncRequiredCompleted += new EventHandler<CompileManager.IsRemoteSyncRequiredCompletedEventArgs>(CompileManagerClient_IsRemoteSyncRequiredCompleted);
             try
             {
                 ClientSideLogger.Log(TargetOperation.CompileManager_IsRemoteSyncRequired, UserEventType.ServiceInvoked, TargetType.WCFService, SubType.SyncStart,
@@ -186,8 +192,9 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <param name="e">Result or Error information</param>
         protected void CompileManagerClient_StartCompileCompleted(object sender, CompileManager.StartCompileCompletedEventArgs e)
         {
-            // Unsubscribe first, so this handler runs once per StartCompileAsync subscription.
-            CompileManagerClient.StartCompileCompleted -= new EventHandler<CompileManager.StartCompileCompletedEventArgs>(this.CompileManagerClient_StartCompileCompleted);
+            // Unsubscribe once no start is pending, so this handler runs once per completion.
+            if (--this.pendingStartCompiles == 0)
+                CompileManagerClient.StartCompileCompleted -= new EventHandler<CompileManager.StartCompileCompletedEventArgs>(this.CompileManagerClient_StartCompileCompleted);
             // The user state was built as a HarmonyWebUserState in StartCompileAsync. Its Callback
             // holds the caller's Action and its UserState holds the caller's original state
             // object.
@@ -270,7 +277,8 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// </summary>
         protected void CompileManagerClient_IsRemoteSyncRequiredCompleted(object sender, CompileManager.IsRemoteSyncRequiredCompletedEventArgs e)
         {
-            CompileManagerClient.IsRemoteSyncRequiredCompleted -= new EventHandler<CompileManager.IsRemoteSyncRequiredCompletedEventArgs>(CompileManagerClient_IsRemoteSyncRequiredCompleted);
+            if (--this.pendingRemoteSyncChecks == 0)
+                CompileManagerClient.IsRemoteSyncRequiredCompleted -= new EventHandler<CompileManager.IsRemoteSyncRequiredCompletedEventArgs>(CompileManagerClient_IsRemoteSyncRequiredCompleted);
 
             HarmonyWebUserState target = e.UserState as HarmonyWebUserState;
             Action<RemoteManager.RemoteSyncRequiredResponse, ResponseData> actionRequested = (Action<RemoteManager.RemoteSyncRequiredResponse, ResponseData>)target.Callback;
