@@ -51,11 +51,14 @@ namespace Calbelia.Harmony.Web.Data.Access
             };
 
             // Check the status of the compilation, and retry if not complete
-            System.Threading.Thread.Sleep(CompilationPollingIntervalMilliseconds);
-            if (!StartReadingFromUrl(compilationPollingState))
+            ThreadPool.QueueUserWorkItem(delegate(object state)
             {
-                ReportHttpError(compilationPollingState);
-            }
+                System.Threading.Thread.Sleep(CompilationPollingIntervalMilliseconds);
+                if (!StartReadingFromUrl(compilationPollingState))
+                {
+                    ReportHttpError(compilationPollingState);
+                }
+            });
         }
 
         /// <summary>
@@ -150,11 +153,15 @@ namespace Calbelia.Harmony.Web.Data.Access
             if (!this.ParseResultString(bytes, out compilationStatus, out decompiledData))
             {
                 // A malformed response goes to CompletionCallback instead of Callback; when that
-                // callback is null the caller is never notified.
+                // callback is null it goes to Callback.
                 compilationPollingState.CompileRequest.CompilationPollingStatus = CompilationPollingStatus.FailedResponseFormat;
                 if (compilationPollingState.CompletionCallback != null)
                 {
                     compilationPollingState.CompletionCallback(compilationPollingState.CompileRequest, compilationPollingState.Callback, compilationPollingState.UserState);
+                }
+                else
+                {
+                    compilationPollingState.Callback(compilationPollingState.CompileRequest, new ResponseData(false, null, compilationPollingState.UserState));
                 }
                 return;
             }
