@@ -243,16 +243,16 @@ namespace Calbelia.Harmony.Web.Data.Access
 
         private void GetAutomationConfigCompleted(JsonResponseData jsonResponseData, Exception ex)
         {
-            if (jsonResponseData != null && jsonResponseData.Result != null)
+            if (jsonResponseData != null)
             {
-                string automationConfigResponse = jsonResponseData.Result.ToString();
+                string automationConfigResponse = jsonResponseData.Result != null ? jsonResponseData.Result.ToString() : null;
 
                 if (jsonResponseData.StatusCode == HttpStatusCode.OK
                     || jsonResponseData.StatusCode == HttpStatusCode.NotModified
                     || jsonResponseData.StatusCode == HttpStatusCode.NoContent
                     || jsonResponseData.StatusCode == HttpStatusCode.NotFound)
                 {
-                    if (jsonResponseData.StatusCode == HttpStatusCode.OK)
+                    if (jsonResponseData.StatusCode == HttpStatusCode.OK && automationConfigResponse != null)
                     {
                         AutomationConfig automationConfig = JsonSerializer.JObjectConvert(automationConfigResponse);
 
@@ -298,6 +298,19 @@ namespace Calbelia.Harmony.Web.Data.Access
                             { ErrorCode = CustomErrorCodes.ServerCommunicationError };
                         });
                 }
+            }
+            else
+            {
+                ClientSideLogger.Log(TargetOperation.GetAutomationConfig, UserEventType.GetServerResponseNotRecieved, TargetType.Server, SubType.Error,
+                    new NameValuePair { Name = "Comment", Value = "jsonResponseData is null" },
+                    new NameValuePair { Name = "Url", Value = _url });
+
+                SmartDispatcher.BeginInvoke(
+                    () =>
+                    {
+                        throw new ServerCommunicationException
+                        { ErrorCode = CustomErrorCodes.ServerCommunicationError };
+                    });
             }
         }
 
@@ -388,6 +401,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                         throw new ServerCommunicationException
                         { ErrorCode = CustomErrorCodes.ServerCommunicationError };
                     });
+                return;
             }
             else
                 ClientSideLogger.Log(TargetOperation.SaveAutomationConfig, UserEventType.GetServerResponseNotRecieved, TargetType.Server, SubType.Error,
@@ -469,9 +483,9 @@ namespace Calbelia.Harmony.Web.Data.Access
 
         private void GetOpenAuthorizationURLDetailsCompleted(JsonResponseData jsonResponseData, Exception ex)
         {
-            if (jsonResponseData != null && jsonResponseData.Result != null)
+            if (jsonResponseData != null)
             {
-                string nestAuthResponse = jsonResponseData.Result.ToString();
+                string nestAuthResponse = jsonResponseData.Result != null ? jsonResponseData.Result.ToString() : null;
 
                 if (jsonResponseData.StatusCode == HttpStatusCode.OK
                     || jsonResponseData.StatusCode == HttpStatusCode.NotModified
@@ -480,8 +494,8 @@ namespace Calbelia.Harmony.Web.Data.Access
                     || jsonResponseData.StatusCode == HttpStatusCode.Unauthorized
                     )
                 {
-                    if (jsonResponseData.StatusCode == HttpStatusCode.OK
-                        || jsonResponseData.StatusCode == HttpStatusCode.Created)
+                    if ((jsonResponseData.StatusCode == HttpStatusCode.OK
+                        || jsonResponseData.StatusCode == HttpStatusCode.Created) && nestAuthResponse != null)
                     {
                         NestAuthorizationDetails nestAuthDetails = JsonSerializer.JObjectOfNestAuthorizationDetails(nestAuthResponse);
 
@@ -503,6 +517,17 @@ namespace Calbelia.Harmony.Web.Data.Access
                         throw new ServerCommunicationException { ErrorCode = CustomErrorCodes.ServerCommunicationError };
                     });
                 }
+            }
+            else
+            {
+                ClientSideLogger.Log(TargetOperation.PostNestAuthorizationURLDetails, UserEventType.GetServerResponseNotRecieved, TargetType.Server, SubType.Error,
+                new NameValuePair { Name = "Comment", Value = "jsonResponseData is null" },
+                new NameValuePair { Name = "Url", Value = _url });
+
+                SmartDispatcher.BeginInvoke(() =>
+                {
+                    throw new ServerCommunicationException { ErrorCode = CustomErrorCodes.ServerCommunicationError };
+                });
             }
         }
 
@@ -665,11 +690,11 @@ namespace Calbelia.Harmony.Web.Data.Access
                     return;
                 }
             if (jsonResponseData == null || (jsonResponseData != null && (jsonResponseData.StatusCode != HttpStatusCode.NotFound
-                || jsonResponseData.StatusCode != HttpStatusCode.NoContent
-                || jsonResponseData.StatusCode != HttpStatusCode.Created
-                || jsonResponseData.StatusCode != HttpStatusCode.NotModified
-                || jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
-                || jsonResponseData.StatusCode != HttpStatusCode.Moved)))
+                && jsonResponseData.StatusCode != HttpStatusCode.NoContent
+                && jsonResponseData.StatusCode != HttpStatusCode.Created
+                && jsonResponseData.StatusCode != HttpStatusCode.NotModified
+                && jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
+                && jsonResponseData.StatusCode != HttpStatusCode.Moved)))
             {
                 if (jsonResponseData == null)
                 {
@@ -731,11 +756,11 @@ namespace Calbelia.Harmony.Web.Data.Access
                     return;
                 }
             if (jsonResponseData == null || (jsonResponseData != null && (jsonResponseData.StatusCode != HttpStatusCode.NotFound
-                || jsonResponseData.StatusCode != HttpStatusCode.NoContent
-                    || jsonResponseData.StatusCode != HttpStatusCode.Created
-                    || jsonResponseData.StatusCode != HttpStatusCode.NotModified 
-                    || jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
-                    || jsonResponseData.StatusCode != HttpStatusCode.Moved)))
+                && jsonResponseData.StatusCode != HttpStatusCode.NoContent
+                    && jsonResponseData.StatusCode != HttpStatusCode.Created
+                    && jsonResponseData.StatusCode != HttpStatusCode.NotModified 
+                    && jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
+                    && jsonResponseData.StatusCode != HttpStatusCode.Moved)))
             {
                 if (jsonResponseData == null)
                 {
@@ -781,11 +806,11 @@ namespace Calbelia.Harmony.Web.Data.Access
                 return;
             }
             if (jsonResponseData == null || (jsonResponseData != null && (jsonResponseData.StatusCode != HttpStatusCode.NotFound
-                || jsonResponseData.StatusCode != HttpStatusCode.NoContent
-                || jsonResponseData.StatusCode != HttpStatusCode.Created
-                || jsonResponseData.StatusCode != HttpStatusCode.NotModified
-                || jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
-                || jsonResponseData.StatusCode != HttpStatusCode.Moved)))
+                && jsonResponseData.StatusCode != HttpStatusCode.NoContent
+                && jsonResponseData.StatusCode != HttpStatusCode.Created
+                && jsonResponseData.StatusCode != HttpStatusCode.NotModified
+                && jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
+                && jsonResponseData.StatusCode != HttpStatusCode.Moved)))
             {
                 if (jsonResponseData == null)
                 {
@@ -849,11 +874,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             if (jsonResponseData != null && jsonResponseData.StatusCode == HttpStatusCode.OK)
                 jsonResponseData.Result = JsonSerializer.JsonToDictionary<T>(jsonResponseData.Result.ToString());
             else if(jsonResponseData != null && (jsonResponseData.StatusCode != HttpStatusCode.NotFound
-                        || jsonResponseData.StatusCode != HttpStatusCode.NoContent
-                        || jsonResponseData.StatusCode != HttpStatusCode.Created
-                        || jsonResponseData.StatusCode != HttpStatusCode.NotModified
-                        || jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
-                        || jsonResponseData.StatusCode != HttpStatusCode.Moved))
+                        && jsonResponseData.StatusCode != HttpStatusCode.NoContent
+                        && jsonResponseData.StatusCode != HttpStatusCode.Created
+                        && jsonResponseData.StatusCode != HttpStatusCode.NotModified
+                        && jsonResponseData.StatusCode != HttpStatusCode.MovedPermanently
+                        && jsonResponseData.StatusCode != HttpStatusCode.Moved))
             {
                 ClientSideLogger.Log(TargetOperation.Get, UserEventType.GetServerResponseNotRecieved, TargetType.Server, SubType.Error,
                  new NameValuePair { Name = "HttpStatusCode", Value = jsonResponseData.StatusCode.ToString() });
