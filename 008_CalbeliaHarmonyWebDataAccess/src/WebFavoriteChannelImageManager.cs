@@ -61,18 +61,18 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             uploadCount = 0;
             uploadSucceeded = 0;
-            // Counts only buttons with image data, but each such button sends two requests and
-            // increments the completion counter twice. With 3 buttons uploadCount is 3, while 6
-            // completions arrive.
-            uploadCount = favoriteChannelList != null ? favoriteChannelList.Where(item => item.ImageData != null).Count() : 0;
+            // Counts two requests for each button with image data and a key, since each such
+            // button sends an original and a scaled copy and so completes twice.
+            uploadCount = favoriteChannelList != null ? favoriteChannelList.Where(item => item.ImageData != null && item.ButtonImageKey != null).Count() * 2 : 0;
 
             // Removing before adding keeps exactly one handler attached across repeated uploads.
             AmazonS3ImageManagerClient.PutObjectInlineCompleted -= new EventHandler<Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.PutObjectInlineCompletedEventArgs>(AmazonS3ImageManagerClient_PutObjectInlineCompleted);
             AmazonS3ImageManagerClient.PutObjectInlineCompleted += new EventHandler<Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.PutObjectInlineCompletedEventArgs>(AmazonS3ImageManagerClient_PutObjectInlineCompleted);
 
-            if (favoriteChannelList != null && favoriteChannelList.Count > 0)
+            if (uploadCount > 0)
             {
-                // details is never reset here, so the lists keep the buttons from earlier batches.
+                // Each batch starts with fresh details, so the lists hold only this batch's buttons.
+                details = new S3ResponseDetails();
                 details.IsDeleteAction = false;
                 List<Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.Grant> accessControlList = ConversionHelper.Convert<List<Calbelia.Harmony.Web.Data.Web.Grant>, List<Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.Grant>>(m_ImageStoreInfo.AccessControlList);
                 Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.StorageClass storageClassType = ConversionHelper.Convert<Calbelia.Harmony.Web.Data.Web.StorageClass, Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.StorageClass>(m_ImageStoreInfo.StorageClass);
@@ -127,7 +127,8 @@ namespace Calbelia.Harmony.Web.Data.Access
             }
             else
             {
-                // With a null or empty list the callback runs at once with no details. A null
+                // With a null or empty list, or no button to upload, the callback runs at once
+                // with no details. A null
                 // callback throws here.
                 callback.Invoke(new ResponseData(false, null, null));
             }
@@ -187,8 +188,9 @@ namespace Calbelia.Harmony.Web.Data.Access
             
             if (deleteFileList != null && deleteFileList.Count > 0)
             {
-                // details is shared with uploads and never cleared, so results from earlier calls
-                // stay in its lists.
+                // Each batch starts with fresh details, so results from earlier calls are not
+                // kept in its lists.
+                details = new S3ResponseDetails();
                 details.IsDeleteAction = true;
                 AmazonS3ImageManagerClient.DeleteObjectCompleted -= new EventHandler<Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.DeleteObjectCompletedEventArgs>(AmazonS3ImageManagerClient_DeleteObjectCompleted);
                 AmazonS3ImageManagerClient.DeleteObjectCompleted += new EventHandler<Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.DeleteObjectCompletedEventArgs>(AmazonS3ImageManagerClient_DeleteObjectCompleted);
