@@ -36,6 +36,11 @@ namespace Calbelia.Harmony.Web.Data.Access
         [Inject]
         public WebDispatcherTimer AccessTimer { get; set; }
 
+        /// <summary>
+        /// Number of input-info requests awaiting completion
+        /// </summary>
+        private int pendingInputInfoRequests;
+
 
         #region IWebGlobalDeviceManager Members
 
@@ -54,11 +59,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             // Both the conversion and the string built below walk the same caller collection, so a
             // null versionIds fails here before any handler is attached or any request is sent.
             var ids = versionIds.Convert<ObservableCollection<GlobalDeviceVersionId>, ObservableCollection<SD.GlobalDeviceVersionId>>();
-            // The handler is attached per call and detached again in the completed handler, so
-            // each request adds exactly one subscription; the detach runs only when the event is
-            // actually raised.
-            GlobalDeviceManagerClient.GetInputInfoCompleted +=
-               new EventHandler<SD.GetInputInfoCompletedEventArgs>(GlobalDeviceManagerClient_GetInputInfoCompleted);
+            // The handler is attached once while any request is pending and detached when the
+            // last pending request completes, so overlapping requests share one subscription.
+            if (pendingInputInfoRequests++ == 0)
+                GlobalDeviceManagerClient.GetInputInfoCompleted +=
+                   new EventHandler<SD.GetInputInfoCompletedEventArgs>(GlobalDeviceManagerClient_GetInputInfoCompleted);
 
             // The comma-joined ids, e.g. "12,34,", are built but never passed on or logged, so
             // changing this loop alters nothing the service sees.
@@ -83,11 +88,12 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <param name="e">The <see cref="Calbelia.Harmony.Web.Data.HarmonyPlatform.GlobalDeviceManager.GetInputInfoCompletedEventArgs"/> instance containing the event data.</param>
         private void GlobalDeviceManagerClient_GetInputInfoCompleted(object sender, SD.GetInputInfoCompletedEventArgs e)
         {
-            // Detaching first means a handler that throws below is still removed and cannot run
-            // again for a later request.
-            GlobalDeviceManagerClient.GetInputInfoCompleted -=
-                new EventHandler<SD.GetInputInfoCompletedEventArgs>(
-                    GlobalDeviceManagerClient_GetInputInfoCompleted);
+            // Counting down first means a handler that throws below still releases its request,
+            // and the handler is removed once no request remains pending.
+            if (--pendingInputInfoRequests == 0)
+                GlobalDeviceManagerClient.GetInputInfoCompleted -=
+                    new EventHandler<SD.GetInputInfoCompletedEventArgs>(
+                        GlobalDeviceManagerClient_GetInputInfoCompleted);
 
             // The cast yields null for any state that is not a HarmonyWebUserState, and the next
             // line would then throw, so every request must go through GetInputInfoAsync.
