@@ -10,6 +10,7 @@ namespace Calbelia.Harmony.Web.Data.Access {
     public class WebInfraredAnalysisManager : IWebInfraredAnalysisManager {
         #region Properties & Data
         private Web.DeviceId deviceId;
+        private int pendingAnalyses;
         [Inject]
         public HarmonyPlatform.Service.IInfraredAnalysisManagerClient InfraredAnalysisManagerClient {
             get;
@@ -53,13 +54,17 @@ namespace Calbelia.Harmony.Web.Data.Access {
             }
 
             this.deviceId = deviceId;
-            InfraredAnalysisManagerClient.AnalyzeInfraredCompleted += this.InfraredAnalysisManagerClient_AnalyzeInfraredCompleted;
+            if (this.pendingAnalyses++ == 0) {
+                InfraredAnalysisManagerClient.AnalyzeInfraredCompleted += this.InfraredAnalysisManagerClient_AnalyzeInfraredCompleted;
+            }
             HarmonyPlatform.InfraredAnalysisManager.DeviceId tempDeviceId = ConversionHelper.Convert<Web.DeviceId, HarmonyPlatform.InfraredAnalysisManager.DeviceId>(deviceId);
             InfraredAnalysisManagerClient.AnalyzeInfraredAsync(tempDeviceId, rawIR, new HarmonyWebUserState(userstate, callback));
         }
 
         void InfraredAnalysisManagerClient_AnalyzeInfraredCompleted(object sender, AnalyzeInfraredCompletedEventArgs e) {
-            this.InfraredAnalysisManagerClient.AnalyzeInfraredCompleted -= new EventHandler<AnalyzeInfraredCompletedEventArgs>(this.InfraredAnalysisManagerClient_AnalyzeInfraredCompleted);
+            if (this.pendingAnalyses > 0 && --this.pendingAnalyses == 0) {
+                this.InfraredAnalysisManagerClient.AnalyzeInfraredCompleted -= new EventHandler<AnalyzeInfraredCompletedEventArgs>(this.InfraredAnalysisManagerClient_AnalyzeInfraredCompleted);
+            }
 
             HarmonyWebUserState webState = e.UserState as HarmonyWebUserState;
 
