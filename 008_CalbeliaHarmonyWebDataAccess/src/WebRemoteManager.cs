@@ -71,7 +71,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             // reads Callback.
             HarmonyWebUserState userState = e.UserState as HarmonyWebUserState;
             Action<SyncStatus, ResponseData> completedCallback = (Action<SyncStatus, ResponseData>)userState.Callback;
-            SyncStatus syncStatus = ConversionHelper.Convert<harmonyRemoteManager.NotifySyncStatusResult, SyncStatus>(e.Result);
+            SyncStatus syncStatus = (e.Error == null && !e.Cancelled) ? ConversionHelper.Convert<harmonyRemoteManager.NotifySyncStatusResult, SyncStatus>(e.Result) : default(SyncStatus);
 
             // The callback runs only on success. On error or cancellation it is never invoked; the
             // failure is logged and raised as a data access exception instead.
@@ -119,7 +119,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             RemoteManagerClient.GetSyncStatusCompleted -= new EventHandler<harmonyRemoteManager.GetSyncStatusCompletedEventArgs>(RemoteManagerClient_GetSyncStatusCompleted);
             HarmonyWebUserState userState = e.UserState as HarmonyWebUserState;
             Action<SyncStatus, ResponseData> completedCallback = (Action<SyncStatus, ResponseData>)userState.Callback;
-            SyncStatus syncStatus = ConversionHelper.Convert<harmonyRemoteManager.GetSyncStatusResult, SyncStatus>(e.Result);
+            SyncStatus syncStatus = (e.Error == null && !e.Cancelled) ? ConversionHelper.Convert<harmonyRemoteManager.GetSyncStatusResult, SyncStatus>(e.Result) : default(SyncStatus);
             if (e.Error == null && !e.Cancelled)
             {
                 completedCallback( syncStatus, new ResponseData(e.Cancelled, e.Error, userState.UserState));
