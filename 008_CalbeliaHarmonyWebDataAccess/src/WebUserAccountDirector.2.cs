@@ -18,6 +18,9 @@ namespace Calbelia.Harmony.Web.Data.Access
     /// </summary>
     public partial class WebUserAccountDirector : IWebUserAccountDirector
 	{
+        private int pendingUpdateDevicesCount;
+        private int pendingTextingDeviceChangedCount;
+
         #region Async
 
         /// <summary>Completed call back method for the PutHubCapabilities operation.
@@ -57,9 +60,11 @@ namespace Calbelia.Harmony.Web.Data.Access
         public void UpdateDevicesAsync(DeviceManagerOperation operation, Action<Dictionary<Guid, AbstractId>, ResponseData> callback, object userState)
         {
             // The handler is attached before the request is sent, so the completion cannot fire
-            // before anything is listening. The handler detaches itself on its first run, which
-            // makes each subscription serve exactly one completion.
-            UserAccountDirectorClient.UpdateDevicesCompleted += UserAccountDirectorClient_UpdateDevicesCompleted;
+            // before anything is listening. It is attached once while requests are pending and
+            // detaches itself after the last pending completion.
+            if (pendingUpdateDevicesCount++ == 0) {
+                UserAccountDirectorClient.UpdateDevicesCompleted += UserAccountDirectorClient_UpdateDevicesCompleted;
+            }
             // Logging and resetting the timer sit in their own try block, so a failure there is
             // only logged and the service call below is still made.
             try {
@@ -76,10 +81,11 @@ namespace Calbelia.Harmony.Web.Data.Access
         }
 
         void UserAccountDirectorClient_UpdateDevicesCompleted(object sender, HarmonyPlatformClient.UpdateDevicesCompletedEventArgs e) {
-            // Detaching first means that later UpdateDevicesAsync calls, each of which attaches
-            // the handler again, do not leave extra copies behind that would run more than once
-            // per completion.
-            UserAccountDirectorClient.UpdateDevicesCompleted -= UserAccountDirectorClient_UpdateDevicesCompleted;
+            // The handler is detached once no UpdateDevicesAsync request is pending, so a single
+            // copy serves every completion exactly once.
+            if (--pendingUpdateDevicesCount == 0) {
+                UserAccountDirectorClient.UpdateDevicesCompleted -= UserAccountDirectorClient_UpdateDevicesCompleted;
+            }
             // This relies on every request having been sent with a HarmonyWebUserState. Any other
             // UserState makes hUserState null, and the next line then fails.
             HarmonyWebUserState hUserState = e.UserState as HarmonyWebUserState;
@@ -124,9 +130,11 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <param name="userState">The user's state or related data required for the hub operation.</param>
         public void OnTextingDeviceChangedAsync(Calbelia.Harmony.Web.Data.Web.AccountId accountId, ObservableCollection<Calbelia.Harmony.Web.Data.Web.TransportTypeOperation> transportTypeOperations, Action<Dictionary<Guid, AbstractId>, ResponseData> callback, object userState)
         {
-            // Same one-shot pattern as UpdateDevicesAsync: attach here, and the completed handler
-            // detaches itself.
-            UserAccountDirectorClient.OnTextingDeviceChangedCompleted += UserAccountDirectorClient_OnTextingDeviceChangedCompleted;
+            // Same pattern as UpdateDevicesAsync: attach for the first pending request, and the
+            // completed handler detaches itself after the last one.
+            if (pendingTextingDeviceChangedCount++ == 0) {
+                UserAccountDirectorClient.OnTextingDeviceChangedCompleted += UserAccountDirectorClient_OnTextingDeviceChangedCompleted;
+            }
             HarmonyPlatformClient.AccountId accountIdObj = ConversionHelper.Convert<Calbelia.Harmony.Web.Data.Web.AccountId, HarmonyPlatformClient.AccountId>(accountId);
             ObservableCollection<HarmonyPlatformClient.TransportTypeOperation> transportTypeOperationsObj = new ObservableCollection<HarmonyPlatformClient.TransportTypeOperation>();
             // Each web-side operation is converted one by one into the platform type, keeping the
@@ -149,7 +157,9 @@ namespace Calbelia.Harmony.Web.Data.Access
         }
 
         void UserAccountDirectorClient_OnTextingDeviceChangedCompleted(object sender, HarmonyPlatformClient.OnTextingDeviceChangedCompletedEventArgs e) {
-            UserAccountDirectorClient.OnTextingDeviceChangedCompleted -= UserAccountDirectorClient_OnTextingDeviceChangedCompleted;
+            if (--pendingTextingDeviceChangedCount == 0) {
+                UserAccountDirectorClient.OnTextingDeviceChangedCompleted -= UserAccountDirectorClient_OnTextingDeviceChangedCompleted;
+            }
             HarmonyWebUserState hUserState = e.UserState as HarmonyWebUserState;
             Action<Dictionary<Guid, AbstractId>, ResponseData> callback = hUserState.Callback as Action<Dictionary<Guid, AbstractId>, ResponseData>;
 
