@@ -43,13 +43,24 @@ namespace Calbelia.Harmony.Web.Data.Access
                 DevicesWithCapabilities = platformDevicesWithCapabilities,
             };
             
-            // The handler is attached for each request and detached again in the completed
-            // handler. Two overlapping calls on the same client would attach it twice, so one
-            // completion would run the handler twice and call the callback twice.
-            this.UserAccountDirectorClient.GetActivityRolesCompleted += this.UserAccountDirectorClient_GetActivityRolesCompleted; 
+            // A handler is attached for each request. It only handles the completion that carries
+            // its own state and detaches itself then, so overlapping calls each get one callback.
+            var requestState = new HarmonyWebUserState(userState, callback);
+            EventHandler<DataHarmonyPlatformUserAccountDirector.GetActivityRolesCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, requestState))
+                {
+                    return;
+                }
+
+                this.UserAccountDirectorClient.GetActivityRolesCompleted -= handler;
+                this.UserAccountDirectorClient_GetActivityRolesCompleted(sender, e);
+            };
+            this.UserAccountDirectorClient.GetActivityRolesCompleted += handler;
             // The caller's state and callback travel together inside HarmonyWebUserState, so the
             // completed handler can find both from e.UserState.
-            this.UserAccountDirectorClient.GetActivityRolesAsync(getRequest, new HarmonyWebUserState(userState, callback));
+            this.UserAccountDirectorClient.GetActivityRolesAsync(getRequest, requestState);
         }
 
         /// <summary>
@@ -157,10 +168,22 @@ namespace Calbelia.Harmony.Web.Data.Access
                     DevicesWithCapabilities = platformDevicesWithCapabilities,
                 };
 
-                this.UserAccountDirectorClient.GetActivityTypeRolesCompleted += this.UserAccountDirectorClient_GetActivityTypeRolesCompleted;
+                var requestState = new HarmonyWebUserState(userState, callback);
+                EventHandler<DataHarmonyPlatformUserAccountDirector.GetActivityTypeRolesCompletedEventArgs> handler = null;
+                handler = (sender, e) =>
+                {
+                    if (!object.ReferenceEquals(e.UserState, requestState))
+                    {
+                        return;
+                    }
+
+                    this.UserAccountDirectorClient.GetActivityTypeRolesCompleted -= handler;
+                    this.UserAccountDirectorClient_GetActivityTypeRolesCompleted(sender, e);
+                };
+                this.UserAccountDirectorClient.GetActivityTypeRolesCompleted += handler;
                 // HarmonyWebUserState carries the caller's state and callback through to
                 // UserAccountDirectorClient_GetActivityTypeRolesCompleted.
-                this.UserAccountDirectorClient.GetActivityTypeRolesAsync(getRequest, new HarmonyWebUserState(userState, callback));
+                this.UserAccountDirectorClient.GetActivityTypeRolesAsync(getRequest, requestState);
             }
             catch (Exception ex)
             {
@@ -280,10 +303,14 @@ namespace Calbelia.Harmony.Web.Data.Access
                         DataContractJsonSerializer actvityRoleMapSer = new DataContractJsonSerializer(typeof(Dictionary<string, RoleToDeviceMapping>), dataContractJsonSerializerSettings);
                         MemoryStream actvityRoleMapStream = new MemoryStream(Encoding.UTF8.GetBytes(swsResponse));
 
-                        // The deserialized dictionary is not kept, and the stored callback is
-                        // never invoked on this path, so success only means that parsing did not
-                        // throw.
-                        actvityRoleMapSer.ReadObject(actvityRoleMapStream);
+                        // The deserialized dictionary is handed to the stored callback on the UI
+                        // thread.
+                        var activityRoleMap = actvityRoleMapSer.ReadObject(actvityRoleMapStream) as Dictionary<string, RoleToDeviceMapping>;
+                        var dataCallback = callback as Action<IDictionary<string, RoleToDeviceMapping>, ResponseData>;
+                        SmartDispatcher.BeginInvoke(() =>
+                        {
+                            dataCallback(activityRoleMap, new ResponseData(false, null, httpState.UserState));
+                        });
                     }
                     catch (Exception cEx)
                     {
