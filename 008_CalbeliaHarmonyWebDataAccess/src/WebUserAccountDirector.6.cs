@@ -32,10 +32,10 @@ namespace Calbelia.Harmony.Web.Data.Access
             try
             {
                 ClientSideLogger.Log(TargetOperation.GetCustomerSupportPolicyByAccountIdCompleted, UserEventType.Information, TargetType.Analytics, SubType.Web, new NameValuePair { Name = "Comment", Value = "WebUserAccountDirector: GetCustomerSupportPolicyByAccountIdAsyncCompleted" });
-                // result.UserState is read before result is null-checked, so a null result ends in
-                // the outer catch, not in the else branch.
-                HarmonyWebUserState state = result.UserState as HarmonyWebUserState;
-                var callback = state.Callback as Action<GetCustomerSupportPolicyByAccountIdResponse, ResponseData>;
+                // result and its user state are null-checked before use, so a null result reaches
+                // the else branch.
+                HarmonyWebUserState state = result != null ? result.UserState as HarmonyWebUserState : null;
+                var callback = state != null ? state.Callback as Action<GetCustomerSupportPolicyByAccountIdResponse, ResponseData> : null;
                 if (result != null && (int)result.StatusCode == (int)HttpStatusCode.OK)
                 {
                     try
