@@ -140,9 +140,20 @@ namespace Calbelia.Harmony.Web.Data.Access
             object userState
         )
         {
-            // One handler is added per call, and the completion handler removes one. Each pending
-            // call is therefore matched by exactly one attached handler.
-            ButtonMappingManagerClient.GetRemoteCanvasCompleted += new EventHandler<HarmonyPlatform.UserButtonMappingManager.GetRemoteCanvasCompletedEventArgs>(ButtonMappingManagerClient_GetRemoteCanvasCompleted);
+            // One handler is added per call. It handles only the completion of its own call and
+            // then removes itself, so each pending call is matched by exactly one handler.
+            HarmonyWebUserState state = new HarmonyWebUserState(userState, callback);
+            EventHandler<HarmonyPlatform.UserButtonMappingManager.GetRemoteCanvasCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, state))
+                {
+                    return;
+                }
+                ButtonMappingManagerClient.GetRemoteCanvasCompleted -= handler;
+                ButtonMappingManagerClient_GetRemoteCanvasCompleted(sender, e);
+            };
+            ButtonMappingManagerClient.GetRemoteCanvasCompleted += handler;
             ClientSideLogger.Log(TargetOperation.GettingRemoteInformation, UserEventType.ServiceCall, TargetType.Remote, SubType.ServiceStart,
                                     new NameValuePair { Name = "skinid", Value = skinId.ToString() });
             // The access timer is reset at the start of every service call in this class, except
@@ -150,7 +161,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             AccessTimer.Reset();
             // The HarmonyWebUserState pairs the caller's state with the callback. The completion
             // handler recovers both from e.UserState.
-            ButtonMappingManagerClient.GetRemoteCanvasAsync(skinId, new HarmonyWebUserState(userState, callback));
+            ButtonMappingManagerClient.GetRemoteCanvasAsync(skinId, state);
         }
 
         /// <summary>
