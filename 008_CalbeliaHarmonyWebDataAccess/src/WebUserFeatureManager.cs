@@ -27,6 +27,8 @@ namespace Calbelia.Harmony.Web.Data.Access
 		[Inject]
 		public WebDispatcherTimer UserFeatureTimer { get; set; }
 
+		private int pendingGetUserFeaturesCalls;
+
 		public void GetUserFeaturesAsync(ObservableCollection<long> devicesIdsInAccount,
 										 Action<Dictionary<Web.DeviceId, ObservableCollection<Web.DeviceFeature>>, ResponseData>
 											callback, object userState)
@@ -37,10 +39,10 @@ namespace Calbelia.Harmony.Web.Data.Access
 				devices.Add(new DeviceId() {Value = item});
 			}
 
-			// The handler detaches itself on completion, so each call adds exactly one
-			// subscription; two calls in flight on the same client would share handlers, so the
-			// first completion would remove only one subscription.
-			UserFeatureManagerClient.GetUserFeaturesCompleted += UserFeatureManagerClient_GetUserFeaturesCompleted;
+			// One subscription serves every call in flight; the handler detaches itself when the
+			// last pending call completes.
+			if (pendingGetUserFeaturesCalls++ == 0)
+				UserFeatureManagerClient.GetUserFeaturesCompleted += UserFeatureManagerClient_GetUserFeaturesCompleted;
 
 			ClientSideLogger.Log(TargetOperation.UserFeatureList, UserEventType.API_START, TargetType.System_JSON_Object_v2, SubType.API_Request,
 				new NameValuePair() { Name = "deviceIds", Value = devices.ToString(), IsPiiData = true });
@@ -55,8 +57,9 @@ namespace Calbelia.Harmony.Web.Data.Access
 
 		protected void UserFeatureManagerClient_GetUserFeaturesCompleted(object sender, GetUserFeaturesCompletedEventArgs e)
 		{
-			// Unsubscribe first so a later call does not fire this handler twice.
-			UserFeatureManagerClient.GetUserFeaturesCompleted -= UserFeatureManagerClient_GetUserFeaturesCompleted;
+			// Unsubscribe after the last pending call so a later call does not fire this handler twice.
+			if (--pendingGetUserFeaturesCalls == 0)
+				UserFeatureManagerClient.GetUserFeaturesCompleted -= UserFeatureManagerClient_GetUserFeaturesCompleted;
 			var userState = e.UserState as HarmonyWebUserState;
 			// The cast must match the Action type built in GetUserFeaturesAsync exactly, or
 			// callback comes out null.
