@@ -33,12 +33,16 @@ namespace Calbelia.Harmony.Web.Data.Access
         public Calbelia.Harmony.Web.Data.Access.WebDispatcherTimer AccessTimer { get; set; }
 
        
+        // Number of ping calls started whose completion has not yet been handled.
+        private int pendingPingCount;
+
         // This method is used to check the connectivity to the micro service
         public void PingAsync(System.Action<ResponseData> callback, object userState)
         {
             // The handler must be attached before the call starts, or a fast completion could be
             // raised with nobody listening.
-            AccountManagerClient.PingCompleted += new EventHandler<global::Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.PingCompletedEventArgs>(AccountManagerClient_PingCompleted);
+            if (System.Threading.Interlocked.Increment(ref pendingPingCount) == 1)
+                AccountManagerClient.PingCompleted += new EventHandler<global::Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.PingCompletedEventArgs>(AccountManagerClient_PingCompleted);
             // The callback travels inside the user state. The handler has no other way to find it.
             AccountManagerClient.PingAsync(new HarmonyWebUserState(userState, callback));
         }
@@ -50,9 +54,10 @@ namespace Calbelia.Harmony.Web.Data.Access
         private void AccountManagerClient_PingCompleted(object sender, global::Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.PingCompletedEventArgs e)
         {
             // Removing with a new delegate works because delegates compare equal by target and
-            // method. Detaching here keeps repeated calls from stacking handlers that would each
-            // fire on later completions.
-            AccountManagerClient.PingCompleted -= new EventHandler<global::Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.PingCompletedEventArgs>(AccountManagerClient_PingCompleted);
+            // method. A single handler stays attached while pings overlap, and is detached once
+            // the last pending ping completes.
+            if (System.Threading.Interlocked.Decrement(ref pendingPingCount) == 0)
+                AccountManagerClient.PingCompleted -= new EventHandler<global::Calbelia.Harmony.Web.Data.HarmonyPlatform.AccountManager.PingCompletedEventArgs>(AccountManagerClient_PingCompleted);
             HarmonyWebUserState state = e.UserState as HarmonyWebUserState;
             // The cast must name the same delegate type that the public method stored. A different
             // type yields null here.
