@@ -44,7 +44,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         /// </summary>
         public void ListBucketAsync(String Bucket, String Prefix, String Marker, Int32 MaxKeys, String Delimiter, String AWSAccessKeyId, DateTime Timestamp, String Signature, String Credential, object userState)
         {
-            this.ListBucketCompleted(null, new ListBucketCompletedEventArgs(new object[0], null, false, null));
+            this.ListBucketCompleted(null, new ListBucketCompletedEventArgs(new object[] { new ListBucketResult() }, null, false, userState));
         }
 
         #endregion
