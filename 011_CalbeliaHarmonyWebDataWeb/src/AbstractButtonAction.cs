@@ -156,10 +156,10 @@ namespace Calbelia.Harmony.Web.Data.Web
                 return clientAction;
             }
 
-            // Types without a branch above return null, even though the base fields were already
+            // Types without a branch above return the new instance with only the base fields
             // copied; this includes home control, long press, sequence long press, program,
             // activity and the base class itself.
-            return null;
+            return newAction;
         }
     }
 }
