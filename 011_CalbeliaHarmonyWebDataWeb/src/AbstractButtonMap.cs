@@ -24,6 +24,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         protected ObservableCollection<Sequence> m_Sequences;
         protected DateTime? m_DateModified;
 
+        [DataMember]
         public ButtonMapId ButtonMapId {
             get { return m_ButtonMapId; }
             set { 
@@ -32,6 +33,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public SurfaceId SurfaceId {
             get { return m_SurfaceId; }
             set {
@@ -43,6 +45,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         /// <summary>
         /// This is a separate SurfaceId from the one above and is kept in its own private field.
         /// </summary>
+        [DataMember]
         public SurfaceId ButtonMapSurfaceId {
             get { return m_ButtonMapSurfaceId; }
             set {
@@ -53,6 +56,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public string ButtonMapIdentifier { 
             get { return ButtonMapIdentifierField; }
             set {
@@ -64,6 +68,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         }
         private string ButtonMapIdentifierField;
 
+        [DataMember]
         public RemoteId RemoteId {
             get { return m_RemoteId; }
             set {
@@ -76,6 +81,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         /// Replacing the collection raises Buttons; a change to its contents raises only the
         /// collection's own events.
         /// </summary>
+        [DataMember]
         public ObservableCollection<AbstractRemoteButton> Buttons {
             get { return m_Buttons; }
             set {
@@ -84,6 +90,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public ObservableCollection<Sequence> Sequences {
             get { return m_Sequences; }
             set {
@@ -95,6 +102,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         /// <summary>
         /// Nullable, so a layout that has never been modified can carry no date.
         /// </summary>
+        [DataMember]
         public DateTime? DateModified {
             get { return m_DateModified; }
             set {
