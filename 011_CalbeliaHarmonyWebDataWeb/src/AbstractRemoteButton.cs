@@ -28,6 +28,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets the Press action.
         /// </summary>
         /// <value>The button action.</value>
+        [DataMember]
         public AbstractButtonAction ButtonAction
         {
             get { return m_ButtonAction; }
@@ -58,6 +59,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets the Long press action.
         /// </summary>
         /// <value>The button long press action.</value>
+        [DataMember]
         public AbstractButtonAction ButtonLongPressAction
         {
             get { return m_ButtonLongPressAction; }
@@ -86,6 +88,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets the Double press action.
         /// </summary>
         /// <value>The button double press action.</value>
+        [DataMember]
         public AbstractButtonAction ButtonDoublePressAction
         {
             get { return m_ButtonDoublePressAction; }
@@ -113,6 +116,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets the state of the button.
         /// </summary>
         /// <value>The state of the button.</value>
+        [DataMember]
         public ButtonState ButtonState
         {
             get { return m_ButtonState; }
@@ -130,6 +134,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets the type of the function group ie: Hard/Soft
         /// </summary>
         /// <value>The type of the function group.</value>
+        [DataMember]
         public UserButtonMappingManager.FunctionGroupType FunctionGroupType
         {
             get { return functionGroupType; }
@@ -147,6 +152,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets function Button Id.
         /// </summary>
         /// <value>The button identifier.</value>
+        [DataMember]
         public long ButtonId
         {
             get { return buttonId; }
