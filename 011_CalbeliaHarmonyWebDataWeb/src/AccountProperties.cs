@@ -246,7 +246,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                 if (this.m_ContactMe != value)
                 {
                     this.m_ContactMe = value;
-                    this.OnPropertyChanged("KeepInformed");
+                    this.OnPropertyChanged("ContactMe");
                 }
             }
         }
