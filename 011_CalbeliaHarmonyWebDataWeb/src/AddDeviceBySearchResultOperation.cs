@@ -40,9 +40,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                 if (m_PublicDeviceSearchMatch != value)
                 {
                     m_PublicDeviceSearchMatch = value;
-                    // The event name differs from the property name Match, so bindings to Match
-                    // are not notified by it.
-                    OnPropertyChanged("PublicDeviceSearchMatch");
+                    OnPropertyChanged("Match");
                 }
             }
         }
