@@ -95,9 +95,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                 if (!m_CharacterizationType.Equals(value))
                 {
                     m_CharacterizationType = value;
-                    // The event name differs from the property name CharacterizationType, so
-                    // bindings to CharacterizationType are not notified by it.
-                    OnPropertyChanged("DeviceCharacterizationType");
+                    OnPropertyChanged("CharacterizationType");
                 }
             }
         }
