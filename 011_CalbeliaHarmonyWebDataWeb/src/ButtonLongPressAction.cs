@@ -9,9 +9,6 @@ namespace Calbelia.Harmony.Web.Data.Web
     [DataContract(Namespace = "http://www.harmony.example/2009/08/Harmony.Web.Data.Web/")]
     public class ButtonLongPressAction : AbstractButtonAction
     {
-        /// <summary>
-        /// These fields carry no DataMember marks, although the class has a DataContract.
-        /// </summary>
         private string m_CommandName;
         private FunctionId m_FunctionId;
         private DeviceId m_DeviceId;
@@ -20,6 +17,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// The Device container for the command this action will take
         /// </summary>
         /// <value>The device id.</value>
+        [DataMember]
         public DeviceId DeviceId
         {
             get { return m_DeviceId; }
@@ -34,6 +32,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// The Device Function
         /// </summary>
         /// <value>The function id.</value>
+        [DataMember]
         public FunctionId FunctionId
         {
             get { return m_FunctionId; }
@@ -48,6 +47,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// The Device Command
         /// </summary>
         /// <value>The name of the command.</value>
+        [DataMember]
         public string CommandName
         {
             get { return m_CommandName; }
