@@ -20,8 +20,8 @@ namespace Calbelia.Harmony.Web.Data.Web {
         }
 
         public override object Clone() {
-            // The copy has no ButtonMap, so calling ToString or GetHashCode on it throws.
-            return new ButtonMapButtonAssignment();
+            // The copy shares the same ButtonMap, but not this assignment's change handlers.
+            return new ButtonMapButtonAssignment { ButtonMap = ButtonMap };
         }
 
         public override bool HasAssignment() {
