@@ -10,6 +10,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         private long _sequenceId;
         private string _sequenceName;
 
+        [DataMember]
         public long SequenceId { 
             get { return _sequenceId; }
             set {
