@@ -20,6 +20,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// Gets or sets the sequence id.
         /// </summary>
         /// <value>The sequence identifier.</value>
+        [DataMember]
         public long SequenceId
         {
             get { return _sequenceId; }
