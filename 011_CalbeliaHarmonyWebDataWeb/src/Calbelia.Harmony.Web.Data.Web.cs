@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// </summary>
         private void OnPreviousActionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
-            if (this.PreviousActions != null && 0 < this.PreviousActions.Count && !string.IsNullOrEmpty((this.PreviousActions[0] as IRPressAction).IRCommandName))
+            if (this.PreviousActions != null && 0 < this.PreviousActions.Count && this.PreviousActions[0] is IRPressAction && !string.IsNullOrEmpty((this.PreviousActions[0] as IRPressAction).IRCommandName))
             {
                 MenuToggleType = Calbelia.Harmony.Web.Data.Web.MenuToggleInputType.BiDirectional;
             }
