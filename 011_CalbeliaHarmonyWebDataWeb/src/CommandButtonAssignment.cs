@@ -90,8 +90,8 @@ namespace Calbelia.Harmony.Web.Data.Web {
         }
 
         /// <summary>
-        /// Throws if either CommandId is null. Equality compares only the command id values, while
-        /// the hash also includes DeviceId from the lookup.
+        /// Two assignments without a CommandId are equal. Equality and the hash use only the
+        /// command id values.
         /// </summary>
         public override bool Equals(object obj) {
             if (obj == null) return false;
@@ -99,11 +99,12 @@ namespace Calbelia.Harmony.Web.Data.Web {
             var other = obj as CommandButtonAssignment;
             if (other == null) return false;
 
+            if (CommandId == null || other.CommandId == null) return CommandId == null && other.CommandId == null;
             return CommandId.Value == other.CommandId.Value;
         }
 
         public override int GetHashCode() {
-            return this.m_CommandId.GetHashCode() ^ this.DeviceId.GetHashCode();
+            return this.m_CommandId == null ? 0 : this.m_CommandId.Value.GetHashCode();
         }
     }
 }
