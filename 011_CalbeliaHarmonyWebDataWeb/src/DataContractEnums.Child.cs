@@ -221,11 +221,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         Dimmer                = 42,
         [EnumMember]
         Switch                = 43,    
-        /// <summary>
-        /// Lightbulb has no [EnumMember], unlike its neighbours. Under DataContract serialization
-        /// an enum member without the attribute is not part of the contract, so sending Lightbulb
-        /// (44) across the service fails to serialize.
-        /// </summary>
+        [EnumMember]
         Lightbulb           = 44,
         [EnumMember]
         Netflix               = 45,
