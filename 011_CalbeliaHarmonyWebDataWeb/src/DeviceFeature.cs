@@ -9,12 +9,15 @@ namespace Calbelia.Harmony.Web.Data.Web
     {
         #region Private Properties
         /// <summary>
-        /// None of these four properties is a DataMember, so they are left out of the contract.
-        /// They come back as their type defaults, with DateModified as DateTime.MinValue.
+        /// These four fields are DataMembers, named after their public properties in the contract.
         /// </summary>
+        [DataMember(Name = "DeviceId")]
         private DeviceId m_DeviceId;
+        [DataMember(Name = "State")]
         private FeatureState m_State;
+        [DataMember(Name = "DateModified")]
         private DateTime m_DateModified;
+        [DataMember(Name = "GlobalDeviceVersionId")]
         private GlobalDeviceVersionId m_GlobalDeviceVersionId;
         #endregion
 
