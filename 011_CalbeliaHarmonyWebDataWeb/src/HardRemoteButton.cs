@@ -10,6 +10,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         private string m_ButtonKey;
         private Device m_CurrentDevice;
 
+        [DataMember]
         public string ButtonKey {
             get { return m_ButtonKey; }
             set {
