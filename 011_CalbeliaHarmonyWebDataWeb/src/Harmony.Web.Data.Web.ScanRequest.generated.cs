@@ -443,6 +443,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         DeviceCapabilityType m_DeviceCapability;
         int m_Priority;
 
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
         public DeviceCapabilityType DeviceCapability
         {
             get { return m_DeviceCapability; }
@@ -456,6 +457,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// <summary>
         /// Any int is stored and announced as it is; no ordering or range is enforced here.
         /// </summary>
+        [global::System.Runtime.Serialization.DataMemberAttribute()]
         public int Priority
         {
             get { return m_Priority; }
