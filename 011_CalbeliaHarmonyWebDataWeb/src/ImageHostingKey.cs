@@ -11,6 +11,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         private string BucketField;
         private string SecretKeyField;
 
+        [DataMember]
         public string AccessKey {
             get { return AccessKeyField; }
             set {
@@ -20,6 +21,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public string Bucket {
             get { return BucketField; }
             set {
@@ -29,6 +31,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public string SecretKey {
             get { return SecretKeyField; }
             set {
