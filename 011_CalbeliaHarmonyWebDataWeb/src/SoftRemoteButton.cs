@@ -201,7 +201,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                         m_isWebUrl = false;
                         m_Progress = 100;
                     }
-                    else if (m_ImageSource.UriSource.OriginalString.StartsWith("htt"))
+                    else if (m_ImageSource.UriSource != null && m_ImageSource.UriSource.OriginalString.StartsWith("htt"))
                     {
                         m_isWebUrl = true;
                         m_Progress = 0;
@@ -302,7 +302,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// <summary>
         /// Copies the button for reuse. The MenuItem is copied afresh, so the copy never shares
         /// change handlers with the source. Image byte arrays and ButtonLongPressAction are shared
-        /// by reference. The MenuItem line fails when this button has no menu item.
+        /// by reference. When this button has no menu item, the copy has none either.
         /// </summary>
         public SoftRemoteButton Clone()
         {
@@ -325,7 +325,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                     ImageId = this.ImageId ,ImageSource =this.ImageSource,
                     IsStreamDownloaded = this.IsStreamDownloaded,
                     IsWebUrl = this.IsWebUrl,
-                    MenuItem = new MenuItem(){IndexInMenu = this.MenuItem.IndexInMenu, MenuName = this.MenuItem.MenuName},
+                    MenuItem = this.MenuItem == null ? null : new MenuItem(){IndexInMenu = this.MenuItem.IndexInMenu, MenuName = this.MenuItem.MenuName},
                     Progress = this.Progress, TextOnRemote = this.TextOnRemote,
                     NumPadOrGesturePadDeleteVisibility = this.NumPadOrGesturePadDeleteVisibility,
                     LeftMargin = this.LeftMargin,
