@@ -18,18 +18,21 @@ namespace Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager
         /// <summary>
         /// Each setter always raises PropertyChanged, even when the new value equals the old one.
         /// </summary>
+        [DataMember]
         public AccountId AccountId
         {
             get { return m_AccountId; }
             set {  m_AccountId = value; OnPropertyChanged("AccountId"); }
         }
 
+        [DataMember]
         public ActivityId ActivityId
         {
             get { return m_ActivityId; }
             set {  m_ActivityId = value; OnPropertyChanged("ActivityId"); }
         }
 
+        [DataMember]
         public DeviceModeType Mode
         {
             get { return m_Mode; }
