@@ -15,6 +15,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// <value>
         /// The active keys.
         /// </value>
+		[DataMember]
 		public ObservableCollection<string> ActiveKeys { get; set; }
 
         /// <summary>
@@ -23,6 +24,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// <value>
         ///   <c>true</c> if this instance has pass through support; otherwise, <c>false</c>.
         /// </value>
+        [DataMember]
         public bool HasPassThroughSupport { get; set; }
 	}
 }
