@@ -71,6 +71,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
                 // The size is compared against stream bytes, while indexOfInformation counts
                 // characters. The two agree only for single-byte text in the header.
                 this.VerifyBinaryDataSize(binaryDataSize, indexOfInformation);
+                this.VerifyChecksum(checkSum, indexOfInformation + ConstInformation.Length + ConstantNewLine);
 
                 string childSingle = parent.Remove(0, indexOfInformation + ConstInformation.Length + ConstantNewLine);  //// adding two for \r\n
 
@@ -125,7 +126,8 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
         /// Verify the checksum
         /// </summary>
         /// <param name="value">Input value</param>
-        public void VerifyChecksum(string value)
+        /// <param name="start">Index of the first byte after the header</param>
+        public void VerifyChecksum(string value, int start)
         {
             // "-1" skips the check. Otherwise the value must parse as a byte from 0 to 255.
             if (value.Equals(ConstantNoCheck))
@@ -134,12 +136,12 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
             }
             
             byte inValue   = Convert.ToByte(value, CultureInfo.CurrentCulture);
-            // This is an XOR of every byte in the whole stream, header included, starting from a
+            // This is an XOR of every byte after the header, as EZHex checks it, starting from a
             // seed of 105.
             byte cyclValue      = 105; 
-            foreach (byte data in this.stream)
+            for (int i = start; i < this.stream.Length; i++)
             {
-                cyclValue ^= data;
+                cyclValue ^= this.stream[i];
             }
 
             if (inValue != cyclValue)
