@@ -49,7 +49,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
                 String key = p.Element("KEY").Value;
                 // Only entries whose KEY is exactly "KeyName" name a command; other parameters
                 // carry flags and are skipped. The match is case-sensitive.
-                if (key.Equals("KeyName"))
+                if (key.Equals("KeyName") && m_Config != null)
                 {
                     // Retrieving the command and adding it to the list
                     String value = p.Element("VALUE").Value;
