@@ -82,7 +82,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
         IHarmonyFileConfig GetEzDataConfigFromPhaseXml(XElement phase, IHarmonyFileConfig parentConfig)
         {
             string name = phase.Descendants("NAME").Single().Value;
-            string type = phase.Descendants("TYPE").Single().Value;
+            string type = phase.Attribute("TYPE").Value;
             string regionId = MapFirmwareTypeToRegionId.GetRegionId(type);
             // The parent's properties are copied so that overriding regionid for one phase leaves
             // the parent and the other phases unchanged.
