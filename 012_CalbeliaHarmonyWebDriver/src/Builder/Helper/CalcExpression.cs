@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
                 string operandA = null;
                 if (opchar == ConstantLeftBracket) {
                     //handle brackets by recursive calling this method
-                    int count2 = expression.IndexOf(ConstantRightBracket);
+                    int count2 = FindClosingBracket(expression, count);
                     if (count2 == -1) {
                         throw new RomBuildException("DS3000",
                                                     "CalcExpression: brackets not paired in expression");
@@ -133,6 +133,25 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
                 }
             }
             return key;
+        }
+
+        /// <summary>
+        /// Find the closing bracket paired with the opening bracket at start
+        /// </summary>
+        /// <param name="expression">expression text</param>
+        /// <param name="start">index of the opening bracket</param>
+        /// <returns>index of the paired closing bracket, or -1</returns>
+        private static int FindClosingBracket(string expression, int start) {
+            int depth = 0;
+            for (int i = start; i < expression.Length; i++) {
+                if (expression[i] == ConstantLeftBracket) {
+                    depth++;
+                }
+                else if (expression[i] == ConstantRightBracket && --depth == 0) {
+                    return i;
+                }
+            }
+            return -1;
         }
 
         /// <summary>
