@@ -148,7 +148,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Interpreter
                   int currentChunk = 0;
                   // A chunk size of zero or less would never shrink the remainder below it, so the
                   // whole remainder falls into the else branch in a single pass.
-                  if (totalDataSize > chunkSize )
+                  if (chunkSize > 0 && totalDataSize > chunkSize )
                   {
                       currentChunk = chunkSize;
                       totalDataSize = totalDataSize - chunkSize;
