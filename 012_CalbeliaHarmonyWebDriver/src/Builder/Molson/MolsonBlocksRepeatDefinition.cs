@@ -155,10 +155,12 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
             if (m_BlockPointer < m_Blocks.Count)
             {
                 // The index advances by the size of the block being left. Leaving the last block
-                // makes the next-increment read go past the end of the list, and the Collection
-                // indexer throws.
+                // keeps the current increment, and a further move hits the boundary check.
                 this.m_Index += m_Blocks[m_BlockPointer++];
-                m_Incrment = m_Blocks[m_BlockPointer];
+                if (m_BlockPointer < m_Blocks.Count)
+                {
+                    m_Incrment = m_Blocks[m_BlockPointer];
+                }
             }
             else
             {
@@ -207,6 +209,12 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
             if (previousBlockValue < value)
             {
                 throw new RomBuildException("DS3000", string.Format(CultureInfo.CurrentCulture, "RepeatDefinition: the value {0} is out of range of blocks", value));
+            }
+
+            // The loop ran through every block without stepping back, so the value lies in the last block.
+            if (block == m_Blocks.Count)
+            {
+                block--;
             }
 
             // For example, blocks {65536, 32768, 32768} with value 70144: the running end reaches
