@@ -170,7 +170,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
                 }
 
                 // When the current region id appears in the alignment document, the raw data
-                // attribute is aligned with the first region size and overrides the data set
+                // attribute is aligned with that region's size and overrides the data set
                 // above.
                 var alignmentDoc = AlignmentSection.GetAlignmentDefinition();
                 if (alignmentDoc != null)
@@ -180,7 +180,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
 
                     if (regionIds.Contains(regionId))
                     {
-                        var alignAttr = (from r in alignmentDoc.Descendants(ConstantRegion) select r.Attribute(ConstantSize).Value).FirstOrDefault();
+                        var alignAttr = (from r in alignmentDoc.Descendants(ConstantRegion) where r.Attribute(ConstantId).Value == regionId select r.Attribute(ConstantSize).Value).FirstOrDefault();
                         var size = Convert.ToInt32(alignAttr);
                         AlignmentSection.Parse(data, size);
                         retVal.SetData(AlignmentSection.GetAlignedData());
