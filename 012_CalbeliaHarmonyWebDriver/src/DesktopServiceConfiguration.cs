@@ -99,6 +99,10 @@ namespace Calbelia.Harmony.Web.Driver
                 }
                 catch (DesktopServiceRuntimeException)
                 { }
+                catch (System.Xml.XmlException)
+                { }
+                catch (NullReferenceException)
+                { }
             }
 
             // Raised whether or not the download succeeded, so listeners must not assume the data
