@@ -47,12 +47,15 @@ namespace Calbelia.Harmony.Web.Driver.Download
 
         void IRomTemplateManager.AddRomTemplate(IExtendedUnit unit, String templateName)
         {
-            // New templates start at the default version and always get a download task, even if a
-            // local copy exists.
+            // New templates start at the default version and get a download task whenever a service
+            // address exists, even if a local copy exists.
             RomTemplate template = new RomTemplate(templateName, COnstantDefaultTemplateVersion);
             unit.Templates.Add(template);
-            DownloadRomTemplateTask task = new DownloadRomTemplateTask(unit, template, m_ServiceUri);
-            unit.AddTask(task);
+            if (m_ServiceUri != null)
+            {
+                DownloadRomTemplateTask task = new DownloadRomTemplateTask(unit, template, m_ServiceUri);
+                unit.AddTask(task);
+            }
         }
 
         void IRomTemplateManager.PopulateUnitRomTemplates(IExtendedUnit unit)
