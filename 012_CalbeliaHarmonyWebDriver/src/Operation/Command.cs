@@ -295,9 +295,9 @@ namespace Calbelia.Harmony.Web.Driver.Operation
 
                                 this.m_SdeCommand.SetReceivingSecondaryPacketCount(ResponsePacketRequired);
 
-                                // Execute only acts in Started, so nothing is re-sent while Status
-                                // is still Queued.
-                                this.Execute(unit);
+                                // The same engine command is re-sent with its secondary packet
+                                // count, and Status stays Queued for the next query.
+                                unit.Connector.ExecuteCommand(this.m_SdeCommand);
                                 return;
                             }
                         }
