@@ -132,16 +132,17 @@ namespace Calbelia.Harmony.Web.Driver.Operation
                 foreach (PacketInfo info in this.m_PacketInfoList)
                 {
                     // A PacketInfo marked as the last packet is pinned to the final received
-                    // packet on each call, so its Index changes with the packet count.
+                    // packet on each call, so the index used follows the packet count.
+                    int index = info.Index;
                     if (info.IsLastPacketIndex())
                     {
-                        info.Index = receivedPackets.Count - 1;
+                        index = receivedPackets.Count - 1;
                     }
 
                     // Packets are hex text with two characters per byte, so byte Position and
                     // Length are doubled. For example, Position 3 and Length 2 take characters 6
                     // to 9.
-                    value.Append(receivedPackets[info.Index], info.Position * 2, info.Length * 2);
+                    value.Append(receivedPackets[index], info.Position * 2, info.Length * 2);
                 }
             }
 
