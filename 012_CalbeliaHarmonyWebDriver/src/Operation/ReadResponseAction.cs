@@ -83,9 +83,14 @@ namespace Calbelia.Harmony.Web.Driver.Operation
                 // and subtract 1 because the last is reserved for the EOF packet.
                 for (int i = 1; total < this.TotalDataSize && i <= packetsLength; i++)
                 {
-                    // Unlike ReadDataAction, this loop does not trim the last packet, so the total
-                    // can run past TotalDataSize.
+                    // Like ReadDataAction, this loop trims the last packet, so the total
+                    // cannot run past TotalDataSize.
                     int dataSize = this.ParseDataSize(receivedPacketsList[i].Substring(this.DataSizeIndex * 2, 2));
+                    if (total + dataSize > this.TotalDataSize)
+                    {
+                        dataSize = (int)(this.TotalDataSize - total);
+                    }
+
                     total += dataSize;
 
                     PacketInfo packetInfo = new PacketInfo(i, this.DataStartIndex, dataSize);
