@@ -424,14 +424,12 @@ namespace Calbelia.Harmony.Web.Driver
 
 
         /// <summary>
-        /// Completion fan-out. Nothing is raised, not even the specific per-operation events,
-        /// unless at least one handler is attached to the general OperationCompleted. A host that
-        /// listens only to, say, FactoryResetCompleted hears nothing. OperationCompleted is always
+        /// Completion fan-out. The specific per-operation events are raised whether or not a
+        /// handler is attached to the general OperationCompleted. OperationCompleted is always
         /// raised last, after the specific event.
         /// </summary>
         private void OnOperationManagerOperationCompletedEventHandler(object sender, OperationEventArgs e)
         {
-            if (OperationCompleted != null)
             {
                 Exception error = e.Error;
                 switch (e.Name)
@@ -539,7 +537,11 @@ namespace Calbelia.Harmony.Web.Driver
                         SetUnitPropertiesCompleted(sender, new DesktopServiceEventArgs());
                     }
                 }
-                OperationCompleted(this, e);
+                EventHandler<OperationEventArgs> completedHandler = OperationCompleted;
+                if (completedHandler != null)
+                {
+                    completedHandler(this, e);
+                }
             }
         }
 
