@@ -53,9 +53,12 @@ namespace Calbelia.Harmony.Web.Driver.Unit
             string deviceInfo = this.m_DeviceInfo;
             foreach (string deviceItem in deviceInfo.Split(new string[] { UnitFactory.ConstantAttributeSeparator }, System.StringSplitOptions.None))
             {
-                // An item with no "=" depends on what GetIndexOf returns when nothing is found;
-                // the Substring calls below rely on that value.
+                // An item with no "=" (including an empty item) is skipped.
                 int index = StringUtility.GetIndexOf(deviceItem, UnitFactory.ConstantKeyValueSeparator, 0);
+                if (index < 0)
+                {
+                    continue;
+                }
                 string key = deviceItem.Substring(0, index);
                 string value = deviceItem.Substring(index + 1);
                 m_DeviceAttributes[key] = value;
