@@ -268,8 +268,8 @@ namespace Calbelia.Harmony.Web.Driver.Unit
             m_UnitIdentifier = unitIdentifier;
             m_UnitModel.ParseDeviceInfo(unitIdentifier.DeviceAttributes);
 
-            m_RequestPacketSize = Convert.ToInt32(unitIdentifier.DeviceAttributes["input_report_length"], CultureInfo.CurrentCulture);
-            m_ResponsePacketSize = Convert.ToInt32(unitIdentifier.DeviceAttributes["output_report_length"], CultureInfo.CurrentCulture);
+            m_RequestPacketSize = Convert.ToInt32(unitIdentifier.DeviceAttributes["output_report_length"], CultureInfo.CurrentCulture);
+            m_ResponsePacketSize = Convert.ToInt32(unitIdentifier.DeviceAttributes["input_report_length"], CultureInfo.CurrentCulture);
 
         }
         #endregion
