@@ -26,6 +26,7 @@ namespace Calbelia.Harmony.Web.Driver.Unit
 
         private Dictionary<UnitIdentifier, IUnit> m_CachedUnits = new Dictionary<UnitIdentifier, IUnit>(new UnitIdentifier.RemoteIdentifierComparer());
         private Dictionary<UnitIdentifier, IUnit> m_CandidateUnits = new Dictionary<UnitIdentifier, IUnit>(new UnitIdentifier.RemoteIdentifierComparer());
+        private HashSet<UnitIdentifier> m_FailedCandidates = new HashSet<UnitIdentifier>(new UnitIdentifier.RemoteIdentifierComparer());
         private IOperationManager m_OperationManager;
         private IRomTemplateManager m_RomTemplateManager;
 
@@ -171,7 +172,7 @@ namespace Calbelia.Harmony.Web.Driver.Unit
                         UnitInitialized(this, new UnitEventArgs(candidateUnit));
                     }
                 }
-                else if (candidateExtendedUnit.IsInitializationFailed())
+                else if (candidateExtendedUnit.IsInitializationFailed() && m_FailedCandidates.Add(identifier))
                 {
                     if (UnitInitialized != null)
                     {
@@ -219,6 +220,7 @@ namespace Calbelia.Harmony.Web.Driver.Unit
                 else if (m_CandidateUnits.TryGetValue(identifier, out removedUnit))
                 {
                     m_CandidateUnits.Remove(identifier);
+                    m_FailedCandidates.Remove(identifier);
                     if (UnitDisconnected != null)
                     {
                         UnitDisconnected(this, new UnitEventArgs(removedUnit));
