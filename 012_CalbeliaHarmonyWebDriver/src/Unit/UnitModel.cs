@@ -224,8 +224,8 @@ namespace Calbelia.Harmony.Web.Driver.Unit
 
         public override int GetHashCode()
         {
-            // Throws when SkinId is null, which can happen after the parameterless constructor.
-            return SkinId.GetHashCode();
+            // SkinId can be null after the parameterless constructor; such models hash to zero.
+            return SkinId == null ? 0 : SkinId.GetHashCode();
         }
 
         #endregion
