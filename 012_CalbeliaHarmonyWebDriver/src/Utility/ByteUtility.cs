@@ -81,9 +81,9 @@ namespace Calbelia.Harmony.Web.Driver.Utility
             // gives "0AFF".
             int end = index + length;
 
-            // An index equal to data.Length is rejected even when length is 0, so an empty array
-            // always throws here.
-            if (index < 0 || index >= data.Length)
+            // An index equal to data.Length is accepted only when length is 0, so an empty array
+            // gives an empty string.
+            if (index < 0 || index > data.Length)
             {
                 throw new ArgumentOutOfRangeException("index");
             }
