@@ -332,7 +332,7 @@ namespace Calbelia.Harmony.Web.Driver.Utility
             StringBuilder builder = new StringBuilder();
             builder.Append(src);
 
-            while (sourceLength < length)
+            while (sourceLength < length && add.Length > 0)
             {
                 if (sourceLength + add.Length <= length)
                 {
