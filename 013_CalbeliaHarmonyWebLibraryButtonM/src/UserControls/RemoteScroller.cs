@@ -172,10 +172,10 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls
         private void AutoScrollStart(ScrollViewer scrollViewer, Point mousepos)
         {
             // Top band only scrolls when there is content above; the target is reset only if it
-            // changed, so repeated moves do not restart the timer.
+            // changed or the timer is idle, so repeated moves do not restart the timer.
             if (mousepos.Y < ScrollArea && scrollViewer.VerticalOffset > 0)
             {
-                if (VerticalTarget != 0)
+                if (VerticalTarget != 0 || !myDispatcherTimer.IsEnabled)
                 {
                     VerticalTarget = 0;
                     StartTick();
