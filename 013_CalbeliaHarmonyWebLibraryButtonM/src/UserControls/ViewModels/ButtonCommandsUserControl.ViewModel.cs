@@ -304,8 +304,7 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                     var filteredLanguageCommands = commands.Where(languageCommand => languageCommand.TransportType.Equals(Data.Web.TransportType.Rf)).ToList();
                     if (filteredLanguageCommands != null)
                     {
-                        Commands = new ObservableCollection<Data.Web.LanguageCommand>();
-                        filteredLanguageCommands.ForEach(command => Commands.Add(command));
+                        Commands = new ObservableCollection<Data.Web.LanguageCommand>(filteredLanguageCommands);
                     }
                 }
                 else
@@ -319,7 +318,8 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                 Commands.Clear();
                 // This is outside the else, so it is raised whether or not the device had an
                 // entry.
-                ListBoxPopulatedEvent(this, new EventArgs());
+                if (ListBoxPopulatedEvent != null)
+                    ListBoxPopulatedEvent(this, new EventArgs());
 
         }
 
@@ -368,8 +368,7 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                                                                                                     && (languageCommand.FunctionGroupId.Equals(1004L) == false)).ToList();
                     if (filteredLanguageCommands != null)
                     {
-                        Commands = new ObservableCollection<Data.Web.LanguageCommand>();
-                        filteredLanguageCommands.ForEach(command => Commands.Add(command));
+                        Commands = new ObservableCollection<Data.Web.LanguageCommand>(filteredLanguageCommands);
                     }
                 }
                 else
@@ -377,7 +376,10 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                     Commands = languageCommands;
                 }
 
-                ListBoxPopulatedEvent(this, new EventArgs());
+                if (ListBoxPopulatedEvent != null)
+                {
+                    ListBoxPopulatedEvent(this, new EventArgs());
+                }
             }
             
         }
