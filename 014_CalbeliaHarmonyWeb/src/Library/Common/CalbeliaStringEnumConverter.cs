@@ -7,9 +7,8 @@ namespace Calbelia.Harmony.Web.Library.Common
 	public class CalbeliaStringEnumConverter : StringEnumConverter
 	{
 		/// <summary>
-		/// None values, and Goto for TargetOperation, write nothing at all, so the caller must
-		/// tolerate a property with no written value; other enum types fall back to the base
-		/// converter.
+		/// None values, and Goto for TargetOperation, are written as null; other enum types
+		/// fall back to the base converter.
 		/// </summary>
 		public override void WriteJson(Newtonsoft.Json.JsonWriter writer, object value, Newtonsoft.Json.JsonSerializer serializer)
 		{
@@ -19,12 +18,20 @@ namespace Calbelia.Harmony.Web.Library.Common
 				{
 					writer.WriteValue(Enum.GetName(typeof(UserEventType), (UserEventType)value));
 				}
+				else
+				{
+					writer.WriteNull();
+				}
 			}
 			else if (value is TargetType)
 			{
 				if ((TargetType)value != TargetType.None)
 				{
 					writer.WriteValue(Enum.GetName(typeof(TargetType), (TargetType)value));
+				}
+				else
+				{
+					writer.WriteNull();
 				}
 			}
 			else if (value is TargetOperation)
@@ -33,12 +40,20 @@ namespace Calbelia.Harmony.Web.Library.Common
 				{
 					writer.WriteValue(Enum.GetName(typeof(TargetOperation), (TargetOperation)value));
 				}
+				else
+				{
+					writer.WriteNull();
+				}
 			}
             else if (value is SubType)
             {
                 if ((SubType)value != SubType.None)
                 {
                     writer.WriteValue(Enum.GetName(typeof(SubType), (SubType)value));
+                }
+                else
+                {
+                    writer.WriteNull();
                 }
             }
 			else
