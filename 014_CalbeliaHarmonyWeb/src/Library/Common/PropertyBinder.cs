@@ -114,9 +114,10 @@ namespace Calbelia.Harmony.Web.Library.Common
             {
                 Source = sourceObj;
                 BindingPath = bindingPath;
-                // The DependencyProperty is registered again on every construction, and the latest
+                // The DependencyProperty is registered on the first construction only, and that
                 // registration is stored in the shared static field.
-                ValueProperty = DependencyProperty.Register("Value", typeof(T1), typeof(InnerPropertyBinder<T1>), new PropertyMetadata(new PropertyChangedCallback(InnerPropertyBinder<T1>.ValuePropertyChanged)));
+                if (ValueProperty == null)
+                    ValueProperty = DependencyProperty.Register("Value", typeof(T1), typeof(InnerPropertyBinder<T1>), new PropertyMetadata(new PropertyChangedCallback(InnerPropertyBinder<T1>.ValuePropertyChanged)));
                 Binding = new Binding(BindingPath) 
                 { 
                     Source = sourceObj, 
