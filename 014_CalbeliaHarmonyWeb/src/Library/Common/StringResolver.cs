@@ -36,10 +36,10 @@ namespace Calbelia.Harmony.Web.Library.Common
         public TValue Resolve(List<ResolverSelectableItem> selections)
         {
 
-            // Criteria must already be set by WhenCriteriaMatch before this point. A criterion
+            // A rule whose Criteria were never set by WhenCriteriaMatch does not match. A criterion
             // selected twice is counted twice.
             int count = (from i in selections
-                         where i.IsSelected && Criteria.Contains(i.Criterion)
+                         where i.IsSelected && Criteria != null && Criteria.Contains(i.Criterion)
                          select i).Count();
 
             if (m_Successor == null)
@@ -51,7 +51,7 @@ namespace Calbelia.Harmony.Web.Library.Common
                 }
             }
 
-            if (count == Criteria.Count) //match
+            if (Criteria != null && count == Criteria.Count) //match
             {
                 return Value;
             }
