@@ -67,12 +67,12 @@ namespace Calbelia.Harmony.Web.Library.Common
         {
             lock (syncRoot)
             {
-                // This is a linear scan over a snapshot that uses Equals, not the dictionary's
+                // This is a linear scan over a snapshot that uses the dictionary's
                 // comparer. Keys takes the same lock again, which is allowed because the lock is
                 // reentrant.
                 foreach (TKey k in this.Keys)
                 {
-                    if (k.Equals(key))
+                    if (innerCollection.Comparer.Equals(k, key))
                         return true;
                 }
 
