@@ -202,6 +202,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
             {
                 // Shows the item at count before advancing, so index 0 is shown again on the first
                 // tick after the initial text.
+                if (count >= ItemSource.Count) count = 0; // Collection may have shrunk.
                 textBlock.Text = ItemSource[count]; // Switch text.
                 count++; // Increment counter.
 
@@ -225,7 +226,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
         void value_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
             //If the storyboard hasn't began, begin it. This is used to load the ad on initial launch.
-            if (storyboard.GetCurrentState() == ClockState.Stopped && ItemSource != null)
+            if (storyboard.GetCurrentState() != ClockState.Active && ItemSource != null)
             {
                 if (ItemSource.Count > 0)
                 {
