@@ -82,7 +82,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
         /// </summary>
         public static readonly DependencyProperty CarouselItemsProperty =
             DependencyProperty.Register("CarouselItems", typeof(ObservableCollection<object>), typeof(CarouselContentControl),
-                                                new PropertyMetadata(null));
+                                                new PropertyMetadata(null, OnCarouselItemsChanged));
 
         /// <summary>
         /// Dependency property for right scroll button visibility.
@@ -125,11 +125,32 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
             this.DefaultStyleKey = typeof(CarouselContentControl);
             RightScrollButtonVisibility = Visibility.Visible;
             LeftScrollButtonVisibility = Visibility.Visible;
+            // The property callback moves the handler to whichever collection is assigned.
             CarouselItems = new ObservableCollection<Object>();
-            // The handler stays on this collection only; assigning a new CarouselItems later
-            // leaves isLoadContent tracking the old one.
-            this.CarouselItems.CollectionChanged += CarouselItems_CollectionChanged;
         }        
+
+        /// <summary>
+        /// Moves the collection changed handler to the newly assigned collection.
+        /// </summary>
+        /// <param name="d">Control whose property changed.</param>
+        /// <param name="e">Event arguments.</param>
+        private static void OnCarouselItemsChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
+        {
+            CarouselContentControl control = (CarouselContentControl)d;
+            ObservableCollection<object> oldItems = e.OldValue as ObservableCollection<object>;
+            ObservableCollection<object> newItems = e.NewValue as ObservableCollection<object>;
+            if (oldItems != null)
+            {
+                oldItems.CollectionChanged -= control.CarouselItems_CollectionChanged;
+            }
+            control.isLoadContent = false;
+            control.CurrentCarouselItemIndex = -1;
+            if (newItems != null)
+            {
+                newItems.CollectionChanged += control.CarouselItems_CollectionChanged;
+                control.CarouselItems_CollectionChanged(newItems, null);
+            }
+        }
 
         #endregion
 
