@@ -104,9 +104,13 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
             /// To Check for the tab and enter key press, they should be handled by an parent container (bug id 8466).
             if (Key.Tab == e.Key || Key.Enter == e.Key)
             {
-                // Tab and Enter stay unhandled while the key is valid, so a parent container can
+                // Tab and Enter stay unhandled, so a parent container can
                 // process them.
-                e.Handled = !keyPressedIsValid;                
+                e.Handled = false;                
+            }
+            else
+            {
+                e.Handled = !keyPressedIsValid;
             }
 
             /// This special case handling on key press to check for the shift key with the minus/period keys
@@ -152,9 +156,8 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
             {
                 string validationMessage = ResolveWarningText(validationResult, textBox);
 
-                // The message is already formatted in ResolveWarningText, so this second Format
-                // only matters if the text still holds placeholders.
-                textBox.SetValidation(string.Format(validationMessage, validationResult.IllegalCommand));
+                // The message is already formatted in ResolveWarningText.
+                textBox.SetValidation(validationMessage);
                 textBox.RaiseValidationError();
                 textBox.IsChannelNumberValidationSuccess = false;
             }
