@@ -13,10 +13,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
     {
         public object Convert(object[] values, Type targetType, object parameter, CultureInfo culture)
         {
-            // These two casts run before the null check on values, so a null array fails here
-            // rather than returning empty.
-            string name = values[0].ToString();
-            var deviceId = (DeviceId)values[2];
+            // These two reads run before the null check on values, so they tolerate a null array
+            // or unset entries.
+            string name = values?[0]?.ToString();
+            var deviceId = values?[2] is DeviceId ? (DeviceId)values[2] : default(DeviceId);
 
             if (values != null)
             {
