@@ -15,6 +15,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
         public object Convert(object[] values, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             var activity = values[0] as Activity;
+            if (activity == null)
+            {
+                return string.Empty;
+            }
             var isHarmonyLink = false;
             if (values.Length > 1)
             {
