@@ -17,6 +17,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
         public object Convert(object value, Type targetType, object parameter, System.Globalization.CultureInfo culture)
         {
             Activity activity = value as Activity;
+            if (activity == null)
+            {
+                return Visibility.Collapsed;
+            }
             
             var devices = new List<Device>();
             // Each participating id is resolved through the account, so the search covers only
@@ -25,6 +29,11 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.Converters
 
             foreach (Device device in devices)
             {
+                if (device == null)
+                {
+                    continue;
+                }
+
                 var roles =
                     activity.Roles.Where(role => role.DeviceId.Equals(device.Id));
 
