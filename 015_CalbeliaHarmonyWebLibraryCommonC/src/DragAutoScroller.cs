@@ -25,7 +25,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
             DragDropManager = ddm;
             ddm.DragOver += new DragDropEventHandler(DragDropManager_DragOver);
             ddm.DragLeave += new DragDropEventHandler(DragDropManage_DragLeaveOrDrop);
-            ddm.DragDrop += new DragDropEventHandler(DragDropManage_DragLeaveOrDrop);
+            ddm.DragDrop += new DragDropEventHandler((s, args) => StopTimer());
             ScrollEdge = new Thickness(10.0);
             InitialPause = TimeSpan.FromMilliseconds(250);
             Speed = 3.0;
