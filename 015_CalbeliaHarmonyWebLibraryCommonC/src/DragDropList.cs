@@ -70,9 +70,12 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
 											(m_CurrentSpacer != null) && (m_CurrentSpacer.Direction != ExpandDirection.None))
 									{
 
-											// The spacer's host is the item the gap opens in front
-											// of, so its index is where the dropped item lands.
+											// An upward gap opens in front of the spacer's host, so
+											// the host's index is where the dropped item lands. A
+											// downward gap opens after the host, one slot later.
 											dropIndex = GetElementIndex(m_CurrentSpacer.Host);
+											if (m_CurrentSpacer.Direction == ExpandDirection.Down)
+													dropIndex++;
 									}
 									return dropIndex;
 							}
