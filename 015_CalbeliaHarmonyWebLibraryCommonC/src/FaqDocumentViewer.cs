@@ -54,9 +54,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
                 {
                     // The base Uri keeps only scheme and host, so relative links resolve against
                     // the service root; for example a service URL with a path and port 8080 yields
-                    // a base of scheme plus host only, dropping the port and path. new Uri throws
-                    // if the setting is null or not an absolute URI.
-                    var URIDocumentService = new Uri(GlobalState.GetValue<string>("/martiniWeb/DocumentServiceUrl"));
+                    // a base of scheme plus host only, dropping the port and path. If the setting is
+                    // null or not an absolute URI, the HTML is set without a base Uri.
+                    Uri URIDocumentService;
+                    Uri.TryCreate(GlobalState.GetValue<string>("/martiniWeb/DocumentServiceUrl"), UriKind.Absolute, out URIDocumentService);
                     if (URIDocumentService != null)
                         RichBlockPart.SetHtml(FaqUri, new Uri(URIDocumentService.Scheme + "://" + URIDocumentService.Host + "/"));
                     else
