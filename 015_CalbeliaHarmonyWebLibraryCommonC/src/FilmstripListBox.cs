@@ -915,17 +915,16 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
                   // if the item is after the center
                   else if ((stripWidth / 2.0) > (listWidth - selPos))
                   {
-                     // This branch yields stripWidth - listWidth, which is negative, while the
-                     // CenterVisibleSelection branch above uses listWidth - stripWidth for the
-                     // same case.
-                     newScrollPos = stripWidth - listWidth;
+                     // This branch yields listWidth - stripWidth, as the CenterVisibleSelection
+                     // branch above does for the same case.
+                     newScrollPos = listWidth - stripWidth;
                   }
 
                   // if the item is in the center
                   else
                   {
-                     // This is the negation of the centred offset computed in the branch above.
-                     newScrollPos = -selPos + (stripWidth / 2.0);
+                     // This is the same centred offset computed in the branch above.
+                     newScrollPos = selPos - (stripWidth / 2.0);
                   }
                }
                else
