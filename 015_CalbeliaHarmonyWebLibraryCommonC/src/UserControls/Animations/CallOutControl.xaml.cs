@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Animations
             {
                 // Copies the new value into the text block by hand, since the text block is not
                 // bound to this property.
-                control.CallOutTextBlock.Text = e.NewValue.ToString();
+                control.CallOutTextBlock.Text = e.NewValue == null ? string.Empty : e.NewValue.ToString();
             }
         }
 
