@@ -50,14 +50,14 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Converters
             // numbering.
             var isH650 = GlobalState.Account.AccountTypeId == 1 ||  // CLASSIC MODE
                            GlobalState.ProductIdentifierToProductFamily(recommendedProdIdentifier) == RemoteInfoConstants.ProductFamily.H650;
-            // This line and the hasActivities line call GlobalState.Product without a null check,
-            // so a product must be present for any task other than None.
-            var is866Product = GlobalState.Product.HasCapability(SupportedCapability.Direct2Direct);
+            // This line and the hasActivities line treat a missing product as having no
+            // capability.
+            var is866Product = GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.Direct2Direct);
             var isDigitalRemote = GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.SnappleSync);
             // In a replacement flow or a non-guided flow, only the caption is returned, without
             // "step x of y".
             var isReplacement = GlobalState.GetValue<bool>("/martiniWeb/isReplacementFlow") || !(GlobalState.GetValue<bool>("/martiniWeb/isGuided"));
-            var hasActivities = GlobalState.Product.HasCapability(SupportedCapability.ActivityManager) && GlobalState.Account.Activities.Count > 0;
+            var hasActivities = GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.ActivityManager) && GlobalState.Account.Activities.Count > 0;
             bool isH659Family = GlobalState.ProductIdentifierToProductFamily(recommendedProdIdentifier).Equals(RemoteInfoConstants.ProductFamily.H659);
 
             bool isH1000Family = GlobalState.ProductIdentifierToProductFamily(recommendedProdIdentifier) == RemoteInfoConstants.ProductFamily.H1500;
@@ -81,7 +81,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Converters
                 case TaskNames.NameHub:
                     {
                         stepNumber = 1;
-                        if (GlobalState.Product.HasCapability(SupportedCapability.Direct2Direct) || GlobalState.IsHarmonyTouchPlus())
+                        if (is866Product || GlobalState.IsHarmonyTouchPlus())
                         {
                             stepTextParameter = Library_UserControls_CommonControls_StepNumberToStepStringConverter.NameSpriteHub;
                         }
@@ -125,7 +125,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Converters
                 case TaskNames.AddActivities:
                     {
                         stepNumber = 2;
-                        if (GlobalState.Product.HasCapability(SupportedCapability.Direct2Direct))
+                        if (is866Product)
                         {
                             stepTextParameter = Library_UserControls_CommonControls_StepNumberToStepStringConverter.AddActivityTextForPimento;
                         }
@@ -173,7 +173,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.Converters
 
                         // Without a device manager there is one step fewer, but the family rules
                         // below can still replace this number.
-                        if (!GlobalState.Product.HasCapability(SupportedCapability.DeviceManager))
+                        if (GlobalState.Product == null || !GlobalState.Product.HasCapability(SupportedCapability.DeviceManager))
                         {
                             stepNumber = 2;
                         }
