@@ -147,6 +147,8 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActi
                 int rowIndex = this._edittedItem.FirstOrDefault();
                 this.ResetRowForCommit(rowIndex);
                 this.ViewModel.IRActions.RemoveAt(rowIndex);
+                this.ResetActionSequenceOrder();
+                this.dataGrid.AllowRowDrag();
             }
         }
         #endregion
@@ -455,6 +457,11 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActi
                 // to disappear.
                 this.ResetRowForCommit(rowIndex);
                 this.ViewModel.IRActions.RemoveAt(rowIndex);
+                this.ResetActionSequenceOrder();
+                this.dataGrid.AllowRowDrag();
+                // The removed row cannot be reopened, so the index points past the list and a new
+                // step is added instead.
+                this._retentionIndex = this.ViewModel.IRActions.Count;
                 // Remove items from editting sessions
                 this._edittedItem.Clear();
             }
