@@ -652,6 +652,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.DragDropActi
                 // Presenter_MouseLeftButtonDown.
                 this.dataGrid.LoadedRowPresenter -= new EventHandler<DataGridRowEventArgs>(dataGrid_LoadedRowPresenter);
                 this.dataGrid.LoadedRowPresenter += new EventHandler<DataGridRowEventArgs>(dataGrid_LoadedRowPresenter);
+                _retentionIndex = -1;
             }
 
             if (e.LanguageCommand != null) // indicates the device connect response is retained
