@@ -84,7 +84,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteScreen
 
             // Columns are found across the whole panel, not within the page, so the result is a
             // global column.
-            int column = Convert.ToInt32(Math.Floor((double)(p.X - (pageIndex * (2 * this.ScreenMargin))) / (this.CellWidth + ScreenMargin)));
+            int column = Convert.ToInt32(Math.Floor((double)(p.X - (pageIndex * (GetScreenWidth() + this.ScreenMargin - (this.ScreenColumns * (this.CellWidth + ScreenMargin))))) / (this.CellWidth + ScreenMargin)));
             int row = Convert.ToInt32(Math.Floor((double)(p.Y - this.ScreenTopMargin) / (this.CellHeight + ScreenMargin)));
 
             return new CellPosition() { Column = column, Row = row };
