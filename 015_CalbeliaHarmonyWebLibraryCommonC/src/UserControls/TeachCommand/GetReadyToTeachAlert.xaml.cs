@@ -20,6 +20,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
             this.HideHowToDialogStoryBoard.Begin();
             // Hooked after Begin, which still works because Completed fires only once the 0.3
             // second fade ends.
+            this.HideHowToDialogStoryBoard.Completed -= new EventHandler(HideHowToDialogStoryBoard_Completed);
             this.HideHowToDialogStoryBoard.Completed += new EventHandler(HideHowToDialogStoryBoard_Completed);
         }
 
