@@ -24,11 +24,11 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand
             {
                 // Exact string matches: a product identifier of "97.98.101" sets only the home hub
                 // flag, not the "97" or "97.98" flags.
-                bool isIOSProvIdH665 = GlobalState.Product != null && GlobalState.Product.ProductIdentifier.Equals("97.98");
-                bool isIOSProvIdH700 = GlobalState.Product != null && GlobalState.Product.ProductIdentifier.Equals("97");
-                bool isIOSProvIdHomeHub = GlobalState.Product != null && (GlobalState.Product.ProductIdentifier.Equals("97.98.101") || GlobalState.Product.ProductIdentifier.Equals("97.101"));
-                bool isIOSProvIdHomeHubL2 = GlobalState.Product != null && (GlobalState.Product.ProductIdentifier.Equals("106.107") || GlobalState.Product.ProductIdentifier.Equals("106.109"));
-                bool isIOSProvIdHomeHubMultiDevice = GlobalState.Product != null && GlobalState.Product.ProductIdentifier.Equals("106");
+                bool isIOSProvIdH665 = GlobalState.Product != null && "97.98".Equals(GlobalState.Product.ProductIdentifier);
+                bool isIOSProvIdH700 = GlobalState.Product != null && "97".Equals(GlobalState.Product.ProductIdentifier);
+                bool isIOSProvIdHomeHub = GlobalState.Product != null && ("97.98.101".Equals(GlobalState.Product.ProductIdentifier) || "97.101".Equals(GlobalState.Product.ProductIdentifier));
+                bool isIOSProvIdHomeHubL2 = GlobalState.Product != null && ("106.107".Equals(GlobalState.Product.ProductIdentifier) || "106.109".Equals(GlobalState.Product.ProductIdentifier));
+                bool isIOSProvIdHomeHubMultiDevice = GlobalState.Product != null && "106".Equals(GlobalState.Product.ProductIdentifier);
 
                 // Null Product makes every flag false, so the DisplayName calls below only run
                 // with a non-null Product.
