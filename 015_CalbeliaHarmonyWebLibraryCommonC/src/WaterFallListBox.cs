@@ -419,7 +419,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
 		private static void OnScrollOffsetChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
 		{
 			WaterFallListBox listbox = obj as WaterFallListBox;
-			if (listbox != null)
+			if (listbox != null && listbox.ScrollViewer != null)
 			{
 				// ScrollOffset is two-way bound to the vertical scrollbar in OnApplyTemplate, so a
 				// change from either side ends up moving the ScrollViewer.
@@ -728,10 +728,9 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
 								{
 									if (currentPos > selectionPosition)
 									{
-										finalPos = currentPos - selectionPosition;
+										finalPos = selectionPosition;
 									}
-
-									if ((selectionPosition - currentPos) < stripHeight)
+									else if ((selectionPosition - currentPos) < stripHeight)
 									{
 										finalPos = currentPos;
 									}
