@@ -105,9 +105,9 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBo
                 // Moving an item later in the list: the insertion point is one past the hovered
                 // slot, so the item lands on that slot once its original is removed. Dragging item
                 // 2 onto item 5 returns 6, while hoverItemIndex stays 5.
-                if (draggedItem != null && draggedItemIndex <= index && !RestrictDragDropAtIndices.Contains(draggedItemIndex))
+                if (draggedItem != null && draggedItemIndex <= index && !RestrictDragDropAtIndices.Contains(draggedItemIndex) && !RestrictDragDropAtIndices.Contains(index))
                 {
-                    dropItemIndex = index + 1;
+                    dropItemIndex = index;
                     hoverItemIndex = index;
                     return index + 1;
                 }
