@@ -43,8 +43,8 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBo
             int page = System.Convert.ToInt32(System.Math.Floor((double)(cellColumn / ScreenColumns)));
             int offset = (CellPadding > 0 ? CellPadding / 2 : CellPadding);
 
-            itemPositionInfo.XStartPosition = ((cellColumn % ScreenColumns) * CellWidth) + (CellPadding * ((cellColumn % ScreenColumns) + 1)) + (page * GetScreenWidth()) +
-                                           (page * ScreenMargin);
+            itemPositionInfo.XStartPosition = offset + ((cellColumn % ScreenColumns) * CellWidth) + (CellPadding * ((cellColumn % ScreenColumns) + 1)) + (page * GetScreenWidth()) +
+                                           ScreenMargin;
             
             // Width equals the column pitch, CellWidth + CellPadding, so cells on one page tile
             // with no gaps.
