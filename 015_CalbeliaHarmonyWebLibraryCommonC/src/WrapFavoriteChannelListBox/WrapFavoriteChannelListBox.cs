@@ -50,10 +50,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBo
            DependencyProperty.Register("ScreenRows", typeof(int), typeof(WrapFavoriteChannelListBox), new PropertyMetadata(2));
         /// <summary>
         /// Internal, so callers outside the assembly cannot set the row count. The panel still
-        /// receives it through a binding.
+        /// receives it, copied over by OnRowCountChanged and the Loaded handler.
         /// </summary>
         internal static readonly DependencyProperty RowCountProperty =
-           DependencyProperty.Register("RowCount", typeof(int), typeof(WrapFavoriteChannelListBox), new PropertyMetadata(2));
+           DependencyProperty.Register("RowCount", typeof(int), typeof(WrapFavoriteChannelListBox), new PropertyMetadata(2, new PropertyChangedCallback(OnRowCountChanged)));
         /// <summary>
         /// The default column count is 12.
         /// </summary>
@@ -353,6 +353,16 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBo
         }
 
         /// <summary>
+        /// The Changed callback for the RowCountProperty, copying the value to the panel
+        /// </summary>
+        private static void OnRowCountChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
+        {
+            var listbox = obj as WrapFavoriteChannelListBox;
+            if (listbox != null && listbox.m_ItemsPanel != null)
+                listbox.m_ItemsPanel.SetValue(WrapFavoriteChannelListBoxItemsPanel.RowCountProperty, args.NewValue);
+        }
+
+        /// <summary>
         /// The Changed callback for the DisabledItemAtIndexProperty
         /// </summary>
         /// <param name="obj"></param>
@@ -406,9 +416,9 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.WrapFavoriteChannelListBo
                 // supplies nothing.
                 BindControlToPanel("ScreenRows", WrapFavoriteChannelListBoxItemsPanel.ScreenRowsProperty);
                 BindControlToPanel("ScreenColumns", WrapFavoriteChannelListBoxItemsPanel.ScreenColumnsProperty);
-                // RowCount is internal on this control but is still bound to the panel like the
-                // public layout values.
-                BindControlToPanel("RowCount", WrapFavoriteChannelListBoxItemsPanel.RowCountProperty);
+                // RowCount is internal on this control, so a path binding cannot reach it; its
+                // value is copied to the panel here and on every change.
+                m_ItemsPanel.SetValue(WrapFavoriteChannelListBoxItemsPanel.RowCountProperty, RowCount);
                 BindControlToPanel("ColumnCount", WrapFavoriteChannelListBoxItemsPanel.ColumnCountProperty);
                 BindControlToPanel("ScreenMargin", WrapFavoriteChannelListBoxItemsPanel.ScreenMarginProperty);
                 BindControlToPanel("ScreenTopMargin", WrapFavoriteChannelListBoxItemsPanel.ScreenTopMarginProperty);
