@@ -141,10 +141,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             activity.Roles.ToList().ForEach(role =>
             {
 
-                if (role != null)
+                if (role != null && role.DeviceId != null)
                 {
-                    // Every non-null role must carry a DeviceId, because .Value is read without a
-                    // null check; roles whose device does not participate are dropped.
+                    // Roles with no DeviceId, and roles whose device does not participate, are
+                    // dropped.
                     Device device = GlobalState.Account.GetDeviceById((long)role.DeviceId.Value);
                     if (device != null 
                         && devicesToRolesMapping.ContainsKey(device))
@@ -158,7 +158,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
         }
 
         /// <summary>
-        /// Requires a non-null device, because device.DeviceId is read inside the predicate.
+        /// A null device matches no pass-through role, so nothing is removed.
         /// </summary>
         private static void RemovePassThroughRoleForDevice(Activity activity, Device device)
         {
@@ -166,6 +166,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             // same device would stay.
             AbstractActivityRole passThroughRole = activity.Roles
                 .Where(r => r.GetType() == typeof(PassThroughActivityRole)
+                        && device != null
                         && r.DeviceId != null
                         && (long)r.DeviceId.Value == device.DeviceId).FirstOrDefault();
 
@@ -424,12 +425,12 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             ActivityType activityType = activity.Type;
             ActivityRole preferredRoleType = GetPreferredRoleType(activity, activityType);
 
-            // Only the first role whose GetRoleType equals the preferred type is used; if none
-            // matches, FirstOrDefault yields the default of the DeviceId value type, which is then
-            // passed on as the id to look up.
-            var usedRole = activity.Roles.Where(role => role.GetRoleType().Equals(preferredRoleType)).Select(role => role.DeviceId.Value).FirstOrDefault();
+            // Only the first role whose GetRoleType equals the preferred type and that has a
+            // DeviceId is used; if none matches, FirstOrDefault yields null and no device is
+            // returned.
+            var usedRole = activity.Roles.Where(role => role.GetRoleType().Equals(preferredRoleType) && role.DeviceId != null).Select(role => role.DeviceId.Value).FirstOrDefault();
 
-            return GlobalState.Account.GetDeviceById((long)usedRole);
+            return usedRole == null ? null : GlobalState.Account.GetDeviceById((long)usedRole);
         }
 
         public static ActivityRole GetPreferredRoleType(Activity activity, ActivityType activityType)
