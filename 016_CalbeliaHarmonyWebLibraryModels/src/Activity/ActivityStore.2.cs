@@ -433,7 +433,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     if ((currentDongleDevice != null) && (currentDongleDevice.DeviceType != DeviceType.Hub))
                     {
                         var surroundSoundCapObj = currentDongleDevice.DeviceCapabilitiesWithPriority.Where(p => p.DeviceCapability == DeviceCapabilityType.Game).FirstOrDefault();
-                        if (selectedDevicesInActivity.Where(dev => dev.DeviceId == currentDongleDevice.DeviceId).FirstOrDefault() != null)
+                        if (selectedDevicesInActivity != null && selectedDevicesInActivity.Where(dev => dev.DeviceId == currentDongleDevice.DeviceId).FirstOrDefault() != null)
                         {
                             if ((currentDongleDevice.DeviceType == DeviceType.AudioVideoReceiver || currentDongleDevice.DeviceType == DeviceType.Receiver) || (surroundSoundCapObj != null))
                             {
