@@ -364,9 +364,9 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                 {
                     foreach (var r in m_CurrentActivity.Roles)
                     {
-                        // A speaker that already has a pass-through role is skipped so it does not
+                        // A speaker that already has any role is skipped so it does not
                         // get a second one.
-                        if ((long)r.DeviceId.Value == d.DeviceObj.DeviceId && r is PassThroughActivityRole && passThroughDeviceIds.Contains(d.DeviceObj.DeviceId))
+                        if ((long)r.DeviceId.Value == d.DeviceObj.DeviceId && passThroughDeviceIds.Contains(d.DeviceObj.DeviceId))
                         {
                             passThroughDeviceIds.Remove(d.DeviceObj.DeviceId);
                         }
