@@ -117,7 +117,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             // This service result is keyed by the recommended type's SuggestedDisplay string, not
             // by the activity type enum. A lookup by m_CurrentActivity.Type would never match
             // here.
-            if (activityTypeToRoleMapping != null && activityTypeToRoleMapping.ContainsKey(m_CurrentActivity.RecommendedActivityType.SuggestedDisplay))
+            if (activityTypeToRoleMapping != null && m_CurrentActivity.RecommendedActivityType != null && activityTypeToRoleMapping.ContainsKey(m_CurrentActivity.RecommendedActivityType.SuggestedDisplay))
             {
                 roleToDevice = activityTypeToRoleMapping[m_CurrentActivity.RecommendedActivityType.SuggestedDisplay];
             }
