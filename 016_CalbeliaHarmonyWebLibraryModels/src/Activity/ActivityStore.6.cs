@@ -464,10 +464,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
 					//and the first activity in the list will be the newly saved activity
 					if (GlobalState.Account.Activities.Count > 0)
 					{
-						//Check if the activities already exists in the current activity
-						// if it does take the first one
+						//Check which activities do not exist yet in the current activities
+						// and take the first one
 						activity = activities.
-							FirstOrDefault(a => GlobalState.Account.Activities.Any(old => (old.ActivityId != a.ActivityId && old.ActivityDisplayName == a.ActivityDisplayName)));
+							FirstOrDefault(a => !GlobalState.Account.Activities.Any(old => old.ActivityId == a.ActivityId));
 					}
 					else
 					{
