@@ -65,6 +65,8 @@ namespace Calbelia.Harmony.Web.Library.Models.ActivityModeMap
         /// </summary>
         private void SegregateActivities()
         {
+            _knownTypeActivities = new List<Activity>();
+            _knownTypeSubActivities = new List<Activity>();
             // These five types rank the modes by their own order; every other type uses the Other
             // ranking.
             IEnumerable<Activity> mutipleActivites = _activities.Where(a => (a.Type == ActivityType.TV || a.Type == ActivityType.DigitalReceiver || a.Type == ActivityType.Media || a.Type == ActivityType.Tuner || a.Type == ActivityType.HomeTheater));
