@@ -46,8 +46,7 @@ namespace Calbelia.Harmony.Web.Library.Models
         #endregion
 
         /// <summary>
-        /// Shows the busy indicator before the async call; it is hidden only on the success path of
-        /// the completion handler.
+        /// Shows the busy indicator before the async call; it is hidden by the completion handler.
         /// </summary>
         public void VerifyActivityMapNavigation(long remoteSkinId, Action<bool> callback)
         {
@@ -58,8 +57,8 @@ namespace Calbelia.Harmony.Web.Library.Models
 
         #region Private methods
         /// <summary>
-        /// On error or cancellation the busy indicator stays shown and an exception is thrown
-        /// instead of invoking the callback.
+        /// On error or cancellation the busy indicator is hidden, the callback receives false and an
+        /// exception is thrown.
         /// </summary>
         private void OnGetNamedActivityTypesCompleted(ObservableCollection<ActivityType> namedActivityTypes, ResponseData result)
         {
@@ -78,6 +77,14 @@ namespace Calbelia.Harmony.Web.Library.Models
             }
             else
             {
+                Action<bool> callback = result.UserState as Action<bool>;
+                UIStateHelper.HideBusy();
+
+                if (callback != null)
+                {
+                    callback(false);
+                }
+
                 LogErrorAndThrowException(result);
             }
         }
