@@ -46,10 +46,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         {
             try
             {
-                // A repeat request for the current device skips the service call whenever the
-                // cache holds any entries at all. A null deviceId throws here and goes to the
+                // A repeat request for the current device skips the service call when the
+                // cache already holds this device's commands. A null deviceId throws here and goes to the
                 // catch.
-                if (deviceId.Equals(m_DeviceId) && m_AllCommands != null && m_AllCommands.Count > 0)
+                if (deviceId.Equals(m_DeviceId) && m_AllCommands != null && m_AllCommands.ContainsKey(deviceId))
                 {
                     if (callback != null)
                     {
@@ -299,10 +299,9 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
             }
             else
             {
-                // The fallback indexes the dictionary directly. It throws KeyNotFoundException
-                // when the version is not cached, and ArgumentNullException when the version is
-                // null.
-                return m_AllCommands[m_GlobalLanguageVersionId];
+                // The fallback returns the language version entry, or null when the version is
+                // null or not cached.
+                return m_GlobalLanguageVersionId != null && m_AllCommands.ContainsKey(m_GlobalLanguageVersionId) ? m_AllCommands[m_GlobalLanguageVersionId] : null;
             }
         }
 
@@ -498,7 +497,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
 
         /// <summary>
         /// Sets the device without loading anything. A later LoadStore for the same id fetches only
-        /// if the cache is still empty.
+        /// if that device's commands are not yet cached.
         /// </summary>
         public void IntializeStore(DeviceId deviceId)
         {
