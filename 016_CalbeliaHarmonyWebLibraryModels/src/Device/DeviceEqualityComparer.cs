@@ -15,7 +15,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
             return ((x.DeviceId == y.DeviceId)
                 || (x.DeviceId == y.ParentDeviceId)
                 || (y.DeviceId == x.ParentDeviceId)
-                || ((x.ParentDeviceId == y.ParentDeviceId) && x.ParentDeviceId != null));
+                || ((x.ParentDeviceId == y.ParentDeviceId) && x.ParentDeviceId != null && x.ParentDeviceId != 0));
         }
 
         public int GetHashCode(Data.Web.Device obj)
