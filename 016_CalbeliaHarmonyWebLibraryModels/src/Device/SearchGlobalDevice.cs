@@ -457,6 +457,12 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
 
         protected void GetDeviceCompleted(Device result, ResponseData responseData)
         {
+            if (result == null || (responseData != null && (responseData.Error != null || responseData.Cancelled)))
+            {
+                RaiseOperationCompleteEvent(new Common.EventArgs<string>(Failure));
+                return;
+            }
+
             UpdateCompleted(result);
         }
 
