@@ -311,9 +311,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         protected void GetFeaturesComplete(Dictionary<HarmonyWeb.DeviceId, ObservableCollection<HarmonyWeb.DeviceFeature>> result, ResponseData responseData)
         {
             UIStateHelper.HideBusy();
-            // Looks up the result by the stored DeviceId, so a result missing that key throws
-            // here. This happens after the busy indicator is hidden, but before the callback runs.
-            SetLocalFeatureVariables(result[DeviceId]);
+            // Looks up the result by the stored DeviceId; a result missing that key leaves the
+            // local features as they are, and the callback still runs.
+            if (result != null && DeviceId != null && result.ContainsKey(DeviceId))
+                SetLocalFeatureVariables(result[DeviceId]);
 
             var userState = responseData.UserState as HarmonyWebUserState;
 
@@ -325,12 +326,13 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
         }
 
         /// <summary>
-        /// Replaces the feature list, but internal state features are added to the existing
-        /// collection, so loading twice repeats them unless that collection is replaced.
+        /// Replaces the feature list and the internal state features collection, so loading twice
+        /// does not repeat them.
         /// </summary>
         private void SetLocalFeatureVariables(ObservableCollection<HarmonyWeb.DeviceFeature> list)
         {
             UserFeatures = list;
+            InternalStateFeature = new ObservableCollection<HarmonyWeb.InternalStateFeature>();
             foreach (HarmonyWeb.DeviceFeature feature in list)
             {
                 if (feature is HarmonyWeb.InputFeature)
