@@ -137,9 +137,12 @@ namespace Calbelia.Harmony.Web.Library.Models
                          Value = "Web.Library.Models.FavoriteProfileController.GetDeviceProfile(), " + exceptionMessage + " - Is Null "
                      }
                 });
+                if (OnProfileUpdateCompleted != null)
+                    OnProfileUpdateCompleted(this, null);
+                return;
              }
 
-            // Logging does not stop execution, so a missing device or URI still throws here.
+            // Reached only when the device and its URI are present.
             var deviceProfileUrl = HttpUtility.UrlEncode(m_SelectedDevice.DeviceProfileUri.OriginalString);
             ContentManager.GetDeviceProfile(deviceProfileUrl, DeviceProfileGetCompleted);
         }
