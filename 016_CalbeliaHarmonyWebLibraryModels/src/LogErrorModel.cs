@@ -183,7 +183,7 @@ namespace Calbelia.Harmony.Web.Library.Models
 
                 // Direct posting is on by default. The setting applies only when it is non-empty.
                 // Text other than "true" or "false" makes Convert.ToBoolean throw, which the outer
-                // catch swallows, so nothing is sent and no completion event is raised.
+                // catch logs, so nothing is sent and the completion event is still raised.
                 bool allowDirectLogglyPosting = true;
                 if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniweb/allowDirectLogglyPosting")))
                 {
@@ -296,6 +296,12 @@ namespace Calbelia.Harmony.Web.Library.Models
             }
             catch (Exception exception)
             {
+                ClientSideLogger.Log(UserTargetOperation1.CanNotConnectToHub, UserEventType1.Success, TargetType.Activity, SubType.TaskComplete, new NameValuePair { Name = "Exception:", Value = "LogErrorModel:SubmitUserDataLogsAsync: " + exception });
+
+                if (ClientSideLoggingCompleted != null)
+                {
+                    ClientSideLoggingCompleted(null, EventArgs.Empty);
+                }
             }
         }
 
@@ -311,7 +317,7 @@ namespace Calbelia.Harmony.Web.Library.Models
             // one just sent.
             ClientSideLogger.Log(UserTargetOperation1.EnteredApp, UserEventType1.Success, TargetType.Activity, SubType.TaskComplete, new NameValuePair { Name = "Comment", Value = "WebUserAccountDirector: SubmitUserDataLogsCompleted completed" });
 
-            if (ex != null && result.StatusCode == System.Net.HttpStatusCode.OK)
+            if (ex != null)
             {
                 ClientSideLogger.Log(UserTargetOperation1.CanNotConnectToHub, UserEventType1.Success, TargetType.Activity, SubType.TaskComplete, new NameValuePair { Name = "Service Exception", Value = ex.Message});
             }
