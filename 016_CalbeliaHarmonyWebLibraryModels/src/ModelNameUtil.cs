@@ -44,8 +44,8 @@ namespace Calbelia.Harmony.Web.Library.Models
 
         public static string PairingDisplayName(int pairingSkinId)
         {
-            // The key lookup is guarded step by step, but the fallback below still reads
-            // CurrentRemoteProduct and throws if it is null.
+            // The key lookup is guarded step by step, and the fallback below gives an empty
+            // name when CurrentRemoteProduct is null.
             if (GlobalState.CurrentRemoteProduct != null && GlobalState.CurrentRemoteProduct.Pairings != null && GlobalState.CurrentRemoteProduct.Pairings.Keys != null && 
                 GlobalState.CurrentRemoteProduct.Pairings.Keys.Contains(pairingSkinId))
             {
@@ -53,7 +53,7 @@ namespace Calbelia.Harmony.Web.Library.Models
             }
             // A skin id that is not in the pairings map falls back to the product's own display
             // name.
-            return GlobalState.CurrentRemoteProduct.DisplayName;
+            return GlobalState.CurrentRemoteProduct != null ? GlobalState.CurrentRemoteProduct.DisplayName : "";
         }
 
         // "Convert a the given equad id to skin id. Note converstion is not one to one.
