@@ -130,12 +130,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             // A null FirmwareVersion throws here. Unlike StartFirwareUpgrade, this method does not
             // check ActiveUnit for null first.
             string[] versionString = firmwareVersion.Split('.');
-            // Each of the last three dot-separated parts is compared on its own, not as one
-            // version number. "4.1.19" and "1.1.20" pass, but "4.2.18" fails because its last part
-            // is below 19. A non-numeric part makes Convert.ToInt32 throw a FormatException.
-            if ((versionString.Length >= 3) && (Convert.ToInt32(versionString[versionString.Length - 1]) >= 19 &&
-                    Convert.ToInt32(versionString[versionString.Length - 2]) >= 1 &&
-                    Convert.ToInt32(versionString[versionString.Length - 3]) >= 1))
+            // The last three dot-separated parts are compared as one version number against
+            // 1.1.19. "4.1.19" and "4.2.18" pass, but "1.1.18" fails. A non-numeric part makes
+            // Convert.ToInt32 throw a FormatException.
+            if ((versionString.Length >= 3) && IsLanguageSyncSupported(versionString))
             {
                 SyncLanguageInfo();
                 return;
@@ -226,6 +224,14 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             return RemoteCommunicator.ActiveUnit != null && !RemoteCommunicator.Operating;
         }
 
+        private static bool IsLanguageSyncSupported(string[] versionString)
+        {
+            int build = Convert.ToInt32(versionString[versionString.Length - 1]);
+            int minor = Convert.ToInt32(versionString[versionString.Length - 2]);
+            int major = Convert.ToInt32(versionString[versionString.Length - 3]);
+            return major > 1 || (major == 1 && (minor > 1 || (minor == 1 && build >= 19)));
+        }
+
         public void StartFirwareUpgrade()
         {
             ClientSideLogger.Log(TargetOperation.SyncRemote,
@@ -249,11 +255,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             isFirmwareUpgradeHappening = true;
             string firmwareVersion = RemoteCommunicator.ActiveUnit.FirmwareVersion;
             string[] versionString = firmwareVersion.Split('.');
-            // Same per-part threshold as in StartDSSyncConflict: the last part must be at least 19
-            // and the two before it at least 1.
-            if ((versionString.Length >= 3) && (Convert.ToInt32(versionString[versionString.Length - 1]) >= 19 &&
-                    Convert.ToInt32(versionString[versionString.Length - 2]) >= 1 &&
-                    Convert.ToInt32(versionString[versionString.Length - 3]) >= 1))
+            // Same version threshold as in StartDSSyncConflict: at least 1.1.19.
+            if ((versionString.Length >= 3) && IsLanguageSyncSupported(versionString))
             {
                 SyncLanguageInfo();
                 return;
@@ -769,8 +772,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             if (e.Error == null && RemoteCommunicator.ActiveUnit != null && RemoteCommunicator.ActiveUnit.Properties != null)
             {
                 var dsResponse = RemoteCommunicator.ActiveUnit.Properties["Response"].JsonToType<JsonRemoteWriteResponse>();
-                // A response code other than "200" falls through silently. No body is posted and
-                // no completion event is raised.
+                // A response code other than "200" ends the sync as failed and releases the
+                // waiting worker.
                 if (e.Error == null && dsResponse.ErrorCode == "200")
                 {
                     RemoteCommunicator.PostResponseCompleted += new EventHandler<DesktopServiceEventArgs>(RemoteCommunicator_PostResponseCompleted);
@@ -778,6 +781,12 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                     RemoteCommunicator.ActiveUnit.Properties.Add("provision_info",
                                                                  m_PostGetOrPostRequestResponse.ToString());
                     RemoteCommunicator.BeginPostResponse(RemoteCommunicator.ActiveUnit);
+                }
+                else
+                {
+                    isProxyAborted = true;
+                    RaiseSyncCompleted(e);
+                    autoResetEvent.Set();
                 }
             }
             else
@@ -998,11 +1007,14 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             if (e.Error == null && RemoteCommunicator.ActiveUnit != null && RemoteCommunicator.ActiveUnit.Properties != null)
             {
                 var resp = RemoteCommunicator.ActiveUnit.Properties["Response"].JsonToType<JsonRemoteWriteResponse>();
-                // A non-"200" code leaves Success as it was on the shared args, so an earlier true
-                // value can still be reported.
-                if (resp.ErrorCode == "200")
+                // A missing or non-"200" response reports failure.
+                if (resp != null && resp.ErrorCode == "200")
                 {
                     DSOperationCompletedEventArgs.Success = true;
+                }
+                else
+                {
+                    DSOperationCompletedEventArgs.Success = false;
                 }
             }
             else
@@ -1432,9 +1444,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             {
 
                 Calbelia.Harmony.Web.Library.Models.RemoteUpdate.JsonRemoteWriteResponse resp = RemoteCommunicator.ActiveUnit.Properties["Response"].JsonToType<Calbelia.Harmony.Web.Library.Models.RemoteUpdate.JsonRemoteWriteResponse>();
-                // A null parse is reported with code 202 and a fixed message. A "202" response
-                // keeps Success unchanged and only sets the exception. Other codes change neither
-                // field.
+                // A null parse is reported with code 202 and a fixed message. Any code other than
+                // "200" reports failure, and a "202" response also sets the exception.
                 if (resp == null)
                 {
                     DSOperationCompletedEventArgs.Success = false;
@@ -1446,11 +1457,16 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                 }
                 else if (resp.ErrorCode == "202")
                 {
+                    DSOperationCompletedEventArgs.Success = false;
                     DSOperationCompletedEventArgs.Exception = CreateDSError((resp.ErrorMessage) ?? String.Empty, resp.ErrorCode);
                     if (!string.IsNullOrEmpty(resp.ErrorCode))
                     {
                         DSOperationCompletedEventArgs.Exception.ErrorCode = Convert.ToInt32(resp.ErrorCode);
                     }
+                }
+                else
+                {
+                    DSOperationCompletedEventArgs.Success = false;
                 }
             }
             else
