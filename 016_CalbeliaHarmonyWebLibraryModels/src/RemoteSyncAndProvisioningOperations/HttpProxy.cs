@@ -132,9 +132,20 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
             m_DSOperationCompletedEventArgs = new DSOperationCompletedEventArgs();
             m_DSOperationCompletedEventArgs = eventArgs;
             m_DSOperationCompletedEventArgs.RemoteId = RemoteId;
-            // Releases the WaitOne in DoWork; if no completion event ever arrives, the worker
-            // never finishes and neither Completed nor Cancelled is raised.
-            manualResetEvent.Set();
+            // Releases the WaitOne in DoWork; if neither a completion event nor Cancel arrives, the
+            // worker never finishes and neither Completed nor Cancelled is raised.
+            ReleaseWait();
+        }
+
+        private void ReleaseWait()
+        {
+            lock (_locker)
+            {
+                if (manualResetEvent != null)
+                {
+                    manualResetEvent.Set();
+                }
+            }
         }
 
         private void dsController_OnDSResponseWriteCompleted(object sender, DSOperationCompletedEventArgs e)
@@ -182,7 +193,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
 
         /// <summary>
         /// Only raises Cancelled; the handler added in Initialize turns this into CancelAsync.
-        /// Nothing in DoWork checks CancellationPending, so the WaitOne is not interrupted.
+        /// That handler also releases the WaitOne in DoWork, which then marks the run cancelled.
         /// </summary>
         public void Cancel()
         {
@@ -248,6 +259,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         private void DesktopServiceBackgroundWorker_DesktopServiceBackgroundWorkerCancelled(object sender, EventArgs e)
         {
             desktopServiceBacgroundWorker.CancelAsync();
+            ReleaseWait();
         }
 
         private void desktopServiceBackgroundWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -328,29 +340,37 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                     }
                     catch
                     {
-                        // A throw while starting the conflict flow is reported here straight from
-                        // the worker thread, but the event is not set, so the worker still waits
-                        // below.
+                        // A throw while starting the conflict flow stores failure arguments and
+                        // sets the event, so the wait below returns and Completed reports them.
                         var dsSyncStatus = new DSOperationCompletedEventArgs();
                         dsSyncStatus.Success = false;
                         dsSyncStatus.Exception = new DsErrorDescription() { Line1 = "" };
 
-                        if (Completed != null)
-                        {
-                            Completed(this, dsSyncStatus);
-                        }
+                        m_DSOperationCompletedEventArgs = dsSyncStatus;
+                        manResetEvent.Set();
 
                     }
                 }
 
                 // Blocks the worker thread, not the UI, until DSSyncCompleted sets the event.
                 manualResetEvent.WaitOne();
+                if (desktopServiceBacgroundWorker.CancellationPending)
+                {
+                    e.Cancel = true;
+                }
             }
             finally
             {
-                if (manResetEvent != null)
+                lock (_locker)
                 {
-                    manResetEvent.Dispose();
+                    if (manualResetEvent == manResetEvent)
+                    {
+                        manualResetEvent = null;
+                    }
+                    if (manResetEvent != null)
+                    {
+                        manResetEvent.Dispose();
+                    }
                 }
             }
         }
