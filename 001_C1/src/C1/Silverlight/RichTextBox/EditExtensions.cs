@@ -642,7 +642,7 @@ namespace C1.Silverlight.RichTextBox
                 for (var c = 0; c < cellGrid.ColumnCount; c++)
                 {
                     var cell = cellGrid[r, c];
-                    if (cell != cellGrid[r - 1, c] && cell != cellGrid[r, c - 1])
+                    if (cell != null && cell != cellGrid[r - 1, c] && cell != cellGrid[r, c - 1])
                     {
                         // Cells lying fully inside the deleted columns are removed. Cells only
                         // partly inside lose the overlapped columns from their ColumnSpan. Column
