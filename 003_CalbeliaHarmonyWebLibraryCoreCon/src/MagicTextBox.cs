@@ -347,6 +347,11 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls
 
             if (TextHelper_GERMAN.IsAlphabet(e.Key))
             {
+                if ((Keyboard.Modifiers & (ModifierKeys.Control | ModifierKeys.Apple)) != 0)
+                {
+                    return;
+                }
+
                 // GetAlphabetZorY is asked first so the Z/Y keys can map per keyboard; an empty
                 // result falls back to the plain letter.
                 strKeyValue = TextHelper_GERMAN.GetAlphabetZorY(e.Key);
