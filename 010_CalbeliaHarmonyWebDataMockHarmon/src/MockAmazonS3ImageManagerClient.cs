@@ -17,9 +17,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void PutObjectInlineAsync(String Bucket, String Key, Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.MetadataEntry[] Metadata, byte[] Data, Int64 ContentLength, Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.Grant[] AccessControlList, Calbelia.Harmony.Web.Data.HarmonyPlatform.AmazonS3ImageManager.StorageClass StorageClass, String AWSAccessKeyId, DateTime Timestamp, String Signature, String Credential, object userState)
         {
-            // The sender is null and the user state is dropped, so handlers cannot use either to
-            // tell which call finished; the empty results array carries no response object.
-            this.PutObjectInlineCompleted(null, new PutObjectInlineCompletedEventArgs(new object[0], null, false, null));
+            // The sender is null, and the user state is passed back, so handlers can tell which
+            // call finished; the empty results array carries no response object.
+            this.PutObjectInlineCompleted(null, new PutObjectInlineCompletedEventArgs(new object[0], null, false, userState));
         }
 
         public event EventHandler<DeleteBucketCompletedEventArgs> DeleteBucketCompleted;
@@ -33,7 +33,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
 
         public void DeleteObjectAsync(String Bucket, String Key, String AWSAccessKeyId, DateTime Timestamp, String Signature, String Credential, object userState)
         {
-            this.DeleteObjectCompleted(null, new DeleteObjectCompletedEventArgs(new object[0], null, false, null));
+            this.DeleteObjectCompleted(null, new DeleteObjectCompletedEventArgs(new object[0], null, false, userState));
         }
 
         public event EventHandler<ListBucketCompletedEventArgs> ListBucketCompleted;
