@@ -118,6 +118,20 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        [Fact]
+        public void AGuidedControlsNextPartWithNoGuidedStepInsideDoesNothing()
+        {
+            using (var screen = new Screen())
+            {
+                var view = (UserControl)screen.View("RemoteGalleryView");
+                var guided = new GuidedContentControl { Content = new TextBlock() };
+                ((Panel)view.Content).Children.Add(guided);
+                guided.ApplyTemplate();
+                screen.Click("PART_Next", guided);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
         /// <summary>Each templated control with the parts its code looks up, as the type it takes them as
         /// ("part/key": a resource of the part).</summary>
         static readonly object[][] Parts =
