@@ -587,8 +587,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             if (GlobalState.ActiveRemote != null && (GlobalState.ActiveRemote.Mode == (int)RemoteMode.Master || IsUpgradingHarmonyTouchWithoutWifi)
                  && HarmonyTouchPlusSyncCompleted
                  && activeUnit != null
-                 && (activeUnit.Skin.Equals("97")
-                        || activeUnit.Skin.Equals("106"))
+                 && ("97".Equals(activeUnit.Skin)
+                        || "106".Equals(activeUnit.Skin))
                  && !GlobalState.GetValue<bool>("martiniWeb/WifiConnected"))
             {
                 isHubConnected = true;
