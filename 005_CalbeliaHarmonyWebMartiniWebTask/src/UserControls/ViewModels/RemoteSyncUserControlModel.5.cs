@@ -186,7 +186,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             ConnectRemoteUpdateManagerEvents();
 
             // #380851 - [Migration Wizard 1.0] Progress bar is not getting completed with 'Updating Remote' operation (HTouch Upgrade with Wi-Fi)
-            var productRequiresInternetConnection = RemoteCommunicator.ActiveUnit != null && (RemoteCommunicator.ActiveUnit.Skin.Equals("99") || RemoteCommunicator.ActiveUnit.Skin.Equals("102") || RemoteCommunicator.ActiveUnit.Skin.Equals("112"));
+            var productRequiresInternetConnection = RemoteCommunicator.ActiveUnit != null && ("99".Equals(RemoteCommunicator.ActiveUnit.Skin) || "102".Equals(RemoteCommunicator.ActiveUnit.Skin) || "112".Equals(RemoteCommunicator.ActiveUnit.Skin));
 
             // ActiveUnit is checked again here because FirmwareVersion is read from it. The flag
             // is set only for these skins when the firmware version starts with "1.1" outside the
