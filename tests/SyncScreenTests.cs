@@ -96,6 +96,23 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheSimulationsDownloadWhoseSaveDialogChoosesNoFileSendsNothing()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+                screen.Click("SyncButton");
+                FrameworkElement sync = screen.View("RemoteSyncView");
+                // the stand-in's save dialog chooses no file, as a user's cancel does
+                screen.Click("DownloadEZSimButton", sync);
+                screen.Wait(1);
+                Assert.Empty(screen.Errors);
+                Unload(screen);
+            }
+        }
+
+        [Fact]
         public void AfterTheSyncTheRemotesNewLastSyncDateIsOnThePlatformAndOnTheDashboard()
         {
             using (Screen screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example"))
