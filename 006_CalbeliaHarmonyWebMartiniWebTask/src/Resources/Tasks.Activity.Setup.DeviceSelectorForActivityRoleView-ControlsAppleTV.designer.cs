@@ -106,8 +106,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
         /// <summary>
         ///   Looks up a localized string similar to Access {0} to {1}.
         /// </summary>
-        public static string TitleTextFormat(object arg0) {
-            return string.Format(_resourceCulture, TitleText, arg0);
+        public static string TitleTextFormat(object arg0, object arg1) {
+            return string.Format(_resourceCulture, TitleText, arg0, arg1);
         }
 
         public override void ResourceUpdated() {
