@@ -229,7 +229,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
         }
         
         public override void ResourceUpdated() {
-            this.RaisePropertyChanged(new System.String[] {"Bullet1", "Bullet2", "CancelButton", "CancelConfirmationDoNotCancelButton", "CancelConfirmationProceedWithCancelButton", "CancelConfirmationSubTitle1", "CancelConfirmationSubTitle2", "CancelConfirmationTitle", "HeaderText", "HeaderTextChangeActivity", "HelpDocument", "HelpLabel", "ImagePath", "InputMissingPopupTitle", "NextButton", "OkButtonText", "PopupParagraph01Text", "PopupParagraph02Text", "PopupParagraph03Text", "PopupParagraph04Text", "PopupParagraph05Text", "PopupParagraph06Text", "PopupParagraph07Text", "PopupParagraph08Text", "PopupParagraph09Text", "PopupParagraph10Text", "PopupParagraph11Text", "PopupParagraph12Text", "PreviousButton"});
+            this.RaisePropertyChanged(new System.String[] {"Bullet1", "Bullet2", "CancelButton", "CancelConfirmationDoNotCancelButton", "CancelConfirmationProceedWithCancelButton", "CancelConfirmationSubTitle1", "CancelConfirmationSubTitle2", "CancelConfirmationTitle", "PopupTitle", "HeaderText", "HeaderTextChangeActivity", "HelpDocument", "HelpLabel", "ImagePath", "InputMissingPopupTitle", "NextButton", "OkButtonText", "PopupParagraph01Text", "PopupParagraph02Text", "PopupParagraph03Text", "PopupParagraph04Text", "PopupParagraph05Text", "PopupParagraph06Text", "PopupParagraph07Text", "PopupParagraph08Text", "PopupParagraph09Text", "PopupParagraph10Text", "PopupParagraph11Text", "PopupParagraph12Text", "PreviousButton"});
         }
 
         public class ResourceNames {
