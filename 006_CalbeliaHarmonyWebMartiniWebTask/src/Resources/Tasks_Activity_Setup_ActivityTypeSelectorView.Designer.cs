@@ -164,7 +164,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
 
         public override void ResourceUpdated()
         {
-            this.RaisePropertyChanged(new string[] { ResourceNames.AddedActivitiesText, ResourceNames.AdditionalText, ResourceNames.CancelButton, ResourceNames.CancelConfirmationDoNotCancelButton, ResourceNames.CancelConfirmationProceedWithCancelButton, ResourceNames.CancelConfirmationSubTitle1, ResourceNames.CancelConfirmationTitle, ResourceNames.HeaderText, ResourceNames.HelpDocument, ResourceNames.HelpLabel, ResourceNames.InstructionText, ResourceNames.NextButton, ResourceNames.NextButtonStateText, ResourceNames.PreviousButton, ResourceNames.QuickTipsHelpDocument, ResourceNames.QuickTipsText });
+            this.RaisePropertyChanged(new string[] { ResourceNames.AddedActivitiesText, ResourceNames.AdditionalText, ResourceNames.CancelButton, ResourceNames.CancelConfirmationDoNotCancelButton, ResourceNames.CancelConfirmationProceedWithCancelButton, ResourceNames.CancelConfirmationSubTitle1, ResourceNames.CancelConfirmationSubTitle2, ResourceNames.CancelConfirmationTitle, ResourceNames.PopupTitle, ResourceNames.HeaderText, ResourceNames.HelpDocument, ResourceNames.HelpLabel, ResourceNames.InstructionText, ResourceNames.NextButton, ResourceNames.NextButtonStateText, ResourceNames.PreviousButton, ResourceNames.QuickTipsHelpDocument, ResourceNames.QuickTipsText });
         }
 
         public class ResourceNames
