@@ -196,6 +196,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources {
                     "CancelConfirmationSubTitle1",
                     "CancelConfirmationSubTitle2",
                     "CancelConfirmationTitle",
+                    "PopupTitle",
                     "HeaderText",
                     "HeaderTextChangeActivity",
                     "HelpDocument",
