@@ -152,5 +152,26 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.Empty(screen.Errors);
             }
         }
+
+        [Fact]
+        public void TheNoInputEntryPickedForTheReceiversSecondZoneLetsItsActivityBeSaved()
+        {
+            using (var screen = NewActivity("zoneuser", ActivityType.ListenToMusic))
+            {
+                ActivityScreenTests.Next(screen, "AddActivtyDeviceSelectorView");
+                screen.View("AddActivityZoneSelectorView", 30);
+                Assert.True(screen.Until(() => screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("GrdZoneList").Rows.Count == 3));
+                screen.Click(screen.All().OfType<CheckBox>().Single(c => c.Name == "ChkZone" && (string)c.Content == "Denon AVR-X4300H Zone 2"));
+                ActivityScreenTests.Next(screen, "AddActivityZoneSelectorView");
+                ActivityScreenTests.Inputs(screen, MartiniWeb.Tasks.Activity.Setup.Resources.Tasks_Activity_Setup_SelectInputUserControl.NoInput);
+                screen.Type("ActivityNameTextBox", "Patio radio");
+                screen.Click("FinishButton");
+                screen.View("SummaryOfActivitiesView", 30);
+
+                var saved = Platform.GetActivities(System.Convert.ToInt64(MartiniWeb.Common.State.GlobalState.Account.Id.Value)).Single(a => a.Name == "Patio radio");
+                Assert.All(saved.Roles, r => Assert.Equal(MockDataModel.SECONDZONE_USERDEVICE_ID, System.Convert.ToInt64(r.DeviceId.Value)));
+                Assert.Empty(screen.Errors);
+            }
+        }
     }
 }
