@@ -70,7 +70,8 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// </summary>
         private void UserAccountDirectorClient_SaveActivitiesCompleted(object sender, AsyncCompletedEventArgs e)
         {
-            UserAccountDirectorClient.SaveActivitiesCompleted -= UserAccountDirectorClient_SaveActivitiesCompleted;
+            if (--pendingSaveActivitiesCount == 0)
+                UserAccountDirectorClient.SaveActivitiesCompleted -= UserAccountDirectorClient_SaveActivitiesCompleted;
             var state = e.UserState as HarmonyWebUserState;
             var callback = state.Callback as Action<ResponseData>;
 

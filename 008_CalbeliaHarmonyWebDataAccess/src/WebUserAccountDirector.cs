@@ -91,6 +91,8 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// </summary>
         private bool loaded = false;
 
+        private int pendingSaveActivitiesCount;
+
         /// <summary>
         /// Indicates if the MigrateEasyZapperAccountAsync is already loaded.
         /// </summary>
@@ -194,8 +196,10 @@ namespace Calbelia.Harmony.Web.Data.Access
                 uadWebActivities.Add(uadWebActivity);
             }
 
-            // The completion handler is attached on every call.
-            UserAccountDirectorClient.SaveActivitiesCompleted += UserAccountDirectorClient_SaveActivitiesCompleted;
+            // The completion handler is attached for the first pending save and detaches itself
+            // after the last one, so overlapping saves each run it once.
+            if (pendingSaveActivitiesCount++ == 0)
+                UserAccountDirectorClient.SaveActivitiesCompleted += UserAccountDirectorClient_SaveActivitiesCompleted;
 
             // The log entry records only the number of activities being saved.
             ClientSideLogger.Log(TargetOperation.Save, UserEventType.Fail, TargetType.Activity, SubType.General, new[] { new NameValuePair { Name = "UserAccountDirector Activities Count", Value = activities.Count.ToString() } });
