@@ -551,16 +551,16 @@ namespace Calbelia.Harmony.Web.Data.Access
 
         private void GetNestAuthPollDetailsCompleted(JsonResponseData jsonResponseData, Exception ex)
         {
-            if (jsonResponseData != null && jsonResponseData.Result != null)
+            if (jsonResponseData != null)
             {
-                string nestAuthResponse = jsonResponseData.Result.ToString();
+                string nestAuthResponse = jsonResponseData.Result != null ? jsonResponseData.Result.ToString() : null;
 
                 if ((jsonResponseData.StatusCode == HttpStatusCode.OK)
                     || (jsonResponseData.StatusCode == HttpStatusCode.NotModified)
                     || (jsonResponseData.StatusCode == HttpStatusCode.NoContent)
                     || (jsonResponseData.StatusCode == HttpStatusCode.NotFound))
                 {
-                    if (jsonResponseData.StatusCode == HttpStatusCode.OK)
+                    if (jsonResponseData.StatusCode == HttpStatusCode.OK && nestAuthResponse != null)
                     {
                         NestAuthorizationDetails nestAuthDetails = JsonSerializer.JObjectOfNestAuthorizationDetails(nestAuthResponse);
 
@@ -582,6 +582,17 @@ namespace Calbelia.Harmony.Web.Data.Access
                         throw new ServerCommunicationException { ErrorCode = CustomErrorCodes.ServerCommunicationError };
                     });
                 }
+            }
+            else
+            {
+                ClientSideLogger.Log(TargetOperation.PostNestAuthorizationURLDetails, UserEventType.GetServerResponseNotRecieved, TargetType.Server, SubType.Error,
+                new NameValuePair { Name = "Comment", Value = "jsonResponseData is null" },
+                new NameValuePair { Name = "Url-Polling", Value = _url });
+
+                SmartDispatcher.BeginInvoke(() =>
+                {
+                    throw new ServerCommunicationException { ErrorCode = CustomErrorCodes.ServerCommunicationError };
+                });
             }
         }
        
