@@ -14,8 +14,8 @@ namespace Calbelia.Harmony.Web.Data.Web {
         }
 
         public override string ToString() {
-            // Throws if ButtonMap or its id is null; GetHashCode calls this, so it fails the same
-            // way.
+            // Throws if ButtonMap or its id is null; Equals and GetHashCode call this only when
+            // a ButtonMap is set.
             return ButtonMap.ButtonMapId.ToString();
         }
 
@@ -34,11 +34,12 @@ namespace Calbelia.Harmony.Web.Data.Web {
             var other = obj as ButtonMapButtonAssignment;
             if (other == null) return false;
 
+            if (ButtonMap == null || other.ButtonMap == null) return ButtonMap == null && other.ButtonMap == null;
             return ToString() == other.ToString();
         }
 
         public override int GetHashCode() {
-            return ToString().GetHashCode();
+            return ButtonMap == null ? 0 : ToString().GetHashCode();
         }
     }
 }
