@@ -8,6 +8,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
     public class SlideOutKeypadButton : AbstractRemoteButton {
         private string m_ButtonKey;
 
+        [DataMember]
         public string ButtonKey {
             get { return m_ButtonKey; }
             set {
