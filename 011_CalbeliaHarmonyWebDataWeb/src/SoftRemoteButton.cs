@@ -40,6 +40,7 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         private byte[] m_ScaledImageData;
 
+        [DataMember]
         public MenuItem MenuItem
         {
             get { return m_MenuItem; }
@@ -64,6 +65,7 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        [DataMember]
         public ButtonImageId ImageId
         {
             get { return m_ImageId; }
@@ -78,6 +80,7 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        [DataMember]
         public String TextOnRemote
         {
             get { return m_TextOnRemote; }
@@ -108,6 +111,7 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         }
 
+        [DataMember]
         public String ButtonImageKey
         {
             get { return m_ButtonImageKey; }
@@ -121,6 +125,7 @@ namespace Calbelia.Harmony.Web.Data.Web
             }
         }
 
+        [DataMember]
         public String ButtonImagePath
         {
             get { return m_ButtonImagePath; }
