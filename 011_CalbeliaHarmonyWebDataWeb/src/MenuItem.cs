@@ -9,6 +9,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         /// <summary>
         /// Notifies only when the index actually changes; MenuName notifies on every set.
         /// </summary>
+        [DataMember]
         public int IndexInMenu {
             get { return m_IndexInMenu; }
             set {
@@ -19,6 +20,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public string MenuName {
             get {
                 return m_MenuName;               
