@@ -11,6 +11,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         private FunctionId m_FunctionId;
         private DeviceId m_DeviceId;
 
+        [DataMember]
         public DeviceId DeviceId {
             get { return m_DeviceId; }
             set {
@@ -19,6 +20,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public FunctionId FunctionId {
             get { return m_FunctionId; }
             set {
@@ -27,6 +29,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public string CommandName {
             get { return m_CommandName; }
             set {
