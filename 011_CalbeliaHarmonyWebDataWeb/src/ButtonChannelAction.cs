@@ -10,6 +10,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         private string m_ChannelNumber;
         private DeviceId m_DeviceId;
 
+        [DataMember]
         public string ChannelNumber {
             get { return m_ChannelNumber; }
             set {
@@ -22,6 +23,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
             }
         }
 
+        [DataMember]
         public DeviceId DeviceId {
             get { return m_DeviceId; }
             set {
