@@ -9,6 +9,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
     public class ButtonDelayAction : AbstractButtonAction {
         private int _duration;
 
+        [DataMember]
         public int Duration {
             get { return _duration; }
             set {
