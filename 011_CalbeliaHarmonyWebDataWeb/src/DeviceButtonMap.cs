@@ -8,6 +8,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
     public class DeviceButtonMap : AbstractButtonMap {
         private DeviceId m_DeviceId;
 
+        [DataMember]
         public DeviceId DeviceId {
             get { return m_DeviceId; }
             set {
