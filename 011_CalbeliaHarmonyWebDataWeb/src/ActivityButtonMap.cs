@@ -9,6 +9,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
     public class ActivityButtonMap : AbstractButtonMap {
         private ActivityId m_ActivityId;
 
+        [DataMember]
         public ActivityId ActivityId {
             get { return m_ActivityId; }
             set {
