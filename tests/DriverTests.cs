@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Data.DesktopServices.Service;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Driver.Builder;
 using Calbelia.Harmony.Web.Driver.Builder.File;
+using Calbelia.Harmony.Web.Driver.Builder.Helper;
 using Calbelia.Harmony.Web.Driver.Builder.Interfaces;
 using Calbelia.Harmony.Web.Driver.Operation;
 using Calbelia.Harmony.Web.Driver.Utility;
@@ -69,6 +70,21 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void EzHexChecksTheDeclaredChecksumOfItsData()
+        {
+            // 105 ^ 'A' ^ 'B' ^ 'C' ^ 'D' = 109
+            Assert.NotNull(new EzHexFile(null, Encoding.ASCII.GetBytes(EzHex.Replace(">-1<", ">109<"))));
+            var e = Assert.Throws<RomBuildException>(() => new EzHexFile(null, Encoding.ASCII.GetBytes(EzHex.Replace(">-1<", ">110<"))));
+            Assert.Equal("DS3004", e.Code);
+        }
+
+        [Fact]
+        public void CalcExpressionPairsNestedBrackets()
+        {
+            Assert.Equal("9", CalcExpression.GetValue("((1+2)*3)", new Dictionary<string, string>()));
+        }
+
+        [Fact]
         public void ZipUtilReadsEntriesByNameAndRefusesMissingOnes()
         {
             byte[] zip = Zip(("Data.xml", DataXml));
@@ -105,6 +121,28 @@ namespace Calbelia.Harmony.Web.Tests
             command.Status = Command.ConstantStatusReturned;
             command.ProcessPostActions();
             Assert.Equal("BBCC", operation.GetAttribute("fw"));
+        }
+
+        [Fact]
+        public void ASetFromTheLastPacketFollowsThePacketCountEachTime()
+        {
+            var rom = XDocument.Parse(
+                "<rom version='0.9'><operation><commands><command name='c' timeout='100' message='m' waitforreboot='false'>" +
+                "<send><packets><packet>0102</packet></packets></send>" +
+                "<receive packets='1'><sets><set key='arg::fw'><packets><packet index='-1'><position>1</position><length>2</length></packet></packets></set></sets></receive>" +
+                "</command></commands></operation></rom>");
+            var operation = new OperationBase(null, null, "test");
+            var commands = new List<Command>();
+            operation.RomManager.Parse(rom, commands);
+
+            Command command = Assert.Single(commands);
+            foreach (var (packet, value) in new[] { ("AABBCCDD", "BBCC"), ("11223344", "2233") })
+            {
+                command.AddReceivingPacket(packet);
+                command.Status = Command.ConstantStatusReturned;
+                command.ProcessPostActions();
+                Assert.Equal(value, operation.GetAttribute("fw"));
+            }
         }
 
         [Fact]
