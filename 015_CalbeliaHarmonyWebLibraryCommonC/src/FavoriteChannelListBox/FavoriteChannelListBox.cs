@@ -36,9 +36,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox
 
 
         /// <summary>
-        /// Internal, yet still bound onto the panel on Loaded like the public layout properties.
+        /// Internal, so a path binding cannot reach it; OnRowCountChanged and the Loaded handler
+        /// copy it onto the panel.
         /// </summary>
-        internal static readonly DependencyProperty RowCountProperty = DependencyProperty.Register("RowCount", typeof(int), typeof(FavoriteChannelListBox), new PropertyMetadata(2));
+        internal static readonly DependencyProperty RowCountProperty = DependencyProperty.Register("RowCount", typeof(int), typeof(FavoriteChannelListBox), new PropertyMetadata(2, new PropertyChangedCallback(OnRowCountChanged)));
 
         internal int RowCount
         {
@@ -390,7 +391,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox
             {
                 this.BindControlToPanel("ScreenRows", FavoriteListBoxItemsPanel.ScreenRowsProperty);
                 this.BindControlToPanel("ScreenColumns", FavoriteListBoxItemsPanel.ScreenColumnsProperty);
-                this.BindControlToPanel("RowCount", FavoriteListBoxItemsPanel.RowCountProperty);
+                this.m_ItemsPanel.SetValue(FavoriteListBoxItemsPanel.RowCountProperty, this.RowCount);
 
                 // Computed before the ColumnCount binding is made, so the panel's first value is
                 // the item-based count. For example, 9 items on 2x2 screens give 3 pages x 2
@@ -459,6 +460,13 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.FavoriteChannelListBox
             {
                 (element as ListBoxItem).IsEnabled = true;
             }
+        }
+
+        static void OnRowCountChanged(DependencyObject obj, DependencyPropertyChangedEventArgs args)
+        {
+            FavoriteChannelListBox that = obj as FavoriteChannelListBox;
+            if (that != null && that.m_ItemsPanel != null)
+                that.m_ItemsPanel.SetValue(FavoriteListBoxItemsPanel.RowCountProperty, args.NewValue);
         }
 
         /// <summary>
