@@ -62,6 +62,34 @@ namespace Calbelia.Harmony.Web.Tests
             }
         }
 
+        [Fact]
+        public void APowerOnStepLeftWithoutACommandIsDroppedAndTheOthersCanStillBeReordered()
+        {
+            using (var screen = Settings("PowerSettingsRadio", "AddPrivateDevicePowerMethodView"))
+            {
+                screen.Click("DiscreteRadio");
+                screen.Click("NextButton");
+                var commands = screen.View("ConfirmPowerCommandsView");
+                screen.Wait(1);
+                var on = screen.Named<FrameworkElement>("customPowerOnGrid", commands);
+                foreach (var name in new[] { "PowerOn", "PowerOff" })
+                {
+                    screen.Click("AddPowerOnStepButton", commands);
+                    screen.Pick("CommandComboBox", c => ((Data.Web.LanguageCommand)c).Name == name, on);
+                }
+                screen.Click("AddPowerOnStepButton", commands);
+                screen.Click("AddPowerOffStepButton", commands);
+                screen.Pick("CommandComboBox", c => ((Data.Web.LanguageCommand)c).Name == "PowerOff", screen.Named<FrameworkElement>("customPowerOffGrid", commands));
+                var rows = screen.Named<C1.Silverlight.DataGrid.C1DataGrid>("dataGrid", on).Rows;
+                screen.Drag(rows[1].Presenter, rows[0].Presenter);
+                screen.Click("NextButton", commands);
+                screen.View("GuidedFlowDoYouWantMoreDeviceView", 30);
+
+                Assert.Equal(new[] { "PowerOff", "PowerOn" }, Saved<Feature.PowerFeature>().PowerOnActions.Cast<Feature.IRPressAction>().Select(a => a.IRCommandName));
+                Assert.Empty(screen.Errors);
+            }
+        }
+
         static string[] Yours(Screen screen) => screen.Named<Library.Common.Controls.UserControls.DragDropInputsListBox.DragDropListBox>("YourDeviceInputListBox").ViewModel.Inputs.Select(i => i.Name).ToArray();
 
         /// <summary>On the page the input is set up on: an existing input command picked, Finish; back on the inputs page.</summary>
