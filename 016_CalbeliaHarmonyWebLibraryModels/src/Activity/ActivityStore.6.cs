@@ -314,8 +314,13 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             // Check "KeyboardTextEntry" role existed already?
             logicalKeyboardRole = activity.Roles.Where(role => role.GetRoleType() == ActivityRole.LogicalKeyboard).FirstOrDefault();
 
-                // The keyboard role is tied to the activity's default device.
+                // The keyboard role is tied to the activity's default device; with none, the roles
+                // are left as they are.
                 Device commandDevice = ActivityRolesHelper.GetDefaultDeviceForActivity(activity);
+                if (commandDevice == null)
+                {
+                    return;
+                }
 
 				TransportType primaryRoleDeviceTransportType = (TransportType)commandDevice.Transport;
 
