@@ -290,7 +290,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             {
                 if (GlobalState.Account.Devices.Any(device => device.AdditionalControlType.Equals(ControlType.VirtualCombine)))
                 {
-                    long id = ActivityRolesHelper.GetDefaultDeviceForActivity(m_CurrentActivity).DeviceId;
+                    long? id = ActivityRolesHelper.GetDefaultDeviceForActivity(m_CurrentActivity)?.DeviceId;
                     if (!id.Equals(GlobalState.Account.Devices.Where(device => device.AdditionalControlType.Equals(ControlType.VirtualCombine)).FirstOrDefault().DeviceId))
                     {
                         Device device = GlobalState.Account.Devices.Where(device1 => device1.AdditionalControlType.Equals(ControlType.VirtualCombine)).FirstOrDefault();
