@@ -340,9 +340,9 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                 if (!SelectedZonesInActivity.Contains(mainZoneId))
                 {
                     //remove the main zone role that would be added by default
-                    var mainZoneRole = m_CurrentActivity.Roles.FirstOrDefault(role => (long)role.DeviceId.Value == mainZoneId);
-                    // The cast on DeviceId.Value needs every role to carry a device id; Remove
-                    // with a null role simply returns false.
+                    var mainZoneRole = m_CurrentActivity.Roles.FirstOrDefault(role => role.DeviceId != null && (long)role.DeviceId.Value == mainZoneId);
+                    // Roles with no device id are passed over; Remove with a null role simply
+                    // returns false.
                     m_CurrentActivity.Roles.Remove(mainZoneRole);
                     passThroughDeviceIds.Remove(mainZoneId);
                 }
@@ -366,7 +366,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     {
                         // A speaker that already has any role is skipped so it does not
                         // get a second one.
-                        if ((long)r.DeviceId.Value == d.DeviceObj.DeviceId && passThroughDeviceIds.Contains(d.DeviceObj.DeviceId))
+                        if (r.DeviceId != null && (long)r.DeviceId.Value == d.DeviceObj.DeviceId && passThroughDeviceIds.Contains(d.DeviceObj.DeviceId))
                         {
                             passThroughDeviceIds.Remove(d.DeviceObj.DeviceId);
                         }
@@ -378,7 +378,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             {
                 foreach (var r in m_CurrentActivity.Roles)
                 {
-                    if ((long)r.DeviceId.Value == d && passThroughDeviceIds.Contains(d))
+                    if (r.DeviceId != null && (long)r.DeviceId.Value == d && passThroughDeviceIds.Contains(d))
                     {
                         passThroughDeviceIds.Remove(d);
 
