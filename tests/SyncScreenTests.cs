@@ -113,6 +113,34 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void AResponseTheRemoteRefusesEndsTheSyncAsFailed()
+        {
+            using (Screen screen = OnTheDashboard())
+            {
+                var desktop = ServiceLocator.GetInstance().Get<Data.MockDesktopServices.Service.MockDesktopServiceClient>();
+                var communicator = ServiceLocator.GetInstance().Get<MartiniWeb.Engine.RemoteCommunicator.IRemoteCommunicator>();
+                // the remote refuses the length of the response the proxy writes to it
+                System.EventHandler<Driver.Operation.OperationEventArgs> refuse = (s, e) =>
+                {
+                    string request;
+                    if (communicator.ActiveUnit.Properties.TryGetValue("provision_info", out request) && request.StartsWith("Content-Length: "))
+                        communicator.ActiveUnit.Properties["Response"] = "{\"errorCode\":\"500\"}";
+                };
+                desktop.OperationStarted += refuse;
+                screen.OnTheMockRemote("Connected");
+                Assert.True(screen.Until(() => Toolbar(screen).IsRemoteConnected));
+
+                screen.Click("SyncButton");
+                FrameworkElement sync = screen.View("RemoteSyncView");
+                var model = (MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels.RemoteSyncUserControlModel)screen.Named<FrameworkElement>("RemoteSyncUserControl", sync).DataContext;
+                Assert.True(screen.Until(() => model.IsSyncFailed, 30), "the refused sync does not end");
+                Assert.False(desktop.Sync.Finished);
+                desktop.OperationStarted -= refuse;
+                Unload(screen);
+            }
+        }
+
+        [Fact]
         public void AfterTheSyncTheRemotesNewLastSyncDateIsOnThePlatformAndOnTheDashboard()
         {
             using (Screen screen = Screen.SignedInOnTheDashboard("Pat.Rivers@mail.example"))
