@@ -410,7 +410,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
         {
             // Only the HEOS suggested display is recognised. Every other display returns false
             // even if the product supports it.
-            if (RecommendedActivityType.SuggestedDisplay == "ListenToHeos" && GlobalState.ProductSupportsHEOS)
+            if (RecommendedActivityType != null && RecommendedActivityType.SuggestedDisplay == "ListenToHeos" && GlobalState.ProductSupportsHEOS)
                 return true;
             
             return false;
@@ -503,7 +503,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
         {
             // For listen-to-speaker types, the suggested display decides the capability. The
             // stored value is consulted only for other types.
-            if (RecommendedActivityType.Type == Data.Web.ActivityType.ListenToSpeakerG3 || RecommendedActivityType.Type == Data.Web.ActivityType.ListenToSonos)
+            if (RecommendedActivityType != null && (RecommendedActivityType.Type == Data.Web.ActivityType.ListenToSpeakerG3 || RecommendedActivityType.Type == Data.Web.ActivityType.ListenToSonos))
             {
                 if (RecommendedActivityType.SuggestedDisplay == "ListenToHeos")
                 {
