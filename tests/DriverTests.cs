@@ -102,19 +102,24 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.True(config.OptionAsBoolean("reset", false));
         }
 
-        [Fact]
-        public void AGeneratedRomBecomesCommandsWhoseSetsFillTheOperation()
+        // A generated rom of one command, which sends 0102 and sets fw from bytes 1-2 of the packet at packetIndex.
+        private static Command ParseCommandSettingFwFromPacket(OperationBase operation, string packetIndex)
         {
             var rom = XDocument.Parse(
                 "<rom version='0.9'><operation><commands><command name='c' timeout='100' message='m' waitforreboot='false'>" +
                 "<send><packets><packet>0102</packet></packets></send>" +
-                "<receive packets='1'><sets><set key='arg::fw'><packets><packet index='0'><position>1</position><length>2</length></packet></packets></set></sets></receive>" +
+                "<receive packets='1'><sets><set key='arg::fw'><packets><packet index='" + packetIndex + "'><position>1</position><length>2</length></packet></packets></set></sets></receive>" +
                 "</command></commands></operation></rom>");
-            var operation = new OperationBase(null, null, "test");
             var commands = new List<Command>();
             operation.RomManager.Parse(rom, commands);
+            return Assert.Single(commands);
+        }
 
-            Command command = Assert.Single(commands);
+        [Fact]
+        public void AGeneratedRomBecomesCommandsWhoseSetsFillTheOperation()
+        {
+            var operation = new OperationBase(null, null, "test");
+            Command command = ParseCommandSettingFwFromPacket(operation, "0");
             Assert.Equal(new[] { "0102" }, command.SendingPackets);
             Assert.Equal(1, command.ReceivingPacketNumber);
             command.AddReceivingPacket("AABBCCDD");
@@ -126,16 +131,8 @@ namespace Calbelia.Harmony.Web.Tests
         [Fact]
         public void ASetFromTheLastPacketFollowsThePacketCountEachTime()
         {
-            var rom = XDocument.Parse(
-                "<rom version='0.9'><operation><commands><command name='c' timeout='100' message='m' waitforreboot='false'>" +
-                "<send><packets><packet>0102</packet></packets></send>" +
-                "<receive packets='1'><sets><set key='arg::fw'><packets><packet index='-1'><position>1</position><length>2</length></packet></packets></set></sets></receive>" +
-                "</command></commands></operation></rom>");
             var operation = new OperationBase(null, null, "test");
-            var commands = new List<Command>();
-            operation.RomManager.Parse(rom, commands);
-
-            Command command = Assert.Single(commands);
+            Command command = ParseCommandSettingFwFromPacket(operation, "-1");
             foreach (var (packet, value) in new[] { ("AABBCCDD", "BBCC"), ("11223344", "2233") })
             {
                 command.AddReceivingPacket(packet);
