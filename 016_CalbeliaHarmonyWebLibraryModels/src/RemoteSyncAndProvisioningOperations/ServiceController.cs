@@ -158,6 +158,13 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                 responseCollection = new ServiceResponseCollection();
                 responseCollection.responses = new List<ServiceResponse>();
             }
+            else
+            {
+                lock (m_locker)
+                {
+                    responseCollection.responses.Clear();
+                }
+            }
 
             if (m_RequestQueue.Count > 0)
             {
@@ -167,7 +174,10 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                     // The counter is raised before SendRequest. If a reply arrived synchronously
                     // and the increment came after it, the count could reach zero early and emit a
                     // partial combined reply.
-                    waitingResponses++;
+                    lock (m_locker)
+                    {
+                        waitingResponses++;
+                    }
                     this.SendRequest(request);
                 }
             }
@@ -469,27 +479,27 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                 }
 
                 responseCollection.responses.Add(response);
-            }
 
-            // This check is outside the lock. It relies on the decrement inside the lock above,
-            // which must stay before it.
-            if (waitingResponses == 0) //All requests have responses
-            {
-                StringBuilder response2 = new StringBuilder();
-                response2.Append("vnd.calbelia.proxy/vnd.calbelia.response?write");
-                response2.Append("&sessionId=");
-                response2.Append(m_SessionID);
-                response2.Append("&responses=");
-                // The whole collection is JSON serialised and then URL-encoded, because it is
-                // appended as a query value.
-                response2.Append(HttpUtility.UrlEncode(JsonConvert.SerializeObject(responseCollection)));
-
-                //Clear the collection to create new for another call
-                responseCollection.responses.Clear();
-                //Enqueue response
-                lock (m_locker)
+                // This check is inside the lock. It relies on the decrement above, which must stay
+                // before it.
+                if (waitingResponses == 0) //All requests have responses
                 {
-                    m_ResponseQueue.Enqueue(response2);
+                    StringBuilder response2 = new StringBuilder();
+                    response2.Append("vnd.calbelia.proxy/vnd.calbelia.response?write");
+                    response2.Append("&sessionId=");
+                    response2.Append(m_SessionID);
+                    response2.Append("&responses=");
+                    // The whole collection is JSON serialised and then URL-encoded, because it is
+                    // appended as a query value.
+                    response2.Append(HttpUtility.UrlEncode(JsonConvert.SerializeObject(responseCollection)));
+
+                    //Clear the collection to create new for another call
+                    responseCollection.responses.Clear();
+                    //Enqueue response
+                    lock (m_locker)
+                    {
+                        m_ResponseQueue.Enqueue(response2);
+                    }
                 }
             }
         }
@@ -607,7 +617,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                 // The stored profile is kept, and only the stations of its first preference are
                 // replaced, when both profiles hold preferences for that device. Otherwise the
                 // outgoing profile is sent as it is.
-                if (mergeJsonData.preferences.ContainsKey(roku.DeviceId.ToString())
+                if (roku != null && mergeJsonData.preferences.ContainsKey(roku.DeviceId.ToString())
                     && oldJsonData.preferences.ContainsKey(roku.DeviceId.ToString()))
                 {
                     var newpreference = mergeJsonData.preferences[roku.DeviceId.ToString()];
@@ -631,7 +641,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                     newJsonData = DSOperationHelper.DictionaryToJson(mergeJsonData);
                 }
 
-                string UserProfileUri = request.URI.Substring(request.URI.IndexOf("//", StringComparison.OrdinalIgnoreCase) + 2, request.URI.Length - (request.URI.IndexOf("//", StringComparison.OrdinalIgnoreCase) + 2));
+                string trimmedUri = request.URI.Trim(m_CharsToTrim);
+                string UserProfileUri = trimmedUri.Substring(trimmedUri.IndexOf("//", StringComparison.OrdinalIgnoreCase) + 2, trimmedUri.Length - (trimmedUri.IndexOf("//", StringComparison.OrdinalIgnoreCase) + 2));
                 string uri = m_ContentBaseUrl.Scheme + "://" + m_ContentBaseUrl.Host + "/" + UserProfileUri;
 
                 ContentManager.Put(uri, request.ETag, newJsonData, this.GetOrPostRequestOperationCompleted, request.URI);
