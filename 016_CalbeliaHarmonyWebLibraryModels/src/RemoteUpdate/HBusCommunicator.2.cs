@@ -177,12 +177,11 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                         // Remove(0, n) drops exactly the prefix length, so only a leading prefix
                         // is stripped and the rest of the command is kept as is.
                         usableCommand = usableCommand.Remove(0, rfHotCommandPrefix.Count());
-                        // Outside hot mode the request waits 30000 for pairing and sends cancel
-                        // set to 1; here rawdata is built only when the command carried the hot
-                        // prefix, and stays string.Empty otherwise.
-                        rawdata = string.Format(CultureInfo.InvariantCulture, @"{{""id"":{0},""cmd"":""{1}"",""data"":{{""timeout"": 30000, ""cancel"": 1}}}}",
-                                       random.Next(1, Int32.MaxValue), usableCommand);
                     }
+                    // Outside hot mode the request waits 30000 for pairing and sends cancel
+                    // set to 1.
+                    rawdata = string.Format(CultureInfo.InvariantCulture, @"{{""id"":{0},""cmd"":""{1}"",""data"":{{""timeout"": 30000, ""cancel"": 1}}}}",
+                                   random.Next(1, Int32.MaxValue), usableCommand);
                 }
                 else
                 {
@@ -379,7 +378,12 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                     //NOTE: 180000, it's 3 min, since firmware update of remote can't be terminated once started, we need to wait till firmware if finished
                     //      180 sec, as per ZDE.
-                    SetJsonRequest(cmdHubSync, 180000);
+                    int timeout = 180000;
+                    if (customRemote != null &&
+                        !string.IsNullOrWhiteSpace(access_policy)
+                        )
+                    { timeout = timeOut; }
+                    SetJsonRequest(cmdHubSync, timeout, customRemote, access_policy);
                     RemoteCommunicator.SimplePostResponseCompleted += new EventHandler<DesktopServiceEventArgs>(InitiateHubSyncCompleted);
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.InitiateHubSync);
                 }
