@@ -328,13 +328,13 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             if (e.ErrorCode == ErrorCode.RetrieveInfoSuccess)
             {
                 // Where is lazy. The EquadID parse and the product-identifier conversion run only
-                // when FirstOrDefault enumerates. int.Parse throws if an EquadID is not numeric.
+                // when Any and FirstOrDefault enumerate. int.Parse throws if an EquadID is not numeric.
                 var deviceToUnpair = e.Data.Devices.Where(remote =>
                     {
                         var _remote = ModelNameUtil.ConvertEquadIdToProductIdentifier(int.Parse(remote.EquadID));
                         return _remote == remoteToUnpair;
                     });
-                if (deviceToUnpair != null)
+                if (deviceToUnpair.Any())
                 {
                     // The first device whose identifier equals remoteToUnpair is the one unpaired.
                     // Any later matches are ignored.
