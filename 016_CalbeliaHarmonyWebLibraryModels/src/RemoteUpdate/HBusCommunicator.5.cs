@@ -704,8 +704,8 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         }
 
         /// <summary>
-        /// Forwards an error-envelope code as ErrorCode in both branches. The success and failure
-        /// cases differ only in the log entry written for failure.
+        /// Forwards an error-envelope code as ErrorCode. When that code is success, the detailed
+        /// code in Data.ErrorCode is forwarded instead, and a failure code is also logged.
         /// </summary>
         private void GetAllMetadataCompleted(object sender, DesktopServiceEventArgs e)
         {
@@ -731,13 +731,14 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             // branches.
             if (strGetAllMetadata.HasError())
             {
-                int code = DeSerializeUnitResponse(strGetAllMetadata).Code;
+                JsonPostResponse<JsonPostResponseError> metadataResponse = DeSerializeUnitResponse(strGetAllMetadata);
+                int code = metadataResponse.Code;
                 if (code == JsonPostResponse<JsonPostResponseError>.SUCCESS)
                 {
                     OnGetAllMetadataCompleted(sender,
                                                new JsonPostResponseEventArgs<HBus.Dtos.GetAllMetaDataResult>
                                                {
-                                                   ErrorCode = code
+                                                   ErrorCode = metadataResponse.Data.ErrorCode
                                                });
                 }
                 else
