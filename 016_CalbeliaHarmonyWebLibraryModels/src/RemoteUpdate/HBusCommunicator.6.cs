@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                     SetJsonRequest<HCDeviceType>(cmdDiscoverAutomationDevice, deviceType, 60000, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += DiscoverAutomationDeviceCompleted;
-                    RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResource);
+                    RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson);
                 }, CanExecuteDeferredAction);
             }
         }
@@ -96,11 +96,11 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 if (data.HasError())
                 {
                     // An error response can still carry a success outer code. In that case the
-                    // real failure is the inner ErrorCode in Data, so that one is reported.
-                    // Otherwise the outer code is reported.
+                    // real failure is the inner ErrorCode in Data, so that one is reported when
+                    // Data is present. Otherwise the outer code is reported.
                     JsonPostResponse<JsonPostResponseError> deSerializeUnitResponse = DeSerializeUnitResponse(data);
 
-                    if (deSerializeUnitResponse.Code == SpringBoardErrorCode.RETURN_CODE_SUCCESS)
+                    if (deSerializeUnitResponse.Code == SpringBoardErrorCode.RETURN_CODE_SUCCESS && deSerializeUnitResponse.Data != null)
                     {
                         OnDiscoverAutomationDeviceCompleted(sender, new JsonPostResponseEventArgs<List<AutomationGateway>>() { ErrorCode = deSerializeUnitResponse.Data.ErrorCode });
                     }
@@ -254,7 +254,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     JsonPostResponse<JsonPostResponseError> deSerializeUnitResponse = DeSerializeUnitResponse(data);
 
-                    // Unlike discovery, this handler also requires Data to be present before using
+                    // Like discovery, this handler also requires Data to be present before using
                     // the inner code. A success with no Data falls through and reports the outer
                     // code.
                     if (deSerializeUnitResponse.Code == SpringBoardErrorCode.RETURN_CODE_SUCCESS && deSerializeUnitResponse.Data != null)
