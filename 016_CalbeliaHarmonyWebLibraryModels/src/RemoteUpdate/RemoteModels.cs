@@ -449,7 +449,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         [DataMember(Name = "channelId")]
         public long ChannelId { get; set; }
 
-        [DataMember(Name = "channelId")]
+        [DataMember(Name = "group")]
         public List<ChannelGroup> Group { get; set; }
       
     }
@@ -461,6 +461,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         public string Name { get; set; }
     }
 
+    [DataContract]
     public class ChannelGroup
     {
         [DataMember(Name = "id")]
