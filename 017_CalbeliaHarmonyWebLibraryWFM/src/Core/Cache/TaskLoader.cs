@@ -122,18 +122,51 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Cache
             });
         }
 
-        public bool IsCommonAssembliesLoaded { get; set; }
+        private readonly object m_CommonAssembliesLock = new object();
+
+        private bool m_IsCommonAssembliesLoaded;
+
+        private bool m_LoadPending;
+
+        public bool IsCommonAssembliesLoaded
+        {
+            get { lock (m_CommonAssembliesLock) { return m_IsCommonAssembliesLoaded; } }
+            set
+            {
+                bool runPending;
+                lock (m_CommonAssembliesLock)
+                {
+                    m_IsCommonAssembliesLoaded = value;
+                    runPending = value && m_LoadPending;
+                    if (runPending)
+                    {
+                        m_LoadPending = false;
+                    }
+                }
+                if (runPending)
+                {
+                    LoadTaskPackage();
+                }
+            }
+        }
 
         /// <summary>
         /// Loads the WFM Task Xap of the current task name.
         /// </summary>
         public void LoadTaskPackage()
         {
-            // Every task except the named login task waits here until the common assemblies are
-            // flagged as loaded; the wait runs on the calling thread.
+            // Every task except the named login task is deferred until the common assemblies are
+            // flagged as loaded; the deferred load then runs on the thread that sets the flag.
             if (!m_TaskName.Equals("Web.MartiniWeb.Tasks.Account.Login"))
             {
-                while (!IsCommonAssembliesLoaded) ;
+                lock (m_CommonAssembliesLock)
+                {
+                    if (!m_IsCommonAssembliesLoaded)
+                    {
+                        m_LoadPending = true;
+                        return;
+                    }
+                }
             }
             // On a cache hit there is no download; the callbacks run at once, synchronously.
             if (m_PackageCache.IsPackageLoaded(TaskUri) == false)
