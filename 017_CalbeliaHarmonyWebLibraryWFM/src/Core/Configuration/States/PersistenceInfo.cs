@@ -82,10 +82,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Configuration.States
                 {
                     if (ExternalPropertyValue == null)
                     {
-                        // Before a value is supplied, the key itself fills the pattern: name
-                        // "task:{account:id}" with pattern "task:{0}" gives "task:" followed by
-                        // null, because the name does not start with "{".
-                        return m_Pattern.Replace("{0}", ExternalPropertyKey);
+                        // Before a value is supplied, the key itself fills the pattern; a name
+                        // such as "task:{account:id}" does not start with "{", has no key, and
+                        // is used as written.
+                        return ExternalPropertyKey == null ? Name : m_Pattern.Replace("{0}", ExternalPropertyKey);
                     }
                     else
                     {
