@@ -62,8 +62,8 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Localization
         /// </summary>
         public void LoadSatelliteXap(string taskUriPattern, SatelliteXapLoaded callback)
         {
-            // Stored in a field, so a second call before the first download finishes replaces the
-            // callback and the pattern used by the first completion.
+            // Stored in fields and handed to the request in LoadPackage, so each download completes
+            // with its own callback and pattern.
             m_SatelliteXapLoaded = callback;
             TaskUriPattern = taskUriPattern;
             //first check whether the culture already exists
@@ -102,7 +102,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Localization
         {
             WebClient client = new WebClient();
             client.OpenReadCompleted += new OpenReadCompletedEventHandler(WebClient_OpenReadCompleted);
-            client.OpenReadAsync(packageUri);
+            client.OpenReadAsync(packageUri, new object[] { this.TaskUriPattern, m_SatelliteXapLoaded });
         }
 
         /// <summary>
@@ -112,15 +112,22 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Localization
         /// <param name="e"></param>
         protected void WebClient_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
+            object[] state = e.UserState as object[];
+            string pattern = state != null ? (string)state[0] : this.TaskUriPattern;
+            SatelliteXapLoaded loaded = state != null ? (SatelliteXapLoaded)state[1] : m_SatelliteXapLoaded;
             // Marked downloaded even when the request failed, so the culture is not retried
             // through this query state.
-            this.LanguageQuery.CultureDownloaded(this.TaskUriPattern, this.Culture);
+            this.LanguageQuery.CultureDownloaded(pattern, this.Culture);
 
             if (e.Error == null && e.Result != null)
             {
                 try
                 {
                     PackageUtil.LoadSateliteAssemblyFromXap(e.Result);
+                }
+                catch (Exception)
+                {
+                    // A package that cannot be loaded is treated like a failed download.
                 }
                 finally
                 {
@@ -131,7 +138,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Localization
 
             // Runs on success and failure alike; callers cannot tell from the callback whether
             // resources were loaded.
-            m_SatelliteXapLoaded(TaskUriPattern);
+            loaded(pattern);
         }
 
     }
