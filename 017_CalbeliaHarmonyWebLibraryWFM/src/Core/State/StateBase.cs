@@ -206,6 +206,11 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.State
         {
             // Clearing happens before the null check, so Copy(null) leaves this state empty. No
             // change notification is raised, and KnownTypes are not copied.
+            foreach (object value in m_States.Values)
+            {
+                RemovePropertyChangedHandlers(value);
+            }
+
             m_States.Clear();
 
             if (state == null)
@@ -218,6 +223,8 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.State
                 // Keys from a dictionary are unique, so Add cannot hit a duplicate. Values are
                 // shared with the source, not cloned.
                 m_States.Add(kvp.Key, kvp.Value);
+                RemovePropertyChangedHandlers(kvp.Value);
+                AddPropertyChangedHandlers(kvp.Value);
             }
         }
         
