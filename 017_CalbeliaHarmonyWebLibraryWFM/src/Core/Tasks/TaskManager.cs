@@ -464,6 +464,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Tasks
 
         private void DisposeNonActiveRunningTasks()
         {
+            if (LayerManager == null)
+            {
+                return;
+            }
             List<string> activeRunningTasks = LayerManager.GetAllActiveTasks();
 
             // ToList takes a copy of the names first, so entries can be removed from m_Tasks
