@@ -19,7 +19,7 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Util
         public static void LoadSateliteAssemblyFromXap(Stream packageStream)
         {
             // Loads only AssemblyParts that have a Source and no x:Name.
-            foreach (string item in GetApplicationManifestDocument(packageStream).Descendants((XNamespace)"http://schemas.microsoft.com/client/2007/deployment" + "AssemblyPart").Where(p => p.Attribute((XNamespace)"http://schemas.microsoft.com/client/2007/deployment" + "Source") != null && p.Attribute((XNamespace)"http://schemas.microsoft.com/winfx/2006/xaml" + "Name") == null).Select(p => p.Attribute((XNamespace)"http://schemas.microsoft.com/client/2007/deployment" + "Source").Value))
+            foreach (string item in GetApplicationManifestDocument(packageStream).Descendants((XNamespace)"http://schemas.microsoft.com/client/2007/deployment" + "AssemblyPart").Where(p => p.Attribute("Source") != null && p.Attribute((XNamespace)"http://schemas.microsoft.com/winfx/2006/xaml" + "Name") == null).Select(p => p.Attribute("Source").Value))
             {
                 AssemblyPart assemblyPart = new AssemblyPart();
                 Stream stream = LoadBinaryStream(packageStream, item);
