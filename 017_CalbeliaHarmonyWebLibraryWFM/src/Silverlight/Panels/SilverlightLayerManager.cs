@@ -249,7 +249,10 @@ namespace Calbelia.Harmony.Web.Library.WFM.Silverlight.Panels
             m_blocker.TransitionCompleted(() =>
 			                              	{
 												previousView.CoreDeactivate();
-												lowerLaterView.CoreActivate();
+												if (lowerLaterView != null)
+												{
+													lowerLaterView.CoreActivate();
+												}
 			                              	});
         }
 
