@@ -525,7 +525,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             (!IsHarmonyExtenderConfiguration &&
                                 (ProductSupportsKeyboardUpgrade ||
                                  IsProductSupportsHomeHubExtender ||
-                                 (ActiveRemote != null && (((ActiveRemote.Mode == IRMode.ConnectedXMode) && Product.HasCapability(SupportedCapability.ProductSupportsROMUpgradeOverHarmonyPlatform))
+                                 (ActiveRemote != null && (((ActiveRemote.Mode == IRMode.ConnectedXMode) && Product != null && Product.HasCapability(SupportedCapability.ProductSupportsROMUpgradeOverHarmonyPlatform))
                                                        || (ActiveRemote.Mode == IRMode.StandAlone))))
                             ));
             }
