@@ -940,7 +940,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Core
                 // service addresses are known.
                 PopulateManufacturerCache();
 
-                BackspaceSuppressor.Initialize(new Uri(string.Format(m_backspaceSuppressedBrowserListUrl, Guid.NewGuid().ToString())));
+                if (m_backspaceSuppressedBrowserListUrl != null)
+                {
+                    BackspaceSuppressor.Initialize(new Uri(string.Format(m_backspaceSuppressedBrowserListUrl, Guid.NewGuid().ToString())));
+                }
 
                 var page = new Page();
                 // The host page must contain a Grid named "AppMainRoot". Its existing content is
