@@ -390,8 +390,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
         {
             lock (remoteOperationSynchronizationObject)
             {
-                // State is marked busy before the unit check, so a missing unit throws with
-                // Operating still true. This catch path also leaves Operating true.
+                // State is marked busy before the unit check. Both failure paths clear
+                // Operating again before throwing.
                 Operating = true;
                 CurrentOperation = RemoteOperationType.getAvailableWifiNetworks.ToString();
 
@@ -399,6 +399,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                 {
                     var comment = "There is no remote connected to get available Wifi networks";
                     ClientSideLogger.Log(TargetOperation.WifiGetAvailable, UserEventType.Event, TargetType.RemoteAdapter, SubType.Info, new NameValuePair { Name = "Comment", Value = "RemoteCommunicator:GetAvailableWifiNetworks - " + comment });
+                    Operating = false;
                     throw new RemoteNotConnectedException(comment);
                 }
 
@@ -409,6 +410,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                 catch (Exception exception)
                 {
                     AuditEvent(TargetOperation.WifiGetAvailable);
+                    Operating = false;
                     ClientSideLogger.Log(TargetOperation.WifiGetAvailable, UserEventType.Event, TargetType.RemoteAdapter, SubType.Error
                         , new NameValuePair { Name = "Comment", Value = "RemoteCommunicator:GetAvailableWifiNetworks threw an exception" }
                         , new NameValuePair { Name = "Exception", Value = exception.Message }
