@@ -13,6 +13,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Converters
                 CultureInfo culturInfo = (value as CultureInfo);
                 string nativeName = culturInfo.NativeName;
                 int index = nativeName.IndexOf(' ');
+                if (index < 0)
+                {
+                    index = nativeName.Length - 1;
+                }
                 // Substring(1, index) keeps the space, which Trim then drops, e.g. "english
                 // (United States)": index 7 gives "nglish ", then "English".
                 string displayName = char.ToUpper(nativeName[0]).ToString() + nativeName.Substring(1, index);
