@@ -106,6 +106,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.UserControls
                             // Links in the loaded terms are routed to
                             // htmlTextBlock_RequestNavigate, which opens them outside the app.
                             this.htmlTextBlock.NavigationMode = NavigationMode.Always;
+                            this.htmlTextBlock.RequestNavigate -= new EventHandler<RequestNavigateEventArgs>(htmlTextBlock_RequestNavigate);
                             this.htmlTextBlock.RequestNavigate += new EventHandler<RequestNavigateEventArgs>(htmlTextBlock_RequestNavigate);
                             this.htmlTextBlock.Html = reader.ReadToEnd();
                             reader.Close();
