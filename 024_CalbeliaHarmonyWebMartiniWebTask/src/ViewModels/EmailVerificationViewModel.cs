@@ -51,6 +51,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 _responsePollingTimer.Stop();
             }
             _responsePollingTimer.Interval = new TimeSpan(0, 0, 0, 5, 0);
+            _responsePollingTimer.Tick -= new EventHandler(responsePollingTimer_Tick);
             _responsePollingTimer.Tick += new EventHandler(responsePollingTimer_Tick);
             _responsePollingTimer.Start();
 
@@ -115,6 +116,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 
         protected override void Deactivated()
         {
+            if (_responsePollingTimer != null)
+            {
+                _responsePollingTimer.Stop();
+            }
             base.Deactivated();
         }
 
