@@ -855,6 +855,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                     Status = ForgotPasswordViewModelState.UnknownEmailAddress;
                 }
             }
+            else
+            {
+                Status = ForgotPasswordViewModelState.UnknownEmailAddress;
+                UIStateHelper.HideBusy();
+                asyncButtonReset();
+            }
         }
 
         /// <summary>
