@@ -374,8 +374,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             // again.
             this.RemoteCommunicator.GetDeviceInfoCompleted -= RemoteCommunicator_GetKeyboardPairingsCompleted;
 
-            // When the request reports an error, nothing is done here: no navigation and no busy
-            // change.
+            // When the request reports an error, only the busy state is cleared: no navigation
+            // happens, so the user can press Continue again.
+            if (e.Error != null)
+            {
+                UIStateHelper.HideBusy();
+            }
             if (e.Error == null)
             {                                
                 List<Pairing> pairings = Library.Models.ModelNameUtil.FilterOutUnsupportedPairings(this.RemoteCommunicator.ActiveUnit.Properties["Response"]);
@@ -389,7 +393,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 
                         HBusCommunicator.OnInitiateRFUnPairingCompleted += HBusCommunicator_OnInitiateRFKBUnPairingCompleted;
                         HBusCommunicator.IsRFHotMode = false;
-                        this.HBusCommunicator.InitiateRFUnPairing(deviceSlot, "99");
+                        this.HBusCommunicator.InitiateRFUnPairing(deviceSlot, "101");
                     }
                     else
                     {
