@@ -220,11 +220,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                     result = result.Replace("}\"", "}");
                     if (string.IsNullOrEmpty(result.ToString()))
                     {
-                        System.Threading.Thread.Sleep(5000);
                         int counter = (jsonResponseData.UserState as int?) ?? 0;
                         if (counter < 3)
                         {
-                            GetInstallerDetails(counter + 1);
+                            System.Threading.ThreadPool.QueueUserWorkItem(s =>
+                            {
+                                System.Threading.Thread.Sleep(5000);
+                                SmartDispatcher.BeginInvoke(() => GetInstallerDetails(counter + 1));
+                            });
                             return;
                         }
                     }
@@ -314,11 +317,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 
                     if (string.IsNullOrEmpty(result.ToString()))
                     {
-                        System.Threading.Thread.Sleep(3000);
                         int counter = (jsonResponseData.UserState as int?) ?? 0;
                         if (counter < 5)
                         {
-                            GetTokenDetails(counter + 1);
+                            System.Threading.ThreadPool.QueueUserWorkItem(s =>
+                            {
+                                System.Threading.Thread.Sleep(3000);
+                                SmartDispatcher.BeginInvoke(() => GetTokenDetails(counter + 1));
+                            });
                             return;
                         }
                         else
@@ -615,7 +621,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             if (GlobalState.Accounts != null)
             {
                 var account = GlobalState.Accounts.Where(acc => acc.OriginalProductIdentifier != null && acc.OriginalProductIdentifier.Equals("97.101")).FirstOrDefault();
-                if (account != null && account.SetupSession.Client != null)
+                if (account != null && account.SetupSession != null && account.SetupSession.Client != null)
                 {
                     return true;
                 }
@@ -670,7 +676,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         private bool HasSynchronizedRemote()
         {             
             var hasSynchronizedRemote = false;
-            if(GlobalState.Account != null)
+            if(GlobalState.Account != null && GlobalState.Account.Remotes != null)
             {
                 var remotes = GlobalState.Account.Remotes.Where(r => r.IsActiveRemote).ToList();
                 if (remotes != null && remotes.Count > 0 )
