@@ -1310,7 +1310,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
             {
                 SmartDispatcher.BeginInvoke(() =>
                 {
-                    _responsePollingTimer.Start();
+                    if (_pollTimeOutCounter < _maxPollTimeOutCounter)
+                    {
+                        _responsePollingTimer.Start();
+                    }
                 });
 
                 return;
