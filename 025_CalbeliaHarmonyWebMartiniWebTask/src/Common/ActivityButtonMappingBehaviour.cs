@@ -39,6 +39,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Com
 
             if (Application.Current.RootVisual != null)
             {
+                DetachRootHandlers();
                 Application.Current.RootVisual.MouseLeftButtonDown += new MouseButtonEventHandler(RootElement_MouseLeftButtonDown);
                 Application.Current.RootVisual.MouseRightButtonDown += new MouseButtonEventHandler(RootElement_MouseRightButtonDown);
                 // With handledEventsToo set, presses that other controls mark as handled still
@@ -131,10 +132,28 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Com
         protected override void OnDetaching()
         {
             base.OnDetaching();
+            DetachRootHandlers();
+            if (AssociatedObject != null)
+            {
+                AssociatedObject.MouseLeftButtonUp -= ActivityButtonMappingBehaviour_MouseLeftButtonUp;
+                AssociatedObject.MouseLeftButtonDown -= ActivityButtonMappingBehaviour_MouseLeftButtonDown;
+                AssociatedObject.Loaded -= AssociatedObject_Loaded;
+            }
             if (popup != null)
             {
                 popup.IsOpen = false;
                 popup = null;
+            }
+        }
+
+        private void DetachRootHandlers()
+        {
+            UIElement root = Application.Current.RootVisual;
+            if (root != null)
+            {
+                root.MouseLeftButtonDown -= RootElement_MouseLeftButtonDown;
+                root.MouseRightButtonDown -= RootElement_MouseRightButtonDown;
+                root.RemoveHandler(UIElement.MouseLeftButtonDownEvent, new MouseButtonEventHandler(RootElement_MouseLeftButtonDown));
             }
         }
 
