@@ -38,6 +38,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
             string imageUri = imageStore.UriBase + imageStore.Path + "/Default/";
 
             string actState = ActivityState.Default.ToString();
+            if (act == null)
+                return null;
             // Yields {store}/Default/Act_{type}_{state}.png. For example, type "WatchTV" gives
             // Act_WatchTV_ followed by the Default state name.
             return String.Format("{2}Act_{0}_{1}.png", GetActivityTypeForImageName(act), actState, imageUri);
