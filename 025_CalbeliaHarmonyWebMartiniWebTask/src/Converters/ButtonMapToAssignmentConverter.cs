@@ -81,14 +81,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
         /// <summary>
         /// Takes the first language command on the device whose function id matches, and applies
         /// the same HID prefix rule. Returns the unmapped text when the device has no language
-        /// commands or none match. The device id must resolve to a device on the account.
+        /// commands, none match, or the device id does not resolve to a device on the account.
         /// </summary>
         private string DetermineCommandName(FunctionId functionId, DeviceId deviceId)
         {
             string returnString = Res.UnmappedFunctionText;
 
             var device = GlobalState.Account.GetDeviceById((long)deviceId.Value);
-            if (device.LanguageCommands != null && device.LanguageCommands.Count > 0)
+            if (device != null && device.LanguageCommands != null && device.LanguageCommands.Count > 0)
             {
                 var language = device.LanguageCommands.Where(lcmd => lcmd.FunctionId.Equals(functionId)).FirstOrDefault();
                 if (language != null)
