@@ -48,8 +48,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
                 }
                 else
                 {
-                    if (devices.Any(d => d.Udn.Equals((button.ButtonAction as ButtonHomeControlAction).DeviceId)) ||
-                        devices.Any(d => d.Udn.Equals((button.ButtonAction as ButtonHomeControlAction).GroupId)) ||
+                    if ((button.ButtonAction as ButtonProgramAction) != null &&
                         devices.Any(d => d.Udn.Equals((button.ButtonAction as ButtonProgramAction).ProgramId)))
                     {
                         return true;
