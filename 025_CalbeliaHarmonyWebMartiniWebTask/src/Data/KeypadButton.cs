@@ -39,7 +39,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
         {
             get
             {
-                if (this.commandTransportType == TransportType.RF && this.KeypadCommand.StartsWith("HID_"))
+                if (this.commandTransportType == TransportType.RF && this.KeypadCommand != null && this.KeypadCommand.StartsWith("HID_"))
                 {
                     return keypadCommand.Substring("HID_".Length);
                 }
