@@ -42,7 +42,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Use
         {
             // With no product, the device is treated as having no screen.
             bool hasScreen = GlobalState.Product != null ? GlobalState.Product.HasCapability(SupportedCapability.ButtonScreen) : false;
-            m_MessageFormat = hasScreen ? LCDButtonCustView.CancelRestoreDefaultConfirmationSubTitle1 : LCDButtonCustView.CancelRestoreDefaultConfirmatioWithScreenSubTitle1;
+            m_MessageFormat = hasScreen ? LCDButtonCustView.CancelRestoreDefaultConfirmatioWithScreenSubTitle1 : LCDButtonCustView.CancelRestoreDefaultConfirmationSubTitle1;
 
             SetSecondSubTitle(IsActivityCustomization);
         }
