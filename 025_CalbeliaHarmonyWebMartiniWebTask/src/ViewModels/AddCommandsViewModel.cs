@@ -317,7 +317,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         private void UpdateMappedCommands()
         {
             ObservableCollection<SoftRemoteButton> buttons = this.State.Interaction.GetState<ObservableCollection<SoftRemoteButton>>("temp/lcdbuttons");
-            if (buttons != null)
+            if (buttons != null && languageCommands != null)
             {
                 foreach (var languageCommand in languageCommands)
                 {
