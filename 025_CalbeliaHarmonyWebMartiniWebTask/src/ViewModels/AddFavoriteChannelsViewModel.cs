@@ -188,7 +188,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                     ChannelLabel = string.Empty;
                 }
 
-                if (string.IsNullOrEmpty(ChannelNumber))
+                if (string.IsNullOrEmpty(ChannelNumber)
+                    || CommonFavouriteChannelNumberValidator.Validate(ChannelNumber).Status != CommonFavouriteChannelNumberValidatorStatus.Valid)
                 {
                     IsAddButtonEnabled = false;
                 }
