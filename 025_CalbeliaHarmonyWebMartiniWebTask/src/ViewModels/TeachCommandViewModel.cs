@@ -694,7 +694,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             // The fetched features fill DevicePowerFeature, DeviceInputFeature and
             // ChannelTuningFeature. UpdateAdditionalOptions and DeleteTaughtCommand read those
             // values.
-            if (GlobalState.IsReturningUserFlow || DeviceInfo != null)
+            if ((GlobalState.IsReturningUserFlow || DeviceInfo != null) && DeviceInfo != null)
             {
                 UIStateHelper.ShowBusy();
 
