@@ -63,6 +63,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 			m_RemoteScroller = new RemoteScroller(RemoteScrollViewer, emulator, m_DragDropManager);
 			
 			DeviceModeHardButtonsViewModel.OnActivated+= DeviceModeHardButtonsViewModel_OnActivated;
+			Messenger.Unsubscribe<Messages.DeviceSelectedOrSequenceUpdatedMessage>(HandleDeviceSelectedMessage);
+			Messenger.Subscribe<Messages.DeviceSelectedOrSequenceUpdatedMessage>(HandleDeviceSelectedMessage);
 			IsViewLoaded = true;
 		}
 
