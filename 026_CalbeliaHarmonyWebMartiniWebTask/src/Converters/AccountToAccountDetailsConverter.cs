@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
 
                     if (account.ActiveRemote.RemoteProperties != null && !string.IsNullOrEmpty(account.ActiveRemote.RemoteProperties.RemoteName))
                     {
-                        if (account.OriginalProductIdentifier != "99" || account.OriginalProductIdentifier != "102" || account.OriginalProductIdentifier != "112" || account.OriginalProductIdentifier != "97.98.102")
+                        if (account.OriginalProductIdentifier != "99" && account.OriginalProductIdentifier != "102" && account.OriginalProductIdentifier != "112" && account.OriginalProductIdentifier != "97.98.102")
                         {
                             hubName = account.ActiveRemote.RemoteProperties.RemoteName;
                         }
