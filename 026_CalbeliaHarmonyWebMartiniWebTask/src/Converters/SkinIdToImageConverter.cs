@@ -12,8 +12,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
     using Remote = Calbelia.Harmony.Web.Data.Web.Remote;
 
     /// <summary>
-    /// Maps a bound Remote to the URL of its gallery image. Any other value, including null, gives
-    /// an empty string.
+    /// Maps a bound Remote to the URL of its gallery image. Any other value, including null, or a
+    /// Remote that is no account's active remote, gives an empty string.
     /// </summary>
     public class SkinIdToImageConverter : IValueConverter
     {
@@ -26,6 +26,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
                 // Ids are compared as strings, and the first account whose active remote has the
                 // same Id is used.
                 Account account = GlobalState.Accounts.Where(acc => acc.ActiveRemote != null && acc.ActiveRemote.Id.Value.ToString() == remote.Id.Value.ToString()).FirstOrDefault();
+                if (account == null)
+                {
+                    return string.Empty;
+                }
                 // The asset path and file name are joined with no separator added. For example,
                 // identifier "79" gives ImageAssetPath + "gallery_harmony_300" + the
                 // ProImageString suffix + ".png".
