@@ -27,7 +27,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
                 // The "97.101" case needs that identifier on both the account and its active
                 // remote, plus a setup session with a non-empty Client.
                 bool isRXProduct = currentAccount.OriginalProductIdentifier != null && currentAccount.OriginalProductIdentifier.Equals("97.101")
-                    && currentAccount.Remotes != null && currentAccount.ActiveRemote.OriginalProductIdentifier.Equals("97.101")
+                    && currentAccount.ActiveRemote != null && "97.101".Equals(currentAccount.ActiveRemote.OriginalProductIdentifier)
                 && currentAccount.SetupSession != null && !string.IsNullOrEmpty(currentAccount.SetupSession.Client);
                 // The rules are checked in order: unsupported product, then the "97.101" case or a
                 // pending firmware upgrade, then a setup session of type None. Any of these hides
