@@ -1108,7 +1108,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources {
         /// </summary>
         public static string InfoPanelVideoPathFixButtonFormat(object arg0, object arg1) {
             // arg0 fills the leading {0} and arg1 fills both occurrences of {1}.
-            return string.Format(_resourceCulture, InfoPanelVideoPathFixButton, arg0, arg1);
+            // {2} takes the matching video title.
+            return string.Format(_resourceCulture, InfoPanelVideoPathFixButton, arg0, arg1, InfoPanelVideoTitleFixButton);
         }
 
         /// <summary>
@@ -1126,7 +1127,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources {
         /// </summary>
         public static string InfoPanelVideoPathFixLCDFormat(object arg0, object arg1) {
             // arg0 fills the leading {0} and arg1 fills both occurrences of {1}.
-            return string.Format(_resourceCulture, InfoPanelVideoPathFixLCD, arg0, arg1);
+            // {2} takes the matching video title.
+            return string.Format(_resourceCulture, InfoPanelVideoPathFixLCD, arg0, arg1, InfoPanelVideoTitleFixLCD);
         }
 
         /// <summary>
