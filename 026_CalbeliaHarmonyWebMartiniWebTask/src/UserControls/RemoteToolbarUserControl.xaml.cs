@@ -146,7 +146,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
             var model = this.ViewModel as RemoteToolbarUserControlModel;
 
             // if it is the first time(brand new remote). The ActiveUnit is null because it is not the BRARANIX remote
-            if (model.RemoteCommunicator != null && model.RemoteCommunicator.ActiveUnit == null && GlobalState.ActiveRemote.Mode == ActivityPageMode.ADTV4VIA)
+            if (model.RemoteCommunicator != null && model.RemoteCommunicator.ActiveUnit == null && GlobalState.ActiveRemote != null && GlobalState.ActiveRemote.Mode == ActivityPageMode.ADTV4VIA)
             {
                 if (SyncClicked != null)
                 {
