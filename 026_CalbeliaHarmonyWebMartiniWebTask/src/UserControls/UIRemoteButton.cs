@@ -64,10 +64,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
         /// defaults (null image and name, zero Thickness). Each registered name must match its CLR
         /// property so XAML bindings resolve.
         /// </summary>
-        private static readonly DependencyProperty RemoteImageProperty = DependencyProperty.Register("RemoteImage", typeof(ImageSource), typeof(UIRemoteButton), null);
-        private static readonly DependencyProperty RemoteNameProperty = DependencyProperty.Register("RemoteName", typeof(string), typeof(UIRemoteButton), null);
-        private static readonly DependencyProperty TitleMarginProperty = DependencyProperty.Register("TitleMargin", typeof(Thickness), typeof(UIRemoteButton), null);
-        private static readonly DependencyProperty ContentMarginProperty = DependencyProperty.Register("ContentMargin", typeof(Thickness), typeof(UIRemoteButton), null);
+        public static readonly DependencyProperty RemoteImageProperty = DependencyProperty.Register("RemoteImage", typeof(ImageSource), typeof(UIRemoteButton), null);
+        public static readonly DependencyProperty RemoteNameProperty = DependencyProperty.Register("RemoteName", typeof(string), typeof(UIRemoteButton), null);
+        public static readonly DependencyProperty TitleMarginProperty = DependencyProperty.Register("TitleMargin", typeof(Thickness), typeof(UIRemoteButton), null);
+        public static readonly DependencyProperty ContentMarginProperty = DependencyProperty.Register("ContentMargin", typeof(Thickness), typeof(UIRemoteButton), null);
 
         #endregion
     }
