@@ -252,7 +252,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                     }
                 }
             }
-            else
+            else if ((response != null) && (response.Error != null))
             {
                 this.RaiseGlobalEvent(response.Error);
             }
