@@ -83,8 +83,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         }
 
         /// <summary>
-        /// Starts true and is only ever set to false in this class, so once cleared it stays false
-        /// for the life of this instance.
+        /// Starts true and is set from the selected device on every state-list change.
         /// </summary>
         bool isDongleAssociated = true;
         #endregion
@@ -108,10 +107,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 DeviceName = Device.GetName(SelectedDevice);               
             }
             // Runs even when SelectedDevice is null.
-            if (DeviceOperationHelper.IsDongleAssoicated(SelectedDevice))
-            {
-                IsDongleAssociated = false;
-            }
+            IsDongleAssociated = DeviceOperationHelper.IsDongleAssoicated(SelectedDevice);
         }
 
         /// <summary>
