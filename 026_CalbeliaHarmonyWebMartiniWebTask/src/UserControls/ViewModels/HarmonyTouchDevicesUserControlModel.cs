@@ -98,11 +98,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 
         public string GotoMSSetupText
         {
-            // The text is built once, the first time DeviceName is non-empty, and then kept; later
-            // DeviceName changes and the empty setter leave it as it is.
+            // The text is built from DeviceName whenever it is non-empty; the empty setter leaves
+            // it as it is.
             get
             {
-                if (string.IsNullOrEmpty(m_GotoMSSetupText) && !string.IsNullOrEmpty(DeviceName))
+                if (!string.IsNullOrEmpty(DeviceName))
                 {
                     m_GotoMSSetupText = string.Format(
                         Resources_Tasks_Dashboard_Main_MolsonDevicesUserControl.GotoMSSetupText,
