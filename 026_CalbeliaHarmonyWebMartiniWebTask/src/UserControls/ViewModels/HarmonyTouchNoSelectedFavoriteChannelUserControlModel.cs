@@ -148,7 +148,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             // ContentSourceAuthorization takes priority. Apps is only considered when that
             // capability is absent. With neither, only LeftMargin changes and LeftMargin2 keeps
             // its last value.
-            if (GlobalState.Product.HasCapability(SupportedCapability.ContentSourceAuthorization))
+            if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.ContentSourceAuthorization))
             {
                 if (GlobalState.Product.HasCapability(SupportedCapability.ActivityAndCategory))
                 {
@@ -215,7 +215,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 
                 }
             }
-            else if (GlobalState.Product.HasCapability(SupportedCapability.Apps))
+            else if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.Apps))
             {
                 // For Apps-only products, the margins depend on whether any Activity-type entry is
                 // already in SetUp state.
