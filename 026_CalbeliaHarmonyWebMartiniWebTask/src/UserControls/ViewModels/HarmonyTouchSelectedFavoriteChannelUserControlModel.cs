@@ -252,7 +252,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             }
             else
             {
-                UpdateFavoriteChannelDetails(m_providerName);
+                if (m_UserProfile != null) UpdateFavoriteChannelDetails(m_providerName);
                 UpdateActivityDeletionMessage();
                 NoActivitySelected = true;
                 NoProviderSelected = true;
