@@ -441,7 +441,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             {
                 ChangesMadeText = Tasks_Dashboard_Main_RemoteToolbarUserControl.ChangesMade;
                 SelectSyncRemote = Tasks_Dashboard_Main_RemoteToolbarUserControl.SelectSyncRemoteFormat(Convert.ToString(RemoteName));
-                if (GlobalState.Product.HasCapability(SupportedCapability.HarmonyTouchCapability))
+                if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.HarmonyTouchCapability))
                 {
                     SyncNeededTooltip = Tasks_Dashboard_Main_RemoteToolbarUserControl.SyncNeededTooltip_HarmonyTouch;
                 }
