@@ -1172,7 +1172,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 new NameValuePair
                 {
                     Name = "Error",
-                    Value = responseData.Error.ToString()
+                    Value = responseData.Error != null ? responseData.Error.ToString() : String.Empty
                 },
                 new NameValuePair
                 {
@@ -1236,7 +1236,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 new NameValuePair
                 {
                     Name = "Error",
-                    Value = responseData.Error.ToString()
+                    Value = responseData.Error != null ? responseData.Error.ToString() : String.Empty
                 },
                 new NameValuePair
                 {
@@ -1305,7 +1305,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                     new NameValuePair
                     {
                         Name = "Error",
-                        Value = responseData.Error.ToString()
+                        Value = responseData.Error != null ? responseData.Error.ToString() : String.Empty
                     },
                     new NameValuePair
                     {
@@ -1330,11 +1330,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         }
 
         /// <summary>
-        /// responseData is not checked for errors here. The returned activities are applied
-        /// directly.
+        /// On an error or cancellation, ThrowAndLogError hides the busy indicator and throws.
+        /// Otherwise the returned activities are applied directly.
         /// </summary>
         private void GetActivities_Completed(ObservableCollection<Activity> activities, ResponseData responseData)
         {
+            if (responseData.Cancelled || responseData.Error != null)
+            {
+                ThrowAndLogError(TargetOperation.GetActivities, TargetType.Activity, responseData, "An error occurred while fetching the activities list");
+            }
             if (GlobalState.Account.Activities == null)
                 GlobalState.Account.Activities = new ObservableCollection<Activity>();
 
@@ -1353,6 +1357,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         /// </summary>
         private void GetUpdateActivities_Completed(ObservableCollection<Activity> activities, ResponseData responseData)
         {
+            if (responseData.Cancelled || responseData.Error != null)
+            {
+                ThrowAndLogError(TargetOperation.GetActivities, TargetType.Activity, responseData, "An error occurred while fetching the activities list");
+            }
             if (GlobalState.Account.Activities == null)
                 GlobalState.Account.Activities = new ObservableCollection<Activity>();
 
@@ -1404,7 +1412,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                     new NameValuePair
                     {
                         Name = "Error",
-                        Value = responseData.Error.ToString()
+                        Value = responseData.Error != null ? responseData.Error.ToString() : String.Empty
                     },
                     new NameValuePair
                     {
