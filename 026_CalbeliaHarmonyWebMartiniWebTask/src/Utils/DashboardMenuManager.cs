@@ -127,23 +127,23 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                     listItems.Add(new DashboardMenuItem(DashboardTabName.Home, "HomeControl", Tasks_Dashboard_Main_DashBoardView.TabTextHome, Tasks_Dashboard_Main_DashBoardView.TabTextHome + remoteName, false, null));
                     listItems.Add(new DashboardMenuItem(DashboardTabName.Device, "DevicesControl", Tasks_Dashboard_Main_DashBoardView.TabTextDevices, Tasks_Dashboard_Main_DashBoardView.TabDevicesHeaderText + remoteName, false, null));
                     
-                    if (GlobalState.Product.HasCapability(SupportedCapability.IsGroupingSupported))
+                    if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.IsGroupingSupported))
                     {
                         listItems.Add(new DashboardMenuItem(DashboardTabName.Groups, "GroupsControl", Tasks_Dashboard_Main_DashBoardView.TabTextGroups, Tasks_Dashboard_Main_DashBoardView.TabTextGroups + remoteName, false, null));
                     }
 
-                    if (GlobalState.Product.HasCapability(SupportedCapability.IsActivitySupported))
+                    if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.IsActivitySupported))
                     {
                         listItems.Add(new DashboardMenuItem(DashboardTabName.Activity, "ActivityControl", Tasks_Dashboard_Main_DashBoardView.TabTextActivities, Tasks_Dashboard_Main_DashBoardView.TabActivitiesHeaderText + remoteName, false, null));
                     }
-                    if (GlobalState.Product.HasCapability(SupportedCapability.IsButtonMappingSupportedOnRemote) || GlobalState.Product.HasCapability(SupportedCapability.IsButtonMappingSupportedOnHub))
+                    if (GlobalState.Product != null && (GlobalState.Product.HasCapability(SupportedCapability.IsButtonMappingSupportedOnRemote) || GlobalState.Product.HasCapability(SupportedCapability.IsButtonMappingSupportedOnHub)))
                     {
                         if (!GlobalState.IsKeyBoardOnlyAccount)
                         {
                             listItems.Add(new DashboardMenuItem(DashboardTabName.Buttons, "ButtonsControl", Tasks_Dashboard_Main_DashBoardView.TabTextButtons, Tasks_Dashboard_Main_DashBoardView.TabButtonsHeaderText, false, null));
                         }
                     }
-                    if (GlobalState.Product.HasCapability(SupportedCapability.IsFavoritesSupported))
+                    if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.IsFavoritesSupported))
                     {
                         listItems.Add(new DashboardMenuItem(DashboardTabName.Favorites, "FavoritesControl", Tasks_Dashboard_Main_DashBoardView.TabTextFavorites, Tasks_Dashboard_Main_DashBoardView.TabFavoritesHeaderText, false, null));
                     }
@@ -217,7 +217,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
         /// </summary>
         public static bool IsSettingsEnabled()
         {
-            if (GlobalState.Product.HasCapability(SupportedCapability.IsLabelFavoritesSupported))
+            if (GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.IsLabelFavoritesSupported))
             {
                 return true;
             }
