@@ -919,7 +919,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             // filter list selects nothing, and the flow ends at NavigateBack(true, null).
             SelectedScannedDevicesList = filteredScannedList.Where(FilterUIScannedDevice).ToObservableCollection();
             //Fix for #12231 - IP Scan navigation is different in non touch mode
-            if (SelectedScannedDevicesList.Count > 0)
+            if (SelectedScannedDevicesList.Count > 0 || _isUserAddedDeviceIRCapable)
             {                
 
                 ClientSideLogger.Log(TargetOperation.DeviceAdd, UserEventType.ConsoleInitiated, TargetType.None, SubType.Info,
@@ -1120,7 +1120,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                             }
                             else
                             {
-                                m_FailedDeviceList.Add(new Guid(), deviceMfdModel); 
+                                m_FailedDeviceList.Add(Guid.NewGuid(), deviceMfdModel); 
                             }
                         }
                         else
@@ -1267,8 +1267,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
         protected void GetDevicesCompleted(ObservableCollection<Device> devicesList, JsonResponseData result, Exception ex)
         {
-            // Runs on the UI thread. The empty catch swallows any exception in this callback, and
-            // nothing after the failing line runs.
+            // Runs on the UI thread. Any exception in this callback ends the flow through the
+            // catch, and nothing after the failing line runs.
             SmartDispatcher.BeginInvoke(() =>
             {
                 try
@@ -1338,7 +1338,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                     (result.UserState as Action<JsonResponseData, Exception>)(result, ex);
                 }
                 }
-                catch {}
+                catch
+                {
+                    UIStateHelper.HideBusy();
+                    NavigateBack();
+                }
             });
         }
 
