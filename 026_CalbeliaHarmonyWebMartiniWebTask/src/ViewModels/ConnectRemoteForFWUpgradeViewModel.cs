@@ -430,7 +430,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 });
 
             // Handlers are attached before UpgradeRemoteFirmware starts, so early progress and
-            // status events are not missed. They are detached only in CleanUpEventWiring.
+            // status events are not missed. Detaching first keeps a restarted upgrade from
+            // attaching them twice; otherwise they are detached in CleanUpEventWiring.
+            UnsubscribeFromRemoteUpdateManagerEvents();
             RemoteUpdateManager.ProgressChanged += new EventHandler<EventArgs<int>>(RemoteUpdateManager_ProgressChanged);
             RemoteUpdateManager.RemoteStatusChanged += new Library.Models.RemoteUpdate.RemoteUpdateManager.RemoteStatusChangedEventHander(RemoteUpdateManager_RemoteStatusChanged);
             // Starts the bar at 10 so it shows progress before the first report arrives.
@@ -491,7 +493,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 HandleCancelAction();
             }
 
-            _pairedRemoteSkinId = ConnectedActiveUnit().Skin;
+            var activeUnit = ConnectedActiveUnit();
+            if (activeUnit != null)
+                _pairedRemoteSkinId = activeUnit.Skin;
 
             // A forced upgrade in hub mode goes to pairing. A forced upgrade outside hub mode
             // navigates nowhere. AddHubFlow stays on this view, and any other mode cancels.
