@@ -54,7 +54,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 // compared against "svc/Discovery.svc".
                 if (e.Data == null || string.Compare(e.Data.DiscoveryServer, previewDiscoveryServerAddress, StringComparison.OrdinalIgnoreCase) != 0) //e.DiscoveryServer will be null if you are not getting DiscoveryServer value from the provisioning response, So in StartProvision flow if a device has different discoveryserveraddress it will go though preview discovery
                 {
-                    HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.RFHotMode, false);
+                    HBusCommunicator.IsRFHotMode = GlobalState.Product.HasCapability(SupportedCapability.RFHotMode, false);
                     // Subscribe before starting provisioning so the completion event cannot be
                     // raised before a handler is attached.
                     HBusCommunicator.OnHubProvisionCompleted += hbusCommunicator_OnHubProvisionCompleted;
