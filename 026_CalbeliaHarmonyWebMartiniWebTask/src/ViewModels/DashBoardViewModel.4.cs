@@ -78,9 +78,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 if (GlobalState.Product.ProductIdentifier == "97.98")
                 {
                     var act = GlobalState.Account.Activities;
-                    // Warns when there are no activities, or when no activity is Hidden. The two
+                    // Warns when there are no activities, or when every activity is Hidden. The two
                     // cases differ only in the popup text and header.
-                    if (act.Count() == 0 || act.Where(i => i.State == ActivityState.Hidden).Count() == 0)
+                    if (act.Count() == 0 || act.Where(i => i.State != ActivityState.Hidden).Count() == 0)
                     {
 
                         ShowWarningForSyncWithoutActivities = true;
@@ -204,6 +204,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     Name = "ReplaceRemoteViewModel:hbusCommunicator_OnGetHubSerialInfoCompleted",
                     Value = (args.ErrorCode).ToString()
                 });
+                SmartDispatcher.BeginInvoke(() => UIStateHelper.HideBusy());
             }
         }
 
