@@ -241,6 +241,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             }
             else if (e.ErrorCode == 20004 || e.ErrorCode == 503 || e.ErrorCode == 500)
             {
+                UIStateHelper.HideBusy();
                 ClientSideLogger.Log(TargetOperation.GALLERY_SYNC_HUB_INFO_CHECK, UserEventType.Action, TargetType.F, SubType.H, new NameValuePair { Name = "Comment", Value = "DashboardViewModel: UNREACHABLE_HUB - Navigating to ConnectRemoteAsndHubInfoView" }, new NameValuePair { Name = "Log", Value = "IsWiFiConnected(e) = " + isWiFiConnected.ToString() });
                 
                 NavigateToConnectRemoteAndHubView();
