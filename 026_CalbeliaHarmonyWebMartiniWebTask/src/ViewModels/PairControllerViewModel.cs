@@ -367,6 +367,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             // screen.
             DeferredExecutionManager.CancelAllDeferredActions();
             
+            RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
             RemoteCommunicator.UnitUnPlugged += new EventHandler(RemoteCommunicator_UnitUnPlugged);
             //Hide Next button and display appropriate text initially
             IsNextButtonEnabled = false;
@@ -748,6 +749,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 
                 UpdateAccountwithRemoteInfo(GlobalState.ActiveRemote.Id);
             }
+            else
+            {
+                UIStateHelper.HideBusy();
+            }
         }
 
         /// <summary>
@@ -759,6 +764,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             base.Deactivated();
             RemoteCommunicator.GetDeviceInfoCompleted -= CheckStatusOn_GetDeviceInfoCompleted;
             RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
+            RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
             
             HBusCommunicator.OnGetWifiNetworkStatusCompleted -= hbusCommunicator_OnGetWifiNetworkStatusCompleted;
 
@@ -1078,6 +1084,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                                        new NameValuePair() { Name = "Stack Trace", Value = ex.StackTrace });
                 // Detaches the handler on failure so it cannot fire for this request.
                 HBusCommunicator.OnInitiateRFUnPairingCompleted -= new EventHandler<JsonAbstractPostResponseEventArgs>(OnInitiateRFUnPairingCompleted);
+                UIStateHelper.HideBusy();
+                Navigate("cancel");
             }
         }
 
