@@ -1405,6 +1405,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                         Navigate("Dashboard", GetInteractionStateForDashboard());
                     }
                 }
+                else
+                {
+                    Navigate("Dashboard", GetInteractionStateForDashboard());
+                }
                 UIStateHelper.HideBusy();
             });
         }
@@ -1930,7 +1934,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             this.RefreshRemotesCollection(GlobalState.Accounts.Where(a => a.ActiveRemote != null));
             this.RefreshRemoteStateInfo();
             this.SetWelComeStatement();
-            this.IsMaximumReached = this.Accounts.Count < m_MaxRemotesPerAccount;
+            this.IsMaximumReached = this.Accounts.Count >= m_MaxRemotesPerAccount;
 
             UIStateHelper.HideBusy();
             UIStateHelper.HideTopMostBusy();
