@@ -158,6 +158,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             }
             else
             {
+                UIStateHelper.HideBusy();
+                if (m_firmwareUpgradeDone)
+                {
+                    UIStateHelper.HideTopMostBusy();
+                }
                 NavigateFurther(false);
             }
         }
@@ -445,8 +450,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         #region Navigation
 
         /// <summary>
-        /// For HailFrequency products, the pairing query only starts here. The replacement or reset
-        /// branch below still runs in the same call.
+        /// For HailFrequency products, the pairing query only starts here. In the upgraded flow the
+        /// replacement or reset branch below is skipped.
         /// </summary>
         public void NavigateNext()
         {
@@ -455,6 +460,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 if (GlobalState.IsUpgradedRemoveSmartControlRemoteFlow == true)
                 {
                     CheckForHubWithPairing();
+                    return;
                 }
                 
                 if(GetStateValue<bool>(Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/isReplacementFlow"))
