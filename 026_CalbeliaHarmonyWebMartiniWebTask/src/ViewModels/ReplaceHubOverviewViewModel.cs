@@ -489,6 +489,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                        Value = exp.StackTrace
                    } );
                     RemoteUpdateManager.LatestFirmwareVersionChecked -= new EventHandler<global::Calbelia.Harmony.Web.Library.Common.EventArgs<RemoteFirmware>>( RemoteUpdateManager_LatestFirmwareVersionCheckCompleted );
+                    UIStateHelper.HideBusy();
                 }
             }
 
