@@ -386,6 +386,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     GetHubDeviceInfo();
                 }
             }
+            else
+            {
+                CheckConnectivity();
+            }
         }
 
         private void GetHubDeviceInfo()
@@ -425,6 +429,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                         OverlayTimer.Stop();
                         GlobalState.SetValue<bool>("martiniWeb/IsTouchToSmartControlUpgradeFlow", true);
                         SuccessTimer.Interval = TimeSpan.FromMilliseconds(3000);
+                        SuccessTimer.Tick -= SuccessTimer_Tick;
                         SuccessTimer.Tick += SuccessTimer_Tick;
                         SuccessTimer.Start();
                     }
@@ -482,6 +487,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             // Fires after 30 s. If the alert is open at that moment, the timer is armed again and
             // waits for the alert to close.
             OverlayTimer.Interval = TimeSpan.FromMilliseconds(30000);
+            OverlayTimer.Tick -= DisplayOverlayPage;
             OverlayTimer.Tick += DisplayOverlayPage;
             OverlayTimer.Start();
         }
@@ -676,6 +682,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                             new NameValuePair() { Name = "Stack Trace", Value = ex.StackTrace } });
                 // Detached so a later unpair call cannot also run this completion.
                 HBusCommunicator.OnInitiateRFUnPairingCompleted -= OnInitiateRFUnPairingCompleted;
+                UIStateHelper.HideBusy();
+                Navigate("cancel");
 
             }
         }
