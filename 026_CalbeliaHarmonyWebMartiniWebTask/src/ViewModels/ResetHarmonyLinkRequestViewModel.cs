@@ -33,13 +33,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             base.Activated();
             
             // A pending condition in global state forwards straight on. The flag is cleared first
-            // so the instructions start hidden if this screen is shown again. There is no return
-            // here, so the firmware check below still runs.
+            // so the instructions start hidden if this screen is shown again. Forwarding ends
+            // the activation, so the firmware check below is skipped.
             string conditionValue = GetStateValue<string>(StateType.GlobalState, "FurtherNavigationCondition");
             if (!string.IsNullOrEmpty(conditionValue))
             {
                 IsInstructedAlready = false;
                 Navigate(conditionValue);
+                return;
             }
 
             // Coming back from firmware update
