@@ -52,9 +52,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         /// Both store links are read once, when the view model is built, so later changes to these
         /// global keys do not reach the store buttons.
         /// </summary>
-        private string googlepath = GlobalState.GetValue<string>("/martiniWeb/harmonyappandroidlink").ToString();
+        private string googlepath = GlobalState.GetValue<string>("/martiniWeb/harmonyappandroidlink");
 
-        private string itunespath = GlobalState.GetValue<string>("/martiniWeb/harmonyappituneslink").ToString();
+        private string itunespath = GlobalState.GetValue<string>("/martiniWeb/harmonyappituneslink");
 
         bool isKeyboardAccount = GlobalState.ProductIdentifierToProductFamily(GlobalState.Product.ProductIdentifier).Equals(RemoteInfoConstants.ProductFamily.KY1000);
         public SwitchToMobileSetupViewModel()
