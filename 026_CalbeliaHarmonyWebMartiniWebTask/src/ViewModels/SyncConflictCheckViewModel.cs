@@ -621,9 +621,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             string accountRemoteName = string.Empty;
             GlobalState.Accounts.ToList().ForEach(account =>
             {
-                isSameRemoteAlreadyAddedIntoAccount = IsSameUnitAlreadyInHousehold(account);
-                if (isSameRemoteAlreadyAddedIntoAccount)
+                if (IsSameUnitAlreadyInHousehold(account))
                 {
+                    isSameRemoteAlreadyAddedIntoAccount = true;
                     connectedRemoteName = GlobalState.GetRemoteName(account);
                 }
 
