@@ -23,8 +23,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         public GroupsControl()
         {
             InitializeComponent();
-            // Attaching happens only here, after InitializeComponent. If ViewModel is still null
-            // at this point, no column handler is attached, and Activate does not attach one.
+            // Attaching happens here, after InitializeComponent, and again in Activate. If ViewModel
+            // is still null at this point, no column handler is attached until Activate runs.
             AttachEvents();
         }
         #endregion
@@ -58,7 +58,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         /// <param name="interactionState">Current interaction state of dashboard</param>
         public void Activate(Library.WFM.Core.State.IState interactionState)
         {
-            
+            AttachEvents();
         }
 
         /// <summary>
