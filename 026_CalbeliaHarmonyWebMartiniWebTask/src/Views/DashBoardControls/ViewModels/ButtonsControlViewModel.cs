@@ -646,7 +646,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
         /// <summary>
         /// Shows the busy indicator before the asynchronous request. The completion callback hides
-        /// it on success. If starting the request throws, it is hidden here and the exception is
+        /// it. If starting the request throws, it is hidden here and the exception is
         /// rethrown.
         /// </summary>
         protected void GetRootButtonMap()
@@ -691,6 +691,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 return;
             }
 
+            UIStateHelper.HideBusy();
             LogErrorAndThrowException(data);
         }
 
@@ -713,14 +714,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 }
                 else
                 {
-                    // A newly added button starts Disabled, whereas an existing one is switched to
+                    // A newly added button starts Enabled, as an existing one is switched to
                     // Enabled.
                     HardRemoteButton yellow =
                     new HardRemoteButton
                     {
                         ButtonKey = m_yellowButtonKey,
                         ButtonLongPressAction = new ButtonClientAction() { ActionName = m_actionNameForSceneToggle },
-                        ButtonState = ButtonState.Disabled
+                        ButtonState = ButtonState.Enabled
                     };
                     ModeButtons.Add(yellow);
                 }
@@ -759,6 +760,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 return;
             }
 
+            UIStateHelper.HideBusy();
             LogErrorAndThrowException(data);
         }
 
