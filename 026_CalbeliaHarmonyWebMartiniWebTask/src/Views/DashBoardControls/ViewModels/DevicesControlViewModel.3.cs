@@ -261,9 +261,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                                 Value = "DevicesControlViewModel: " + "GetLatestFirmwareImageUpdate"
                             });
 
-                        // Without an active unit no request is sent. The callback, the hub check
-                        // and the navigation then never run, and the top-most busy indicator shown
-                        // beforehand stays up.
+                        // Without an active unit no request is sent, and the hub check runs
+                        // directly with no pending remote update.
                         if (RemoteCommunicator != null && RemoteCommunicator.ActiveUnit != null)
                         {
                             var url = RemoteUpdateManager.GetSUSFirmwareRequestURI(RemoteCommunicator.ActiveUnit.FirmwareVersion,
@@ -271,6 +270,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                                                                            RemoteCommunicator.ActiveUnit.Skin,
                                                                            RemoteCommunicator.ActiveUnit.Guid);
                             RemoteUpdateManager.GetLatestFirmwareImageUpdate(url, OnGetRemoteFirmwareVersionCompleted);
+                        }
+                        else
+                        {
+                            remoteFirmwareStatus = null;
+                            CheckHubFirmwareVersion();
                         }
                     });
         }
