@@ -39,10 +39,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
 
             // Clearing and refilling keeps the same collection instance, so existing holders of
             // GlobalState.Account.Activities see the fresh list.
-            GlobalState.Account.Activities.Clear();
+            if (activities != null && responseData != null && !responseData.Cancelled && responseData.Error == null)
+            {
+                GlobalState.Account.Activities.Clear();
 
-            // Add all activities to the GlobalState.Account
-            activities.ToList().ForEach((Data.Web.Activity a) => { GlobalState.Account.Activities.Add(a); });
+                // Add all activities to the GlobalState.Account
+                activities.ToList().ForEach((Data.Web.Activity a) => { GlobalState.Account.Activities.Add(a); });
+            }
 
             // The user state array is [accountId, device]; later handlers read it by these
             // positions, so the order must not change.
