@@ -34,10 +34,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             IPScanRefreshArgs ipScanRefreshArgs = e as IPScanRefreshArgs;
             DeviceStore deviceStore = ServiceLocator.GetInstance().Get<DeviceStore>();
             GlobalState.SetValue("/temp/selectedDevice", this.SelectedDevice);
-            deviceStore.Device = this.SelectedDevice;
             // Names are pushed only when the scan reports refreshed devices.
             if (ipScanRefreshArgs != null && ipScanRefreshArgs.RefreshedDevices != null && ipScanRefreshArgs.RefreshedDevices.Count > 0)
                 UpdateDeviceNamesInHP(ipScanRefreshArgs.RefreshedDevices);            
+            deviceStore.Device = this.SelectedDevice;
             StateBase devicestate = new StateBase();
             devicestate.SetState<DeviceStore>("temp/deviceStore", deviceStore);
             // The Sonos flow mode is always set, even when the speaker is flagged as HEOS below.
@@ -513,25 +513,38 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             }
             else
             {
-                ClientSideLogger.Log(
-                    TargetOperation.DeviceDelete,
-                    UserEventType.Failed,
-                    TargetType.Device,
-                    SubType.Empty,
-                    new NameValuePair() { Name = "Error", Value = responseData.Error != null ? responseData.Error.ToString() : string.Empty },
-                    new NameValuePair() { Name = "OccuredDuring", Value = "Occured during deleting the device, its activities are not delted." },
-                    new NameValuePair() { Name = "IsResponseDataCancelled", Value = responseData.Cancelled.ToString() });
-                UIStateHelper.HideBusy();
-                if (responseData.Error != null)
-                {
-                    throw responseData.Error;
-                }
-                throw new Exception("Device deletion failed; call cancelled");
+                ThrowDeleteFailed(responseData, "Occured during deleting the device, its activities are not delted.", "Device deletion failed; call cancelled");
             }
+        }
+
+        /// <summary>
+        /// Logs a failed or cancelled call of the device deletion, hides the busy indicator and throws the
+        /// call's error, or an exception with the given message when the call was cancelled.
+        /// </summary>
+        private static void ThrowDeleteFailed(ResponseData responseData, string occurredDuring, string cancelledMessage)
+        {
+            ClientSideLogger.Log(
+                TargetOperation.DeviceDelete,
+                UserEventType.Failed,
+                TargetType.Device,
+                SubType.Empty,
+                new NameValuePair() { Name = "Error", Value = responseData.Error != null ? responseData.Error.ToString() : string.Empty },
+                new NameValuePair() { Name = "OccuredDuring", Value = occurredDuring },
+                new NameValuePair() { Name = "IsResponseDataCancelled", Value = responseData.Cancelled.ToString() });
+            UIStateHelper.HideBusy();
+            if (responseData.Error != null)
+            {
+                throw responseData.Error;
+            }
+            throw new Exception(cancelledMessage);
         }
 
         private void GetActivities_Completed(ObservableCollection<Activity> activities, ResponseData responseData)
         {
+            if (responseData.Error != null || responseData.Cancelled)
+            {
+                ThrowDeleteFailed(responseData, "Occured during reloading the activities, the device's activities are not deleted.", "Activities reload failed; call cancelled");
+            }
             if (GlobalState.Account.Activities == null)
             {
                 GlobalState.Account.Activities = new ObservableCollection<Activity>();
