@@ -880,8 +880,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 else
                 {
                     // On a Harmony 350 with no dashboard choice, the first NotStarted PowerOff
-                    // activity supplies the default. That activity must have a ChannelChanging
-                    // role, because its DeviceId is read without a null check.
+                    // activity supplies the default. If that activity has no ChannelChanging
+                    // role, the first entry is selected.
                     if (GlobalState.Account.Activities != null && GlobalState.IsActiveRemoteHarmony350())
                     {
                         Activity startedActivity = (from activity
@@ -896,15 +896,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                                                                       where activity.State == ActivityState.NotStarted && activity.Type == ActivityType.PowerOff
                                                        select activity).FirstOrDefault();
 
-                            DeviceId channelChangeDeviceDeviceID = (from role
+                            ChannelChangingActivityRole channelChangingRole = (from role
                                                      in ActivityInContext.Roles.OfType<ChannelChangingActivityRole>()
-                                                                    select role).FirstOrDefault().DeviceId;
+                                                                    select role).FirstOrDefault();
 
-                            ButtonCustomizationSelectionItem chanChangingSelectionItem = (from deviceItem
+                            ButtonCustomizationSelectionItem chanChangingSelectionItem = null;
+                            if (channelChangingRole != null)
+                            {
+                                DeviceId channelChangeDeviceDeviceID = channelChangingRole.DeviceId;
+                                chanChangingSelectionItem = (from deviceItem
                                                                                           in DeviceChangeTargetList
                                                                                           where deviceItem.ItemObject is Device &&
                                                                                           (deviceItem.ItemObject as Device).DeviceId == (long)channelChangeDeviceDeviceID.Value
                                                                                           select deviceItem).FirstOrDefault();
+                            }
 
                             this.SelectedDeviceChangeItem = chanChangingSelectionItem ?? DeviceChangeTargetList[0];
                         }
