@@ -165,7 +165,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             get
             {
                 // Shown only for cloud-capable products whose active remote is in hub mode (0).
-                return GlobalState.ActiveRemote != null &&
+                return GlobalState.ActiveRemote != null && GlobalState.Product != null &&
                     GlobalState.Product.HasCapability(SupportedCapability.CLOUD, false)
                     && GlobalState.ActiveRemote.Mode == RemoteModeHub;
             }
@@ -231,6 +231,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 string requestURI = RemoteUpdateManager.GetSUSFirmwareRequestURI(string.Empty, FirmwareImageType.PRODUCTION, remote.SkinId.ToString(), remote.ComputedProductSerial, false, true, "", "");
                 RemoteUpdateManager.GetLatestFirmwareImageUpdate(requestURI, OnGetOfflineRemoteFirmwareVersionCompleted);
             }
+            else
+                UIStateHelper.HideBusy();
         }
 
         public void OnGetOfflineRemoteFirmwareVersionCompleted(RemoteFirmware remoteFirmware, ResponseData responseData)
@@ -241,7 +243,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             {
                 UIStateHelper.HideBusy();
                 m_PreviewFWAvailable = (remoteFirmware != null);
-                RaisePropertyChanged("ShowFirmwareUpgrade");
+                RaisePropertyChanged("IsLatestSoftwareAvailable");
             });
         }
 
@@ -437,6 +439,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                                          new Calbelia.Harmony.Web.Library.Common.NameValuePair { Name = "Comment", Value = "GenericeUpgradeControlViewModel: UNREACHABLE_HUB - Navigating to ConnectRemoteAsndHubInfoView"  },
                                          new Calbelia.Harmony.Web.Library.Common.NameValuePair { Name = "Log", Value = "IsWiFiConnected(e) = " + wifiConnected.ToString() }
                                  });
+                    UIStateHelper.HideBusy();
                     NavigateToConnectRemoteAndHubView();
                 }
                 else
