@@ -203,12 +203,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 ProductId = GlobalState.Product.ProductIdentifier;
             }
 
-            if (GlobalState.Product.ProductIdentifier == "97.98")
+            if (ProductId == "97.98")
             {
                 //Its just a remote image helper. If you need to beautify the remote margin change this is just temporary code.
                 RemoteImageMargin = "-5, -10, 95, 0";
             }
-            if (GlobalState.Product.ProductIdentifier == "97")
+            if (ProductId == "97")
             {
                 RemoteImageMargin = "-10, -40, 95, 0";
             }
@@ -500,7 +500,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // For products with CapableOfDeviceSBSetup, the channel-changing flag is forced
                 // off while the account has no activities, even when channel-changing devices
                 // exist. This has to come after the assignment above, which it overrides.
-                if (GlobalState.Account.Activities.Count() <= 0)
+                if (GlobalState.Account.Activities == null || GlobalState.Account.Activities.Count() <= 0)
                 {
                     HasChannelChangingDevices = false;
                 }
@@ -795,7 +795,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         {
             get
             {
-                string remoteModel = GlobalState.Product.HarmonyModelName;
+                string remoteModel = GlobalState.Product != null ? GlobalState.Product.HarmonyModelName : string.Empty;
 
                 if (GlobalState.Product != null)
                 {
