@@ -951,9 +951,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                             var isPairedHubFlag = false;
                             var isBlockNavigateFurther = false;
 
-                            // This assumes a "98" pairing exists. With none, FirstOrDefault
-                            // returns null and reading DeviceIndex throws.
-                            SpriteSlottoUnpair = deviceInfoResponse.Pairings.Where(rr => ModelNameUtil.ConvertEquadIdToProductIdentifier(Int32.Parse(rr.EquadId)) == "98").FirstOrDefault().DeviceIndex; 
+                            // Takes the slot of the "98" pairing found above. With none, the
+                            // slot becomes "0".
+                            SpriteSlottoUnpair = pair != null ? pair.DeviceIndex : "0"; 
 
 
                             // A slot other than "0" means the remote can be unpaired, so
