@@ -21,7 +21,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             InitializeComponent();
 
             // Set the cursors for the store links
-            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/harmonyappituneslink").ToString()))
+            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/harmonyappituneslink")))
             {
                 // A hand cursor appears only when a store link is configured, so the image looks
                 // clickable only when there is somewhere to go.
@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views
             }
 
             // The Google Play image follows the same rule, using its own link key.
-            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/harmonyappandroidlink").ToString()))
+            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/harmonyappandroidlink")))
             {
                 googleplayimage.Cursor = System.Windows.Input.Cursors.Hand;
             }
