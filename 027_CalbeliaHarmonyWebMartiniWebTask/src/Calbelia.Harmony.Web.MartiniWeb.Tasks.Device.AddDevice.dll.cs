@@ -451,7 +451,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
             /// </summary>
             public void DataGridCurrentCellChanged(object sender, System.EventArgs e)
             {
-                if (sender != null)
+                if (sender != null && ((System.Windows.Controls.DataGrid)sender).CurrentColumn != null && ((System.Windows.Controls.DataGrid)sender).SelectedItem != null)
                 {
                     int index = ((System.Windows.Controls.DataGrid)sender).CurrentColumn.DisplayIndex;
 
