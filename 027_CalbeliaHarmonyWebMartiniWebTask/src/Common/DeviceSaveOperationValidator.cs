@@ -64,7 +64,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Common
                     {
                         // For a non-discrete device, saving waits if a power-reset or SCART
                         // question still follows.
-                        result = !(DeviceOperationHelper.IsPowerResetQuestionApplicable(device.InputFeature.InputType) ||
+                        result = !((device.InputFeature != null && DeviceOperationHelper.IsPowerResetQuestionApplicable(device.InputFeature.InputType)) ||
                         ScartCableInfoProvider.IsScartQuestionApplicable(device, account.Properties.CountryType));
                     }
                     else
