@@ -42,9 +42,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
         {
             if (value != null)
             {
-                // The unboxing cast throws if the value is not a bool. The result itself does not
-                // change what is returned.
+                // The unboxing cast throws if the value is not a bool. An unchecked toggle
+                // writes nothing back.
                 bool isHub = (bool)value;
+                if (!isHub)
+                {
+                    return System.Windows.DependencyProperty.UnsetValue;
+                }
                 string parameterValue = parameter.ToString();
 
                 // Writes a fixed port back: 0 for Remote and 7 for Hub.
