@@ -48,9 +48,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Converters
                     productDisplayName = RemoteInfoConstants.LastStand_ProductIdentifierToProductDisplayName(account.OriginalProductIdentifier);
                 }
 
-                // ActiveRemote must be non-null here, even though it is null-checked above. For
+                // A null ActiveRemote is treated as DisplayIndex 0. For
                 // example, index 3 gives "Name (3)".
-                if (account.ActiveRemote.DisplayIndex == 0)
+                if (account.ActiveRemote == null || account.ActiveRemote.DisplayIndex == 0)
                 {
                     return productDisplayName;
                 }
