@@ -125,6 +125,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.DeviceResolvers
             // Raises a change for the property named by the item's DisplayKey, not for IsSelected.
             NotifyPropertyChanged((sender as ResolverSelectableItem).DisplayKey);
             NotifyPropertyChanged("ResolvedValue");
+            NotifyPropertyChanged("HasResolution");
         }
 
         #endregion
