@@ -303,7 +303,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
                     // starts and verification still happens when it completes.
                     faqClient = new WebClient();
                     faqClient.DownloadStringCompleted += new DownloadStringCompletedEventHandler(faqClient_DownloadStringCompleted);
-                    faqClient.DownloadStringAsync(new Uri(deviceCache.GetFAQUrl(model.SelectedDevice.Manufacturer, model.SelectedDevice.ModelNumber, GlobalState.Account.ActiveRemote.OriginalProductIdentifier)));
+                    faqClient.DownloadStringAsync(new Uri(deviceCache.GetFAQUrl(model.SelectedDevice.Manufacturer, model.SelectedDevice.ModelNumber, GlobalState.Account.ActiveRemote != null ? GlobalState.Account.ActiveRemote.OriginalProductIdentifier : origPid)));
                 });
             }
             else
@@ -382,11 +382,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls
                     UserEventType.Error,
                     TargetType.Device,
                     SubType.Report,
-                    new NameValuePair() { Name = "Device", Value = "Manufacturer : " + ((ModelTypoUserControlModel)ViewModel).SelectedDevice.Manufacturer + " Model : " + ((ModelTypoUserControlModel)ViewModel).SelectedDevice.ModeName + " Product Identifier : " + GlobalState.Account.OriginalProductIdentifier },
+                    new NameValuePair() { Name = "Device", Value = (model.SelectedDevice != null ? "Manufacturer : " + model.SelectedDevice.Manufacturer + " Model : " + model.SelectedDevice.ModeName : string.Empty) + " Product Identifier : " + GlobalState.Account.OriginalProductIdentifier },
                     new NameValuePair() { Name = "comment", Value = "ModelSearchUserControlModel : faqClient_DownloadStringCompleted" + resultString });
             }
 
-            ((ModelTypoUserControlModel)ViewModel).SelectedDevice.FaqContent = faqContent;
+            if (((ModelTypoUserControlModel)ViewModel).SelectedDevice != null)
+            {
+                ((ModelTypoUserControlModel)ViewModel).SelectedDevice.FaqContent = faqContent;
+            }
 
             ((ModelTypoUserControlModel)ViewModel).VerifyDevice();
         }
