@@ -1296,6 +1296,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         {
                             _responsePollingTimer.Stop();
                             TriggerErrorConnection();
+                            LoginInfoEnabled = true;
                             _timedOut = true;
                         });
                     }
