@@ -451,8 +451,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             // which is bound to the view.
             SmartDispatcher.BeginInvoke(() =>
             {
-                // On a null response or result nothing happens, so the busy indicator shown by
-                // LoadZones stays visible and ex is ignored.
+                // On a null response or result the busy indicator shown by LoadZones is hidden
+                // and ex is ignored.
                 if ((jsonResponseData != null) && (jsonResponseData.Result != null))
                 {
                     ObservableCollection<GlobalDevice> devices = JsonConvert.DeserializeObject<ObservableCollection<GlobalDevice>>(jsonResponseData.Result.ToString());
@@ -466,6 +466,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                     this.AvailableZones = devices.Convert<ObservableCollection<GlobalDevice>, ObservableCollection<ZoneGlobalDevice>>();
                     UIStateHelper.HideBusy();
                     ClientSideLogger.Log(TargetOperation.Tasks_Device_AddDevice_AddRemoveDeviceZones_New_GetGlobalDeviceInfo, UserEventType.Error, TargetType.Page, SubType.Start, new NameValuePair { Name = "AddRemoveDeviceZonesViewModel: GetInstallerDetailsCompleted", Value = "Success" });
+                }
+                else
+                {
+                    UIStateHelper.HideBusy();
                 }
             });
      
@@ -688,10 +692,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         {
             var deviceIds = new ObservableCollection<DeviceId>();
 
-            // On an error nothing is navigated and the busy indicator stays up.
+            // On an error the flow is closed without adding sub-zones.
             if (response != null && response.Error != null)
             {
                 ClientSideLogger.Log(TargetOperation.Tasks_Device_AddDevice_AddRemoveDeviceZones_AddMainZoneCompleted, UserEventType.Error, TargetType.ValidationFailure, SubType.Invalid, new NameValuePair { Name = "comment", Value = "AddRemoveDeviceZonesViewModel: - AddMainZoneCompleted - Error occured" });
+                SmartDispatcher.BeginInvoke(() =>
+                {
+                    UIStateHelper.HideBusy();
+                    this.CloseZoneSelection();
+                });
                 return;
             }
 
