@@ -103,8 +103,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             base.Activated();
             // The badge file name ends with the culture name, for example "Gplay.en-US.png" under
             // the asset path.
-            AppStorePath = string.Format("{0}Images/LocalizedBadgets/Gplay.{1}.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"), CultureInfo.CurrentCulture);
-            GooglePlayPath = string.Format("{0}Images/LocalizedBadgets/Appstore.{1}.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"), CultureInfo.CurrentCulture);
+            AppStorePath = string.Format("{0}Images/LocalizedBadgets/Appstore.{1}.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"), CultureInfo.CurrentCulture);
+            GooglePlayPath = string.Format("{0}Images/LocalizedBadgets/Gplay.{1}.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"), CultureInfo.CurrentCulture);
             // When no device is pending, the name is replaced by an empty string so formatting
             // still succeeds.
             var device = GlobalState.GetValue<Data.Web.Device>("/temp/addDevice");
