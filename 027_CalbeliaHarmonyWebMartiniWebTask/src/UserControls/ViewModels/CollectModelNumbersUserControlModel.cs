@@ -140,9 +140,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
 				MemberwebText = string.Format(Tasks.Device.AddDevice.Resources.Tasks_Device_AddDevice_CollectModelNumberUserControl.memberwebText, MartiniWeb.Common.State.GlobalState.Product.DisplayName);
 			}
 
-			// UpdateProperties reads Product without a null check, so this step assumes a product
-			// is already selected.
-			UpdateProperties();
+			// UpdateProperties reads Product without a null check, so it runs only when a product
+			// is selected.
+			if (MartiniWeb.Common.State.GlobalState.Product != null)
+			{
+				UpdateProperties();
+			}
 			UpdateRemoteMargin();
 		}
 
