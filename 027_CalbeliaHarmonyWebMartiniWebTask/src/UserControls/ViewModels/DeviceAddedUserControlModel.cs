@@ -157,7 +157,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             set
             {
                 // Whatever the value, the setter re-evaluates the Next button state, since
-                // NextButtonState depends only on CanAddMoreDevices.
+                // NextButtonState depends on CanContinue and CanAddMoreDevices.
                 if (m_CanContinue != value)
                 {
                     m_CanContinue = value;
@@ -1446,9 +1446,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         /// </summary>
         private void SetNextCommandState()
         {
-            // Next is enabled only when no more devices fit; while slots remain it stays disabled,
-            // whatever CanContinue says.
-            if (!CanAddMoreDevices)
+            // Next is enabled when the user can continue or when no more devices fit.
+            if (CanContinue || !CanAddMoreDevices)
             {
                 NextButtonState = GuidedFlowCommandState.Enabled;
             }
@@ -1490,12 +1489,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                         cap => cap.DeviceCapability == DeviceCapabilityType.SG_CONTROl))
                     {
 
-                        // On multi-zone products, an SG_CONTROl device with any parent id,
-                        // including zero, is left out of the account list. The entertainment loop
-                        // below also admits a parent id of zero, so the two lists can differ for
-                        // such a device.
+                        // On multi-zone products, an SG_CONTROl device with a non-zero parent id
+                        // is left out of the account list. A parent id of zero counts as no
+                        // parent, matching the entertainment loop below.
                         long? parentdeviceid = device.ParentDeviceId;
-                        if (parentdeviceid != null && GlobalState.IsProductSupportsMultiZone)
+                        if (parentdeviceid != null && parentdeviceid != 0 && GlobalState.IsProductSupportsMultiZone)
                         {
                             continue;
                         }
