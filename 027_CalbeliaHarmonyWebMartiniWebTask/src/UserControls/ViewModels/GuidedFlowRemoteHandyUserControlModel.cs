@@ -157,8 +157,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                     else
                     {
                         // The UI is blocked here and released in DeviceSearchCompleted. The
-                        // MultiBrain paths below end through the save or input-type callbacks
-                        // instead, and those paths never call RaiseReleaseUI.
+                        // MultiBrain paths below release it in the save callback or before
+                        // moving on.
                         RaiseBlockUI();
 
                         // This must run before the device is added or searched, so that the
@@ -177,6 +177,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                             }
                             else
                             {
+                                RaiseReleaseUI();
                                 RaiseOperationComplete(new EventArgs<string>("Next"));
                             }
                         }
@@ -507,6 +508,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
         /// </summary>
         private void DeviceSaveCompleted(string result)
         {
+            RaiseReleaseUI();
             if (m_AddDeviceOperation is AddDeviceBySearchResultOperation)
             {
                 var operation = ((AddDeviceBySearchResultOperation)(m_AddDeviceOperation));
