@@ -139,8 +139,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         public void HandleAddDeviceClick()
         {
-            // Busy is shown here and hidden only in GetDeviceCompleted. A search with no exact
-            // match, or a call that errors, leaves it shown.
+            // Busy is shown here and hidden when the flow completes, when the search has no exact
+            // match, or when a call errors.
             UIStateHelper.ShowBusy();
             GlobalState.SetValue<bool>("/martiniWeb/isAddDeviceAddComputerFlow", false);
             NetricsSearch();
@@ -210,7 +210,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         GetGlobalDevicesAsync(myCollection);
                         
                         break;
+                    default:
+                        UIStateHelper.HideBusy();
+                        break;
                 }
+            }
+            else
+            {
+                UIStateHelper.HideBusy();
             }
         }
 
@@ -271,6 +278,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     return;
                 }
                 #endregion
+            }
+            else
+            {
+                UIStateHelper.HideBusy();
             }
         }
 
@@ -345,6 +356,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         GetDeviceCompleted, null);
                 }
             }
+            else
+            {
+                UIStateHelper.HideBusy();
+            }
         }
 
         /// <summary>
@@ -354,6 +369,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         /// <param name="response"></param>
         protected void GetDeviceCompleted(Data.Web.Device device, ResponseData response)
         {
+            if (response != null && response.Error != null)
+            {
+                UIStateHelper.HideBusy();
+                return;
+            }
             Account activeAccount = GlobalState.Account;
             // The fetched device is added to the cached account before the view leaves through the
             // cancel path. With several ids, this runs once per device.
