@@ -457,19 +457,20 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             InitializeKeyboardLocales(); 
         }
         /// <summary>
-        /// Locales are fetched when none are cached, or when the cache is non-empty. Only a cached
-        /// empty list skips the fetch and goes straight to navigation. The fetch uses the first
-        /// account device, so AccountDevices must not be empty here.
+        /// Locales are fetched when none are cached, or when the cache is non-empty. A cached
+        /// empty list, or an account with no devices, skips the fetch and goes straight to
+        /// navigation. The fetch uses the first account device.
         /// </summary>
         private void InitializeKeyboardLocales()
         {
             ObservableCollection<KeyboardLocale> locales = GlobalState.GetValue<ObservableCollection<KeyboardLocale>>("temp/Locales");
-            if ((locales == null) || (locales != null && locales.Count > 0))
+            if (AccountDevices.Count > 0 && ((locales == null) || (locales != null && locales.Count > 0)))
             {
                 WebDeviceManager.GetKeyboardLocalesAsync(AccountDevices[0].Id, GetKeyboardLocalesCompleted, null);
             }
             else
             {
+                UIStateHelper.HideBusy();
                 ResolveNextNavigation();
             }
         }
