@@ -646,6 +646,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     _gatewayPointer = 0;
                     HBusCommunicator.IsRFHotMode = !GlobalState.Product.HasCapability(SupportedCapability.RFHubJudyMode);
                     // The pair handler is not removed on success. Cancel detaches it.
+                    HBusCommunicator.OnPairAutomationDeviceCompleted -= HBusCommunicator_OnPairAutomationDeviceCompleted;
                     HBusCommunicator.OnPairAutomationDeviceCompleted += HBusCommunicator_OnPairAutomationDeviceCompleted;
                     StartPairingForGateways();
                 }
@@ -780,10 +781,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                         }
                     }
 
-                    // The pointer wraps to the start after the last gateway. Example with 3
+                    // For Hue the pointer wraps to the start after the last gateway. Example with 3
                     // gateways: a failure at index 2 sets it to 0, and a failure at index 1 sets
-                    // it to 2.
-                    if (_automationGateways != null && _gatewayPointer == _automationGateways.Count - 1)
+                    // it to 2. Other types move past the end, which shows the failure message.
+                    if (_automationGateways != null && _gatewayPointer == _automationGateways.Count - 1 && GetCurrentGatewayType() == GatewayType.HueGateway)
                     {
                         _gatewayPointer = 0;
                     }
@@ -1141,8 +1142,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             GlobalState.SetValue<bool>("/temp/IsNavigatedFromNestMessage", false);
 
-            m_HBusCommunicator = null;
-
             // Detaching errors are ignored, so cancel always reaches navigation.
             try
             {
@@ -1154,6 +1153,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             {
                 //ignore
             }
+
+            m_HBusCommunicator = null;
 
             if (GlobalState.GetValue<List<Device>>("martiniweb/scannedHCPairDevices") != null)
             {
