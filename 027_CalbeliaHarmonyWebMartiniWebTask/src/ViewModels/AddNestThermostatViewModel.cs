@@ -368,6 +368,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 						new NameValuePair() { Name = "Comment", Value = "AddNestThermostatViewModel:GetHubSysInfo threw an exception" },
 						new NameValuePair() { Name = "Exception", Value = ex.Message }, new NameValuePair() { Name = "InnerException", Value = ex.InnerException != null ? ex.InnerException.Message : string.Empty },
 						new NameValuePair() { Name = "StackTrace", Value = ex.StackTrace });
+                    HBusCommunicator.OnGetHubSysInfoCompleted -= HBusCommunicatorOnGetHubSysInfoCompleted;
+                    NavigateToConnectRemoteAndHubInfoView();
                 }
             }
             else
@@ -392,6 +394,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 							new NameValuePair() { Name = "Comment", Value = "AddNestThermostatViewModel:GetHubSysInfo threw an exception" },
 							new NameValuePair() { Name = "Exception", Value = ex.Message }, new NameValuePair() { Name = "InnerException", Value = ex.InnerException != null ? ex.InnerException.Message : string.Empty },
 							new NameValuePair() { Name = "StackTrace", Value = ex.StackTrace });
+						HBusCommunicator.OnGetHubSysInfoCompleted -= HBusCommunicatorOnGetHubSysInfoCompleted;
+						NavigateToConnectRemoteAndHubInfoView();
 					}
                 }, new Func<bool>(() => CanExecuteDeferredAction()), 2);
             }
