@@ -84,6 +84,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 WebDeviceManager.GetDeviceAsync(existingDeviceId,
                                                 GetDeviceCompleted,
                                                 State);
+                return;
             }
             else
             {
@@ -99,8 +100,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 });
             }
             
-            // This reset runs right after the fetch is started. If the fetch completes after this
-            // method returns, GetDeviceCompleted reads the teach-commands-skipped flag as false.
+            // The fetch branch returns early; GetDeviceCompleted runs this reset after it has read
+            // the teach-commands-skipped flag.
+            ResetConfirmIRFlow();
+        }
+
+        private void ResetConfirmIRFlow()
+        {
             if (GlobalState.GetValue<bool>("/martiniWeb/confirmIRFlow"))
             {
                 GlobalState.SetValue<bool>("/martiniWeb/confirmIRFlow", false);
@@ -110,6 +116,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         protected void GetDeviceCompleted(Device result, ResponseData responseData)
         {
+            if (result == null || (responseData != null && responseData.Error != null))
+            {
+                ResetConfirmIRFlow();
+                UIStateHelper.HideBusy();
+                return;
+            }
             // The fetched device is matched by Id. If the account holds no such device, the
             // account list stays as it is, but the flow still moves on.
             var device = GlobalState.Account.Devices.ToList().FirstOrDefault(device1 => device1.Id.Equals(result.Id));
@@ -149,6 +161,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 GlobalState.Account.Devices.Remove(device);
                 GlobalState.Account.Devices.Add(result);
             }
+            ResetConfirmIRFlow();
             UIStateHelper.HideBusy();
 
             // This is the same test as in HandleNextClick. When the no-remote flag is set, this
