@@ -635,9 +635,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
 
             // The Count check runs before ConvertType and the Data check runs first, so a reply
-            // with no data or zero devices never converts anything; if ScannedDevices is null,
-            // reading Count throws here.
-            if ( e.ErrorCode == 200 && e.Data != null && e.Data.ScannedDevices.Count > 0)
+            // with no data or zero devices never converts anything; a null ScannedDevices is
+            // treated the same way.
+            if ( e.ErrorCode == 200 && e.Data != null && e.Data.ScannedDevices != null && e.Data.ScannedDevices.Count > 0)
             {
                 var result = e.Data;
                 this.IPDevicesfromHub = ConvertType(result);
