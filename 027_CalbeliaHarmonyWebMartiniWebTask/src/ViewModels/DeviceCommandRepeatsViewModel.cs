@@ -223,11 +223,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             if (data.Error != null)
             {
+                UIStateHelper.HideBusy();
                 throw data.Error;
             }
 
             if (data.Cancelled)
             {
+                UIStateHelper.HideBusy();
                 throw new System.Exception("Saving of UpdateForUser was cancelled");
             }
 
@@ -239,6 +241,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         private void GetDeviceCompleted(Data.Web.Device device, ResponseData responseData)
         {
+            if (responseData.Error != null || responseData.Cancelled || device == null)
+            {
+                UIStateHelper.HideBusy();
+                return;
+            }
+
             this.Device = device;
             var deviceInAccount = GlobalState.Account.GetDeviceById((long)device.Id.Value);
             // Reassigning the local only changes this variable; the account's device list is not
