@@ -151,9 +151,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     }
                 }
             }
-            // Throws if no device is stored under "/temp/selectedDevice", because Device is
-            // dereferenced here without the null check used above.
-            IsMultiCodeDevice = this.Device.IsMultiCode && GlobalState.GetValue<bool>("/martiniWeb/multiCodeDefaultLangFlow") == true ? true : false;
+            // False when no device is stored under "/temp/selectedDevice", matching the null
+            // check used above.
+            IsMultiCodeDevice = this.Device != null && this.Device.IsMultiCode && GlobalState.GetValue<bool>("/martiniWeb/multiCodeDefaultLangFlow") == true ? true : false;
         }
     }
 }
