@@ -1061,8 +1061,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             RemoteCommunicator.UnitInitialized -= RemoteCommunicator_UnitInitialized;
             RemoteCommunicator.UnitUnPlugged -= RemoteCommunicator_UnitUnPlugged;
             // Detaching the status handler means a poll already in flight is ignored after
-            // leaving. The delay timer, however, is not stopped here.
+            // leaving. The delay timer is stopped here too.
             HBusCommunicator.OnInitateHubFirmwareUpdateCompleted -= HBusCommunicator_OnInitateHubFirmwareUpdateCompleted;
+            if (HubFirmwareUpgradeTimer != null)
+            {
+                HubFirmwareUpgradeTimer.Stop();
+                HubFirmwareUpgradeTimer.Tick -= HubFirmwareUpgradeTimer_Tick;
+            }
         }
 
         /// <summary>
@@ -1102,8 +1107,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         {
             ClientSideLogger.Log(TargetOperation.Navigation, UserEventType.Action, TargetType.Configuration, SubType.Back, new NameValuePair() { Name = "comment", Value = "IpDeviceScanningViewModel: - HandleHubFWUpgradeFailurePopupRetryClicked" });
             IsHubFirmwareUpgradeFailureAlertPopupOpen = false;
-            // Retry restarts from a plain status query; the polling counters keep their current
-            // values.
+            // Retry restarts from a plain status query with the status polling counter reset.
+            m_RetryFWStatusPollingCounter = 0;
             InitiateHubFirmwareUpdate();
         }
 
