@@ -138,8 +138,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             {
                 m_HCDeviceList.Add(device);
             }
-            // IsSelected is tested against LifxSLP, but the Icon is set to LutronSLP. Anything
-            // that matches on Icon sees this entry as Lutron.
+            // IsSelected is tested against LifxSLP, and the Icon is set to LifxSLP. Anything
+            // that matches on Icon sees this entry as LIFX.
             device = new Data.Web.Device
                 {
                     Name = "LIFX",
@@ -147,7 +147,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     Manufacturer = "Lifx",
                     ModelNumber = "Smart Bulbs",
                     IsSelected = (GlobalState.HomeAutomationDevices.FirstOrDefault(dev => dev.Icon == Icon.LifxSLP) == null),
-                    Icon = Icon.LutronSLP,
+                    Icon = Icon.LifxSLP,
                     DeviceIcon = "DeviceIcon_Lifx.png",
                     Description = "Pairing"
                 };
@@ -155,7 +155,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             {
                 m_HCDeviceList.Add(device);
             }
-            // IsSelected is tested against WemoSLP, but the Icon is set to LutronSLP.
+            // IsSelected is tested against WemoSLP, and the Icon is set to WemoSLP.
             device = new Data.Web.Device
                 {
                     Name = "WeMo",
@@ -163,7 +163,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     Manufacturer = "Belkin",
                     ModelNumber = "Smart Plugs",
                     IsSelected = (GlobalState.HomeAutomationDevices.FirstOrDefault(dev => dev.Icon == Icon.WemoSLP) == null),
-                    Icon = Icon.LutronSLP,
+                    Icon = Icon.WemoSLP,
                     DeviceIcon = "DeviceIcon_WeMo.png",
                     Description = "Pairing"
                 };
