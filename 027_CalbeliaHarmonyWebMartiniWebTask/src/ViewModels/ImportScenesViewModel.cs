@@ -628,8 +628,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 			// case, and must carry the smart-lighting icon. Devices that are null, and a device
 			// being added without a manufacturer or model, never match.
 			CurrentGateway = GlobalState.HomeAutomationDevices.FirstOrDefault(
-			    dev => dev != null && currentDevice.Manufacturer != null && dev.Manufacturer.Equals(currentDevice.Manufacturer, StringComparison.OrdinalIgnoreCase) && currentDevice.ModelNumber != null && 
-				dev.ModelNumber.Equals(currentDevice.ModelNumber, StringComparison.OrdinalIgnoreCase) && dev.Icon == Icon.SmartLighting);
+			    dev => dev != null && currentDevice.Manufacturer != null && string.Equals(dev.Manufacturer, currentDevice.Manufacturer, StringComparison.OrdinalIgnoreCase) && currentDevice.ModelNumber != null && 
+				string.Equals(dev.ModelNumber, currentDevice.ModelNumber, StringComparison.OrdinalIgnoreCase) && dev.Icon == Icon.SmartLighting) ?? new Device();
 
 			ScenceImportTitle = CurrentGateway.Manufacturer + " " + CurrentGateway.ModelNumber;
 
