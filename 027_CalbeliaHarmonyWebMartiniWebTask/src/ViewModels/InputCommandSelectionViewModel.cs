@@ -316,19 +316,22 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         /// <summary>
         /// The order matters here. m_CommandStore is built from m_device, so Device must be read
-        /// from global state first. If "/temp/selectedDevice" holds no device, GetStore throws
-        /// before the later null check on Device is reached.
+        /// from global state first. If "/temp/selectedDevice" holds no device, no store is built
+        /// or loaded.
         /// </summary>
         protected override void StateListChanged()
         {
             base.StateListChanged();
             SetBackButtonVisibility();
             Device = GlobalState.GetValue<Data.Web.Device>("/temp/selectedDevice");
-            m_CommandStore = StoreFactory<CommandStore>.GetStore(m_device.Id,State );
+            if (this.Device != null)
+            {
+                m_CommandStore = StoreFactory<CommandStore>.GetStore(m_device.Id,State );
 
-            // The busy indicator is hidden again in LoadInputCommandsCompleted.
-            Library.WFM.Silverlight.Data.UIStateHelper.ShowBusy();
-            m_CommandStore.LoadStore(this.Device.Id, LoadInputCommandsCompleted);
+                // The busy indicator is hidden again in LoadInputCommandsCompleted.
+                Library.WFM.Silverlight.Data.UIStateHelper.ShowBusy();
+                m_CommandStore.LoadStore(this.Device.Id, LoadInputCommandsCompleted);
+            }
   
             if (this.Device != null)
             {
