@@ -276,13 +276,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             // requires.
             ResolveInputSelection();
             // A device with no input feature takes the store's object itself. When it already has
-            // one, only InputType is copied across below, not the toggle fields.
+            // one, InputType and the toggle fields are copied across below.
             if (Device.InputFeature == null)
             {
                 Device.InputFeature = m_FeatureStore.InputFeature;
             }
 
             Device.InputFeature.InputType = m_FeatureStore.InputFeature.InputType;
+            Device.InputFeature.MenuToggleType = m_FeatureStore.InputFeature.MenuToggleType;
+            Device.InputFeature.MenuToggleInputType = m_FeatureStore.InputFeature.MenuToggleInputType;
 
             // The device is written back under the key its flow came from: editing uses the
             // selected device, and adding uses the temp add-device entry.
