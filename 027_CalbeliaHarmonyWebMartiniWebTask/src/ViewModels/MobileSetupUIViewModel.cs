@@ -68,9 +68,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             else if (RemoteCommunicator.ActiveUnit != null)
             {
                 // No address yet but a unit is active: poll again. The handler was removed above,
-                // so this retry's completion is not handled here.
+                // so it is subscribed again for this retry's completion.
                 SmartDispatcher.BeginInvoke(() =>
                 {
+                    RemoteCommunicator.GetWifiStatusCompleted += RemoteCommunicator_GetWifiStatusCompleted;
                     RemoteCommunicator.BeginGetWifiNetworkStatus();
                 });
             }
