@@ -567,7 +567,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 				});
                 // Only pairable IP devices update the transport here; other devices wait for the
                 // PIN and FinishIPPair.
-                if (GlobalState.IsPairableIPDevice(CurrentDevice))
+                if (GlobalState.IsPairableIPDevice(CurrentDevice) && !this.IsPairingFailed)
                 {
                     UpdateTransportType();
                 }
