@@ -769,12 +769,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
         }
 
         /// <summary>
-        /// Closing the error popup always resumes scanning, including after a 1000 edit error.
+        /// Closing the error popup resumes scanning when the remote is idle, including after a 1000
+        /// edit error; a scan still in flight re-arms itself.
         /// </summary>
         public void HandleErrorPopupOkClick()
         {
             ErrorPopup = false;
-            ScanZigbeeZwaveDevices();
+            if (RemoteCommunicator != null && RemoteCommunicator.Operating == false)
+            {
+                ScanZigbeeZwaveDevices();
+            }
         }
 
         public void HandleAddDeviceLaterClick()
