@@ -109,6 +109,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
         public override void Activate(bool activate)
         {
+            // Attached again before the view model's Activated raises the event, since OnDeactivated
+            // detaches it.
+            if (activate)
+            {
+                var vm = (ImportHarmonyDevicesAndActivitiesViewModel)this.ViewModel;
+                vm.OnUpdateAccountInfoCompleted -= ImportHarmonyDevicesAndActivities_OnUpdateAccountInfoCompleted;
+                vm.OnUpdateAccountInfoCompleted += ImportHarmonyDevicesAndActivities_OnUpdateAccountInfoCompleted;
+            }
             base.Activate(activate);
             if (activate)
             {
