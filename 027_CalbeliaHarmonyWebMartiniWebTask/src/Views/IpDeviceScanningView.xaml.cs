@@ -351,6 +351,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                 // False means the limit popup's OK will uncheck only the row at
                 // currentSelectedRowIndex, not every row.
                 this.isAllDeviceSelectedCase = false;
+                UIScannedDevice clickedDevice = ((CheckBox)sender).DataContext as UIScannedDevice;
+                if (clickedDevice != null && allScannedDevices.IndexOf(clickedDevice) > -1)
+                {
+                    this.currentSelectedRowIndex = allScannedDevices.IndexOf(clickedDevice);
+                }
                 ((IpDeviceScanningViewModel)this.ViewModel).IsMaxDeviceLimitReachedAlertPopupOpen = true;
             }
 
@@ -482,9 +487,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
             DataGridCellsRange rage = e.AddedRanges != null ? e.AddedRanges.FirstOrDefault() : null;
             DataGridRow row = rage != null ? rage.Rows.FirstOrDefault() : null;
-            // No added range gives Convert.ToInt32(null), which is 0. The row guard below then
-            // checks that index against the list.
-            int rowIndex = Convert.ToInt32(row != null ? row.Index.ToString() : null);
+            // No added range gives -1, which the row guard below skips. The guard also
+            // checks the index against the list.
+            int rowIndex = Convert.ToInt32(row != null ? row.Index.ToString() : "-1");
             // The default stays as an empty device only when no row was toggled. It becomes null
             // when the toggle unchecked the row.
             UIScannedDevice selectedDevice = new UIScannedDevice();
@@ -804,6 +809,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         }
 
         /// <summary>
+        /// Returns the lower-case form of a value, or null when the value is null.
+        /// </summary>
+        /// <param name="value">The value to convert.</param>
+        /// <returns>The lower-case value or null.</returns>
+        private static string ToLowerOrNull(string value)
+        {
+            return value != null ? value.ToLower() : null;
+        }
+
+        /// <summary>
         /// The method to refresh UI.
         /// </summary>
         private void RefreshDataGridUI()
@@ -932,9 +947,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
                 if (isHueConfigured)
                 {
-                    // Lower-cased names are passed here, unlike in the counts above. A scanned
-                    // device with a null Manufacturer or ModelName throws here.
-                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsHueDevice(new Device { Manufacturer = dev.Manufacturer.ToLower(), ModelNumber = dev.ModelName.ToLower() })))
+                    // Lower-cased names are passed here, unlike in the counts above. A null
+                    // Manufacturer or ModelName is passed on as null.
+                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsHueDevice(new Device { Manufacturer = ToLowerOrNull(dev.Manufacturer), ModelNumber = ToLowerOrNull(dev.ModelName) })))
                     {
                         deselectedDevices.Add(dev);
                     }
@@ -942,7 +957,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
                 if (isLutronConfigured)
                 {
-                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsLutronDevice(new Device { Manufacturer = dev.Manufacturer.ToLower(), ModelNumber = dev.ModelName.ToLower(), DeviceType = DeviceType.RemoteControl })))
+                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsLutronDevice(new Device { Manufacturer = ToLowerOrNull(dev.Manufacturer), ModelNumber = ToLowerOrNull(dev.ModelName), DeviceType = DeviceType.RemoteControl })))
                     {
                         deselectedDevices.Add(dev);
                     }
@@ -950,7 +965,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
                 if (isLifxConfigured)
                 {
-                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsLifxDevice(new Device { Manufacturer = dev.Manufacturer.ToLower(), ModelNumber = dev.ModelName.ToLower(), DeviceType = DeviceType.RemoteControl })))
+                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsLifxDevice(new Device { Manufacturer = ToLowerOrNull(dev.Manufacturer), ModelNumber = ToLowerOrNull(dev.ModelName), DeviceType = DeviceType.RemoteControl })))
                     {
                         deselectedDevices.Add(dev);
                     }
@@ -958,7 +973,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
                 if (isWeMoConfigured)
                 {
-                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsWeMoDevice(new Device { Manufacturer = dev.Manufacturer.ToLower(), ModelNumber = dev.ModelName.ToLower(), DeviceType = DeviceType.RemoteControl })))
+                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsWeMoDevice(new Device { Manufacturer = ToLowerOrNull(dev.Manufacturer), ModelNumber = ToLowerOrNull(dev.ModelName), DeviceType = DeviceType.RemoteControl })))
                     {
                         deselectedDevices.Add(dev);
                     }
@@ -966,7 +981,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
                 if (isMoreThanOneQiviconSelected)
                 {
-                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsQiviconDevice(new Device { Manufacturer = dev.Manufacturer.ToLower(), ModelNumber = dev.ModelName.ToLower(), DeviceType = DeviceType.RemoteControl })))
+                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsQiviconDevice(new Device { Manufacturer = ToLowerOrNull(dev.Manufacturer), ModelNumber = ToLowerOrNull(dev.ModelName), DeviceType = DeviceType.RemoteControl })))
                     {
                         deselectedDevices.Add(dev);
                     }
@@ -974,7 +989,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
 
                 if (isMoreThanOneHunterDouglasSelected)
                 {
-                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsHunterDouglasDevice(new Device { Manufacturer = dev.Manufacturer.ToLower(), ModelNumber = dev.ModelName.ToLower(), DeviceType = DeviceType.RemoteControl })))
+                    foreach (UIScannedDevice dev in checkedDevicesList.Where(dev => GlobalState.IsHunterDouglasDevice(new Device { Manufacturer = ToLowerOrNull(dev.Manufacturer), ModelNumber = ToLowerOrNull(dev.ModelName), DeviceType = DeviceType.RemoteControl })))
                     {
                         deselectedDevices.Add(dev);
                     }
