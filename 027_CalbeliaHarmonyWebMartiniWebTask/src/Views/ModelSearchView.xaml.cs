@@ -353,9 +353,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     }
                 }
             }
-            // && binds tighter than ||, so a pairing device enters this branch even when the HC
-            // capability is not supported, while an open-auth device needs that capability.
-            if (GlobalState.IsHCCapabilitySupported(SupportedCapability.HC, false) && GlobalState.IsHCOpenAuthDevice(GlobalState.GetValue<Data.Web.Device>("/temp/addDevice")) || GlobalState.IsHCPairingDevice(GlobalState.GetValue<Data.Web.Device>("/temp/addDevice")))
+            // Both pairing and open-auth devices enter this branch only when the HC capability is
+            // supported.
+            if (GlobalState.IsHCCapabilitySupported(SupportedCapability.HC, false) && (GlobalState.IsHCOpenAuthDevice(GlobalState.GetValue<Data.Web.Device>("/temp/addDevice")) || GlobalState.IsHCPairingDevice(GlobalState.GetValue<Data.Web.Device>("/temp/addDevice"))))
             {
                 DeviceConfirmationPopupControl.CloseDialog();
                 // The popup is always closed in this branch, but navigation happens only when an
