@@ -79,7 +79,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.Data
 
         protected void GetDeviceCompleted(Device result, ResponseData responseData)
         {
-            UpdateCompleted(result);
+            if (result != null && responseData != null && responseData.Error == null && responseData.Cancelled == false)
+            {
+                UpdateCompleted(result);
+            }
         }
 
         private void UpdateCompleted(Device result)
