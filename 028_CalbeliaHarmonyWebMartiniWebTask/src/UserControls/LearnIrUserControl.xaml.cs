@@ -28,7 +28,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
 
 		private static void OnSubTitleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
 		{
-			((LearnIrUserControl)d).UpdatedSubTitle(e.NewValue.ToString());
+			((LearnIrUserControl)d).UpdatedSubTitle(e.NewValue as string);
 		}
 
 		private void UpdatedSubTitle(String subTitle)
