@@ -235,6 +235,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Mode
             // The operation is cleared before completion is reported, so a later detection does
             // not reuse it.
             m_UpdateLanguageOperation = null;
+            if (result != null && (result.Error != null || result.Cancelled))
+            {
+                OnDetectLanguageCompleted(this, new Calbelia.Harmony.Web.Library.Common.EventArgs<string>("Failed"));
+                return;
+            }
             OnDetectLanguageCompleted(this, new Calbelia.Harmony.Web.Library.Common.EventArgs<string>("Next"));
         }
 
