@@ -20,8 +20,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
 
         private void OnControlLoaded(object sender, RoutedEventArgs e)
         {
-            // The handler removes itself, so the view model is linked and subscribed only on the
-            // first load. The LearnIr view model is handed over before subscribing.
+            // The handler removes itself and is attached again on unload, so the view model is linked
+            // and subscribed on each load. The LearnIr view model is handed over before subscribing.
             this.Loaded -= OnControlLoaded;
             TeachIrSingleCommandUserControlModel vm = this.ViewModel as TeachIrSingleCommandUserControlModel;
             if (vm != null)
@@ -36,6 +36,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls
         /// </summary>
         private void OnControlUnloaded(object sender, RoutedEventArgs e)
         {
+            this.Loaded += OnControlLoaded;
             TeachIrSingleCommandUserControlModel vm = this.ViewModel as TeachIrSingleCommandUserControlModel;
             if (vm != null)
             {
