@@ -65,6 +65,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
                 IsMultiCommandTeach_Anime = true;
             }
             
+            UnsubscribeFromEvents();
             // The guide must be assigned before SubscribeToEvents, which attaches the guide
             // handlers only when TeachCommandGuideViewModel is non-null.
             TeachCommandGuideViewModel = teachCommandGuideViewModel;
@@ -129,6 +130,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
                 TeachCommandGuideViewModel.CommandLearned -= TeachCommandGuideViewModel_CommandLearned;
                 TeachCommandGuideViewModel.CommandSkipped -= TeachCommandGuideViewModel_CommandSkipped;
                 TeachCommandGuideViewModel.AnalyseIrFailed -= TeachCommandGuideViewModel_AnalyseIrFailed;
+                TeachCommandGuideViewModel.CommandProcessed -= TeachCommandGuideViewModel_CommandProcessed;
             }
         }
 
@@ -161,6 +163,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.View
                 // Clearing the list does not touch SelectedLanguageCommand, so the reference used
                 // on the next line stays valid.
                 LanguageCommands.Clear();
+                m_SelectedCommandIndex = -1;
                 SelectedLanguageCommand.LanguageCommand.CancelLearnLanguage();
             }
             else if (m_LastSelectedLanguageCommand != null)
