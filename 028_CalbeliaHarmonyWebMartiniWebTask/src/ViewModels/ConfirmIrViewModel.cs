@@ -87,7 +87,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
                 {
                     // Products with HasAlexaNLP get their own header, the same capability that
                     // picks their help document below.
-                    HeaderText = GlobalState.Product.HasCapability(SupportedCapability.HasAlexaNLP, false) ?
+                    HeaderText = GlobalState.Product != null && GlobalState.Product.HasCapability(SupportedCapability.HasAlexaNLP, false) ?
                     Resources.Tasks_Remote_TeachIr_ConfirmIrView.HeaderForSpritePlus
                     : Resources.Tasks_Remote_TeachIr_ConfirmIrView.Header;
                 }
@@ -111,7 +111,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
             {
                 this.HelpDocumentId = Resources.Tasks_Remote_TeachIr_ConfirmIrView.HelpDocumentDietLorvivel;
             }
-            else
+            else if (GlobalState.Product != null)
             {
                 this.HelpDocumentId = CapabilitiesBasedResourceResolver.ResolveValue(Resources.Tasks_Remote_TeachIr_ConfirmIrView.ResourceManager, "HelpDocument", GlobalState.Product.SupportedCapabilities);
             }
