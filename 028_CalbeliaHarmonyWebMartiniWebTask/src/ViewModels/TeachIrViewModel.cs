@@ -50,8 +50,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
 
         /// <summary>
         /// Precedence: Pimento learning, then an active Harmony200 remote, then a lookup by the
-        /// product's capabilities. The last branch dereferences Product, so a null Product reaching
-        /// it throws NullReferenceException.
+        /// product's capabilities. With no product the help document is left as it is.
         /// </summary>
         private void GetHelpDocument()
         {
@@ -63,7 +62,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.ViewModels
             {
                 HelpDocument = Tasks_Remote_TeachIr_TeachIrView.HelpDocumentDietLorvivel;
             }
-            else
+            else if (GlobalState.Product != null)
             {
                 HelpDocument = CapabilitiesBasedResourceResolver.ResolveValue(Tasks_Remote_TeachIr_TeachIrView.ResourceManager, "HelpDocument", GlobalState.Product.SupportedCapabilities);
             }
