@@ -19,7 +19,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
 
         #region Private variables
         private const string RichBlockPartName = "PART_RichBox";
-        private static readonly DependencyProperty FaqUriProperty = DependencyProperty.Register("FaqUri", typeof(string), typeof(FaqDocumentViewer), new PropertyMetadata(null, OnFaqUriPropertyChanged));
+        public static readonly DependencyProperty FaqUriProperty = DependencyProperty.Register("FaqUri", typeof(string), typeof(FaqDocumentViewer), new PropertyMetadata(null, OnFaqUriPropertyChanged));
         #endregion
 
         public string FaqUri
