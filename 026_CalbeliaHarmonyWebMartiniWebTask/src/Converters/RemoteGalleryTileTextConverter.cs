@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Converters
                         remoteGalleryTileText = string.Format(Resources.Tasks_Dashboard_Main_RemoteGalleryView.ExpressRemoteText, ModelNameUtil.RetrieveCurrentProductDisplayName(account));
                     }
                 }
-                else if (account.OriginalProductIdentifier != null && account.OriginalProductIdentifier.Equals("97.101") && account.Remotes != null && account.ActiveRemote.OriginalProductIdentifier.Equals("97.101") || GlobalState.IsHarmonyUltimateConfigurationAccount(account))
+                else if (account.OriginalProductIdentifier != null && account.OriginalProductIdentifier.Equals("97.101") && account.ActiveRemote != null && "97.101".Equals(account.ActiveRemote.OriginalProductIdentifier) || GlobalState.IsHarmonyUltimateConfigurationAccount(account))
                 {
                     if (GlobalState.IsHarmonyUltimateConfigurationAccount(account))
                     {
