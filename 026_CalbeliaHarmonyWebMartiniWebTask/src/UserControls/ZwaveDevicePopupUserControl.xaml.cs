@@ -60,20 +60,22 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
 
         private void AppleStoreLink_Click(object sender, System.Windows.RoutedEventArgs e)
         {
-            // The GlobalState key must hold an absolute URI. A null value fails at ToString, and a
+            // With no link set the click does nothing. A set link must be an absolute URI, as a
             // relative one fails in the Uri constructor. "_blank" opens the store in a new browser
             // window.
-            string siteLink = GlobalState.GetValue<string>("/martiniWeb/harmonyappituneslink").ToString();
+            string siteLink = GlobalState.GetValue<string>("/martiniWeb/harmonyappituneslink");
             //open a new browser window with the store link.
-            HtmlPage.Window.Navigate(new Uri(siteLink), "_blank");
+            if (!string.IsNullOrEmpty(siteLink))
+                HtmlPage.Window.Navigate(new Uri(siteLink), "_blank");
         }
 
         private void GoogleStoreLink_Click(object sender, System.Windows.RoutedEventArgs e)
         {
             // This uses the same rules as the App Store link, with the Android link key.
-            string siteLink = GlobalState.GetValue<string>("/martiniWeb/harmonyappandroidlink").ToString();
+            string siteLink = GlobalState.GetValue<string>("/martiniWeb/harmonyappandroidlink");
             //open a new browser window with the store link.
-            HtmlPage.Window.Navigate(new Uri(siteLink), "_blank");
+            if (!string.IsNullOrEmpty(siteLink))
+                HtmlPage.Window.Navigate(new Uri(siteLink), "_blank");
         }
     }
 }
