@@ -102,7 +102,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             // An empty link leaves the button doing nothing; a set link opens the store in a new
             // browser window.
-            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink").ToString()))
+            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink")))
                 System.Windows.Browser.HtmlPage.Window.Navigate(new Uri(GlobalState.GetValue<string>("/martiniWeb/expressappandroidlink").ToString()), "_blank");
         }
 
@@ -110,7 +110,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             // An empty link leaves the button doing nothing; a set link opens the store in a new
             // browser window.
-            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/expressappituneslink").ToString()))
+            if (!string.IsNullOrEmpty(GlobalState.GetValue<string>("/martiniWeb/expressappituneslink")))
                 System.Windows.Browser.HtmlPage.Window.Navigate(new Uri(GlobalState.GetValue<string>("/martiniWeb/expressappituneslink").ToString()), "_blank");
         }
 
