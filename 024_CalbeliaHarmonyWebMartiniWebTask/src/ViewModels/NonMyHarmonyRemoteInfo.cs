@@ -94,8 +94,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             base.StateListChanged();
             string assetPath = GlobalState.GetValue<string>("/martiniWeb/assetPath");
-            AppStorePath = string.Format("{0}Images/LocalizedBadgets/Gplay.{1}.png", assetPath, CultureInfo.CurrentCulture);
-            GooglePlayPath = string.Format("{0}Images/LocalizedBadgets/Appstore.{1}.png", assetPath, CultureInfo.CurrentCulture);
+            AppStorePath = string.Format("{0}Images/LocalizedBadgets/Appstore.{1}.png", assetPath, CultureInfo.CurrentCulture);
+            GooglePlayPath = string.Format("{0}Images/LocalizedBadgets/Gplay.{1}.png", assetPath, CultureInfo.CurrentCulture);
         }
 
         public void NavigateToGoogleStore()
