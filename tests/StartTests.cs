@@ -298,5 +298,15 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.BootStrapper.SplashPage", run.Shown);
             Assert.DoesNotContain("Calbelia.Harmony.Web.MartiniWeb.Core.Page", run.Shown);
         }
+
+        /// <summary>The backspace-suppressed browser list is a key the core reads with a default (none): a page
+        /// without it starts as any other.</summary>
+        [Fact]
+        public void APageWithoutTheBackspaceBrowserListStartsToTheLoginTasksFirstView()
+        {
+            Run run = Start(init => init.Remove("backspaceSuppressedBrowserListUrl"), ReachedFirstView);
+            Assert.Contains("Calbelia.Harmony.Web.MartiniWeb.Core.Page", run.Shown);
+            Assert.True(ReachedFirstView(run), string.Join("\n", run.Errors.Select(e => e.Message)));
+        }
     }
 }
