@@ -249,6 +249,18 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheGalleryShowsTheSyncStatusOfAKeyboardAccountWhoseRemoteIsNotActive()
+        {
+            SignIn();
+            var account = GlobalState.Account;
+            account.OriginalProductIdentifier = "97.101";
+            account.Remotes.First().IsActiveRemote = false;
+            account.Remotes.First().LastSyncDate = "2026-12-01";
+
+            Assert.Equal(System.Windows.Visibility.Visible, new SyncStatusToVisibilityConverter().Convert(account, typeof(System.Windows.Visibility), null, null));
+        }
+
+        [Fact]
         public void TheSyncConflictCheckRefusesAPluggedRemoteThatIsAlreadyThePortableOfTheHousehold()
         {
             var locator = SignIn();
