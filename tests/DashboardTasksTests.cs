@@ -169,6 +169,22 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void SwitchingToMobileSetupOnAPageWithoutStoreLinksShowsThePageWhoseStoresDoNothing()
+        {
+            var locator = SignIn();
+            GlobalState.SetValue<string>("/martiniWeb/harmonyappandroidlink", null);
+            GlobalState.SetValue<string>("/martiniWeb/harmonyappituneslink", null);
+            var page = locator.Get<SwitchToMobileSetupViewModel>();
+            var navigated = Show(page);
+            navigated.Clear();
+
+            page.NavigateToGoogleStore();
+            page.NavigateToAppleStore();
+
+            Assert.Empty(navigated);
+        }
+
+        [Fact]
         public void PairingAControllerWaitsForTheHubAndFinishingEndsTheGuidedFlow()
         {
             var locator = SignIn();
