@@ -223,6 +223,21 @@ namespace Calbelia.Harmony.Web.Tests
             page.DataGridCurrentCellChanged(grid, null);
             Assert.Equal((int)ControlPort.Remote, device.ControlPort);
         }
+
+        [Fact]
+        public void TheAssignmentsGridWithItsCurrentCellClearedSetsNoPort()
+        {
+            MockProgram.SignIn();
+            GlobalState.Product = new Product();
+            var page = new RemoteAndHubAssignmentsViewModel();
+            // its items reset: the row still selected, no column current
+            var grid = new DataGrid();
+            var device = new Device { ControlPort = 1 };
+            grid.SelectedItem = device;
+
+            page.DataGridCurrentCellChanged(grid, null);
+            Assert.Equal(1, device.ControlPort);
+        }
         /// <summary>The scanning page as the task opens it, with the account's product.</summary>
         static IpDeviceScanningViewModel ScanPage(ServiceLocator locator, System.Collections.Generic.List<string> navigated, params SupportedCapability[] capabilities)
         {
