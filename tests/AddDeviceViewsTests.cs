@@ -238,5 +238,24 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Same(other, GlobalState.DisplayAccountInfo);
             Assert.Equal(new[] { "Confirmation" }, outcomes);
         }
+
+        [Fact]
+        public void TheImportPageShownAgainAfterAnotherViewCoveredItLoadsTheAccountsAgain()
+        {
+            var locator = SignIn();
+            var view = new ImportHarmonyDevicesAndActivities();
+            Open(view, (ImportHarmonyDevicesAndActivitiesViewModel)view.ViewModel);
+            int loads = 0;
+            locator.Get<Calbelia.Harmony.Web.Library.Models.LoginController>().LoginCompleted += (s, e) => loads++;
+            view.Activate(true);
+            MockProgram.Pump(() => loads == 1);
+
+            // covered (deactivated as the layer manager does) and shown again
+            view.Activate(false);
+            view.OnDeactivated();
+            view.Activate(true);
+            MockProgram.Pump(() => loads == 2);
+            Assert.Equal(2, loads);
+        }
     }
 }
