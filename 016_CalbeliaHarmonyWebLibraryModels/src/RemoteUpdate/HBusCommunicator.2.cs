@@ -350,18 +350,18 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         public void InitiateHubSync(Remote customRemote = null, string access_policy = null, int timeOut = 0)
         {
 
+            // The default of 180000 ms is 3 minutes. The caller's timeOut replaces it only
+            // when both a custom remote and a non-blank access policy are given, so timeOut
+            // alone has no effect. A deferred sync sends the same.
+            int timeout = 180000;
+            if (customRemote != null && 
+                !string.IsNullOrWhiteSpace(access_policy)
+                )
+            { timeout = timeOut; }
             if (!RemoteCommunicator.Operating)
             {
                 ClientSideLogger.Log(TargetOperation.HBusCommunication, UserEventType.APIRequest, TargetType.RemoteControl, SubType.RemoteInteraction
                     , new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:InitiateHubSync" });
-                // The default of 180000 ms is 3 minutes. The caller's timeOut replaces it only
-                // when both a custom remote and a non-blank access policy are given, so timeOut
-                // alone has no effect.
-                int timeout = 180000;
-                if (customRemote != null && 
-                    !string.IsNullOrWhiteSpace(access_policy)
-                    )
-                { timeout = timeOut; }
                 SetJsonRequest(cmdHubSync, timeout, customRemote, access_policy);
                 RemoteCommunicator.SimplePostResponseCompleted += new EventHandler<DesktopServiceEventArgs>(InitiateHubSyncCompleted);
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.InitiateHubSync);
@@ -378,11 +378,6 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                     //NOTE: 180000, it's 3 min, since firmware update of remote can't be terminated once started, we need to wait till firmware if finished
                     //      180 sec, as per ZDE.
-                    int timeout = 180000;
-                    if (customRemote != null &&
-                        !string.IsNullOrWhiteSpace(access_policy)
-                        )
-                    { timeout = timeOut; }
                     SetJsonRequest(cmdHubSync, timeout, customRemote, access_policy);
                     RemoteCommunicator.SimplePostResponseCompleted += new EventHandler<DesktopServiceEventArgs>(InitiateHubSyncCompleted);
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.InitiateHubSync);
