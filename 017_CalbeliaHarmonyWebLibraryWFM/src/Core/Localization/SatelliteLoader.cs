@@ -112,9 +112,9 @@ namespace Calbelia.Harmony.Web.Library.WFM.Core.Localization
         /// <param name="e"></param>
         protected void WebClient_OpenReadCompleted(object sender, OpenReadCompletedEventArgs e)
         {
-            object[] state = e.UserState as object[];
-            string pattern = state != null ? (string)state[0] : this.TaskUriPattern;
-            SatelliteXapLoaded loaded = state != null ? (SatelliteXapLoaded)state[1] : m_SatelliteXapLoaded;
+            object[] state = (object[])e.UserState;
+            string pattern = (string)state[0];
+            SatelliteXapLoaded loaded = (SatelliteXapLoaded)state[1];
             // Marked downloaded even when the request failed, so the culture is not retried
             // through this query state.
             this.LanguageQuery.CultureDownloaded(pattern, this.Culture);
