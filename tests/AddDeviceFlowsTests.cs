@@ -222,19 +222,10 @@ namespace Calbelia.Harmony.Web.Tests
             grid.CurrentColumn = grid.Columns[1];
             page.DataGridCurrentCellChanged(grid, null);
             Assert.Equal((int)ControlPort.Remote, device.ControlPort);
-        }
 
-        [Fact]
-        public void TheAssignmentsGridWithItsCurrentCellClearedSetsNoPort()
-        {
-            MockProgram.SignIn();
-            GlobalState.Product = new Product();
-            var page = new RemoteAndHubAssignmentsViewModel();
-            // its items reset: the row still selected, no column current
-            var grid = new DataGrid();
-            var device = new Device { ControlPort = 1 };
-            grid.SelectedItem = device;
-
+            // its items reset: the row still selected, no column current, no port set
+            device.ControlPort = 1;
+            grid.CurrentColumn = null;
             page.DataGridCurrentCellChanged(grid, null);
             Assert.Equal(1, device.ControlPort);
         }
