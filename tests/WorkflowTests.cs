@@ -56,9 +56,9 @@ namespace Calbelia.Harmony.Web.Tests
         private static Task LoginTask(RecordingViewManager views, List<TaskNavigatedEventArgs> navigations)
         {
             string dir = System.AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "024_CalbeliaHarmonyWebMartiniWebTask")))
+            while (!Directory.Exists(Path.Combine(dir, "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login")))
                 dir = Path.GetDirectoryName(dir);
-            XElement root = XDocument.Load(Path.Combine(dir, "024_CalbeliaHarmonyWebMartiniWebTask/src/WFMTaskConfig.xml")).Root;
+            XElement root = XDocument.Load(Path.Combine(dir, "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login/src/WFMTaskConfig.xml")).Root;
             var task = new Task(new TaskInfo(root.Element("task")), views, ShippedConfig().GlobalErrors) { AssemblyName = typeof(Task).Assembly.FullName };
             task.TaskNavigated += (s, e) => navigations.Add(e);
             task.Initialize(StateFactory.GetStateInstance(StateType.GlobalState));
@@ -69,12 +69,12 @@ namespace Calbelia.Harmony.Web.Tests
         public void EveryTasksConfigurationLoadsAndEachInteractionLeadsToAConfiguredView()
         {
             string dir = System.AppContext.BaseDirectory;
-            while (!Directory.Exists(Path.Combine(dir, "024_CalbeliaHarmonyWebMartiniWebTask")))
+            while (!Directory.Exists(Path.Combine(dir, "Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login")))
                 dir = Path.GetDirectoryName(dir);
             var tasks = new Dictionary<string, TaskInfo>();
             foreach (string file in Directory.GetFiles(dir, "WFMTaskConfig.xml", SearchOption.AllDirectories))
             {
-                if (!file.Contains("_CalbeliaHarmonyWebMartiniWebTask")) continue;
+                if (!file.Contains("Calbelia.Harmony.Web.MartiniWeb.Tasks.")) continue;
                 var info = new TaskInfo(XDocument.Load(file).Root.Element("task"));
                 tasks.Add(info.Name, info);
             }
