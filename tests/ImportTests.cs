@@ -16,7 +16,7 @@ using Xunit;
 
 namespace Calbelia.Harmony.Web.Tests
 {
-    /// <summary>Importing devices and activities (issue #10): Yes on the confirmation of the account to
+    /// <summary>Importing devices and activities: Yes on the confirmation of the account to
     /// import from, on the mock platform.</summary>
     [Collection("GlobalState")]
     public class ImportTests
