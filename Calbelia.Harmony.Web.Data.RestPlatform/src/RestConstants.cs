@@ -15,9 +15,9 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         public const string ImageJpgType = "image/jpeg";
         public const string BinaryOctetStream = "binary/octet-stream";
         /// <summary>
-        /// A cache control value equal to this exact text is dropped by ExtractCatchControl.
+        /// A cache control value equal to this exact text is dropped by ExtractCacheControl.
         /// </summary>
-        public const string CatchControlPrivate = "private";
+        public const string CacheControlPrivate = "private";
         public const string TransactionId = "TransactionId";
         public const string Authorization = "Authorization";
     }

@@ -149,11 +149,11 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         /// Returns an empty string for null, empty or exactly "private"; any other value, including
         /// other casing, is passed through.
         /// </summary>
-        public static string ExtractCatchControl(string catchControl)
+        public static string ExtractCacheControl(string cacheControl)
         {
-            if (string.IsNullOrEmpty(catchControl))
+            if (string.IsNullOrEmpty(cacheControl))
                 return string.Empty;
-            return string.IsNullOrEmpty(catchControl) || (!string.IsNullOrEmpty(catchControl) && catchControl == RestConstants.CatchControlPrivate) ? string.Empty : catchControl;
+            return string.IsNullOrEmpty(cacheControl) || (!string.IsNullOrEmpty(cacheControl) && cacheControl == RestConstants.CacheControlPrivate) ? string.Empty : cacheControl;
         }
     }
 }

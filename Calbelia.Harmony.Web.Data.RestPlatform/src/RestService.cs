@@ -303,26 +303,26 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                     }
 
                     // Result is set as the byte or string based on above condition
-                    var jsonResponseDara = new JsonResponseData { Request = reqAsyncData.Request, Result = response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.Created ? result : string.Empty, UserState = reqAsyncData.UserState, StatusCode = response.StatusCode };
+                    var jsonResponseData = new JsonResponseData { Request = reqAsyncData.Request, Result = response.StatusCode == HttpStatusCode.OK || response.StatusCode == HttpStatusCode.Created ? result : string.Empty, UserState = reqAsyncData.UserState, StatusCode = response.StatusCode };
                     // Response headers are read only on the client HTTP stack, which
                     // SupportsCookieContainer is used to detect here. Any error reading them is
                     // ignored, so the caller gets those fields as null.
                     if (reqAsyncData.Request.SupportsCookieContainer)
                     {
-                        // ETag, Content Type, Catch Control are set to the response
+                        // ETag, Content Type, Cache Control are set to the response
                         try
                         {
-                            jsonResponseDara.ETag = response.Headers[ValueConstants.ETagEntry];
-                            jsonResponseDara.ContentType = RestHelper.ExtractContentType(response.Headers[HttpRequestHeader.ContentType]);
-                            jsonResponseDara.CacheControl = RestHelper.ExtractCatchControl(response.Headers["Cache-Control"]);
+                            jsonResponseData.ETag = response.Headers[ValueConstants.ETagEntry];
+                            jsonResponseData.ContentType = RestHelper.ExtractContentType(response.Headers[HttpRequestHeader.ContentType]);
+                            jsonResponseData.CacheControl = RestHelper.ExtractCacheControl(response.Headers["Cache-Control"]);
                         }
                         catch
                         {
                         }
                     }
 
-                    // ETag, Content Type, Catch Control are sent back to the caller
-                    callBack(jsonResponseDara, null);
+                    // ETag, Content Type, Cache Control are sent back to the caller
+                    callBack(jsonResponseData, null);
                 }
             }
             catch (WebException we)
