@@ -60,10 +60,10 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         private static void SetCookie(HttpWebRequest httpWebRequest, Uri uri)
         {
             
-            var harmonyAuthCookie = HtmlPage.Document.Cookies;
+            var pageCookies = HtmlPage.Document.Cookies;
             httpWebRequest.CookieContainer = new CookieContainer();
 
-            if (!harmonyAuthCookie.ToLower().Contains("harmonyauth"))
+            if (!pageCookies.ToLower().Contains("harmonyauth"))
             {
                 // A missing state value becomes an empty string, so the split yields one empty
                 // entry and nothing is added.
@@ -81,7 +81,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             
             // Matching is by substring and ignores case, so any cookie whose text contains either
             // word is sent.
-            string[] cookieHeader = harmonyAuthCookie.Split(';');
+            string[] cookieHeader = pageCookies.Split(';');
             foreach (var valueToSend in cookieHeader)
             {
                 if (valueToSend.ToLower().Contains("harmonyauth") || valueToSend.ToLower().Contains("authtoken"))

@@ -31,8 +31,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         {
             var stream = new MemoryStream(Encoding.UTF8.GetBytes(json));
             var serializer = new DataContractJsonSerializer(typeof(T));
-            var obj = serializer.ReadObject(stream) as T;
-            return obj;
+            return serializer.ReadObject(stream) as T;
         }
 
         public static string StripResultProperty(string json)
@@ -51,13 +50,13 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         // let's Serialize whichever object as json.
         public static string DictionaryToJson(object obj)
         {
-            string json = Newtonsoft.Json.JsonConvert.SerializeObject(obj).ToString();
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(obj);
             return RemoveJsonNullsAndEmpty(json);
         }
 
         public static string DictionaryToJsonWithoutNulls(object obj)
         {
-            string json = Newtonsoft.Json.JsonConvert.SerializeObject(obj).ToString();
+            string json = Newtonsoft.Json.JsonConvert.SerializeObject(obj);
             return RemoveJsonNullsOnly(json);
         }
 
@@ -65,8 +64,8 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         {
             // Parses the stream with System.Json first and serializes it back, so malformed input
             // fails there before Json.NET sees it.
-            string obj = JsonValue.Load(stream).ToString();
-            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(obj);
+            string json = JsonValue.Load(stream).ToString();
+            return Newtonsoft.Json.JsonConvert.DeserializeObject<T>(json);
         }
 
         public static T JsonToDictionary<T>(string json) where T : class
@@ -84,17 +83,17 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
 
         public static string RemoveJsonNullsAndEmpty(string str)
         {
-            var strWithNoEmptiesNull = new System.Text.RegularExpressions.Regex(JsonNullRegEx);
-            var val = strWithNoEmptiesNull.Replace(str, string.Empty);
+            var nullPropertyRegex = new System.Text.RegularExpressions.Regex(JsonNullRegEx);
+            var val = nullPropertyRegex.Replace(str, string.Empty);
             // Removing the last property leaves its leading comma behind, and removing the first
             // can leave a comma after the brace. These two replacements tidy both cases. A comma
             // with spaces around it is not caught.
             val = val.Replace("{,", "{");
             val = val.Replace(",}", "}");
-            var rg = new System.Text.RegularExpressions.Regex(JsonNullArrayRegEx);
+            var nullArrayRegex = new System.Text.RegularExpressions.Regex(JsonNullArrayRegEx);
             // Runs after the property pass, so an array of nulls that belongs to a removed
             // property is already gone. An array of nulls under any other property becomes [].
-            return rg.Replace(val, "[]");
+            return nullArrayRegex.Replace(val, "[]");
         }
 
         /// <summary>
@@ -103,12 +102,12 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
         /// </summary>
         public static string RemoveJsonNullsOnly(string str)
         {
-            var strWithNoEmptiesNull = new System.Text.RegularExpressions.Regex(JsonNullRegEx);
-            var val = strWithNoEmptiesNull.Replace(str, string.Empty);
+            var nullPropertyRegex = new System.Text.RegularExpressions.Regex(JsonNullRegEx);
+            var val = nullPropertyRegex.Replace(str, string.Empty);
             val = val.Replace("{,", "{");
             val = val.Replace(",}", "}");
-            var rg = new System.Text.RegularExpressions.Regex(JsonNullArrayRegEx);
-            return rg.Replace(val, "[]");
+            var nullArrayRegex = new System.Text.RegularExpressions.Regex(JsonNullArrayRegEx);
+            return nullArrayRegex.Replace(val, "[]");
         }
 
         /// <summary>
@@ -224,19 +223,19 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                     ((JObject)gateway.Value).Value<string>("type").Equals("wemo", StringComparison.InvariantCultureIgnoreCase) ||
                     ((JObject)gateway.Value).Value<string>("type").Equals("hunterdouglas", StringComparison.InvariantCultureIgnoreCase))
                 {
-                    AutomationGateway gateway1 = new AutomationGateway();
-                    gateway1.name = ((JObject) gateway.Value).Value<string>("name");
-                    gateway1.type = ((JObject) gateway.Value).Value<string>("type");
-                    gateway1.status = ((JObject) gateway.Value).Value<string>("status");
-                    gateway1.udn = ((JObject) gateway.Value).Value<string>("udn");
-                    gateway1.urlBase = ((JObject) gateway.Value).Value<string>("urlBase");
+                    AutomationGateway automationGateway = new AutomationGateway();
+                    automationGateway.name = ((JObject) gateway.Value).Value<string>("name");
+                    automationGateway.type = ((JObject) gateway.Value).Value<string>("type");
+                    automationGateway.status = ((JObject) gateway.Value).Value<string>("status");
+                    automationGateway.udn = ((JObject) gateway.Value).Value<string>("udn");
+                    automationGateway.urlBase = ((JObject) gateway.Value).Value<string>("urlBase");
 
                     // Value<string> throws when the property is an object or array, so these
                     // optional fields are read one at a time. A bad shape in one leaves that field
                     // null without losing the whole gateway.
                     try
                     {
-                        gateway1.secret = ((JObject)gateway.Value).Value<string>("secret");    
+                        automationGateway.secret = ((JObject)gateway.Value).Value<string>("secret");    
                     }
                     catch
                     {
@@ -244,7 +243,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
 
                     try
                     {
-                        gateway1.product = ((JObject)gateway.Value).Value<string>("product");
+                        automationGateway.product = ((JObject)gateway.Value).Value<string>("product");
                     }
                     catch
                     {
@@ -253,13 +252,13 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
 
                     try
                     {
-                        gateway1.bridgeUrlBase = ((JObject)gateway.Value).Value<string>("bridgeUrlBase");
+                        automationGateway.bridgeUrlBase = ((JObject)gateway.Value).Value<string>("bridgeUrlBase");
                     }
                     catch
                     {
                         
                     }
-                    gatewayConfig.Add(gateway.Key, gateway1);
+                    gatewayConfig.Add(gateway.Key, automationGateway);
                 }
             }
 
@@ -267,16 +266,16 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             Dictionary<string, AutomationDevice> deviceConfig = new Dictionary<string, AutomationDevice>();
             foreach (var device in devices)
             {
-                var device1 = (JObject) device.Value;
+                var deviceObject = (JObject) device.Value;
 
                 // Skips devices whose gateway was not kept above. The IsNullOrEmpty check already
                 // covers the later null test.
-                if (string.IsNullOrEmpty(device1.Value<string>("gatewayId")) || device1.Value<string>("gatewayId") == null || !gatewayConfig.Keys.Contains(device1.Value<string>("gatewayId")))
+                if (string.IsNullOrEmpty(deviceObject.Value<string>("gatewayId")) || deviceObject.Value<string>("gatewayId") == null || !gatewayConfig.Keys.Contains(deviceObject.Value<string>("gatewayId")))
                 {
                     continue;
                 }
 
-                string typeName = device1.Value<string>("type");
+                string typeName = deviceObject.Value<string>("type");
                 // Devices of type extScene, and devices with no type, are never placed in devices.
                 // They can still be found by key in the scene lookup below.
                 if (string.IsNullOrEmpty(typeName) || typeName.Equals("extScene", StringComparison.OrdinalIgnoreCase))
@@ -284,31 +283,31 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                     continue;
                 }
 
-                var caps = (JObject) device1["capabilities"];
+                var caps = (JObject) deviceObject["capabilities"];
 
-                AutomationDevice device12 = new AutomationDevice();
-                if (!string.IsNullOrEmpty(device1.Value<string>("rename")))
+                AutomationDevice automationDevice = new AutomationDevice();
+                if (!string.IsNullOrEmpty(deviceObject.Value<string>("rename")))
                 {
-                    device12.name = device1.Value<string>("rename");
+                    automationDevice.name = deviceObject.Value<string>("rename");
                 }
                 else
                 {
-                    device12.name = device1.Value<string>("name");
+                    automationDevice.name = deviceObject.Value<string>("name");
                 }
 
-                device12.type = device1.Value<string>("type");
-                device12.gatewayId = device1.Value<string>("gatewayId");
-                device12.gatewayDeviceId = device1.Value<string>("gatewayDeviceId");
+                automationDevice.type = deviceObject.Value<string>("type");
+                automationDevice.gatewayId = deviceObject.Value<string>("gatewayId");
+                automationDevice.gatewayDeviceId = deviceObject.Value<string>("gatewayDeviceId");
                 if (caps != null)
                 {
-                    device12.capabilities = new AutomationCapabilities();
+                    automationDevice.capabilities = new AutomationCapabilities();
 
                     // Both flags are in one try. If dimLevel fails to convert, dimUpDown stays
                     // false. A missing value converts to false.
                     try
                     {
-                        device12.capabilities.dimLevel = Convert.ToBoolean(caps.Value<string>("dimLevel"));
-                        device12.capabilities.dimUpDown = Convert.ToBoolean(caps.Value<string>("dimUpDown"));
+                        automationDevice.capabilities.dimLevel = Convert.ToBoolean(caps.Value<string>("dimLevel"));
+                        automationDevice.capabilities.dimUpDown = Convert.ToBoolean(caps.Value<string>("dimUpDown"));
                     }
                     catch
                     {
@@ -343,7 +342,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                             {
                                 // The first matching auto group that has a groupType replaces the
                                 // device's own type and ends the search.
-                                device12.type = (string) val["groupType"];
+                                automationDevice.type = (string) val["groupType"];
                                 break;
                             }
                         }
@@ -352,10 +351,10 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
 
                 if (caps != null && caps.HasValues)
                 {
-                    device12.deviceInterface = caps.Value<string>("interface");
+                    automationDevice.deviceInterface = caps.Value<string>("interface");
                 }
 
-                deviceConfig.Add(device.Key, device12);
+                deviceConfig.Add(device.Key, automationDevice);
             }
 
             config.devices = deviceConfig;
@@ -365,37 +364,37 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             {
                 foreach (var scene in scenes)
                 {
-                    AutomationScene sce = new AutomationScene();
-                    JObject sce2 = (JObject) scene.Value;
+                    AutomationScene automationScene = new AutomationScene();
+                    JObject sceneObject = (JObject) scene.Value;
 
                     try
                     {
                         // Scenes look up the device with the same key to get gatewayId and
                         // hueAppVersion. When there is no such device the try leaves both unset.
-                        JObject sce3 = (JObject) devices[scene.Key];
-                        sce.gatewayId = sce3.Value<string>("gatewayId");
-                        JObject sce4 = (JObject) sce3["data"];
-                        if (sce4 != null)
+                        JObject sceneDevice = (JObject) devices[scene.Key];
+                        automationScene.gatewayId = sceneDevice.Value<string>("gatewayId");
+                        JObject sceneDeviceData = (JObject) sceneDevice["data"];
+                        if (sceneDeviceData != null)
                         {
-                            sce.SceneVersion = sce4.Value<string>("hueAppVersion");
+                            automationScene.SceneVersion = sceneDeviceData.Value<string>("hueAppVersion");
                         }
                     }
                     catch
                     {
                     }
 
-                    sce.name = sce2.Value<string>("name");
-                    sce.type = sce2.Value<string>("type");
-                    sce.ImageUrl = sce2.Value<string>("image");
+                    automationScene.name = sceneObject.Value<string>("name");
+                    automationScene.type = sceneObject.Value<string>("type");
+                    automationScene.ImageUrl = sceneObject.Value<string>("image");
                     // Reads "data" from the root object, not from the scene. When the root has
                     // data, its hueAppVersion replaces the value taken from the device.
-                    JObject sce5 = (JObject) jObject["data"];
-                    if (sce5 != null)
+                    JObject rootData = (JObject) jObject["data"];
+                    if (rootData != null)
                     {
-                        sce.SceneVersion = sce5.Value<string>("hueAppVersion");
+                        automationScene.SceneVersion = rootData.Value<string>("hueAppVersion");
                     }
 
-                    AutomationSceneConfig.Add(scene.Key, sce);
+                    AutomationSceneConfig.Add(scene.Key, automationScene);
                 }
             }
 
@@ -405,20 +404,20 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             Dictionary<string, AutomationProgram> programConfig = new Dictionary<string, AutomationProgram>();
             foreach (var program in programs)
             {
-                var prog = (JObject) program.Value;
-                AutomationProgram pro = new AutomationProgram();
+                var programObject = (JObject) program.Value;
+                AutomationProgram automationProgram = new AutomationProgram();
                 try
                 {
-                    pro.activityId = prog.Value<string>("activityId");
+                    automationProgram.activityId = programObject.Value<string>("activityId");
                     // A program without a devices array throws here. The program is still added,
                     // with any activityId already read.
-                    pro.devices = prog.SelectToken("devices").Select(s => (string) s).ToList();
+                    automationProgram.devices = programObject.SelectToken("devices").Select(s => (string) s).ToList();
                 }
                 catch
                 {
                 }
 
-                programConfig.Add(program.Key, pro);
+                programConfig.Add(program.Key, automationProgram);
             }
 
             config.programs = programConfig;
@@ -430,19 +429,19 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             {
                 foreach (var group in groups)
                 {
-                    var gate = (JObject) group.Value;
+                    var groupObject = (JObject) group.Value;
                     bool auto = false;
 
-                    if (gate.HasValues)
+                    if (groupObject.HasValues)
                     {
                         try
                         {
                             JToken tempAuto;
-                            if(gate.TryGetValue("auto",out tempAuto))
+                            if(groupObject.TryGetValue("auto",out tempAuto))
                             {
                                 // auto is true only when its text is "true" in any letter case. A
                                 // non-scalar value throws and leaves auto false.
-                                auto = gate.Value<string>("auto").ToLower() == "true";
+                                auto = groupObject.Value<string>("auto").ToLower() == "true";
                             }
                         }
                         catch
@@ -450,21 +449,21 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                             // Do nothing
                         }
                         
-                        AutomationDeviceGroup group1 = new AutomationDeviceGroup();
+                        AutomationDeviceGroup deviceGroup = new AutomationDeviceGroup();
                         // All fields share one try. If deviceIds is missing, only name is set,
                         // groupType is not read, and auto stays false on the group.
                         try
                         {
-                            group1.name = gate.Value<string>("name");
-                            group1.deviceIds = gate.SelectToken("deviceIds").Select(s => (string) s).ToList();
-                            group1.type = gate.Value<string>("groupType");
-                            group1.auto = auto;
+                            deviceGroup.name = groupObject.Value<string>("name");
+                            deviceGroup.deviceIds = groupObject.SelectToken("deviceIds").Select(s => (string) s).ToList();
+                            deviceGroup.type = groupObject.Value<string>("groupType");
+                            deviceGroup.auto = auto;
                         }
                         catch
                         {
                         }
 
-                        DeviceGroupConfig.Add(group.Key, group1);
+                        DeviceGroupConfig.Add(group.Key, deviceGroup);
                     }
                 }
             }

@@ -61,8 +61,6 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             client.Headers[ValueConstants.TransactionIdEntry] = id;
             ClientSideLogger.Log(TargetOperation.CallRestApi, UserEventType.DisplayPanel, TargetType.HttpRequest, SubType.Clicked, new[] { new NameValuePair { Name = ValueConstants.TransactionIdEntry, Value = id }, new NameValuePair { Name = ValueConstants.ActionEntry, Value = url } });
 
-            // The wrapper makes no change to how the callback is invoked.
-            var callBackMethod = new Action<T, HttpStatusCode>(callBack);
             client.DownloadStringCompleted += (sender, e) =>
             {
                 // This is called whenever response is sucessful
@@ -73,14 +71,14 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                     if (e.Result != null)
                     {
                         // Response result is deserialized and send back to the caller
-                        callBackMethod(JsonSerializer.JsonToDictionary<T>(e.Result), HttpStatusCode.OK);
+                        callBack(JsonSerializer.JsonToDictionary<T>(e.Result), HttpStatusCode.OK);
                     }
                     else
                     {
                         // This log entry tells a null body apart from a transport error, which
                         // otherwise look the same to the caller.
                         ClientSideLogger.Log(TargetOperation.JsonError, UserEventType.DisplayPanel, TargetType.Exception, SubType.Error, new[] { new NameValuePair { Name = ValueConstants.CommentEntry, Value = "RestService: Get Null" }, new NameValuePair { Name = "Error", Value = "Result is null" } });
-                        callBackMethod(default(T), HttpStatusCode.NoContent);
+                        callBack(default(T), HttpStatusCode.NoContent);
                     }
                 }
                 else
@@ -90,7 +88,7 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                     // Every error and cancellation is reported to the caller as NoContent with a
                     // null result. On cancellation alone e.Error can be null, so e.Error.Message
                     // above would throw.
-                    callBackMethod(default(T), HttpStatusCode.NoContent);
+                    callBack(default(T), HttpStatusCode.NoContent);
                 }
             };
 
