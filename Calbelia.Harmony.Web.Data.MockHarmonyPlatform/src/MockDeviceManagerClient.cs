@@ -67,9 +67,9 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
         {
             // The result array carries the id map as its only element, with no error and not
             // cancelled.
-            var ids2 = Apply(operation);
+            var returnedIds = Apply(operation);
             MockDataModel.ConfigurationChanged = true;
-            UpdateMyDataCompleted(this, new UpdateMyDataCompletedEventArgs(new object[] { ids2 }, null, false, userState));
+            UpdateMyDataCompleted(this, new UpdateMyDataCompletedEventArgs(new object[] { returnedIds }, null, false, userState));
         }
 
         /// <summary>The account's devices added, updated or renamed by the operation (or those of a bag); the
@@ -82,7 +82,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             {
                 account.Devices = new ObservableCollection<UserDevice>();
             }
-            Dictionary<object,AbstractId> ids2 = new Dictionary<object,AbstractId>();
+            Dictionary<object,AbstractId> returnedIds = new Dictionary<object,AbstractId>();
             // The operations of a bag are applied one by one.
             var bag = operation as OperationBag;
             foreach (Operation item in bag != null && bag.Items != null ? bag.Items : new ObservableCollection<Operation> { operation })
@@ -112,7 +112,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                 });
                 // ReturnIdAsKey must hold a boxed Guid, because the unboxing cast throws for null
                 // or any other type. IsPersisted is false on the returned id.
-                ids2.Add((Guid)(operation as AddNewDeviceOperation).ReturnIdAsKey, new AbstractId() { Value = nextId, IsPersisted = false });
+                returnedIds.Add((Guid)(operation as AddNewDeviceOperation).ReturnIdAsKey, new AbstractId() { Value = nextId, IsPersisted = false });
             }
             else if (operation is AddDeviceBySearchResultOperation)
             {
@@ -139,7 +139,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
                         DeviceCapabilitiesWithPriority = MockDataModel.CatalogueCapabilities(Convert.ToInt64(matches[0].Id.Value), (name, i) => new HarmonyPlatform.AccountManager.PrioritizedDeviceCapability
                             { DeviceCapability = (HarmonyPlatform.AccountManager.DeviceCapabilityType)Enum.Parse(typeof(HarmonyPlatform.AccountManager.DeviceCapabilityType), name), Priority = i })
                     });
-                    ids2.Add((Guid)(operation as AddDeviceBySearchResultOperation).ReturnIdAsKey, new AbstractId() { Value = matches[0].Id.Value, IsPersisted = false});
+                    returnedIds.Add((Guid)(operation as AddDeviceBySearchResultOperation).ReturnIdAsKey, new AbstractId() { Value = matches[0].Id.Value, IsPersisted = false});
                 }
             }
 
@@ -177,7 +177,7 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             }
 
             }
-            return ids2;
+            return returnedIds;
         }
 
         public void UpdateMultipleAsync(Operation operation)

@@ -42,17 +42,17 @@ namespace Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service
             // element.
             string stringSafeContent = content.Replace("&", "&amp;").Replace("<", "&lt;").Replace(">", "&gt;").Replace("\"", "&quot;").Replace("'", "&apos;");
 
-            string str = @"<?xml version=""1.0"" encoding=""utf-8"" ?>";
-            str += "<help>";
-            str += string.Format("<title>This is the title of document id {0} - {1}</title>", documentId, locale);
+            string helpXml = @"<?xml version=""1.0"" encoding=""utf-8"" ?>";
+            helpXml += "<help>";
+            helpXml += string.Format("<title>This is the title of document id {0} - {1}</title>", documentId, locale);
             // The "{0}" placeholder survives escaping, so Format fills it with documentId here.
-            str += string.Format("<content>" + stringSafeContent + "</content>", documentId);
-            str += string.Format("<fontfamily>Tahoma</fontfamily>", documentId);
-            str += string.Format("<fontsize>10</fontsize>", documentId);
-            str += "</help>";
+            helpXml += string.Format("<content>" + stringSafeContent + "</content>", documentId);
+            helpXml += string.Format("<fontfamily>Tahoma</fontfamily>", documentId);
+            helpXml += string.Format("<fontsize>10</fontsize>", documentId);
+            helpXml += "</help>";
 
             // No userState reaches this method, so the completion always carries null.
-            GetHelpDocumentCompleted.Invoke(this, new GetHelpDocumentCompletedEventArgs(new object[] { str }, null, false, null));
+            GetHelpDocumentCompleted.Invoke(this, new GetHelpDocumentCompletedEventArgs(new object[] { helpXml }, null, false, null));
         }
         #endregion
     }
