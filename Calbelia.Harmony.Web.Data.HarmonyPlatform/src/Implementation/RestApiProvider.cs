@@ -38,16 +38,16 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.Implementation
             }
         }
 
-        private string m_SoftWareUpdateService_FeauturesAddress = string.Empty;
+        private string m_SoftWareUpdateService_FeaturesAddress = string.Empty;
         public string SoftWareUpdateService_FeaturesAddress
         {
             get
             {
-                return m_SoftWareUpdateService_FeauturesAddress;
+                return m_SoftWareUpdateService_FeaturesAddress;
             }
             internal set
             {
-                m_SoftWareUpdateService_FeauturesAddress = value;
+                m_SoftWareUpdateService_FeaturesAddress = value;
             }
         }
     }

@@ -2,7 +2,7 @@ namespace Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector {
     using System.Runtime.Serialization;
     
     
-    /// <summary>The hub capabilities' members, as the web model's UserHubCapabilities (011) carries them.</summary>
+    /// <summary>The hub capabilities' members, as the web model's UserHubCapabilities carries them.</summary>
     public partial class UserHubCapabilities {
         
         private System.Collections.ObjectModel.ObservableCollection<UserHubCapability> CapabilitiesField;
