@@ -48,10 +48,10 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             SmartDispatcher.BeginInvoke(() =>
             {
                 // For admin operation, the Authorization is added in application level, we need to pass for REST Get operations also
-                var obj = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
-                if (obj != null)
+                var authorization = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
+                if (authorization != null)
                 {
-                    client.Headers[ValueConstants.AuthorizationEntry] = obj.ToString();
+                    client.Headers[ValueConstants.AuthorizationEntry] = authorization.ToString();
                 }
             });
             // Guid is added to identify whether that same call is success of failure in Analytics 
@@ -130,10 +130,10 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
                 // the request starts.
                 SmartDispatcher.BeginInvoke(() =>
                 {
-                    var obj = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
-                    if (obj != null)
+                    var authorization = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
+                    if (authorization != null)
                     {
-                        request.Headers[ValueConstants.AuthorizationEntry] = obj.ToString();
+                        request.Headers[ValueConstants.AuthorizationEntry] = authorization.ToString();
                     }
                 });
             }
@@ -174,12 +174,12 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             // For admin operation, the Authorization is added in application level, we need to pass for REST operations
             SmartDispatcher.BeginInvoke(() =>
             {
-                var obj = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
-                if (obj != null)
+                var authorization = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
+                if (authorization != null)
                 {
                     // This is set on the UI thread after queuing.
                     // BeginGetRequestStream below is queued after it.
-                    request.Headers[ValueConstants.AuthorizationEntry] = obj.ToString();
+                    request.Headers[ValueConstants.AuthorizationEntry] = authorization.ToString();
                 }
             });
             ClientSideLogger.Log(TargetOperation.CallRestApi, UserEventType.DisplayPanel, TargetType.HttpRequest, SubType.Clicked, new[] { new NameValuePair { Name = ValueConstants.TransactionIdEntry, Value = id }, new NameValuePair { Name = ValueConstants.ActionEntry, Value = jsonRequestDetail.Url ?? string.Empty } });
@@ -208,10 +208,10 @@ namespace Calbelia.Harmony.Web.Data.RestPlatform
             // For admin operation, the Authorization is added in application level, we need to pass for REST operations
             SmartDispatcher.BeginInvoke(() =>
             {
-                var obj = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
-                if (obj != null)
+                var authorization = HtmlPage.Document.GetProperty(ValueConstants.AuthorizationEntry);
+                if (authorization != null)
                 {
-                    request.Headers[ValueConstants.AuthorizationEntry] = obj.ToString();
+                    request.Headers[ValueConstants.AuthorizationEntry] = authorization.ToString();
                 }
             });
             ClientSideLogger.Log(TargetOperation.CallRestApi, UserEventType.DisplayPanel, TargetType.HttpRequest, SubType.Clicked, new[] { new NameValuePair { Name = ValueConstants.TransactionIdEntry, Value = id }, new NameValuePair { Name = ValueConstants.ActionEntry, Value = jsonRequestDetail.Url ?? string.Empty } });
