@@ -130,18 +130,18 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                         // ListenToSonos name of each Sonos device. The first device that matches
                         // replaces the default for this role. With no name, the loop ends at once
                         // and the default stays.
-                        string item = GlobalState.GetValue<Data.Web.Activity>("/temp/selectedActivity") != null
+                        string selectedActivityName = GlobalState.GetValue<Data.Web.Activity>("/temp/selectedActivity") != null
                                         ? GlobalState.GetValue<Data.Web.Activity>("/temp/selectedActivity").DefaultName
                                         : string.Empty;
                         foreach (var defaultdevices in GlobalState.Devices)
                         {
-                            if (string.IsNullOrEmpty(item)) break;
+                            if (string.IsNullOrEmpty(selectedActivityName)) break;
                             if (GlobalState.IsSonosDevice(defaultdevices))
                             {
                                 // The auto-detected name is preferred when it is present, so that
                                 // it matches how the activity name was built.
-                                string deviceName1 = defaultdevices.AutoDetectedDevice != null && !string.IsNullOrEmpty(defaultdevices.AutoDetectedDevice.Name) ? defaultdevices.AutoDetectedDevice.Name : defaultdevices.Name;
-                                if (string.Format(ActivityNames.ListenToSonos, deviceName1).Equals(item))
+                                string sonosDeviceName = defaultdevices.AutoDetectedDevice != null && !string.IsNullOrEmpty(defaultdevices.AutoDetectedDevice.Name) ? defaultdevices.AutoDetectedDevice.Name : defaultdevices.Name;
+                                if (string.Format(ActivityNames.ListenToSonos, sonosDeviceName).Equals(selectedActivityName))
                                 {
                                     defaultDeviceId = defaultdevices.Id;
                                     break;
