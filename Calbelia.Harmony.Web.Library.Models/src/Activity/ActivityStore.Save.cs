@@ -98,11 +98,11 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
                     var oldActivity = this.GetSaveActivity();
                     // The activity id comes from the refreshed account list, found by activity
                     // type. If there is no match it stays 0.
-                    var oldActivity2 = GlobalState.Account.Activities.Where(a => a.Type == this.ActivityType).FirstOrDefault();
+                    var accountActivityOfType = GlobalState.Account.Activities.Where(a => a.Type == this.ActivityType).FirstOrDefault();
                     long actId = 0;
-                    if (oldActivity2 != null)
+                    if (accountActivityOfType != null)
                     {
-                        actId = oldActivity2.ActivityId;
+                        actId = accountActivityOfType.ActivityId;
                     }
 
                     String productName = "";
