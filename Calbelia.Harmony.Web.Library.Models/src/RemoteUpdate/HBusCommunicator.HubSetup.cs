@@ -331,9 +331,9 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                         // completion event below.
                         try
                         {
-                            var x = new JObject();
-                            x.Add(new JProperty("hubFWVersion", jsonResponse.Data.DownloadingVersion));
-                            RestPlatformCommunicator.SubmitSetupEvent("hub upgrade", "setup", x, "analytic");
+                            var analyticsData = new JObject();
+                            analyticsData.Add(new JProperty("hubFWVersion", jsonResponse.Data.DownloadingVersion));
+                            RestPlatformCommunicator.SubmitSetupEvent("hub upgrade", "setup", analyticsData, "analytic");
                         }
                         catch { }
                     }
