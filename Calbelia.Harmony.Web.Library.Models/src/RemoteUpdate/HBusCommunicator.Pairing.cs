@@ -360,8 +360,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
             // If the hub device info could not be retrieved, the unpair is sent for device index
             // 1.
-            var unpairInfo1 = new UnpairRequest() { DeviceIndex = 1};
-            SetJsonRequest(cmdRFUnPairing, unpairInfo1, hbusHubUnpairingTimeOut, false);
+            var defaultUnpairInfo = new UnpairRequest() { DeviceIndex = 1};
+            SetJsonRequest(cmdRFUnPairing, defaultUnpairInfo, hbusHubUnpairingTimeOut, false);
 
             RemoteCommunicator.SimplePostResponseCompleted += InitiateRFUnPairingCompleted;
 
