@@ -157,7 +157,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             {
                                 #region Scenes
 
-                                IEnumerable<KeyValuePair<string, AutomationScene>> v_Scenes1;
+                                IEnumerable<KeyValuePair<string, AutomationScene>> v_MatchingScenes;
 
                                 // An empty or null gatewayId returns scenes from all gateways.
                                 // Otherwise only scenes whose gatewayId matches exactly,
@@ -168,18 +168,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                     // This branch does not check a.Value for null, so a null scene
                                     // throws when its name is read below, and the catch then
                                     // returns only the scenes added so far.
-                                    v_Scenes1 = from a in v_AutomationConfigData.AutomationConfig.scenes
+                                    v_MatchingScenes = from a in v_AutomationConfigData.AutomationConfig.scenes
                                                 where a.Key != null
                                                 select a;
                                 }
                                 else
                                 {
-                                    v_Scenes1 = from a in v_AutomationConfigData.AutomationConfig.scenes
+                                    v_MatchingScenes = from a in v_AutomationConfigData.AutomationConfig.scenes
                                                 where a.Key != null && a.Value != null && !string.IsNullOrEmpty(a.Value.gatewayId) && a.Value.gatewayId == gatewayId
                                                 select a;
                                 }
 
-                                foreach (KeyValuePair<string, AutomationScene> scene in v_Scenes1)
+                                foreach (KeyValuePair<string, AutomationScene> scene in v_MatchingScenes)
                                 {
                                     if (scene.Key != null)
                                         v_Scenes.Add(CreateDeviceForNewSupportedGateway(new AutomationGateway { name = scene.Value.name, udn = scene.Key }, Icon.SCENE, scene.Value.name, "", scene.Key, scene.Value.ImageUrl));
@@ -213,24 +213,24 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                             {
                                 #region Scenes
 
-                                IEnumerable<KeyValuePair<string, AutomationScene>> v_Scenes1;
+                                IEnumerable<KeyValuePair<string, AutomationScene>> v_MatchingScenes;
 
                                 // Only scenes whose SceneVersion is exactly the string "2" are
                                 // listed; otherwise the filtering matches GetScenes.
                                 if (string.IsNullOrEmpty(gatewayId))
                                 {
-                                    v_Scenes1 = from a in v_AutomationConfigData.AutomationConfig.scenes
+                                    v_MatchingScenes = from a in v_AutomationConfigData.AutomationConfig.scenes
                                                 where a.Key != null && a.Value != null && a.Value.SceneVersion == "2"
                                                 select a;
                                 }
                                 else
                                 {
-                                    v_Scenes1 = from a in v_AutomationConfigData.AutomationConfig.scenes
+                                    v_MatchingScenes = from a in v_AutomationConfigData.AutomationConfig.scenes
                                                 where a.Key != null && a.Value != null && !string.IsNullOrEmpty(a.Value.gatewayId) && a.Value.gatewayId == gatewayId && a.Value.SceneVersion == "2"
                                                 select a;
                                 }
                                 
-                                foreach (KeyValuePair<string, AutomationScene> scene in v_Scenes1)
+                                foreach (KeyValuePair<string, AutomationScene> scene in v_MatchingScenes)
                                 {
                                     if (scene.Key != null)
                                         v_Scenes.Add(CreateDeviceForNewSupportedGateway(new AutomationGateway { name = scene.Value.name, udn = scene.Key }, Icon.SCENE, scene.Value.name, "", scene.Key, scene.Value.ImageUrl));
