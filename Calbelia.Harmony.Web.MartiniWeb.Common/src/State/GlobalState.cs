@@ -318,9 +318,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
             {
                 // Only devices whose gateway key equals the matched key are added, so devices of
                 // other gateways in the same config are left out.
-                foreach (var t in CurrentAutomationConfigData.AutomationConfig.devices.Where(z => z.Value.gatewayId == selectedGateway.Key))
+                foreach (var deviceEntry in CurrentAutomationConfigData.AutomationConfig.devices.Where(z => z.Value.gatewayId == selectedGateway.Key))
                 {
-                    childDevices.Add(t.Value);
+                    childDevices.Add(deviceEntry.Value);
                 }
             }
 
