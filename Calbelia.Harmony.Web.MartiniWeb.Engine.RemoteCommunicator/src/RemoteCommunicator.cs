@@ -1737,12 +1737,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                         // "data" object with values takes precedence; otherwise the top-level
                         // field is used. If "data" is not a JSON object, the cast throws and the
                         // catch path runs.
-                        var jb = (JObject)responseJson["data"];
+                        var responseData = (JObject)responseJson["data"];
 
                         bool is202 = false;
-                        if (jb != null && jb.HasValues)
+                        if (responseData != null && responseData.HasValues)
                         {
-                            var val = (JValue)jb["errorCode"];
+                            var val = (JValue)responseData["errorCode"];
                             // The value is cast to string, so only a string "202" matches. A
                             // numeric JSON 202 gives a non-string Value, the cast throws, and the
                             // catch path runs.
