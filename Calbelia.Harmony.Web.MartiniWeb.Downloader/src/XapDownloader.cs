@@ -151,9 +151,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Downloader
             StreamResourceInfo appManifestInfo = Application.GetResourceStream(streamInfo, new Uri("AppManifest.xaml", UriKind.Relative));
             // The whole manifest is read into a string before parsing; the reader is not disposed,
             // so the package stream stays open for the library lookups that follow.
-            XDocument xdoc = XDocument.Parse(new StreamReader(appManifestInfo.Stream).ReadToEnd());
-
-            return xdoc;
+            return XDocument.Parse(new StreamReader(appManifestInfo.Stream).ReadToEnd());
         }
 
         /* the uri of the downloaded plugin */
