@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         {
             SendWhenIdle("HBusCommunicator:PutAutomationConfig", () =>
             {
-                SetJsonRequest(cmdPutProxyResource, request, 60000, false);
+                SetJsonRequest(cmdPutProxyResource, request, hbusDefaultTimeOut, false);
                 RemoteCommunicator.SimplePostResponseCompleted += PutAutomationConfigCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResource);
             });

@@ -31,7 +31,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                   new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:PairStatus" });
                 // Pair status waits up to 180000 (three minutes), longer than the 60000 used by
                 // the other requests here.
-                SetJsonRequest(cmdIPPairStatus, ipPairStatusRequest, 180000, false);
+                SetJsonRequest(cmdIPPairStatus, ipPairStatusRequest, hbusTimeOut, false);
                 // The handler is attached only just before the post and removes itself in
                 // IPPairStatusCompleted, so each request gets exactly one callback; attaching it
                 // earlier or twice would make a later reply fire it again.
@@ -48,7 +48,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ClientSideLogger.Log(TargetOperation.CommandStatus, UserEventType.Action, TargetType.HBUS, SubType.Request,
                                       new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:PairStatus" });
-                    SetJsonRequest(cmdIPPairStatus, ipPairStatusRequest, 180000, false);
+                    SetJsonRequest(cmdIPPairStatus, ipPairStatusRequest, hbusTimeOut, false);
                     RemoteCommunicator.SimplePostResponseCompleted += IPPairStatusCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.POST_VIZIO_STATUS);
                 }, CanExecuteDeferredAction);
@@ -71,7 +71,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 ClientSideLogger.Log(TargetOperation.HomeAutomation, UserEventType.Action, TargetType.HBUS, SubType.Request,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:AddAutomationDevice" });
                 // Waits up to 60000 for the add-device reply.
-                SetJsonRequest(cmdAddAutomationDevice, addDeviceInfoRequest, 60000, false);
+                SetJsonRequest(cmdAddAutomationDevice, addDeviceInfoRequest, hbusDefaultTimeOut, false);
                 RemoteCommunicator.SimplePostResponseCompleted += AddAutomationDeviceCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.POST_VMWARE);
             }
@@ -83,7 +83,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ClientSideLogger.Log(TargetOperation.HomeAutomation, UserEventType.Action, TargetType.HBUS, SubType.Request,
                                          new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:AddAutomationDevice" });
-                    SetJsonRequest(cmdAddAutomationDevice, addDeviceInfoRequest, 60000, false);
+                    SetJsonRequest(cmdAddAutomationDevice, addDeviceInfoRequest, hbusDefaultTimeOut, false);
                     RemoteCommunicator.SimplePostResponseCompleted += AddAutomationDeviceCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.POST_VMWARE);
                 }, CanExecuteDeferredAction);
@@ -351,7 +351,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetAutomationConfig" });
                 // The resource path is fixed; this request takes no input.
                 ProxyResourceRequest proxyReq = new ProxyResourceRequest() { Uri = "dynamite://HomeAutomationService/Config/" };
-                SetJsonRequest(cmdGetProxyResource, proxyReq, 60000, false);
+                SetJsonRequest(cmdGetProxyResource, proxyReq, hbusDefaultTimeOut, false);
                 RemoteCommunicator.SimplePostResponseCompleted += GetAutomationConfigCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.GET_CONFIG);
             }
@@ -364,7 +364,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                     ClientSideLogger.Log(TargetOperation.HomeAutomation, UserEventType.Action, TargetType.HBUS, SubType.Request,
                                          new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetAutomationConfig" });
                     ProxyResourceRequest proxyReq = new ProxyResourceRequest() { Uri = "dynamite://HomeAutomationService/Config/" };
-                    SetJsonRequest(cmdGetProxyResource, proxyReq, 60000, false);
+                    SetJsonRequest(cmdGetProxyResource, proxyReq, hbusDefaultTimeOut, false);
                     RemoteCommunicator.SimplePostResponseCompleted += GetAutomationConfigCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.GET_CONFIG);
                 }, CanExecuteDeferredAction);
@@ -436,7 +436,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetHubCapabilities" });
 
                 ProxyResourceRequest proxyReq = new ProxyResourceRequest() { Uri = string.Format("harmony://Account/{0}/CapabilityList", accountId.ToString()) };
-                SetJsonRequest(cmdGetProxyResource, proxyReq, 60000, false);
+                SetJsonRequest(cmdGetProxyResource, proxyReq, hbusDefaultTimeOut, false);
                 RemoteCommunicator.SimplePostResponseCompleted += GetHubCapabilitiesCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.GET_ACCOUNT_CAPABILITIES);
             }
@@ -451,7 +451,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                          new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetHubCapabilities" });
 
                     ProxyResourceRequest proxyReq = new ProxyResourceRequest() { Uri = string.Format("harmony://Account/{0}/CapabilityList", accountId.ToString()) };
-                    SetJsonRequest(cmdGetProxyResource, proxyReq, 60000, false);
+                    SetJsonRequest(cmdGetProxyResource, proxyReq, hbusDefaultTimeOut, false);
                     RemoteCommunicator.SimplePostResponseCompleted += GetHubCapabilitiesCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.GET_ACCOUNT_CAPABILITIES);
                 }, CanExecuteDeferredAction);

@@ -35,7 +35,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                 // The request is staged just before it is sent. If it were staged earlier, it
                 // could replace a request that is still being processed.
-                SetJsonRequest<HCDeviceType>(cmdDiscoverAutomationDevice, deviceType, 60000, false);
+                SetJsonRequest<HCDeviceType>(cmdDiscoverAutomationDevice, deviceType, hbusDefaultTimeOut, false);
 
                 // Subscribe before starting the post so the completion cannot arrive while no
                 // handler is attached.
@@ -61,7 +61,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                     // The request is staged inside the action, not when it is queued. This keeps
                     // it from overwriting whatever request was in progress when it was deferred.
-                    SetJsonRequest<HCDeviceType>(cmdDiscoverAutomationDevice, deviceType, 60000, false);
+                    SetJsonRequest<HCDeviceType>(cmdDiscoverAutomationDevice, deviceType, hbusDefaultTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += DiscoverAutomationDeviceCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson);
@@ -151,9 +151,9 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 // command. This branch is repeated inside the deferred action, so gateway is
                 // checked again when that action runs.
                 if (gateway == null)
-                    SetJsonRequest<GatewayId>(cmdPairAutomationDevice, gatewayId, 180000, false);
+                    SetJsonRequest<GatewayId>(cmdPairAutomationDevice, gatewayId, hbusPairGatewayTimeOut, false);
                 else
-                    SetJsonRequest<PairAutomationGateway>(cmdPairAutomationDevice, gateway, 180000, false);
+                    SetJsonRequest<PairAutomationGateway>(cmdPairAutomationDevice, gateway, hbusPairGatewayTimeOut, false);
 
                 // This method shares PairAutomationDeviceCompleted with the NestGatewayPairRequest
                 // overload. Listeners cannot tell from the handler which overload sent the
@@ -174,9 +174,9 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:PairAutomationDevice" });
 
                     if (gateway == null)
-                        SetJsonRequest<GatewayId>(cmdPairAutomationDevice, gatewayId, 180000, false);
+                        SetJsonRequest<GatewayId>(cmdPairAutomationDevice, gatewayId, hbusPairGatewayTimeOut, false);
                     else
-                        SetJsonRequest<PairAutomationGateway>(cmdPairAutomationDevice, gateway, 180000, false);
+                        SetJsonRequest<PairAutomationGateway>(cmdPairAutomationDevice, gateway, hbusPairGatewayTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += PairAutomationDeviceCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResource);
@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GatewayStatus - gatewayId" });
 
-                SetJsonRequest<GatewayId>(cmdGatewayStatus, gatewayId, 60000, false);
+                SetJsonRequest<GatewayId>(cmdGatewayStatus, gatewayId, hbusDefaultTimeOut, false);
 
                 RemoteCommunicator.SimplePostResponseCompleted += GatewayStatusCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_XX);
@@ -220,7 +220,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                       new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GatewayStatus - gatewayId " });
 
-                    SetJsonRequest<GatewayId>(cmdGatewayStatus, gatewayId, 60000, false);
+                    SetJsonRequest<GatewayId>(cmdGatewayStatus, gatewayId, hbusDefaultTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += GatewayStatusCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_XX);
@@ -317,7 +317,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:RefreshAutomationDevice" });
 
-                SetJsonRequest<HCDeviceRefreshRequest>(cmdRefreshAutomationDevice, gateway, 180000, false);
+                SetJsonRequest<HCDeviceRefreshRequest>(cmdRefreshAutomationDevice, gateway, hbusTimeOut, false);
 
                 RemoteCommunicator.SimplePostResponseCompleted += RefreshAutomationDeviceCompleted;
                 // Refresh and status use their own post types, PostToResourceJson_NoFlash and
@@ -337,7 +337,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                       new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:RefreshAutomationDevice" });
 
-                    SetJsonRequest<HCDeviceRefreshRequest>(cmdRefreshAutomationDevice, gateway, 180000, false);
+                    SetJsonRequest<HCDeviceRefreshRequest>(cmdRefreshAutomationDevice, gateway, hbusTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += RefreshAutomationDeviceCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_NoFlash);
@@ -365,7 +365,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:PairAutomationDevice" });
 
-                SetJsonRequest<NestGatewayPairRequest>(cmdPairAutomationDevice, gateway, 180000, false);
+                SetJsonRequest<NestGatewayPairRequest>(cmdPairAutomationDevice, gateway, hbusPairGatewayTimeOut, false);
 
                 RemoteCommunicator.SimplePostResponseCompleted += PairAutomationDeviceCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResource);
@@ -382,7 +382,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:PairAutomationDevice" });
 
-                    SetJsonRequest<NestGatewayPairRequest>(cmdPairAutomationDevice, gateway, 180000, false);
+                    SetJsonRequest<NestGatewayPairRequest>(cmdPairAutomationDevice, gateway, hbusPairGatewayTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += PairAutomationDeviceCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResource);
@@ -412,7 +412,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                 // IP pairing uses the longer wait value, and its post type is the WithFlash
                 // variant. The finish requests use the same settings.
-                SetJsonRequest<IPPairRequest>(cmdStartIPPair, ipPairRequest, 180000, false);
+                SetJsonRequest<IPPairRequest>(cmdStartIPPair, ipPairRequest, hbusTimeOut, false);
 
                 RemoteCommunicator.SimplePostResponseCompleted += StartIPPairingCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_WithFlash);
@@ -429,7 +429,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:StartIPPairing" });
 
-                    SetJsonRequest<IPPairRequest>(cmdStartIPPair, ipPairRequest, 180000, false);
+                    SetJsonRequest<IPPairRequest>(cmdStartIPPair, ipPairRequest, hbusTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += StartIPPairingCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_WithFlash);
@@ -456,7 +456,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:FinishIPPairing" });
 
-                SetJsonRequest<IPPairRequest>(cmdFinishIPPair, ipPairRequest, 180000, false);
+                SetJsonRequest<IPPairRequest>(cmdFinishIPPair, ipPairRequest, hbusTimeOut, false);
 
                 RemoteCommunicator.SimplePostResponseCompleted += FinishIPPairingCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_WithFlash);
@@ -473,7 +473,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:FinishIPPairing" });
 
-                    SetJsonRequest<IPPairRequest>(cmdFinishIPPair, ipPairRequest, 180000, false);
+                    SetJsonRequest<IPPairRequest>(cmdFinishIPPair, ipPairRequest, hbusTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += FinishIPPairingCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_WithFlash);
@@ -500,7 +500,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                 // Uses the same finish command as FinishIPPairing with a SpeakerIPPairRequest
                 // body. The hub tells the two apart only by their payloads.
-                SetJsonRequest<SpeakerIPPairRequest>(cmdFinishIPPair, ipPairRequest, 180000, false);
+                SetJsonRequest<SpeakerIPPairRequest>(cmdFinishIPPair, ipPairRequest, hbusTimeOut, false);
 
                 // Shares FinishIPPairingCompleted with FinishIPPairing, so both kinds of finish
                 // request raise the same listener event.
@@ -519,7 +519,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                      TargetType.REMOTE, SubType.UI_START,
                                      new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:SpeakerFinishIPPairing" });
 
-                    SetJsonRequest<SpeakerIPPairRequest>(cmdFinishIPPair, ipPairRequest, 180000, false);
+                    SetJsonRequest<SpeakerIPPairRequest>(cmdFinishIPPair, ipPairRequest, hbusTimeOut, false);
 
                     RemoteCommunicator.SimplePostResponseCompleted += FinishIPPairingCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.PostToResourceJson_WithFlash);

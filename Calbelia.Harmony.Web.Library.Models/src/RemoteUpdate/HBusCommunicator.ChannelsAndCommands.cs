@@ -43,7 +43,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 // The request body and timeout are staged here, before the ActiveUnit check, so
                 // they are in place when BeginSimplePostResponse sends them. The value 60000 is
                 // passed the same way by every operation in this file.
-                SetJsonRequest(cmdGetRokuChannels, request, 60000);
+                SetJsonRequest(cmdGetRokuChannels, request, hbusDefaultTimeOut);
                 // With no connected unit nothing is sent. Instead a disconnected error is fed
                 // straight into the completion handler, so subscribers see the failure through the
                 // same event as a hub reply.
@@ -109,7 +109,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                                                                   });
                                                          GetRokuChannelRequest request = new GetRokuChannelRequest();
                                                          request.Uid = uid;
-                                                         SetJsonRequest(cmdGetRokuChannels, request, 60000);
+                                                         SetJsonRequest(cmdGetRokuChannels, request, hbusDefaultTimeOut);
                                                          if (RemoteCommunicator.ActiveUnit == null)
                                                          {
                                                              ClientSideLogger.Log(TargetOperation.Operating,
@@ -237,7 +237,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 request.ChannelId = channelId;
                 request.Group = group;
                 // Staged before the ActiveUnit check, in the same order as GetRokuChannels.
-                SetJsonRequest(cmdChangeChannels, request, 60000);
+                SetJsonRequest(cmdChangeChannels, request, hbusDefaultTimeOut);
                 if (RemoteCommunicator.ActiveUnit == null)
                 {
                     ClientSideLogger.Log(TargetOperation.Operating, UserEventType.Input, TargetType.Service, SubType.Rest,
@@ -294,7 +294,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                                          request.DeviceId = deviceId;
                                                          request.ChannelId = channelId;
                                                          request.Group = group;
-                                                         SetJsonRequest(cmdChangeChannels, request, 60000);
+                                                         SetJsonRequest(cmdChangeChannels, request, hbusDefaultTimeOut);
                                                          if (RemoteCommunicator.ActiveUnit == null)
                                                          {
                                                              ClientSideLogger.Log(TargetOperation.Operating,
@@ -422,7 +422,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                         all = isAll
                     };
                 // Staged before the ActiveUnit check, matching the other operations.
-                SetJsonRequest(cmdGetAllMetadata, request, 60000);
+                SetJsonRequest(cmdGetAllMetadata, request, hbusDefaultTimeOut);
                 if (RemoteCommunicator.ActiveUnit == null)
                 {
                     ClientSideLogger.Log(TargetOperation.Operating, UserEventType.Input, TargetType.Service, SubType.Rest,
@@ -480,7 +480,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                                                  deviceId = deviceId,
                                                                  all = isAll
                                                              };
-                                                         SetJsonRequest(cmdGetAllMetadata,request,60000);
+                                                         SetJsonRequest(cmdGetAllMetadata,request,hbusDefaultTimeOut);
                                                          if (RemoteCommunicator.ActiveUnit == null)
                                                          {
                                                              ClientSideLogger.Log(TargetOperation.Operating,
@@ -544,7 +544,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                          });
                 SendCommandRequest request = new SendCommandRequest();
                 request.Name = commandName;
-                SetJsonRequest(requestOperation, request, 60000);
+                SetJsonRequest(requestOperation, request, hbusDefaultTimeOut);
                 if (RemoteCommunicator.ActiveUnit == null)
                 {
                     ClientSideLogger.Log(TargetOperation.Operating, UserEventType.Input, TargetType.Service, SubType.Rest,
@@ -600,7 +600,7 @@ namespace  Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                                                                                   });
                                                          SendCommandRequest request = new SendCommandRequest();
                                                          request.Name = commandName;
-                                                         SetJsonRequest(requestOperation, request, 60000);
+                                                         SetJsonRequest(requestOperation, request, hbusDefaultTimeOut);
                                                          if (RemoteCommunicator.ActiveUnit == null)
                                                          {
                                                              ClientSideLogger.Log(TargetOperation.Operating,

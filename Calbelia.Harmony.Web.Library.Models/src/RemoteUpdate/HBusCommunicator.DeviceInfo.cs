@@ -25,7 +25,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
 
                 // Provisioning sends a payload built from the mode, with a 60000 timeout passed to
                 // the request.
-                this.SetJsonRequest<Data>(cmdRemoteProvision, GetProvisionData(mode), 60000, false);
+                this.SetJsonRequest<Data>(cmdRemoteProvision, GetProvisionData(mode), hbusDefaultTimeOut, false);
 
                 // The handler is attached only just before the post begins and detaches itself on
                 // completion, so exactly one completion is handled per request; attaching it
@@ -46,7 +46,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                               new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:InitiateRemoteProvision with RemoteMode as " + mode.ToString() } });
                         // GetProvisionData is called only when the deferred action runs, not when
                         // it is queued.
-                        this.SetJsonRequest<Data>(cmdRemoteProvision, GetProvisionData(mode), 60000, false);
+                        this.SetJsonRequest<Data>(cmdRemoteProvision, GetProvisionData(mode), hbusDefaultTimeOut, false);
 
                         RemoteCommunicator.SimplePostResponseCompleted += InitiateRemoteProvisionCompleted;
                         RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.JSonConnection);
@@ -93,7 +93,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
         /// Get Remote WIFI network status
         /// </summary>
         /// <param name="timeout">Timeout</param>
-        public void GetWifiNetworkStatus(int timeout = 180000)
+        public void GetWifiNetworkStatus(int timeout = hbusTimeOut)
         {
             if (RemoteCommunicator.Operating == false)
             {
@@ -169,7 +169,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             {
                 ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                    new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetRemoteDeviceInfo" } });
-                SetJsonRequest(cmdRemoteDeviceInfo, 60000, null, null);
+                SetJsonRequest(cmdRemoteDeviceInfo, hbusDefaultTimeOut, null, null);
 
                 RemoteCommunicator.SimplePostResponseCompleted += GetRemoteDeviceInfoCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.RemoteDeviceInfo);
@@ -182,7 +182,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                        new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetRemoteDeviceInfo" } });
-                    SetJsonRequest(cmdRemoteDeviceInfo, 60000, null, null);
+                    SetJsonRequest(cmdRemoteDeviceInfo, hbusDefaultTimeOut, null, null);
 
                     RemoteCommunicator.SimplePostResponseCompleted += GetRemoteDeviceInfoCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.RemoteDeviceInfo);
@@ -272,7 +272,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             {
                 ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                    new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetHubDeviceInfo" } });
-                SetJsonRequest(cmdHubDeviceInfo, 60000, null, null);
+                SetJsonRequest(cmdHubDeviceInfo, hbusDefaultTimeOut, null, null);
 
                 RemoteCommunicator.SimplePostResponseCompleted += GetHubDeviceInfoCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.HubDeviceInfo);
@@ -285,7 +285,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                       new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetHubDeviceInfo" } });
-                    SetJsonRequest(cmdHubDeviceInfo, 60000, null, null);
+                    SetJsonRequest(cmdHubDeviceInfo, hbusDefaultTimeOut, null, null);
 
                     RemoteCommunicator.SimplePostResponseCompleted += GetHubDeviceInfoCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.HubDeviceInfo);
@@ -335,7 +335,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             {
                 ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                    new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:CheckHubFirmwareUpdate" } });
-                SetJsonRequest(cmdCheckHubFirmwareUpdate, 60000, null, null);
+                SetJsonRequest(cmdCheckHubFirmwareUpdate, hbusDefaultTimeOut, null, null);
 
                 RemoteCommunicator.SimplePostResponseCompleted += CheckHubFirmwareUpdateCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.CheckHubFirmwareUpdate);
@@ -348,7 +348,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                       new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:CheckHubFirmwareUpdate" } });
-                    SetJsonRequest(cmdCheckHubFirmwareUpdate, 60000, null, null);
+                    SetJsonRequest(cmdCheckHubFirmwareUpdate, hbusDefaultTimeOut, null, null);
 
                     RemoteCommunicator.SimplePostResponseCompleted += CheckHubFirmwareUpdateCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.CheckHubFirmwareUpdate);
@@ -392,7 +392,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             {
                 ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                    new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetHubFirmwareUpdateStatus" } });
-                SetJsonRequest(cmdGetHubFirmwareUpdateStatus, 60000, null, null);
+                SetJsonRequest(cmdGetHubFirmwareUpdateStatus, hbusDefaultTimeOut, null, null);
 
                 RemoteCommunicator.SimplePostResponseCompleted += GetHubFirmwareUpdateStatusCompleted;
                 RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.GetHubFirmwareUpdateStatus);
@@ -405,7 +405,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 {
                     ClientSideLogger.Log(TargetOperation.HBusCommand, UserEventType.Unknown, TargetType.Product, SubType.Requested,
                      new NameValuePair[] { new NameValuePair() { Name = "Comment", Value = "HBusCommunicator:GetHubFirmwareUpdateStatus" } });
-                    SetJsonRequest(cmdGetHubFirmwareUpdateStatus, 60000, null, null);
+                    SetJsonRequest(cmdGetHubFirmwareUpdateStatus, hbusDefaultTimeOut, null, null);
 
                     RemoteCommunicator.SimplePostResponseCompleted += GetHubFirmwareUpdateStatusCompleted;
                     RemoteCommunicator.BeginSimplePostResponse(HBusOperationType.GetHubFirmwareUpdateStatus);

@@ -353,7 +353,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             // The default of 180000 ms is 3 minutes. The caller's timeOut replaces it only
             // when both a custom remote and a non-blank access policy are given, so timeOut
             // alone has no effect. A deferred sync sends the same.
-            int timeout = 180000;
+            int timeout = hbusProvisionAndSyncTimeout;
             if (customRemote != null && 
                 !string.IsNullOrWhiteSpace(access_policy)
                 )
@@ -435,7 +435,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
             // Configuration mode always forces a wait of 180000 ms, overriding any timeout the
             // caller passed. Other modes use the caller's value, 10000 ms by default.
             if (mode == RemoteMode.ConfigurationMode)
-                timeout = 180000;
+                timeout = hbusProvisionAndSyncTimeout;
 
             if (!RemoteCommunicator.Operating)
             {
