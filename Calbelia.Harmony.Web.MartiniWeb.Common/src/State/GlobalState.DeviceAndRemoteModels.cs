@@ -168,8 +168,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
             {
                 // SkinId is compared as text, so 82 and 83 match whatever numeric type SkinId has.
                 // The account is flagged only when it has an active remote.
-                if(string.Equals(account.ActiveRemote.SkinId.ToString(), "82", StringComparison.OrdinalIgnoreCase) == true ||
-                    string.Equals(account.ActiveRemote.SkinId.ToString(), "83", StringComparison.OrdinalIgnoreCase) == true)
+                if(string.Equals(account.ActiveRemote.SkinId.ToString(), RemoteInfoConstants.SKIN_OLIVE_AMR, StringComparison.OrdinalIgnoreCase) == true ||
+                    string.Equals(account.ActiveRemote.SkinId.ToString(), RemoteInfoConstants.SKIN_OLIVE_EMEA, StringComparison.OrdinalIgnoreCase) == true)
                 {
                     isOliveRemote = true;
                 }
