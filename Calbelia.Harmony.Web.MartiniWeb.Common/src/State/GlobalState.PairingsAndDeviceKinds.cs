@@ -485,7 +485,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                     {
                         // Skins 106 and 97 are always treated as wrong in this branch, before any
                         // comparison with the active remote.
-                        if (unit.Skin == "106" || unit.Skin == "97")
+                        if (unit.Skin == RemoteInfoConstants.SKIN_HARMONYHOMEHUB || unit.Skin == RemoteInfoConstants.SKIN_HARMONYULTIMATEHUB)
                         {
                             return true;
                         }
@@ -502,7 +502,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
             }
             else if (CurrentRemoteProduct != null && CurrentRemoteProduct.HasCapability(SupportedCapability.SupportsConfigAndReboot))
             {
-                bool isHubSkin = unit != null && (unit.Skin == "106" || unit.Skin == "97");
+                bool isHubSkin = unit != null && (unit.Skin == RemoteInfoConstants.SKIN_HARMONYHOMEHUB || unit.Skin == RemoteInfoConstants.SKIN_HARMONYULTIMATEHUB);
                 // A unit is flagged if it has skin 106 or 97, or if its guid equals the computed
                 // serial of any remote already on the account.
                 return isHubSkin || ((unit != null) && (Account.Remotes.Any(r => r.ComputedProductSerial == unit.Guid)));
@@ -514,7 +514,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                 {
                     // With hub pairing, skins 106 and 97 are accepted, and any other skin must
                     // equal the active remote's skin.
-                    if (ActiveRemote.SkinId.ToString() != unit.Skin && unit.Skin != "106" && unit.Skin != "97")
+                    if (ActiveRemote.SkinId.ToString() != unit.Skin && unit.Skin != RemoteInfoConstants.SKIN_HARMONYHOMEHUB && unit.Skin != RemoteInfoConstants.SKIN_HARMONYULTIMATEHUB)
                     {
                         return true;
                     }
