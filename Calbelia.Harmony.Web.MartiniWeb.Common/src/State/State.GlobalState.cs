@@ -126,7 +126,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             // Touch-based skins and skins "106" and "97" are not legacy; every other skin id, null
             // included, is treated as legacy.
-            if (RemoteInfoConstants.TOUCH_BASED_REMOTES.Contains(skinId) || skinId == "106" || skinId == "97")
+            if (RemoteInfoConstants.TOUCH_BASED_REMOTES.Contains(skinId) || skinId == RemoteInfoConstants.SKIN_HARMONYHOMEHUB || skinId == RemoteInfoConstants.SKIN_HARMONYULTIMATEHUB)
             {
                 return false;
             }
