@@ -286,7 +286,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity
             }
             //when Clock device has Virtual Combine additional capability then we are Autoassigning the device to AudioRole
             //Only for Mobile Remote
-            if (GlobalState.ActiveRemote.SkinId.Equals("86"))
+            if (GlobalState.ActiveRemote.SkinId.Equals(RemoteInfoConstants.SKIN_RAVENSWOOD_AMR))
             {
                 if (GlobalState.Account.Devices.Any(device => device.AdditionalControlType.Equals(ControlType.VirtualCombine)))
                 {
