@@ -94,22 +94,22 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 // Only reached when HasError() is false; with an empty response this returns null
                 // and the next line throws, so an empty-but-error-free response is not handled
                 // here.
-                var h = ConvertRawResponseToDevices(jsonResponse);
+                var scanResult = ConvertRawResponseToDevices(jsonResponse);
                 ScannedDevice hub = null;
-                if (h.ScannedDevices.Values != null && h.ScannedDevices.Values.Count > 0)
+                if (scanResult.ScannedDevices.Values != null && scanResult.ScannedDevices.Values.Count > 0)
                 {
-                    hub = h.ScannedDevices.Values.FirstOrDefault();
+                    hub = scanResult.ScannedDevices.Values.FirstOrDefault();
                 }
 
                 // Classification looks only at the first scanned entry; with several devices, the
                 // rest never affect the error code chosen.
                 if (hub != null && !string.IsNullOrEmpty(hub.ServiceType) && hub.ServiceType.Equals("unknown", StringComparison.OrdinalIgnoreCase))
                 {
-                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = h, ErrorCode = 620 });
+                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = 620 });
                 }
                 else if (hub != null && !string.IsNullOrEmpty(hub.DeviceClass) && hub.DeviceClass.Equals("True", StringComparison.OrdinalIgnoreCase))
                 {
-                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = h, ErrorCode = 621 });
+                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = 621 });
                 }
                 else if (hub == null) // zigbee and zwave both failed because hub is not in response.
                 {
@@ -117,7 +117,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 }
                 else
                 {
-                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = h, ErrorCode = 200 });
+                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = 200 });
                 }
 
             }
