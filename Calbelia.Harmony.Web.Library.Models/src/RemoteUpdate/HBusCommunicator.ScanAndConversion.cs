@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.Models.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Library.Providers;
@@ -105,15 +106,15 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                 // rest never affect the error code chosen.
                 if (hub != null && !string.IsNullOrEmpty(hub.ServiceType) && hub.ServiceType.Equals("unknown", StringComparison.OrdinalIgnoreCase))
                 {
-                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = 620 });
+                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = HBusErrorCodes.ZDEVICE_NOT_SUPPORTED });
                 }
                 else if (hub != null && !string.IsNullOrEmpty(hub.DeviceClass) && hub.DeviceClass.Equals("True", StringComparison.OrdinalIgnoreCase))
                 {
-                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = 621 });
+                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = scanResult, ErrorCode = HBusErrorCodes.ZDEVICE_ALREADY_PAIRED });
                 }
                 else if (hub == null) // zigbee and zwave both failed because hub is not in response.
                 {
-                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = null, ErrorCode = 596 });
+                    OnGetHubIPScanResultsCompleted(sender, new JsonPostResponseEventArgs<HubIPScannedResult> { Data = null, ErrorCode = HBusErrorCodes.ZDEVICE_ADDITION_FAILURE });
                 }
                 else
                 {
