@@ -199,7 +199,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                             //There should be atleast 1 remote for success. else fail
                             response.IsSuccess = HubDeviceInfo.Devices.Any(d => d.RFID.Equals(RemoteDeviceInfo.RFID, StringComparison.OrdinalIgnoreCase));
                             if (!response.IsSuccess)
-                                response.ErrorCode = 20003;
+                                response.ErrorCode = ErrorCode.HubInfoAccessError;
 
                             // With more than one device on the hub, the error code becomes
                             // MultipleRemotePaired and the device list is attached. IsSuccess
@@ -214,7 +214,7 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteUpdate
                     }
                     else //error
                     {
-                        response.ErrorCode = 20003;
+                        response.ErrorCode = ErrorCode.HubInfoAccessError;
                     }
 
                 }
