@@ -2422,8 +2422,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
         {
             // value.Target is null for a static handler method, which makes GetType throw.
             // Subscribers are expected to be instance methods.
-            var e = new KeyValuePair<string, object>(value.Target.GetType().Name, value.Target);
-            handlers.Add(e);
+            var handlerInfo = new KeyValuePair<string, object>(value.Target.GetType().Name, value.Target);
+            handlers.Add(handlerInfo);
             SubscriptionList[operation] = handlers;
         }
 
