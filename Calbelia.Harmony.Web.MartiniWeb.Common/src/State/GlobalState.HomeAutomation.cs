@@ -380,11 +380,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                 {
                     // The match is on the device key, the same value used as Udn when the ZigBee
                     // list is built.
-                    var d = CurrentAutomationConfigData.AutomationConfig.devices.FirstOrDefault((dev) => dev.Key != null && dev.Value != null && dev.Key == device.Udn);
+                    var deviceEntry = CurrentAutomationConfigData.AutomationConfig.devices.FirstOrDefault((dev) => dev.Key != null && dev.Value != null && dev.Key == device.Udn);
                     // An entry with no gatewayId is treated as not belonging to the radio.
-                    if(d.Key != null && d.Value != null && d.Value.gatewayId != null)
+                    if(deviceEntry.Key != null && deviceEntry.Value != null && deviceEntry.Value.gatewayId != null)
                     {
-                        return d.Value.gatewayId == gateway.Key;
+                        return deviceEntry.Value.gatewayId == gateway.Key;
                     }
                 }
             }
