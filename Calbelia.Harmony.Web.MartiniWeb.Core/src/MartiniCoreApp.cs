@@ -1578,10 +1578,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Core
                                          new NameValuePair {Name = "ActualExceptionStackTrace", Value = exception.StackTrace}
                         );
 
-                    var e = new ApplicationException();
-                    e.ErrorCode = CustomErrorCodes.HW_ServiceSessionTimedOut;
-                    e.UIKeepAlive = false;
-                    exception = e;
+                    var sessionTimedOutException = new ApplicationException();
+                    sessionTimedOutException.ErrorCode = CustomErrorCodes.HW_ServiceSessionTimedOut;
+                    sessionTimedOutException.UIKeepAlive = false;
+                    exception = sessionTimedOutException;
                 }
             }
 
