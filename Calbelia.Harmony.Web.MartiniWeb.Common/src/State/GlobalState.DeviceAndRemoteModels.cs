@@ -627,11 +627,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
             {
                 // Exact identifier strings are used here, not substrings. Without a Product, the
                 // account's original identifier is used instead.
-                return (Product.ProductIdentifier == "97.98.99" || Product.ProductIdentifier == "97.98.99.101");
+                return (Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDSMARTCONTROL || Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDSMARTCONTROLANDKEYBOARD);
             }
             else
             {
-                return (GlobalState.Account.OriginalProductIdentifier == "97.98.99" || GlobalState.Account.OriginalProductIdentifier == "97.98.99.101");
+                return (GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDSMARTCONTROL || GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDSMARTCONTROLANDKEYBOARD);
             }
         }
        
@@ -639,11 +639,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             if (Product != null)
             {
-                return (Product.ProductIdentifier == "97.99" || Product.ProductIdentifier == "97.99.101");
+                return (Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDHUB || Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDHUBANDKEYBOARD);
             }
             else
             {
-                return (GlobalState.Account.OriginalProductIdentifier == "97.99" || GlobalState.Account.OriginalProductIdentifier == "97.99.101");
+                return (GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDHUB || GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYTOUCHANDHUBANDKEYBOARD);
             }
         }
 
@@ -651,11 +651,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             if (Product != null)
             {
-                return (Product.ProductIdentifier == "97.102" || Product.ProductIdentifier == "97.101.102");
+                return (Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDHUB || Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDHUBANDKEYBOARD);
             }
             else
             {
-                return (GlobalState.Account.OriginalProductIdentifier == "97.102" || GlobalState.Account.OriginalProductIdentifier == "97.101.102");
+                return (GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDHUB || GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDHUBANDKEYBOARD);
             }
         }
 
@@ -663,11 +663,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             if (Product != null)
             {
-                return (Product.ProductIdentifier == "97.98.102" || Product.ProductIdentifier == "97.98.101.102");
+                return (Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDSMARTCONTROL || Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDSMARTCONTROLANDKEYBOARD);
             }
             else
             {
-                return (GlobalState.Account.OriginalProductIdentifier == "97.98.102" || GlobalState.Account.OriginalProductIdentifier == "97.98.101.102");
+                return (GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDSMARTCONTROL || GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDSMARTCONTROLANDKEYBOARD);
             }
         }
 
@@ -676,15 +676,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
         {
             if (Product != null)
             {
-                return (Product.ProductIdentifier == "97.98.100" || 
-                        Product.ProductIdentifier == "97.98.100.101" || 
-                        Product.ProductIdentifier == "97.100.101");
+                return (Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEANDSMARTCONTROL || 
+                        Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEANDSMARTCONTROLANDKEYBOARD || 
+                        Product.ProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEANDKEYBOARD);
             }
             else
             {
                 // The fallback list does not include "97.100.101", so that identifier matches only
                 // through Product.
-                return (GlobalState.Account.OriginalProductIdentifier == "97.98.100" || GlobalState.Account.OriginalProductIdentifier == "97.98.100.101");
+                return (GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEANDSMARTCONTROL || GlobalState.Account.OriginalProductIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEANDSMARTCONTROLANDKEYBOARD);
             }
         }
 
