@@ -60,7 +60,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State {
             get {
                 return Product != null &&
                         Product.ProductIdentifier != null &&
-                        (Product.ProductIdentifier.Equals("97.98.101") || Product.ProductIdentifier.Equals("97.99.101") || Product.ProductIdentifier.Equals("97.100.101") || Product.ProductIdentifier.Equals("97.101.102"));
+                        (Product.ProductIdentifier.Equals(RemoteInfoConstants.SKIN_HARMONYKEYBOARDANDSMARTCONTROL) || Product.ProductIdentifier.Equals(RemoteInfoConstants.SKIN_HARMONYKEYBOARDANDULTIMATEHUB) || Product.ProductIdentifier.Equals(RemoteInfoConstants.SKIN_HARMONYULTIMATEANDKEYBOARD) || Product.ProductIdentifier.Equals(RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDHUBANDKEYBOARD));
             }
         }
 
