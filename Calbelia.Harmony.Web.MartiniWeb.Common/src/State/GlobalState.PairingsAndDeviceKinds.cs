@@ -359,7 +359,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                     {
                         int id = ActiveRemotePairings.FirstOrDefault().SkinId;
                         // Keyboard-only means exactly one pairing whose skin id is 101.
-                        return id.ToString() == "101";
+                        return id.ToString() == RemoteInfoConstants.SKIN_HARMONYKEYBOARD;
                     }
                 }
                 catch
@@ -830,7 +830,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                 string productIdentifier = Product.ProductIdentifier;
                 // Cosmo pairing is ignored only when the capability is present and the product
                 // identifier is one of these three exact values.
-                if (productIdentifier == "97.98.102" || productIdentifier == "97.98.100" || productIdentifier == "97.100")
+                if (productIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEONEANDSMARTCONTROL || productIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATEANDSMARTCONTROL || productIdentifier == RemoteInfoConstants.SKIN_HARMONYULTIMATE)
                 {
                     return true;
                 }
