@@ -44,7 +44,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         /// <summary>
         /// The text used to describe how to use the UI on this page
-        /// HASK-6098: Make mandatory device selection states clearer to the user
+        /// Make mandatory device selection states clearer to the user
         /// </summary>
         private string m_InstructionText;
 
@@ -55,19 +55,16 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         /// <summary>
         /// Whether or not the next button should state it's enabled reason
-        /// HASK-42436
         /// </summary>
         private bool m_ShowNextButtonConditionText;
 
         /// <summary>
         /// the format of the string template used to access the correct string inside the resources file
-        /// HASK-42436
         /// </summary>
         protected string m_NextButtonTipFormatTemplate = "NextButtonConditionTextForMissing{0}";
 
         /// <summary>
         /// The internal message text used to store the reason for the button disablement of "Next"
-        /// HASK-42436
         /// </summary>
         private string m_NextButtonConditionText;
 
@@ -145,7 +142,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         /// <summary>
         /// For sonos to show as brand
-        /// HASK-42218
         /// </summary>
         /// <param name="devices"></param>
         /// <returns></returns>
@@ -186,7 +182,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                                 d.IsSelected = true;
                                 recommendedDevices.Add(d);
 
-                                //HASK-47243
                                 if (activityStore != null)
                                 {
                                     // The recommended speaker is seeded only when none are stored
@@ -260,7 +255,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                         d.IsSelected = true;
                         recommendedDevices.Add(d);
 
-                        //HASK-47243
                         if (activityStore != null)
                         {
                             if (activityStore.SelectedAllSpeakersInActivity[deviceCapabilityType] == null ||
@@ -510,7 +504,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
             var devices = activityStore.GetRecommendedOrSelectedDevices();
 
-            //HASK-43924
             var activity = GlobalState.GetValue<Calbelia.Harmony.Web.Data.Web.Activity>("/temp/selectedActivity");
             // On a Harmony 800 remote, a device that holds the PowerOff role is dropped from the
             // preselection. This happens only when no DisplayAVR role is on that same device and
@@ -888,7 +881,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         /// <summary>
         /// Method to handle listen to non sonos activity
-        /// HASK-47243
         /// </summary>
         private void CheckForNonListenToSonosSpeakerSelection()
         {
@@ -964,7 +956,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         /// <summary>
         /// Set the activity enteractions for sonoses
-        /// HASK-47243
         /// </summary>
         public void SetSelectedSonosAndActions()
         {
@@ -1121,7 +1112,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                 selectedActions.Add(enterCommandAction);
             }
 
-            //HASK-40833 - act changes
             currentActivity.EnterActions = selectedActions;
             currentActivity.DefaultChannel = string.Empty;
             currentActivity.DefaultStation = string.Empty;
@@ -1235,7 +1225,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                     .GetString(string.Format(m_NextButtonTipFormatTemplate, cRole));
             }
             else if (activityStore.IsMultiZoneIncludedInActivity()
-                      && !activityStore.DevicesMeetMultiZoneActivityRequirments()) //HASK-47512
+                      && !activityStore.DevicesMeetMultiZoneActivityRequirments())
             {
                 return Tasks_Activity_Setup_AddActivtyDeviceSelectorUserControl.NextButtonConditionTextForMultipleMultiZone;
             }
@@ -1247,9 +1237,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         public void Next()
         {
-            //HASK-47243
             CheckForNonListenToSonosSpeakerSelection();
-            //HASK-47223
             CheckForNonListenToSpeakerSelection();
             activityStore.UpdateCurrentSpeakerDeviceCapability(null);
             activityStore.UpdateSelectedAllSpeakersInActivity(DeviceCapabilityType.Off);
@@ -1305,7 +1293,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
 
         /// <summary>
         /// For home automation to take account of switches with no faqurl
-        /// HASK-35038
         /// </summary>
         private void GetFaqContentForHomeAutomationDevice()
         {
@@ -1360,7 +1347,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         }
 
         /// <summary>
-        /// HASK-35038
         /// Added for UpdateDeviceFaqs() refactoring
         /// </summary>
         private void UpdateDeviceFaqContents()
