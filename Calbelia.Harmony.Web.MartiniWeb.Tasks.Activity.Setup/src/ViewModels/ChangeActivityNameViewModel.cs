@@ -320,7 +320,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
             }
 
             // if the activity type is ivp, and it’s a WGTV, we send a instead.
-            // this is for HTC-2700 (HT is already fixed with this).
             if (SelectedActivity.Type == ActivityType.Ivp && HasRunCalbeliaGoogleTVActivityRole() && SelectedActivity.ImageKey == null)
             {
                 uri = string.Format("{2}Act_{0}_{1}.png", "WatchGTV", SelectedActivity.State.ToString(), defaultImagePath);
