@@ -280,7 +280,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             ClientSideLogger.Log(TargetOperation.RemoteSync, UserEventType.Method, TargetType.Remote, SubType.Complete, new NameValuePair { Name = "comment", Value = "RemoteSyncUserControlModel:RaiseDesktopServicesError" });
 
-            #region HarmonyTouch B-25358
+            #region HarmonyTouch
          // The return matters: if the branches fell through, the error would be raised twice, once
          // now and again after the logs arrive.
          if (GlobalState.IsHarmonyTouchPlus() || GlobalState.IsTouchOrUltimateOneUpgradeFlow)
