@@ -709,7 +709,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         private bool IsSelectImageSizeWithinLimits(long size)
         {
             // The comparison is strict, so a file of exactly 2,097,152 bytes is rejected.
-            return ((long)size < Convert.ToInt64("2097152")); //Less than 2mb
+            return (size < Convert.ToInt64("2097152")); //Less than 2mb
         }
 
         public void BrowseImage()
