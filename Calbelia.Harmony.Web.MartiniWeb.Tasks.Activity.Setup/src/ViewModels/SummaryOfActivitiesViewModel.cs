@@ -622,7 +622,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
 
             // The skin id is passed as a long. The result arrives asynchronously in
             // OnVerifyActivityMapNavigationCompleted.
-            actModuleMapContrl.VerifyActivityMapNavigation((long)GlobalState.CurrentRemote.GlobalRemoteSkinId, OnVerifyActivityMapNavigationCompleted);
+            actModuleMapContrl.VerifyActivityMapNavigation(GlobalState.CurrentRemote.GlobalRemoteSkinId, OnVerifyActivityMapNavigationCompleted);
         }
 
         /// <summary>
