@@ -89,8 +89,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 		{
 			get
 			{
-				string LocalImagesPath = string.Format("{0}Images/pairremote.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"));
-				return LocalImagesPath;
+				return string.Format("{0}Images/pairremote.png", GlobalState.GetValue<string>("/martiniWeb/assetPath"));
 			}
 		}
 
