@@ -471,13 +471,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Controller
         private string ResolveSelectInputViewNextNavigation()
         {
             Device currentDevice = m_activityStore.CurrentDeviceWithInputsCursor;
-            Device currentDevice1 = m_activityStore.GetNextDeviceForInputSelection();
+            Device nextDevice = m_activityStore.GetNextDeviceForInputSelection();
             if (ShouldWeShowActiveInputPage(currentDevice))
             {
                 return ActivitySetupNavigationConstants.ActiveInput;
             }
 
-            if (currentDevice1 != null)
+            if (nextDevice != null)
             {
                 return ActivitySetupNavigationConstants.NextInput;
             }
