@@ -20,6 +20,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Ninject.Core;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 
 #endregion
 
@@ -587,7 +588,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 }
 
             }
-            else if (e.ErrorCode == 607)
+            else if (e.ErrorCode == HBusErrorCodes.PAIRING_FAILED)
             {
                 ClientSideLogger.Log(TargetOperation.Auth_SpeakerOAuthAuthenticate_Result, UserEventType.Start, TargetType.SpeakerDevice, SubType.Unspecified, new NameValuePair{Name="comment",Value="LoginToSpeakerViewModel: Pairing Failed."});
 
@@ -597,7 +598,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                 IsErrorConnection = true;
                 UnableConnectText = string.Format(Tasks_Activity_Setup_LoginToSpeakerView.UnableConnectText, currentSpeaker);
             }
-            else if (e.ErrorCode == 592)
+            else if (e.ErrorCode == HBusErrorCodes.UNKNOWN_UID)
             {
                 ClientSideLogger.Log(TargetOperation.Auth_SpeakerOAuthAuthenticate_Result, UserEventType.Start, TargetType.SpeakerDevice, SubType.Unspecified, new NameValuePair{Name="comment",Value="LoginToSpeakerViewModel: Unknown Device in Pairing."});
 
