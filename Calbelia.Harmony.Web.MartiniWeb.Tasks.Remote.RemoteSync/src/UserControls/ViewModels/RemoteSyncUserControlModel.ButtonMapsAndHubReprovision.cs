@@ -23,6 +23,7 @@ using Newtonsoft.Json;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Access.Utils;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
@@ -151,7 +152,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 // Error code 20008 is passed over silently: no status change and no error dialog.
                 // It is handled the same way in the extender and sys-info callbacks.
-                if (args.ErrorCode != 20008)
+                if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
                 {
                     HubFirmwareUpgradeStatus = HubFirmwareUpdateStatus.Error;
 
@@ -180,7 +181,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 hbusCommunicator.OnGetHubSysInfoCompleted += this.hbusCommunicator_OnGetHubSysInfoCompleted;
                 this.hbusCommunicator.GetHubSysInfo();
             }
-            else if (args.ErrorCode != 20008)
+            else if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
 
                 ClientSideLogger.Log(TargetOperation.LogLevelMethodMessage, UserEventType.Method, TargetType.Remote, SubType.Start,
@@ -213,7 +214,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             }
             else
             {
-                if (args.ErrorCode != 20008)
+                if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
                 {
                     ClientSideLogger.Log(TargetOperation.LogLevelMethodMessage, UserEventType.Method, TargetType.Remote, SubType.Start,
                                    new NameValuePair { Name = "RemoteSyncUserControlModel:hbusCommunicator_OnGetHubSysInfoCompleted", Value = args.ErrorCode.ToString() });
