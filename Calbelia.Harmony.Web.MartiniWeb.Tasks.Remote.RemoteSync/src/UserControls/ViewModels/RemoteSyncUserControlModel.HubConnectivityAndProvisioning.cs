@@ -13,6 +13,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
     using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
     using Calbelia.Harmony.Web.MartiniWeb.Common.State;
     using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+    using Calbelia.Harmony.Web.Library.Models.HBus;
 
     /// <summary>
     /// Model for the remote sync user control.
@@ -139,7 +140,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             }
 
             //// We dont want to log error if user has selected Don't sync option on WifiInfoView.(Sync popup)
-            if (e.ErrorCode != 20008)
+            if (e.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 // Submitting the logs is best effort; any exception is swallowed so the failure
                 // state below is still set.
@@ -252,7 +253,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             {
                 // 20003 sends the user to the no-pairing screen; any other failure goes to the
                 // connect screen, and both set the repair flow flag.
-                if (e.ErrorCode == 20003)
+                if (e.ErrorCode == HBusErrorCodes.INVALID_PAIRING)
                 {
                     GlobalState.SetValue("martiniWeb/IsSyncRepairFlow", true);
                     Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.TouchRemoteUpdateFailed, UserEventType.PageAction, TargetType.Web, SubType.Click, 
