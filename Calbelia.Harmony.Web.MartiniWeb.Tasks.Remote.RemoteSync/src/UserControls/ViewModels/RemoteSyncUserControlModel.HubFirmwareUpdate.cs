@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.ViewModels
 {
@@ -304,7 +305,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
                 // it is retried every 15 seconds up to 6 times (about 90 seconds) before the
                 // fallbacks below are tried. The counter is reset when an update is first
                 // requested and when the update flow finishes.
-                if ((e.ErrorCode == 503) && (retryTimeoutCounter < 6))
+                if ((e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT) && (retryTimeoutCounter < maxRetryAttempt))
                 {
                     /*Hbus might be busy with Firmware Download/update. retry after 15 secs.*/
 
@@ -356,7 +357,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
 
             // Error code 20008 only marks the provision step failed and resets the progress bar.
             // It sets no sync error code and no repair-flow flag.
-            if (e.ErrorCode != 20008)
+            if (e.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 ClientSideLogger.Log(TargetOperation.FirmwareUpgradeNotification, UserEventType.Input, TargetType.DeviceFirmware,
                                           SubType.Success, new[] { new NameValuePair { Name = "comment", Value = "RemoteSyncUserControlModel:ShowFirmwareUpdateErrorPopup()" } });
