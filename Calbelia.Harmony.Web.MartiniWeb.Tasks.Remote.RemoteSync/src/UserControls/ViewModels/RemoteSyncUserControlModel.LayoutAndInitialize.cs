@@ -613,12 +613,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             IsUpgradingHarmonyTouchWithWifi = GlobalState.IsTouchOrUltimateOneUpgradeFlow
                                                && GlobalState.Product.HasCapability(SupportedCapability.CertificateSupport)
                                                && GlobalState.GetValue<bool>("martiniWeb/WifiConnected")
-                                               && GlobalState.ActiveRemote.Mode == 0;
+                                               && GlobalState.ActiveRemote.Mode == (int)RemoteMode.Master;
 
             IsUpgradingHarmonyTouchWithoutWifi = GlobalState.IsTouchOrUltimateOneUpgradeFlow
                                                 && GlobalState.Product.HasCapability(SupportedCapability.CertificateSupport)
                                                && !GlobalState.GetValue<bool>("martiniWeb/WifiConnected")
-                                               && (GlobalState.ActiveRemote.Mode == 1 || GlobalState.ActiveRemote.Mode == 0);
+                                               && (GlobalState.ActiveRemote.Mode == 1 || GlobalState.ActiveRemote.Mode == (int)RemoteMode.Master);
 
             IsUpgradingHarmonyTouchUnit = IsUpgradingHarmonyTouchWithoutWifi || IsUpgradingHarmonyTouchWithWifi;
             RemoteReadyForUpdate = RemoteUpdateManager.IsReadyForUpdate;
