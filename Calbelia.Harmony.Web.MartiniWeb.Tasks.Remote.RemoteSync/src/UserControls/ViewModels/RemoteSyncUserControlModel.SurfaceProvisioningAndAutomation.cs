@@ -20,6 +20,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 using Newtonsoft.Json;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using ClientCommandTargetOperation = Calbelia.Harmony.Web.Library.Common.TargetOperation;
 using ClientCommandTargetType = Calbelia.Harmony.Web.Library.Common.TargetType;
 using ClientUserEventData = Calbelia.Harmony.Web.Library.Common.SubType;
@@ -69,7 +70,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             // Error code 20008 is the one failure that is neither logged nor marked on the
             // progress list, and it starts no diagnostics; the setup-session reset above still
             // runs for it.
-            if (args.ErrorCode != 20008)
+            if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 ClientSideLogger.Log(ClientCommandTargetOperation.Common, ClientUserEventType.ScreenView,
                 ClientCommandTargetType.RemoteUpdateFailure, ClientUserEventData.ActionSubtype_Error,
