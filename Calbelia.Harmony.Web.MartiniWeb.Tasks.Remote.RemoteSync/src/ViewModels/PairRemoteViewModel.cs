@@ -18,6 +18,7 @@ using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.Resources;
 using Calbelia.Harmony.Web.Driver;
 using Ninject.Core;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 {
@@ -376,10 +377,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 remoteInfo.RFID = args.Data.RFID;
                 remoteInfo.RFEquadID = args.Data.EquadID;
                 // Mode 4 registers the remote as hot-paired.
-                remoteInfo.Mode = 4; // Considering it as Hot pair Remote                
+                remoteInfo.Mode = (int)RemoteMode.Surface; // Considering it as Hot pair Remote                
                 WebRemoteManager.AddRemoteByMode(remoteInfo, AddRemoteByModeCompleted, null);
             }
-            else if (args.ErrorCode == 20008)
+            else if (args.ErrorCode == HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 //User is not logged in
                 this.Navigate("connectRemoteAndHub"); // Try to get the user logged in user the signin page
