@@ -29,6 +29,7 @@ using Calbelia.Harmony.Web.Data.Access.Utils;
 using System.Windows.Browser;
 using System.Net;
 using System.IO;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
@@ -355,7 +356,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
 
                     // Error code 20009 on product "97.100" is logged separately but continues the
                     // same way as any other success.
-                    if (e.ErrorCode == 20009 &&
+                    if (e.ErrorCode == HBusErrorCodes.MULTIPLE_PAIRING &&
                                GlobalState.Product.ProductIdentifier.Equals("97.100"))
                     {
                         ClientSideLogger.Log(TargetOperation.GUIComponentAction, UserEventType.Information, TargetType.TaskController,
@@ -383,7 +384,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                             });
                     // Codes 20003 and 20001 lead to the no-pairing repair view only while a unit
                     // is active. Every other failure goes to the connect remote and hub view.
-                    if((e.ErrorCode == 20003 || e.ErrorCode == 20001) && RemoteCommunicator.ActiveUnit != null)
+                    if((e.ErrorCode == HBusErrorCodes.INVALID_PAIRING || e.ErrorCode == HBusErrorCodes.NO_PAIRING) && RemoteCommunicator.ActiveUnit != null)
                     {
                         NavigateToNoPariringInfoView();
                     }
@@ -481,7 +482,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
         {
             // A remote in mode 0, or one with Wi-Fi already configured, skips the hub firmware
             // check and moves straight on.
-            if (GlobalState.ActiveRemote.Mode == 0 || IsWiFiConfigured)
+            if (GlobalState.ActiveRemote.Mode == (int)RemoteMode.Master || IsWiFiConfigured)
             {
                 UIStateHelper.HideBusy();
                 Navigate("next");
