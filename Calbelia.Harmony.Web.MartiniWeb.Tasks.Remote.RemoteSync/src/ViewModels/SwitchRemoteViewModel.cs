@@ -18,6 +18,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Household = Calbelia.Harmony.Web.Data.Web.DeviceManager.Household;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
@@ -259,11 +260,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.ViewModels
                 thisRemote.RFEquadID = args.Data.EquadID;
                 // The remote record is built from the connected unit plus the hub's RF identifiers
                 // before it is registered by mode.
-                thisRemote.Mode = 4;
+                thisRemote.Mode = (int)RemoteMode.Surface;
 
                 WebRemoteManager.AddRemoteByMode(thisRemote, AddRemoteByModeCompleted, null);
             }
-            else if (args.ErrorCode != 20008)
+            else if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 ProvisionHub();
             }
