@@ -22,6 +22,7 @@ using Calbelia.Harmony.Web.Library.Models.Activity;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Resources;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 
@@ -567,7 +568,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
                                 new NameValuePair { Name = "comment", Value = "AddActivityStartingChannelSelectorUserControlModel: - HBusCommunicator_OnGetRokuChannelsCompleted - No Speaker Channels Found" });
                 }
             }
-            else if (e.ErrorCode == 8) //Speaker Device Login Required
+            else if (e.ErrorCode == HBusErrorCodes.SPEAKER_LOGIN_FAILED) //Speaker Device Login Required
             {
                 ClientSideLogger.Log(TargetOperation.InitiateGetChannelsFromDevice, UserEventType.UserRequestStart,
                                 TargetType.Device, SubType.WebCommandResponse,
