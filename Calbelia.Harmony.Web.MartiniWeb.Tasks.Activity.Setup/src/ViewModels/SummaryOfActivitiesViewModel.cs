@@ -518,7 +518,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
         /// </summary>
         private void SetNextButtonText()
         {
-            if (GlobalState.IsActiveRemoteHarmonyTouch() || (GlobalState.ActiveRemote.Mode == 3 && GlobalState.IsHarmonyUltimateConfiguration))
+            if (GlobalState.IsActiveRemoteHarmonyTouch() || (GlobalState.ActiveRemote.Mode == (int)RemoteMode.Hub && GlobalState.IsHarmonyUltimateConfiguration))
             {
                 if (GlobalState.Account.Activities.Any(a => (a.Type == ActivityType.FromDevice && a.State == ActivityState.Setup)) ||
                     (GlobalState.Product.HasCapability(SupportedCapability.HarmonyHubConfiguration) &&
