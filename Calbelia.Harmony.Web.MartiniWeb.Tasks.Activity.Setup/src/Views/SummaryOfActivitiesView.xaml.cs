@@ -55,7 +55,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.Views
 				case "Next":
 					// Touch remotes share this branch with mode 3 in an Ultimate configuration. An
 					// enabled favorite activity leads to the HC map or to "FavNext".
-					if((GlobalState.IsActiveRemoteHarmonyTouch() || (GlobalState.ActiveRemote.Mode == 3 && GlobalState.IsHarmonyUltimateConfiguration)))
+					if((GlobalState.IsActiveRemoteHarmonyTouch() || (GlobalState.ActiveRemote.Mode == (int)RemoteMode.Hub && GlobalState.IsHarmonyUltimateConfiguration)))
 					{
 						if (GlobalState.Account.Activities.Any((a) => a.Type == ActivityType.Favorite && a.State == ActivityState.enabled))
 						{
