@@ -768,12 +768,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.RemoteSync.UserControls.V
             IsRemoteConnected = true;
             // Cancel is disabled once the remote is connected.
             CancelButtonState = GuidedFlowCommandState.Disabled;
-            Account account = GetStateValue<Account>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
-            ObservableCollection<long> accRemIds = GetStateValue<System.Collections.ObjectModel.ObservableCollection<long>>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account/remotes");
             // The account and the remote id list are cached from session state on each call, so
             // they reflect the session at the time of the latest state change.
-            m_Account = account;
-            m_AccountRemoteIds = accRemIds;
+            m_Account = GetStateValue<Account>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account");
+            m_AccountRemoteIds = GetStateValue<System.Collections.ObjectModel.ObservableCollection<long>>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "/martiniWeb/account/remotes");
             IsImpersonated = GetStateValue<bool>(Calbelia.Harmony.Web.Library.WFM.Core.State.StateType.GlobalState, "IsImpersonated");
 
             // Compile is enabled and download disabled each time the state list changes.
