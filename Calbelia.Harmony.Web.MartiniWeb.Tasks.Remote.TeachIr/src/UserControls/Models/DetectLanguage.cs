@@ -230,7 +230,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Remote.TeachIr.UserControls.Mode
             WebDeviceManager.UpdateMyDataAsync(m_UpdateLanguageOperation, UpdateMyDataComplete, null);
         }
 
-        protected void UpdateMyDataComplete(Dictionary<Guid, AbstractId> x, ResponseData result)
+        protected void UpdateMyDataComplete(Dictionary<Guid, AbstractId> results, ResponseData result)
         {
             // The operation is cleared before completion is reported, so a later detection does
             // not reuse it.
