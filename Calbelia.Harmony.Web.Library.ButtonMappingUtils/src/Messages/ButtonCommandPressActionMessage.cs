@@ -72,10 +72,10 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.Messages
             }
         }
 
-        public ButtonCommandPressActionMessage(LanguageCommand lc, Sequence seq, ButtonPressAction p) : base()
+        public ButtonCommandPressActionMessage(LanguageCommand lc, Sequence seq, ButtonPressAction pressAction) : base()
         {
             // Initialization
-            m_CommandPressAction = p;
+            m_CommandPressAction = pressAction;
             m_LanguageCommand = lc;
             m_Sequence = seq;
         }
