@@ -7,7 +7,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBo
     /// </summary>
     public class FaqContentHtmlFilter : HtmlFilter
     {
-        C1InlineUIContainer container1;
+        C1InlineUIContainer container;
         /// <summary>
         /// Set by an h2 tag and cleared by the next tag that falls through to the default path,
         /// which gets the smaller font.
@@ -22,8 +22,8 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBo
             {
                 case "video":
                     // Video tags become an empty inline container, so no player is shown here.
-                    container1 = new C1InlineUIContainer();
-                    return container1;
+                    container = new C1InlineUIContainer();
+                    return container;
                 case "title":
                     var parsedElement = base.ParseTag(hf, baseUri, parent);
                     // Title text stays in the document but is collapsed so it never displays.
@@ -36,18 +36,18 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.HtmlRichTextBo
 
                     base.ParseTag(hf, baseUri, parent);
 
-                    container1 = new C1InlineUIContainer();
-                    var gr1 = new System.Windows.Controls.Grid();
-                    var im1 = new System.Windows.Controls.Image();
+                    container = new C1InlineUIContainer();
+                    var imageGrid = new System.Windows.Controls.Grid();
+                    var image = new System.Windows.Controls.Image();
                     // An empty src yields an empty string, so no image source is set; a relative
                     // src is resolved against baseUri when one is given.
                     string src = ParseImg(hf, "src");
                     System.Uri imgUri;
                     if (src.Length > 0 && (System.Uri.TryCreate(src, System.UriKind.Absolute, out imgUri) || (baseUri != null && System.Uri.TryCreate(baseUri, src, out imgUri))))
-                        im1.Source = new System.Windows.Media.Imaging.BitmapImage(imgUri);
-                    gr1.Children.Add(im1);
-                    container1.Content = gr1;
-                    return container1;
+                        image.Source = new System.Windows.Media.Imaging.BitmapImage(imgUri);
+                    imageGrid.Children.Add(image);
+                    container.Content = imageGrid;
+                    return container;
             }
 
             var p = base.ParseTag(hf, baseUri, parent);
