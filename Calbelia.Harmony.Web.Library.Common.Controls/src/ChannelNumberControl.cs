@@ -86,10 +86,10 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
         /// <param name="e"></param>
         protected override void OnKeyDown(KeyEventArgs e)
         {
-            /// check for the favourite channel text length till 7 (bug id 8617).
+            /// check for the favourite channel text length till 7.
 
             /// Clear the validation error and execution will be continued with the validation success since
-            /// they are applicable to the favourite channel number text box (bug id 8596).
+            /// they are applicable to the favourite channel number text box.
             this.ClearValidationError();
             // IsValid receives the platform code as well, since symbol keys need it to tell
             // characters apart.
@@ -101,7 +101,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
             {
                 keyPressedIsValid = false;
             }
-            /// To Check for the tab and enter key press, they should be handled by an parent container (bug id 8466).
+            /// To Check for the tab and enter key press, they should be handled by an parent container.
             if (Key.Tab == e.Key || Key.Enter == e.Key)
             {
                 // Tab and Enter stay unhandled, so a parent container can

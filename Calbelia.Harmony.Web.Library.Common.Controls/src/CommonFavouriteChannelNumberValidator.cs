@@ -8,7 +8,6 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
 {
     /// <summary>
     /// This class holds all allowed command constants used in the Channel Number Control.
-    /// Please refer to the bug ID 8596 for more details.
     /// </summary>
     public static class CommomFavouriteChannelCommnad
     {
