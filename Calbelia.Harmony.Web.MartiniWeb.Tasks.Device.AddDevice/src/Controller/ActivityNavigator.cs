@@ -75,7 +75,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Controller
                 return "doneAddingDevices_WithActivitiesForRavenswood";
             }
 
-            //Bug 508158: When there are migrated activities, go to the screen where we'll be confirming if the user needs to add other devices
+            //When there are migrated activities, go to the screen where we'll be confirming if the user needs to add other devices
             if (GlobalState.MemberWebDevices_MigratedActivitiesCount > 0 || GlobalState.MemberWebDevices_DiscardedActivitiesCount > 0)
             {
                 return "NextWithoutLearningActivities";
@@ -327,7 +327,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Controller
         {
             bool hasInputNext = m_stateList.Global.GetState<bool>("temp/AddDeviceHasInputNext");
 
-            //BUG 508392: Issue is caused because user clicks on "My device does not match any condition listed.", and comes to the CollectInputsView. In this View, we donot have an Input
+            //Issue is caused because user clicks on "My device does not match any condition listed.", and comes to the CollectInputsView. In this View, we donot have an Input
             if (IsDeviceFlowIncorrectModelNumber())
             {
                 if (m_privateDevice.InputFeature == null)

@@ -321,7 +321,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                     // own names and only counts toward _didYouMeanMatchCount.
                     if (item.GlobalDeviceSearchResult.Matches.Count == 1)
                     {
-                        // Send Netrics Manufacturer and ModelName : WF 2381 Differences in the device Brand name / ID received from the device and the one that is obtained from Netrics creates issue in User choice mapping
+                        // Send Netrics Manufacturer and ModelName: differences in the device Brand name / ID received from the device and the one that is obtained from Netrics creates issue in User choice mapping
                         device.Manufacturer = item.GlobalDeviceSearchResult.Matches[0].Manufacturer;
                         device.ModelName = item.GlobalDeviceSearchResult.Matches[0].DeviceModel;
 
