@@ -1001,8 +1001,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls
                var stripPos = this.ScrollViewer.HorizontalOffset;
                // The test passes only when the whole item lies inside the viewport. Both edges are
                // checked against the current offset, and the right edge is exclusive.
-               bool result = (selPos - (selWidth / 2.0) >= stripPos) && (selPos + (selWidth / 2.0) < this.stripWidth + stripPos);
-               return result;
+               return (selPos - (selWidth / 2.0) >= stripPos) && (selPos + (selWidth / 2.0) < this.stripWidth + stripPos);
             }
             else
             {

@@ -164,9 +164,7 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RemoteScreen
         /// <returns></returns>
         public static int GetColorToPixel(Color color)
         {
-            int pixel = (int)color.B + ((int)color.G << 8) + ((int)color.R << 16) + ((int)color.A << 24);
-
-            return pixel;
+            return (int)color.B + ((int)color.G << 8) + ((int)color.R << 16) + ((int)color.A << 24);
         }
 
         /// <summary>
