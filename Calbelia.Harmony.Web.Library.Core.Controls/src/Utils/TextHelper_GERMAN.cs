@@ -131,8 +131,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.Utils
         /// </summary>
         public static bool IsAlphabet(Key key)
         {
-            var check = (Keyboard.Modifiers != ModifierKeys.Alt && key >= Key.A && key <= Key.Z);
-            return check;
+            return (Keyboard.Modifiers != ModifierKeys.Alt && key >= Key.A && key <= Key.Z);
         }
 
         /// <summary>
@@ -141,8 +140,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.Utils
         /// </summary>
         public static bool IsSuperSpecialAlphabet(Key key)
         {
-            var check = (Keyboard.Modifiers == ModifierKeys.Alt && key >= Key.A && key <= Key.Z);
-            return check;
+            return (Keyboard.Modifiers == ModifierKeys.Alt && key >= Key.A && key <= Key.Z);
         }
 
         /// <summary>
@@ -165,8 +163,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.Utils
         /// </summary>
         public static bool IsNumericSpecialChars(Key key)
         {
-            var check = (Keyboard.Modifiers == ModifierKeys.Shift && key >= Key.D0 && key <= Key.D9);
-            return check;
+            return (Keyboard.Modifiers == ModifierKeys.Shift && key >= Key.D0 && key <= Key.D9);
         }
 
         /// <summary>
@@ -175,8 +172,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.Utils
         /// </summary>
         public static bool IsNumericSuperSpecialChars(Key key)
         {
-            var check = (Keyboard.Modifiers == ModifierKeys.Alt && key >= Key.D0 && key <= Key.D9);
-            return check;
+            return (Keyboard.Modifiers == ModifierKeys.Alt && key >= Key.D0 && key <= Key.D9);
         }
 
         /// <summary>
