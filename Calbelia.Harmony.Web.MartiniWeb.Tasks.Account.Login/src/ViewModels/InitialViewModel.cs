@@ -258,8 +258,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 
                     if (GlobalState.InstallerAuthorizeResponse == null)
                     {
-                        var ex1 = new ApplicationException { ErrorCode = CustomErrorCodes.InvalidInstallerData, CustomMessage = "Missing/Invalid Installer Data" };
-                        throw ex1;
+                        throw new ApplicationException { ErrorCode = CustomErrorCodes.InvalidInstallerData, CustomMessage = "Missing/Invalid Installer Data" };
                     }
                     else
                     {
@@ -417,8 +416,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                     {
                         ClientSideLogger.LogException(TargetOperation.Login, UserEventType.Action, TargetType.Unknown, SubType.Error, "InitialViewModel - controller_LoginCompleted", e.Value.Error);                  
                     }
-                    var ex1 = new ApplicationException { ErrorCode = CustomErrorCodes.AutoLoginFailed };
-                    throw ex1;
+                    throw new ApplicationException { ErrorCode = CustomErrorCodes.AutoLoginFailed };
                 }
             }
             else

@@ -376,8 +376,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
         {
             get
             {
-                var fontSize = "10";
-                return fontSize;
+                return "10";
             }
         }
         
