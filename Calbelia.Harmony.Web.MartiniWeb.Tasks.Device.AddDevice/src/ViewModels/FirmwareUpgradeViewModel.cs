@@ -484,8 +484,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                       }
                       else
                       {
-                          ApplicationException ae = new ApplicationException { CustomMessage = "Remote firmware upgrade failed", ErrorCode = CustomErrorCodes.RemoteFirmwareTransferFailed };
-                          throw ae;
+                          throw new ApplicationException { CustomMessage = "Remote firmware upgrade failed", ErrorCode = CustomErrorCodes.RemoteFirmwareTransferFailed };
                       }
                   });
         }
