@@ -154,7 +154,7 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UserControls.MediaViewerPan
          // field is assigned.
          if (volumeSlider != null)
          {
-            mediaElement.Volume = (double)volumeSlider.Value;
+            mediaElement.Volume = volumeSlider.Value;
          }
       }
 
