@@ -232,17 +232,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
                     // store that the rename screens read.
                     GlobalState.SetValue<Calbelia.Harmony.Web.Data.Web.Device>("/temp/selectedDevice", RenameDevice.SelectedDevice);
                     deviceStore.Device = RenameDevice.SelectedDevice;
-                    var state1 = new StateBase();
-                    state1.SetState<DeviceStore>("temp/deviceStore", deviceStore);
+                    var renameState = new StateBase();
+                    renameState.SetState<DeviceStore>("temp/deviceStore", deviceStore);
                     // Multi-zone devices on products that support zones go to zone renaming in
                     // add-device mode; all other devices go to plain renaming.
                     if (GlobalState.IsProductSupportsMultiZone && GlobalState.IsMultiZoneDevice(deviceStore.Device))
                     {
-                        state1.SetState<ZoneMode>("martiniWeb/ZonesFlowMode", ZoneMode.AddDevice);
-                        Navigate("renameZones", state1);
+                        renameState.SetState<ZoneMode>("martiniWeb/ZonesFlowMode", ZoneMode.AddDevice);
+                        Navigate("renameZones", renameState);
                     }
                     else
-                        Navigate("renameDevice", state1);
+                        Navigate("renameDevice", renameState);
                     break;
 
                 case "AddComputerDevice":
