@@ -286,18 +286,18 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.Views
         /// </summary>
         private void CloseMyharmonyPopup()
         {
-            var memberPopup = FindName("MyharmonyAssist") as MemberWebPopup;
+            var myharmonyPopup = FindName("MyharmonyAssist") as MemberWebPopup;
 
-            if (memberPopup != null && memberPopup.Visibility == Visibility.Visible)
+            if (myharmonyPopup != null && myharmonyPopup.Visibility == Visibility.Visible)
             {
-                memberPopup.CloseDialog();
+                myharmonyPopup.CloseDialog();
             }
 
-            var memberPopup2 = FindName("MemberWebAssist") as MemberWebPopup;
+            var memberWebPopup = FindName("MemberWebAssist") as MemberWebPopup;
 
-            if (memberPopup2 != null && memberPopup2.Visibility == Visibility.Visible)
+            if (memberWebPopup != null && memberWebPopup.Visibility == Visibility.Visible)
             {
-                memberPopup2.CloseDialog();
+                memberWebPopup.CloseDialog();
             }
         }
 
