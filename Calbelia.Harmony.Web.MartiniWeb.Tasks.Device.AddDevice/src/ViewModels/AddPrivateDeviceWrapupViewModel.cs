@@ -124,7 +124,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             }
             // The fetched device is matched by Id. If the account holds no such device, the
             // account list stays as it is, but the flow still moves on.
-            var device = GlobalState.Account.Devices.ToList().FirstOrDefault(device1 => device1.Id.Equals(result.Id));
+            var device = GlobalState.Account.Devices.ToList().FirstOrDefault(accountDevice => accountDevice.Id.Equals(result.Id));
 
             if (device != null)
             {
