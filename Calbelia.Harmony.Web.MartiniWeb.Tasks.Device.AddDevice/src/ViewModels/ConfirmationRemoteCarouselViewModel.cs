@@ -281,15 +281,15 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             UIStateHelper.ShowBusy();
             Account acc = Account;
             IDictionary<AccountId, IList<DeviceId>> sourceAccountIdDeviceIdsCollection = new Dictionary<AccountId, IList<DeviceId>>();
-            List<DeviceId> helist = new List<DeviceId>();
+            List<DeviceId> deviceIds = new List<DeviceId>();
             foreach (var dev in acc.Devices)
             {
                 if (dev.Id != null)
                 {
-                    helist.Add(dev.Id);
+                    deviceIds.Add(dev.Id);
                 }
             }
-            sourceAccountIdDeviceIdsCollection.Add(acc.Id, helist);
+            sourceAccountIdDeviceIdsCollection.Add(acc.Id, deviceIds);
             var request = new Calbelia.Harmony.Web.Data.Web.UserAccountDirector.MigrateHarmonyPlatformDevicesAndActivitiesRequest
             {
 
@@ -552,17 +552,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 UIStateHelper.ShowBusy();
                 Account acc = Account;
                 IDictionary<AccountId, IList<DeviceId>> sourceAccountIdDeviceIdsCollection = new Dictionary<AccountId, IList<DeviceId>>();
-                List<DeviceId> helist = new List<DeviceId>();
+                List<DeviceId> deviceIds = new List<DeviceId>();
                 // Reads acc.Devices before the null check on Account below, so Account must
                 // already be set by Activated. Devices with a null Id are left out of the request.
                 foreach (var dev in acc.Devices)
                 {
                     if (dev.Id != null)
                     {
-                        helist.Add(dev.Id);
+                        deviceIds.Add(dev.Id);
                     }
                 }
-                sourceAccountIdDeviceIdsCollection.Add(acc.Id, helist);
+                sourceAccountIdDeviceIdsCollection.Add(acc.Id, deviceIds);
                 GlobalState.SetValue("martiniWeb/gatewaysImported", 0);
                 // Accounts with AccountTypeId 45 go through the account-level copy, which uses the
                 // source e-mail and password instead of device ids. The id dictionary built above
