@@ -294,13 +294,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
             // Only account devices with an auto-detected USN can match a scanned device.
             IpAccountdevices = GlobalState.Account.Devices.Where(dev => dev.AutoDetectedDevice != null && !string.IsNullOrEmpty(dev.AutoDetectedDevice.USN)).ToList();
-            foreach (UIScannedDevice scannedha in ipDevicesfromHub)
+            foreach (UIScannedDevice scannedDevice in ipDevicesfromHub)
             {
                 foreach (Web.Data.Web.Device ipdevice in IpAccountdevices)
                 {
 
                     // Matches on USN alone; throws if a scanned device has a null Usn.
-                    if (scannedha.Usn.Equals(ipdevice.AutoDetectedDevice.USN))
+                    if (scannedDevice.Usn.Equals(ipdevice.AutoDetectedDevice.USN))
                     {
                         // This flag is a field, not a local, so it must be reset after each match,
                         // or the next scanned device would be treated as already in the account.
@@ -314,7 +314,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 // ScannedDevicesForNetrics.
                 if (!foundinHubandAccount)
                 {
-                    ScannedDevicesForNetrics.Add(scannedha);
+                    ScannedDevicesForNetrics.Add(scannedDevice);
 
                 }
                 else
