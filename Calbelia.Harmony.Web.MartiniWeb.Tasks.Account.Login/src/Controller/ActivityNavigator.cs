@@ -55,7 +55,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.Controller
 
         private static int GetValidDevicesCount()
         {
-            return GlobalState.Account.EntertainmentDevices.Count(dv => dv.State == 1 || dv.State == 2);
+            return GlobalState.Account.EntertainmentDevices.Count(dv => dv.State == (int)DeviceState.DeviceStateValid || dv.State == (int)DeviceState.DeviceStatePendingRemove);
         }
 
         protected override bool CanHandle(StateList stateList)

@@ -469,7 +469,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
 
         private static int GetValidDevicesCount(Data.Web.Account account)
         {
-            return account.EntertainmentDevices.Count(dv => dv.State == 1 || dv.State == 2);
+            return account.EntertainmentDevices.Count(dv => dv.State == (int)DeviceState.DeviceStateValid || dv.State == (int)DeviceState.DeviceStatePendingRemove);
         }
         public bool IsErrorDialogOpen
         {
