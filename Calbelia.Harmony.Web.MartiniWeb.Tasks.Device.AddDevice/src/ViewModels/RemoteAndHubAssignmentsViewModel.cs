@@ -457,11 +457,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice
 
                     if (index == 1)
                     {
-                        ((Device)((System.Windows.Controls.DataGrid)sender).SelectedItem).ControlPort = 0;
+                        ((Device)((System.Windows.Controls.DataGrid)sender).SelectedItem).ControlPort = (int)ControlPort.Remote;
                     }
                     else if (index == 2)
                     {
-                        ((Device)((System.Windows.Controls.DataGrid)sender).SelectedItem).ControlPort = 7;
+                        ((Device)((System.Windows.Controls.DataGrid)sender).SelectedItem).ControlPort = (int)ControlPort.HubAndMiniBlasters;
                     }
                 }
             }
