@@ -593,14 +593,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
                 ParentAccount = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value },
                 DeviceName = device.Name,
                 Transport = GetTransport(false, device.DeviceCapabilitiesWithPriority, device.DeviceType),
-                ControlPort = 7,
+                ControlPort = (int)Data.Web.ControlPort.HubAndMiniBlasters,
                 AutoDetectedDeviceId = null,
                 AutoDetectedDeviceName = device.Name,
                 AutoDetectedDeviceUSN = null,
                 AutoDetectedDeviceManufacturer = device.Manufacturer,
                 AutoDetectedDeviceModel = device.Model,
-                State = 1,
-                SetupState = 1,
+                State = (int)Data.Web.DeviceState.Configured,
+                SetupState = (int)Data.Web.DeviceSetupState.Setup,
                 ParentDeviceId = device.ParentDeviceId,
             };
 
@@ -612,7 +612,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.UserControls.Vi
             }
             else
             {
-                zoneDevice.Transport = 1;
+                zoneDevice.Transport = (int)Data.Web.TransportType.Infrared;
             }
            
             // A fresh key per operation lets results in the completion dictionary be matched back
