@@ -11,18 +11,18 @@ namespace Calbelia.Harmony.Web.Library.Core.Controls.UIUtils
         /// </summary>
         public static bool HasQwertyKeyboard(this Product product)
         {
-            var qwertz = false;
+            var hasQwertyKeyboard = false;
 
             if (product != null && product.Keyboards != null)
             {
                 try
                 {
-                    qwertz = (product.Keyboards.FirstOrDefault(n => n.KeyboardLayoutId == 1 || n.KeyboardLayoutId == 2 || n.KeyboardLayoutId == 3) != null);
+                    hasQwertyKeyboard = (product.Keyboards.FirstOrDefault(n => n.KeyboardLayoutId == 1 || n.KeyboardLayoutId == 2 || n.KeyboardLayoutId == 3) != null);
                 }
                 catch { }
             }
 
-            return qwertz;
+            return hasQwertyKeyboard;
         }
     }
 }
