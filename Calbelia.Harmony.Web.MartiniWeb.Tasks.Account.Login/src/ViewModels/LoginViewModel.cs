@@ -732,7 +732,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Account.Login.ViewModels
                 UIStateHelper.ResumeUI();
                 if (data != null && data.Result != null && error == null)
                 {
-                    //EC-865 Call login controller login when account is created
+                    //Call login controller login when account is created
                     if (data.Result.ToString().Length > 10)
                     {
                         LoginController.Login(NewEmail, NewPassword, false);
