@@ -73,7 +73,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
 			// When Nest adding is blocked, show the block control with a header formatted from the
 			// device name, or from an empty name if there is no device.
-			if(GlobalState.GetValue<bool>("/martiniWeb/blockNestAdd")) // ENG-137889
+			if(GlobalState.GetValue<bool>("/martiniWeb/blockNestAdd"))
 			{
 				AddNestHeader = string.Format(AddNestThermostatView.HeaderText, currentDevice == null ? string.Empty : currentDevice.Name);
 				SelectedNestUserControl = new BlockNestHueUserControl();
@@ -130,7 +130,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 				// When Nest adding is blocked, the constructor shows the block control and no
 				// remote events are hooked. Deactivated checks the same flag so that unhooking
 				// matches hooking.
-				if (!GlobalState.GetValue<bool>("/martiniWeb/blockNestAdd")) // ENG-138024
+				if (!GlobalState.GetValue<bool>("/martiniWeb/blockNestAdd"))
 				{
                     #region Check for Remote Plugged
                     // Hook the remote events before checking for a unit. A remote plugged in while
@@ -203,7 +203,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         protected override void Deactivated()
         {
-            if (!GlobalState.GetValue<bool>("/martiniWeb/blockNestAdd")) // ENG-138024
+            if (!GlobalState.GetValue<bool>("/martiniWeb/blockNestAdd"))
             {
                 UnHookRemoteEvents();
             }
@@ -475,7 +475,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
             if (e != null && e.Unit != null && !IsWrongRemotePlugged())
             {
                 UIStateHelper.ShowBusy();
-                // ENG-153619 - we still need to check the "capabilities" response to route the user correctly in the Nest flow
+                // We still need to check the "capabilities" response to route the user correctly in the Nest flow
                 GetHubSysInfo();
             }
         }

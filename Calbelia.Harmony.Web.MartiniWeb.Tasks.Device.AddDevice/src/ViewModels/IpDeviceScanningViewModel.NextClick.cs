@@ -215,7 +215,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 }
             }
 
-            //TCFW-3130 Generic Dish Match: a generic dish has the same manufacturer and model name as the IR code. If this happens, we don't remove an existing IP dish from the IR list
+            //Generic Dish Match: a generic dish has the same manufacturer and model name as the IR code. If this happens, we don't remove an existing IP dish from the IR list
             if (GlobalState.Product.HasCapability(SupportedCapability.GenericDish, false))
             {
                 // With generic dish support, Dish Hopper/Joey devices that have a positive parent

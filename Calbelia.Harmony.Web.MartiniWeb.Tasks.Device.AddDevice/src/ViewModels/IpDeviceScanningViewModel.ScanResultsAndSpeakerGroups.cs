@@ -247,7 +247,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
                 }))
                     continue;
 
-                if (GlobalState.IsHCOpenAuthDevice(new Device() //we should not group HC-openAuth devices [DALILA-2929]
+                if (GlobalState.IsHCOpenAuthDevice(new Device() //we should not group HC-openAuth devices
                 {
                     Manufacturer = d.Manufacturer.ToLower(),
                     ModelNumber = d.ModelName.ToLower(),
