@@ -26,10 +26,10 @@ namespace Calbelia.Harmony.Web.Data.Access {
             get;
             set;
         }
-        //************** SUS PD Secure Communicatin - CR780 : Key for SUS *********
+        //************** SUS PD Secure Communicatin : Key for SUS *********
         public const string SecuritySecretKeyName = "Calbelia-SUS-Key";
         public const string SecuritySecretKey = "SUS_SECRET_KEY_PLACEHOLDER";
-        //************** SUS PD Secure Communicatin - CR780 EOF : Key for SUS *********
+        //************** SUS PD Secure Communicatin EOF : Key for SUS *********
 
         #endregion
 
@@ -169,9 +169,9 @@ namespace Calbelia.Harmony.Web.Data.Access {
         public void GetLatestFirmwareImageUpdate(string requestUri, HarmonyWebUserState state) {
             HttpWebRequest httpWebReq = WebRequestCreator.ClientHttp.Create(new Uri(requestUri)) as HttpWebRequest;
 
-            //*********** SUS PD Secure Communication - CR780 : Sending the Secret Key *********
+            //*********** SUS PD Secure Communication : Sending the Secret Key *********
             httpWebReq.Headers[SecuritySecretKeyName] = SecuritySecretKey;
-            //*********** SUS PD Secure Communication - CR780 EOF : Sending the Secret Key *********
+            //*********** SUS PD Secure Communication EOF : Sending the Secret Key *********
 
             state.UserState = new CustomWebUserState() {
                 UserState1 = state.UserState,

@@ -40,7 +40,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 {
                     try
                     {
-                        //bug-56206 sanitize sensitive data
+                        //sanitize sensitive data
                         string _result = string.Empty;
                         _result = Json2toJsonConverter(result.Result.ToString());
                         if (!string.IsNullOrEmpty(_result))

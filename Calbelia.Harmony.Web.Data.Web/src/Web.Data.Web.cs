@@ -485,7 +485,7 @@ namespace Calbelia.Harmony.Web.Data.Web
         /// </summary>
         public const string Favorite_CHANNEL_PROVIDER = @"/temp/provider";
         /// <summary>
-        /// This is used to store the help link(very specific to H800 (LTFL-10858))
+        /// This is used to store the help link(very specific to H800)
         /// </summary>
         public const string HARMONY800_DEVICEINCOMPATIBILITY_FAQ_URL = @"/martiniweb/harmony800DeviceInCompatibilityFAQUrl";
         /// <summary>

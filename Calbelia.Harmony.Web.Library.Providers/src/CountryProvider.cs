@@ -37,7 +37,7 @@ namespace Calbelia.Harmony.Web.Library.Providers
             var orderedCountries = from c in countryList where !topPriorityCountryCodes.Contains(c.Code) orderby c.Name select c;
             countriesSorted.AddRange(orderedCountries);
 
-            // Remove the None from the displayed List to give the user an option to choose - bug 24190
+            // Remove the None from the displayed List to give the user an option to choose
             countriesSorted.Remove((from Item in countriesSorted
                                    where Item.Name == GetCountryName("XX")
                                    select Item).First());
