@@ -196,7 +196,7 @@ namespace Calbelia.Harmony.Web.Data.Access {
                                 Name = "SUS Response Status Code",
                                 Value = response.StatusCode.ToString()
                             });
-                if ((int)response.StatusCode == 200) {
+                if (response.StatusCode == HttpStatusCode.OK) {
                     Stream streamResult = response.GetResponseStream();
                     var sr = new StreamReader(streamResult);
                     var strResponse = sr.ReadToEnd();
@@ -215,7 +215,7 @@ namespace Calbelia.Harmony.Web.Data.Access {
                     streamResult.Close();
                     sr.Close();
                 }
-                else if (((int)response.StatusCode != 204) && ((int)response.StatusCode != 304)) {
+                else if ((response.StatusCode != HttpStatusCode.NoContent) && (response.StatusCode != HttpStatusCode.NotModified)) {
                     ClientSideLogger.Log(TargetOperation.SmartUpdateClient,
                                 UserEventType.ManualAnnotation,
                                 TargetType.FirmwareRetriever, SubType.Failed,

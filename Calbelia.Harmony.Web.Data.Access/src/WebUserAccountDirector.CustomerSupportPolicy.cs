@@ -36,7 +36,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 // the else branch.
                 HarmonyWebUserState state = result != null ? result.UserState as HarmonyWebUserState : null;
                 var callback = state != null ? state.Callback as Action<GetCustomerSupportPolicyByAccountIdResponse, ResponseData> : null;
-                if (result != null && (int)result.StatusCode == (int)HttpStatusCode.OK)
+                if (result != null && result.StatusCode == HttpStatusCode.OK)
                 {
                     try
                     {

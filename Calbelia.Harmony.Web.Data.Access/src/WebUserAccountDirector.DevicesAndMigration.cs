@@ -34,7 +34,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 			// A call counts as failed when there is no result at all or the status is anything
 			// other than 200. The failure is only logged here, and the callback below still runs
 			// for a non-200 result.
-			if (result == null || (int)result.StatusCode != 200) {
+			if (result == null || result.StatusCode != System.Net.HttpStatusCode.OK) {
 				ClientSideLogger.Log(TargetOperation.W_USER_CAPABILITY_UPDATED, UserEventType.ClientOperationStarted, TargetType.WebServicesClient, SubType.Comment,
                     new NameValuePair { Name = "Comment", Value = "WebUserAccountDirector: PutHubCapabilities failed" },
                     new NameValuePair { Name = "Result Status Code", Value = result != null ? result.StatusCode.ToString() : string.Empty });
