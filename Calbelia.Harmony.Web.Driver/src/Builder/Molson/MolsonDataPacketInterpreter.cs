@@ -163,7 +163,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
             }
 
             // With index 10 and increment 4 this takes 8 hex characters starting at character 20.
-            var value = definition.GetData().Substring((int)definition.Index * 2, (int)definition.Increment * 2);
+            var value = definition.GetData().Substring(definition.Index * 2, definition.Increment * 2);
             writer.Value.ByteType = BytesType.ByteArrayInString;
             writer.Value.Value = value;
 
