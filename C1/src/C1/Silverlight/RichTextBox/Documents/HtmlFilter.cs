@@ -217,8 +217,7 @@ namespace C1.Silverlight.RichTextBox.Documents
             // resolved against htmlDoc.BaseUri while the tree is being converted.
             var htmlDoc = ConvertToHtmlDocument(html);
             htmlDoc.BaseUri = baseUri;
-            var doc = ConvertToDocument(htmlDoc);
-            return doc;
+            return ConvertToDocument(htmlDoc);
         }
         /// <summary>
         /// Parses html to an html document tree.
