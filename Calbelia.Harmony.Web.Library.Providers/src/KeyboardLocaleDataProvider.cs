@@ -11,9 +11,7 @@ namespace Calbelia.Harmony.Web.Library.Providers
         {
             // The resource key is "LocaleId_" plus the id. GetString returns null when no such
             // resource exists.
-            string toReturn = KeyboardLocales.ResourceManager.GetString(String.Format(LOCALEID, localeId));
-
-            return toReturn;
+            return KeyboardLocales.ResourceManager.GetString(String.Format(LOCALEID, localeId));
         }
     }
 }
