@@ -106,8 +106,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                     int read = stream.Read(buffer, 0, buffer.Length);
                     if (read <= 0)
                     {
-                        byte[] outArray = ms.ToArray();
-                        return outArray;
+                        return ms.ToArray();
                     }
                     ms.Write(buffer, 0, read);
                 }

@@ -186,8 +186,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             var inputStream =
                 new StreamReader(stream, new AccentedCharacterEncoding(), true);
-            var retVal = inputStream.ReadToEnd();
-            return retVal;
+            return inputStream.ReadToEnd();
         }
 
         /// <summary>
