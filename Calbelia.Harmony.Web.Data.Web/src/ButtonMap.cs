@@ -149,8 +149,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
         private System.Collections.Generic.IEnumerable<AbstractButton> BuildNewButtonList(ButtonMap original)
         {
             // Keys found only in this map; buttons with or without an assignment both count.
-            var buttons = Buttons.Except(original.Buttons, new AbstractButtonByKeyComparer());
-            return buttons;
+            return Buttons.Except(original.Buttons, new AbstractButtonByKeyComparer());
         }
         
         private System.Collections.Generic.IEnumerable<AbstractButton> BuildChangedButtonList(ButtonMap original)
