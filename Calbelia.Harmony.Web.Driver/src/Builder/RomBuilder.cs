@@ -161,9 +161,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder
 
         public XDocument GenerateRom()
         {
-            XDocument romDoc = BuildRom();
-
-            return romDoc;
+            return BuildRom();
         }
 
         internal bool ShouldRepeatOnError()

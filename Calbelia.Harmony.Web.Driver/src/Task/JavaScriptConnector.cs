@@ -58,8 +58,7 @@ namespace Calbelia.Harmony.Web.Driver.Task
             {
                 // The unboxing cast throws InvalidCastException if the script returns a
                 // non-boolean, and that exception is not translated to ConnectorException.
-                var result = (bool)m_JSInitIEPlugin.InvokeSelf();
-                return result;
+                return (bool)m_JSInitIEPlugin.InvokeSelf();
             }
             catch (ArgumentException e)
             {
@@ -87,8 +86,7 @@ namespace Calbelia.Harmony.Web.Driver.Task
             {
                 // A non-string result, including undefined, comes back as null rather than
                 // throwing.
-                var result = m_JSGetAttribute.InvokeSelf(key) as string;
-                return result;
+                return m_JSGetAttribute.InvokeSelf(key) as string;
             }
             catch (ArgumentException e)
             {

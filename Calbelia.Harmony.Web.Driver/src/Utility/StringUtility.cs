@@ -212,9 +212,7 @@ namespace Calbelia.Harmony.Web.Driver.Utility
         {
             // A negative value gives the full two's-complement form. For example, -1 becomes
             // "0xffffffff". The output is in lowercase, unlike ChangeEndian.
-            string returnVal = AddHexPrefixToRawHexStringValue(Convert.ToString(value, 16));
-
-            return returnVal;
+            return AddHexPrefixToRawHexStringValue(Convert.ToString(value, 16));
         }
 
         public static string ConvertToHex(string decimalValue)

@@ -600,8 +600,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Context
         {
             // The expression is evaluated against all resolved values so far, so it must run after
             // the relevant ResolveDependencies calls.
-            string result = CalcExpression.GetValue(expression, m_ResolvedDependencies);
-            return result;
+            return CalcExpression.GetValue(expression, m_ResolvedDependencies);
         }
 
         /// <summary>

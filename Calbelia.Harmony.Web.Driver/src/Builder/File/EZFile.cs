@@ -31,8 +31,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
         public string Xml
         {
             get {
-                string xml = m_Config.Xml();
-                return xml; }
+                return m_Config.Xml(); }
         }
         #endregion
         #region public functions
@@ -48,8 +47,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
             }
             else
             {
-                System.Xml.Linq.XElement e = m_Config.Root();
-                return e;
+                return m_Config.Root();
             }
         }
 

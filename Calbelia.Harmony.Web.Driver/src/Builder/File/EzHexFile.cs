@@ -160,8 +160,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
             get
             {
                 // A new empty list is returned on each call. Items added to it are not kept.
-                var children = new List<IHarmonyFile>();
-                return children;
+                return new List<IHarmonyFile>();
             }
         }
         

@@ -24,9 +24,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
 
             ms.Seek(0, SeekOrigin.Begin);
             StreamReader str = new StreamReader(ms);
-            string headerXml = str.ReadToEnd();
-
-            return headerXml;
+            return str.ReadToEnd();
         }
 
         protected MemoryStream GetZipEntryByNameAndSize(string name, int size)
@@ -310,8 +308,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
             // Each file gets its own empty, writable command list, which an EzTutFile then fills
             // while parsing.
             IHarmonyFileLearnIr learnIr = GetLearnIrFromXml();
-            IHarmonyFileConfig c = new HarmonyFileConfig(name, skinIds, properties, null, learnIr);
-            return c;
+            return new HarmonyFileConfig(name, skinIds, properties, null, learnIr);
         }
         IHarmonyFileLearnIr GetLearnIrFromXml()
         {

@@ -87,8 +87,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.File
             // Every FILE must carry a CHECKSUM element with SEED, OFFSET, LENGTH, EXPECTEDVALUE
             // and TYPE; a missing one throws.
             IHarmonyFileChecksum checksum = GetChecksumFromXml(file.Element("CHECKSUM"));
-            IHarmonyFileConfig config = new HarmonyFileConfig(name, skinIds, configValues, checksum, null);
-            return config;
+            return new HarmonyFileConfig(name, skinIds, configValues, checksum, null);
         }
 
         private void SetDictionaryItem(string key, XAttribute attr, Dictionary<string, string> dict)

@@ -77,8 +77,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
 
                 return Convert.ToString(result, CultureInfo.CurrentCulture);
             }
-            var resultValue = GetValueFromDict(expression, dictionary);
-            return resultValue;
+            return GetValueFromDict(expression, dictionary);
         }
 
         /// <summary>
@@ -120,8 +119,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
                     // Strips two characters from each end, so "%%len%%" looks up "len" whatever
                     // the closing characters are.
                     string value = key.Substring(indexOfTag, key.Length - (2 * indexOfTag));
-                    string valueOfDictItem = dict[value];
-                    return valueOfDictItem;
+                    return dict[value];
                 }
                 catch (Exception) {
                     // A missing key, or a key too short to strip, is reported as an unresolved

@@ -42,8 +42,7 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper
                 serizlizer.Serialize(strm, sourceObject);
                 strm.Seek(0, SeekOrigin.Begin);
                 StreamReader reader = new StreamReader(strm, Encoding.UTF8);
-                string returnValue = reader.ReadToEnd();
-                return returnValue;
+                return reader.ReadToEnd();
             }
         }
     }

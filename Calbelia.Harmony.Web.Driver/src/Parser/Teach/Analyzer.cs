@@ -101,8 +101,7 @@ namespace Calbelia.Harmony.Web.Driver.Parser.Teach
 
         string IAnalyzer.IRData()
         {
-            string data = m_Receiver.IrdaString();
-            return data;
+            return m_Receiver.IrdaString();
         }
 
         int IAnalyzer.PacketCount()
