@@ -129,16 +129,16 @@ namespace C1.Silverlight.RichTextBox.Documents
 		/// </summary>
 		private int TransformIndex(int index)
 		{
-			int num = 0;
+			int baseIndex = 0;
 			foreach (var el in _list)
 			{
 				if (el is T)
 				{
 					if (index == 0)
-						return num;
+						return baseIndex;
 					index--;
 				}
-				num++;
+				baseIndex++;
 			}
 			return _list.Count + index;
 		}
