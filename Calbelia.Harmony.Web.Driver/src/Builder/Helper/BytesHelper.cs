@@ -70,8 +70,8 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
         public static byte SetFirstByte(byte value, int len, int width) {
             // Keeps the upper nibble of value and puts the encoded length into the lower bits.
             var res = Convert.ToByte(value & 0xf0);
-            int res1 = CalculatePacketSize(len, width);
-            res |= MagicLength(res1, width);
+            int packetSize = CalculatePacketSize(len, width);
+            res |= MagicLength(packetSize, width);
             return res;
         }
 
