@@ -6,7 +6,7 @@ namespace Calbelia.Harmony.Web.Data.Web {
     /// </summary>
     public class HardButton : AbstractButton {
         public override object Clone() {
-            return new HardButton { ButtonKey = ButtonKey, ButtonAssignment = ButtonAssignment == null ? null : ((AbstractButtonAssignment)ButtonAssignment).Clone() as AbstractButtonAssignment };
+            return new HardButton { ButtonKey = ButtonKey, ButtonAssignment = ButtonAssignment == null ? null : ButtonAssignment.Clone() as AbstractButtonAssignment };
         }
     }
 }
