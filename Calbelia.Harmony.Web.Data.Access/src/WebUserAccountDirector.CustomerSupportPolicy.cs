@@ -41,20 +41,20 @@ namespace Calbelia.Harmony.Web.Data.Access
                     try
                     {
                         //sanitize sensitive data
-                        string _result = string.Empty;
-                        _result = Json2toJsonConverter(result.Result.ToString());
-                        if (!string.IsNullOrEmpty(_result))
+                        string json = string.Empty;
+                        json = Json2toJsonConverter(result.Result.ToString());
+                        if (!string.IsNullOrEmpty(json))
                         {
                             // Strips the outer wrapper object so the body deserializes straight
                             // into the response type. The Replace only removes the opening key, so
                             // the trailing brace of the wrapper is dropped separately below.
-                            _result = _result.Replace("{\"GetCustomerSupportPolicyByAccountIdResult\":", "");
+                            json = json.Replace("{\"GetCustomerSupportPolicyByAccountIdResult\":", "");
                             // Removes the last character, which after conversion is taken to be
                             // the wrapper's closing brace. This assumes the converted text ends
                             // with that brace and nothing after it.
-                            _result = _result.Remove(_result.Length - 1);
+                            json = json.Remove(json.Length - 1);
                         }
-                        var response = JsonConvert.DeserializeObject<GetCustomerSupportPolicyByAccountIdResponse>(_result);
+                        var response = JsonConvert.DeserializeObject<GetCustomerSupportPolicyByAccountIdResponse>(json);
                         if(response !=null && response.PromoCode !=null)
                         {
                             // The real promo code is kept in _promoCodeCopy before any masking, so
