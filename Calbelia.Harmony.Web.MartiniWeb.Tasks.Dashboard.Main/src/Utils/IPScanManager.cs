@@ -524,7 +524,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                         break;
                     }
                 }
-                //#21334
                 if (!_foundinHubandAccount)
                 {
                     foreach (Device devicefromHubAccount in hubDevicesFromAccount)
@@ -640,7 +639,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             foreach (DeviceSearchResponse resp in matchedDevices)
             {
                 UIScannedDevice device = GetUIScannedDevice(ScannedDevicesForNetrics, uiScannedDevices, resp.Id);
-                // Fix for CPL6RTOTIMAR#82
                 //Remove Suggested Devices which are part of Blacklist Devices
                 try
                 {
@@ -845,7 +843,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
         {
             var selectedMatchFromNetrics = GlobalState.GetValue<PublicDeviceSearchMatch>("/martiniWeb/SelectedDeviceMatch");
 
-            //Fix for VID 2122 and #13328 - Don't Show Suggested Lists for SONOS and ROKU
+            //Don't Show Suggested Lists for SONOS and ROKU
             ObservableCollection<UIScannedDevice> filteredScannedList = new ObservableCollection<UIScannedDevice>();
 
             if (selectedMatchFromNetrics != null)
@@ -853,7 +851,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                 string manufacturerName = selectedMatchFromNetrics.Manufacturer;
                 string modelName = selectedMatchFromNetrics.DeviceModel;
 
-                //Fix for #13215 - Facility to add devices manually with IP Scan
+                //Facility to add devices manually with IP Scan
                 //As there is a problem with Model-Number in the Scanned  devices in SONOS, ROKU
                 //Showing the results just based on the selected manufacturer
                 string mfdWithModel = manufacturerName + modelName;
@@ -918,7 +916,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             // Keeps only manufacturers in FilterManufacturerList, compared ignoring case. An empty
             // filter list selects nothing, and the flow ends at NavigateBack(true, null).
             SelectedScannedDevicesList = filteredScannedList.Where(FilterUIScannedDevice).ToObservableCollection();
-            //Fix for #12231 - IP Scan navigation is different in non touch mode
+            //IP Scan navigation is different in non touch mode
             if (SelectedScannedDevicesList.Count > 0 || _isUserAddedDeviceIRCapable)
             {                
 
@@ -979,7 +977,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
         private void GetGlobalDevices()
         {
-            //Fix for #12517 - IP web app keeps adding Sonos play1
+            //IP web app keeps adding Sonos play1
             if (!_isUserAddedDeviceIRCapable && (null == SelectedScannedDevicesList || SelectedScannedDevicesList.Count <= 0))
             {
                 return;
@@ -991,7 +989,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
             foreach (UIScannedDevice ipScannedDevice in SelectedScannedDevicesList)
             {
-                // Fix for CPL6RTOTIMAR#74
                 // Philips Hue Cannot be added as an IP Device - We need to proceed with Hue Disambiguation process        
                 if (!GlobalState.IsHCPairingDevice(new Device { Manufacturer = ipScannedDevice.Manufacturer.ToLower(), ModelNumber = ipScannedDevice.ModelName.ToLower() }))
                 {
@@ -1054,7 +1051,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             List<Device> hCPairingDeviceFromDeviceCollection = new List<Device>();
             m_MultiZoneDevices.Clear();
 
-            //Fix for #12515 - IP web app deletes Heos devices
+            //IP web app deletes Heos devices
             foreach (UIScannedDevice ipScannedDevice in SelectedScannedDevicesList)
             {
                 if (!GlobalState.IsHCPairingDevice(new Device { Manufacturer = ipScannedDevice.Manufacturer.ToLower(), ModelNumber = ipScannedDevice.ModelName.ToLower(), DeviceType = DeviceType.WifiLight }))
@@ -1129,8 +1126,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                             m_SearchResult = searchResult;
                             if (m_SearchResult != null)
                             {
-                                //vv82841 Pick the first result for Hub and OBM but not Remote
-                                //Fix #CPL/MartiniWeb/1496
+                                //Pick the first result for Hub and OBM but not Remote
                                 var device = new Device { Manufacturer = ipScannedDevice.Manufacturer, ModelNumber = ipScannedDevice.ModelName };
 
 
@@ -1183,7 +1179,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                 _isUserAddedDeviceIRCapable)
             {
                 ClientSideLogger.Log(TargetOperation.DeviceAdd, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Info, new NameValuePair { Name = "comment", Value = "IPScanManager: - HandleExactMatch : UpdateMultipleAsync" });
-                // Fix for CPL7RTOGORail#2217
                 // Home Control(Hue, Lutron)- To set up backdoor for Hubless flow and IP scan devices.
                 if (hCPairingDeviceFromDeviceCollection != null && hCPairingDeviceFromDeviceCollection.Count > 0)
                 {
@@ -1213,7 +1208,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                 ClientSideLogger.Log(TargetOperation.DeviceAdd, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Info,
                                      new NameValuePair { Name = "comment", Value = "IPScanManager: - AddMultipleDeviceCompleted - Error occured" });
 
-                //Added Log for Failed devices in Device Add - #CPL/MartiniWeb/1527
+                //Added Log for Failed devices in Device Add
                 if (m_FailedDeviceList.Count > 0)
                 {
                     UIStateHelper.HideBusy();
@@ -1295,7 +1290,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
                         }
 
-                        //Fix for #12215
                         ClientSideLogger.Log(TargetOperation.DeviceAdd, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Info,
                                         new NameValuePair { Name = "comment", Value = "IPScanManager: - GlobalState.Devices refreshed" });
 
@@ -1392,7 +1386,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             {
                 SmartDispatcher.BeginInvoke(() =>
                 {
-                    // Fixed for Perf - CPL-40-4987
+                    // Fixed for Perf
                     supportedCommonSpeakerFavorite = new List<DeviceCapabilityType>();
                     // The capability list is emptied at the end of a run. After this, the
                     // capability checks in the per-device step find nothing in this instance,
@@ -1487,8 +1481,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
 
                 var device = _ipDevicesList[_rokuDeviceCounter - 1];
 
-                //added for UR CPL7RTOGORail#2648
-                //Fix for 6390
                 if (device.DeviceCapabilitiesWithPriority.Any(x=>x.DeviceCapability == DeviceCapabilityType.ControlViaSonosHTTPAPI))
                 {
                     var supportedCapability = device.DeviceCapabilitiesWithPriority.Where(q => supportedCommonSpeakerFavorite.Contains(q.DeviceCapability)).Select(q => q.DeviceCapability).FirstOrDefault();
@@ -1498,7 +1490,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                         {
                             if (supportedCapability == DeviceCapabilityType.ControlViaSonosHTTPAPI)
                             {
-                                // Fix for MSM8909W - 3.0 - M19 APP- T1.78. UI hang indication seen after multiple scan
+                                // UI hang indication seen after multiple scan
 
                                 e.ErrorCode = 8;
                             }
@@ -1767,7 +1759,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             t.AutoDetectedDeviceModel = response.ModelNumber;
             t.GroupName = GetGroupName(globalDeviceWithCapabilities);
 
-            //#CPL_CPL5RTOMerlin#197
             var ipDevice = t;
 
             var deviceMfdModel = response.Manufacturer + " " + response.ModelNumber;
@@ -1798,7 +1789,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                     // string.
                     return System.Enum.GetName(typeof(Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType), Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType.ControlViaSonosHTTPAPI);
                 }
-                //Adding check for CPLMOB-3332
                 else if (globalDeviceWithCapabilities.DeviceCapabilitiesWithPriority.Any(x => x.DeviceCapability == Data.HarmonyPlatform.DeviceManager.DeviceCapabilityType.ControlViaHeos))
                 {
                     return GroupNameSonos;
@@ -1815,7 +1805,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
         /// </summary>
         private static DeviceTransports GetTransport(bool irOnlyMode, Data.HarmonyPlatform.DeviceManager.GlobalDevice globalDeviceWithCapabilities, DeviceType deviceType)
         {
-            //Fix for #25147: System created device but Not appearing in Suggested Scanned List from IPScan
+            //System created device but Not appearing in Suggested Scanned List from IPScan
             if (globalDeviceWithCapabilities != null && HasTCPControl(globalDeviceWithCapabilities)
                 && !irOnlyMode && HasIrControl(globalDeviceWithCapabilities))
             {
