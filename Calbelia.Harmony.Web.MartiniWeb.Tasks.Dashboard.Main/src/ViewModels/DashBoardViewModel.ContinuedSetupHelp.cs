@@ -254,7 +254,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 			DashboardMenuManager.ResetDashboardMenuItems();
 			this.MenuItems = new ObservableCollection<DashboardMenuItem>(DashboardMenuManager.GetRemoteBasedMenuItems());
 
-			//XBA-10846 Buttons Tool changed according product capability
+			//Buttons Tool changed according product capability
 			if (this.MenuItems != null)
 			{
 				if (GlobalState.IsProductSupportsMultiplePairing)

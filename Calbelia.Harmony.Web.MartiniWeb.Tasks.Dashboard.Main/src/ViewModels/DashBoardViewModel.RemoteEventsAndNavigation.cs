@@ -50,7 +50,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         /// </summary>
         private void NotifyConfigChangeToRemote()
         {
-            //NAH-5990 - remote got unplugged before ds opearion has triggered.
+            //remote got unplugged before ds opearion has triggered.
             if (GlobalState.GetValue<bool>("/martiniWeb/syncInProgess"))
                 return;
 
@@ -138,7 +138,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 return;
             }
 
-            //NAH-5990
             if (GlobalState.GetValue<bool>("/martiniWeb/syncInProgess") || GlobalState.GetValue<Boolean>("martiniWeb/IsSyncRecoveryFlow"))
                 return;
 
@@ -311,7 +310,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
         }
 
-        //Bug NAH-4407: For Lovan, popup for wrong Connected Remote
+        //For Lovan, popup for wrong Connected Remote
         void RemoteCommunicator_GetDeviceInfoCompleted(object sender, DesktopServiceEventArgs e)
         {
             // One-shot handler, detached before anything else runs.
@@ -392,7 +391,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
 
 
 
-        //NAH-7521 To Handle OOH Sync for FromScratch
+        //To Handle OOH Sync for FromScratch
         void HBusCommunicator_OnInitiateHubSyncCompleted(object sender, JsonAbstractPostResponseEventArgs e)
         {
             HBusCommunicator.OnInitiateHubSyncCompleted -= HBusCommunicator_OnInitiateHubSyncCompleted;
@@ -560,7 +559,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         {
             // Unsubscribing first keeps repeated calls from registering each handler twice.
             UnSubscribeEvents();
-            //NAH-3136
             Messenger.Subscribe<DeviceCollectionChangedMessage>(HandleDeviceCollectionChanged);
             Messenger.Subscribe<AccountSyncRequiredMessage>(HandleAccountSyncRequired);
             Messenger.Subscribe<ActivityCollectionChangedMessage>(HandleActivityCollectionChanged);
