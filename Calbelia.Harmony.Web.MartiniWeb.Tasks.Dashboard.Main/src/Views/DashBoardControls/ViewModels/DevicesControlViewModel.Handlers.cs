@@ -190,7 +190,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // The next view reads the feature store from this key in the navigation state.
             state.SetState<UserFeatureStore>(@"temp/UserFeatureStore", UserFeatureStore);
 
-            //VNM-9989- Static State has been set for "OrganizeChannel Next time -
+            //Static State has been set for "OrganizeChannel Next time -
 
             GlobalState.SetValue<UserFeatureStore>("/martiniWeb/OrganizeChannelReturningUser", UserFeatureStore);
 
