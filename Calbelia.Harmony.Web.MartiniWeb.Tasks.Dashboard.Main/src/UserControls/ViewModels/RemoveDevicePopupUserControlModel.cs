@@ -804,7 +804,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                     GlobalState.SetValue<bool>("/temp/IsNavigatedFromNestMessage", false);
                     Account.SetAccountSyncRequired(true, false);
 
-                    // Publish a event to reset the eZ setup tasks. (MH2CHUB-138)
+                    // Publish a event to reset the eZ setup tasks.
                     if (SelectedDevice != null && SelectedDevice.DeviceCapabilitiesWithPriority != null
                         && SelectedDevice.DeviceCapabilitiesWithPriority.Any(cap => cap.DeviceCapability == DeviceCapabilityType.ZWave))
                     {
