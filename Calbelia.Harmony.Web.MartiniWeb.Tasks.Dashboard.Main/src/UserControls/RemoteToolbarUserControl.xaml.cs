@@ -130,11 +130,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls
         /// The order is sync-needed overlay, remote-connected overlay, plain background. Every call
         /// in this class makes exactly one of them visible.
         /// </summary>
-        private void SetVisibility(Visibility val1, Visibility val2, Visibility val3)
+        private void SetVisibility(Visibility syncNeededOverlayVisibility, Visibility remoteConnectedOverlayVisibility, Visibility buttonBackgroundVisibility)
         {
-            SyncNeededOverlay.Visibility = val1;
-            RemoteConnectedOverlay.Visibility = val2;
-            ___buttonbackground.Visibility = val3;
+            SyncNeededOverlay.Visibility = syncNeededOverlayVisibility;
+            RemoteConnectedOverlay.Visibility = remoteConnectedOverlayVisibility;
+            ___buttonbackground.Visibility = buttonBackgroundVisibility;
         }
 
         /// <summary>
