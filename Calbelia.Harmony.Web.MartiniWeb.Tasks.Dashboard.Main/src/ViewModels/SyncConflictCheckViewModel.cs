@@ -336,7 +336,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             }
         }
 
-        private string remoteImagePath1
+        private string connectRemoteImageUri
         {
             get
             {
@@ -345,10 +345,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 // Any other remote yields "…/welcome-ConnectRemote.png".
                 return string.Format("{0}welcome-ConnectRemote" + (GlobalState.IsActiveRemoteHarmonyElitePlus() ? "HCElite" : string.Empty) + ".png", remoteImagePathPrefix);
             }
-            set { remoteImagePath1 = value; }
+            set { connectRemoteImageUri = value; }
         }
 
-        private string remoteImagePath2
+        private string disconnectHubImageUri
         {
             get
             {
@@ -356,7 +356,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 // "welcome-DisconnectHubImage.png", under the same prefix.
                 return string.Format("{0}welcome-DisconnectHubImage" + (GlobalState.IsHomeControlProduct ? "HC" : string.Empty) + ".png", remoteImagePathPrefix);
             }
-            set { remoteImagePath1 = value; }
+            set { connectRemoteImageUri = value; }
         }
 
         public System.Windows.Media.Imaging.BitmapImage ConnectRemoteImagePath
@@ -733,13 +733,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             {
                 ConnectRemoteImagePath = new Data.Web.RemoteManager.BackgroundImage()
                 {
-                    ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(remoteImagePath1, UriKind.RelativeOrAbsolute)),
+                    ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(connectRemoteImageUri, UriKind.RelativeOrAbsolute)),
                     ImageKey = "ConnectRemoteImage",
                 }.ImageSource;
 
                 DisconnectHubImagePath = new Data.Web.RemoteManager.BackgroundImage()
                 {
-                    ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(remoteImagePath2, UriKind.RelativeOrAbsolute)),
+                    ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(disconnectHubImageUri, UriKind.RelativeOrAbsolute)),
                     ImageKey = "DisconnectHubImage",
                 }.ImageSource;
                 IsHubConnectedInJrfNonWifiModePopupOpen = true;
@@ -893,13 +893,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 {
                     ConnectRemoteImagePath = new Data.Web.RemoteManager.BackgroundImage()
                     {
-                        ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(remoteImagePath1, UriKind.RelativeOrAbsolute)),
+                        ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(connectRemoteImageUri, UriKind.RelativeOrAbsolute)),
                         ImageKey = "ConnectRemoteImage",
                     }.ImageSource;
 
                     DisconnectHubImagePath = new Data.Web.RemoteManager.BackgroundImage()
                     {
-                        ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(remoteImagePath2, UriKind.RelativeOrAbsolute)),
+                        ImageSource = new System.Windows.Media.Imaging.BitmapImage(new Uri(disconnectHubImageUri, UriKind.RelativeOrAbsolute)),
                         ImageKey = "DisconnectHubImage",
                     }.ImageSource;
                     IsHubConnectedInJrfNonWifiModePopupOpen = true;
