@@ -449,35 +449,35 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 ButtonsTabMargin = "-40,0,0,0";
             }
 
-            ButtonCustomizationSelectionItem selectedItem = SelectDeviceInTargetList(device, ButtonsChangeTargetList);
+            ButtonCustomizationSelectionItem selectedButtonChangeItem = SelectDeviceInTargetList(device, ButtonsChangeTargetList);
 
-            ButtonCustomizationSelectionItem selectedItem2 = SelectDeviceInTargetList(device, ScreenOptionsChangeTargetList);
+            ButtonCustomizationSelectionItem selectedScreenOptionsItem = SelectDeviceInTargetList(device, ScreenOptionsChangeTargetList);
 
-            if (selectedItem != null)
+            if (selectedButtonChangeItem != null)
             {
-                SelectedButtonChangeItem = selectedItem;
+                SelectedButtonChangeItem = selectedButtonChangeItem;
             }
 
-            if (selectedItem2 != null)
+            if (selectedScreenOptionsItem != null)
             {
-                SelectedScreenOptionsItem = selectedItem2;
+                SelectedScreenOptionsItem = selectedScreenOptionsItem;
             }
         }
 
         public void SelectActivity(Activity activity)
         {
-            ButtonCustomizationSelectionItem selectedItem = SelectActivityInTargetList(activity, ButtonsChangeTargetList);
+            ButtonCustomizationSelectionItem selectedButtonChangeItem = SelectActivityInTargetList(activity, ButtonsChangeTargetList);
 
-            ButtonCustomizationSelectionItem selectedItem2 = SelectActivityInTargetList(activity, ScreenOptionsChangeTargetList);
+            ButtonCustomizationSelectionItem selectedScreenOptionsItem = SelectActivityInTargetList(activity, ScreenOptionsChangeTargetList);
 
-            if (selectedItem != null)
+            if (selectedButtonChangeItem != null)
             {
-                SelectedButtonChangeItem = selectedItem;
+                SelectedButtonChangeItem = selectedButtonChangeItem;
             }
 
-            if (selectedItem2 != null)
+            if (selectedScreenOptionsItem != null)
             {
-                SelectedScreenOptionsItem = selectedItem2;
+                SelectedScreenOptionsItem = selectedScreenOptionsItem;
             }
         }
 
