@@ -999,10 +999,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
             }
             else
             {
-                var action2 = response.UserState as System.Action<ResponseData>;
-                if (action2 != null)
+                var responseCallback = response.UserState as System.Action<ResponseData>;
+                if (responseCallback != null)
                 {
-                    action2(response);
+                    responseCallback(response);
                 }
             }
         }
@@ -1028,10 +1028,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         {
             // The channel-changing device goes in the device list and the activity in the activity
             // list, so one request returns both maps.
-            var activityChannelChangingReference = new ObservableCollection<AbstractId> { (AbstractId)activityChannelChangingDeviceId };
-            var activityId1 = new ObservableCollection<AbstractId> { (AbstractId)activityId };
+            var activityChannelChangingReference = new ObservableCollection<AbstractId> { activityChannelChangingDeviceId };
+            var activityIds = new ObservableCollection<AbstractId> { activityId };
             UIStateHelper.ShowBusy();
-            this.ButtonMappingStore.GetUserButtonMappings(activityChannelChangingReference, activityId1, this.GetButtonMapsCompleted);
+            this.ButtonMappingStore.GetUserButtonMappings(activityChannelChangingReference, activityIds, this.GetButtonMapsCompleted);
         }
 
         public void GetButtonMapsCompleted(ObservableCollection<AbstractButtonMap> buttonMaps, ResponseData responseData)
