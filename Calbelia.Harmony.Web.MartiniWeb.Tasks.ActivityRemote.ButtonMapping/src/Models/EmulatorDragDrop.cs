@@ -20,7 +20,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Mod
         /// </summary>
         public static UIButton DragOver(UIButton currentDropTarget, UIButton newDropTarget, MolsonEmulatorUserControlModel viewModel)
         {
-            UIButton temp = null;
+            UIButton dropTarget = null;
             if (currentDropTarget != null)
             {
                 viewModel.OnButtonLeave(currentDropTarget);
@@ -28,12 +28,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Mod
 
             if ((newDropTarget != null) && (newDropTarget.IsDroppable))
             {
-                temp = newDropTarget;
+                dropTarget = newDropTarget;
 
                 viewModel.SetButtonEmulatorState(newDropTarget, EmulatorButtonStates.MouseEnter); 
             }
 
-            return temp;
+            return dropTarget;
         }
 
         public static void DragDrop(LanguageCommand command, UIButton dropTarget, MolsonEmulatorUserControlModel viewModel)
