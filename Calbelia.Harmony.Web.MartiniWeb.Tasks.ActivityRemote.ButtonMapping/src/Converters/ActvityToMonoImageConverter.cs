@@ -69,8 +69,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
                 }
 
                 // RelativeOrAbsolute accepts both a full asset URL and a relative path.
-                BitmapImage imgSource = new BitmapImage(new Uri(imgPath + imageFileName, UriKind.RelativeOrAbsolute));
-                return imgSource;
+                return new BitmapImage(new Uri(imgPath + imageFileName, UriKind.RelativeOrAbsolute));
 
             }
             return null;
