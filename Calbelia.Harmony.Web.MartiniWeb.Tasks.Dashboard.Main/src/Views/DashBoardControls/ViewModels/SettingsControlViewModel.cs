@@ -1863,8 +1863,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         /// </summary>
         private static bool IsWiFiConnected(JsonPostResponseEventArgs<JsonNetworkStatus> e)
         {
-            var status = e.ErrorCode == 200 && e.Data != null && e.Data.ClientNetwork != null && e.Data.ClientNetwork.Status == "connected";
-            return status;
+            return e.ErrorCode == 200 && e.Data != null && e.Data.ClientNetwork != null && e.Data.ClientNetwork.Status == "connected";
         }
 
         public void RemoveSmartControlLinkClickAction()
