@@ -549,8 +549,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         public bool GetGlobalSync()
         {
             var account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
-            var syncStatus = account.SyncRequired;
-            return syncStatus;
+            return account.SyncRequired;
         }
 
         /// <summary>
@@ -828,8 +827,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 
         private bool IsSyncComplete()
         {
-            bool result = false;
-            return result;
+            return false;
         }
 
     }
