@@ -1081,9 +1081,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     // The edit is applied to the raw automation-config JSON kept in global state,
                     // not to e.Data, which only gates success. The stored text must hold a "data"
                     // object carrying "resource", "uri", "hetag" and "etag".
-                    var resource1 =
+                    var automationConfigData =
                         JObject.Parse(GlobalState.GetValue<string>("/martiniWeb/automationConfigResponseHbus"))["data"];
-                    JObject resource = (JObject)resource1["resource"];
+                    JObject resource = (JObject)automationConfigData["resource"];
 
                     var groupsObject = (JObject)resource["groups"];
 
@@ -1258,9 +1258,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     var putRequestObject = new ProxyPutRequest()
                         {
                             Resource = resource,
-                            Uri = (string)resource1["uri"],
-                            HEtag = (string)resource1["hetag"],
-                            ETag = (string)resource1["etag"]
+                            Uri = (string)automationConfigData["uri"],
+                            HEtag = (string)automationConfigData["hetag"],
+                            ETag = (string)automationConfigData["etag"]
                         };
 
                     HBusCommunicator.OnProxyResourcePutCompleted += HBusCommunicator_OnProxyResourcePutCompleted;
