@@ -1744,38 +1744,36 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
             var account = GlobalState.Account;
             // The account id is 0 when there is no account or it has no id.
             m_AccountId = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value };
-            var t = new AddDeviceBySearchResultOperation() { Match = publicMatch };
-            t.ParentAccount = m_AccountId;
+            var operation = new AddDeviceBySearchResultOperation() { Match = publicMatch };
+            operation.ParentAccount = m_AccountId;
             // scannedDevice is null on the IR-only path, hence the null checks on every
             // auto-detected field.
-            t.DeviceName = (null != scannedDevice && !String.IsNullOrEmpty(scannedDevice.FriendlyName)) ? scannedDevice.FriendlyName : "";
-            t.Transport = (int)GetTransport(irOnlyMode, globalDeviceWithCapabilities, publicMatch.DeviceType);
-            t.ControlPort = (int)ControlPort.HarmonyDiscovery;
-            t.AutoDetectedDeviceClass = null != scannedDevice ? scannedDevice.DeviceClass : null;
-            t.AutoDetectedDeviceId = null != scannedDevice ? scannedDevice.DeviceKey : null;
-            t.AutoDetectedDeviceName = null != scannedDevice ? scannedDevice.FriendlyName : null;
-            t.AutoDetectedDeviceUSN = null != scannedDevice ? scannedDevice.Usn : null;
-            t.AutoDetectedDeviceManufacturer = response.Manufacturer;
-            t.AutoDetectedDeviceModel = response.ModelNumber;
-            t.GroupName = GetGroupName(globalDeviceWithCapabilities);
-
-            var ipDevice = t;
+            operation.DeviceName = (null != scannedDevice && !String.IsNullOrEmpty(scannedDevice.FriendlyName)) ? scannedDevice.FriendlyName : "";
+            operation.Transport = (int)GetTransport(irOnlyMode, globalDeviceWithCapabilities, publicMatch.DeviceType);
+            operation.ControlPort = (int)ControlPort.HarmonyDiscovery;
+            operation.AutoDetectedDeviceClass = null != scannedDevice ? scannedDevice.DeviceClass : null;
+            operation.AutoDetectedDeviceId = null != scannedDevice ? scannedDevice.DeviceKey : null;
+            operation.AutoDetectedDeviceName = null != scannedDevice ? scannedDevice.FriendlyName : null;
+            operation.AutoDetectedDeviceUSN = null != scannedDevice ? scannedDevice.Usn : null;
+            operation.AutoDetectedDeviceManufacturer = response.Manufacturer;
+            operation.AutoDetectedDeviceModel = response.ModelNumber;
+            operation.GroupName = GetGroupName(globalDeviceWithCapabilities);
 
             var deviceMfdModel = response.Manufacturer + " " + response.ModelNumber;
             // Names containing "Joey" or "Hopper" are forced to IR, overriding the transport
-            // chosen above; ipDevice is the same object as t.
+            // chosen above.
             if (deviceMfdModel.Contains("Joey") || deviceMfdModel.Contains("Hopper"))
             {
-                ipDevice.Transport = (int)DeviceTransports.IR;
+                operation.Transport = (int)DeviceTransports.IR;
             }
 
             var key = Guid.NewGuid();
-            t.ReturnIdAsKey = key;
+            operation.ReturnIdAsKey = key;
             // Entered as failed up front. AddMultipleDeviceCompleted removes the entry when the
             // server returns this key.
             m_FailedDeviceList.Add(key, publicMatch.TypedManufacturer + "-" + publicMatch.TypedDeviceModel);
-            SetDeviceStateVariables(t);
-            return t;
+            SetDeviceStateVariables(operation);
+            return operation;
         }
 
         public string GetGroupName(Data.HarmonyPlatform.DeviceManager.GlobalDevice globalDeviceWithCapabilities)
@@ -1870,26 +1868,25 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
         {
             // Reads the account from the global state, unlike
             // CreateAddDeviceBySearchResultOperation, which reads GlobalState.Account.
-            var my_Account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
-            var account = my_Account;
+            var account = GetStateValue<Account>(StateType.GlobalState, "/martiniWeb/account");
             m_AccountId = new AccountId { Value = account == null || account.Id == null ? 0 : account.Id.Value };
-            var t = new AddDeviceBySearchResultOperation() { Match = match };
-            t.ParentAccount = m_AccountId;
+            var operation = new AddDeviceBySearchResultOperation() { Match = match };
+            operation.ParentAccount = m_AccountId;
             // Named from manufacturer and model, not from the friendly name.
-            t.DeviceName = device.Manufacturer + " " + device.ModelName;
-            t.Transport = (int)DeviceTransports.IP;
-            t.ControlPort = (int)ControlPort.HarmonyDiscovery;
-            t.AutoDetectedDeviceClass = device.DeviceClass;
-            t.AutoDetectedDeviceId = device.DeviceKey;
-            t.AutoDetectedDeviceName = device.FriendlyName;
-            t.AutoDetectedDeviceUSN = device.Usn;
-            t.AutoDetectedDeviceManufacturer = device.Manufacturer;
-            t.AutoDetectedDeviceModel = device.ModelName;
+            operation.DeviceName = device.Manufacturer + " " + device.ModelName;
+            operation.Transport = (int)DeviceTransports.IP;
+            operation.ControlPort = (int)ControlPort.HarmonyDiscovery;
+            operation.AutoDetectedDeviceClass = device.DeviceClass;
+            operation.AutoDetectedDeviceId = device.DeviceKey;
+            operation.AutoDetectedDeviceName = device.FriendlyName;
+            operation.AutoDetectedDeviceUSN = device.Usn;
+            operation.AutoDetectedDeviceManufacturer = device.Manufacturer;
+            operation.AutoDetectedDeviceModel = device.ModelName;
 
             var key = Guid.NewGuid();
-            t.ReturnIdAsKey = key;
-            SetDeviceStateVariables(t);
-            return t;
+            operation.ReturnIdAsKey = key;
+            SetDeviceStateVariables(operation);
+            return operation;
         }
 
         private PublicDeviceSearchMatch CreatePublicDeviceSearchMatch(DeviceType deviceType, int globalDeviceId, string manufacturer, string model, string friendlyName)
