@@ -41,12 +41,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Con
                     var commandName = (buttonAction as ButtonCommandAction).CommandName;
                     if (deviceId != null && commandName != null)
                     {
-                        var x = TransportTypeResolver.DetermineCommandTransportType(commandName, deviceId);
+                        var transportType = TransportTypeResolver.DetermineCommandTransportType(commandName, deviceId);
                         // The comparison with the parameter is delegated to
                         // EnumCompareToVisibilityConverter, so the parameter must be in the form
                         // that converter accepts. Target type and culture are passed as null.
                         var converter = new EnumCompareToVisibilityConverter();
-                        answer = (Visibility)converter.Convert(x, null, parameter, null);
+                        answer = (Visibility)converter.Convert(transportType, null, parameter, null);
                     }
                 }
             }
