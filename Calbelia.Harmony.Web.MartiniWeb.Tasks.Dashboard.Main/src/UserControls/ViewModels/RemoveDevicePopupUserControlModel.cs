@@ -100,7 +100,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             set
             {
                 m_SelectedDevice = value;
-                //D943 Sonos Zones
+                //Sonos Zones
                 if (m_SelectedDevice.DeviceCapabilitiesWithPriority != null)
                 {
                     if (m_SelectedDevice.DeviceCapabilitiesWithPriority.Any(cap => cap.DeviceCapability == DeviceCapabilityType.MultiZone))
@@ -443,7 +443,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         {
             if (activitiesCount <= 1)
             {
-                //D943 Sonos zones
+                //Sonos zones
                 if (!IsMultiZoneDevice || IsCurrentDeviceMainZone)
                 {
                     return DevicesControl.DeleteRelatedActivitiesNumberSingular;
@@ -651,7 +651,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         }
 
         /// <summary>
-        /// D1208
         /// This method handles delete both automation and remote devices
         /// </summary>
         public void HandleDeleteDeviceAndActivitiesClick()
@@ -691,7 +690,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         }
 
         /// <summary>
-        /// D1208
         /// This method handles delete automation config only 
         /// </summary>
         public void HandleAutomationConfigDelete()
@@ -831,7 +829,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             });
         }
 
-        // D1208
         private void DeleteAutomationDeviceClick()
         {
             ClientSideLogger.Log(TargetOperation.GetHubDefaultSsid, UserEventType.Click, TargetType.TimerFunctionality, SubType.Failure,
@@ -863,7 +860,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             }
         }
 
-        // D1208 helper method for navigation
+        // helper method for navigation
         private void NavigateToConnectRemoteAndHubInfoView()
         {
             SmartDispatcher.BeginInvoke(() =>
@@ -879,7 +876,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             });
         }
 
-        // D1208 helper method for remote communication
+        // helper method for remote communication
         private void GetHubSysInfo()
         {
             if (RemoteCommunicator.ActiveUnit == null)
@@ -974,7 +971,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         {
             return !(RemoteCommunicator.Operating || RemoteCommunicator.HasLiveSubscribers());
         }
-        // END OF D1208 helper method for remote communication
+        // END OF helper method for remote communication
 
         private void DeleteDeviceAndItsActivities(AccountId accountId, Device device)
         {
@@ -1487,7 +1484,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
             }
         }
 
-        // D805
         // If the activity has only passThrough role is missing for the particular device
         // then its not chosen to delete 
         private bool IsDeviceParticipatingOnlyInPassThroughRole(Activity activeActivity, long deviceID)
@@ -1527,11 +1523,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 {
                     if (object.Equals(activityInAccount.Id.Value, activityInList.Value))
                     {
-                        // D805
                         // Update Activity action for deleted device
                         UpdateActivityActions(activityInAccount, deletedDevice.Id);
 
-                        // D805
                         // Identify the pass Through roles for Devices that are
                         // about to be deleted
                         var activity = activityInAccount;
@@ -1540,7 +1534,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                         var passThruRoles = activityInAccount.Roles.Where(role => ((DeviceId)role.DeviceId).Equals(deletedDevice.Id)).ToList();
                         passThruRoles.TrimExcess();
 
-                        // D805 
                         // In case of  pass through role activity state is set as disabled
                         // instead of deleting the activity 
                         if (passThruRoles.Count > 0)
@@ -1550,12 +1543,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                         }
 
 
-                        // D805 
                         // Updated activity roles list 
                         var newRoleList = activityInAccount.Roles.Where(rl => rl != null).ToList();
                         activityInAccount.Roles = new ObservableCollection<AbstractActivityRole>(newRoleList);
                         
-                        // D805
                         // When pass-through activities for the device are deleted, TurnTVOn and onOffFlag for application activity is set false.
                         if (activityInAccount.Roles.Where(rol => rol.GetRoleType().Equals(ActivityRole.ChangeChannel) && (long)((DeviceId)rol.DeviceId).Value == deletedDevice.DeviceId).FirstOrDefault() != null)
                         {
@@ -1584,7 +1575,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 }
             }
 
-            // D805
             // If one of the activities in the account was disabled (as above) publish it to MC 
             if (isTheActivityStateToggled)
             {
@@ -1594,7 +1584,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
         }
 
         // MC DEVICE DELETION
-        // D805
         // Device deletion in updating the activity in Account
         private void UpdateActivityActions(Activity activity, DeviceId deletedDeviceId)
         {
