@@ -1528,7 +1528,6 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 
                         // Identify the pass Through roles for Devices that are
                         // about to be deleted
-                        var activity = activityInAccount;
                         // Despite its name, this selects every role bound to the deleted device,
                         // whatever its role type.
                         var passThruRoles = activityInAccount.Roles.Where(role => ((DeviceId)role.DeviceId).Equals(deletedDevice.Id)).ToList();
@@ -1538,7 +1537,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                         // instead of deleting the activity 
                         if (passThruRoles.Count > 0)
                         {
-                            activity.State = ActivityState.Disabled;
+                            activityInAccount.State = ActivityState.Disabled;
                             isTheActivityStateToggled = true;
                         }
 
