@@ -457,14 +457,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
                                               throw new Exception("Operation cancelled");
                                           }
 
-                                          var buttonMaps = abstractButtonMaps;
-
                                           System.Collections.ObjectModel.ObservableCollection<AbstractId>
                                               buttonMapIds = new System.Collections.ObjectModel.ObservableCollection<AbstractId>();
 
-                                          FillSurfaceData(buttonMaps);
+                                          FillSurfaceData(abstractButtonMaps);
 
-                                          foreach (var abstractButtonMap in buttonMaps)
+                                          foreach (var abstractButtonMap in abstractButtonMaps)
                                           {
                                               buttonMapIds.Add(abstractButtonMap.ButtonMapId);
                                           }
