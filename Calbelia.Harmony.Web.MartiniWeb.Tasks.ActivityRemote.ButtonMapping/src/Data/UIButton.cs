@@ -59,9 +59,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Dat
         /// </summary>
         private void Button_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            UIButton uiButton = this;
             UIButton selectedUIButton = new UIButton();
-            SelectedUIButton.DisplayText = uiButton.DisplayText;
+            SelectedUIButton.DisplayText = DisplayText;
             SetButtonEmulatorState(EmulatorButtonStates.MouseEnter);
         }
 
