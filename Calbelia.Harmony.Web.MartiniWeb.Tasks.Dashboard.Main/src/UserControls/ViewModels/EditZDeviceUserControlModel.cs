@@ -5,6 +5,7 @@ using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -210,7 +211,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
 
                     // 503 sends the user to the connect view instead of the error popup. Any other
                     // failure publishes the error and closes the popup.
-                    if (e != null && e.ErrorCode == 503)
+                    if (e != null && e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT)
                     {
                         NavigateToConnectRemoteAndHubInfoView();
                     }
