@@ -15,6 +15,7 @@ using Calbelia.Harmony.Web.Library.Common.Utils;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.HBus.Dtos;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Core.Configuration.States;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
@@ -442,7 +443,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                     NavigateBack();
                 }
             }
-            else if (e.ErrorCode == 588)
+            else if (e.ErrorCode == HBusErrorCodes.NO_IP_DEVICE_SCANNED)
             {
                 ClientSideLogger.Log(TargetOperation.IPScanActivity, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Response,
                                     new NameValuePair { Name = "comment", Value = "IPScanManager: No Devices Found in the scan" });
@@ -462,10 +463,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                 NoDevices = true;
                 NavigateBack();
             }
-            else if (e.ErrorCode == 503 ||
-                e.ErrorCode == 20004 ||
-                e.ErrorCode == 20001 ||
-                e.ErrorCode == 20003)
+            else if (e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT ||
+                e.ErrorCode == HBusErrorCodes.UNREACHABLE_HUB ||
+                e.ErrorCode == HBusErrorCodes.NO_PAIRING ||
+                e.ErrorCode == HBusErrorCodes.INVALID_PAIRING)
             {
                 ClientSideLogger.Log(TargetOperation.IPScanActivity, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Response,
                                      new NameValuePair { Name = "comment", Value = "IPScanManager: LinkLoss bw remote & hub / Hub Unreachable / No pairing between remote & hub" },
