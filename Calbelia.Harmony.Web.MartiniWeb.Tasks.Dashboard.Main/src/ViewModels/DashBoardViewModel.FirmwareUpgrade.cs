@@ -8,6 +8,7 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -239,7 +240,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 // The busy indicator stays up through the firmware check, which shows it again.
                 CheckRemoteLatestFirmware();
             }
-            else if (e.ErrorCode == 20004 || e.ErrorCode == 503 || e.ErrorCode == 500)
+            else if (e.ErrorCode == HBusErrorCodes.UNREACHABLE_HUB || e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT || e.ErrorCode == HBusErrorCodes.HBUS_ERROR)
             {
                 UIStateHelper.HideBusy();
                 ClientSideLogger.Log(TargetOperation.GALLERY_SYNC_HUB_INFO_CHECK, UserEventType.Action, TargetType.F, SubType.H, new NameValuePair { Name = "Comment", Value = "DashboardViewModel: UNREACHABLE_HUB - Navigating to ConnectRemoteAsndHubInfoView" }, new NameValuePair { Name = "Log", Value = "IsWiFiConnected(e) = " + isWiFiConnected.ToString() });
