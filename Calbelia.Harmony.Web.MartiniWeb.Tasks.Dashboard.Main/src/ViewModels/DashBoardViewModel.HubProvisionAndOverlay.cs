@@ -13,6 +13,7 @@ using Calbelia.Harmony.Web.Library.Core.Controls;
 using Calbelia.Harmony.Web.Library.Models;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -81,7 +82,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     UIStateHelper.HideBusy();
                 }
             }
-            else if (e.ErrorCode == 503)
+            else if (e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT)
             {
                 IsPanelBlock = false;
                 NavigateToConnectivityView();
@@ -145,7 +146,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 {
                     // With no active unit, or on a 503, the connectivity screen is shown. Other
                     // failures end the preview flow and return to the gallery.
-                    if (RemoteCommunicator.ActiveUnit == null || (args != null && args.ErrorCode == 503))
+                    if (RemoteCommunicator.ActiveUnit == null || (args != null && args.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT))
                     {
                         IsPanelBlock = false;
                         NavigateToConnectivityView();
