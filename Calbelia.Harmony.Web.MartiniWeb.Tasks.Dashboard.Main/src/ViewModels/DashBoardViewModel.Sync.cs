@@ -7,6 +7,7 @@ using Calbelia.Harmony.Web.Data.Web.RemoteManager;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -186,7 +187,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             {
                 this.RemoteManager.GetGlobalRemoteAsync(args.Data.SerialNumber, GetGlobalRemoteAsyncCompleted, globalRemote);
             }
-            else if (args.ErrorCode == 503)
+            else if (args.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT)
             {
                 // The navigation runs through SmartDispatcher so the UI updates happen on the
                 // dispatcher thread.
@@ -197,7 +198,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                     Navigate("connectHubAndRemote");
                 });
             }
-            else if (args.ErrorCode != 20008)
+            else if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 ClientSideLogger.Log(TargetOperation.SignUpAccount, UserEventType.Action, TargetType.PartnerService, SubType.Failed, new NameValuePair
                 {
