@@ -23,6 +23,7 @@ using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.MartiniWeb.Common;
 
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main;
@@ -505,13 +506,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
                 return;
             }
 
-            if (args.ErrorCode == 503)
+            if (args.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT)
             {
                 CheckConnectivity();
                 return;
             }
 
-            if (args.ErrorCode != 20008)
+            if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             {
                 ClientSideLogger.Log(TargetOperation.HubFirmwareUpdate, UserEventType.UserStep, TargetType.ClientApp, SubType.Error,
                                    new NameValuePair()
