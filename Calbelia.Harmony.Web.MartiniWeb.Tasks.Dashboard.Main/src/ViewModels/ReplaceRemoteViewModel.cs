@@ -14,6 +14,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Library.Models;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Driver.UnitProperties;
 
@@ -318,11 +319,11 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
             {
                 WebRemoteManager.GetGlobalRemoteAsync(args.Data.SerialNumber, GetGlobalRemoteAsyncCompleted, globalRemote);
             }
-			 else if (args.ErrorCode == 503)
+			 else if (args.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT)
             {
                 CheckConnectivity();
             }
-            else if (args.ErrorCode != 20008)
+            else if (args.ErrorCode != HBusErrorCodes.REMOTE_DISCONNECTED)
             { 
                 ClientSideLogger.Log(TargetOperation.Hub_GetSysInfo, UserEventType.Action, TargetType.Button, SubType.Completed, new NameValuePair[] { new NameValuePair() { Name = "ReplaceRemoteViewModel:hbusCommunicator_OnGetHubSerialInfoCompleted", Value = args.ErrorCode.ToString() } });
             }
