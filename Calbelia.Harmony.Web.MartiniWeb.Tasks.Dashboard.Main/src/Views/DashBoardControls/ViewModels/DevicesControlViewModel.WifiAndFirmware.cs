@@ -6,6 +6,7 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
@@ -54,9 +55,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // Only error codes 20004, 503 and 500 on a product with RFOTA go to the hub
                 // connection help. Every other failure goes to the Wi-Fi list, including a 200
                 // whose status is not "connected".
-                if ((e.ErrorCode == 20004 ||
-                     e.ErrorCode == 503 ||
-                     e.ErrorCode == 500)
+                if ((e.ErrorCode == HBusErrorCodes.UNREACHABLE_HUB ||
+                     e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT ||
+                     e.ErrorCode == HBusErrorCodes.HBUS_ERROR)
                     && GlobalState.Product.HasCapability(SupportedCapability.RFOTA))
                 {
                     ClientSideLogger.Log(TargetOperation.ReceivedBusCommandResponse, UserEventType.BusFlow, TargetType.Remote, SubType.Stop,
