@@ -4,6 +4,7 @@ using System.Windows;
 using System.Windows.Browser;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -430,7 +431,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // These three codes send the user to the connect view. Any other failed result
                 // goes to the Wi-Fi list. That includes a 200 whose client network status is not
                 // "connected".
-                if (e.ErrorCode == 20004 || e.ErrorCode == 503 || e.ErrorCode == 500)
+                if (e.ErrorCode == HBusErrorCodes.UNREACHABLE_HUB || e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT || e.ErrorCode == HBusErrorCodes.HBUS_ERROR)
                 {
                     Calbelia.Harmony.Web.Library.Common.ClientSideLogger.Log(TargetOperation.CONNECT_WIFI_OP, eventType: Calbelia.Harmony.Web.Library.Common.UserEventType.UIActivity,
                         targetType: Calbelia.Harmony.Web.Library.Common.TargetType.WIFI, subType: Calbelia.Harmony.Web.Library.Common.SubType.WIDGET_RESPONSE,
