@@ -7,6 +7,7 @@ using System.Linq;
 using System.Windows;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -1055,7 +1056,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                     UIStateHelper.HideBusy();
                     // 503 sends the user to the connect page. Any other failure closes both popups
                     // without changing anything.
-                    if (e != null && e.ErrorCode == 503)
+                    if (e != null && e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT)
                     {
                         NavigateToConnectRemoteAndHubInfoView();
                     }
