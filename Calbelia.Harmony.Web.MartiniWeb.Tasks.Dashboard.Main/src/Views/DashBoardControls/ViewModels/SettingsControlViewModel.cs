@@ -24,6 +24,7 @@ using Calbelia.Harmony.Web.Library.WFM.Silverlight.Data;
 using Calbelia.Harmony.Web.Library.WFM.Silverlight.Views;
 using Calbelia.Harmony.Web.Library.Common.GlobalMessages;
 using Calbelia.Harmony.Web.Library.Models.Messages;
+using Calbelia.Harmony.Web.Library.Models.HBus;
 using System.Windows.Browser;
 
 namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardControls.ViewModels
@@ -1691,7 +1692,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             {
                 this.CheckRemoteLatestFirmware();
             }
-            else if (e.ErrorCode == 20004 || e.ErrorCode == 503 || e.ErrorCode == 500)
+            else if (e.ErrorCode == HBusErrorCodes.UNREACHABLE_HUB || e.ErrorCode == HBusErrorCodes.HBUS_TIMEOUT || e.ErrorCode == HBusErrorCodes.HBUS_ERROR)
             {
                 ClientSideLogger.Log(TargetOperation.HubGetWifiNetworkStatus, UserEventType.Start, TargetType.Hub, SubType.Response, new NameValuePair { Name = "Comment", Value = "SettingsControlViewModel: UNREACHABLE_HUB - Navigating to ConnectRemoteAsndHubInfoView" },
                     new NameValuePair { Name = "Log", Value = "IsWiFiConnected(e) = " + isWifiConnected });
