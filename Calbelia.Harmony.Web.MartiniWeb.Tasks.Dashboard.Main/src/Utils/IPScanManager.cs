@@ -1467,7 +1467,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                     CheckForIPDevicesAndAddChannels();
                 }
             }
-            else if (e.ErrorCode == 8)
+            else if (e.ErrorCode == HBusErrorCodes.SPEAKER_LOGIN_FAILED)
             {
                 ClientSideLogger.Log(TargetOperation.AddDeviceGetRokuChannels, UserEventType.ConsoleInitiated, TargetType.Hub, SubType.Response,
                                      new NameValuePair { Name = "comment", Value = "IPScanManager: - HBusCommunicator_OnGetRokuChannelsCompleted - Speaker Login Failed" });
@@ -1493,7 +1493,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Utils
                             {
                                 // UI hang indication seen after multiple scan
 
-                                e.ErrorCode = 8;
+                                e.ErrorCode = HBusErrorCodes.SPEAKER_LOGIN_FAILED;
                             }
                             SpeakerFavoriteChannel.Add(supportedCapability, e);
                         }
