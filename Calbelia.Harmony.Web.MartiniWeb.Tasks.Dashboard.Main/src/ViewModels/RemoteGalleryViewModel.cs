@@ -1745,8 +1745,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.ViewModels
         private IEnumerable<Device> GetValidDevices(Account account)
         {
             return account.Devices.Where(
-                d => d.State == 1 ||
-                     d.State == 2);
+                d => d.State == (int)DeviceState.Installed ||
+                     d.State == (int)DeviceState.InUse);
         }
 
         #region Event Hanlders
