@@ -373,7 +373,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             // selects the home-control add flow; any other index uses the general add-device flow.
             ClearStateVariables();
             UIStateHelper.ShowBusy();
-            if (DevicesControlViewModel.TabSelectedTabIndex == 1)
+            if (DevicesControlViewModel.TabSelectedTabIndex == (int)DeviceTabIndex.HomeAutomation)
             {
                 Messenger.Publish(new WFMNavigationRequest("AddHomeControl"));
                 return;
