@@ -668,7 +668,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             {
                 // Tab index 1 always reports true, whatever was stored. This is why the
                 // TabSelectedTabIndex setter also raises MoreDevicesAllowed.
-                return m_MoreDevicesAllowed || TabSelectedTabIndex == 1;
+                return m_MoreDevicesAllowed || TabSelectedTabIndex == (int)DeviceTabIndex.HomeAutomation;
 
             }
             set
