@@ -29,20 +29,27 @@ namespace Calbelia.Harmony.Web.Data.Access
         #region IWebDeletionManager Methods
 
         /// <summary>
-        /// The completion handler is attached before the request is sent and detaches itself when
-        /// it runs. A second call made before the first completes adds a second handler, so that
-        /// completion is handled twice.
+        /// A completion handler is attached per call before the request is sent; it handles only its
+        /// own call's completion and then detaches itself, so overlapping calls are each answered once.
         /// </summary>
         public void DeleteActivitiesAsync(AccountId accountId, ObservableCollection<ActivityId> activityIds, Action<ResponseData> callback, object userState)
         {
             ObservableCollection<HarmonyPlatform.DeletionManager.ActivityId> activityIdArray = ConversionHelper.Convert<ObservableCollection<ActivityId>, ObservableCollection<HarmonyPlatform.DeletionManager.ActivityId>>(activityIds);
             HarmonyPlatform.DeletionManager.AccountId accountId1 = ConversionHelper.Convert<AccountId, HarmonyPlatform.DeletionManager.AccountId>(accountId);
 
+            var state = new HarmonyWebUserState(userState, callback);
+            EventHandler<AsyncCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, state)) return;
+                deletionManagerClient.DeleteActivitiesCompleted -= handler;
+                deletionManagerClient_DeleteActivitiesCompleted(sender, e);
+            };
             // Failures while attaching the handler, logging or resetting the timer are only
             // logged. The service call below still runs either way.
             try
             {
-                deletionManagerClient.DeleteActivitiesCompleted += new EventHandler<AsyncCompletedEventArgs>(deletionManagerClient_DeleteActivitiesCompleted);
+                deletionManagerClient.DeleteActivitiesCompleted += handler;
                 ClientSideLogger.Log(TargetOperation.DeletionManager_BEGIN_DELETE_ACTIVITYS, UserEventType.ServerAPIRequest, TargetType.DeletionManager, SubType.StartApiCall, new NameValuePair { Name = "accountId", Value = accountId.Value.ToString(), IsPiiData = true });
                 AccessTimer.Reset();
             }
@@ -52,7 +59,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             }
             // The caller's callback travels inside the user state, because the completion handler
             // has no other way to reach it.
-            deletionManagerClient.DeleteActivitiesAsync(accountId1, activityIdArray, new HarmonyWebUserState(userState, callback));
+            deletionManagerClient.DeleteActivitiesAsync(accountId1, activityIdArray, state);
         }
 
         /// <summary>
@@ -98,9 +105,17 @@ namespace Calbelia.Harmony.Web.Data.Access
             ObservableCollection<HarmonyPlatform.DeletionManager.DeviceId> deviceIdArray = ConversionHelper.Convert<ObservableCollection<DeviceId>, ObservableCollection<HarmonyPlatform.DeletionManager.DeviceId>>(deviceIds);
             HarmonyPlatform.DeletionManager.AccountId accountId1 = ConversionHelper.Convert<AccountId, HarmonyPlatform.DeletionManager.AccountId>(accountId);
 
+            var state = new HarmonyWebUserState(userState, callback);
+            EventHandler<AsyncCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, state)) return;
+                deletionManagerClient.DeleteDevicesCompleted -= handler;
+                deletionManagerClient_DeleteDevicesCompleted(sender, e);
+            };
             try
             {
-                deletionManagerClient.DeleteDevicesCompleted += new EventHandler<AsyncCompletedEventArgs>(deletionManagerClient_DeleteDevicesCompleted);
+                deletionManagerClient.DeleteDevicesCompleted += handler;
                 ClientSideLogger.Log(TargetOperation.DeletionManager_BEGIN_DELETE_ACTIVITYS, UserEventType.ServerAPIRequest, TargetType.DeletionManager, SubType.StartApiCall, new NameValuePair { Name = "accountId", Value = accountId.Value.ToString(), IsPiiData = true });
                 AccessTimer.Reset();
             }
@@ -110,7 +125,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             }
             // Sent after the try block, so the request goes out even if registering the handler
             // failed.
-            deletionManagerClient.DeleteDevicesAsync(accountId1, deviceIdArray, new HarmonyWebUserState(userState, callback));
+            deletionManagerClient.DeleteDevicesAsync(accountId1, deviceIdArray, state);
         }
 
         /// <summary>
