@@ -17,34 +17,58 @@ namespace Calbelia.Harmony.Web.Data.Access {
     #region Async Method Public Methods
 
     /// <summary>
-    /// Subscribes before starting the call so the completion cannot be missed; the handler
-    /// unsubscribes itself, so each call adds exactly one handler and removes it once it has run.
+    /// Subscribes before starting the call so the completion cannot be missed; each call's handler
+    /// handles only its own call's completion and then unsubscribes itself.
     /// </summary>
     public void GetAuthenticatedUserAuthTokenAsync(long accountId, Action<sd.UserAuthTokenResponse, ResponseData> callback, object userState)
     {
 
-      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted += WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted;
-      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenAsync(accountId, new HarmonyWebUserState(userState, callback));
+      var state = new HarmonyWebUserState(userState, callback);
+      EventHandler<GetAuthenticatedUserAuthTokenCompletedEventArgs> handler = null;
+      handler = (sender, e) =>
+      {
+        if (!object.ReferenceEquals(e.UserState, state)) return;
+        WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted -= handler;
+        WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted(sender, e);
+      };
+      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted += handler;
+      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenAsync(accountId, state);
     }
 
     public void LoginUserAsync(string email, string password, string customCredential, bool isPresistent, Action<sd.LoginResponse, ResponseData> callback, object userState)
     {
 
-        WebSecurityDirectorClient.LoginUserCompleted += WebSecurityDirectorClient_LoginUserCompleted;
-        WebSecurityDirectorClient.LoginUserAsync(email, password, customCredential, isPresistent, new HarmonyWebUserState(userState, callback));
+        var state = new HarmonyWebUserState(userState, callback);
+        EventHandler<LoginUserCompletedEventArgs> handler = null;
+        handler = (sender, e) =>
+        {
+          if (!object.ReferenceEquals(e.UserState, state)) return;
+          WebSecurityDirectorClient.LoginUserCompleted -= handler;
+          WebSecurityDirectorClient_LoginUserCompleted(sender, e);
+        };
+        WebSecurityDirectorClient.LoginUserCompleted += handler;
+        WebSecurityDirectorClient.LoginUserAsync(email, password, customCredential, isPresistent, state);
     }
 
     public void GetUserAuthTokenAsync(string email, string password, Action<sd.UserAuthTokenResponse, ResponseData> callback, object userState)
     {
 
-        WebSecurityDirectorClient.GetUserAuthTokenCompleted += WebSecurityDirectorClient_GetUserAuthTokenCompleted;
-        WebSecurityDirectorClient.GetUserAuthTokenAsync(email, password, new HarmonyWebUserState(userState, callback));
+        var state = new HarmonyWebUserState(userState, callback);
+        EventHandler<GetUserAuthTokenCompletedEventArgs> handler = null;
+        handler = (sender, e) =>
+        {
+          if (!object.ReferenceEquals(e.UserState, state)) return;
+          WebSecurityDirectorClient.GetUserAuthTokenCompleted -= handler;
+          WebSecurityDirectorClient_GetUserAuthTokenCompleted(sender, e);
+        };
+        WebSecurityDirectorClient.GetUserAuthTokenCompleted += handler;
+        WebSecurityDirectorClient.GetUserAuthTokenAsync(email, password, state);
     }
 
     /// <summary>
-    /// Because handlers are shared on the single injected client, two overlapping calls of the same
-    /// operation subscribe the handler twice; the first completion then removes one copy, while the
-    /// remaining copy still fires for every later completion.
+    /// The handlers sit on the single injected client, so each call subscribes its own wrapper that
+    /// passes on only the completion carrying that call's user state; overlapping calls of the same
+    /// operation are each answered once.
     /// </summary>
     void WebSecurityDirectorClient_GetUserAuthTokenCompleted(object sender, GetUserAuthTokenCompletedEventArgs e)
     {
@@ -153,8 +177,16 @@ void WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted(object sen
 /// </summary>
 void IWebSecurityDirector.LogoutUserAsync(Action<ResponseData> callback, object userState)
 {
-  WebSecurityDirectorClient.LogoutUserCompleted += WebSecurityDirectorClient_LogoutUserCompleted;
-  WebSecurityDirectorClient.LogoutUserAsync(new HarmonyWebUserState(userState, callback));
+  var state = new HarmonyWebUserState(userState, callback);
+  EventHandler<System.ComponentModel.AsyncCompletedEventArgs> handler = null;
+  handler = (sender, e) =>
+  {
+    if (!object.ReferenceEquals(e.UserState, state)) return;
+    WebSecurityDirectorClient.LogoutUserCompleted -= handler;
+    WebSecurityDirectorClient_LogoutUserCompleted(sender, e);
+  };
+  WebSecurityDirectorClient.LogoutUserCompleted += handler;
+  WebSecurityDirectorClient.LogoutUserAsync(state);
 }
 
 
@@ -186,17 +218,33 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     public void ImpersonateAsync(string token, Action<ResponseData> callback, object userState)
     {
 
-      WebSecurityDirectorClient.ImpersonateCompleted += AccountManagerClient_ImpersonateCompleted;
-      WebSecurityDirectorClient.ImpersonateAsync(token, new HarmonyWebUserState(userState, callback));
+      var state = new HarmonyWebUserState(userState, callback);
+      EventHandler<System.ComponentModel.AsyncCompletedEventArgs> handler = null;
+      handler = (sender, e) =>
+      {
+        if (!object.ReferenceEquals(e.UserState, state)) return;
+        WebSecurityDirectorClient.ImpersonateCompleted -= handler;
+        AccountManagerClient_ImpersonateCompleted(sender, e);
+      };
+      WebSecurityDirectorClient.ImpersonateCompleted += handler;
+      WebSecurityDirectorClient.ImpersonateAsync(token, state);
     }
 
     public void AuthorizeOnHouseholdAsync(sd.HouseholdRequest householdRequest, Action<sd.LoginResponse, ResponseData> callback, object userState)
     {
 
-      WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted += WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted;
+      var state = new HarmonyWebUserState(userState, callback);
+      EventHandler<AuthorizeOnHouseholdCompletedEventArgs> handler = null;
+      handler = (sender, e) =>
+      {
+        if (!object.ReferenceEquals(e.UserState, state)) return;
+        WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted -= handler;
+        WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted(sender, e);
+      };
+      WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted += handler;
       // The request is converted from the site model to the service model before sending; the
       // response is converted back the other way in the completion handler.
-      WebSecurityDirectorClient.AuthorizeOnHouseholdAsync(ConversionHelper.Convert<sd.HouseholdRequest,HouseholdRequest>(householdRequest), new HarmonyWebUserState(userState, callback));
+      WebSecurityDirectorClient.AuthorizeOnHouseholdAsync(ConversionHelper.Convert<sd.HouseholdRequest,HouseholdRequest>(householdRequest), state);
     }
 
     void WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted(object sender, AuthorizeOnHouseholdCompletedEventArgs e)
@@ -225,8 +273,16 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     public void SendPasswordResetMailAsync(string destination, string documentUri, string assetsUriBase, string resetPageUri, Action<int, ResponseData> callback, object userState)
     {
 
-      WebSecurityDirectorClient.SendPasswordResetMailCompleted += WebSecurityDirectorClient_SendPasswordResetMailCompleted;
-      WebSecurityDirectorClient.SendPasswordResetMailAsync(destination, documentUri, assetsUriBase, resetPageUri, new HarmonyWebUserState(userState, callback));
+      var state = new HarmonyWebUserState(userState, callback);
+      EventHandler<SendPasswordResetMailCompletedEventArgs> handler = null;
+      handler = (sender, e) =>
+      {
+        if (!object.ReferenceEquals(e.UserState, state)) return;
+        WebSecurityDirectorClient.SendPasswordResetMailCompleted -= handler;
+        WebSecurityDirectorClient_SendPasswordResetMailCompleted(sender, e);
+      };
+      WebSecurityDirectorClient.SendPasswordResetMailCompleted += handler;
+      WebSecurityDirectorClient.SendPasswordResetMailAsync(destination, documentUri, assetsUriBase, resetPageUri, state);
     }
 
     void WebSecurityDirectorClient_SendPasswordResetMailCompleted(object sender, SendPasswordResetMailCompletedEventArgs e)
@@ -255,8 +311,16 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     public void InitiateLoginAsync(string email, string token, Action<sd.LoginResponse, ResponseData> callback, object userState)
     {
 
-      WebSecurityDirectorClient.InitiateLoginCompleted += WebSecurityDirectorClient_InitiateLoginCompleted;
-      WebSecurityDirectorClient.InitiateLoginAsync(email, token, new HarmonyWebUserState(userState, callback));
+      var state = new HarmonyWebUserState(userState, callback);
+      EventHandler<InitiateLoginCompletedEventArgs> handler = null;
+      handler = (sender, e) =>
+      {
+        if (!object.ReferenceEquals(e.UserState, state)) return;
+        WebSecurityDirectorClient.InitiateLoginCompleted -= handler;
+        WebSecurityDirectorClient_InitiateLoginCompleted(sender, e);
+      };
+      WebSecurityDirectorClient.InitiateLoginCompleted += handler;
+      WebSecurityDirectorClient.InitiateLoginAsync(email, token, state);
     }
 
     void WebSecurityDirectorClient_InitiateLoginCompleted(object sender, InitiateLoginCompletedEventArgs e)
