@@ -1,4 +1,11 @@
+using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Reflection;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
@@ -56,6 +63,60 @@ namespace Calbelia.Harmony.Web.Tests
             client.RemoteDisconnected();
             client.IRRecieved("F8C4");
             Assert.Null(completed);
+        }
+
+        /// <summary>A service client whose calls wait: each call's user state is kept, and Complete raises
+        /// the named completion event for the i-th call.</summary>
+        public class PendingClient : DispatchProxy
+        {
+            private readonly Dictionary<string, Delegate> m_Handlers = new Dictionary<string, Delegate>();
+            public readonly List<object> States = new List<object>();
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                string name = method.Name.Substring(method.Name.IndexOf('_') + 1);
+                m_Handlers.TryGetValue(name, out Delegate handlers);
+                if (method.Name.StartsWith("add_")) m_Handlers[name] = Delegate.Combine(handlers, (Delegate)args[0]);
+                else if (method.Name.StartsWith("remove_")) m_Handlers[name] = Delegate.Remove(handlers, (Delegate)args[0]);
+                else States.Add(args[args.Length - 1]);
+                return null;
+            }
+
+            public void Complete(string completedEvent, Func<object, EventArgs> args, int call)
+            {
+                m_Handlers.TryGetValue(completedEvent, out Delegate handlers);
+                handlers?.DynamicInvoke(this, args(States[call]));
+            }
+        }
+
+        /// <summary>Two deletions, and two token requests, sent before the first answer: each answer
+        /// reaches its own caller once.</summary>
+        [Fact]
+        public void OverlappingCallsOnTheSharedClientAreEachAnsweredOnce()
+        {
+            var deletion = DispatchProxy.Create<IDeletionManagerClient, PendingClient>();
+            var manager = new WebDeletionManager { deletionManagerClient = deletion, AccessTimer = new WebDispatcherTimer() };
+            var answered = new List<object>();
+            manager.DeleteActivitiesAsync(new AccountId { Value = 7L }, new ObservableCollection<ActivityId> { new ActivityId { Value = 1L } }, d => answered.Add(d.UserState), "first");
+            manager.DeleteActivitiesAsync(new AccountId { Value = 7L }, new ObservableCollection<ActivityId> { new ActivityId { Value = 2L } }, d => answered.Add(d.UserState), "second");
+            manager.DeleteDevicesAsync(new AccountId { Value = 7L }, new ObservableCollection<DeviceId> { new DeviceId { Value = 5L } }, d => answered.Add(d.UserState), "device");
+            var pending = (PendingClient)(object)deletion;
+            pending.Complete("DeleteActivitiesCompleted", s => new AsyncCompletedEventArgs(null, false, s), 0);
+            pending.Complete("DeleteActivitiesCompleted", s => new AsyncCompletedEventArgs(null, false, s), 1);
+            pending.Complete("DeleteDevicesCompleted", s => new AsyncCompletedEventArgs(null, false, s), 2);
+            Assert.Equal(new object[] { "first", "second", "device" }, answered);
+
+            var security = DispatchProxy.Create<ISecurityDirectorClient, PendingClient>();
+            var director = new WebSecurityDirector { WebSecurityDirectorClient = security };
+            var tokens = new List<string>();
+            director.GetUserAuthTokenAsync("a@mail.example", "pw", (t, d) => tokens.Add(t.UserAuthToken), null);
+            director.GetUserAuthTokenAsync("b@mail.example", "pw", (t, d) => tokens.Add(t.UserAuthToken), null);
+            foreach (int call in new[] { 0, 1 })
+            {
+                ((PendingClient)(object)security).Complete("GetUserAuthTokenCompleted", s => new Data.HarmonyPlatform.SecurityDirector.GetUserAuthTokenCompletedEventArgs(
+                    new object[] { new Data.HarmonyPlatform.SecurityDirector.UserAuthTokenResponse { UserAuthToken = "token-" + call } }, null, false, s), call);
+            }
+            Assert.Equal(new[] { "token-0", "token-1" }, tokens);
         }
     }
 }
