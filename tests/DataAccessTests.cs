@@ -118,5 +118,17 @@ namespace Calbelia.Harmony.Web.Tests
             }
             Assert.Equal(new[] { "token-0", "token-1" }, tokens);
         }
+
+        /// <summary>A device read that the service answers with no device reaches its caller, with none.</summary>
+        [Fact]
+        public void ADeviceReadAnsweredWithNoDeviceCallsBackWithNone()
+        {
+            var client = DispatchProxy.Create<IDeviceManagerClient, PendingClient>();
+            var manager = new WebDeviceManager { DeviceManagerClient = client, AccessTimer = new WebDispatcherTimer() };
+            var answers = new List<Device>();
+            manager.GetDeviceAsync(new DeviceId { Value = 5L }, (device, data) => answers.Add(device), null);
+            ((PendingClient)(object)client).Complete("GetDeviceCompleted", s => new Data.HarmonyPlatform.DeviceManager.GetDeviceCompletedEventArgs(new object[] { null }, null, false, s), 0);
+            Assert.Equal(new Device[] { null }, answers);
+        }
     }
 }

@@ -339,7 +339,6 @@ namespace Calbelia.Harmony.Web.Data.Access
                 #region Convert keys
                 m_device = null;
                 m_device = Web.ConversionHelper.Convert<ContractDeviceManager.Device, Device>(e.Result);
-                m_device.HealedSetupState = m_device.SetupState.Value;
                 #endregion
                 #endregion
                 #endregion
@@ -349,6 +348,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                     webCallback(m_device, new ResponseData(e.Cancelled, e.Error, userState.UserState));
                     return;
                 }
+                m_device.HealedSetupState = m_device.SetupState.Value;
 
                 // Fetches the manufacturer FAQ for the single device. The caller's callback runs
                 // only after this download completes, whether it succeeds or fails.
