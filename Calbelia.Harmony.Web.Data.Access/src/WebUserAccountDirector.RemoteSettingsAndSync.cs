@@ -323,11 +323,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             // retrieve callback
             var callback = userState.Callback as Action<Dictionary<RemoteId, Web.UserAccountDirector.ProductInfo>, ResponseData>;
 
-            // The product map is keyed by remote, not by account. One account can therefore
-            // contribute several entries, and the requesting account list is not echoed back.
-            var productInfo = ConversionHelper.Convert<Dictionary<HarmonyPlatform.UserAccountDirector.RemoteId, HarmonyPlatform.UserAccountDirector.ProductInfo>, Dictionary<RemoteId, Web.UserAccountDirector.ProductInfo>>(e.Result);
             if (e.Error == null && !e.Cancelled)
             {
+                // The product map is keyed by remote, not by account. One account can therefore
+                // contribute several entries, and the requesting account list is not echoed back.
+                var productInfo = ConversionHelper.Convert<Dictionary<HarmonyPlatform.UserAccountDirector.RemoteId, HarmonyPlatform.UserAccountDirector.ProductInfo>, Dictionary<RemoteId, Web.UserAccountDirector.ProductInfo>>(e.Result);
                 // Call caller's callback function
                 callback(productInfo, new ResponseData(e.Cancelled, e.Error, userState.UserState));
             }
@@ -492,12 +492,12 @@ namespace Calbelia.Harmony.Web.Data.Access
                 });
 
             HarmonyWebUserState userState = e.UserState as HarmonyWebUserState;
-            // The result is read before the error check, and it is used only on the success path.
-            var result = e.Result;
             var callback = userState.Callback as Action<ObservableCollection<HarmonyPlatform.UserAccountDirector.ActivityType>, ResponseData>;
 
             if (e.Error == null && !e.Cancelled)
             {
+                // The result is read only on the success path; on a failure reading it would throw.
+                var result = e.Result;
                 // The caller receives the platform's ActivityType collection directly, with no
                 // conversion into web types.
                 callback(result.Data, new ResponseData(e.Cancelled, e.Error, userState.UserState));
