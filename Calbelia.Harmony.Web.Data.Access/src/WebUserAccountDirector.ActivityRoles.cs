@@ -77,7 +77,6 @@ namespace Calbelia.Harmony.Web.Data.Access
             // GetActivityRolesAsync. Any other object makes the "as" cast return null, and the
             // next line throws.
             var harmonyWebUserState = e.UserState as HarmonyWebUserState;
-            var res = e.Result;
             // The callback is cast back to the exact delegate type it was stored as. If the types
             // differ, this gives null, and invoking it throws.
             var dataCallback = harmonyWebUserState.Callback as Action<IDictionary<ActivityType, RoleToDeviceMapping>, ResponseData>;
@@ -86,6 +85,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             // raising a data-access exception instead.
             if (e.Error == null && !e.Cancelled)
             {
+                var res = e.Result;
                 // A null Data and a conversion that yields an empty map produce the same outcome:
                 // the callback gets null rather than an empty dictionary.
                 if (res.Data != null)
@@ -203,11 +203,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             this.UserAccountDirectorClient.GetActivityTypeRolesCompleted -= this.UserAccountDirectorClient_GetActivityTypeRolesCompleted;
             ClientSideLogger.Log(TargetOperation.UserAccountDirectorClientSideException, UserEventType.Request, TargetType.RoleToDeviceMapping, SubType.Completed, new NameValuePair() { Name = "comment", Value = "UserAccountDirector:GetActivityTypeRolesCompleted Completed" });
             var harmonyWebUserState = e.UserState as HarmonyWebUserState;
-            var res = e.Result;
             var dataCallback = harmonyWebUserState.Callback as Action<IDictionary<string, RoleToDeviceMapping>, ResponseData>;
 
             if (e.Error == null && !e.Cancelled)
             {
+                var res = e.Result;
                 if (res.Data != null)
                 {
                     var activityRoleMapping = new Dictionary<string, RoleToDeviceMapping>();
