@@ -31,10 +31,10 @@ namespace Calbelia.Harmony.Web.Data.Access
             ClientSideLogger.Log(TargetOperation.RetrieveActivityTypeAndRoles, UserEventType.Details, TargetType.WebUserAccountDirector, SubType.End, new NameValuePair() { Name = "comment", Value = "UserAccountDirector:GetActivityTypesAndRoles Completed" });
 
             var state = e.UserState as HarmonyWebUserState;
-            var result = e.Result;
             var callback = state.Callback as Action<Dictionary<ActivityType, ObservableCollection<AbstractActivityRole>>, ResponseData>;
             if (e.Error == null && !e.Cancelled)
             {
+                var result = e.Result;
                 // A null Data payload is reported to the callback as a null dictionary with a
                 // successful response, not as an error.
                 if (e.Result.Data != null)
