@@ -1146,14 +1146,12 @@ namespace Calbelia.Harmony.Web.Data.Access
             Action<Calbelia.Harmony.Web.Data.Web.ImageStoreInfo, ResponseData> callback
                 = state.Callback as Action<Calbelia.Harmony.Web.Data.Web.ImageStoreInfo, ResponseData>;
 
-            // The result is converted before the error check. On the error path the converted
-            // value is discarded.
-            Web.Data.Web.ImageStoreInfo imageStoreInfo = Calbelia.Harmony.Web.Data.Web.ConversionHelper.Convert<
-                    Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ImageStoreInfo,
-                    Calbelia.Harmony.Web.Data.Web.ImageStoreInfo>(e.Result);
-
             if (null == e.Error && !e.Cancelled)
             {
+                // The result is converted only on the success path; on a failure reading it would throw.
+                Web.Data.Web.ImageStoreInfo imageStoreInfo = Calbelia.Harmony.Web.Data.Web.ConversionHelper.Convert<
+                        Calbelia.Harmony.Web.Data.HarmonyPlatform.UserButtonMappingManager.ImageStoreInfo,
+                        Calbelia.Harmony.Web.Data.Web.ImageStoreInfo>(e.Result);
                 callback(imageStoreInfo, new ResponseData(e.Cancelled, e.Error, state.UserState));
 
             }
