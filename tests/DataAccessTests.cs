@@ -6,6 +6,8 @@ using System.Reflection;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
+using Director = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
@@ -129,6 +131,37 @@ namespace Calbelia.Harmony.Web.Tests
             manager.GetDeviceAsync(new DeviceId { Value = 5L }, (device, data) => answers.Add(device), null);
             ((PendingClient)(object)client).Complete("GetDeviceCompleted", s => new Data.HarmonyPlatform.DeviceManager.GetDeviceCompletedEventArgs(new object[] { null }, null, false, s), 0);
             Assert.Equal(new Device[] { null }, answers);
+        }
+
+        /// <summary>Account director and button mapping reads whose service call fails raise the data
+        /// access error of that failure (the handler runs where the answer arrives).</summary>
+        [Fact]
+        public void FailedServiceReadsRaiseTheirDataAccessError()
+        {
+            var client = DispatchProxy.Create<IUserAccountDirectorClient, PendingClient>();
+            var director = new WebUserAccountDirector { UserAccountDirectorClient = client, AccessTimer = new WebDispatcherTimer() };
+            var account = new AccountId { Value = 7L };
+            director.GetAccountsProducts_LoginAsync(new ObservableCollection<AccountId> { account }, (p, d) => { }, null);
+            director.GetRecommendedActivitiesAsync(account, null, (t, d) => { }, null);
+            director.GetActivityRolesAsync(account, null, null, (r, d) => { }, null);
+            director.GetActivityTypesAndRolesAsync(account, (r, d) => { }, null);
+            var mapping = DispatchProxy.Create<IUserButtonMappingManagerClient, PendingClient>();
+            new WebUserButtonMappingManager { ButtonMappingManagerClient = mapping, AccessTimer = new WebDispatcherTimer() }.GetImageStoreInfoAsync((i, d) => { });
+
+            var down = new Exception("service down");
+            var failed = new (PendingClient Client, int Call, string Completed, Func<object, EventArgs> Args, CustomErrorCodes Code)[]
+            {
+                ((PendingClient)(object)client, 0, "GetAccountsProductsCompleted", s => new Director.GetAccountsProductsCompletedEventArgs(null, down, false, s), CustomErrorCodes.ReadFromServerFailed),
+                ((PendingClient)(object)client, 1, "GetRecommendedActivitiesCompleted", s => new Director.GetRecommendedActivitiesCompletedEventArgs(null, down, false, s), CustomErrorCodes.ReadFromServerFailed),
+                ((PendingClient)(object)client, 2, "GetActivityRolesCompleted", s => new Director.GetActivityRolesCompletedEventArgs(null, down, false, s), CustomErrorCodes.UserAccountDirector_Base_DataAccessException),
+                ((PendingClient)(object)client, 3, "GetActivityTypesAndRolesCompleted", s => new Director.GetActivityTypesAndRolesCompletedEventArgs(null, down, false, s), CustomErrorCodes.TargetFailedException),
+                ((PendingClient)(object)mapping, 0, "GetImageStoreInfoCompleted", s => new Data.HarmonyPlatform.UserButtonMappingManager.GetImageStoreInfoCompletedEventArgs(null, down, false, s), CustomErrorCodes.CannotContactServer),
+            };
+            foreach (var read in failed)
+            {
+                var thrown = Assert.Throws<TargetInvocationException>(() => read.Client.Complete(read.Completed, read.Args, read.Call));
+                Assert.Equal(read.Code, Assert.IsType<ServerCommunicationException>(thrown.InnerException).ErrorCode);
+            }
         }
     }
 }
