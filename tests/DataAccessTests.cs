@@ -2,10 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
 using Calbelia.Harmony.Web.Library.Common.CustomExceptions;
 using Director = Calbelia.Harmony.Web.Data.HarmonyPlatform.UserAccountDirector;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
@@ -162,6 +165,19 @@ namespace Calbelia.Harmony.Web.Tests
                 var thrown = Assert.Throws<TargetInvocationException>(() => read.Client.Complete(read.Completed, read.Args, read.Call));
                 Assert.Equal(read.Code, Assert.IsType<ServerCommunicationException>(thrown.InnerException).ErrorCode);
             }
+        }
+
+        /// <summary>A device's mode mapping keeps its account, mode and devices through the data contract serializer.</summary>
+        [Fact]
+        public void AModeMappingKeepsItsMembersThroughTheDataContractSerializer()
+        {
+            var mapping = new UserModeMappingInfo { AccountId = new AccountId { Value = 7L }, Mode = DeviceModeType.ModeTV, ShortPressActionDeviceId = new DeviceId { Value = 5L }, LongPressActionDeviceId = new DeviceId { Value = 6L } };
+            var serializer = new DataContractSerializer(typeof(UserModeMappingInfo));
+            var stream = new MemoryStream();
+            serializer.WriteObject(stream, mapping);
+            stream.Position = 0;
+            var read = (UserModeMappingInfo)serializer.ReadObject(stream);
+            Assert.Equal((7L, DeviceModeType.ModeTV, 5L, 6L), ((long?)read.AccountId?.Value, read.Mode, (long?)read.ShortPressActionDeviceId?.Value, (long?)read.LongPressActionDeviceId?.Value));
         }
     }
 }

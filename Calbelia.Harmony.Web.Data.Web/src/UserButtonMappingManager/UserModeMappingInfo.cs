@@ -6,11 +6,15 @@ namespace Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager
     public class UserModeMappingInfo
     {
         /// <summary>
-        /// Properties carry no DataMember attribute, so DataContract serialization leaves them out.
+        /// Each property is a DataMember, so DataContract serialization carries all of them.
         /// </summary>
+        [DataMember]
         public AccountId AccountId { get; set; }
+        [DataMember]
         public DeviceId ShortPressActionDeviceId { get; set; }
+        [DataMember]
         public DeviceModeType Mode { get; set; }
+        [DataMember]
         public DeviceId LongPressActionDeviceId { get; set; }
     }
 }
