@@ -10,7 +10,9 @@ using Calbelia.Harmony.Web.Driver.Builder;
 using Calbelia.Harmony.Web.Driver.Builder.File;
 using Calbelia.Harmony.Web.Driver.Builder.Helper;
 using Calbelia.Harmony.Web.Driver.Builder.Interfaces;
+using Calbelia.Harmony.Web.Driver.Download;
 using Calbelia.Harmony.Web.Driver.Operation;
+using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Driver.Utility;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -158,6 +160,21 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(RemoteErrorKeys.Communication, DsErrorToWebErrorMap.GetRemoteErrorKey(DsErrorCodes.ParseErrorCode(error)));
             Assert.True(DsErrorCodes.IsOperationCanceled(new Calbelia.Harmony.Web.Driver.Operation.OperationCanceledException()));
             Assert.Throws<ArgumentOutOfRangeException>(() => DsErrorToWebErrorMap.GetRemoteErrorKey("DS0000X"));
+        }
+
+        static DownloadRomTemplateTask TemplateDownload(string address)
+        {
+            var unit = UnitFactory.CreateUnit(new UnitIdentifier("skin=15;;output_report_length=64;;input_report_length=64"));
+            return new DownloadRomTemplateTask(unit, new RomTemplate("Setup", "1.0.0"), new Uri(address));
+        }
+
+        /// <summary>A template's reply that is in before the worker waits for it still ends the wait.</summary>
+        [Fact]
+        public void ADownloadWhoseReplyCameBeforeTheWaitEndsIt()
+        {
+            var task = TemplateDownload("http://127.0.0.1:8122/RomData.svc");
+            task.OnCompleted();
+            Assert.True(System.Threading.Tasks.Task.Run(task.WaitToBeCompleted).Wait(5000));
         }
     }
 }

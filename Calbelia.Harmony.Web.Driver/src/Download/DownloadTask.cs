@@ -10,12 +10,12 @@ using Calbelia.Harmony.Web.Driver.Task;
 namespace Calbelia.Harmony.Web.Driver.Download
 {
     /// <summary>
-    /// Runs a WCF request on a worker and blocks the worker until the completion handler pulses the
-    /// shared lock.
+    /// Runs a WCF request on a worker and blocks the worker until the completion handler has run.
     /// </summary>
     public class DownloadTask : TaskBase
     {
         private object m_Lock = new object();
+        private bool m_Completed;
 
         public DownloadTask(IExtendedUnit unit, Uri uri)
         {
@@ -36,11 +36,14 @@ namespace Calbelia.Harmony.Web.Driver.Download
 
         public void WaitToBeCompleted()
         {
-            // Wait releases the lock while blocked; if OnCompleted pulses before this Wait starts,
-            // the pulse is lost and the worker blocks for good.
+            // Waits only while OnCompleted has not run, so a reply that came in before this call
+            // does not leave the worker blocked.
             lock (m_Lock)
             {
-                System.Threading.Monitor.Wait(m_Lock);
+                while (!m_Completed)
+                {
+                    System.Threading.Monitor.Wait(m_Lock);
+                }
             }
         }
 
@@ -48,6 +51,7 @@ namespace Calbelia.Harmony.Web.Driver.Download
         {
             lock (m_Lock)
             {
+                m_Completed = true;
                 // PulseAll wakes every thread waiting on this task, not just the one that issued
                 // the request.
                 System.Threading.Monitor.PulseAll(m_Lock);
