@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.DesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.ViewModels;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
+using Calbelia.Harmony.Web.Driver.Operation;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -160,6 +163,33 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(0, learned);
             Assert.Equal(UILanguageCommandState.Error, guide.ActiveLanguageCommand.State);
             Assert.Empty(kernel.Get<MockDataModel>().TaughtCommandsOf(43));
+        }
+
+        /// <summary>A cancel that the hub's answer outruns ends with that operation: the start asked for
+        /// meanwhile runs then, and the next operation's cancel reaches the desktop service.</summary>
+        [Fact]
+        public void ACancelThatTheAnswerOutrunsEndsWithTheOperation()
+        {
+            var mock = new MockDesktopServiceClient();
+            mock.SetRemoteSkin(MockHub.Skin);
+            var coordinator = new RemoteCommunicatorCoordinator(mock);
+            var completed = new List<OperationEventArgs>();
+            coordinator.OperationCompleted += (s, e) => completed.Add(e);
+            var unit = new OOHUnit();
+            unit.Properties["property"] = "{\"cmd\":\"sys.info\"}";
+
+            coordinator.StartOperation(RemoteOperationType.simplepostresponse, unit);
+            coordinator.CancelCurrentOperation();
+            coordinator.StartOperation(RemoteOperationType.syncRemote, unit);
+            MockProgram.WaitUntil(() => completed.Count == 2);
+            Assert.Equal(2, completed.Count);
+            Assert.All(completed, e => Assert.Null(e.Error));
+            Assert.False(coordinator.IsOperationBeingCanceled);
+
+            coordinator.StartOperation(RemoteOperationType.learnIR, unit);
+            coordinator.CancelCurrentOperation();
+            MockProgram.WaitUntil(() => completed.Count == 3);
+            Assert.True(DsErrorCodes.IsOperationCanceled(completed[2].Error));
         }
     }
 }

@@ -7,7 +7,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
 {
     /// <summary>
     /// Allows one desktop-service operation at a time. A request made while a cancel is pending is
-    /// kept and started once the cancelled operation completes.
+    /// kept and started once the operation being cancelled completes, however it ends.
     /// </summary>
     public class RemoteCommunicatorCoordinator
     {
@@ -101,9 +101,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                 // Cleared first so the deferred StartOperation below is not rejected as busy. The
                 // lock is re-entrant on the same thread.
                 CurrentOperationName = String.Empty;
-                // The cancel flag and the deferred start are handled only when the completion
-                // error counts as a cancellation.
-                if (IsOperationCanceled(e.Error))
+                // A cancel asked for ends with the operation, whether it completes cancelled, with
+                // another error or normally; then the deferred start runs.
+                if (IsOperationBeingCanceled || IsOperationCanceled(e.Error))
                 {
                     IsOperationBeingCanceled = false;
                     if (!String.IsNullOrEmpty(DeferredOperationName))
