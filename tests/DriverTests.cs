@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Xml.Linq;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
@@ -175,6 +177,31 @@ namespace Calbelia.Harmony.Web.Tests
             var task = TemplateDownload("http://127.0.0.1:8122/RomData.svc");
             task.OnCompleted();
             Assert.True(System.Threading.Tasks.Task.Run(task.WaitToBeCompleted).Wait(5000));
+        }
+
+        /// <summary>A template service on an https address is asked over TLS, and its failure ends the download.</summary>
+        [Fact]
+        public void AnHttpsTemplateAddressIsAskedForOverTls()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var task = TemplateDownload("https://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/RomData.svc");
+                var work = System.Threading.Tasks.Task.Run(() => task.DoWork(null, null));
+                var accept = listener.AcceptTcpClientAsync();
+                Assert.True(accept.Wait(10000));
+                using (TcpClient client = accept.Result)
+                {
+                    Assert.Equal(0x16, client.GetStream().ReadByte()); // a TLS handshake record
+                }
+                Assert.True(work.Wait(10000));
+                Assert.Null(task.Template.Template);
+            }
+            finally
+            {
+                listener.Stop();
+            }
         }
     }
 }

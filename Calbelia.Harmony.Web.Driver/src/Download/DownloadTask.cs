@@ -26,7 +26,8 @@ namespace Calbelia.Harmony.Web.Driver.Download
             // rejected by the binding.
             binding.MaxBufferSize = 2065536;
             binding.MaxReceivedMessageSize = 2065536;
-            binding.Security.Mode = BasicHttpSecurityMode.None;
+            // An https address is asked over TLS, with the server's certificate checked.
+            binding.Security.Mode = uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
             EndpointAddress endPoint = new EndpointAddress(uri);
             RomDataClient = new RomDataLibraryClient(binding, endPoint);
         }
