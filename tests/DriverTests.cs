@@ -164,10 +164,15 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => DsErrorToWebErrorMap.GetRemoteErrorKey("DS0000X"));
         }
 
+        /// <summary>A plugged-in remote of skin 15, as the desktop service describes it.</summary>
+        static IExtendedUnit Remote()
+        {
+            return UnitFactory.CreateUnit(new UnitIdentifier("bcd_version_number=15;;output_report_length=64;;input_report_length=64"));
+        }
+
         static DownloadRomTemplateTask TemplateDownload(string address)
         {
-            var unit = UnitFactory.CreateUnit(new UnitIdentifier("skin=15;;output_report_length=64;;input_report_length=64"));
-            return new DownloadRomTemplateTask(unit, new RomTemplate("Setup", "1.0.0"), new Uri(address));
+            return new DownloadRomTemplateTask(Remote(), new RomTemplate("Setup", "1.0.0"), new Uri(address));
         }
 
         /// <summary>A template's reply that is in before the worker waits for it still ends the wait.</summary>
@@ -202,6 +207,24 @@ namespace Calbelia.Harmony.Web.Tests
             {
                 listener.Stop();
             }
+        }
+
+        /// <summary>An operation whose data its service fails to give fails, and the download ends.</summary>
+        [Fact]
+        public void AnOperationWhoseDataDownloadFailsFails()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            IExtendedUnit unit = Remote();
+            unit.OperationData.DataUri = new Uri("http://127.0.0.1:" + port + "/RomData.svc");
+            var operation = new OperationBase(unit, null, "upgrade");
+            var task = new DownloadOperationDataTask(operation);
+            Assert.True(System.Threading.Tasks.Task.Run(() => task.DoWork(null, null)).Wait(10000));
+            task.RunWorkerCompleted(null, null);
+            Assert.True(operation.HasFailed());
+            Assert.Equal(OperationBase.ConstantStatusFailed, operation.Status);
         }
     }
 }

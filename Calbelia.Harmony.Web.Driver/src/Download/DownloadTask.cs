@@ -94,14 +94,33 @@ namespace Calbelia.Harmony.Web.Driver.Download
 
        private void OnRequestOperationDataCompleted(object sender, RequestOperationDataCompletedEventArgs e)
         {
-           // e.Result is read without checking e.Error, so a failed call raises here and
-           // OnCompleted is not reached.
-           RomDataService.OperationData op = e.Result;
-           m_Operation.RomManager.OperationData = new Operation.OperationData(op.DataStream, op.DataType);
+           // A failed call fails the operation, whose later tasks are then dropped; the waiter is
+           // released either way.
+           if (e.Error == null)
+           {
+               RomDataService.OperationData op = e.Result;
+               m_Operation.RomManager.OperationData = new Operation.OperationData(op.DataStream, op.DataType);
+           }
+           else
+           {
+               m_Operation.ReactToError(e.Error);
+           }
 
            OnCompleted();
             
         }
+
+       /// <summary>
+       /// An operation failed by its data download is completed here, on the thread its other tasks
+       /// complete on, since its later tasks are dropped and never complete it.
+       /// </summary>
+       public override void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+       {
+           if (m_Operation.HasFailed())
+           {
+               m_Operation.Completed();
+           }
+       }
 
        /// <summary>
        /// The task counts as canceled once its operation reports failure.
