@@ -2,6 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Sockets;
 using System.Text;
 using System.Xml.Linq;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
@@ -10,7 +12,9 @@ using Calbelia.Harmony.Web.Driver.Builder;
 using Calbelia.Harmony.Web.Driver.Builder.File;
 using Calbelia.Harmony.Web.Driver.Builder.Helper;
 using Calbelia.Harmony.Web.Driver.Builder.Interfaces;
+using Calbelia.Harmony.Web.Driver.Download;
 using Calbelia.Harmony.Web.Driver.Operation;
+using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Driver.Utility;
 using ICSharpCode.SharpZipLib.Zip;
 using Xunit;
@@ -158,6 +162,69 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(RemoteErrorKeys.Communication, DsErrorToWebErrorMap.GetRemoteErrorKey(DsErrorCodes.ParseErrorCode(error)));
             Assert.True(DsErrorCodes.IsOperationCanceled(new Calbelia.Harmony.Web.Driver.Operation.OperationCanceledException()));
             Assert.Throws<ArgumentOutOfRangeException>(() => DsErrorToWebErrorMap.GetRemoteErrorKey("DS0000X"));
+        }
+
+        /// <summary>A plugged-in remote of skin 15, as the desktop service describes it.</summary>
+        static IExtendedUnit Remote()
+        {
+            return UnitFactory.CreateUnit(new UnitIdentifier("bcd_version_number=15;;output_report_length=64;;input_report_length=64"));
+        }
+
+        static DownloadRomTemplateTask TemplateDownload(string address)
+        {
+            return new DownloadRomTemplateTask(Remote(), new RomTemplate("Setup", "1.0.0"), new Uri(address));
+        }
+
+        /// <summary>A template's reply that is in before the worker waits for it still ends the wait.</summary>
+        [Fact]
+        public void ADownloadWhoseReplyCameBeforeTheWaitEndsIt()
+        {
+            var task = TemplateDownload("http://127.0.0.1:8122/RomData.svc");
+            task.OnCompleted();
+            Assert.True(System.Threading.Tasks.Task.Run(task.WaitToBeCompleted).Wait(5000));
+        }
+
+        /// <summary>A template service on an https address is asked over TLS, and its failure ends the download.</summary>
+        [Fact]
+        public void AnHttpsTemplateAddressIsAskedForOverTls()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            try
+            {
+                var task = TemplateDownload("https://127.0.0.1:" + ((IPEndPoint)listener.LocalEndpoint).Port + "/RomData.svc");
+                var work = System.Threading.Tasks.Task.Run(() => task.DoWork(null, null));
+                var accept = listener.AcceptTcpClientAsync();
+                Assert.True(accept.Wait(10000));
+                using (TcpClient client = accept.Result)
+                {
+                    Assert.Equal(0x16, client.GetStream().ReadByte()); // a TLS handshake record
+                }
+                Assert.True(work.Wait(10000));
+                Assert.Null(task.Template.Template);
+            }
+            finally
+            {
+                listener.Stop();
+            }
+        }
+
+        /// <summary>An operation whose data its service fails to give fails, and the download ends.</summary>
+        [Fact]
+        public void AnOperationWhoseDataDownloadFailsFails()
+        {
+            var closed = new TcpListener(IPAddress.Loopback, 0);
+            closed.Start();
+            int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+            closed.Stop();
+            IExtendedUnit unit = Remote();
+            unit.OperationData.DataUri = new Uri("http://127.0.0.1:" + port + "/RomData.svc");
+            var operation = new OperationBase(unit, null, "upgrade");
+            var task = new DownloadOperationDataTask(operation);
+            Assert.True(System.Threading.Tasks.Task.Run(() => task.DoWork(null, null)).Wait(10000));
+            task.RunWorkerCompleted(null, null);
+            Assert.True(operation.HasFailed());
+            Assert.Equal(OperationBase.ConstantStatusFailed, operation.Status);
         }
     }
 }

@@ -10,12 +10,12 @@ using Calbelia.Harmony.Web.Driver.Task;
 namespace Calbelia.Harmony.Web.Driver.Download
 {
     /// <summary>
-    /// Runs a WCF request on a worker and blocks the worker until the completion handler pulses the
-    /// shared lock.
+    /// Runs a WCF request on a worker and blocks the worker until the completion handler has run.
     /// </summary>
     public class DownloadTask : TaskBase
     {
         private object m_Lock = new object();
+        private bool m_Completed;
 
         public DownloadTask(IExtendedUnit unit, Uri uri)
         {
@@ -26,7 +26,8 @@ namespace Calbelia.Harmony.Web.Driver.Download
             // rejected by the binding.
             binding.MaxBufferSize = 2065536;
             binding.MaxReceivedMessageSize = 2065536;
-            binding.Security.Mode = BasicHttpSecurityMode.None;
+            // An https address is asked over TLS, with the server's certificate checked.
+            binding.Security.Mode = uri.Scheme == Uri.UriSchemeHttps ? BasicHttpSecurityMode.Transport : BasicHttpSecurityMode.None;
             EndpointAddress endPoint = new EndpointAddress(uri);
             RomDataClient = new RomDataLibraryClient(binding, endPoint);
         }
@@ -36,11 +37,14 @@ namespace Calbelia.Harmony.Web.Driver.Download
 
         public void WaitToBeCompleted()
         {
-            // Wait releases the lock while blocked; if OnCompleted pulses before this Wait starts,
-            // the pulse is lost and the worker blocks for good.
+            // Waits only while OnCompleted has not run, so a reply that came in before this call
+            // does not leave the worker blocked.
             lock (m_Lock)
             {
-                System.Threading.Monitor.Wait(m_Lock);
+                while (!m_Completed)
+                {
+                    System.Threading.Monitor.Wait(m_Lock);
+                }
             }
         }
 
@@ -48,6 +52,7 @@ namespace Calbelia.Harmony.Web.Driver.Download
         {
             lock (m_Lock)
             {
+                m_Completed = true;
                 // PulseAll wakes every thread waiting on this task, not just the one that issued
                 // the request.
                 System.Threading.Monitor.PulseAll(m_Lock);
@@ -89,14 +94,33 @@ namespace Calbelia.Harmony.Web.Driver.Download
 
        private void OnRequestOperationDataCompleted(object sender, RequestOperationDataCompletedEventArgs e)
         {
-           // e.Result is read without checking e.Error, so a failed call raises here and
-           // OnCompleted is not reached.
-           RomDataService.OperationData op = e.Result;
-           m_Operation.RomManager.OperationData = new Operation.OperationData(op.DataStream, op.DataType);
+           // A failed call fails the operation, whose later tasks are then dropped; the waiter is
+           // released either way.
+           if (e.Error == null)
+           {
+               RomDataService.OperationData op = e.Result;
+               m_Operation.RomManager.OperationData = new Operation.OperationData(op.DataStream, op.DataType);
+           }
+           else
+           {
+               m_Operation.ReactToError(e.Error);
+           }
 
            OnCompleted();
             
         }
+
+       /// <summary>
+       /// An operation failed by its data download is completed here, on the thread its other tasks
+       /// complete on, since its later tasks are dropped and never complete it.
+       /// </summary>
+       public override void RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+       {
+           if (m_Operation.HasFailed())
+           {
+               m_Operation.Completed();
+           }
+       }
 
        /// <summary>
        /// The task counts as canceled once its operation reports failure.
