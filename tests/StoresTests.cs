@@ -1,5 +1,8 @@
+using System;
 using System.Collections.ObjectModel;
 using System.Linq;
+using System.Net;
+using System.Reflection;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Access.Interfaces;
@@ -106,6 +109,46 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Same(error, Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(new ObservableCollection<Activity>(), new ResponseData(false, error, null))));
             Assert.Throws<System.Exception>(() => store.GetActivitiesCompleted(null, new ResponseData(true, null, null)));
             Assert.Equal(before, GlobalState.Account.Activities);
+        }
+
+        /// <summary>The content manager's home automation calls, answered at once: a load with Reply and Status, a
+        /// save with the configuration it was given, kept in Saved.</summary>
+        public class AutomationService : DispatchProxy
+        {
+            public AutomationConfigData Reply;
+            public HttpStatusCode Status = HttpStatusCode.OK;
+            public AutomationConfigData Saved;
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                var callback = (Action<AutomationConfigData, HttpStatusCode>)args[args.Length - 1];
+                if (method.Name == "SaveAutomationConfig")
+                    callback(Saved = (AutomationConfigData)args[0], HttpStatusCode.OK);
+                else
+                    callback(Reply, Status);
+                return null;
+            }
+        }
+
+        /// <summary>An update of the home automation configuration (not the load alone) saves the configuration it
+        /// loaded, after the caller's device update, and then ends.</summary>
+        [Fact]
+        public void AnAutomationUpdateSavesTheConfigurationItLoaded()
+        {
+            MockProgram.SignIn();
+            GlobalState.Product = new Product { SupportedCapabilities = new ObservableCollection<ProductCapability> { new ProductCapability { Name = "HomeAutomation" } } };
+            var manager = DispatchProxy.Create<IWebContentManager, AutomationService>();
+            var service = (AutomationService)(object)manager;
+            service.Reply = new AutomationConfigData { AutomationConfig = new AutomationConfig { id = "config-1" }, ETag = "1" };
+
+            bool updated = false;
+            bool? ended = null;
+            AutomationConfigHelper.UpdateHomeAutomationConfigWithSpecificUpdateDetails(manager, () => updated = true, ok => ended = ok);
+            MockProgram.Pump(() => ended != null);
+
+            Assert.True(updated);
+            Assert.Equal("config-1", service.Saved.AutomationConfig.id);
+            Assert.True(ended);
         }
 
         /// <summary>A web enum value whose name the platform's contract lacks (the device search's

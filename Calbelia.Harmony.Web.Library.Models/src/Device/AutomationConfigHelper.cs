@@ -226,6 +226,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                     automationConfigData.AutomationConfig = AutomationConfig;
                     if (_suppressSave)
                         TriggerAutomationUpdateCompletedCallBack(true);
+                    else
+                        TriggerSaveAutomationConfig();
                 }
             });
         }
@@ -270,8 +272,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
 
         private static void AutomationConfigSaveCompleted(AutomationConfigData automationConfigData, HttpStatusCode statusCode)
         {
-            // Conflict or PreconditionFailed means the server copy changed; it is fetched again
-            // rather than retrying the save.
+            // Conflict or PreconditionFailed means the server copy changed; it is fetched again,
+            // and the fresh copy is updated and saved once more.
             if (statusCode == HttpStatusCode.Conflict || statusCode == HttpStatusCode.PreconditionFailed) //"Updated detected" case
             {
                 SmartDispatcher.BeginInvoke(() =>
