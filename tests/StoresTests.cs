@@ -131,9 +131,9 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>An update of the home automation configuration (not the load alone) saves the configuration it
-        /// loaded, after the caller's device update, and then ends.</summary>
+        /// loaded, after the caller's device update, and then ends; a load that finds no configuration ends too.</summary>
         [Fact]
-        public void AnAutomationUpdateSavesTheConfigurationItLoaded()
+        public void AnAutomationUpdateSavesTheConfigurationItLoadedAndALoadOfNoneEnds()
         {
             MockProgram.SignIn();
             GlobalState.Product = new Product { SupportedCapabilities = new ObservableCollection<ProductCapability> { new ProductCapability { Name = "HomeAutomation" } } };
@@ -148,6 +148,14 @@ namespace Calbelia.Harmony.Web.Tests
 
             Assert.True(updated);
             Assert.Equal("config-1", service.Saved.AutomationConfig.id);
+            Assert.True(ended);
+
+            // the service keeps no configuration for the account: the gallery's load still ends
+            service.Reply = null;
+            service.Status = HttpStatusCode.NotFound;
+            ended = null;
+            AutomationConfigHelper.GetHomeAutomationConfigForCurrentAccount(manager, ok => ended = ok);
+            MockProgram.Pump(() => ended != null);
             Assert.True(ended);
         }
 

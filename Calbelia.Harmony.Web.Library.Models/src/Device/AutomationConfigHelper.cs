@@ -217,7 +217,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                         Name = "Comment",
                         Value = "AutomationConfigHelper:GetAutomationConfigCompleted"
                     });
-                // A null reply leaves state unchanged and never fires the completed callback.
+                // A null reply (no configuration kept for the account) leaves state unchanged; a
+                // load still ends with success, an update ends with failure as nothing was saved.
                 if (automationConfigData != null)
                 {
                     GlobalState.CurrentAutomationConfigData = automationConfigData;
@@ -229,6 +230,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                     else
                         TriggerSaveAutomationConfig();
                 }
+                else
+                    TriggerAutomationUpdateCompletedCallBack(_suppressSave);
             });
         }
 
