@@ -2,10 +2,12 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Resources;
 using Newtonsoft.Json.Linq;
 using Xunit;
 using WebDevice = Calbelia.Harmony.Web.Data.Web.Device;
+using Icon = Calbelia.Harmony.Web.Data.Web.Icon;
 
 namespace Calbelia.Harmony.Web.Tests
 {
@@ -88,6 +90,19 @@ namespace Calbelia.Harmony.Web.Tests
                 Assert.True(Closed(screen, "DeleteGroupPopup", new[] { "Lights", "Downstairs" }), "the deleted group stays listed");
                 Assert.Equal(new[] { "Lights: Hall lamp, Kitchen light, Desk lamp, Porch light", "Downstairs: Hall lamp, Kitchen light" }, HubGroups(hub));
                 Assert.Empty(screen.Errors);
+            }
+        }
+
+        /// <summary>The devices of a type, as the group popups list them: light bulbs, like lamps, are the lights of the
+        /// hub's lamps group.</summary>
+        [Fact]
+        public void LightBulbsAreTheLampsGroupsLights()
+        {
+            using (Screen screen = OnTheGroups(out MockHub hub))
+            {
+                string[] lights = { "Hall lamp", "Kitchen light", "Desk lamp", "Porch light" };
+                Assert.Equal(lights, GlobalState.GetDevicesOfType(Icon.Lamp).Select(d => d.Name));
+                Assert.Equal(lights, GlobalState.GetDevicesOfType(Icon.LIGHTBULB).Select(d => d.Name));
             }
         }
 

@@ -437,14 +437,13 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                 if (v_AutomationConfigData.AutomationConfig.groups != null)
                                 {
                                     string v_Key = string.Empty;
-                                    // The type picks one of the fixed group keys. PLUG and
-                                    // LIGHTBULB both map to m_PlugsGroupKey, BLIND and COVERING to
-                                    // m_BlindsGroupKey, and every other type, LAMP included, to
+                                    // The type picks one of the fixed group keys. PLUG maps to
+                                    // m_PlugsGroupKey, BLIND and COVERING to m_BlindsGroupKey, and
+                                    // every other type, LAMP and LIGHTBULB included, to
                                     // m_LampsGroupKey.
                                     switch (type)
                                     {
                                         case Icon.Plug:
-                                        case Icon.LIGHTBULB:
                                             v_Key = m_PlugsGroupKey;
                                             break;
 
@@ -453,6 +452,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Common.State
                                             v_Key = m_BlindsGroupKey;
                                             break;
 
+                                        case Icon.LIGHTBULB:
                                         default:
                                             v_Key = m_LampsGroupKey;
                                             break;
