@@ -8,6 +8,11 @@ using System.Windows.Media.Imaging;
 using C1.Silverlight.RichTextBox;
 using C1.Silverlight.RichTextBox.Documents;
 using System.Windows.Input;
+using System.Reflection;
+using System.Windows.Controls.Primitives;
+using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RatingControls;
+using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RatingControls.ViewModels;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Data.Web.ActivityManager;
 using Calbelia.Harmony.Web.Library.Common;
@@ -153,6 +158,40 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("Power On", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOn }, typeof(string), null, null));
             Assert.Equal("Power Off", converter.Convert(new PowerActivityAction { PowerType = PowerActionType.PowerOff }, typeof(string), null, null));
             Assert.Equal(string.Empty, converter.Convert(null, typeof(string), null, null));
+        }
+
+        /// <summary>The account manager's setup rating call, kept in Sent and not answered.</summary>
+        public class SetupRatings : DispatchProxy
+        {
+            public object[] Sent;
+
+            protected override object Invoke(MethodInfo method, object[] args)
+            {
+                if (method.Name == "AddSetupRatingAsync")
+                    Sent = args;
+                return null;
+            }
+        }
+
+        /// <summary>Cancel on the comment box of a low rating saves the rating alone, without the category and the
+        /// comment picked in the box.</summary>
+        [Fact]
+        public void CancellingALowRatingsCommentSavesTheRatingAlone()
+        {
+            // the control's own locator gives its layout the program's (mock) view model
+            Library.WFM.Silverlight.Data.ServiceLocator.SetModules(new Data.MockHarmonyPlatform.Module.MockHarmonyPlatformModule(), new HarmonyMockWebModule());
+            var manager = DispatchProxy.Create<IWebAccountManager, SetupRatings>();
+            var model = new RatingControlViewModel { AccountManager = manager };
+            var control = new RatingControl { ViewModel = model };
+            model.SelectedRatingIndex = 0;
+            Assert.True(model.CommentBoxVisibility);
+            model.SelectedCategory = model.CategoryList[1];
+            model.Comment = "Hard to set up";
+
+            typeof(ButtonBase).GetMethod("OnClick", BindingFlags.NonPublic | BindingFlags.Instance, null, Type.EmptyTypes, null).Invoke(control.FindName("Cancel"), null);
+
+            Assert.Equal(new object[] { (byte)1, "", SetupRatingCommentCategoryType.None }, ((SetupRatings)(object)manager).Sent.Take(3));
+            Assert.False(model.CommentBoxVisibility);
         }
 
         [Fact]

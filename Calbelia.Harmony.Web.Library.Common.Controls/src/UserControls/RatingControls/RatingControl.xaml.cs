@@ -54,12 +54,14 @@ namespace Calbelia.Harmony.Web.Library.Common.Controls.UserControls.RatingContro
     }
 
     /// <summary>
-    /// Cancel still saves the rating, only without a category, because the comment box appeared
-    /// before any save for low ratings.
+    /// Cancel still saves the rating, only without the category and comment picked in the box,
+    /// because the comment box appeared before any save for low ratings.
     /// </summary>
     private void Cancel_Click(object sender, RoutedEventArgs e)
     {
       (ViewModel as RatingControlViewModel).CommentBoxVisibility = false;
+      (ViewModel as RatingControlViewModel).SelectedCategory = null;
+      (ViewModel as RatingControlViewModel).Comment = string.Empty;
       (ViewModel as RatingControlViewModel).SaveRatings();
     }
 
