@@ -112,18 +112,23 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>The content manager's home automation calls, answered at once: a load with Reply and Status, a
-        /// save with the configuration it was given, kept in Saved.</summary>
+        /// save with SaveStatus and the configuration it was given, kept in Saved.</summary>
         public class AutomationService : DispatchProxy
         {
             public AutomationConfigData Reply;
             public HttpStatusCode Status = HttpStatusCode.OK;
             public AutomationConfigData Saved;
+            public HttpStatusCode SaveStatus = HttpStatusCode.OK;
 
             protected override object Invoke(MethodInfo method, object[] args)
             {
                 var callback = (Action<AutomationConfigData, HttpStatusCode>)args[args.Length - 1];
                 if (method.Name == "SaveAutomationConfig")
-                    callback(Saved = (AutomationConfigData)args[0], HttpStatusCode.OK);
+                {
+                    Saved = (AutomationConfigData)args[0];
+                    // a refused save is answered without data, as the content manager does
+                    callback(SaveStatus == HttpStatusCode.OK ? Saved : null, SaveStatus);
+                }
                 else
                     callback(Reply, Status);
                 return null;
@@ -131,7 +136,8 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         /// <summary>An update of the home automation configuration (not the load alone) saves the configuration it
-        /// loaded, after the caller's device update, and then ends; a load that finds no configuration ends too.</summary>
+        /// loaded, after the caller's device update, and then ends, with failure when the save is refused; a load that
+        /// finds no configuration ends too.</summary>
         [Fact]
         public void AnAutomationUpdateSavesTheConfigurationItLoadedAndALoadOfNoneEnds()
         {
@@ -149,6 +155,13 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.True(updated);
             Assert.Equal("config-1", service.Saved.AutomationConfig.id);
             Assert.True(ended);
+
+            // the service refuses the save: the update ends with failure
+            service.SaveStatus = HttpStatusCode.BadRequest;
+            ended = null;
+            AutomationConfigHelper.UpdateHomeAutomationConfigWithSpecificUpdateDetails(manager, () => { }, ok => ended = ok);
+            MockProgram.Pump(() => ended != null);
+            Assert.False(ended);
 
             // the service keeps no configuration for the account: the gallery's load still ends
             service.Reply = null;

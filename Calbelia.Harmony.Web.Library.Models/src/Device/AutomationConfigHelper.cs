@@ -291,6 +291,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                             GetAutomationConfigCompleted);
                 });
             }
+            else if (automationConfigData == null) // the service refused the save
+            {
+                TriggerAutomationUpdateCompletedCallBack(false);
+            }
             else
             {
                 GetAutomationConfigForPost();
