@@ -217,7 +217,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                         Name = "Comment",
                         Value = "AutomationConfigHelper:GetAutomationConfigCompleted"
                     });
-                // A null reply leaves state unchanged and never fires the completed callback.
+                // A null reply (no configuration kept for the account) leaves state unchanged; a
+                // load still ends with success, an update ends with failure as nothing was saved.
                 if (automationConfigData != null)
                 {
                     GlobalState.CurrentAutomationConfigData = automationConfigData;
@@ -226,7 +227,11 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                     automationConfigData.AutomationConfig = AutomationConfig;
                     if (_suppressSave)
                         TriggerAutomationUpdateCompletedCallBack(true);
+                    else
+                        TriggerSaveAutomationConfig();
                 }
+                else
+                    TriggerAutomationUpdateCompletedCallBack(_suppressSave);
             });
         }
 
@@ -270,8 +275,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
 
         private static void AutomationConfigSaveCompleted(AutomationConfigData automationConfigData, HttpStatusCode statusCode)
         {
-            // Conflict or PreconditionFailed means the server copy changed; it is fetched again
-            // rather than retrying the save.
+            // Conflict or PreconditionFailed means the server copy changed; it is fetched again,
+            // and the fresh copy is updated and saved once more.
             if (statusCode == HttpStatusCode.Conflict || statusCode == HttpStatusCode.PreconditionFailed) //"Updated detected" case
             {
                 SmartDispatcher.BeginInvoke(() =>
@@ -285,6 +290,10 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                             string.Empty,
                             GetAutomationConfigCompleted);
                 });
+            }
+            else if (automationConfigData == null) // the service refused the save
+            {
+                TriggerAutomationUpdateCompletedCallBack(false);
             }
             else
             {
