@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
@@ -5,6 +6,7 @@ using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.Messages;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models.Activity;
+using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
 using Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.ViewModels;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
@@ -84,6 +86,26 @@ namespace Calbelia.Harmony.Web.Tests
             model.SelectedInput = tuner;
             Assert.False(hdmi.IsSelected);
             Assert.True(tuner.IsSelected);
+        }
+
+        [Fact]
+        public void TheZoneSelectorOfAnActivityWithoutAMainZoneDeviceListsNoZones()
+        {
+            var store = MockProgram.SignIn().Get<ActivityStore>();
+            // the types the activity set-up offers, none recommended here
+            GlobalState.SetValue("/temp/recommendedAvailableActivityTypes", new ObservableCollection<RecommendedActivity>());
+            bool ready = false;
+            store.Initialize(ActivityType.ListenToMusic, () => ready = true);
+            MockProgram.Pump(() => ready);
+            // the account's first device, no receiver's main zone
+            store.SelectedDevicesInActivity = new List<long> { GlobalState.Account.Devices.First().DeviceId };
+            var state = new StateList();
+            state.Task.SetState("temp/activityStore", store);
+
+            var model = new AddActivityZoneSelectorUserControlModel { State = state };
+
+            Assert.Empty(model.AvailableZones);
+            Assert.Equal(GuidedFlowCommandState.Disabled, model.NextButtonState);
         }
     }
 }

@@ -289,7 +289,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             // If any already-selected zone belongs to the main-zone device or one of its children,
             // the list is kept as is. The existing Zone instances and their selection survive a
             // state refresh instead of being rebuilt.
-            if (GlobalState.Devices.ToList().Where(device => (device.ParentDeviceId == mainZoneDevice.DeviceId || device.DeviceId == mainZoneDevice.DeviceId))
+            if (mainZoneDevice != null && GlobalState.Devices.ToList().Where(device => (device.ParentDeviceId == mainZoneDevice.DeviceId || device.DeviceId == mainZoneDevice.DeviceId))
                 .Any(device => SelectedZones.Any(zone => zone.DeviceId == device.DeviceId)))
             {
                 return;
