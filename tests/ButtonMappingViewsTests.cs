@@ -4,6 +4,7 @@ using System.Linq;
 using System.Windows.Shapes;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Library.ButtonMappingUtils.Messages;
 using Calbelia.Harmony.Web.Library.Common.Controls;
 using Calbelia.Harmony.Web.Library.WFM.Core.State;
 using Calbelia.Harmony.Web.Library.WFM.Core.Views;
@@ -85,6 +86,27 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal("save", navigated);
             var play = ReadBack(locator, device.Id, null).Buttons.OfType<HardRemoteButton>().Single(b => b.ButtonKey == "Play");
             Assert.Equal(command.Name, ((ButtonCommandAction)play.ButtonAction).CommandName);
+        }
+
+        [Fact]
+        public void WithNoButtonOrNoItemNothingIsAssignedAndTheCommandIsNotMarkedMapped()
+        {
+            var locator = Customize(() => GlobalState.Account.Devices.First());
+            var device = GlobalState.Account.Devices.First();
+            var page = Show<HardButtonsViewModel>(locator, c => { });
+            page.AvailableNamedPaths = new Dictionary<string, Shape> { { "Play", new Path() } };
+            page.Initialize();
+            MockProgram.Pump(() => page.UIButtons != null && page.UIButtons.Count > 0 && device.LanguageCommands != null && device.LanguageCommands.Count > 0);
+            var play = page.UIButtons.Single(b => b.PathKey == "Play");
+            var action = play.ButtonMap.ButtonAction;
+            var command = device.LanguageCommands.First(c => c.Name != "Play" && !c.IsMapped);
+
+            page.ModifyHardButtonAssignment(null, command, ButtonCommandPressActionMessage.ButtonPressAction.CommandBoth);
+            Assert.False(command.IsMapped);
+
+            // the long press tooltip's sequence for an item that is no sequence is null
+            page.ModifyHardButtonAssignment(play, null, ButtonCommandPressActionMessage.ButtonPressAction.SequenceBoth);
+            Assert.Same(action, play.ButtonMap.ButtonAction);
         }
 
         [Fact]

@@ -437,10 +437,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                 {
                     ButtonShortPressDisplayText = ButtonLongPressDisplayText;
                 }
-            }
 
-            // mark mappableitem as mapped
-            ((IMappableItem)mappedItem).IsMapped = true;
+                // mark mappableitem as mapped
+                ((IMappableItem)mappedItem).IsMapped = true;
+            }
         }
 
         /// <summary>
