@@ -158,6 +158,27 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void EachChangeOfTheAccountsDevicesRebuildsTheButtonsTabsListsOnlyOnce()
+        {
+            using (var screen = Dashboard())
+            {
+                Tab(screen, DashboardTabName.Buttons);
+                var buttons = (Library.WFM.Silverlight.Views.ViewModel)((Library.WFM.Silverlight.UserControls.StatefulUserControl)screen.View("ButtonsControl")).ViewModel;
+                screen.Wait(0.5);
+                int rebuilds = 0;
+                buttons.PropertyChanged += (s, e) => rebuilds += e.PropertyName == "ScreenOptionsChangeTargetList" ? 1 : 0;
+
+                // the TV gone from the account and back: each change rebuilds the lists once, not once per earlier change
+                var tv = GlobalState.Account.Devices.First(d => d.Name == "Sony KdL-45DC23");
+                GlobalState.Account.Devices.Remove(tv);
+                Assert.Equal(1, rebuilds);
+                GlobalState.Account.Devices.Add(tv);
+                Assert.Equal(2, rebuilds);
+                Assert.Empty(screen.Errors);
+            }
+        }
+
+        [Fact]
         public void AnActivityRemovedOnTheDashboardIsGoneFromThePlatform()
         {
             using (var screen = Dashboard())

@@ -172,8 +172,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             }
 
 
-            // Activated subscribes to this message again, and Deactivated removes the
-            // subscription.
+            // Activated and ReloadActivitiesAndDevicesList replace this subscription rather than add
+            // another, and Deactivated removes it.
             Messenger.Subscribe<DeviceCollectionChangedMessage>(GlobalDevicesChanged);
 
             Messenger.Subscribe<ActivitiesReorderedListUpdatedMessage>(ActivitiesChanged);
@@ -541,11 +541,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 {
                     EntertainmentDevices = GlobalState.EntertainmentDevices;
                     HomeControlDevices = GlobalState.HomeAutomationDevices;
-
-                    Messenger.Unsubscribe<DeviceCollectionChangedMessage>(GlobalDevicesChanged);
                 }
             }
 
+            Messenger.Unsubscribe<DeviceCollectionChangedMessage>(GlobalDevicesChanged);
             Messenger.Subscribe<DeviceCollectionChangedMessage>(GlobalDevicesChanged);
 
             // Cleared before rebuilding, because the add-helpers append indices rather than

@@ -609,8 +609,8 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
         }
 
         /// <summary>
-        /// Subscribes to device changes each time the view is activated; Deactivated removes the
-        /// subscription.
+        /// Subscribes to device changes when the view is activated, once however often it is
+        /// activated; Deactivated removes the subscription.
         /// </summary>
         protected override void Activated()
         {
@@ -627,6 +627,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 ChangeScreenOptionsButtonEnabled = false;
             }
 
+            Messenger.Unsubscribe<DeviceCollectionChangedMessage>(GlobalDevicesChanged);
             Messenger.Subscribe<DeviceCollectionChangedMessage>(GlobalDevicesChanged);
         }
 
