@@ -100,6 +100,30 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Contains(device, GlobalState.Devices);
         }
 
+        /// <summary>A device update sent without a callback of its own (a power update here) is answered
+        /// through the callback kept from the request before.</summary>
+        [Fact]
+        public void AnUpdateWithoutACallbackAnswersTheOneKeptBefore()
+        {
+            var locator = MockProgram.SignIn();
+            var orchestrator = locator.Get<DeviceSaveOrchestrator>();
+            GlobalState.SetValue("/temp/selectedDevice", GlobalState.Devices.First());
+            var answers = new System.Collections.Generic.List<string>();
+            try
+            {
+                Messenger.Publish(new Library.Models.Messages.UpdateDeviceRequestMessage { State = new StateList(), UpdateAction = "Power", CallBack = answers.Add });
+                MockProgram.Pump(() => answers.Count == 1);
+                Messenger.Publish(new Library.Models.Messages.UpdateDeviceRequestMessage { State = new StateList(), UpdateAction = "Power" });
+                MockProgram.Pump(() => answers.Count == 2);
+            }
+            finally
+            {
+                orchestrator.Dispose();
+            }
+
+            Assert.Equal(new[] { "Success", "Success" }, answers);
+        }
+
         [Fact]
         public void AFailedActivityReadRaisesItsErrorAndLeavesTheAccountsList()
         {

@@ -156,7 +156,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 return;
             }
 
-            callback.Invoke("Success");
+            if (m_Callback != null)
+                m_Callback("Success");
         }
 
         public void UpdateActivities(StateList state)
