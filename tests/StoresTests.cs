@@ -124,6 +124,31 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(new[] { "Success", "Success" }, answers);
         }
 
+        /// <summary>An input update of a device left with no inputs, used by an activity with a chosen
+        /// input, answers its caller and leaves that input as it was.</summary>
+        [Fact]
+        public void AnInputUpdateOfADeviceWithNoInputsAnswersAndKeepsTheActivitiesInput()
+        {
+            var locator = MockProgram.SignIn();
+            var orchestrator = locator.Get<DeviceSaveOrchestrator>();
+            var role = GlobalState.Account.Activities.SelectMany(a => a.Roles).First(r => r.DeviceId != null);
+            role.SelectedInput = new ActivityInputState { Name = "HDMI 1" };
+            GlobalState.SetValue("/temp/selectedDevice", GlobalState.Devices.First(d => d.Id.Equals(role.DeviceId)));
+            string answer = null;
+            try
+            {
+                Messenger.Publish(new Library.Models.Messages.UpdateDeviceRequestMessage { State = new StateList(), UpdateAction = "Input", CallBack = s => answer = s });
+                MockProgram.Pump(() => answer != null);
+            }
+            finally
+            {
+                orchestrator.Dispose();
+            }
+
+            Assert.Equal("Success", answer);
+            Assert.Equal("HDMI 1", role.SelectedInput.Name);
+        }
+
         [Fact]
         public void AFailedActivityReadRaisesItsErrorAndLeavesTheAccountsList()
         {

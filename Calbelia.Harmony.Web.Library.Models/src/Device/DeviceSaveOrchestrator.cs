@@ -373,9 +373,9 @@ namespace Calbelia.Harmony.Web.Library.Models.Device
                 if (this.IsMatchDeviceAndRole(device, role))
                 {
                     // A role needs correcting only when its selected input name no longer matches
-                    // any of the device's inputs. It is then reset to the first input, and the
-                    // activity is marked for saving.
-                    if (deviceInputList.Where(item => role.SelectedInput.Name.Equals(item.InputName)).FirstOrDefault() == null)
+                    // any of the device's inputs, and the device has an input to take instead. It
+                    // is then reset to the first input, and the activity is marked for saving.
+                    if (deviceInputList.Count > 0 && deviceInputList.Where(item => role.SelectedInput.Name.Equals(item.InputName)).FirstOrDefault() == null)
                     {
                         //If the private remote is multizone and zone is greater than 1 then fix the private input name to download to remote separately
 
