@@ -160,6 +160,26 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(before, GlobalState.Account.Activities);
         }
 
+        /// <summary>The store set up for a second new activity, the types' roles loaded for the first, is ready
+        /// again.</summary>
+        [Fact]
+        public void AStoreSetUpForASecondNewActivityIsReadyAgain()
+        {
+            var store = MockProgram.SignIn().Get<ActivityStore>();
+            // the start's discovery on the mock platform lists no services
+            Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance.LoadServices(null);
+            GlobalState.SetValue("/temp/recommendedAvailableActivityTypes", new ObservableCollection<RecommendedActivity>());
+            bool ready = false;
+            store.Initialize(ActivityType.ListenToMusic, () => ready = true);
+            MockProgram.Pump(() => ready);
+            Assert.True(ready);
+
+            ready = false;
+            store.Initialize(ActivityType.WatchTV, () => ready = true);
+            MockProgram.Pump(() => ready);
+            Assert.True(ready);
+        }
+
         /// <summary>The content manager's home automation calls, answered at once: a load with Reply and Status, a
         /// save with SaveStatus and the configuration it was given, kept in Saved.</summary>
         public class AutomationService : DispatchProxy

@@ -377,7 +377,7 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity {
 
         public void LoadDefaultActivityTypeRolesMapping(Action callback) {
             // Roles are fetched only once, while the mapping is null or empty. When it is already
-            // loaded, the callback is not invoked.
+            // loaded, the callback is invoked at once.
             if (m_DefaultActivityTypeRoleMapping == null || m_DefaultActivityTypeRoleMapping.Keys.Count == 0) {
                 this.UserAccountDirector.GetActivityTypesAndRolesAsync(
                     m_CurrentActivity.AccountId,
@@ -385,6 +385,8 @@ namespace Calbelia.Harmony.Web.Library.Models.Activity {
                     new ResponseData(false, null,
                                      new HarmonyWebUserState(null, callback)));
             }
+            else
+                callback();
         }
 
         public void GetSmartTVNames(Action callback) {
