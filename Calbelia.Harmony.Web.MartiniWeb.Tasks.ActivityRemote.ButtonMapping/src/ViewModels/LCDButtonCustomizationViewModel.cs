@@ -661,12 +661,12 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
         }
         public void SaveCompleted(ResponseData data)
         {
-            // Only a result with no error and no cancellation navigates. A failure is logged and
-            // rethrown, and the busy indicator is not hidden on that path. A cancelled save with
-            // no error does nothing here.
+            // Only a result with no error and no cancellation navigates. The busy indicator is
+            // hidden for every outcome; a failure is logged and rethrown, and a cancelled save with
+            // no error leaves the user on the page.
+            UIStateHelper.HideBusy();
             if (data.Error == null && !data.Cancelled)
             {
-                UIStateHelper.HideBusy();
                 if (DeviceOperationHelper.IsFlaskIntegrationFlow())
                 {
                     FlaskIntegrationHelper.TerminateOperation();
