@@ -70,6 +70,32 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void RemovingADeviceWithActivitiesDeletesItsChildDeviceOnThePlatformToo()
+        {
+            var locator = SignIn();
+            GlobalState.Product.SupportedCapabilities = new System.Collections.ObjectModel.ObservableCollection<ProductCapability>
+            {
+                new ProductCapability { Name = SupportedCapability.WebActivities.ToString() }
+            };
+            var device = GlobalState.Account.Devices.First();
+            var child = GlobalState.Account.Devices.Last();
+            child.ParentDeviceId = device.DeviceId;
+            GlobalState.Account.Activities.First().ParticipatingDeviceIds = new System.Collections.ObjectModel.ObservableCollection<long> { device.DeviceId };
+            var popup = locator.Get<RemoveDevicePopupUserControlModel>();
+            bool removed = false;
+            popup.OnDeviceRemoved += (s, e) => removed = true;
+
+            popup.SelectedDevice = device;
+            popup.RefreshDeleteConfirmationProperties();
+            popup.HandleDeleteDeviceAndActivitiesClick();
+            MockProgram.Pump(() => removed);
+
+            Assert.DoesNotContain(GlobalState.Account.Devices, d => d.DeviceId == child.DeviceId);
+            var platform = locator.Get<Data.MockHarmonyPlatform.Service.MockDataModel>().Accounts.Single(a => System.Convert.ToInt64(a.Id.Value) == System.Convert.ToInt64(GlobalState.Account.Id.Value));
+            Assert.DoesNotContain(platform.Devices, d => System.Convert.ToInt64(d.Id.Value) == child.DeviceId);
+        }
+
+        [Fact]
         public void TheSyncConflictCheckWaitsForTheRemoteAndSyncNowClosesItForTheSync()
         {
             var locator = SignIn();

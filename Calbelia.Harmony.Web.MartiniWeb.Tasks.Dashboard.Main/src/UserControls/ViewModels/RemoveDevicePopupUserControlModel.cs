@@ -1142,12 +1142,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.UserControls.View
                 AccountId accountId = arguments[0] as AccountId;
                 Device device = arguments[1] as Device;
 
-                // Only the selected device goes into this request. The full devicestoBeDeleted
-                // list stays at index 2 of the passed userState, so UpdateMyAccount still removes
-                // every listed device from the local account.
-                ObservableCollection<DeviceId> deletedDevicesList = new ObservableCollection<DeviceId>();
-
-                deletedDevicesList.Add(new DeviceId { Value = device.DeviceId });
+                // The full devicestoBeDeleted list at index 2 of the passed userState goes into
+                // this request, the same devices UpdateMyAccount then removes from the local
+                // account.
+                ObservableCollection<DeviceId> deletedDevicesList = arguments[2] as ObservableCollection<DeviceId>;
 
                 WebDeletionManager.DeleteDevicesAsync(accountId, deletedDevicesList, DeviceDeleteCompleted, userState);                
             }
