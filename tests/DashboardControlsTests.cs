@@ -163,6 +163,39 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void TheFaqDownloadedForAPairingDeviceGoesToThatDeviceNotToTheFirstOne()
+        {
+            SignIn();
+            GlobalState.Product.SupportedCapabilities = new System.Collections.ObjectModel.ObservableCollection<ProductCapability>
+            {
+                new ProductCapability { Name = SupportedCapability.HOME_CONTROL.ToString() },
+                new ProductCapability { Name = SupportedCapability.HCRemote.ToString() }
+            };
+            GlobalState.CurrentRemoteProduct = GlobalState.Product;
+            GlobalState.ActiveRemote.Mode = 3;
+            // the hub's pairing devices: the Hue's FAQ read already, the LIFX's not yet
+            var hue = new Device { Manufacturer = "Philips", ModelNumber = "Hue", FaqContent = "Hue FAQ" };
+            var lifx = new Device { Manufacturer = "LIFX", ModelNumber = "Bulb", DeviceType = DeviceType.HC_Lighting };
+            GlobalState.HomeAutomationDevices = new System.Collections.ObjectModel.ObservableCollection<Device> { hue, lifx };
+            string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "LIFX.html"), "LIFX FAQ");
+            GlobalState.SetValue("/martiniWeb/DocumentServiceUrl", new System.Uri(folder + "/").AbsoluteUri + "{0}.html?m={1}&p={2}");
+            try
+            {
+                var activities = Show(new Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Data.TaskServiceLocator().ActivityControlViewModel);
+                activities.SelectedActivity = activities.AccountActivities.Single();
+                MockProgram.WaitUntil(() => lifx.FaqContent != null || hue.FaqContent != "Hue FAQ");
+
+                Assert.Equal("Hue FAQ", hue.FaqContent);
+                Assert.Equal("LIFX FAQ", lifx.FaqContent);
+            }
+            finally
+            {
+                GlobalState.HomeAutomationDevices = null;
+            }
+        }
+
+        [Fact]
         public void RenamingTheSelectedDeviceGoesToTheRenamePageWithThatDevice()
         {
             SignIn();

@@ -889,7 +889,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
                 // so each client reports completion to this view model once.
                 faqClient = new WebClient();
                 faqClient.DownloadStringCompleted += Device_FaqClient_DownloadStringCompleted;
-                faqClient.DownloadStringAsync(new Uri(ManufacturerCache.GetFAQUrl(haDevice.Manufacturer, haDevice.ModelNumber, GlobalState.Account.ActiveRemote.OriginalProductIdentifier)));
+                faqClient.DownloadStringAsync(new Uri(ManufacturerCache.GetFAQUrl(haDevice.Manufacturer, haDevice.ModelNumber, GlobalState.Account.ActiveRemote.OriginalProductIdentifier)), haDevice);
             }
         }
 
@@ -898,9 +898,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Dashboard.Main.Views.DashBoardCo
             faqClient.DownloadStringCompleted -= Device_FaqClient_DownloadStringCompleted;
             string errorString;
 
-            // FaqContent keeps the downloaded string, which later goes into FAQUrls as it is. An
-            // error or an empty body is only logged and stores nothing.
-            var haDevice = GlobalState.HomeAutomationDevices.FirstOrDefault(dev => GlobalState.IsHCPairingDevice(dev));
+            // FaqContent of the device the download was asked for keeps the downloaded string,
+            // which later goes into FAQUrls as it is. An error or an empty body is only logged and
+            // stores nothing.
+            var haDevice = e.UserState as Device;
             if (haDevice != null && e.Error == null && !string.IsNullOrEmpty(e.Result))
             {                                
                 haDevice.FaqContent = e.Result.ToString();
