@@ -192,6 +192,7 @@ namespace Calbelia.Harmony.Web.Tests
             finally
             {
                 GlobalState.HomeAutomationDevices = null;
+                System.IO.Directory.Delete(folder, true);
             }
         }
 
