@@ -26,9 +26,9 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
                 ConstantRightBracket
             };
 
-            // Only the first operator found splits the expression, so evaluation runs right to
-            // left without precedence: "2*3+4" is 2*(3+4) = 14, and "8-2-1" is 8-(2-1) = 7.
-            int count = expression.IndexOfAny(operators);
+            // The last + or - outside brackets, else the last * or /, splits the expression, so
+            // evaluation runs left to right with * and / first: "2*3+4" is 10, and "8-2-1" is 5.
+            int count = FindSplitOperator(expression, operators);
             if (count != -1) {
                 char opchar = expression[count];
                 string operandA = null;
@@ -57,8 +57,11 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
                                                     "CalcExpression: brackets not paired in expression");
                     }
                     operandA = expression.Substring(0, count).Trim();
+                    if (operandA.IndexOfAny(operators) != -1) {
+                        operandA = GetValue(operandA, dictionary);
+                    }
                 }
-                // The right side is evaluated recursively first when it still holds an operator.
+                // Each side is evaluated recursively when it still holds an operator.
                 string operandB = expression.Substring(count + 1).Trim();
 
                 if (operandB.IndexOfAny(operators) != -1) {
@@ -150,6 +153,36 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Helper {
                 }
             }
             return -1;
+        }
+
+        /// <summary>
+        /// Find the operator that splits the expression
+        /// </summary>
+        /// <param name="expression">expression text</param>
+        /// <param name="operators">standard array of operators</param>
+        /// <returns>index of the last + or - outside brackets, else of the last * or /, else of the first operator or bracket, or -1</returns>
+        private static int FindSplitOperator(string expression, char[] operators) {
+            int depth = 0;
+            int additive = -1;
+            int multiplicative = -1;
+            for (int i = 0; i < expression.Length; i++) {
+                if (expression[i] == ConstantLeftBracket) {
+                    depth++;
+                }
+                else if (expression[i] == ConstantRightBracket) {
+                    depth--;
+                }
+                else if (depth == 0 && (expression[i] == '+' || expression[i] == '-')) {
+                    additive = i;
+                }
+                else if (depth == 0 && (expression[i] == '*' || expression[i] == '/')) {
+                    multiplicative = i;
+                }
+            }
+            if (additive != -1) {
+                return additive;
+            }
+            return multiplicative != -1 ? multiplicative : expression.IndexOfAny(operators);
         }
 
         /// <summary>
