@@ -85,10 +85,10 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Hid
 
         public void MoveNext()
         {
-            // The step count is raised before Increment is read, so the first move uses the second
-            // entry when there is one.
-            m_Step++;
+            // Increment is read before the step count is raised, so the first move uses the first
+            // entry.
             Index += Increment;
+            m_Step++;
         }
     }
 }
