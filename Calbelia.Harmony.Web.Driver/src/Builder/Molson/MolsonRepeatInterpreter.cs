@@ -162,16 +162,16 @@ namespace Calbelia.Harmony.Web.Driver.Builder.Molson
                 if (needMagicSection && context.MagicSection != null)
                 {
                     context.MagicSection.Parse();
-                    retVal.SetData(context.MagicSection.GetMagicData());
+                    data = context.MagicSection.GetMagicData();
+                    retVal.SetData(data);
                 }
                 else
                 {
                     retVal.SetData(data);
                 }
 
-                // When the current region id appears in the alignment document, the raw data
-                // attribute is aligned with that region's size and overrides the data set
-                // above.
+                // When the current region id appears in the alignment document, the data set
+                // above is aligned with that region's size.
                 var alignmentDoc = AlignmentSection.GetAlignmentDefinition();
                 if (alignmentDoc != null)
                 {
