@@ -28,10 +28,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
         }
 
         public void StartOperation(RemoteOperationType operationName, IUnit activeUnit) {
-            // Assigned before the busy check, so a rejected or deferred request still replaces the
-            // unit used by later calls, including cancel.
-            m_ActiveUnit = activeUnit;
-            StartOperation(operationName.ToString());
+            lock (m_DesktopServiceSynchronizationObject)
+            {
+                // Taken only by a request that starts or is deferred, so a request rejected or
+                // ignored as busy leaves the running operation's unit, which cancel uses.
+                if (String.IsNullOrEmpty(CurrentOperationName) || IsOperationBeingCanceled)
+                    m_ActiveUnit = activeUnit;
+                StartOperation(operationName.ToString());
+            }
         }
 
         private void StartOperation(string operationName) {
@@ -59,7 +63,17 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator
                 // operation as busy.
                 CurrentOperationName = operationName;
 
-                m_DesktopServiceClient.StartOperation(m_ActiveUnit, operationName);
+                try
+                {
+                    m_DesktopServiceClient.StartOperation(m_ActiveUnit, operationName);
+                }
+                catch
+                {
+                    // A start that the service refused leaves no operation running; the caller
+                    // gets the exception.
+                    CurrentOperationName = String.Empty;
+                    throw;
+                }
 
             }
         }
