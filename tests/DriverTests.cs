@@ -9,9 +9,12 @@ using System.Xml.Linq;
 using Calbelia.Harmony.Web.Data.DesktopServices.Service;
 using Calbelia.Harmony.Web.Driver;
 using Calbelia.Harmony.Web.Driver.Builder;
+using Calbelia.Harmony.Web.Driver.Builder.Context;
 using Calbelia.Harmony.Web.Driver.Builder.File;
 using Calbelia.Harmony.Web.Driver.Builder.Helper;
+using Calbelia.Harmony.Web.Driver.Builder.Hid;
 using Calbelia.Harmony.Web.Driver.Builder.Interfaces;
+using Calbelia.Harmony.Web.Driver.Builder.Molson;
 using Calbelia.Harmony.Web.Driver.Download;
 using Calbelia.Harmony.Web.Driver.Operation;
 using Calbelia.Harmony.Web.Driver.Unit;
@@ -86,6 +89,50 @@ namespace Calbelia.Harmony.Web.Tests
         public void CalcExpressionPairsNestedBrackets()
         {
             Assert.Equal("9", CalcExpression.GetValue("((1+2)*3)", new Dictionary<string, string>()));
+        }
+
+        /// <summary>Chained subtractions and divisions run left to right, and * and / before + and -.</summary>
+        [Fact]
+        public void CalcExpressionRunsLeftToRightWithTimesAndDividesFirst()
+        {
+            var none = new Dictionary<string, string>();
+            Assert.Equal("5", CalcExpression.GetValue("8-2-1", none));
+            Assert.Equal("2", CalcExpression.GetValue("8/2/2", none));
+            Assert.Equal("10", CalcExpression.GetValue("2*3+4", none));
+            Assert.Equal("14", CalcExpression.GetValue("2+3*4", none));
+        }
+
+        /// <summary>A hid repeat's index takes each of its increments in turn, the last one repeating.</summary>
+        [Fact]
+        public void AHidRepeatTakesItsIncrementsInTurn()
+        {
+            var repeat = new HidRepeatDefinition("0", "1,2", "10");
+            var indices = new List<int>();
+            for (; repeat.Index < repeat.Length; repeat.MoveNext())
+            {
+                indices.Add(repeat.Index);
+            }
+            Assert.Equal(new[] { 0, 1, 3, 5, 7, 9 }, indices);
+        }
+
+        /// <summary>A molson repeat interpreter, to read a repeat element's attributes.</summary>
+        class RepeatInterpreter : MolsonRepeatInterpreter
+        {
+            public IRepeatDef Parse(XElement repeat, ICommandContext context) { return ParseRepeatAttributes(repeat, context); }
+        }
+
+        /// <summary>A repeat's data that the magic section gives is what is aligned to its region's size.</summary>
+        [Fact]
+        public void ARepeatAlignsTheMagicSectionsData()
+        {
+            var manager = new DependencyManager();
+            manager.AddResolvedDependency("region.id", "1");
+            var template = XDocument.Parse("<template><remotedescription><magicsection length='2' architectureid='1'><bytes position='0' length='1'>0x5A</bytes></magicsection>" +
+                "<alignmentsection><region id='1' size='4'/></alignmentsection></remotedescription></template>");
+            var description = new RemoteDescription(template, Remote(), manager);
+            var context = new CommandContext(XElement.Parse("<commandbuild id='c' width='64'/>"), new OperationContext(manager, description));
+            IRepeatDef repeat = new RepeatInterpreter().Parse(XElement.Parse("<repeat initial='0' increment='1' length='4' data='0102'/>"), context);
+            Assert.Equal("5A000000", repeat.GetData());
         }
 
         [Fact]
