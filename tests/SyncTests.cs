@@ -11,6 +11,7 @@ using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common.Controls.UserControls.TeachCommand.ViewModels;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Driver.Operation;
+using Calbelia.Harmony.Web.Driver.Unit;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
@@ -190,6 +191,54 @@ namespace Calbelia.Harmony.Web.Tests
             coordinator.CancelCurrentOperation();
             MockProgram.WaitUntil(() => completed.Count == 3);
             Assert.True(DsErrorCodes.IsOperationCanceled(completed[2].Error));
+        }
+
+        /// <summary>The mock desktop service, refusing starts while Refuse is set, and noting the unit of each cancel.</summary>
+        class RefusingDesktopService : MockDesktopServiceClient, IDesktopServiceClient
+        {
+            public bool Refuse;
+            public IUnit CancelledUnit;
+
+            void IDesktopServiceClient.StartOperation(IUnit unit, string operationName)
+            {
+                if (Refuse)
+                    throw new OperationException(OperationException.ConstantErrDs5013);
+                StartOperation(unit, operationName);
+            }
+
+            void IDesktopServiceClient.CancelOperation(IUnit unit, string operationName)
+            {
+                CancelledUnit = unit;
+                CancelOperation(unit, operationName);
+            }
+        }
+
+        /// <summary>A start that the desktop service refuses leaves nothing running, so the next start goes through.</summary>
+        [Fact]
+        public void AStartThatTheDesktopServiceRefusesLeavesTheNextFree()
+        {
+            var mock = new RefusingDesktopService { Refuse = true };
+            var coordinator = new RemoteCommunicatorCoordinator(mock);
+            var unit = new OOHUnit();
+
+            Assert.Throws<OperationException>(() => coordinator.StartOperation(RemoteOperationType.syncRemote, unit));
+            mock.Refuse = false;
+            coordinator.StartOperation(RemoteOperationType.learnIR, unit);
+            Assert.Equal("learnIR", coordinator.CurrentOperationName);
+        }
+
+        /// <summary>A start for another unit, refused as busy, leaves the cancel to the running operation's unit.</summary>
+        [Fact]
+        public void ACancelAfterABusyStartForAnotherUnitIsForTheRunningOne()
+        {
+            var mock = new RefusingDesktopService();
+            var coordinator = new RemoteCommunicatorCoordinator(mock);
+            var first = new OOHUnit();
+
+            coordinator.StartOperation(RemoteOperationType.learnIR, first);
+            Assert.Throws<OperationInProgressException>(() => coordinator.StartOperation(RemoteOperationType.syncRemote, new OOHUnit()));
+            coordinator.CancelCurrentOperation();
+            Assert.Same(first, mock.CancelledUnit);
         }
     }
 }
