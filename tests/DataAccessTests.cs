@@ -179,5 +179,26 @@ namespace Calbelia.Harmony.Web.Tests
             var read = (UserModeMappingInfo)serializer.ReadObject(stream);
             Assert.Equal((7L, DeviceModeType.ModeTV, 5L, 6L), ((long?)read.AccountId?.Value, read.Mode, (long?)read.ShortPressActionDeviceId?.Value, (long?)read.LongPressActionDeviceId?.Value));
         }
+
+        /// <summary>Two device updates, and two multiple updates, sent before the first answer: each
+        /// answer reaches its own caller once.</summary>
+        [Fact]
+        public void OverlappingDeviceUpdatesAreEachAnsweredOnce()
+        {
+            var client = DispatchProxy.Create<IDeviceManagerClient, PendingClient>();
+            var manager = new WebDeviceManager { DeviceManagerClient = client, AccessTimer = new WebDispatcherTimer() };
+            var answered = new List<object>();
+            manager.UpdateMyDataAsync(new UpdateLanguageOperation(), (ids, d) => answered.Add(d.UserState), "first");
+            manager.UpdateMyDataAsync(new UpdateLanguageOperation(), (ids, d) => answered.Add(d.UserState), "second");
+            manager.UpdateMultipleAsync(new OperationBag { Items = new ObservableCollection<DeviceManagerOperation>() }, (ids, d) => answered.Add(d.UserState), "bag 1");
+            manager.UpdateMultipleAsync(new OperationBag { Items = new ObservableCollection<DeviceManagerOperation>() }, (ids, d) => answered.Add(d.UserState), "bag 2");
+            var pending = (PendingClient)(object)client;
+            var noIds = new object[] { new Dictionary<object, Data.HarmonyPlatform.DeviceManager.AbstractId>() };
+            pending.Complete("UpdateMyDataCompleted", s => new Data.HarmonyPlatform.DeviceManager.UpdateMyDataCompletedEventArgs(noIds, null, false, s), 0);
+            pending.Complete("UpdateMyDataCompleted", s => new Data.HarmonyPlatform.DeviceManager.UpdateMyDataCompletedEventArgs(noIds, null, false, s), 1);
+            pending.Complete("UpdateMultipleCompleted", s => new Data.HarmonyPlatform.DeviceManager.UpdateMultipleCompletedEventArgs(noIds, null, false, s), 2);
+            pending.Complete("UpdateMultipleCompleted", s => new Data.HarmonyPlatform.DeviceManager.UpdateMultipleCompletedEventArgs(noIds, null, false, s), 3);
+            Assert.Equal(new object[] { "first", "second", "bag 1", "bag 2" }, answered);
+        }
     }
 }

@@ -101,9 +101,17 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <param name="userState">State of the user.</param>
         public void UpdateMyDataAsync(DeviceManagerOperation operation, Action<Dictionary<Guid, AbstractId>, ResponseData> callback, object userState)
         {
-            // Each call subscribes the completion handler, and the handler unsubscribes itself
-            // when it runs. Every other service call in this class follows the same pattern.
-            DeviceManagerClient.UpdateMyDataCompleted += DeviceManager_UpdateMyDataCompleted;
+            // Each call subscribes its own completion handler, which handles only its own call's
+            // completion and then unsubscribes itself, so overlapping updates are each answered once.
+            var state = new HarmonyWebUserState(userState, callback);
+            EventHandler<ContractDeviceManager.UpdateMyDataCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, state)) return;
+                DeviceManagerClient.UpdateMyDataCompleted -= handler;
+                DeviceManager_UpdateMyDataCompleted(sender, e);
+            };
+            DeviceManagerClient.UpdateMyDataCompleted += handler;
             try
             {
                 ClientSideLogger.Log(TargetOperation.DeviceManagerUpdateMyData, UserEventType.Start, TargetType.ServiceAPI, SubType.ServiceCallLog, new NameValuePair { Name = "OperationType", Value = operation.GetType().ToString() });
@@ -124,7 +132,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 //this is device add from webapp
                 OnDeviceAdded += WebDeviceManager_OnDeviceAdded;
             }
-            DeviceManagerClient.UpdateMyDataAsync(Calbelia.Harmony.Web.Data.Web.ConversionHelper.Convert<DeviceManagerOperation, ContractDeviceManager.Operation>(operation), new HarmonyWebUserState(userState, callback));
+            DeviceManagerClient.UpdateMyDataAsync(Calbelia.Harmony.Web.Data.Web.ConversionHelper.Convert<DeviceManagerOperation, ContractDeviceManager.Operation>(operation), state);
         }
 
         /// <summary>
@@ -218,7 +226,15 @@ namespace Calbelia.Harmony.Web.Data.Access
             {
                 ClientSideLogger.Log(TargetOperation.DeviceManagerUpdateMultiple, UserEventType.Start, TargetType.ServiceAPI, SubType.ServiceExceptionLog, new NameValuePair { Name = "Exception Message", Value = webEx.Message });
             }
-            DeviceManagerClient.UpdateMultipleCompleted += DeviceManagerClient_UpdateMultipleCompleted;
+            var state = new HarmonyWebUserState(userState, callback);
+            EventHandler<ContractDeviceManager.UpdateMultipleCompletedEventArgs> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, state)) return;
+                DeviceManagerClient.UpdateMultipleCompleted -= handler;
+                DeviceManagerClient_UpdateMultipleCompleted(sender, e);
+            };
+            DeviceManagerClient.UpdateMultipleCompleted += handler;
 
             #region Call the service operation
 
@@ -229,7 +245,7 @@ namespace Calbelia.Harmony.Web.Data.Access
 
             #region Invoke service with converted operations
 
-            DeviceManagerClient.UpdateMultipleAsync(repOperation, new HarmonyWebUserState(userState, callback));
+            DeviceManagerClient.UpdateMultipleAsync(repOperation, state);
 
             #endregion
 
