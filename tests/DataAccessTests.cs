@@ -200,5 +200,16 @@ namespace Calbelia.Harmony.Web.Tests
             pending.Complete("UpdateMultipleCompleted", s => new Data.HarmonyPlatform.DeviceManager.UpdateMultipleCompletedEventArgs(noIds, null, false, s), 3);
             Assert.Equal(new object[] { "first", "second", "bag 1", "bag 2" }, answered);
         }
+
+        /// <summary>A logout whose service call fails raises its data access error, as impersonation does.</summary>
+        [Fact]
+        public void AFailedLogoutRaisesItsDataAccessError()
+        {
+            var security = DispatchProxy.Create<ISecurityDirectorClient, PendingClient>();
+            Data.Access.Interfaces.IWebSecurityDirector director = new WebSecurityDirector { WebSecurityDirectorClient = security };
+            director.LogoutUserAsync(d => { }, null);
+            var thrown = Assert.Throws<TargetInvocationException>(() => ((PendingClient)(object)security).Complete("LogoutUserCompleted", s => new AsyncCompletedEventArgs(new Exception("service down"), false, s), 0));
+            Assert.Equal(CustomErrorCodes.HarmonyPlatformServiceCommunicationError, Assert.IsType<ServerCommunicationException>(thrown.InnerException).ErrorCode);
+        }
     }
 }

@@ -191,8 +191,8 @@ void IWebSecurityDirector.LogoutUserAsync(Action<ResponseData> callback, object 
 
 
 /// <summary>
-/// On failure or cancellation the failure is only logged; neither the callback runs nor an
-/// exception is raised, so a caller waiting on the callback gets no signal.
+/// On failure or cancellation the failure is logged and a data access exception is raised, as for
+/// impersonation; the callback runs only on success.
 /// </summary>
 void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.ComponentModel.AsyncCompletedEventArgs e)
 {
@@ -207,6 +207,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     {
         ClientSideLogger.Log(TargetOperation.Logout, UserEventType.system_event, TargetType.HarmonyWebService, SubType.ServiceCallFailure,
                                     new NameValuePair { Name = "Service Exception", Value = e.Error != null ? e.Error.Message : "e.Cancelled was true" });
+        ExceptionHelper.RaiseDataAccessException(e.Error, CustomExceptions.CustomErrorCodes.HarmonyPlatformServiceCommunicationError);
     }
 }
 
