@@ -211,5 +211,14 @@ namespace Calbelia.Harmony.Web.Tests
             var thrown = Assert.Throws<TargetInvocationException>(() => ((PendingClient)(object)security).Complete("LogoutUserCompleted", s => new AsyncCompletedEventArgs(new Exception("service down"), false, s), 0));
             Assert.Equal(CustomErrorCodes.HarmonyPlatformServiceCommunicationError, Assert.IsType<ServerCommunicationException>(thrown.InnerException).ErrorCode);
         }
+
+        /// <summary>An input feature given previous actions that are already filled takes its menu toggle
+        /// type from them.</summary>
+        [Fact]
+        public void AnInputFeatureTakesItsMenuToggleTypeFromTheGivenPreviousActions()
+        {
+            var feature = new InputFeature { PreviousActions = new ObservableCollection<AbstractIRAction> { new IRPressAction { IRCommandName = "InputPrevious" } } };
+            Assert.Equal(MenuToggleInputType.BiDirectional, feature.MenuToggleType);
+        }
     }
 }

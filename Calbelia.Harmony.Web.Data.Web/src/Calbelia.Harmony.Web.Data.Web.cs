@@ -59,8 +59,8 @@ namespace Calbelia.Harmony.Web.Data.Web
 
         /// <summary>
         /// Only the first previous action decides. A null or empty collection, or a first press
-        /// action with no command name, gives UniDirectional. This runs only when the collection's
-        /// contents change, not when the whole collection is replaced.
+        /// action with no command name, gives UniDirectional. This runs when the collection's
+        /// contents change and when the whole collection is replaced.
         /// </summary>
         private void OnPreviousActionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
         {
@@ -155,7 +155,7 @@ namespace Calbelia.Harmony.Web.Data.Web
 				if ((this.PreviousActionsField != value))
 				{
                     // Unhook the old collection so that its later edits no longer change
-                    // MenuToggleType, then hook the new one.
+                    // MenuToggleType, then hook the new one and take MenuToggleType from it.
                     if (null != this.PreviousActionsField)
                     {
                         this.PreviousActionsField.CollectionChanged -= OnPreviousActionChanged;
@@ -166,6 +166,7 @@ namespace Calbelia.Harmony.Web.Data.Web
                     {
                         this.PreviousActionsField.CollectionChanged += OnPreviousActionChanged;
                     }
+                    OnPreviousActionChanged(this.PreviousActionsField, null);
 				}
 			}
 		}
