@@ -107,5 +107,53 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Empty(model.AvailableZones);
             Assert.Equal(GuidedFlowCommandState.Disabled, model.NextButtonState);
         }
+
+        /// <summary>A ListenToMusic activity's store, signed in, with the account's last device made a receiver's main zone.</summary>
+        static ActivityStore MusicStoreWithAReceiver(out Device receiver)
+        {
+            var store = MockProgram.SignIn().Get<ActivityStore>();
+            GlobalState.SetValue("/temp/recommendedAvailableActivityTypes", new ObservableCollection<RecommendedActivity>());
+            bool ready = false;
+            store.Initialize(ActivityType.ListenToMusic, () => ready = true);
+            MockProgram.Pump(() => ready);
+            receiver = GlobalState.Account.Devices.Last();
+            receiver.DeviceCapabilitiesWithPriority.Add(new PrioritizedDeviceCapability { DeviceCapability = DeviceCapabilityType.MainZone });
+            return store;
+        }
+
+        [Fact]
+        public void TheZoneSelectorListsNoZonesOnceTheReceiverIsTakenOutOfTheActivity()
+        {
+            var store = MusicStoreWithAReceiver(out Device receiver);
+            store.SelectedDevicesInActivity = new List<long> { receiver.DeviceId };
+            var state = new StateList();
+            state.Task.SetState("temp/activityStore", store);
+            var model = new AddActivityZoneSelectorUserControlModel { State = state };
+            Assert.NotEmpty(model.AvailableZones);
+
+            // back on the device selector the receiver is taken out, the first device picked instead
+            store.SelectedDevicesInActivity = new List<long> { GlobalState.Account.Devices.First().DeviceId };
+            model.State = state;
+
+            Assert.Empty(model.AvailableZones);
+        }
+
+        [Fact]
+        public void TheZoneSelectorKeepsNextOffWhileTheActivitysRolesAreNotCovered()
+        {
+            var store = MusicStoreWithAReceiver(out Device receiver);
+            store.SelectedDevicesInActivity = new List<long> { receiver.DeviceId };
+            // the receiver's zone included, the activity's roles not all covered by it
+            store.SelectedZonesInActivity = new List<long> { receiver.DeviceId };
+            Assert.False(store.DevicesMeetActivityRequirements());
+            var state = new StateList();
+            state.Task.SetState("temp/activityStore", store);
+
+            var model = new AddActivityZoneSelectorUserControlModel { State = state };
+
+            Assert.Contains(model.AvailableZones, zone => zone.DeviceId == receiver.DeviceId && zone.IsIncluded);
+            Assert.Equal(GuidedFlowCommandState.Disabled, model.NextButtonState);
+            Assert.True(model.ShowNextButtonConditionText);
+        }
     }
 }

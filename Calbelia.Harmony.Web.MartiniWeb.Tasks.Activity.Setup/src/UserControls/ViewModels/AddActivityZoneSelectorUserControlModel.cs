@@ -257,9 +257,9 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
             this.SelectedZones = this.AvailableZones.Where(zone => zone.IsIncluded).ToList();
             this.NoteText = String.Format(Tasks_Activity_Setup_AddActivityZoneSelectorUserControl.NoteText, this.currentActivity.Name);
             this.ShowNoteText = (!this.activityStore.IsSavedActivity && this.currentActivity.IsNonCustomActivity) ? true : false;
-            // This replaces the state set by OnSelectedZonesChanged. Here Next is enabled whenever
-            // any zone is included, without checking role coverage.
-            this.NextButtonState = (SelectedZones.Count > 0) ? GuidedFlowCommandState.Enabled : GuidedFlowCommandState.Disabled;
+            // This repeats the state set by OnSelectedZonesChanged: Next needs an included zone and
+            // the activity's roles covered.
+            this.NextButtonState = this.DoesSelectedZonesMeetActivityRequirments() ? GuidedFlowCommandState.Enabled : GuidedFlowCommandState.Disabled;
             this.NextButtonConditionText = this.ResolveNextButtonConditionText();
         }
 
@@ -267,6 +267,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.UserControls.View
         {
             ObservableCollection<Zone> m_AvailableZones = new ObservableCollection<Zone>();
             activityStore = this.State.Task.GetState<ActivityStore>("temp/activityStore");
+            mainZoneDevice = null;
 
             foreach (long selectedDevice in activityStore.SelectedDevicesInActivity)
             {
