@@ -1,8 +1,12 @@
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.Access;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
+using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.Web;
 using Calbelia.Harmony.Web.Library.Common;
 using Calbelia.Harmony.Web.Library.Models;
@@ -226,6 +230,24 @@ namespace Calbelia.Harmony.Web.Tests
             search.State = ProgramState();
             Assert.Null(Search(search, "Sony", "KLV542SG2"));
             Assert.True(search.IsMaxDeviceLimitReachedAlertPopupOpen);
+        }
+
+        [Fact]
+        public void ChannelTuningOfADeviceWhoseFeaturesReplyHasNoEntryOffersNumberOnlyAndSavesTheNewFeature()
+        {
+            var locator = MockProgram.SignIn();
+            var device = GlobalState.Account.Devices.First();
+            var page = locator.Get<ChannelTunningSettingsViewModel>();
+            page.Device = device;
+
+            // the features' reply, no entry for the device in it
+            typeof(ChannelTunningSettingsViewModel).GetMethod("GetUserFeaturesCompleted", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(page, new object[] { new Dictionary<DeviceId, ObservableCollection<DeviceFeature>>(), new ResponseData(false, null, null) });
+            Assert.True(page.NumberOnlyOption);
+
+            page.HandleSaveClick();
+            MockProgram.Pump(() => false);
+            Assert.Contains(locator.Get<MockDataModel>().UserFeatures[device.DeviceId], f => f is Data.HarmonyPlatform.UserFeatureManager.ChannelTuningFeature);
         }
     }
 }

@@ -289,10 +289,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Device.AddDevice.ViewModels
 
         private void GetUserFeaturesCompleted(Dictionary<DeviceId, ObservableCollection<DeviceFeature>> deviceFeatures, ResponseData responseData)
         {
-            // The features dictionary is indexed directly by Device.Id, so it must contain an
-            // entry for this device. Unlike GetCommandsCompleted, responseData is not checked
-            // before the dictionary is read.
-            m_DeviceFeature = deviceFeatures[Device.Id];
+            // A reply without an entry for this device counts as a device without features, so
+            // number only is offered and a save adds the feature. Unlike GetCommandsCompleted,
+            // responseData is not checked before the dictionary is read.
+            m_DeviceFeature = deviceFeatures != null && deviceFeatures.ContainsKey(Device.Id) ? deviceFeatures[Device.Id] : new ObservableCollection<DeviceFeature>();
 
             m_ChannelTuningFeature = m_DeviceFeature.OfType<ChannelTuningFeature>().FirstOrDefault();
             if (m_ChannelTuningFeature != null)
