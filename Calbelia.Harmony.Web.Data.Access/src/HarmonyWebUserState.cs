@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 
 namespace Calbelia.Harmony.Web.Data.Access
 {
@@ -43,6 +44,23 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             UserState = userState;
             Callback = callback;
+        }
+
+        /// <summary>
+        /// A handler for a shared client's completion event that passes on only the completion
+        /// carrying this user state and then detaches itself, so overlapping calls of the same
+        /// operation are each answered once.
+        /// </summary>
+        public EventHandler<T> HandlerFor<T>(EventHandler<T> completed, Action<EventHandler<T>> detach) where T : AsyncCompletedEventArgs
+        {
+            EventHandler<T> handler = null;
+            handler = (sender, e) =>
+            {
+                if (!object.ReferenceEquals(e.UserState, this)) return;
+                detach(handler);
+                completed(sender, e);
+            };
+            return handler;
         }
     }
 

@@ -27,14 +27,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             // The handler is attached before the call starts so a completion raised on any thread
             // cannot arrive with no listener.
             HarmonyWebUserState harmonyWebUserState = new HarmonyWebUserState(userState, callback);
-            EventHandler<ValidateUserCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, harmonyWebUserState)) return;
-                AuthenticationManager.ValidateUserCompleted -= handler;
-                AuthenticationManager_ValidateUserCompleted(sender, e);
-            };
-            AuthenticationManager.ValidateUserCompleted += handler;
+            AuthenticationManager.ValidateUserCompleted += harmonyWebUserState.HandlerFor<ValidateUserCompletedEventArgs>(AuthenticationManager_ValidateUserCompleted, h => AuthenticationManager.ValidateUserCompleted -= h);
             // The wrapper holds the callback beside the caller's state so the completion handler
             // can recover both.
             AuthenticationManager.ValidateUserAsync(username, password, customCredential, harmonyWebUserState);
@@ -73,14 +66,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             // Attached before starting the call, matching the detach in the completion handler.
             HarmonyWebUserState harmonyWebUserState = new HarmonyWebUserState(userState, callback);
-            EventHandler<LoginCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, harmonyWebUserState)) return;
-                AuthenticationManager.LoginCompleted -= handler;
-                AuthenticationManager_LoginCompleted(sender, e);
-            };
-            AuthenticationManager.LoginCompleted += handler;
+            AuthenticationManager.LoginCompleted += harmonyWebUserState.HandlerFor<LoginCompletedEventArgs>(AuthenticationManager_LoginCompleted, h => AuthenticationManager.LoginCompleted -= h);
             AuthenticationManager.LoginAsync(username, password, customCredential, isPersistent, harmonyWebUserState);
         }
 
@@ -106,14 +92,7 @@ namespace Calbelia.Harmony.Web.Data.Access
         {
             // Attached before starting the call, matching the detach in the completion handler.
             HarmonyWebUserState harmonyWebUserState = new HarmonyWebUserState(userState, callback);
-            EventHandler<IsLoggedInCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, harmonyWebUserState)) return;
-                AuthenticationManager.IsLoggedInCompleted -= handler;
-                AuthenticationManager_IsLoggedInCompleted(sender, e);
-            };
-            AuthenticationManager.IsLoggedInCompleted += handler;
+            AuthenticationManager.IsLoggedInCompleted += harmonyWebUserState.HandlerFor<IsLoggedInCompletedEventArgs>(AuthenticationManager_IsLoggedInCompleted, h => AuthenticationManager.IsLoggedInCompleted -= h);
             AuthenticationManager.IsLoggedInAsync(harmonyWebUserState);
         }
 

@@ -38,18 +38,11 @@ namespace Calbelia.Harmony.Web.Data.Access
             HarmonyPlatform.DeletionManager.AccountId accountId1 = ConversionHelper.Convert<AccountId, HarmonyPlatform.DeletionManager.AccountId>(accountId);
 
             var state = new HarmonyWebUserState(userState, callback);
-            EventHandler<AsyncCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, state)) return;
-                deletionManagerClient.DeleteActivitiesCompleted -= handler;
-                deletionManagerClient_DeleteActivitiesCompleted(sender, e);
-            };
             // Failures while attaching the handler, logging or resetting the timer are only
             // logged. The service call below still runs either way.
             try
             {
-                deletionManagerClient.DeleteActivitiesCompleted += handler;
+                deletionManagerClient.DeleteActivitiesCompleted += state.HandlerFor<AsyncCompletedEventArgs>(deletionManagerClient_DeleteActivitiesCompleted, h => deletionManagerClient.DeleteActivitiesCompleted -= h);
                 ClientSideLogger.Log(TargetOperation.DeletionManager_BEGIN_DELETE_ACTIVITYS, UserEventType.ServerAPIRequest, TargetType.DeletionManager, SubType.StartApiCall, new NameValuePair { Name = "accountId", Value = accountId.Value.ToString(), IsPiiData = true });
                 AccessTimer.Reset();
             }
@@ -106,16 +99,9 @@ namespace Calbelia.Harmony.Web.Data.Access
             HarmonyPlatform.DeletionManager.AccountId accountId1 = ConversionHelper.Convert<AccountId, HarmonyPlatform.DeletionManager.AccountId>(accountId);
 
             var state = new HarmonyWebUserState(userState, callback);
-            EventHandler<AsyncCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, state)) return;
-                deletionManagerClient.DeleteDevicesCompleted -= handler;
-                deletionManagerClient_DeleteDevicesCompleted(sender, e);
-            };
             try
             {
-                deletionManagerClient.DeleteDevicesCompleted += handler;
+                deletionManagerClient.DeleteDevicesCompleted += state.HandlerFor<AsyncCompletedEventArgs>(deletionManagerClient_DeleteDevicesCompleted, h => deletionManagerClient.DeleteDevicesCompleted -= h);
                 ClientSideLogger.Log(TargetOperation.DeletionManager_BEGIN_DELETE_ACTIVITYS, UserEventType.ServerAPIRequest, TargetType.DeletionManager, SubType.StartApiCall, new NameValuePair { Name = "accountId", Value = accountId.Value.ToString(), IsPiiData = true });
                 AccessTimer.Reset();
             }

@@ -104,14 +104,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             // Each call subscribes its own completion handler, which handles only its own call's
             // completion and then unsubscribes itself, so overlapping updates are each answered once.
             var state = new HarmonyWebUserState(userState, callback);
-            EventHandler<ContractDeviceManager.UpdateMyDataCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, state)) return;
-                DeviceManagerClient.UpdateMyDataCompleted -= handler;
-                DeviceManager_UpdateMyDataCompleted(sender, e);
-            };
-            DeviceManagerClient.UpdateMyDataCompleted += handler;
+            DeviceManagerClient.UpdateMyDataCompleted += state.HandlerFor<ContractDeviceManager.UpdateMyDataCompletedEventArgs>(DeviceManager_UpdateMyDataCompleted, h => DeviceManagerClient.UpdateMyDataCompleted -= h);
             try
             {
                 ClientSideLogger.Log(TargetOperation.DeviceManagerUpdateMyData, UserEventType.Start, TargetType.ServiceAPI, SubType.ServiceCallLog, new NameValuePair { Name = "OperationType", Value = operation.GetType().ToString() });
@@ -227,14 +220,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 ClientSideLogger.Log(TargetOperation.DeviceManagerUpdateMultiple, UserEventType.Start, TargetType.ServiceAPI, SubType.ServiceExceptionLog, new NameValuePair { Name = "Exception Message", Value = webEx.Message });
             }
             var state = new HarmonyWebUserState(userState, callback);
-            EventHandler<ContractDeviceManager.UpdateMultipleCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, state)) return;
-                DeviceManagerClient.UpdateMultipleCompleted -= handler;
-                DeviceManagerClient_UpdateMultipleCompleted(sender, e);
-            };
-            DeviceManagerClient.UpdateMultipleCompleted += handler;
+            DeviceManagerClient.UpdateMultipleCompleted += state.HandlerFor<ContractDeviceManager.UpdateMultipleCompletedEventArgs>(DeviceManagerClient_UpdateMultipleCompleted, h => DeviceManagerClient.UpdateMultipleCompleted -= h);
 
             #region Call the service operation
 

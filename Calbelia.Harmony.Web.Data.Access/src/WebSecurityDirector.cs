@@ -24,14 +24,7 @@ namespace Calbelia.Harmony.Web.Data.Access {
     {
 
       var state = new HarmonyWebUserState(userState, callback);
-      EventHandler<GetAuthenticatedUserAuthTokenCompletedEventArgs> handler = null;
-      handler = (sender, e) =>
-      {
-        if (!object.ReferenceEquals(e.UserState, state)) return;
-        WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted -= handler;
-        WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted(sender, e);
-      };
-      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted += handler;
+      WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted += state.HandlerFor<GetAuthenticatedUserAuthTokenCompletedEventArgs>(WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted, h => WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenCompleted -= h);
       WebSecurityDirectorClient.GetAuthenticatedUserAuthTokenAsync(accountId, state);
     }
 
@@ -39,14 +32,7 @@ namespace Calbelia.Harmony.Web.Data.Access {
     {
 
         var state = new HarmonyWebUserState(userState, callback);
-        EventHandler<LoginUserCompletedEventArgs> handler = null;
-        handler = (sender, e) =>
-        {
-          if (!object.ReferenceEquals(e.UserState, state)) return;
-          WebSecurityDirectorClient.LoginUserCompleted -= handler;
-          WebSecurityDirectorClient_LoginUserCompleted(sender, e);
-        };
-        WebSecurityDirectorClient.LoginUserCompleted += handler;
+        WebSecurityDirectorClient.LoginUserCompleted += state.HandlerFor<LoginUserCompletedEventArgs>(WebSecurityDirectorClient_LoginUserCompleted, h => WebSecurityDirectorClient.LoginUserCompleted -= h);
         WebSecurityDirectorClient.LoginUserAsync(email, password, customCredential, isPresistent, state);
     }
 
@@ -54,14 +40,7 @@ namespace Calbelia.Harmony.Web.Data.Access {
     {
 
         var state = new HarmonyWebUserState(userState, callback);
-        EventHandler<GetUserAuthTokenCompletedEventArgs> handler = null;
-        handler = (sender, e) =>
-        {
-          if (!object.ReferenceEquals(e.UserState, state)) return;
-          WebSecurityDirectorClient.GetUserAuthTokenCompleted -= handler;
-          WebSecurityDirectorClient_GetUserAuthTokenCompleted(sender, e);
-        };
-        WebSecurityDirectorClient.GetUserAuthTokenCompleted += handler;
+        WebSecurityDirectorClient.GetUserAuthTokenCompleted += state.HandlerFor<GetUserAuthTokenCompletedEventArgs>(WebSecurityDirectorClient_GetUserAuthTokenCompleted, h => WebSecurityDirectorClient.GetUserAuthTokenCompleted -= h);
         WebSecurityDirectorClient.GetUserAuthTokenAsync(email, password, state);
     }
 
@@ -178,14 +157,7 @@ void WebSecurityDirectorClient_GetAuthenticatedUserAuthTokenCompleted(object sen
 void IWebSecurityDirector.LogoutUserAsync(Action<ResponseData> callback, object userState)
 {
   var state = new HarmonyWebUserState(userState, callback);
-  EventHandler<System.ComponentModel.AsyncCompletedEventArgs> handler = null;
-  handler = (sender, e) =>
-  {
-    if (!object.ReferenceEquals(e.UserState, state)) return;
-    WebSecurityDirectorClient.LogoutUserCompleted -= handler;
-    WebSecurityDirectorClient_LogoutUserCompleted(sender, e);
-  };
-  WebSecurityDirectorClient.LogoutUserCompleted += handler;
+  WebSecurityDirectorClient.LogoutUserCompleted += state.HandlerFor<System.ComponentModel.AsyncCompletedEventArgs>(WebSecurityDirectorClient_LogoutUserCompleted, h => WebSecurityDirectorClient.LogoutUserCompleted -= h);
   WebSecurityDirectorClient.LogoutUserAsync(state);
 }
 
@@ -220,14 +192,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     {
 
       var state = new HarmonyWebUserState(userState, callback);
-      EventHandler<System.ComponentModel.AsyncCompletedEventArgs> handler = null;
-      handler = (sender, e) =>
-      {
-        if (!object.ReferenceEquals(e.UserState, state)) return;
-        WebSecurityDirectorClient.ImpersonateCompleted -= handler;
-        AccountManagerClient_ImpersonateCompleted(sender, e);
-      };
-      WebSecurityDirectorClient.ImpersonateCompleted += handler;
+      WebSecurityDirectorClient.ImpersonateCompleted += state.HandlerFor<System.ComponentModel.AsyncCompletedEventArgs>(AccountManagerClient_ImpersonateCompleted, h => WebSecurityDirectorClient.ImpersonateCompleted -= h);
       WebSecurityDirectorClient.ImpersonateAsync(token, state);
     }
 
@@ -235,14 +200,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     {
 
       var state = new HarmonyWebUserState(userState, callback);
-      EventHandler<AuthorizeOnHouseholdCompletedEventArgs> handler = null;
-      handler = (sender, e) =>
-      {
-        if (!object.ReferenceEquals(e.UserState, state)) return;
-        WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted -= handler;
-        WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted(sender, e);
-      };
-      WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted += handler;
+      WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted += state.HandlerFor<AuthorizeOnHouseholdCompletedEventArgs>(WebSecurityDirectorClient_AuthorizeOnHouseholdCompleted, h => WebSecurityDirectorClient.AuthorizeOnHouseholdCompleted -= h);
       // The request is converted from the site model to the service model before sending; the
       // response is converted back the other way in the completion handler.
       WebSecurityDirectorClient.AuthorizeOnHouseholdAsync(ConversionHelper.Convert<sd.HouseholdRequest,HouseholdRequest>(householdRequest), state);
@@ -275,14 +233,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     {
 
       var state = new HarmonyWebUserState(userState, callback);
-      EventHandler<SendPasswordResetMailCompletedEventArgs> handler = null;
-      handler = (sender, e) =>
-      {
-        if (!object.ReferenceEquals(e.UserState, state)) return;
-        WebSecurityDirectorClient.SendPasswordResetMailCompleted -= handler;
-        WebSecurityDirectorClient_SendPasswordResetMailCompleted(sender, e);
-      };
-      WebSecurityDirectorClient.SendPasswordResetMailCompleted += handler;
+      WebSecurityDirectorClient.SendPasswordResetMailCompleted += state.HandlerFor<SendPasswordResetMailCompletedEventArgs>(WebSecurityDirectorClient_SendPasswordResetMailCompleted, h => WebSecurityDirectorClient.SendPasswordResetMailCompleted -= h);
       WebSecurityDirectorClient.SendPasswordResetMailAsync(destination, documentUri, assetsUriBase, resetPageUri, state);
     }
 
@@ -313,14 +264,7 @@ void WebSecurityDirectorClient_LogoutUserCompleted(object sender, System.Compone
     {
 
       var state = new HarmonyWebUserState(userState, callback);
-      EventHandler<InitiateLoginCompletedEventArgs> handler = null;
-      handler = (sender, e) =>
-      {
-        if (!object.ReferenceEquals(e.UserState, state)) return;
-        WebSecurityDirectorClient.InitiateLoginCompleted -= handler;
-        WebSecurityDirectorClient_InitiateLoginCompleted(sender, e);
-      };
-      WebSecurityDirectorClient.InitiateLoginCompleted += handler;
+      WebSecurityDirectorClient.InitiateLoginCompleted += state.HandlerFor<InitiateLoginCompletedEventArgs>(WebSecurityDirectorClient_InitiateLoginCompleted, h => WebSecurityDirectorClient.InitiateLoginCompleted -= h);
       WebSecurityDirectorClient.InitiateLoginAsync(email, token, state);
     }
 

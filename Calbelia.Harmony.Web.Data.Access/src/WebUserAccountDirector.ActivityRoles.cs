@@ -46,18 +46,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             // A handler is attached for each request. It only handles the completion that carries
             // its own state and detaches itself then, so overlapping calls each get one callback.
             var requestState = new HarmonyWebUserState(userState, callback);
-            EventHandler<DataHarmonyPlatformUserAccountDirector.GetActivityRolesCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, requestState))
-                {
-                    return;
-                }
-
-                this.UserAccountDirectorClient.GetActivityRolesCompleted -= handler;
-                this.UserAccountDirectorClient_GetActivityRolesCompleted(sender, e);
-            };
-            this.UserAccountDirectorClient.GetActivityRolesCompleted += handler;
+            this.UserAccountDirectorClient.GetActivityRolesCompleted += requestState.HandlerFor<DataHarmonyPlatformUserAccountDirector.GetActivityRolesCompletedEventArgs>(this.UserAccountDirectorClient_GetActivityRolesCompleted, h => this.UserAccountDirectorClient.GetActivityRolesCompleted -= h);
             // The caller's state and callback travel together inside HarmonyWebUserState, so the
             // completed handler can find both from e.UserState.
             this.UserAccountDirectorClient.GetActivityRolesAsync(getRequest, requestState);
@@ -169,18 +158,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 };
 
                 var requestState = new HarmonyWebUserState(userState, callback);
-                EventHandler<DataHarmonyPlatformUserAccountDirector.GetActivityTypeRolesCompletedEventArgs> handler = null;
-                handler = (sender, e) =>
-                {
-                    if (!object.ReferenceEquals(e.UserState, requestState))
-                    {
-                        return;
-                    }
-
-                    this.UserAccountDirectorClient.GetActivityTypeRolesCompleted -= handler;
-                    this.UserAccountDirectorClient_GetActivityTypeRolesCompleted(sender, e);
-                };
-                this.UserAccountDirectorClient.GetActivityTypeRolesCompleted += handler;
+                this.UserAccountDirectorClient.GetActivityTypeRolesCompleted += requestState.HandlerFor<DataHarmonyPlatformUserAccountDirector.GetActivityTypeRolesCompletedEventArgs>(this.UserAccountDirectorClient_GetActivityTypeRolesCompleted, h => this.UserAccountDirectorClient.GetActivityTypeRolesCompleted -= h);
                 // HarmonyWebUserState carries the caller's state and callback through to
                 // UserAccountDirectorClient_GetActivityTypeRolesCompleted.
                 this.UserAccountDirectorClient.GetActivityTypeRolesAsync(getRequest, requestState);

@@ -143,17 +143,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             // One handler is added per call. It handles only the completion of its own call and
             // then removes itself, so each pending call is matched by exactly one handler.
             HarmonyWebUserState state = new HarmonyWebUserState(userState, callback);
-            EventHandler<HarmonyPlatform.UserButtonMappingManager.GetRemoteCanvasCompletedEventArgs> handler = null;
-            handler = (sender, e) =>
-            {
-                if (!object.ReferenceEquals(e.UserState, state))
-                {
-                    return;
-                }
-                ButtonMappingManagerClient.GetRemoteCanvasCompleted -= handler;
-                ButtonMappingManagerClient_GetRemoteCanvasCompleted(sender, e);
-            };
-            ButtonMappingManagerClient.GetRemoteCanvasCompleted += handler;
+            ButtonMappingManagerClient.GetRemoteCanvasCompleted += state.HandlerFor<HarmonyPlatform.UserButtonMappingManager.GetRemoteCanvasCompletedEventArgs>(ButtonMappingManagerClient_GetRemoteCanvasCompleted, h => ButtonMappingManagerClient.GetRemoteCanvasCompleted -= h);
             ClientSideLogger.Log(TargetOperation.GettingRemoteInformation, UserEventType.ServiceCall, TargetType.Remote, SubType.ServiceStart,
                                     new NameValuePair { Name = "skinid", Value = skinId.ToString() });
             // The access timer is reset at the start of every service call in this class, except
