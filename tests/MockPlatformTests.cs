@@ -113,6 +113,40 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Contains(store.GetCommands(), c => c.Name == "Netflix");
         }
 
+        /// <summary>A device read while the device list's FAQs are read: each device, the one read and the
+        /// list's, gets its own FAQ, and the read answers with its own device.</summary>
+        [Fact]
+        public void ADeviceReadWhileTheDeviceListsFaqsAreReadGetsItsOwnDeviceAndFaq()
+        {
+            var manager = MockProgram.SignIn().Get<IWebDeviceManager>();
+            // the start's discovery on the mock platform lists no services
+            Data.HarmonyPlatform.Discovery.HarmonyPlatformServices.Instance.LoadServices(null);
+            // as in the plug-in, the FAQ downloads end on the dispatcher
+            var runner = System.Threading.SynchronizationContext.Current;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new DispatcherSynchronizationContext());
+            string folder = System.IO.Directory.CreateTempSubdirectory().FullName;
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "KdL-45DC23.html"), "KdL FAQ");
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "LCD46D64P5.html"), "LCD FAQ");
+            GlobalState.SetValue("/martiniWeb/DocumentServiceUrl", new System.Uri(folder + "/").AbsoluteUri + "{1}.html?m={0}&p={2}");
+            try
+            {
+                ObservableCollection<Device> devices = null;
+                Device device = null;
+                manager.GetDevicesAsync(new ObservableCollection<DeviceId> { new DeviceId { Value = 120L }, new DeviceId { Value = 110L } }, (d, r, e) => devices = d, null);
+                manager.GetDeviceAsync(new DeviceId { Value = 110L }, (d, r) => device = d, null);
+                MockProgram.WaitUntil(() => devices != null && device != null);
+
+                Assert.Equal(new[] { "KdL FAQ", "LCD FAQ" }, devices.Select(d => d.FaqContent));
+                Assert.DoesNotContain(device, devices);
+                Assert.Equal((110L, "LCD FAQ"), ((long)device.Id.Value, device.FaqContent));
+            }
+            finally
+            {
+                System.Threading.SynchronizationContext.SetSynchronizationContext(runner);
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+
         [Fact]
         public void AModelIsFoundInTheMockCatalogue()
         {

@@ -806,20 +806,22 @@ namespace Calbelia.Harmony.Web.Data.Access
                 var userState = e.UserState as HarmonyWebUserState;
                 var webCallback = userState.Callback as Action<ObservableCollection<Device>, JsonResponseData, Exception>;
                 #endregion
+                // The chain's own device at its index; m_device is the single device lookup's.
+                var device = m_devices[m_ProcessedFaqIndex];
                 var deviceName = string.Empty;
-                if (m_device != null)
+                if (device != null)
                 {
-                    deviceName = m_device.Name;
+                    deviceName = device.Name;
                 }
                 // A device with State 1 always reports a healed setup state of 1. Any other device
                 // takes its own SetupState.
-                if (m_device.State == 1)
+                if (device.State == 1)
                 {
-                    m_device.HealedSetupState = 1;
+                    device.HealedSetupState = 1;
                 }
                 else
                 {
-                    m_device.HealedSetupState = m_device.SetupState.Value;
+                    device.HealedSetupState = device.SetupState.Value;
                 }
                 // A failed or empty FAQ download leaves FaqContent unchanged, and the chain
                 // continues with the next device.
@@ -827,7 +829,7 @@ namespace Calbelia.Harmony.Web.Data.Access
                 {
                     if (!string.IsNullOrEmpty(e.Result))
                     {
-                        m_device.FaqContent = e.Result.ToString();
+                        device.FaqContent = e.Result.ToString();
                     }
                 }
                 // The index stops at Count - 1. For example, with 3 devices the FAQs for indexes
@@ -924,15 +926,15 @@ namespace Calbelia.Harmony.Web.Data.Access
         /// <param name="userState">State of the user.</param>
         private void DownloadFaqContent(HarmonyWebUserState userState)
         {
-            m_device = null;
-            // m_device always points at the device whose FAQ is in flight, and the completion
-            // handler writes the FAQ into it.
-            m_device = m_devices[m_ProcessedFaqIndex];
+            // The device at the chain's index is the one whose FAQ is in flight, and the completion
+            // handler writes the FAQ into it. m_device, which a single device lookup sets, is not
+            // used, so a lookup in flight together with the chain neither takes nor gives a FAQ.
+            var device = m_devices[m_ProcessedFaqIndex];
             faqClient = new WebClient();
             faqClient.DownloadStringCompleted += faqClient_DownloadStringCompleted;
             // The same user state is wrapped again, so the caller's callback is still reachable
             // from every download in the chain.
-            faqClient.DownloadStringAsync(new Uri(ManafacturerCache.GetFAQUrl(m_device.ParentDeviceManufacturer, m_device.ParentDeviceModel, MartiniWeb.Common.State.GlobalState.Account.ActiveRemote.OriginalProductIdentifier)), new HarmonyWebUserState(userState, userState.Callback as Action<ObservableCollection<Device>, JsonResponseData, Exception>));
+            faqClient.DownloadStringAsync(new Uri(ManafacturerCache.GetFAQUrl(device.ParentDeviceManufacturer, device.ParentDeviceModel, MartiniWeb.Common.State.GlobalState.Account.ActiveRemote.OriginalProductIdentifier)), new HarmonyWebUserState(userState, userState.Callback as Action<ObservableCollection<Device>, JsonResponseData, Exception>));
         }
 
         /// <summary>
