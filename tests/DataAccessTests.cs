@@ -136,6 +136,26 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(new Device[] { null }, answers);
         }
 
+        /// <summary>A favorite channel image delete batch in which a delete fails answers its callback
+        /// with a server communication error, the failed button in the details.</summary>
+        [Fact]
+        public void AFailedFavoriteChannelImageDeleteAnswersItsCallbackWithTheError()
+        {
+            var client = DispatchProxy.Create<IAmazonS3ImageManagerClient, PendingClient>();
+            var manager = new WebFavoriteChannelImageManager { AmazonS3ImageManagerClient = client, ImageStoreInfo = new ImageStoreInfo { Bucket = "images", Signatures = new Dictionary<OperationType, string> { { OperationType.DELETE, "signature" } } } };
+            var deleted = new SoftRemoteButton { ButtonImageKey = "channel_120.png" };
+            var failed = new SoftRemoteButton { ButtonImageKey = "channel_121.png" };
+            ResponseData answer = null;
+            manager.DeleteImage(new List<SoftRemoteButton> { deleted, failed }, d => answer = d);
+            var pending = (PendingClient)(object)client;
+            pending.Complete("DeleteObjectCompleted", s => new Data.HarmonyPlatform.AmazonS3ImageManager.DeleteObjectCompletedEventArgs(null, null, false, s), 0);
+            pending.Complete("DeleteObjectCompleted", s => new Data.HarmonyPlatform.AmazonS3ImageManager.DeleteObjectCompletedEventArgs(null, new Exception("store down"), false, s), 1);
+
+            Assert.Equal(CustomErrorCodes.ServerCommunicationError, Assert.IsType<ServerCommunicationException>(answer.Error).ErrorCode);
+            var details = Assert.IsType<S3ResponseDetails>(((HarmonyWebUserState)answer.UserState).UserState);
+            Assert.Equal(new[] { failed }, details.FailedList);
+        }
+
         /// <summary>Account director and button mapping reads whose service call fails raise the data
         /// access error of that failure (the handler runs where the answer arrives).</summary>
         [Fact]

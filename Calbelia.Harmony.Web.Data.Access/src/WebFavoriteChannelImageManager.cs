@@ -234,8 +234,8 @@ namespace Calbelia.Harmony.Web.Data.Access
                 details.FailedList.Add((e.UserState as HarmonyWebUserState).UserState as Web.SoftRemoteButton); 
             }
             
-            // When the last delete completes, any failure throws an upload-incomplete error code
-            // rather than a delete-specific one.
+            // When the last delete completes, any failure reaches the callback as a server
+            // communication error, with the failed buttons in the details' FailedList.
             if (deleteSucceeded == deleteCount)
             {
                 var webUserState = e.UserState as HarmonyWebUserState;
@@ -243,7 +243,8 @@ namespace Calbelia.Harmony.Web.Data.Access
                 var callback = webUserState.Callback as Action<ResponseData>;
                 if (details.FailedList.Count > 0)
                 {
-                    throw new ServerCommunicationException { ErrorCode = CustomErrorCodes.ActivityImageUploadProcessIncomplete };
+                    callback.Invoke(new ResponseData(e.Cancelled, new ServerCommunicationException { ErrorCode = CustomErrorCodes.ServerCommunicationError }, e.UserState));
+                    return;
                 }
                 callback.Invoke(new ResponseData(e.Cancelled, e.Error, e.UserState));
             }
