@@ -136,6 +136,22 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.Equal(new Device[] { null }, answers);
         }
 
+        /// <summary>Two device reads sent before the first answer: each answer reaches its own caller once.</summary>
+        [Fact]
+        public void OverlappingDeviceReadsAreEachAnsweredOnce()
+        {
+            var client = DispatchProxy.Create<IDeviceManagerClient, PendingClient>();
+            var manager = new WebDeviceManager { DeviceManagerClient = client, AccessTimer = new WebDispatcherTimer() };
+            var answered = new List<object>();
+            manager.GetDeviceAsync(new DeviceId { Value = 5L }, (device, data) => answered.Add(data.UserState), "first");
+            manager.GetDeviceAsync(new DeviceId { Value = 6L }, (device, data) => answered.Add(data.UserState), "second");
+            foreach (int call in new[] { 0, 1 })
+            {
+                ((PendingClient)(object)client).Complete("GetDeviceCompleted", s => new Data.HarmonyPlatform.DeviceManager.GetDeviceCompletedEventArgs(new object[] { null }, null, false, s), call);
+            }
+            Assert.Equal(new object[] { "first", "second" }, answered);
+        }
+
         /// <summary>A favorite channel image delete batch in which a delete fails answers its callback
         /// with a server communication error, the failed button in the details.</summary>
         [Fact]

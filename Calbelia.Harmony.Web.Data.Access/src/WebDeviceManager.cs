@@ -309,7 +309,10 @@ namespace Calbelia.Harmony.Web.Data.Access
             {
                 ClientSideLogger.Log(TargetOperation.DeviceManagerGetDevice, UserEventType.Start, TargetType.ServiceAPI, SubType.ServiceExceptionLog, new NameValuePair { Name = "Exception Message", Value = webEx.Message });
             }
-            DeviceManagerClient.GetDeviceCompleted += DeviceManagerClient_GetDeviceCompleted;
+            // Each call subscribes its own completion handler, which handles only its own call's
+            // completion and then unsubscribes itself, so overlapping reads are each answered once.
+            var state = new HarmonyWebUserState(userState, callback);
+            DeviceManagerClient.GetDeviceCompleted += state.HandlerFor<ContractDeviceManager.GetDeviceCompletedEventArgs>(DeviceManagerClient_GetDeviceCompleted, h => DeviceManagerClient.GetDeviceCompleted -= h);
 
             #region Call the service operation
 
@@ -318,7 +321,7 @@ namespace Calbelia.Harmony.Web.Data.Access
             #endregion
             #region Invoke service with converted operations
 
-            DeviceManagerClient.GetDeviceAsync(repDeviceId, new HarmonyWebUserState(userState, callback));
+            DeviceManagerClient.GetDeviceAsync(repDeviceId, state);
             #endregion
 
             #endregion
