@@ -80,7 +80,7 @@ namespace Calbelia.Harmony.Web.Tests
         // The discovery client keeps the first address it is made with, so the one server address.
         static readonly string server = FreeAddress();
 
-        static string FreeAddress()
+        internal static string FreeAddress()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();

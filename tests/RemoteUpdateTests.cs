@@ -1,16 +1,21 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Net;
+using System.Text;
 using System.Threading;
 using System.Windows.Threading;
 using Calbelia.Harmony.Web.Data.Access;
+using Calbelia.Harmony.Web.Data.HarmonyPlatform.Service;
 using Calbelia.Harmony.Web.Data.MockHarmonyPlatform.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Module;
 using Calbelia.Harmony.Web.Data.MockDesktopServices.Service;
+using Calbelia.Harmony.Web.Data.RestPlatform;
 using Calbelia.Harmony.Web.Library.Models.HBus;
 using Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperations;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate;
 using Calbelia.Harmony.Web.Library.Models.RemoteUpdate.Constants;
+using Calbelia.Harmony.Web.MartiniWeb.Common.State;
 using Calbelia.Harmony.Web.MartiniWeb.Engine.RemoteCommunicator;
 using Newtonsoft.Json.Linq;
 using Ninject.Core;
@@ -153,6 +158,60 @@ namespace Calbelia.Harmony.Web.Tests
             Assert.False(result.Success);
             Assert.Equal(503, result.Exception.ErrorCode);
             Assert.Equal("busy", result.Exception.Line1);
+        }
+
+        /// <summary>The update service's address as discovery gives it to the live program, at the given server.</summary>
+        class SoftwareUpdateService : IRestApiProvider
+        {
+            public string Server;
+            public string PushServerAddress { get { return null; } }
+            public string SoftwareUpdateServiceAddress { get { return Server + "product/Latest"; } }
+            public string SoftWareUpdateService_FeaturesAddress { get { return null; } }
+        }
+
+        /// <summary>The remote asks, in one batch of the sync's proxy, for the latest firmware and then for a content
+        /// document; the live firmware retriever asks the update service over HTTP, whose answer comes after the batch is
+        /// sent: each reply goes back to the remote under its own request's URI.</summary>
+        [Fact]
+        public void AFirmwareCheckAnsweredAfterALaterRequestOfItsBatchKeepsItsOwnUri()
+        {
+            string server = PlatformTests.FreeAddress();
+            using var listener = new HttpListener();
+            listener.Prefixes.Add(server);
+            listener.Start();
+            GlobalState.SetValue("/martiniWeb/BaseURLPath", server + "Content");
+            GlobalState.SetValue("/martiniWeb/ImageURLPath", server + "Images");
+            var kernel = new StandardKernel(new MockHarmonyPlatformModule(), new MockDesktopServicesModule(), new HarmonyMockWebModule(), new RemoteCommunicatorModel(), new RestPlatformModule());
+            var serviceController = kernel.Get<ServiceController>();
+            // the live program's firmware retriever (HarmonyWebModule) and update service address (discovery)
+            ((WebRemoteManager)serviceController.WebRemoteManager).FirmwareRetrieverClient = new WebFirmwareRetriever();
+            ((WebRemoteManager)serviceController.WebRemoteManager).RestApiProvider = new SoftwareUpdateService { Server = server };
+            serviceController.m_RequestQueue = new Queue<DSRequest>(new[]
+            {
+                new DSRequest { Verb = "GET", URI = "sus://product/Latest?skin=12" },
+                new DSRequest { Verb = "GET", URI = "content://Service/7" }
+            });
+            serviceController.m_ResponseQueue = new Queue<StringBuilder>();
+
+            serviceController.Run();
+            // the update service has no newer firmware; the content service answers its document
+            for (int i = 0; i < 2; i++)
+            {
+                var asked = listener.BeginGetContext(null, null);
+                Assert.True(asked.AsyncWaitHandle.WaitOne(TimeSpan.FromSeconds(10)), "a request of the batch is not sent");
+                var context = listener.EndGetContext(asked);
+                bool content = context.Request.Url.AbsolutePath.StartsWith("/Content/");
+                context.Response.StatusCode = content ? 200 : 204;
+                byte[] body = Encoding.UTF8.GetBytes(content ? "{}" : "");
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+            MockProgram.WaitUntil(() => serviceController.m_ResponseQueue.Count > 0);
+
+            string written = serviceController.m_ResponseQueue.Single().ToString();
+            var responses = JObject.Parse(WebUtility.UrlDecode(written.Substring(written.IndexOf("&responses=") + "&responses=".Length)))["responses"];
+            Assert.Equal("204", (string)responses.Single(r => (string)r["uri"] == "sus://product/Latest?skin=12")["statusCode"]);
+            Assert.Equal("200", (string)responses.Single(r => (string)r["uri"] == "content://Service/7")["statusCode"]);
         }
     
         [Fact]

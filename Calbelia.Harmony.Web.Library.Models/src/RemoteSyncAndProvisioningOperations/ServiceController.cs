@@ -26,9 +26,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
     public class ServiceController
     {
         /// <summary>
-        /// URI of the request most recently passed to SendRequest. GetRequestBaseUri and
-        /// LatestFirmwareCheckCompleted read it later, so it holds whatever was sent last, not
-        /// necessarily the request that a callback belongs to.
+        /// URI of the request most recently passed to SendRequest, which GetRequestBaseUri reads. It
+        /// holds whatever was sent last, so each callback takes its own request's URI from its user state.
         /// </summary>
         private string m_Uri;
         private Uri m_ContentBaseUrl;
@@ -392,9 +391,9 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
                     {
                         //call sus, get latest firmware
                         uri = GetSusUri(m_Uri) + m_Uri.Substring(m_Uri.IndexOf("//", StringComparison.OrdinalIgnoreCase) + 2, m_Uri.Length - (m_Uri.IndexOf("//", StringComparison.OrdinalIgnoreCase) + 2));
-                        // The user state is null here. LatestFirmwareCheckCompleted rebuilds the
-                        // reply tag from m_Uri instead.
-                        WebRemoteManager.GetLatestFirmwareImageUpdate(DSOperationHelper.AddSusQueryString(uri), this.LatestFirmwareCheckCompleted, null);
+                        // The user state is the request URI, which LatestFirmwareCheckCompleted tags
+                        // the reply with.
+                        WebRemoteManager.GetLatestFirmwareImageUpdate(DSOperationHelper.AddSusQueryString(uri), this.LatestFirmwareCheckCompleted, m_Uri);
                         return;
                     }
                     // Throws a DSException if no entry in Services matches the last URI segment.
@@ -722,8 +721,8 @@ namespace Calbelia.Harmony.Web.Library.Models.RemoteSyncAndProvisioningOperation
         {
             ClientSideLogger.Log(TargetOperation.ServiceController, UserEventType.MethodCall, TargetType.FrameWork, SubType.Information, new NameValuePair() { Name = "Comment", Value = "ServiceController: LatestFirmwareCheckCompleted" });
             var response = new JsonResponseData();
-            // The reply is tagged with m_Uri as it stands when this callback runs.
-            response.UserState = m_Uri;
+            // The reply is tagged with the URI of the request it answers, passed as user state.
+            response.UserState = data.UserState;
             if (data != null && data.Error == null)
             {
                 if (firmwareVersion != null && firmwareVersion.FirmwareImage != null)
