@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using Calbelia.Harmony.Web.Data.Web;
+using Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.Messages;
 using Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModels;
 using Calbelia.Harmony.Web.Library.Common;
@@ -66,6 +67,22 @@ namespace Calbelia.Harmony.Web.Tests
             Messenger.Publish(new LanguageCommandsRetrievedMessage(null, new Device { Id = new DeviceId { Value = 9L } }));
             Assert.Null(model.SelectedDevice);
             Assert.Empty(model.Commands);
+        }
+
+        [Fact]
+        public void OnAnActivityRemoteTheKeyboardLettersNumbersAndSymbolsAreLeftOutOfTheList()
+        {
+            GlobalState.Product = new Product { SupportedCapabilities = new ObservableCollection<ProductCapability> { new ProductCapability { Name = "HasMuxer" } } };
+            var model = new ButtonCommandsUserControlModel();
+            model.ListBoxPopulatedEvent += (s, e) => { };
+            var commands = new ObservableCollection<LanguageCommand> { Command("Mute", 10), Command("A", 10), Command("1", 10), Command("#", 10) };
+            commands[1].FunctionGroupId = FunctionGroupType.KeyboardAlphabets;
+            commands[2].FunctionGroupId = FunctionGroupType.Numeric;
+            commands[3].FunctionGroupId = FunctionGroupType.KeyboardSymbols;
+
+            Messenger.Publish(new LanguageCommandsRetrievedMessage(commands, new Device { Id = new DeviceId { Value = 10L } }));
+
+            Assert.Equal(new[] { "Mute" }, model.Commands.Select(c => c.Name));
         }
 
         [Fact]

@@ -363,9 +363,9 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                 // including the excluded function groups.
                 if ((GlobalState.IsActiveRemoteHarmony800() && IsApplyFilterForHIDCommands) || isActivity)
                 {
-                    var filteredLanguageCommands = languageCommands.Where(languageCommand => (languageCommand.FunctionGroupId.Equals(1001L) == false)
-                                                                                                && (languageCommand.FunctionGroupId.Equals(2L) == false)
-                                                                                                    && (languageCommand.FunctionGroupId.Equals(1004L) == false)).ToList();
+                    var filteredLanguageCommands = languageCommands.Where(languageCommand => (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardAlphabets) == false)
+                                                                                                && (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.Numeric) == false)
+                                                                                                    && (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardSymbols) == false)).ToList();
                     if (filteredLanguageCommands != null)
                     {
                         Commands = new ObservableCollection<Data.Web.LanguageCommand>(filteredLanguageCommands);
