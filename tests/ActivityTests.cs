@@ -86,6 +86,21 @@ namespace Calbelia.Harmony.Web.Tests
         }
 
         [Fact]
+        public void OnAnActivityRemoteCommandsGivenForTheSelectedDeviceLeaveOutTheSameFunctionGroupsAsTheMessage()
+        {
+            GlobalState.Product = new Product { SupportedCapabilities = new ObservableCollection<ProductCapability> { new ProductCapability { Name = "HasMuxer" } } };
+            var model = new ButtonCommandsUserControlModel();
+            model.ListBoxPopulatedEvent += (s, e) => { };
+            var commands = new ObservableCollection<LanguageCommand> { Command("Mute", 11), Command("1", 11) };
+            commands[1].FunctionGroupId = FunctionGroupType.Numeric;
+            model.SelectedDevice = new Device { Id = new DeviceId { Value = 11L } };
+
+            model.AllDevicesCommands = new Dictionary<DeviceId, ObservableCollection<LanguageCommand>> { { new DeviceId { Value = 11L }, commands } };
+
+            Assert.Equal(new[] { "Mute" }, model.Commands.Select(c => c.Name));
+        }
+
+        [Fact]
         public void ChangingAnInputMovesOnOnlyOnceAnInputIsChosen()
         {
             var model = new SelectInputUserControlModel();

@@ -307,6 +307,12 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                         Commands = new ObservableCollection<Data.Web.LanguageCommand>(filteredLanguageCommands);
                     }
                 }
+                else if (GlobalState.CurrentRemoteProduct.HasCapability(Data.Web.SupportedCapability.HasMuxer))
+                {
+                    // An activity remote leaves out the same function groups as LoadLanguageCommands;
+                    // the filtered list is a copy, so the dictionary entry keeps its full set.
+                    Commands = new ObservableCollection<Data.Web.LanguageCommand>(commands.Where(IsNotExcludedFunctionGroup));
+                }
                 else
                 {
                     // With no filter the dictionary's own collection is exposed, so changes to
@@ -363,9 +369,7 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                 // including the excluded function groups.
                 if ((GlobalState.IsActiveRemoteHarmony800() && IsApplyFilterForHIDCommands) || isActivity)
                 {
-                    var filteredLanguageCommands = languageCommands.Where(languageCommand => (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardAlphabets) == false)
-                                                                                                && (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.Numeric) == false)
-                                                                                                    && (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardSymbols) == false)).ToList();
+                    var filteredLanguageCommands = languageCommands.Where(IsNotExcludedFunctionGroup).ToList();
                     if (filteredLanguageCommands != null)
                     {
                         Commands = new ObservableCollection<Data.Web.LanguageCommand>(filteredLanguageCommands);
@@ -382,6 +386,17 @@ namespace Calbelia.Harmony.Web.Library.ButtonMappingUtils.UserControls.ViewModel
                 }
             }
             
+        }
+
+        /// <summary>
+        /// Whether a command stays in a filtered list: keyboard alphabets, numeric and keyboard
+        /// symbols commands are left out.
+        /// </summary>
+        private static bool IsNotExcludedFunctionGroup(Data.Web.LanguageCommand languageCommand)
+        {
+            return (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardAlphabets) == false)
+                && (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.Numeric) == false)
+                && (languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardSymbols) == false);
         }
 
         /// <summary>
