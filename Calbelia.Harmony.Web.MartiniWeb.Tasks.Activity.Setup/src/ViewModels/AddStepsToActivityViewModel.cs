@@ -899,14 +899,14 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.Activity.Setup.ViewModels
                                 if (languageCommands != null && languageCommands.Count > 0)
                                 {
                                     device.LanguageCommands = new ObservableCollection<LanguageCommand>(
-                                        languageCommands.Where(languageCommand => !languageCommand.FunctionGroupId.Equals(1001L)
-                                        && !languageCommand.FunctionGroupId.Equals(1004L)
-                                        && !languageCommand.FunctionGroupId.Equals(1005L)
-                                        && !languageCommand.FunctionGroupId.Equals(1008L)
-                                        && !languageCommand.FunctionGroupId.Equals(1006L)
-                                        && !languageCommand.FunctionGroupId.Equals(1002L)
-                                        && !languageCommand.FunctionGroupId.Equals(1007L)
-                                        && !languageCommand.FunctionGroupId.Equals(1003L)
+                                        languageCommands.Where(languageCommand => !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardAlphabets)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardSymbols)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.SpecialCharacter)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardNumeric)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardFunctions)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardModifiers)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.KeyboardSpecialModifiers)
+                                        && !languageCommand.FunctionGroupId.Equals(Data.Web.UserButtonMappingManager.FunctionGroupType.CursorNavigation)
                                         )
                                         );
                                 }

@@ -11,6 +11,7 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
 
     using Calbelia.Harmony.Web.Data.Access.Interfaces;
     using Calbelia.Harmony.Web.Data.Web;
+    using Calbelia.Harmony.Web.Data.Web.UserButtonMappingManager;
     using Calbelia.Harmony.Web.Library.ButtonMappingUtils;
     using Calbelia.Harmony.Web.Library.Common;
     using Calbelia.Harmony.Web.Library.Models.Device;
@@ -746,10 +747,10 @@ namespace Calbelia.Harmony.Web.MartiniWeb.Tasks.ActivityRemote.ButtonMapping.Vie
                         List<LanguageCommand> validLanguageCommands = CommonLanguageCommands.Where(command => (command.TransportType == TransportType.ir) ||
                             (command.TransportType == TransportType.mcws &&
                              !(
-                                (command.FunctionGroupId.Equals(1001) || command.FunctionGroupId.Equals(1006)) ||
-                                (command.FunctionGroupId.Equals(1002) || command.FunctionGroupId.Equals(1004)) ||
-                                (command.FunctionGroupId.Equals(1007) || command.FunctionGroupId.Equals(1008)) ||
-                                (command.FunctionGroupId.Equals(1005) || command.FunctionGroupId.Equals(1003))
+                                (command.FunctionGroupId.Equals(FunctionGroupType.KeyboardAlphabets) || command.FunctionGroupId.Equals(FunctionGroupType.KeyboardFunctions)) ||
+                                (command.FunctionGroupId.Equals(FunctionGroupType.KeyboardModifiers) || command.FunctionGroupId.Equals(FunctionGroupType.KeyboardSymbols)) ||
+                                (command.FunctionGroupId.Equals(FunctionGroupType.KeyboardSpecialModifiers) || command.FunctionGroupId.Equals(FunctionGroupType.KeyboardNumeric)) ||
+                                (command.FunctionGroupId.Equals(FunctionGroupType.SpecialCharacter) || command.FunctionGroupId.Equals(FunctionGroupType.CursorNavigation))
                              )
                             )).ToList();
 
